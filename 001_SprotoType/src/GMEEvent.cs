@@ -1,0 +1,9 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// GME语音
+/// </summary>
+public class GMEEvent : MonoBehaviour
+{
+}

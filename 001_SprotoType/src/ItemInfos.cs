@@ -1,0 +1,7 @@
+using UnityEngine;
+using Data;
+public class ItemInfos
+{
+    public SprotoType.ItemInfo ItemInfo;
+    public long count;
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+[SerializeField]
+public class MaskBaseInfo
+{
+    /// <summary>
+    /// 隐藏主界面
+    /// </summary>
+    public bool hideMainCanvas;
+    public bool showResource;
+    public bool showBlackMask;
+    public Vector3 pos;
+    public int maskLevel;
+    public bool isPassEvent;
+}

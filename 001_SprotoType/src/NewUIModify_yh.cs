@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class NewUIModify_yh : MonoBehaviour
+{
+    public UIImgHuanPi_yh huanPi_Yh;
+
+
+    private void Awake()
+    {
+        huanPi_Yh.images[0].image.sprite = SingletonTemplate<UIAtlasManager>.Instance.LoadUISpriteFromAbAssetBundle(SingletonTemplate<UIAtlasManager>.Instance.GetABName("uispr_public"), "img_bg15-2");
+    }
+}

@@ -1,0 +1,43 @@
+using Sproto;
+namespace SprotoType
+{
+    public partial class NewGuild_NewManorFightReg
+    {
+        /// <summary>
+        /// Request with no fields. It encodes to an empty field set.
+        /// </summary>
+        public class request: SprotoTypeBase 
+        {
+            private static int max_field_count = 0;
+            
+            public request():base(max_field_count){
+            }
+
+            public  request(byte[] buffer) : base(max_field_count, buffer){
+            	decode();
+            }
+            protected override void decode()
+            {
+                int tag = -1;
+                // Every tag falls to default and is skipped, so a non-empty buffer still decodes.
+                while (-1 != (tag = deserialize.read_tag())) {
+                    switch (tag){
+                        default:
+                            deserialize.read_unknow_data ();
+                            break;
+                    }
+                }
+            }
+            public override int encode(SprotoStream stream) 
+	        {
+                this.serialize.open (stream);
+                SerializeToStream ();
+                return this.serialize.close ();
+            }
+
+            private void SerializeToStream()
+            {
+            }
+        }
+    }
+}

@@ -1,0 +1,68 @@
+using Sproto;
+namespace SprotoType
+{
+    public partial class NewGuild_NewManorFightReg
+    {
+        /// <summary>
+        /// Reply with one optional bool, isOK, at tag 0.
+        /// </summary>
+        public class response: SprotoTypeBase 
+        {
+            private static int max_field_count = 1;
+            private bool _isOK;
+            public bool isOK {
+                get {			
+                    return _isOK;
+                }
+                set {
+                    has_field.set_field(0,true);
+                    this._isOK = value;	
+                }
+            }
+            /// <summary>
+            /// Check HasIsOK before trusting isOK. A reply without tag 0 reads as false, the same
+            /// as an explicit false.
+            /// </summary>
+            public bool HasIsOK {
+                get {
+                    return has_field.has_field(0);
+                }
+            }
+            public response():base(max_field_count){
+            }
+
+            public  response(byte[] buffer) : base(max_field_count, buffer){
+            	decode();
+            }
+            protected override void decode()
+            {
+                int tag = -1;
+                while (-1 != (tag = deserialize.read_tag())) {
+                    switch (tag){
+                        case 0:{
+                            isOK = deserialize.read_boolean();
+                            break;
+                        }
+                        default:
+                            deserialize.read_unknow_data ();
+                            break;
+                    }
+                }
+            }
+            public override int encode(SprotoStream stream) 
+	        {
+                this.serialize.open (stream);
+                SerializeToStream ();
+                return this.serialize.close ();
+            }
+
+            private void SerializeToStream()
+            {
+                // Written whenever it was assigned, including when the value is false.
+                if (has_field.has_field (0)) {
+                    serialize.write_boolean (isOK, 0);
+                }
+            }
+        }
+    }
+}

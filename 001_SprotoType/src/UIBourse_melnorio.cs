@@ -1,0 +1,59 @@
+using UnityEngine;
+
+/// <summary>
+/// Skins the screen on Awake. Index 3 gets btn_6_big1 from uispr_public; the other eleven get
+/// img_beijing from uispr_uibourse. images needs at least twelve entries, or indexing throws.
+/// </summary>
+public class UIBourse_melnorio : MonoBehaviour
+{
+    public UIImgHuanPi_melnorio huanPi_Melnorio;
+
+    public Transform up;
+    public Transform down;
+    public Transform up1;
+    public Transform down1;
+    void Awake()
+    {
+        huanPi_Melnorio.images[0].image.sprite = UIAtlasManager.Instance.LoadUISpriteFromAbAssetBundle(UIAtlasManager.Instance.GetABName("uispr_uibourse"), "img_beijing");
+        huanPi_Melnorio.images[1].image.sprite = UIAtlasManager.Instance.LoadUISpriteFromAbAssetBundle(UIAtlasManager.Instance.GetABName("uispr_uibourse"), "img_beijing");
+        huanPi_Melnorio.images[2].image.sprite = UIAtlasManager.Instance.LoadUISpriteFromAbAssetBundle(UIAtlasManager.Instance.GetABName("uispr_uibourse"), "img_beijing");
+        huanPi_Melnorio.images[3].image.sprite = UIAtlasManager.Instance.LoadUISpriteFromAbAssetBundle(UIAtlasManager.Instance.GetABName("uispr_public"), "btn_6_big1");
+        huanPi_Melnorio.images[4].image.sprite = UIAtlasManager.Instance.LoadUISpriteFromAbAssetBundle(UIAtlasManager.Instance.GetABName("uispr_uibourse"), "img_beijing");
+        huanPi_Melnorio.images[5].image.sprite = UIAtlasManager.Instance.LoadUISpriteFromAbAssetBundle(UIAtlasManager.Instance.GetABName("uispr_uibourse"), "img_beijing");
+        huanPi_Melnorio.images[6].image.sprite = UIAtlasManager.Instance.LoadUISpriteFromAbAssetBundle(UIAtlasManager.Instance.GetABName("uispr_uibourse"), "img_beijing");
+        huanPi_Melnorio.images[7].image.sprite = UIAtlasManager.Instance.LoadUISpriteFromAbAssetBundle(UIAtlasManager.Instance.GetABName("uispr_uibourse"), "img_beijing");
+        huanPi_Melnorio.images[8].image.sprite = UIAtlasManager.Instance.LoadUISpriteFromAbAssetBundle(UIAtlasManager.Instance.GetABName("uispr_uibourse"), "img_beijing");
+        huanPi_Melnorio.images[9].image.sprite = UIAtlasManager.Instance.LoadUISpriteFromAbAssetBundle(UIAtlasManager.Instance.GetABName("uispr_uibourse"), "img_beijing");
+        huanPi_Melnorio.images[10].image.sprite = UIAtlasManager.Instance.LoadUISpriteFromAbAssetBundle(UIAtlasManager.Instance.GetABName("uispr_uibourse"), "img_beijing");
+        huanPi_Melnorio.images[11].image.sprite = UIAtlasManager.Instance.LoadUISpriteFromAbAssetBundle(UIAtlasManager.Instance.GetABName("uispr_uibourse"), "img_beijing");
+
+        // Four copies of uispr_jiantou1 go under up, down, up1 and down1. The up copies get y
+        // scale -1, mirroring them vertically against the down copies.
+        var gm0 = Instantiate(UIAtlasManager.Instance.LoadUIObjFromAbAssetBundle(UIAtlasManager.Instance.GetABName("uispr_animation"), "uispr_jiantou1"), up);
+        if (gm0)
+        {
+            // Zeroed so the prefab's own offset is dropped and the arrow sits on its anchor.
+            gm0.transform.localPosition = Vector3.zero;
+            gm0.transform.localScale = new Vector3(1, -1, 1);
+        }
+        var gm1 = Instantiate(UIAtlasManager.Instance.LoadUIObjFromAbAssetBundle(UIAtlasManager.Instance.GetABName("uispr_animation"), "uispr_jiantou1"), down);
+        if (gm1)
+        {
+            gm1.transform.localPosition = Vector3.zero;
+            // Scale is reset to one, so a scaled prefab cannot change the arrow's size.
+            gm1.transform.localScale = Vector3.one;
+        }
+        var gm2 = Instantiate(UIAtlasManager.Instance.LoadUIObjFromAbAssetBundle(UIAtlasManager.Instance.GetABName("uispr_animation"), "uispr_jiantou1"), up1);
+        if (gm2)
+        {
+            gm2.transform.localPosition = Vector3.zero;
+            gm2.transform.localScale = new Vector3(1, -1, 1);
+        }
+        var gm3 = Instantiate(UIAtlasManager.Instance.LoadUIObjFromAbAssetBundle(UIAtlasManager.Instance.GetABName("uispr_animation"), "uispr_jiantou1"), down1);
+        if (gm3)
+        {
+            gm3.transform.localPosition = Vector3.zero;
+            gm3.transform.localScale = Vector3.one;
+        }
+    }
+}

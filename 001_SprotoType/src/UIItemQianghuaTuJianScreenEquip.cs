@@ -1,0 +1,78 @@
+using Data;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class UIItemQianghuaTuJianEquipCtrl : UISubCtrlBase
+{
+    public Image imgSelect;
+    public Image imgIcon;
+    public TMPro.TextMeshProUGUI txtName;
+    public Button btn;
+}
+
+public class UIItemQianghuaTuJianEquipScreen : SubScreenBase
+{
+    private UIItemQianghuaTuJianEquipCtrl m_Ctrl;
+
+    private ScrollCellParameter m_Param;
+
+    private bool isSelect;
+
+    private List<itemUpInfo> itemUpInfos;
+
+    public UIItemQianghuaTuJianEquipScreen(UISubCtrlBase _ctrl, ScreenParameter parameter)
+        : base(_ctrl, parameter)
+    {
+
+    }
+
+    protected override void OnInit()
+    {
+        base.OnInit();
+        m_Ctrl = (UIItemQianghuaTuJianEquipCtrl)ctrl;
+        m_Param = (ScrollCellParameter)param;
+        // Clearing first keeps repeated init from stacking click handlers.
+        m_Ctrl.btn.onClick.RemoveAllListeners();
+        m_Ctrl.btn.onClick.AddListener(OnClick);
+    }
+
+    /// <summary>
+    /// Clears the highlight on the other live cells, highlights this one, and broadcasts this
+    /// item's per-level list.
+    /// </summary>
+    public void OnClick()
+    {
+        foreach (SubScreenBase item in m_Param.reuseLayout.subScreenList)
+        {
+            UIItemQianghuaTuJianEquipScreen screen = (UIItemQianghuaTuJianEquipScreen)item;
+
+            if (screen != this)
+            {
+                screen.OnSelect(false);
+            }
+        }
+
+        OnSelect(true);
+
+        EventManager.OnSelectQZhuangBei.BroadcastMessage(itemUpInfos);
+    }
+
+    public void Updata(ItemUpDefine itemUp)
+    {
+        itemUpInfos = itemUp.upNeedInfo;
+
+        ItemDefine itemDefine = Common.m_Configs.GetItemByID(itemUp.ID);
+        m_Ctrl.imgIcon.sprite = UITool.GetItemSprite(itemDefine.imageId);
+        m_Ctrl.txtName.text = SingletonTemplate<DataManager>.Instance.GetItemNameById(itemUp.ID);
+        // Reapplies this cell's own isSelect flag. The flag stays with the cell object, not with
+        // the row index.
+        OnSelect(isSelect);
+    }
+
+    public void OnSelect(bool b)
+    {
+        isSelect = b;
+        GameObjectEx.SetActiveEx(m_Ctrl.imgSelect, b);
+    }
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+using TMPro;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class UIMeleeNewspaperItemCtrl : UISubCtrlBase
+{
+    public List<TextMeshProUGUI> texts;
+}

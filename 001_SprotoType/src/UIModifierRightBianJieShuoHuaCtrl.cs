@@ -1,0 +1,7 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class UIModifierRightBianJieShuoHuaCtrl : UISubCtrlBase
+{
+    public UIModifierRightBianJieShuoHuaShuoHuaCtrl huaCtrl;
+}

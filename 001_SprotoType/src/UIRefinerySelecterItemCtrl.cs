@@ -1,0 +1,16 @@
+using UnityEngine;
+using UnityEngine.UI;
+using TMPro;
+
+/// <summary>
+/// Cell view for the refinery selector list; imgSelect shows the highlight and SetSelectOk toggles
+/// imgAngle.
+/// </summary>
+public class UIRefinerySelecterItemCtrl : UISubCtrlBase
+{
+    public Image imgIcon;
+    public TextMeshProUGUI txtName;
+    public Image imgAngle;
+    public Image imgSelect;
+    public Button btn;
+}
