@@ -1,0 +1,56 @@
+using System.Linq;
+using AStar;
+using Xunit;
+
+public class AStarTests
+{
+    class Cell : IPathNode<object>
+    {
+        public int X, Y;
+        public bool Wall;
+        public bool IsWalkable(object inContext = null) => !Wall;
+    }
+
+    // 5x5 grid; '#' is a wall.
+    static SpatialAStar<Cell, object> Grid(params string[] rows)
+    {
+        var grid = new Cell[rows[0].Length, rows.Length];
+        for (int y = 0; y < rows.Length; y++)
+            for (int x = 0; x < rows[y].Length; x++)
+                grid[x, y] = new Cell { X = x, Y = y, Wall = rows[y][x] == '#' };
+        return new SpatialAStar<Cell, object>(grid);
+    }
+
+    [Fact]
+    public void FindsAPathAroundAWall()
+    {
+        var astar = Grid(
+            ".....",
+            "####.",
+            ".....",
+            ".####",
+            ".....");
+        var path = astar.Search(new AStarPoint(0, 0), new AStarPoint(4, 4), null);
+
+        Assert.NotNull(path);
+        Assert.Equal((0, 0), (path.First.Value.X, path.First.Value.Y));
+        Assert.Equal((4, 4), (path.Last.Value.X, path.Last.Value.Y));
+        Assert.DoesNotContain(path, c => c.Wall);
+        // every step goes to a neighbouring cell
+        var cells = path.ToList();
+        for (int i = 1; i < cells.Count; i++)
+            Assert.True(System.Math.Abs(cells[i].X - cells[i - 1].X) <= 1 && System.Math.Abs(cells[i].Y - cells[i - 1].Y) <= 1);
+    }
+
+    [Fact]
+    public void ReportsNoPathWhenTheGoalIsWalledIn()
+    {
+        var astar = Grid(
+            ".....",
+            ".....",
+            "..###",
+            "..#..",
+            "..#..");
+        Assert.Null(astar.Search(new AStarPoint(0, 0), new AStarPoint(4, 4), null));
+    }
+}
