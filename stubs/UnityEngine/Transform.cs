@@ -100,6 +100,7 @@ namespace UnityEngine
 
         public void Translate(Vector3 t, Space relativeTo = Space.Self) =>
             position += relativeTo == Space.World ? t : rotation * t;
+        public void Translate(float x, float y, float z) => Translate(new Vector3(x, y, z));
         public void Rotate(Vector3 euler, Space relativeTo = Space.Self)
         {
             var q = Quaternion.Euler(euler);

@@ -2,12 +2,14 @@
 //
 // The host:
 //  - sets the settings below before it starts: Version (Application.version), DataPath,
-//    StreamingAssetsPath, PersistentDataPath, Reachability, and Hosts, a map of the host names the
+//    StreamingAssetsPath, PersistentDataPath, Reachability, Layers (the project's own layer names,
+//    layer 8 on, for LayerMask), and Hosts, a map of the host names the
 //    code fixes ("cdn.example") to a local "host:port" ("127.0.0.1:8080"). ResolveUrl applies that map;
 //    UnityWebRequest, Ping and the BestHTTP stand-in send every URL through it.
 //  - registers each scene's content: RegisterScene(buildIndex, name, build). `build` creates the
 //    scene's objects in code and sets their inspector fields; their scripts get Awake/OnEnable only
-//    after build returns, as when Unity loads a scene. SceneManager.LoadSceneAsync(index) uses the
+//    after build returns, as when Unity loads a scene. Wire(go) fills the empty inspector references
+//    of the scripts on go and below it with child objects, as a prefab's are (StandIn/Prefabs.cs). SceneManager.LoadSceneAsync(index) uses the
 //    same table. LoadFirstScene(index) loads the first one at once, then calls the game's
 //    [RuntimeInitializeOnLoadMethod] methods.
 //  - calls Tick() once a frame from one thread (the main thread). A frame: async operations
@@ -43,6 +45,7 @@ namespace UnityEngine.StandIn
         public static bool DebugBuild;
         public static NetworkReachability Reachability = NetworkReachability.ReachableViaLocalAreaNetwork;
         public static readonly Dictionary<string, string> Hosts = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+        public static readonly List<string> Layers = new List<string>();
         public static bool QuitRequested;
         public static readonly List<string> OpenedUrls = new List<string>();
 
@@ -60,6 +63,8 @@ namespace UnityEngine.StandIn
 
         public static void RegisterScene(int buildIndex, string name, Action build) =>
             SceneManager.registered[buildIndex] = (name, build);
+
+        public static void Wire(GameObject go) => Prefabs.Wire(go);
 
         public static void LoadFirstScene(int buildIndex)
         {
