@@ -422,20 +422,6 @@ namespace Data
 
 
 
-    /// <summary>
-    /// Values start at 1 and no member is 0, so default(ItemBookInfoEnumA) matches none of the
-    /// names. Stored values come back through ReadEnum, so renumbering a member changes which name
-    /// existing data maps to.
-    /// </summary>
-    public enum ItemBookInfoEnumA
-    {
-        P_Gold = 1,
-        P_Point = 2,
-        P_Denar = 3,
-        P_Active = 4,
-    }
-
-
     public partial class Configs
     {
         private static tabtoy.DeserializeHandler<ItemBookInfo> ItemBookInfoDeserializeHandler
@@ -1393,31 +1379,6 @@ namespace Data
             }
     }
 
-
-
-    /// <summary>
-    /// Numbered 1 to 16 with no zero member, so default(LotterycurrencyEnumA) matches none of the
-    /// names. Renumbering changes which name stored values map to.
-    /// </summary>
-    public enum LotterycurrencyEnumA
-    {
-        sr = 1,
-        point = 2,
-        gold = 3,
-        active = 4,
-        petpoint = 5,
-        denar = 6,
-        shengwangPoint = 7,
-        blackSand = 8,
-        ThievesCredit = 9,
-        HerosCredit = 10,
-        MonarchsCredit = 11,
-        RockPoint = 12,
-        starlightDust = 13,
-        whitesock = 14,
-        lockdenar = 15,
-        mine = 16,
-    }
 
 
     public partial class Configs

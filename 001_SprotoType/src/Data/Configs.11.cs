@@ -8,8 +8,6 @@ namespace Data
     public partial class Configs
     {
         //Define(RoleBuffDefine)
-        private static DeserializeHandler<RoleBuffDefine> _RoleBuffDefineDeserializeHandler;
-
         /// <summary>
         /// Built on first access and kept in the static field, so each read of this type reuses one
         /// delegate. The delegate type DeserializeHandler&lt;RoleBuffDefine&gt; is what picks the
@@ -138,8 +136,6 @@ namespace Data
             }
         }
         //Define(RoleLevelActivityInfo)
-        private static DeserializeHandler<RoleLevelActivityInfo> _RoleLevelActivityInfoDeserializeHandler;
-
         /// <summary>
         /// Cache for RoleLevelActivityInfo, built on first access like the one above.
         /// </summary>
@@ -237,8 +233,6 @@ namespace Data
             }
         }
         //Define(RoleLevelActivityDefine)
-        private static DeserializeHandler<RoleLevelActivityDefine> _RoleLevelActivityDefineDeserializeHandler;
-
         private static DeserializeHandler<RoleLevelActivityDefine> RoleLevelActivityDefineDeserializeHandler
         {
             get
@@ -292,8 +286,6 @@ namespace Data
             }
         }
         //Define(ShopBoothDefine)
-        private static DeserializeHandler<ShopBoothDefine> _ShopBoothDefineDeserializeHandler;
-
         private static DeserializeHandler<ShopBoothDefine> ShopBoothDefineDeserializeHandler
         {
             get
@@ -377,8 +369,6 @@ namespace Data
             }
         }
         //Define(ShopBoothGroupDefine)
-        private static DeserializeHandler<ShopBoothGroupDefine> _ShopBoothGroupDefineDeserializeHandler;
-
         private static DeserializeHandler<ShopBoothGroupDefine> ShopBoothGroupDefineDeserializeHandler
         {
             get
@@ -437,8 +427,6 @@ namespace Data
             }
         }
         //Define(groupInfo)
-        private static DeserializeHandler<groupInfo> _groupInfoDeserializeHandler;
-
         /// <summary>
         /// Used by ShopBoothNameDefine for every showGroupInfo element, so the delegate is built
         /// once and shared by all of them.
@@ -492,8 +480,6 @@ namespace Data
             }
         }
         //Define(ShopBoothNameDefine)
-        private static DeserializeHandler<ShopBoothNameDefine> _ShopBoothNameDefineDeserializeHandler;
-
         private static DeserializeHandler<ShopBoothNameDefine> ShopBoothNameDefineDeserializeHandler
         {
             get
@@ -562,8 +548,6 @@ namespace Data
             }
         }
         //Define(ShopMallDefine)
-        private static DeserializeHandler<ShopMallDefine> _ShopMallDefineDeserializeHandler;
-
         private static DeserializeHandler<ShopMallDefine> ShopMallDefineDeserializeHandler
         {
             get
@@ -653,8 +637,6 @@ namespace Data
             }
         }
         //Define(shopMallSubGroup)
-        private static DeserializeHandler<shopMallSubGroup> _shopMallSubGroupDeserializeHandler;
-
         /// <summary>
         /// Used by ShopMallNameDefine for each subGroup element.
         /// </summary>
@@ -698,8 +680,6 @@ namespace Data
             }
         }
         //Define(ShopMallNameDefine)
-        private static DeserializeHandler<ShopMallNameDefine> _ShopMallNameDefineDeserializeHandler;
-
         private static DeserializeHandler<ShopMallNameDefine> ShopMallNameDefineDeserializeHandler
         {
             get
@@ -752,8 +732,6 @@ namespace Data
             }
         }
         //Define(skillHalo)
-        private static DeserializeHandler<skillHalo> _skillHaloDeserializeHandler;
-
         private static DeserializeHandler<skillHalo> skillHaloDeserializeHandler
         {
             get
@@ -794,8 +772,6 @@ namespace Data
             }
         }
         //Define(skillEffect)
-        private static DeserializeHandler<skillEffect> _skillEffectDeserializeHandler;
-
         /// <summary>
         /// Shared by beforeEffect, afterEffectDown and afterEffect in SkillDefine. One delegate
         /// serves all three fields.
@@ -840,8 +816,6 @@ namespace Data
             }
         }
         //Define(SkillDefine)
-        private static DeserializeHandler<SkillDefine> _SkillDefineDeserializeHandler;
-
         /// <summary>
         /// Cache for SkillDefine, built on first access.
         /// </summary>
@@ -1062,8 +1036,6 @@ namespace Data
             }
         }
         //Define(effectLimit)
-        private static DeserializeHandler<effectLimit> _effectLimitDeserializeHandler;
-
         private static DeserializeHandler<effectLimit> effectLimitDeserializeHandler
         {
             get
@@ -1105,8 +1077,6 @@ namespace Data
             }
         }
         //Define(SkillAttrDefine)
-        private static DeserializeHandler<SkillAttrDefine> _SkillAttrDefineDeserializeHandler;
-
         /// <summary>
         /// Cache for SkillAttrDefine, built on first access.
         /// </summary>
@@ -1736,8 +1706,6 @@ namespace Data
             }
         }
         //Define(costNum)
-        private static DeserializeHandler<costNum> _costNumDeserializeHandler;
-
         /// <summary>
         /// Used by SkillBattleDefine.costNum.
         /// </summary>
@@ -1782,8 +1750,6 @@ namespace Data
             }
         }
         //Define(status)
-        private static DeserializeHandler<status> _statusDeserializeHandler;
-
         /// <summary>
         /// Cache for the status record, built on first access.
         /// </summary>
@@ -1844,8 +1810,6 @@ namespace Data
             }
         }
         //Define(extraValue)
-        private static DeserializeHandler<extraValue> _extraValueDeserializeHandler;
-
         /// <summary>
         /// Used by SkillBattleDefine.healEx.
         /// </summary>
@@ -1922,8 +1886,6 @@ namespace Data
             }
         }
         //Define(extraRuleValue)
-        private static DeserializeHandler<extraRuleValue> _extraRuleValueDeserializeHandler;
-
         /// <summary>
         /// Used for each element of SkillBattleDefine.useLimitTimes.
         /// </summary>
@@ -2022,8 +1984,6 @@ namespace Data
             }
         }
         //Define(summonType)
-        private static DeserializeHandler<summonType> _summonTypeDeserializeHandler;
-
         /// <summary>
         /// Cache for summonType, built on first access.
         /// </summary>
@@ -2067,8 +2027,6 @@ namespace Data
             }
         }
         //Define(exRule)
-        private static DeserializeHandler<exRule> _exRuleDeserializeHandler;
-
         /// <summary>
         /// Used by SkillBattleDefine.mpRule.
         /// </summary>
@@ -2162,8 +2120,6 @@ namespace Data
             }
         }
         //Define(limitInfo)
-        private static DeserializeHandler<limitInfo> _limitInfoDeserializeHandler;
-
         /// <summary>
         /// Shared by SkillBattleDefine.limitTime and limitStudy.
         /// </summary>
@@ -2215,8 +2171,6 @@ namespace Data
             }
         }
         //Define(turnBeforeInfo)
-        private static DeserializeHandler<turnBeforeInfo> _turnBeforeInfoDeserializeHandler;
-
         /// <summary>
         /// Cache for turnBeforeInfo, built on first access.
         /// </summary>
@@ -2261,8 +2215,6 @@ namespace Data
             }
         }
         //Define(SkillBattleDefine)
-        private static DeserializeHandler<SkillBattleDefine> _SkillBattleDefineDeserializeHandler;
-
         /// <summary>
         /// Cache for SkillBattleDefine, built on first access.
         /// </summary>

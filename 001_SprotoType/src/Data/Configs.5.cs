@@ -8,32 +8,6 @@ namespace Data
     #region --Deserialize--
 
     /// <summary>
-    /// Three float coordinates starting at position 0. X is 327680 = 5 × 65536 + 0.
-    /// </summary>
-    public class Vec3 
-    {
-      /// <summary>
-      /// 陰//
-      /// </summary>
-      public float X;
-
-      /// <summary>
-      /// 意A
-      /// </summary>
-      public float Y;
-
-      /// <summary>
-      /// 憂A
-      /// </summary>
-      public float Z;
-    }
-
-    /// <summary>
-    /// Cached reader for Vec3. It stays null until the property below is first read.
-    /// </summary>
-    private static DeserializeHandler<Vec3> _Vec3DeserializeHandler;
-
-    /// <summary>
     /// Built once on first access and then reused, so each ReadStruct call gets the same delegate
     /// instead of a fresh method-group conversion.
     /// </summary>
@@ -98,35 +72,6 @@ namespace Data
       }
     }
 
-    /// <summary>
-    /// A position tied to a map. mapID takes position 0, so X, Y and Z are 327681–327683, one
-    /// higher than in Vec3. The Vec3 and vec2map readers can't stand in for each other.
-    /// </summary>
-    public class vec2map 
-    {
-      /// <summary>
-      /// 地圖ID
-      /// </summary>
-      public int mapID;
-
-      /// <summary>
-      /// 陰//
-      /// </summary>
-      public float X;
-
-      /// <summary>
-      /// 意A
-      /// </summary>
-      public float Y;
-
-      /// <summary>
-      /// 憂A
-      /// </summary>
-      public float Z;
-    }
-
-    private static DeserializeHandler<vec2map> _vec2mapDeserializeHandler;
-
     private static DeserializeHandler<vec2map> vec2mapDeserializeHandler
     {
 		  get
@@ -178,50 +123,6 @@ namespace Data
         }
       }
     }
-
-    /// <summary>
-    /// A map id plus six float bounds at positions 1–6, tags 327681 to 327686. The bounds are
-    /// stored as read; nothing here checks them against each other or against mapID.
-    /// </summary>
-    public class area 
-    {
-      /// <summary>
-      /// 地圖ID
-      /// </summary>
-      public int mapID;
-
-      /// <summary>
-      /// ボ㊣憶陰//
-      /// </summary>
-      public float boundX;
-
-      /// <summary>
-      /// ボ㊣憶意A
-      /// </summary>
-      public float boundY;
-
-      /// <summary>
-      /// ボ㊣憶憂A
-      /// </summary>
-      public float boundZ;
-
-      /// <summary>
-      /// ボ㊣憶厛淆A
-      /// </summary>
-      public float boundCx;
-
-      /// <summary>
-      /// ボ㊣憶厛Ax
-      /// </summary>
-      public float boundCy;
-
-      /// <summary>
-      /// ボ㊣憶厛Az
-      /// </summary>
-      public float boundCz;
-    }
-
-    private static DeserializeHandler<area> _areaDeserializeHandler;
 
     private static DeserializeHandler<area> areaDeserializeHandler
     {
@@ -286,25 +187,6 @@ namespace Data
       }
     }
 
-    /// <summary>
-    /// An item id and a count, both Int32, at positions 0 and 1. itemID is an int here, while
-    /// activityrequireInfo and attackCityrequireInfo keep item ids as long.
-    /// </summary>
-    public class costItem 
-    {
-      /// <summary>
-      /// 還β狗
-      /// </summary>
-      public int itemID;
-
-      /// <summary>
-      /// 計AABC
-      /// </summary>
-      public int num;
-    }
-
-    private static DeserializeHandler<costItem> _costItemDeserializeHandler;
-
     private static DeserializeHandler<costItem> costItemDeserializeHandler
     {
 		  get
@@ -341,49 +223,6 @@ namespace Data
         }
       }
     }
-
-    /// <summary>
-    /// Seven Int32 fields at tags 65536–65542, in declaration order.
-    /// </summary>
-    public class attr 
-    {
-      /// <summary>
-      /// 矢ず
-      /// </summary>
-      public int vitality;
-
-      /// <summary>
-      /// 話ずO
-      /// </summary>
-      public int magic;
-
-      /// <summary>
-      /// 禱昆
-      /// </summary>
-      public int strength;
-
-      /// <summary>
-      /// 酵廬
-      /// </summary>
-      public int stamina;
-
-      /// <summary>
-      /// 巒y
-      /// </summary>
-      public int agile;
-
-      /// <summary>
-      /// 繳
-      /// </summary>
-      public int allPoint;
-
-      /// <summary>
-      /// 嶄A
-      /// </summary>
-      public int randomPoint;
-    }
-
-    private static DeserializeHandler<attr> _attrDeserializeHandler;
 
     private static DeserializeHandler<attr> attrDeserializeHandler
     {
@@ -449,35 +288,6 @@ namespace Data
       }
     }
 
-    /// <summary>
-    /// type is the only string, at tag 393216 = 6 × 65536 + 0. num, odds and itemID are Int32 at
-    /// positions 1–3. If the type tag is absent, type stays null.
-    /// </summary>
-    public class reward 
-    {
-      /// <summary>
-      /// 安
-      /// </summary>
-      public string type;
-
-      /// <summary>
-      /// 計
-      /// </summary>
-      public int num;
-
-      /// <summary>
-      /// 違
-      /// </summary>
-      public int odds;
-
-      /// <summary>
-      /// 還β狗
-      /// </summary>
-      public int itemID;
-    }
-
-    private static DeserializeHandler<reward> _rewardDeserializeHandler;
-
     private static DeserializeHandler<reward> rewardDeserializeHandler
     {
 		  get
@@ -527,25 +337,6 @@ namespace Data
       }
     }
 
-    /// <summary>
-    /// Same layout and tags as range below: min at 65536, max at 65537. Nothing here enforces min ≤
-    /// max; both values are stored as read.
-    /// </summary>
-    public class levRange 
-    {
-      /// <summary>
-      /// 浇ず
-      /// </summary>
-      public int min;
-
-      /// <summary>
-      /// 程ず
-      /// </summary>
-      public int max;
-    }
-
-    private static DeserializeHandler<levRange> _levRangeDeserializeHandler;
-
     private static DeserializeHandler<levRange> levRangeDeserializeHandler
     {
 		  get
@@ -582,24 +373,6 @@ namespace Data
         }
       }
     }
-
-    /// <summary>
-    /// Shares levRange's layout and tags, but is a separate type with its own reader delegate.
-    /// </summary>
-    public class range 
-    {
-      /// <summary>
-      /// 浇ず
-      /// </summary>
-      public int min;
-
-      /// <summary>
-      /// 程ず
-      /// </summary>
-      public int max;
-    }
-
-    private static DeserializeHandler<range> _rangeDeserializeHandler;
 
     private static DeserializeHandler<range> rangeDeserializeHandler
     {
@@ -638,25 +411,6 @@ namespace Data
       }
     }
 
-    /// <summary>
-    /// Two floats at 327680 and 327681. The field called range is a float and has nothing to do
-    /// with the range class above.
-    /// </summary>
-    public class keyRange 
-    {
-      /// <summary>
-      /// 4猟6
-      /// </summary>
-      public float time;
-
-      /// <summary>
-      /// 4猟A
-      /// </summary>
-      public float range;
-    }
-
-    private static DeserializeHandler<keyRange> _keyRangeDeserializeHandler;
-
     private static DeserializeHandler<keyRange> keyRangeDeserializeHandler
     {
 		  get
@@ -693,46 +447,6 @@ namespace Data
         }
       }
     }
-
-    /// <summary>
-    /// Six Int32 values, the start fields then the end fields, at tags 65536–65541. They are stored
-    /// as read, with no bounds on week, hour or minute and no check that the end comes after the
-    /// start.
-    /// </summary>
-    public class timeArea 
-    {
-      /// <summary>
-      /// 豹ず
-      /// </summary>
-      public int StartWeek;
-
-      /// <summary>
-      /// 豹2び
-      /// </summary>
-      public int StartHour;
-
-      /// <summary>
-      /// 豹1⑧
-      /// </summary>
-      public int StartMinute;
-
-      /// <summary>
-      /// ≥豹ず
-      /// </summary>
-      public int EndWeek;
-
-      /// <summary>
-      /// ≥豹山
-      /// </summary>
-      public int EndHour;
-
-      /// <summary>
-      /// ≥豹⑧
-      /// </summary>
-      public int EndMinute;
-    }
-
-    private static DeserializeHandler<timeArea> _timeAreaDeserializeHandler;
 
     private static DeserializeHandler<timeArea> timeAreaDeserializeHandler
     {
@@ -791,29 +505,6 @@ namespace Data
       }
     }
 
-    /// <summary>
-    /// The coordinates here are Int32, unlike the float coordinates of Vec3 and vec2map.
-    /// </summary>
-    public class transferPoint 
-    {
-      /// <summary>
-      /// MapId
-      /// </summary>
-      public int map;
-
-      /// <summary>
-      /// X礎
-      /// </summary>
-      public int x;
-
-      /// <summary>
-      /// Y礎
-      /// </summary>
-      public int y;
-    }
-
-    private static DeserializeHandler<transferPoint> _transferPointDeserializeHandler;
-
     private static DeserializeHandler<transferPoint> transferPointDeserializeHandler
     {
 		  get
@@ -856,19 +547,6 @@ namespace Data
       }
     }
 
-    /// <summary>
-    /// A single Int32 field at tag 65536. An empty record leaves level at 0.
-    /// </summary>
-    public class transferCondition 
-    {
-      /// <summary>
-      /// 校
-      /// </summary>
-      public int level;
-    }
-
-    private static DeserializeHandler<transferCondition> _transferConditionDeserializeHandler;
-
     private static DeserializeHandler<transferCondition> transferConditionDeserializeHandler
     {
 		  get
@@ -900,189 +578,6 @@ namespace Data
         }
       }
     }
-
-    /// <summary>
-    /// The widest record, with 37 fields at positions 0–36. itemId, extraItemId, petId, lanId and
-    /// buffId are Int64, with tags 131072 plus position. currencyType is an enum. Every other field
-    /// is Int32.
-    /// </summary>
-    public class activityrequireInfo 
-    {
-      public long itemId;
-
-      /// <summary>
-      /// 五還β狗浪曝A
-      /// </summary>
-      public int extraRewardRightTimes;
-
-      /// <summary>
-      /// 等級譜?
-      /// </summary>
-      public int levela;
-
-      /// <summary>
-      /// 等級壓?
-      /// </summary>
-      public int levelb;
-
-      /// <summary>
-      /// 五還β狗道具辺
-      /// </summary>
-      public long extraItemId;
-
-      /// <summary>
-      /// 五還β狗道具憲
-      /// </summary>
-      public int extraItemNum;
-
-      /// <summary>
-      /// 護匯
-      /// </summary>
-      public int floor;
-
-      /// <summary>
-      /// 距楕匯佚
-      /// </summary>
-      public int groupId;
-
-      /// <summary>
-      /// XA
-      /// </summary>
-      public int x;
-
-      /// <summary>
-      /// YA
-      /// </summary>
-      public int y;
-
-      /// <summary>
-      /// 詛政枠弼
-      /// </summary>
-      public int needActive;
-
-      /// <summary>
-      /// 詛政MapId
-      /// </summary>
-      public int map;
-
-      public int maxRoleNum;
-
-      /// <summary>
-      /// 詛政貼唯A
-      /// </summary>
-      public int itemNum;
-
-      /// <summary>
-      /// 詛政住姥”氏
-      /// </summary>
-      public long petId;
-
-      /// <summary>
-      /// 詛政住姥”氏鯵
-      /// </summary>
-      public int petNum;
-
-      /// <summary>
-      /// 詛政住姥”氏等級
-      /// </summary>
-      public int petLevel;
-
-      /// <summary>
-      /// 詛政住姥”氏会藩
-      /// </summary>
-      public int petTrans;
-
-      /// <summary>
-      /// 詛政住姥”氏会
-      /// </summary>
-      public int petImage;
-
-      public int rankNum;
-
-      /// <summary>
-      /// 栽象
-      /// </summary>
-      public int petPoint;
-
-      /// <summary>
-      /// 而薩秀掲
-      /// </summary>
-      public long lanId;
-
-      /// <summary>
-      /// 匚竃穿A
-      /// </summary>
-      public activityrequirecurrencyEnumA currencyType;
-
-      /// <summary>
-      /// 匚竃穿AI⑧
-      /// </summary>
-      public int hour;
-
-      /// <summary>
-      /// 匚竃穿AI⑧
-      /// </summary>
-      public int min;
-
-      /// <summary>
-      /// 匚竃穿AI載
-      /// </summary>
-      public int year;
-
-      /// <summary>
-      /// 匚竃穿AI載
-      /// </summary>
-      public int month;
-
-      /// <summary>
-      /// 匚竃穿AI嘔
-      /// </summary>
-      public int week;
-
-      /// <summary>
-      /// 匚竃穿AI巓咄
-      /// </summary>
-      public int day;
-
-      /// <summary>
-      /// ¥AI嗄㏑脹雫m
-      /// </summary>
-      public int allTime;
-
-      /// <summary>
-      /// ¥AI濡による⑧
-      /// </summary>
-      public int waitFightTime;
-
-      /// <summary>
-      /// 詛政秀腕奐紗
-      /// </summary>
-      public int ranTime;
-
-      /// <summary>
-      /// ¥動強寂議
-      /// </summary>
-      public int currencyValue;
-
-      public int currencyValue1;
-
-      /// <summary>
-      /// 詛政BUFFId
-      /// </summary>
-      public long buffId;
-
-      /// <summary>
-      /// 詛政BUFF尻算
-      /// </summary>
-      public int buffTime;
-
-      /// <summary>
-      /// 会咢(-1繁峻丐峻)
-      /// </summary>
-      public int roleTrans;
-    }
-
-    private static DeserializeHandler<activityrequireInfo> _activityrequireInfoDeserializeHandler;
 
     /// <summary>
     /// This delegate is shared by the reward, petNeed and need cases of ActivityDefine.
@@ -1308,50 +803,6 @@ namespace Data
       }
     }
 
-    /// <summary>
-    /// One activity. reward, petNeed and need all hold activityrequireInfo entries and are read by
-    /// the same delegate; only the tag tells them apart.
-    /// </summary>
-    public class ActivityDefine 
-    {
-      /// <summary>
-      /// ID
-      /// </summary>
-      public long ID;
-
-      /// <summary>
-      /// 、Key= 噢延
-      /// </summary>
-      public long name;
-
-      /// <summary>
-      /// 擬阜谷Key= KindID
-      /// </summary>
-      public int type;
-
-      /// <summary>
-      /// 頼のO
-      /// </summary>
-      public bool isClose;
-
-      /// <summary>
-      /// 斤哈
-      /// </summary>
-      public List<activityrequireInfo> reward = new List<activityrequireInfo>();
-
-      /// <summary>
-      /// 栽象
-      /// </summary>
-      public List<activityrequireInfo> petNeed = new List<activityrequireInfo>();
-
-      /// <summary>
-      /// 嶮萩
-      /// </summary>
-      public List<activityrequireInfo> need = new List<activityrequireInfo>();
-    }
-
-    private static DeserializeHandler<ActivityDefine> _ActivityDefineDeserializeHandler;
-
     private static DeserializeHandler<ActivityDefine> ActivityDefineDeserializeHandler
     {
 		  get
@@ -1421,135 +872,6 @@ namespace Data
         }
       }
     }
-
-    /// <summary>
-    /// This record shares many field names with activityrequireInfo but numbers them differently.
-    /// itemId is 131073 here (position 1) and 131072 there; currencyType is 524302 here and 524310
-    /// there. Each of the two records needs its own reader.
-    /// </summary>
-    public class activityGroupInfo 
-    {
-      /// <summary>
-      /// 距楕ID
-      /// </summary>
-      public int groupId;
-
-      /// <summary>
-      /// 道具辺
-      /// </summary>
-      public long itemId;
-
-      /// <summary>
-      /// 護匯
-      /// </summary>
-      public int floor;
-
-      /// <summary>
-      /// 詛政MapId
-      /// </summary>
-      public int map;
-
-      public int maxRoleNum;
-
-      /// <summary>
-      /// 詛政貼唯A
-      /// </summary>
-      public int itemNum;
-
-      /// <summary>
-      /// 詛政住姥”氏
-      /// </summary>
-      public long petId;
-
-      /// <summary>
-      /// 詛政住姥”氏鯵
-      /// </summary>
-      public int petNum;
-
-      /// <summary>
-      /// 詛政住姥”氏等級
-      /// </summary>
-      public int petLevel;
-
-      /// <summary>
-      /// 詛政住姥”氏会藩
-      /// </summary>
-      public int petTrans;
-
-      /// <summary>
-      /// 詛政住姥”氏会
-      /// </summary>
-      public int petImage;
-
-      public int rankNum;
-
-      /// <summary>
-      /// 栽象
-      /// </summary>
-      public int petPoint;
-
-      /// <summary>
-      /// 而薩秀掲
-      /// </summary>
-      public long lanId;
-
-      /// <summary>
-      /// 匚竃穿A
-      /// </summary>
-      public activityGroupInfoEnum currencyType;
-
-      /// <summary>
-      /// 匚竃穿AI⑧
-      /// </summary>
-      public int hour;
-
-      /// <summary>
-      /// 匚竃穿AI⑧
-      /// </summary>
-      public int min;
-
-      /// <summary>
-      /// 匚竃穿AI載
-      /// </summary>
-      public int year;
-
-      /// <summary>
-      /// 匚竃穿AI載
-      /// </summary>
-      public int month;
-
-      /// <summary>
-      /// 匚竃穿AI嘔
-      /// </summary>
-      public int week;
-
-      /// <summary>
-      /// 匚竃穿AI巓咄
-      /// </summary>
-      public int day;
-
-      /// <summary>
-      /// ¥AI嗄㏑脹雫m
-      /// </summary>
-      public int allTime;
-
-      /// <summary>
-      /// ¥AI濡による⑧
-      /// </summary>
-      public int waitFightTime;
-
-      /// <summary>
-      /// 詛政秀腕奐紗
-      /// </summary>
-      public int ranTime;
-
-      /// <summary>
-      /// ¥動強寂議
-      /// </summary>
-      public int currencyValue;
-    }
-
-    private static DeserializeHandler<activityGroupInfo> _activityGroupInfoDeserializeHandler;
 
     /// <summary>
     /// Cached reader for activityGroupInfo. It must not be swapped with the activityrequireInfo
@@ -1709,19 +1031,6 @@ namespace Data
       }
     }
 
-    /// <summary>
-    /// A record holding only an Int64 ID, at tag 131072.
-    /// </summary>
-    public class ActivityGroupDefine 
-    {
-      /// <summary>
-      /// ID
-      /// </summary>
-      public long ID;
-    }
-
-    private static DeserializeHandler<ActivityGroupDefine> _ActivityGroupDefineDeserializeHandler;
-
     private static DeserializeHandler<ActivityGroupDefine> ActivityGroupDefineDeserializeHandler
     {
 		  get
@@ -1753,156 +1062,6 @@ namespace Data
         }
       }
     }
-
-    /// <summary>
-    /// Twenty-six modifier values kept as strings at tags 393216–393241, plus skillId and
-    /// skillLevel as Int32 at 65562 and 65563. The strings are stored as read; nothing here parses
-    /// them, and any that are absent stay null.
-    /// </summary>
-    public class AddPowerInfo 
-    {
-      /// <summary>
-      /// 食噐贋幹
-      /// </summary>
-      public string hpMaxFix;
-
-      /// <summary>
-      /// 箪訊議賎叔
-      /// </summary>
-      public string physicalAttackFix;
-
-      /// <summary>
-      /// 箪訊議床叔
-      /// </summary>
-      public string physicalDefenseFix;
-
-      /// <summary>
-      /// 巒y贋幹
-      /// </summary>
-      public string agileFix;
-
-      /// <summary>
-      /// 食噐贋幹
-      /// </summary>
-      public string hpMaxMultiFix;
-
-      /// <summary>
-      /// 箪訊議賎叔
-      /// </summary>
-      public string physicalAttackMultiFix;
-
-      /// <summary>
-      /// 箪訊議射叔
-      /// </summary>
-      public string physicalDefenseMultiiFix;
-
-      /// <summary>
-      /// 巒y贋幹
-      /// </summary>
-      public string agileMultiFix;
-
-      /// <summary>
-      /// 箪訊ダ害墨
-      /// </summary>
-      public string physicalDamgeDefesnePerFix;
-
-      /// <summary>
-      /// 箪訊ダ害鞭
-      /// </summary>
-      public string physicalDamgeAttackPerFix;
-
-      /// <summary>
-      /// 従づダ害墨
-      /// </summary>
-      public string MagicDamgeDefesnePerFix;
-
-      /// <summary>
-      /// 従づダ害鞭
-      /// </summary>
-      public string MagicDamgeAttackPerFix;
-
-      /// <summary>
-      /// 芙蝕ダ害墨
-      /// </summary>
-      public string allDamgeDefesnePerFix;
-
-      /// <summary>
-      /// 芙蝕ダ害鞭
-      /// </summary>
-      public string allDamgeAttackPerFix;
-
-      /// <summary>
-      /// hｔ?ｐ﹟
-      /// </summary>
-      public string poisonResistFix;
-
-      /// <summary>
-      /// hｇ?ｐ﹟
-      /// </summary>
-      public string paralysisResistFix;
-
-      /// <summary>
-      /// hb?ｐ﹟
-      /// </summary>
-      public string sleepResistFix;
-
-      /// <summary>
-      /// hよ?ｐ﹟
-      /// </summary>
-      public string stoneResistFix;
-
-      /// <summary>
-      /// h斯?ｐ﹟
-      /// </summary>
-      public string drunkResistFix;
-
-      /// <summary>
-      /// h痰?ｐ﹟
-      /// </summary>
-      public string chaosResistFix;
-
-      /// <summary>
-      /// hｍ?ｐ﹟
-      /// </summary>
-      public string dizzinessResistFix;
-
-      /// <summary>
-      /// hα?ｐ﹟
-      /// </summary>
-      public string barrierResistFix;
-
-      /// <summary>
-      /// h_?ｐ﹟
-      /// </summary>
-      public string silenceResistFix;
-
-      /// <summary>
-      /// 箪訊郢痕叔
-      /// </summary>
-      public string physicalDodgeFix;
-
-      /// <summary>
-      /// 箪訊ダ賠叔
-      /// </summary>
-      public string physicalBeatbackFix;
-
-      /// <summary>
-      /// 箪訊狼饑叔
-      /// </summary>
-      public string physicalHitFix;
-
-      /// <summary>
-      /// 坿紗AI秀暗興議秀淫
-      /// </summary>
-      public int skillId;
-
-      /// <summary>
-      /// 坿紗AI秀暗興議衛欺
-      /// </summary>
-      public int skillLevel;
-    }
-
-    private static DeserializeHandler<AddPowerInfo> _AddPowerInfoDeserializeHandler;
 
     /// <summary>
     /// Shared by all five AddPowerInfo fields of AddPowerDefine.
@@ -2075,45 +1234,6 @@ namespace Data
       }
     }
 
-    /// <summary>
-    /// Four single AddPowerInfo blocks plus a list. Single blocks whose tags never appear stay
-    /// null.
-    /// </summary>
-    public class AddPowerDefine 
-    {
-      /// <summary>
-      /// ID
-      /// </summary>
-      public long ID;
-
-      /// <summary>
-      /// 並廉6嶄丙
-      /// </summary>
-      public AddPowerInfo fourAttr;
-
-      /// <summary>
-      /// 六嶄丙荷恬
-      /// </summary>
-      public AddPowerInfo fourAttrMulti;
-
-      /// <summary>
-      /// ダ害弌丙
-      /// </summary>
-      public AddPowerInfo damageAttr;
-
-      /// <summary>
-      /// 拳惚弌丙
-      /// </summary>
-      public AddPowerInfo resistAttr;
-
-      /// <summary>
-      /// 必弌秀淫
-      /// </summary>
-      public List<AddPowerInfo> skillAttr = new List<AddPowerInfo>();
-    }
-
-    private static DeserializeHandler<AddPowerDefine> _AddPowerDefineDeserializeHandler;
-
     private static DeserializeHandler<AddPowerDefine> AddPowerDefineDeserializeHandler
     {
 		  get
@@ -2178,24 +1298,6 @@ namespace Data
       }
     }
 
-    /// <summary>
-    /// ID is Int32 here (tag 65536), while most Define records use an Int64 ID. msgCN and msgTCN
-    /// stay null when their tags are missing.
-    /// </summary>
-    public class AnnounceListDefine 
-    {
-      /// <summary>
-      /// ID
-      /// </summary>
-      public int ID;
-
-      public string msgCN;
-
-      public string msgTCN;
-    }
-
-    private static DeserializeHandler<AnnounceListDefine> _AnnounceListDefineDeserializeHandler;
-
     private static DeserializeHandler<AnnounceListDefine> AnnounceListDefineDeserializeHandler
     {
 		  get
@@ -2238,24 +1340,6 @@ namespace Data
       }
     }
 
-    /// <summary>
-    /// txt and img are both Int64, at tags 131072 and 131073.
-    /// </summary>
-    public class answerInfo 
-    {
-      /// <summary>
-      /// 猟廨
-      /// </summary>
-      public long txt;
-
-      /// <summary>
-      /// ⅳx 彿峪?符猟動。暦蒙柴返方竃踏峰象
-      /// </summary>
-      public long img;
-    }
-
-    private static DeserializeHandler<answerInfo> _answerInfoDeserializeHandler;
-
     private static DeserializeHandler<answerInfo> answerInfoDeserializeHandler
     {
 		  get
@@ -2292,29 +1376,6 @@ namespace Data
         }
       }
     }
-
-    /// <summary>
-    /// ID is Int32, title is Int64, and answerInfo is a repeated struct at 589826.
-    /// </summary>
-    public class AnswerDefine 
-    {
-      /// <summary>
-      /// ID
-      /// </summary>
-      public int ID;
-
-      /// <summary>
-      /// 峙(⠂)
-      /// </summary>
-      public long title;
-
-      /// <summary>
-      /// AnswerInfo
-      /// </summary>
-      public List<answerInfo> answerInfo = new List<answerInfo>();
-    }
-
-    private static DeserializeHandler<AnswerDefine> _AnswerDefineDeserializeHandler;
 
     private static DeserializeHandler<AnswerDefine> AnswerDefineDeserializeHandler
     {
@@ -2358,63 +1419,6 @@ namespace Data
         }
       }
     }
-
-    /// <summary>
-    /// Mixes Int64 ids, two strings, two Int32 values and a bool. frontparticleName and
-    /// particleName are Int32 despite their names, while particleId is Int64.
-    /// </summary>
-    public class AruaDefine 
-    {
-      /// <summary>
-      /// ID
-      /// </summary>
-      public long ID;
-
-      /// <summary>
-      /// ￥
-      /// </summary>
-      public long name;
-
-      /// <summary>
-      /// 會恷潘吻
-      /// </summary>
-      public string des;
-
-      /// <summary>
-      /// 會辛潘吻
-      /// </summary>
-      public string destn;
-
-      /// <summary>
-      /// ﹜娃｜
-      /// </summary>
-      public int frontparticleName;
-
-      /// <summary>
-      /// ﹜ー
-      /// </summary>
-      public int particleName;
-
-      /// <summary>
-      /// fY﹚￥燐
-      /// </summary>
-      public long particleId;
-
-      /// <summary>
-      /// ﹜會
-      /// </summary>
-      public long frontImageId;
-
-      public long imageId;
-
-      public long iconId;
-
-      public long attrId;
-
-      public bool useful;
-    }
-
-    private static DeserializeHandler<AruaDefine> _AruaDefineDeserializeHandler;
 
     private static DeserializeHandler<AruaDefine> AruaDefineDeserializeHandler
     {
@@ -2504,34 +1508,6 @@ namespace Data
       }
     }
 
-    /// <summary>
-    /// Four Int32 fields at 65536–65539.
-    /// </summary>
-    public class attackCityTime 
-    {
-      /// <summary>
-      /// 周
-      /// </summary>
-      public int week;
-
-      /// <summary>
-      /// 日
-      /// </summary>
-      public int hour;
-
-      /// <summary>
-      /// 分
-      /// </summary>
-      public int min;
-
-      /// <summary>
-      /// 活動结束时间
-      /// </summary>
-      public int allTime;
-    }
-
-    private static DeserializeHandler<attackCityTime> _attackCityTimeDeserializeHandler;
-
     private static DeserializeHandler<attackCityTime> attackCityTimeDeserializeHandler
     {
 		  get
@@ -2578,44 +1554,6 @@ namespace Data
         }
       }
     }
-
-    /// <summary>
-    /// Six Int32 fields at positions 0–5: map, x, y, npcId, teamCount and cdkey.
-    /// </summary>
-    public class attackCityMap 
-    {
-      /// <summary>
-      /// 地圖ID
-      /// </summary>
-      public int map;
-
-      /// <summary>
-      /// X坐標
-      /// </summary>
-      public int x;
-
-      /// <summary>
-      /// Y坐標
-      /// </summary>
-      public int y;
-
-      /// <summary>
-      /// NPCID
-      /// </summary>
-      public int npcId;
-
-      /// <summary>
-      /// 隊伍人數
-      /// </summary>
-      public int teamCount;
-
-      /// <summary>
-      /// 獎勵礼包
-      /// </summary>
-      public int cdkey;
-    }
-
-    private static DeserializeHandler<attackCityMap> _attackCityMapDeserializeHandler;
 
     /// <summary>
     /// Used by AttackCityDefine for each isSpeceil entry.
@@ -2676,61 +1614,6 @@ namespace Data
         }
       }
     }
-
-    /// <summary>
-    /// itemId, petId and lanId are Int64. currencyType is an enum at 524297 = 8 × 65536 + 9, and
-    /// the other fields are Int32.
-    /// </summary>
-    public class attackCityrequireInfo 
-    {
-      public long itemId;
-
-      public int itemNum;
-
-      /// <summary>
-      /// 住姥”氏
-      /// </summary>
-      public long petId;
-
-      /// <summary>
-      /// 住姥”氏鯵
-      /// </summary>
-      public int petNum;
-
-      /// <summary>
-      /// 住姥”氏等級
-      /// </summary>
-      public int petLevel;
-
-      /// <summary>
-      /// 住姥”氏会藩
-      /// </summary>
-      public int petTrans;
-
-      /// <summary>
-      /// 住姥”氏会
-      /// </summary>
-      public int petImage;
-
-      public int petPoint;
-
-      /// <summary>
-      /// 而薩秀掲
-      /// </summary>
-      public long lanId;
-
-      /// <summary>
-      /// 匚竃穿A
-      /// </summary>
-      public currencyEnumA currencyType;
-
-      /// <summary>
-      /// ¥動強寂,秦繁1"1-2"
-      /// </summary>
-      public int currencyValue;
-    }
-
-    private static DeserializeHandler<attackCityrequireInfo> _attackCityrequireInfoDeserializeHandler;
 
     private static DeserializeHandler<attackCityrequireInfo> attackCityrequireInfoDeserializeHandler
     {
@@ -2814,29 +1697,6 @@ namespace Data
       }
     }
 
-    /// <summary>
-    /// isSpeceil, npcImage and npcName are repeated fields; each matching tag appends one value, in
-    /// stream order.
-    /// </summary>
-    public class AttackCityDefine 
-    {
-      public long ID;
-
-      public List<attackCityMap> isSpeceil = new List<attackCityMap>();
-
-      public List<int> npcImage = new List<int>();
-
-      public List<long> npcName = new List<long>();
-
-      public long npcScId;
-
-      public attackCityTime attackTime;
-
-      public attackCityrequireInfo hustNeed;
-    }
-
-    private static DeserializeHandler<AttackCityDefine> _AttackCityDefineDeserializeHandler;
-
     private static DeserializeHandler<AttackCityDefine> AttackCityDefineDeserializeHandler
     {
 		  get
@@ -2899,66 +1759,6 @@ namespace Data
         }
       }
     }
-
-    /// <summary>
-    /// Holds attackCityTime's four fields followed by attackCityMap's six. The map fields move to
-    /// positions 4–9, so map is 65540 here but 65536 in attackCityMap, and neither of those readers
-    /// fits this record.
-    /// </summary>
-    public class NewattackCityMap 
-    {
-      /// <summary>
-      /// 周
-      /// </summary>
-      public int week;
-
-      /// <summary>
-      /// 日
-      /// </summary>
-      public int hour;
-
-      /// <summary>
-      /// 分
-      /// </summary>
-      public int min;
-
-      /// <summary>
-      /// 活動结束时间
-      /// </summary>
-      public int allTime;
-
-      /// <summary>
-      /// 地圖ID
-      /// </summary>
-      public int map;
-
-      /// <summary>
-      /// X坐標
-      /// </summary>
-      public int x;
-
-      /// <summary>
-      /// Y坐標
-      /// </summary>
-      public int y;
-
-      /// <summary>
-      /// NPCID
-      /// </summary>
-      public int npcId;
-
-      /// <summary>
-      /// 隊伍人數
-      /// </summary>
-      public int teamCount;
-
-      /// <summary>
-      /// 獎勵礼包
-      /// </summary>
-      public int cdkey;
-    }
-
-    private static DeserializeHandler<NewattackCityMap> _NewattackCityMapDeserializeHandler;
 
     private static DeserializeHandler<NewattackCityMap> NewattackCityMapDeserializeHandler
     {
@@ -3036,51 +1836,6 @@ namespace Data
         }
       }
     }
-
-    /// <summary>
-    /// attackCity is an array with no initializer, so it is null until something assigns it, unlike
-    /// the List fields elsewhere, which start empty. npcImage and npcName are single values here,
-    /// where AttackCityDefine keeps lists.
-    /// </summary>
-    public class AttackCityNewDefine 
-    {
-      /// <summary>
-      /// 标识ID
-      /// </summary>
-      public long ID;
-
-      /// <summary>
-      /// 选中对象
-      /// </summary>
-      public NewattackCityMap[] attackCity;
-
-      /// <summary>
-      /// NPC形象ID
-      /// </summary>
-      public int npcImage;
-
-      /// <summary>
-      /// NPC昵称
-      /// </summary>
-      public long npcName;
-
-      /// <summary>
-      /// NPC剧情ID
-      /// </summary>
-      public long npcScId;
-
-      /// <summary>
-      /// NPC获得道具ID
-      /// </summary>
-      public long petId;
-
-      /// <summary>
-      /// NPC获得道具数量
-      /// </summary>
-      public int petNum;
-    }
-
-    private static DeserializeHandler<AttackCityNewDefine> _AttackCityNewDefineDeserializeHandler;
 
     private static DeserializeHandler<AttackCityNewDefine> AttackCityNewDefineDeserializeHandler
     {

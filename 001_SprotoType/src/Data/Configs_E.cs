@@ -31,7 +31,6 @@ public partial class Configs
 
 public partial class Configs
 {
-	static tabtoy.DeserializeHandler<PetDataInfo> _PetDataInfoDeserializeHandler = null;
 	static tabtoy.DeserializeHandler<PetDataInfo> PetDataInfoDeserializeHandler
 	{
 		get
@@ -98,7 +97,6 @@ public partial class Configs
 
 public partial class Configs
 {
-	static tabtoy.DeserializeHandler<PetDataDefine> _PetDataDefineDeserializeHandler = null;
 	static tabtoy.DeserializeHandler<PetDataDefine> PetDataDefineDeserializeHandler
 	{
 		get
@@ -177,7 +175,6 @@ public partial class Configs
 
 public partial class Configs
 {
-	static tabtoy.DeserializeHandler<PetRankDataInfo> _PetRankDataInfoDeserializeHandler = null;
 	static tabtoy.DeserializeHandler<PetRankDataInfo> PetRankDataInfoDeserializeHandler
 	{
 		get
@@ -241,7 +238,6 @@ public partial class Configs
 
 public partial class Configs
 {
-	static tabtoy.DeserializeHandler<PetRankDataDefine> _PetRankDataDefineDeserializeHandler = null;
 	static tabtoy.DeserializeHandler<PetRankDataDefine> PetRankDataDefineDeserializeHandler
 	{
 		get
@@ -287,7 +283,6 @@ public partial class Configs
 
 public partial class Configs
 {
-	static tabtoy.DeserializeHandler<PetSkinConfigDefine> _PetSkinConfigDefineDeserializeHandler = null;
 	static tabtoy.DeserializeHandler<PetSkinConfigDefine> PetSkinConfigDefineDeserializeHandler
 	{
 		get
@@ -359,7 +354,6 @@ public partial class Configs
 
 public partial class Configs
 {
-	static tabtoy.DeserializeHandler<PetSkinNumberDefine> _PetSkinNumberDefineDeserializeHandler = null;
 	static tabtoy.DeserializeHandler<PetSkinNumberDefine> PetSkinNumberDefineDeserializeHandler
 	{
 		get
@@ -405,7 +399,6 @@ public partial class Configs
 
 public partial class Configs
 {
-	static tabtoy.DeserializeHandler<PetUpListInfo> _PetUpListInfoDeserializeHandler = null;
 	static tabtoy.DeserializeHandler<PetUpListInfo> PetUpListInfoDeserializeHandler
 	{
 		get
@@ -457,7 +450,6 @@ public partial class Configs
 
 public partial class Configs
 {
-	static tabtoy.DeserializeHandler<PetUpListDefine> _PetUpListDefineDeserializeHandler = null;
 	static tabtoy.DeserializeHandler<PetUpListDefine> PetUpListDefineDeserializeHandler
 	{
 		get
@@ -494,7 +486,6 @@ public partial class Configs
 
 public partial class Configs
 {
-	static tabtoy.DeserializeHandler<PrivilegeDefine> _PrivilegeDefineDeserializeHandler = null;
 	static tabtoy.DeserializeHandler<PrivilegeDefine> PrivilegeDefineDeserializeHandler
 	{
 		get
@@ -541,7 +532,6 @@ public partial class Configs
 
 public partial class Configs
 {
-	static tabtoy.DeserializeHandler<subRank> _subRankDeserializeHandler = null;
 	static tabtoy.DeserializeHandler<subRank> subRankDeserializeHandler
 	{
 		get
@@ -575,7 +565,6 @@ public partial class Configs
 
 public partial class Configs
 {
-	static tabtoy.DeserializeHandler<mainRank> _mainRankDeserializeHandler = null;
 	static tabtoy.DeserializeHandler<mainRank> mainRankDeserializeHandler
 	{
 		get
@@ -609,7 +598,6 @@ public partial class Configs
 
 public partial class Configs
 {
-	static tabtoy.DeserializeHandler<rankInfo> _rankInfoDeserializeHandler = null;
 	static tabtoy.DeserializeHandler<rankInfo> rankInfoDeserializeHandler
 	{
 		get
@@ -643,7 +631,6 @@ public partial class Configs
 
 public partial class Configs
 {
-	static tabtoy.DeserializeHandler<RankDefine> _RankDefineDeserializeHandler = null;
 	static tabtoy.DeserializeHandler<RankDefine> RankDefineDeserializeHandler
 	{
 		get
@@ -683,7 +670,6 @@ public partial class Configs
 
 public partial class Configs
 {
-	static tabtoy.DeserializeHandler<ReChargeReward> _ReChargeRewardDeserializeHandler = null;
 	static tabtoy.DeserializeHandler<ReChargeReward> ReChargeRewardDeserializeHandler
 	{
 		get
@@ -729,7 +715,6 @@ public partial class Configs
 
 public partial class Configs
 {
-	static tabtoy.DeserializeHandler<ReChargeDefine> _ReChargeDefineDeserializeHandler = null;
 	static tabtoy.DeserializeHandler<ReChargeDefine> ReChargeDefineDeserializeHandler
 	{
 		get
@@ -766,7 +751,6 @@ public partial class Configs
 
 public partial class Configs
 {
-	static tabtoy.DeserializeHandler<ReChargeEReward> _ReChargeERewardDeserializeHandler = null;
 	static tabtoy.DeserializeHandler<ReChargeEReward> ReChargeERewardDeserializeHandler
 	{
 		get
@@ -812,7 +796,6 @@ public partial class Configs
 
 public partial class Configs
 {
-	static tabtoy.DeserializeHandler<ReChargeEveryDayDefine> _ReChargeEveryDayDefineDeserializeHandler = null;
 	static tabtoy.DeserializeHandler<ReChargeEveryDayDefine> ReChargeEveryDayDefineDeserializeHandler
 	{
 		get
@@ -846,7 +829,6 @@ public partial class Configs
 
 public partial class Configs
 {
-	static tabtoy.DeserializeHandler<GrowReward> _GrowRewardDeserializeHandler = null;
 	static tabtoy.DeserializeHandler<GrowReward> GrowRewardDeserializeHandler
 	{
 		get
@@ -895,7 +877,6 @@ public partial class Configs
 
 public partial class Configs
 {
-	static tabtoy.DeserializeHandler<ReChargeGrowDefine> _ReChargeGrowDefineDeserializeHandler = null;
 	static tabtoy.DeserializeHandler<ReChargeGrowDefine> ReChargeGrowDefineDeserializeHandler
 	{
 		get
@@ -929,7 +910,6 @@ public partial class Configs
 
 public partial class Configs
 {
-	static tabtoy.DeserializeHandler<ReChargeRankInfo> _ReChargeRankInfoDeserializeHandler = null;
 	static tabtoy.DeserializeHandler<ReChargeRankInfo> ReChargeRankInfoDeserializeHandler
 	{
 		get
@@ -969,7 +949,6 @@ public partial class Configs
 
 public partial class Configs
 {
-	static tabtoy.DeserializeHandler<ReChargeRankDefine> _ReChargeRankDefineDeserializeHandler = null;
 	static tabtoy.DeserializeHandler<ReChargeRankDefine> ReChargeRankDefineDeserializeHandler
 	{
 		get
@@ -1000,7 +979,6 @@ public partial class Configs
 
 public partial class Configs
 {
-	static tabtoy.DeserializeHandler<RegCodeInfo> _RegCodeInfoDeserializeHandler = null;
 	static tabtoy.DeserializeHandler<RegCodeInfo> RegCodeInfoDeserializeHandler
 	{
 		get
@@ -1034,7 +1012,6 @@ public partial class Configs
 
 public partial class Configs
 {
-	static tabtoy.DeserializeHandler<RegCodeDefine> _RegCodeDefineDeserializeHandler = null;
 	static tabtoy.DeserializeHandler<RegCodeDefine> RegCodeDefineDeserializeHandler
 	{
 		get
@@ -1059,7 +1036,6 @@ public partial class Configs
 
 public partial class Configs
 {
-	static tabtoy.DeserializeHandler<RemoteSweepingDefine> _RemoteSweepingDefineDeserializeHandler = null;
 	static tabtoy.DeserializeHandler<RemoteSweepingDefine> RemoteSweepingDefineDeserializeHandler
 	{
 		get
@@ -1117,7 +1093,6 @@ public partial class Configs
 
 public partial class Configs
 {
-	static tabtoy.DeserializeHandler<rideType> _rideTypeDeserializeHandler = null;
 	static tabtoy.DeserializeHandler<rideType> rideTypeDeserializeHandler
 	{
 		get
@@ -1148,7 +1123,6 @@ public partial class Configs
 
 public partial class Configs
 {
-	static tabtoy.DeserializeHandler<rideInfo> _rideInfoDeserializeHandler = null;
 	static tabtoy.DeserializeHandler<rideInfo> rideInfoDeserializeHandler
 	{
 		get
@@ -1188,7 +1162,6 @@ public partial class Configs
 
 public partial class Configs
 {
-	static tabtoy.DeserializeHandler<RideDefine> _RideDefineDeserializeHandler = null;
 	static tabtoy.DeserializeHandler<RideDefine> RideDefineDeserializeHandler
 	{
 		get
@@ -1288,7 +1261,6 @@ public partial class Configs
 
 public partial class Configs
 {
-	static tabtoy.DeserializeHandler<RoleBuffInfo> _RoleBuffInfoDeserializeHandler = null;
 	static tabtoy.DeserializeHandler<RoleBuffInfo> RoleBuffInfoDeserializeHandler
 	{
 		get

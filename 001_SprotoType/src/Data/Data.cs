@@ -373,6 +373,8 @@ namespace Data
 		public List<attackCityMap> isSpeceil = new List<attackCityMap>();
 		public List<int> npcImage = new List<int>();
 		public List<long> npcName = new List<long>();
+		public attackCityTime attackTime;
+		public attackCityrequireInfo hustNeed;
 	}
 
 
@@ -402,6 +404,11 @@ namespace Data
 		public long npcScId;
 		public string npcNameCn = "";
 		public string npcNameTn = "";
+		public NewattackCityMap[] attackCity;
+		public int npcImage;
+		public long npcName;
+		public long petId;
+		public int petNum;
 	}
 
 

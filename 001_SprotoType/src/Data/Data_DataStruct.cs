@@ -51,6 +51,25 @@ namespace Data
 		}	
 	}
 	#endregion
+    [Serializable]
+    public class lotteryInfo {
+        public LotterycurrencyEnumA  currencyType;		//货币类型
+        /// <summary>
+        /// currencyValue, petStar and itemNumStr are strings here, unlike the int values in other
+        /// cost rows.
+        /// </summary>
+        public string currencyValue = "";	//货币数值
+        public int petId;			//宠物ID
+        public string petStar = "";		//宠物星级
+        public int itemId;			//道具ID
+        public string itemNumStr = "";		//道具数值
+        /// <summary>
+        /// listId, Rule and rate describe the extra list tied to this row.
+        /// </summary>
+        public int listId;			//额外清单id
+        public int Rule;			//额外清单获得形式
+        public int rate;			//额外清单概率
+    }
 	#region Excel
 	// lotteryDefineConfig
 	//活动ID
@@ -1473,6 +1492,19 @@ namespace Data
 			// 挑战对怪物属性的提升比例，万分比
 			public Int32 rate { get; set; }
 		}
+        [Serializable]
+        public class MonsterAttrDefine
+        {
+            /// <summary>
+            /// ID is combined with a monster ID, per its note; stats here are single values.
+            /// </summary>
+            public int ID;          //编号ID与怪物ID相结合
+            public int trajectoryEffect; //轨迹特效编号
+            public int hpMax;		//!<  HP最大值
+            public int physicalAttack;		//! 物理攻击
+            public int physicalDefense;     //！ 物理防御............
+            public int agile;		//!<  强攻
+        }
 
 	public partial class Configs : tabtoy.Logger
 	{

@@ -3,25 +3,6 @@ using System.Collections.Generic;
 
 namespace Data
 {
-    [Serializable]
-    public class lotteryInfo {
-        public LotterycurrencyEnumA  currencyType;		//货币类型
-        /// <summary>
-        /// currencyValue, petStar and itemNumStr are strings here, unlike the int values in other
-        /// cost rows.
-        /// </summary>
-        public string currencyValue = "";	//货币数值
-        public int petId;			//宠物ID
-        public string petStar = "";		//宠物星级
-        public int itemId;			//道具ID
-        public string itemNumStr = "";		//道具数值
-        /// <summary>
-        /// listId, Rule and rate describe the extra list tied to this row.
-        /// </summary>
-        public int listId;			//额外清单id
-        public int Rule;			//额外清单获得形式
-        public int rate;			//额外清单概率
-    }
 	[Serializable]
     public class rechargeLotteryInfo {
         public int cash;

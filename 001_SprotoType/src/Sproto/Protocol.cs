@@ -1,5 +1,3 @@
-namespace Sproto
-{
     public partial class Protocol : Sproto.ProtocolBase
     {
         /// <summary>
@@ -1254,4 +1252,3 @@ namespace Sproto
             public const int Tag = 32130;
         }
     }
-}
