@@ -1,6 +1,5 @@
 using UnityEngine;
 using SprotoType;
-using Role;
 
 public class AOIHandleHelper{
 

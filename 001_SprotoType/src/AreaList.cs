@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Data;
 using UnityEngine;
 using SprotoType;
-using Kit;
 using UnityEngine.Networking;
 using DG.Tweening;
 

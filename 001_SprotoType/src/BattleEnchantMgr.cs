@@ -1,4 +1,3 @@
-using LibCurrency;
 using UnityEngine;
 
 /// <summary>

@@ -3,7 +3,6 @@ using DG.Tweening;
 using System.Collections.Generic;
 using UnityEngine;
 using SprotoType;
-using Module.Log;
 
 public class BattleScene:SingletonTemplate<BattleScene> {
 

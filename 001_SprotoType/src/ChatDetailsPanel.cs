@@ -1,5 +1,4 @@
 using DG.Tweening;
-using FancyScrollView;
 using SprotoType;
 using Sproto;
 using System;

@@ -1,4 +1,3 @@
-using FancyScrollView;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,4 +1,3 @@
-using DataManager;
 using SprotoType;
 using System;
 using TMPro;

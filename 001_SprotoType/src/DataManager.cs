@@ -6,7 +6,6 @@ using System.Text;
 using System.Linq;
 using System.IO;
 using SprotoType;
-using Message;
 
 
 public class DataManager : SingletonTemplate<DataManager> {

@@ -1,4 +1,3 @@
-using ClientSocket.Shared.Constant;
 using DG.Tweening;
 using System;
 using System.Collections;

@@ -1,4 +1,3 @@
-using ClientSocket.Shared.Constant;
 using System;
 using UnityEngine;
 

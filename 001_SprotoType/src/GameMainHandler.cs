@@ -1,4 +1,3 @@
-using Protocol;
 using SprotoType;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,8 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using SRF;
-using DG.Tweening.Core;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.U2D;

@@ -1,5 +1,3 @@
-using ClientDataModel;
-using GCGame;
 using System.Collections.Generic;
 using UnityEngine;
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using LibCurrency;
 using TMPro;
 using System.Collections.Generic;
 

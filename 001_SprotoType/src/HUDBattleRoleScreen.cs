@@ -1,4 +1,3 @@
-using LibCurrency;
 using DG.Tweening;
 using TMPro;
 using UnityEngine;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using LibCurrency;
 
 /// <summary>
 /// Dot images that HUDNpcTalkEntity shows in sequence.

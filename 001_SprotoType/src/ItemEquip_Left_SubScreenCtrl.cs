@@ -1,10 +1,8 @@
 using Data;
-using Notice;
 using SprotoType;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using TableConfig;
 using TMPro;
 using UnityEngine;
 using UnityEngine.EventSystems;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Data;
-using Engine.Utility;
 using Sproto;
 using SprotoType;
 using UnityEngine;

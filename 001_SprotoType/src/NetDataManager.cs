@@ -3,7 +3,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using System.Collections;
 using System.Text;
-using Configs;
 using UnityEngine.Networking;
 using System.IO;
 using SprotoType;
@@ -48,7 +47,7 @@ public class NetDataManager : SingletonTemplate<NetDataManager>
     //获取视频下载地址
     public string GetDownLoadVideosUrl()
     {
-        Configs.ConfigInfo cnf = Common.m_Configs.GetConfig();
+        Data.ConfigDefine cnf = Common.m_Configs.GetConfig();
         return cnf.videosUrl;
     }
     

@@ -1,5 +1,4 @@
 using UnityEngine;
-using GameEngine;
 using DG.Tweening;
 
 /// <summary>

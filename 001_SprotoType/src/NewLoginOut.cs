@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Zaldara;
 
 /// <summary>
 /// 注销类

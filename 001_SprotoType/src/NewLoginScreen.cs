@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Data;
-using Scripts;
 using SprotoType;
 using TMPro;
 using UnityEngine;

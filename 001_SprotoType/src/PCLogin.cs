@@ -1,4 +1,3 @@
-using CM.Utils;
 using UnityEngine;
 using UnityEngine.Networking;
 using UnityEngine.SceneManagement;

@@ -1,6 +1,4 @@
-using Net.Proto;
 using System;
-using UICommon;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 

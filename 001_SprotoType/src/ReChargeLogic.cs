@@ -5,7 +5,6 @@ using UnityEngine.Networking;
 using Data;
 using System.Security.Cryptography;
 using LoginReq = SprotoType.LoginReq;
-using Kit;
 using System.Text;
 using System.IO;
 

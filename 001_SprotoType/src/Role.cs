@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using UnityEngine;
 using SprotoType;
-using Kit;
 
 public class Role : MultiSingleton
 {

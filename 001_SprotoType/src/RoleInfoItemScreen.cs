@@ -1,5 +1,4 @@
 using SprotoType;
-using cg.sairoleprocess;
 using System.Collections.Generic;
 using UnityEngine;
 

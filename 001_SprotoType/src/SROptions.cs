@@ -2,8 +2,6 @@ using UnityEngine;
 using System;
 using SRDebugger;
 using System.ComponentModel;
-using SRF;
-using SRDebugger.Services;
 
 
 // Options container shown by SRDebugger.

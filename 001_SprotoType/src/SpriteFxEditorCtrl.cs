@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using DG.Tweening;
-using BrivaRio.Resource;
-using BrivaRio.UI;
-using TimelineEditor;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;

@@ -1,4 +1,3 @@
-using BrivaRio.UI;
 using UnityEngine;
 using UnityEngine.UI;
 

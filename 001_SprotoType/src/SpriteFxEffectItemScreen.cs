@@ -1,4 +1,3 @@
-using BrivaRio.UI;
 using UnityEngine;
 
 public class SpriteFxEffectItemScreen : SubScreenBase

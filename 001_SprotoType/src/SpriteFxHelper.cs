@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using BrivaRio.Resource;
-using BrivaRio.UI;
 using UnityEngine;
 
 public class SpriteFxHelper : SingletonTemplate<SpriteFxHelper>

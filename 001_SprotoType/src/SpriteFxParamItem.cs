@@ -1,4 +1,3 @@
-using BrivaRio.Resource;
 using UnityEngine;
 using UnityEngine.UI;
 

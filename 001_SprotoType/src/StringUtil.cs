@@ -6,7 +6,6 @@ using UnityEngine;
 using System.Text;
 using Data;
 using DG.Tweening;
-using Lua;
 
 using System.Security.Cryptography;
 using System.Text.RegularExpressions;

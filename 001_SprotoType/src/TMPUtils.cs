@@ -1,7 +1,5 @@
 using System;
 using System.Text.RegularExpressions;
-using Config;
-using Role;
 using UnityEngine;
 
 /// <summary>

@@ -1,4 +1,3 @@
-using LibCurrency;
 using System.Collections.Generic;
 using UnityEngine.UI;
 using TMPro;

@@ -3,10 +3,7 @@ using System;
 using UnityEngine;
 using SprotoType;
 using Data;
-using SimpleJson;
-using Framework.Stream;
 using PathCreation;
-using SRF;
 
 
 /// <summary>

@@ -1,5 +1,4 @@
 using Data;
-using SDEventCore;
 using SprotoType;
 using TMPro;
 

@@ -1,7 +1,5 @@
 using Data;
 using DG.Tweening;
-using Google.Protobuf.Collections;
-using sc;
 using SprotoType;
 using System.Collections.Generic;
 using System.Linq;

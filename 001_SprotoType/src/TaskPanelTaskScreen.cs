@@ -1,6 +1,4 @@
 using DG.Tweening;
-using Google.Protobuf.Collections;
-using sc;
 using SprotoType;
 using System.Collections.Generic;
 using UnityEngine;

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
-using Google.Protobuf.Collections;
-using sc;
 using SprotoType;
 
 ///

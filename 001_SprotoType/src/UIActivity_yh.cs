@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using SprotoType;
-using Common;
 using Data;
 using Role_RoleInfo = SprotoType.Role_RoleInfo;
 using RoleAttr = SprotoType.RoleAttr;

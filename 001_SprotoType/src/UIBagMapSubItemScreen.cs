@@ -1,4 +1,3 @@
-using DarkTonic.MasterAudio;
 using TMPro;
 using UnityEngine.UI;
 

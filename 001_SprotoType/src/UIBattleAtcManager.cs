@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using BattleScene;
+using static BattleScene;
 using DG.Tweening;
 using UnityEngine;
 

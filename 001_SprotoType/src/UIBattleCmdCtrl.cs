@@ -1,4 +1,3 @@
-using BattleScene;
 
 /// <summary>
 /// Holds one toggle for each battle command in the command bar.

@@ -1,17 +1,10 @@
-using ArgsDefine;
 using Data;
-using LuaInterface;
 using SprotoType;
-using Lorlenix.Runtime;
-using Lorlenix.Runtime.Unity;
 using System;
 using System.Collections.Generic;
 using UnityEngine.EventSystems;
-using Config;
-using TableConfig;
 using DG.Tweening;
 using BestHTTP;
-using Newtonsoft.Json;
 using UnityEngine.Events;
 using UnityEngine.UI;
 using UnityEngine;

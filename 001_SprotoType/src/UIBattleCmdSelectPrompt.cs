@@ -1,14 +1,9 @@
-using ArgsDefine;
 using DG.Tweening;
 using Data;
 using SprotoType;
-using Config;
-using TableConfig;
 using System.Collections.Generic;
 using UnityEngine.EventSystems;
-using LuaInterface;
 using BestHTTP;
-using Newtonsoft.Json;
 using UnityEngine.Events;
 using UnityEngine.UI;
 using UnityEngine;

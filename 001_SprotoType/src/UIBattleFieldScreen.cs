@@ -1,15 +1,8 @@
-using ArgsDefine;
 using DG.Tweening;
 using Data;
 using SprotoType;
-using Lorlenix.Runtime;
-using Lorlenix.Runtime.Unity;
 using UnityEngine.EventSystems;
-using Config;
-using TableConfig;
-using LuaInterface;
 using BestHTTP;
-using Newtonsoft.Json;
 using UnityEngine.Events;
 using UnityEngine.UI;
 using UnityEngine;

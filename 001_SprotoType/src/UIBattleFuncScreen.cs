@@ -1,13 +1,10 @@
-using ArgsDefine;
 using Data;
 using DG.Tweening;
 using SprotoType;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine.EventSystems;
-using LuaInterface;
 using BestHTTP;
-using Newtonsoft.Json;
 using UnityEngine.Events;
 using UnityEngine.UI;
 using UnityEngine;

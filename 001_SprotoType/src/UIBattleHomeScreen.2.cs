@@ -1,12 +1,8 @@
 using Data;
 using DG.Tweening;
-using Engine;
-using GameData;
-using MilitaryGroup;
 using SprotoType;
 using System;
 using System.Collections.Generic;
-using UILib;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;

@@ -1,16 +1,10 @@
-using ArgsDefine;
 using BestHTTP;
-using Config;
 using Data;
 using DG.Tweening;
-using LuaInterface;
-using Newtonsoft.Json;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
-using TableConfig;
-using GLGameState;
 
 /// <summary>
 /// Root controls of the battle home screen. The nested controllers are the ones the sub-screens

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using SprotoType;
 using UnityEngine;
-using UIExtension;
 using UnityEngine.Events;
 using UnityEngine.UI;
 

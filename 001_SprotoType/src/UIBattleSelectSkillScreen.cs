@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using SprotoType;
 using UnityEngine;
-using UIExtension;
 using UnityEngine.Events;
 using UnityEngine.UI;
 

@@ -1,6 +1,4 @@
 using SprotoType;
-using AnimationOrTween;
-using StoryDialogue;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;

@@ -1,7 +1,6 @@
 using UnityEngine.UI;
 using UnityEngine;
 using UnityEngine.Events;
-using cn.sharesdk.unity3d;
 
 /// <summary>
 /// 采集排行长老点击后显示的布告栏逻辑

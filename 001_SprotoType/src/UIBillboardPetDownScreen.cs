@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.Events;
 using System.Linq;
-using cn.sharesdk.unity3d;
 using System;
 
 /// <summary>

@@ -1,10 +1,6 @@
 using DG.Tweening;
-using LuaInterface;
 using SprotoType;
-using SRF;
-using SRF.UI;
 using TMPro;
-using UIWidgets;
 using UnityEngine;
 using UnityEngine.UI;
 

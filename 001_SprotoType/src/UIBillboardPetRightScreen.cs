@@ -2,12 +2,8 @@ using System;
 using System.Collections.Generic;
 using Data;
 using DG.Tweening;
-using LuaInterface;
 using SprotoType;
-using SRF;
-using SRF.UI;
 using TMPro;
-using UIWidgets;
 using UnityEngine;
 using UnityEngine.UI;
 

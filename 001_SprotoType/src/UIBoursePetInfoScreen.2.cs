@@ -5,10 +5,8 @@ using System.Collections.Generic;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
-using Logic;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
-using DataTable;
 using System.Linq;
 public class UIBoursePetInfoScreen : ScreenBase
 {

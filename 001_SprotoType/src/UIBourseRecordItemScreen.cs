@@ -3,7 +3,6 @@ using DG.Tweening;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using TMPro;
-using Extension;
 
 public class UIBourseRecordItemCtrl : UISubCtrlBase
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using DG.Tweening;
-using Extension;
 
 /// <summary>
 /// Lists trade dates for the selected type (1 or 2), grouped by year-month in a dropdown, newest

@@ -1,6 +1,5 @@
 using DG.Tweening;
 using Data;
-using Extension;
 using TMPro;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;

@@ -1,5 +1,4 @@
 using Data;
-using Extension;
 using System;
 using System.Collections.Generic;
 /// <summary>

@@ -1,4 +1,3 @@
-using RentetecLuaProj;
 using SprotoType;
 using System.Collections.Generic;
 using UnityEngine;

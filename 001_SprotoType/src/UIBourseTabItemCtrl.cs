@@ -1,4 +1,3 @@
-using RentetecLuaProj;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

@@ -6,15 +6,8 @@ using UnityEngine.UI;
 using TMPro;
 using DG.Tweening;
 using SprotoType;
-using Framework.DebugExtent;
 using Data;
 using System.Collections.Generic;
-using Config;
-using AppDefine;
-using Message;
-using FormulaBase;
-using MessageBuilder;
-using Loong.Game.Remoting;
 
 /// <summary>
 /// 不落水祭回放

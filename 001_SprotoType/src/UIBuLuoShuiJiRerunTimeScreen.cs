@@ -5,14 +5,7 @@ using UnityEngine.UI;
 using TMPro;
 using DG.Tweening;
 using SprotoType;
-using Framework.DebugExtent;
 using Data;
-using Config;
-using AppDefine;
-using Message;
-using FormulaBase;
-using MessageBuilder;
-using Loong.Game.Remoting;
 
 public class UIBuLuoShuiJiRerunTimeScreen : SubScreenBase
 {

@@ -1,12 +1,6 @@
 using System;
 using Framework;
-using Framework.UI.Scripts;
-using Google.Protobuf.Collections;
-using Jsonlmp;
-using Lexone.UnityTreeView;
-using Lexone.XasetBundleTools;
 using LitJson;
-using Pb;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

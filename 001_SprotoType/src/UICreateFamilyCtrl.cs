@@ -1,8 +1,6 @@
 using TMPro;
-using DataManager;
 using UnityEngine;
 using UnityEngine.UI;
-using TableConfig;
 
 public class UICreateFamilyCtrl : UICtrlBase
 {

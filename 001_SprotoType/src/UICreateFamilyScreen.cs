@@ -2,8 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 
 using UnityEngine.Events;
-using DataManager;
-using TableConfig;
 using TMPro;
 
 /// <summary>

@@ -2,15 +2,10 @@ using System;
 using System.Collections.Generic;
 using DG.Tweening;
 using Framework;
-using Framework.UI.Scripts;
-using Google.Protobuf;
-using Game;
-using Pb;
 using Sproto;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
-using FrameWork;
 using Random = UnityEngine.Random;
 
 public class UICreateRoleCtrl : UICtrlBase

@@ -1,4 +1,3 @@
-using Package;
 using SprotoType;
 using System;
 using UnityEngine;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using Data;
-using Common;
 public class UIDayActiveItemScreen : SubScreenBase
 {
     private UIDayActiveItemCtrl m_Ctrl;

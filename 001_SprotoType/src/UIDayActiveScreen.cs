@@ -1,10 +1,8 @@
-using Common;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using Data;
 using SprotoType;
-using GameUI;
 
 public class UIDayActiveScreen: SubScreenBase
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine.UI;
 using Data;
 using SprotoType;
-using GameUI;
 
 public class UIDayEntrustScreen : SubScreenBase
 {

@@ -1,6 +1,5 @@
-using DataManager;
+using static DataManager;
 using SprotoType;
-using TableConfig;
 using UnityEngine;
 using UnityEngine.UI;
 

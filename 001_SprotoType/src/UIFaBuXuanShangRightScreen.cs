@@ -3,7 +3,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
 using SprotoType;
-using Cfg;
 using Data;
 using Sproto;
 

@@ -1,6 +1,4 @@
 using System;
-using Config;
-using Foundation.LuaI2L;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,5 +1,3 @@
-using Config;
-using Foundation.LuaI2L;
 
 public class UIFamilyApplyItemScreen : SubScreenBase
 {

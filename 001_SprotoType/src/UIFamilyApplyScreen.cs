@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using Config;
-using Foundation.LuaI2L;
 
 /// <summary>
 /// Join-request list. It opens with the auto-approval flag and the viewer's post, and refetches the

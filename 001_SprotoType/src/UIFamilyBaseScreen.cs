@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using Config;
-using Foundation.LuaI2L;
 using UnityEngine;
 
 /// <summary>

@@ -1,4 +1,3 @@
-using ixrorio.mr2.pb;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;

@@ -1,4 +1,3 @@
-using Multiple.Utils;
 using SprotoType;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using ixrorio.mr2.pb;
 
 public class UIFamilyScreenParameter : ScreenParameter
 {

@@ -1,7 +1,5 @@
-using garsarex.ugc.argame;
 using SprotoType;
 using System.Collections.Generic;
-using TableConfig;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using TableConfig;
-using Template;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,15 +1,9 @@
 using DG.Tweening;
 using SprotoType;
-using TableConfig;
 using UnityEngine;
 using UnityEngine.UI;
 using Data;
-using garsarex.ugc.argame;
-using logcache;
-using XLua;
-using static UIMask;
 using TMPro;
-using dorsanix.heroshare;
 using static System.Net.Mime.MediaTypeNames;
 
 /// <summary>

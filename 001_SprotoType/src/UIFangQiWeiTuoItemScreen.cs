@@ -1,5 +1,4 @@
 using UnityEngine;
-using LanguageID;
 
 public class UIFangQiWeiTuoItemScreen : SubScreenBase
 {

@@ -1,5 +1,4 @@
 using SprotoType;
-using Table;
 using UnityEngine;
 
 public class UIFeedMMScreenParameter : ScreenParameter

@@ -1,4 +1,3 @@
-using static MapInfo;
 
 /// <summary>
 /// 界面跳转参数

@@ -1,8 +1,5 @@
 using Data;
-using GameEvent;
-using Message;
 using SprotoType;
-using UI;
 using UnityEngine;
 using UnityEngine.UI;
 

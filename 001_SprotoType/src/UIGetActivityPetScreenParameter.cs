@@ -1,7 +1,5 @@
 using Data;
-using Common;
 using SprotoType;
-using GameUI;
 
 /// <summary>
 /// Screen parameter holding one pet ID, set only through the constructor.

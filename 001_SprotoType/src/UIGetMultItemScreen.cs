@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using ClientDataModel;
-using UI.Common.GiftPopup;
 
 /// <summary>
 /// Per-item gain record. This screen reads only itemId and itemNum.

@@ -1,5 +1,3 @@
-using ClientDataModel;
-using UI.Common.GiftPopup;
 using UnityEngine;
 
 public class UIGetPetCtrl : UICtrlBase

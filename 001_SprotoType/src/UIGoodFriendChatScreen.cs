@@ -1,4 +1,3 @@
-using LuaSocket;
 using System.Collections.Generic;
 using System.Linq;
 using SprotoType;

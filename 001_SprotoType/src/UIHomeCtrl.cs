@@ -1,5 +1,4 @@
 using DG.Tweening;
-using cti.pb;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Data;
 using DG.Tweening;
-using Main;
 using SprotoType;
 using TMPro;
 using UnityEngine;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI.ProceduralImage;
 using UnityEngine.UI;
 using UnityEngine.Scripting.APIUpdating;
 

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using ClientDataModel;
 
 public class UIItemBottomCtrl : UISubCtrlBase
 {

@@ -1,7 +1,6 @@
 using Data;
 using System.Collections.Generic;
 using SprotoType;
-using SRF;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,12 +1,8 @@
-using Battle.Common;
 using Data;
 using DG.Tweening;
-using ScrollCell;
-using SRF;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
-using static SRF.SRDebugUI;
 
 /// <summary>
 /// One cell in the recipe material list. It shows one required material (item, equip, pet or pet

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Data;
 using DG.Tweening;
-using Raldetra;
 using Sproto;
 using Unity.Mathematics;
 using UnityEngine;

@@ -1,5 +1,4 @@
 using Data;
-using Helper;
 using UnityEngine;
 using UnityEngine.UI;
 using TMPro;

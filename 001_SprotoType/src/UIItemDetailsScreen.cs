@@ -1,6 +1,3 @@
-using ClientDataModel;
-using Framework.AssetPackage;
-using UI.Common.GiftPopup;
 using UnityEngine;
 using UnityEngine.Events;
 

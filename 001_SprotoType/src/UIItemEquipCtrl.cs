@@ -1,4 +1,3 @@
-using LuaInterface;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -2,7 +2,6 @@ using UnityEngine;
 using DG.Tweening;
 using UnityEngine.Events;
 using Data;
-using Logic;
 using TMPro;
 using SprotoType;
 

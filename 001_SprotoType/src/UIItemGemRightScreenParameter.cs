@@ -2,7 +2,6 @@ using UnityEngine;
 using Data;
 using SprotoType;
 using DG.Tweening;
-using Logic.Core;
 
 /// <summary>
 /// Carries the Role handed to the gem side panel screen.

@@ -5,7 +5,6 @@ using UnityEngine.EventSystems;
 
 using Data;
 using SprotoType;
-using Logic.Core;
 
 /// <summary>
 /// Detail popup for one gem. With an itemInfo it shows that owned instance's values, lock toggle

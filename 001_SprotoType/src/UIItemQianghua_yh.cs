@@ -1,6 +1,5 @@
 using Data;
 using DG.Tweening;
-using HedgehogTeam.EasyTouch;
 using Spine;
 using Spine.Unity;
 using SprotoType;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using LanguageID;
 using TMPro;
 using SprotoType;
 

@@ -5,7 +5,6 @@ using Unity.Mathematics;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
-using TableConfig;
 using TMPro;
 using UnityEngine.Events;
 /// <summary>

@@ -1,5 +1,3 @@
-using EnumerateUtility;
-using Config;
 using Data;
 using UnityEngine;
 using UnityEngine.EventSystems;

@@ -1,7 +1,3 @@
-using Config;
-using Config.DES;
-using DamageNumbersPro;
-using EnumerateUtility;
 using SprotoType;
 using UnityEngine;
 using UnityEngine.EventSystems;

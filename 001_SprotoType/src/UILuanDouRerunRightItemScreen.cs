@@ -1,7 +1,5 @@
 using System.IO;
 using BestHTTP;
-using Config;
-using EnumerateUtility;
 using SprotoType;
 using UnityEngine;
 using UnityEngine.EventSystems;

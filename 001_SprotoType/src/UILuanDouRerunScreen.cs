@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Config;
 using Data;
-using EnumerateUtility;
 using SprotoType;
 using UnityEngine;
 using UnityEngine.EventSystems;

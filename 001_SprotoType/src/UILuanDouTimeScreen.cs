@@ -1,5 +1,3 @@
-using Config;
-using EnumerateUtility;
 using SprotoType;
 using UnityEngine;
 using UnityEngine.EventSystems;

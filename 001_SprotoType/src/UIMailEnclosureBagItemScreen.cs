@@ -1,11 +1,9 @@
 using DG.Tweening;
-using Game;
 using SprotoType;
 using Unity.Mathematics;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
-using TableConfig;
 using TMPro;
 using UnityEngine.Events;
 

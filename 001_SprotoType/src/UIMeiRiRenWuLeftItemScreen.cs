@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
 using SprotoType;
-using Cfg;
 using Data;
 
 /// <summary>

@@ -1,7 +1,6 @@
 using UnityEngine.UI;
 using UnityEngine;
 using DG.Tweening;
-using StompyRobot.SRF.Coroutine;
 using TMPro;
 
 #region

@@ -1,4 +1,3 @@
-using Script.GameLogic;
 
 /// <summary>
 /// Section for name display, hiding other players locally, and the server-side hide mode.

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Script.GameLogic;
 using DG.Tweening;
 public class UIModifierLeftOtherScreen:SubScreenBase
 {

@@ -1,4 +1,3 @@
-using Script.GameLogic;
 public class UIModifierPlayerItemScreen:SubScreenBase
 {
     private UIModifierPlayerItemCtrl m_Ctrl;

@@ -1,5 +1,4 @@
 using SprotoType;
-using StompyRobot.SRDebugging.Panes;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.Events;

@@ -3,7 +3,6 @@ using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using TMPro;
 using DG.Tweening;
-using SoyEngine;
 
 public class UIModifierRightAtcYiBanCtrl : UISubCtrlBase
 {

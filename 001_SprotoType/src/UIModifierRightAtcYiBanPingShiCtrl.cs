@@ -3,7 +3,6 @@ using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using TMPro;
 using DG.Tweening;
-using SoyEngine;
 /// <summary>
 /// Widgets assigned in the editor. Each option pairs a button with an image. Some add a drop-down,
 /// or an input field with its own set button and container transform.

@@ -3,7 +3,6 @@ using UnityEngine.Events;
 using DG.Tweening;
 using UnityEngine.UI;
 using SprotoType;
-using Client;
 using TMPro;
 
 /// <summary>

@@ -5,7 +5,6 @@ using UnityEngine.UI;
 using Data;
 using TMPro;
 using SprotoType;
-using Client;
 
 public class UIModifierRightAtcZhuoChongScreen : SubScreenBase 
 {

@@ -6,7 +6,6 @@ using UnityEngine.UI;
 using Data;
 using TMPro;
 using SprotoType;
-using Client;
 
 /// <summary>
 /// Catch panel. Every change is sent to the server at once, and the view is rebuilt from

@@ -4,7 +4,6 @@ using UnityEngine.Events;
 using DG.Tweening;
 using UnityEngine.UI;
 using SprotoType;
-using Client;
 using TMPro;
 
 /// <summary>

@@ -6,7 +6,6 @@ using UnityEngine.UI;
 using Data;
 using TMPro;
 using SprotoType;
-using Client;
 
 /// <summary>
 /// Discard panel. Stat limits are sent one at a time, and the records of the chosen species are

@@ -1,7 +1,3 @@
-using Cmd.BoYi;
-using DataCenter;
-using pbmsg;
-using Scripts.Utils;
 using Sproto;
 using UnityEngine;
 using UnityEngine.Events;

@@ -1,6 +1,3 @@
-using Framework.EventSystem;
-using KutonaGames.Utils;
-using RapidGUI;
 using System;
 using TMPro;
 using UnityEngine;

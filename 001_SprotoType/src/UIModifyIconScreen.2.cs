@@ -1,5 +1,4 @@
 using SprotoType;
-using PureMVC.Interfaces;
 using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;

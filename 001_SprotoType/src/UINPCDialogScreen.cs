@@ -3,14 +3,9 @@ using System.Collections.Generic;
 using DG.Tweening;
 using SprotoType;
 using TMPro;
-using TW.UGUI.Library.UIDynamicScrollView;
-using TW.UGUI.Library.UIInfiniteScroll;
-using TW.UGUI.Shared.Library;
-using TW.UGUI.Shared.Library.ExampleScripts.Effects;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
-using UnityEngine.UI.Extensions;
 using Data;
 using System.Linq;
 

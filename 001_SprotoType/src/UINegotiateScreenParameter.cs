@@ -1,9 +1,4 @@
-using cfg.iface;
-using cfg.skynet;
-using LuaMsgHandlerCallback;
-using RentetecLuaProj;
 using SprotoType;
-using SprotoType.V2;
 using UnityEngine;
 
 /// <summary>

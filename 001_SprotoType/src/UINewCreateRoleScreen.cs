@@ -1,8 +1,6 @@
 using UnityEngine;
-using Framework.Msg;
 using UnityEngine.UI;
 using System;
-using Framework.Res;
 using DG.Tweening;
 using SprotoType;
 using TMPro;

@@ -5,8 +5,6 @@ using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
 using TMPro;
-using Common;
-using Net;
 
 public class UINewFaBuXuanShangRWItemCtrl : UISubCtrlBase
 {

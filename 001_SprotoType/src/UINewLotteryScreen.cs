@@ -6,9 +6,6 @@ using System.Collections.Generic;
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using TableConfig;
-using SG;
-using HighlightingSystem;
 using TMPro;
 /// <summary>
 /// Prize-draw screen. lotteryType holds the state: Init (draw buttons live), One or Five (miner

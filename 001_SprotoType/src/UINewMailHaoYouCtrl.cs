@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using SprotoType;
-using Tool;
 using LitJson;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,4 +1,3 @@
-using cfg;
 using SprotoType;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,15 +1,10 @@
-using DarkTonic.MasterAudio;
 using DG.Tweening;
 using SprotoType;
 using System;
 using System.Collections.Generic;
-using UITable;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
-using static UIEditNameScreen;
-using UISuperGrid = UITable.UISuperGrid;
-using UISuperGridApi = UITable.UISuperGridApi;
 
 /// <summary>
 /// Mail screen with a friends tab and a strangers tab. Both lists are filled from server replies

@@ -1,4 +1,3 @@
-using cfg;
 using SprotoType;
 using TMPro;
 using UnityEngine;

@@ -1,4 +1,3 @@
-using cfg;
 using SprotoType;
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using SuperScrollView;
 using UnityEngine;
 
 /// <summary>

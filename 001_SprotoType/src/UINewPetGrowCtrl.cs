@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
-using SuperScrollView;
 /// <summary>
 /// Widget references for the creature growth stats panel, with one text list per stat column.
 /// </summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Data;
-using Logic;
 using SprotoType;
 using TMPro;
 using UnityEngine;

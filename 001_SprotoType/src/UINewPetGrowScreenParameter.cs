@@ -1,10 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
-using SuperScrollView;
-using SimpleJSON;
 using LitJson;
-using XLua;
 using Sproto;
 using SprotoType;
 /// <summary>

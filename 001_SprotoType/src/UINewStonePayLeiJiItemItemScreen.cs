@@ -1,6 +1,4 @@
 using Data;
-using Foundation.Core;
-using GameMain;
 using SprotoType;
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,4 @@
 using Data;
-using SG;
 using System.Collections.Generic;
 using UnityEngine;
 

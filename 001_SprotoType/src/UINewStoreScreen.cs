@@ -1,6 +1,4 @@
 using Data;
-using SG;
-using SRF;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.EventSystems;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using SprotoType;
-using Client;
 using Debug = UnityEngine.Debug;
 using DG.Tweening;
 using UnityEngine.UI;

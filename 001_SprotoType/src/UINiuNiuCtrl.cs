@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using CardGame;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

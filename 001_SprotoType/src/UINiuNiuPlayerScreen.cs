@@ -3,7 +3,6 @@ using UnityEngine.UI;
 using System.Collections.Generic;
 using DG.Tweening;
 using TMPro;
-using DCL.Helpers;
 using System.Collections;
 
 /// <summary>

@@ -1,5 +1,4 @@
 using Data;
-using StateGraphNode;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

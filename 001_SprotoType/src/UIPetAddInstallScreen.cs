@@ -4,7 +4,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using SprotoType;
 using TMPro;
-using MathTools;
 
 public class UIPetAddInstallCtrl : UICtrlBase
 {

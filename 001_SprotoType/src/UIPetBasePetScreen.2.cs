@@ -10,8 +10,6 @@ using UnityEngine.Serialization;
 using UnityEngine.UI;
 using System.Linq;
 using Data;
-using UnityEngine.UI.Extensions;
-using Logic;
 
 ///玩伴 (宠物信息界面)
 public class UIPetBasePetScreen : SubScreenBase

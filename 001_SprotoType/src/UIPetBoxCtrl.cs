@@ -5,8 +5,6 @@ using TMPro;
 using DG.Tweening;
 using Sproto;
 using SprotoType;
-using UnityEngine.UI.Extensions;
-using Hugula.Utils;
 
 /// <summary>
 /// Holds the view references for the pet stats panel. Unity fills these public fields from the

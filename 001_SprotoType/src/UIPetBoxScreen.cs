@@ -1,5 +1,4 @@
 using Data;
-using EventSystemNs;
 using SprotoType;
 using System.Collections.Generic;
 using UnityEngine;

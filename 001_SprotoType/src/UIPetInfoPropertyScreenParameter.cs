@@ -1,6 +1,4 @@
 using Data;
-using DataTable;
-using TableTool;
 using SprotoType;
 using UnityEngine;
 using DG.Tweening;

@@ -1,8 +1,6 @@
 using Data;
 using DG.Tweening;
-using Framework.Data;
 using SprotoType;
-using TableTool;
 using UnityEngine;
 using UnityEngine.UI;
 

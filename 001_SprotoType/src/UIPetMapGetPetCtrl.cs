@@ -1,5 +1,4 @@
 using Data;
-using WelraRo;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,6 +1,5 @@
 using Data;
 using System.Collections.Generic;
-using WelraRo;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -4,7 +4,6 @@ using UnityEngine.UI;
 using DG.Tweening;
 using Data;
 using SprotoType;
-using client;
 using TMPro;
 
 public class UIPetMapSkillItemCtrl : UISubCtrlBase

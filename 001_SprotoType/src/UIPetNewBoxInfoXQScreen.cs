@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Data;
 using DG.Tweening;
-using Proto;
 using SprotoType;
 using TMPro;
 using UnityEngine;

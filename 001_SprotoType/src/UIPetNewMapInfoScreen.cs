@@ -3,7 +3,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
 using Data;
-using EventLib;
 
 /// <summary>
 /// 造化星灵图 左侧信息界面

@@ -1,6 +1,4 @@
-using EventLib;
 using UnityEngine;
-using EnergyNs;
 using Data;
 
 /// <summary>

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using EventLib;
 using UnityEngine;
 using Data;
 

@@ -1,4 +1,3 @@
-using EnergyNs;
 using System.Collections.Generic;
 using TMPro;
 using UnityEngine;

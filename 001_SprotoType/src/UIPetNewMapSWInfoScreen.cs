@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using Spine.Unity;
 using TMPro;
-using EventLib;
 using Data;
 
 /// <summary>

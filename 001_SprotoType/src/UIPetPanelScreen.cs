@@ -1,12 +1,9 @@
 using System.Collections.Generic;
-using DataCenter;
 using UnityEngine;
 using DG.Tweening;
 using TMPro;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
-using strange.extensions.implicitBind.api;
-using proto;
 using System.Runtime.CompilerServices;
 using UnityEngine.SceneManagement;
 

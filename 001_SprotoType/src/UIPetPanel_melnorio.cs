@@ -1,8 +1,5 @@
 using DG.Tweening;
-using EventEnum.Hero;
-using Net;
 using SprotoType;
-using TableTool;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using TableTool;
-using Net;
 using SprotoType;
 using TMPro;
 using UnityEngine;

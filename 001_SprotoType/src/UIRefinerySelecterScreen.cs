@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Data;
-using Helper;
 using UnityEngine;
 using SprotoType;
 

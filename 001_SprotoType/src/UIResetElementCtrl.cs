@@ -1,4 +1,3 @@
-using Game.Message;
 using System.Collections.Generic;
 using TMPro;
 using UnityEngine;

@@ -2,11 +2,8 @@ using System;
 using System.Collections.Generic;
 using Data;
 using DG.Tweening;
-using Framework.LogicSchedule;
-using SendRecvPacket;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.UI.Extensions;
 
 /// <summary>
 /// Screen for browsing a role's mounts (skins), auras, trails and titles. Selecting a cell fills

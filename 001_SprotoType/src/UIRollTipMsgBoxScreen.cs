@@ -3,7 +3,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
 using UnityEngine.Events;
-using NUIFR;
 using TMPro;
 
 public class UIRollTipMsgBoxParameter : ScreenParameter

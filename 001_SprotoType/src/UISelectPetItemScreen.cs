@@ -1,5 +1,4 @@
 using System;
-using ReMotion;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Zaldara;
 using UnityEngine;
 using UnityEngine.UI;
 using TMPro;

@@ -1,7 +1,6 @@
 using Data;
 using System;
 using System.Collections.Generic;
-using TableTool;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Zaldara;
 using UnityEngine;
 using UnityEngine.UI;
 using TMPro;

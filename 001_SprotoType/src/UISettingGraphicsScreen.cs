@@ -1,5 +1,4 @@
 using System;
-using Zaldara;
 using UnityEngine;
 using UnityEngine.UI;
 using TMPro;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
-using TALSARIXGameProtoType;
 
 //其他设置
 public class UISettingOtherScreen : SubScreenBase

@@ -1,5 +1,4 @@
 using UnityEngine;
-using TALSARIXGameProtoType;
 
 /// 角色信息
 public class UISettingRoleInfoScreen : SubScreenBase

@@ -1,7 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Protocal;
-using Config;
 /// <summary>
 /// Settings screen with four toggle-selected panels (sound, chat, other, graphics) plus a role info
 /// panel. The role info panel is built in OnInit. Each of the other four is built the first time

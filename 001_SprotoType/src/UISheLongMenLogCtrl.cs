@@ -1,5 +1,4 @@
 using UnityEngine;
-using DarkTonic.MasterAudio;
 using UnityEngine.UI;
 using TMPro;
 

@@ -1,4 +1,3 @@
-using BestHTTP.Extensions;
 using DG.Tweening;
 using Data;
 using System.Collections.Generic;

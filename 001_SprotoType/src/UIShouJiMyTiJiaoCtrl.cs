@@ -1,5 +1,4 @@
 using TMPro;
-using Unity.Template.UI;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,13 +1,10 @@
 using System;
-using SRF;
 using SprotoType;
 using Data;
-using Net;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
 using TMPro;
-using Tweening;
 using DG.Tweening;
 
 /// <summary>

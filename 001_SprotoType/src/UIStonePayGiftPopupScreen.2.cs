@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using TinyJSON;
 using Object = UnityEngine.Object;
 
 /// <summary>

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using DG.Tweening;
 using UnityEngine.Events;
-using NUIFR;
 using System;
 using TMPro;
 using UnityEngine.UI;

@@ -1,4 +1,3 @@
-using GameNet;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

@@ -2,13 +2,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System;
 using UnityEngine;
-using PureMVC.Patterns;
-using m7.Font;
 using UnityEngine.UI;
-using EasyCache;
 using DG.Tweening;
 using UnityEngine.EventSystems;
-using GameNet;
 
 /// <summary>
 /// Task list with a Doing tab and a Complete tab, and a details pane for the selected row.

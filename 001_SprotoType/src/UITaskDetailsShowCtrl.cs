@@ -1,4 +1,3 @@
-using GameNet;
 using System;
 using System.Collections.Generic;
 using TMPro;

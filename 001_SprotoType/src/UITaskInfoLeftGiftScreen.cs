@@ -1,5 +1,4 @@
 using Data;
-using PureMVC.Patterns;
 using UnityEngine;
 using UnityEngine.UI;
 public class UITaskInfoLeftGiftCtrl : UISubCtrlBase

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using PureMVC.Patterns;
 
 /// <summary>
 /// Prefab bindings for one cell of the left task list.

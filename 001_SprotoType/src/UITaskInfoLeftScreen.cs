@@ -1,4 +1,3 @@
-using PureMVC.Patterns;
 using SprotoType;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,12 +1,9 @@
-using SRF;
 using SprotoType;
 using Data;
-using Net;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
 using TMPro;
-using Tweening;
 using DG.Tweening;
 
 /// <summary>

@@ -1,5 +1,4 @@
 using Data;
-using Reactor.Network;
 using SprotoType;
 using System;
 using System.Collections;

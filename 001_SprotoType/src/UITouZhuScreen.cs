@@ -3,7 +3,6 @@ using UnityEngine.UI;
 using TMPro;
 using DG.Tweening;
 using System;
-using DCL.Helpers;
 
 public class UITouZhuCtrl : UICtrlBase
 {

@@ -1,4 +1,3 @@
-using LibCurrency;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using DG.Tweening;

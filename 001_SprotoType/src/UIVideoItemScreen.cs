@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using TableConfig;
 using DG.Tweening;
 using UnityEngine;
 using System.Security.Cryptography;

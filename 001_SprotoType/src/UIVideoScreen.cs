@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using SprotoType;
-using TableConfig;
 using TMPro;
 using UnityEngine.Events;
 using UnityEngine.UI;

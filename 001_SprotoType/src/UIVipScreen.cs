@@ -4,8 +4,6 @@ using Data;
 using UnityEngine;
 using UnityEngine.UI;
 using SprotoType;
-using Logic.CharFight;
-using LuaInterface;
 using Spine.Unity;
 using TMPro;
 

@@ -1,7 +1,5 @@
-using Client;
 using Data;
 using LitJson;
-using Logic;
 using UnityEngine.Events;
 using UnityEngine;
 using TMPro;

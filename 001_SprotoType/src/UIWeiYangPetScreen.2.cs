@@ -1,13 +1,9 @@
-using Client;
 using Data;
 using LitJson;
-using Logic;
 using System.Collections.Generic;
 using System;
 using UnityEngine.Events;
 using UnityEngine;
-using Config;
-using RapidJson;
 
 /// <summary>
 /// Screen for feeding a fusing pet egg. It has four potion slots, a progress bar toward eggCount

@@ -1,6 +1,5 @@
 using Data;
 using System.Collections.Generic;
-using TableTool;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,4 +1,3 @@
-using GameCmd;
 
 /// <summary>
 /// One item cost. Shows the owned count against the needed count and refreshes it when item info

@@ -1,8 +1,5 @@
-using Client;
-using Config;
 using Data;
 using DG.Tweening;
-using GameUI;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;

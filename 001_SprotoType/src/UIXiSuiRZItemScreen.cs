@@ -1,5 +1,4 @@
 using UnityEngine;
-using LanguageID;
 using UnityEngine.UI;
 using SprotoType;
 

@@ -1,5 +1,4 @@
 using DG.Tweening;
-using alsabex;
 using UnityEngine;
 /// <summary>
 /// Bounty board screen with three tabs: open bounties, own bounties and history. Each tab's

@@ -1,4 +1,3 @@
-using DataConfig;
 using Framework;
 using UnityEngine;
 using UnityEngine.UI;

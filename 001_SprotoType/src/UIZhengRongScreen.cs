@@ -1,4 +1,3 @@
-using CardGame;
 using SprotoType;
 using System.Collections.Generic;
 using System;

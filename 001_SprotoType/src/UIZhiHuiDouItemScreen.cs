@@ -1,4 +1,3 @@
-using DataCenter;
 using Sproto;
 using UnityEngine;
 using UnityEngine.UI;

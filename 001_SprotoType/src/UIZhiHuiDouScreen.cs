@@ -1,9 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Cmd.BoYi;
-using DataCenter;
-using pbmsg;
-using Scripts.Utils;
 using Sproto;
 using UnityEngine;
 using UnityEngine.Events;

@@ -1,10 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Cmd.BoYi;
-using DataCenter;
-using pbmsg;
-using Scripts.Utils;
 using Sproto;
 using SprotoType;
 using UnityEngine.Events;

@@ -1,6 +1,5 @@
 namespace Framework.UI
 {
-	using ProtocolSerialize;
 
 	public class FindTeamItemCtrl : UISubCtrlBase
 	{
