@@ -252,13 +252,6 @@ public enum UIActivityShowMode
     PK = 6,
 }
 
-internal enum UIFamilyPanelType
-{
-    Affairs = 0,
-    ClanWars = 1,
-    Manor = 2,
-}
-
 /// <summary>
 /// No member has 0 or 1, so default(UIPayPlatformType) matches no named channel.
 /// </summary>

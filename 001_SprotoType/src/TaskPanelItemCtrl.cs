@@ -33,5 +33,23 @@ public class TaskPanelItemCtrl : UISubCtrlBase
     public UITaskPanelNpcItemCtrl npcItemCtrl;
     public Button btn;
     public Image imgSelect;
-    public List<Sprite> sprs;
+    /// <summary>
+    /// Index 0 is the icon for task group types 1 and 2; index 1 is used for every other type. Both
+    /// are filled in OnInit.
+    /// </summary>
+    public Sprite[] sprs = new Sprite[2];
+    public Image imgBg;
+    public LayoutElement[] layouts;
+}
+
+public class TaskPanelItemPetItemCtrl : UISubCtrlBase
+{
+    public CommonPetCtrl petCtrl;
+    public TextMeshProUGUI task;
+}
+
+public class TaskPanelItemKillPetItemCtrl : UISubCtrlBase
+{
+    public CommonPetCtrl petCtrl;
+    public TextMeshProUGUI task;
 }

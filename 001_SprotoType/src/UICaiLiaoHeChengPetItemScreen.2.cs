@@ -132,7 +132,7 @@ public class UICaiLiaoHeChengPetItemScreen : SubScreenBase
     /// non-null for that type. A type 3 slot whose itemId and currencyValue are both 0 or less is
     /// left as it was drawn before.
     /// </summary>
-    public void UpdateScreen(int _type, List<itemMakeForNewInfo> _infos, itemMakeForNewInfo _requireInfo)
+    public void UpdateScreen(int _type, List<itemMakeForNewInfo> _infos, itemMakeForNewInfo _requireInfo = null)
     {
         type = _type;
         infos = _infos;
@@ -328,4 +328,16 @@ public class UICaiLiaoHeChengPetItemScreen : SubScreenBase
     {
         base.OnDestroy();
     }
+}
+
+public class UICaiLiaoHeChengPetItemCtrl : UISubCtrlBase
+{
+    public Image imgIcon;
+    public TMPro.TextMeshProUGUI txtNum;
+    public TMPro.TextMeshProUGUI txtQiangHua;
+    public Image petIcon;
+    public Image imgAdd;
+    public Image imgGou;
+    public TMPro.TextMeshProUGUI txtPoint;
+    public Button btn;
 }

@@ -3,17 +3,6 @@ using Data;
 using UnityEngine;
 using UnityEngine.UI;
 
-public class UICaiLiaoHeChengPetItemCtrl : UISubCtrlBase
-{
-    public Image imgIcon;
-    public TMPro.TextMeshProUGUI txtNum;
-    public TMPro.TextMeshProUGUI txtQiangHua;
-    public Image petIcon;
-    public Image imgAdd;
-    public Image imgGou;
-    public TMPro.TextMeshProUGUI txtPoint;
-    public Button btn;
-}
 
 /// <summary>
 /// One material slot. Types 0 to 2 are list slots for aList, bList and cList, type 3 is an

@@ -7,7 +7,6 @@ using UnityEngine.UI;
 /// </summary>
 public class UIFaBuXuanShangRightCtrl : UICtrlBase
 {
-    public TMPro.TextMeshProUGUI txtTitlle;
     public Toggle tog1;
     public Toggle tog2;
     public Toggle tog3;
@@ -18,7 +17,6 @@ public class UIFaBuXuanShangRightCtrl : UICtrlBase
     public Button btnJiaGeRight;
     public Button btnInputJG;
     public TMPro.TextMeshProUGUI txtBaoZheng;
-    public UIImgHuanPi huanPi;
     public UIFaBuRenWuShangJinUICtrl fbjin;
     public Button btnFB;
     public ReuseLayout reuseLayout;

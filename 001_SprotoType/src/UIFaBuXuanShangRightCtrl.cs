@@ -18,4 +18,6 @@ public class UIFaBuXuanShangRightCtrl : UISubCtrlBase
     public ReuseLayout reuseLayout;
     public Button btnFB;
     public Button btnInputJG;
+    public TMPro.TextMeshProUGUI txtTitlle;
+    public UIImgHuanPi huanPi;
 }

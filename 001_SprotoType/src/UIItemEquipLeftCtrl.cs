@@ -64,6 +64,15 @@ public class UIItemEquipLeftCtrl : UISubCtrlBase
     public TextMeshProUGUI txtQiangHua;
     public TextMeshProUGUI txtSkillName;
     public TextMeshProUGUI txtSkillInfo;
+    public GameObject goAll;
+    public GameObject goLeft;
+    public GameObject goSpecial;
+    public TMP_Text txtSpecial;
+    public GameObject goSpecialTitle;
+    public GameObject goAttrTitle;
+    public GameObject goEquipBreak;
+    public TMP_Text txtEquipBreak;
+    public GameObject goEquipBreakTitle;
 
 
 }

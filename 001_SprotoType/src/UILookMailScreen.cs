@@ -3,17 +3,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
 
-public class UILookMailCtrl : UICtrlBase
-{
-    public TextMeshProUGUI txtinfo;
-    public TextMeshProUGUI txtName;
-    public ReuseLayout reuseLayout;
-    public Button btnOk;
-    public Button btnClose;
-    public UIImgHuanPi huanPi;
-
-}
-
 /// <summary>
 /// Holds what the mail view needs: the sender uid, the message index, the body text, and the name
 /// shown in txtName.

@@ -72,3 +72,18 @@ public class UISettingGraphicsScreen : SubScreenBase
         SingletonMono<CameraMgr>.Instance.ResetCameraOrthographicSize();
     }
 }
+
+public class UISettingGraphicsCtrl
+     : UISubCtrlBase
+{
+    public Slider sliderBattle;
+    public Slider sliderMap;
+    public Tab togFPS30;
+    public Tab togFPS60;
+    public Tab togFPS;
+    public Tab togNormal;
+    public Tab togDay;
+    public Tab tognight;
+
+
+}

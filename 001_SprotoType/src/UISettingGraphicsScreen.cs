@@ -2,20 +2,6 @@ using System;
 using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
-public class UISettingGraphicsCtrl
-     : UISubCtrlBase
-{
-    public Slider sliderBattle;
-    public Slider sliderMap;
-    public Tab togFPS30;
-    public Tab togFPS60;
-    public Tab togFPS;
-    public Tab togNormal;
-    public Tab togDay;
-    public Tab tognight;
-
-
-}
 /// <summary>
 /// 设置界面的图像页面
 /// </summary>

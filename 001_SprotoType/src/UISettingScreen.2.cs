@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using TMPro;
 /// <summary>
 /// Settings screen with four toggle-selected panels (sound, chat, other, graphics) plus a role info
 /// panel. The role info panel is built in OnInit. Each of the other four is built the first time
@@ -298,4 +299,24 @@ public class UISettingScreen : ScreenBase
         //关闭打开的文件
         UIAtlasManager.Instance.RecycleUIAssetBundle(UIAtlasManager.Instance.GetABName(UIResNameConfig.uispr_uisetting));
     }
+}
+
+/// <summary>
+/// Each tab toggle shows or hides one sub-page.
+/// </summary>
+public class UISettingCtrl : UICtrlBase
+{
+    public Button btnClose;
+    public TextMeshProUGUI txtTitle;
+    public Toggle togSound;
+    public Toggle togGraphics;
+    public Toggle togChat;
+    public Toggle togOther;
+
+    public UISettingSoundCtrl soundCtrl;
+    public UISettingOtherCtrl otherCtrl;
+    public UISettingGraphicsCtrl graphicsCtrl;
+    public UISettingChatCtrl chatCtrl;
+    public UISettingRoleInfoCtrl roleInfoCtrl;
+    public UIImgHuanPi huanPi;
 }

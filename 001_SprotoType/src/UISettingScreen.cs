@@ -4,25 +4,6 @@ using UnityEngine.UI;
 using TMPro;
 using UnityEngine.Events;
 
-/// <summary>
-/// Each tab toggle shows or hides one sub-page. The role info page follows inList instead.
-/// </summary>
-public class UISettingCtrl : UICtrlBase
-{
-    public Button btnClose;
-    public TextMeshProUGUI txtTitle;
-    public Toggle togSound;
-    public Toggle togGraphics;
-    public Toggle togChat;
-    public Toggle togOther;
-
-    public UISettingSoundCtrl soundCtrl;
-    public UISettingOtherCtrl otherCtrl;
-    public UISettingGraphicsCtrl graphicsCtrl;
-    public UISettingChatCtrl chatCtrl;
-    public UISettingRoleInfoCtrl roleInfoCtrl;
-    public UIImgHuanPi huanPi;
-}
 
 /// <summary>
 /// 设置界面

@@ -18,15 +18,8 @@ public class TaskPanelItemCtrl : UISubCtrlBase
     public GameObject goCost;
     public GameObject goConditions;
     public TMP_Text txtConditions;
-    public Image imgBg;
     public Image imgSelect;
     public Image imgType;
-    /// <summary>
-    /// Index 0 is the icon for task group types 1 and 2; index 1 is used for every other type. Both
-    /// are filled in OnInit.
-    /// </summary>
-    public Sprite[] sprs = new Sprite[2];
-    public LayoutElement[] layouts;
     public GameObject petGo;
     /// <summary>
     /// Template cloned once per required pet in UpdatePet.
@@ -38,16 +31,4 @@ public class TaskPanelItemCtrl : UISubCtrlBase
     /// Template cloned once per creature to defeat in UpdateKillPet.
     /// </summary>
     public TaskPanelItemKillPetItemCtrl killPetItemCtrl;
-}
-
-public class TaskPanelItemPetItemCtrl : UISubCtrlBase
-{
-    public CommonPetCtrl petCtrl;
-    public TextMeshProUGUI task;
-}
-
-public class TaskPanelItemKillPetItemCtrl : UISubCtrlBase
-{
-    public CommonPetCtrl petCtrl;
-    public TextMeshProUGUI task;
 }

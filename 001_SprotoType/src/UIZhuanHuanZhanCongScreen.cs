@@ -9,25 +9,6 @@ using UnityEngine.UI;
 //UIZhuanHuanZhanCong
 
 /// <summary>
-/// 切换战宠参数
-/// </summary>
-public class UIZhuanHuanZhanCongScreenParameter : ScreenParameter
-{
-    /// <summary>
-    /// Pets are read from role.petInfos by slot key 1 to 5, not by petIndex.
-    /// </summary>
-    public Role role;
-    /// <summary>
-    /// Receives the settings keyed by petIndex, holding only slots that contain a pet.
-    /// </summary>
-    public System.Action<Dictionary<long, WaiGua_NomalSettingHandlePet.request.autoChangeFightPetSetInfo>> action;
-    /// <summary>
-    /// May be null. A pet with no entry here starts at level 0.
-    /// </summary>
-    public Dictionary<long, WaiGua_NomalSettingHandlePet.request.autoChangeFightPetSetInfo> autoChangeFightPetSet;
-}
-
-/// <summary>
 /// UI界面——切换战宠
 /// </summary>
 public class UIZhuanHuanZhanCongScreen : ScreenBase
