@@ -15,7 +15,7 @@ namespace Sproto
             return fields[field_idx];
         }
 
-        public void set_field(int field_idx, bool is_has)
+        public void set_field(int field_idx, bool is_has = true)
         {
             fields[field_idx] = is_has;
         }
