@@ -531,6 +531,9 @@ namespace SprotoType
     public class Role_NomalHandle
     {
         public Role_NomalHandle() { }
+        public enum type {
+            ANSWER_TEACHER,
+        }
         public class request : Sproto.SprotoTypeBase
         {
             public request () : base(max_field_count) {}

@@ -1,0 +1,121 @@
+namespace SprotoType {
+	public partial class Item_ItemLock {
+		public class request : Sproto.SprotoTypeBase {
+			private static int max_field_count = 1;
+
+			private long _itemIndex;
+			public long itemIndex {
+				get { return _itemIndex; }
+				set { base.has_field.set_field (0, true); _itemIndex = value; }
+			}
+			public bool HasItemIndex {
+				get { return base.has_field.has_field (0); }
+			}
+
+			public request () : base(max_field_count) {}
+
+			public request (byte[] data) : base(max_field_count, data) {
+				this.decode ();
+			}
+
+			protected override void decode () {
+				int tag = -1;
+				while (-1 != (tag = base.deserialize.read_tag ())) {
+					switch (tag) {
+					case 0:
+						this.itemIndex = base.deserialize.read_integer ();
+						break;
+					default:
+						base.deserialize.read_unknow_data ();
+						break;
+					}
+				}
+			}
+
+			public override int encode (Sproto.SprotoStream stream) {
+				base.serialize.open (stream);
+
+				if (base.has_field.has_field (0)) {
+					base.serialize.write_integer (this.itemIndex, 0);
+				}
+
+				return base.serialize.close ();
+			}
+		}
+
+		public class response : Sproto.SprotoTypeBase {
+			private static int max_field_count = 3;
+
+			private bool _isOK;
+			public bool isOK {
+				get { return _isOK; }
+				set { base.has_field.set_field (0, true); _isOK = value; }
+			}
+			public bool HasIsOK {
+				get { return base.has_field.has_field (0); }
+			}
+
+			private long _itemIndex;
+			public long itemIndex {
+				get { return _itemIndex; }
+				set { base.has_field.set_field (1, true); _itemIndex = value; }
+			}
+			public bool HasItemIndex {
+				get { return base.has_field.has_field (1); }
+			}
+
+			private bool _isLock;
+			public bool isLock {
+				get { return _isLock; }
+				set { base.has_field.set_field (2, true); _isLock = value; }
+			}
+			public bool HasIsLock {
+				get { return base.has_field.has_field (2); }
+			}
+
+			public response () : base(max_field_count) {}
+
+			public response (byte[] data) : base(max_field_count, data) {
+				this.decode ();
+			}
+
+			protected override void decode () {
+				int tag = -1;
+				while (-1 != (tag = base.deserialize.read_tag ())) {
+					switch (tag) {
+					case 0:
+						this.isOK = base.deserialize.read_boolean ();
+						break;
+					case 1:
+						this.itemIndex = base.deserialize.read_integer ();
+						break;
+					case 2:
+						this.isLock = base.deserialize.read_boolean ();
+						break;
+					default:
+						base.deserialize.read_unknow_data ();
+						break;
+					}
+				}
+			}
+
+			public override int encode (Sproto.SprotoStream stream) {
+				base.serialize.open (stream);
+
+				if (base.has_field.has_field (0)) {
+					base.serialize.write_boolean (this.isOK, 0);
+				}
+
+				if (base.has_field.has_field (1)) {
+					base.serialize.write_integer (this.itemIndex, 1);
+				}
+
+				if (base.has_field.has_field (2)) {
+					base.serialize.write_boolean (this.isLock, 2);
+				}
+
+				return base.serialize.close ();
+			}
+		}
+	}
+}

@@ -1,0 +1,137 @@
+namespace SprotoType {
+	public partial class Item_NewItemDepotGet {
+		public class request : Sproto.SprotoTypeBase {
+			private static int max_field_count = 2;
+
+			private bool _isPublic;
+			public bool isPublic {
+				get { return _isPublic; }
+				set { base.has_field.set_field (0, true); _isPublic = value; }
+			}
+			public bool HasIsPublic {
+				get { return base.has_field.has_field (0); }
+			}
+
+			private long _itemIndex;
+			public long itemIndex {
+				get { return _itemIndex; }
+				set { base.has_field.set_field (1, true); _itemIndex = value; }
+			}
+			public bool HasItemIndex {
+				get { return base.has_field.has_field (1); }
+			}
+
+			public request () : base(max_field_count) {}
+
+			public request (byte[] data) : base(max_field_count, data) {
+				this.decode ();
+			}
+
+			protected override void decode () {
+				int tag = -1;
+				while (-1 != (tag = base.deserialize.read_tag ())) {
+					switch (tag) {
+					case 0:
+						this.isPublic = base.deserialize.read_boolean ();
+						break;
+					case 1:
+						this.itemIndex = base.deserialize.read_integer ();
+						break;
+					default:
+						base.deserialize.read_unknow_data ();
+						break;
+					}
+				}
+			}
+
+			public override int encode (Sproto.SprotoStream stream) {
+				base.serialize.open (stream);
+
+				if (base.has_field.has_field (0)) {
+					base.serialize.write_boolean (this.isPublic, 0);
+				}
+
+				if (base.has_field.has_field (1)) {
+					base.serialize.write_integer (this.itemIndex, 1);
+				}
+
+				return base.serialize.close ();
+			}
+		}
+
+		public class response : Sproto.SprotoTypeBase {
+			private static int max_field_count = 3;
+
+			private long _errorTip;
+			public long errorTip {
+				get { return _errorTip; }
+				set { base.has_field.set_field (0, true); _errorTip = value; }
+			}
+			public bool HasErrorTip {
+				get { return base.has_field.has_field (0); }
+			}
+
+			private bool _isOK;
+			public bool isOK {
+				get { return _isOK; }
+				set { base.has_field.set_field (1, true); _isOK = value; }
+			}
+			public bool HasIsOK {
+				get { return base.has_field.has_field (1); }
+			}
+
+			private bool _isPublic;
+			public bool isPublic {
+				get { return _isPublic; }
+				set { base.has_field.set_field (2, true); _isPublic = value; }
+			}
+			public bool HasIsPublic {
+				get { return base.has_field.has_field (2); }
+			}
+
+			public response () : base(max_field_count) {}
+
+			public response (byte[] data) : base(max_field_count, data) {
+				this.decode ();
+			}
+
+			protected override void decode () {
+				int tag = -1;
+				while (-1 != (tag = base.deserialize.read_tag ())) {
+					switch (tag) {
+					case 0:
+						this.errorTip = base.deserialize.read_integer ();
+						break;
+					case 1:
+						this.isOK = base.deserialize.read_boolean ();
+						break;
+					case 2:
+						this.isPublic = base.deserialize.read_boolean ();
+						break;
+					default:
+						base.deserialize.read_unknow_data ();
+						break;
+					}
+				}
+			}
+
+			public override int encode (Sproto.SprotoStream stream) {
+				base.serialize.open (stream);
+
+				if (base.has_field.has_field (0)) {
+					base.serialize.write_integer (this.errorTip, 0);
+				}
+
+				if (base.has_field.has_field (1)) {
+					base.serialize.write_boolean (this.isOK, 1);
+				}
+
+				if (base.has_field.has_field (2)) {
+					base.serialize.write_boolean (this.isPublic, 2);
+				}
+
+				return base.serialize.close ();
+			}
+		}
+	}
+}

@@ -1,0 +1,48 @@
+using System.Collections.Generic;
+
+namespace SprotoType {
+	public partial class PM_Cmd {
+		public class request : Sproto.SprotoTypeBase {
+			private static int max_field_count = 1;
+
+			private List<string> _cmdArgs;
+			public List<string> cmdArgs {
+				get { return _cmdArgs; }
+				set { base.has_field.set_field (0, true); _cmdArgs = value; }
+			}
+			public bool HasCmdArgs {
+				get { return base.has_field.has_field (0); }
+			}
+
+			public request () : base(max_field_count) {}
+
+			public request (byte[] data) : base(max_field_count, data) {
+				this.decode ();
+			}
+
+			protected override void decode () {
+				int tag = -1;
+				while (-1 != (tag = base.deserialize.read_tag ())) {
+					switch (tag) {
+					case 0:
+						this.cmdArgs = base.deserialize.read_string_list ();
+						break;
+					default:
+						base.deserialize.read_unknow_data ();
+						break;
+					}
+				}
+			}
+
+			public override int encode (Sproto.SprotoStream stream) {
+				base.serialize.open (stream);
+
+				if (base.has_field.has_field (0)) {
+					base.serialize.write_string (this.cmdArgs, 0);
+				}
+
+				return base.serialize.close ();
+			}
+		}
+	}
+}

@@ -1,0 +1,105 @@
+namespace SprotoType {
+	public partial class PetCollect_ChangePetPhotoPos {
+		public class request : Sproto.SprotoTypeBase {
+			private static int max_field_count = 2;
+
+			private long _rePos;
+			public long rePos {
+				get { return _rePos; }
+				set { base.has_field.set_field (0, true); _rePos = value; }
+			}
+			public bool HasRePos {
+				get { return base.has_field.has_field (0); }
+			}
+
+			private long _toPos;
+			public long toPos {
+				get { return _toPos; }
+				set { base.has_field.set_field (1, true); _toPos = value; }
+			}
+			public bool HasToPos {
+				get { return base.has_field.has_field (1); }
+			}
+
+			public request () : base(max_field_count) {}
+
+			public request (byte[] data) : base(max_field_count, data) {
+				this.decode ();
+			}
+
+			protected override void decode () {
+				int tag = -1;
+				while (-1 != (tag = base.deserialize.read_tag ())) {
+					switch (tag) {
+					case 0:
+						this.rePos = base.deserialize.read_integer ();
+						break;
+					case 1:
+						this.toPos = base.deserialize.read_integer ();
+						break;
+					default:
+						base.deserialize.read_unknow_data ();
+						break;
+					}
+				}
+			}
+
+			public override int encode (Sproto.SprotoStream stream) {
+				base.serialize.open (stream);
+
+				if (base.has_field.has_field (0)) {
+					base.serialize.write_integer (this.rePos, 0);
+				}
+
+				if (base.has_field.has_field (1)) {
+					base.serialize.write_integer (this.toPos, 1);
+				}
+
+				return base.serialize.close ();
+			}
+		}
+
+		public class response : Sproto.SprotoTypeBase {
+			private static int max_field_count = 1;
+
+			private bool _isOK;
+			public bool isOK {
+				get { return _isOK; }
+				set { base.has_field.set_field (0, true); _isOK = value; }
+			}
+			public bool HasIsOK {
+				get { return base.has_field.has_field (0); }
+			}
+
+			public response () : base(max_field_count) {}
+
+			public response (byte[] data) : base(max_field_count, data) {
+				this.decode ();
+			}
+
+			protected override void decode () {
+				int tag = -1;
+				while (-1 != (tag = base.deserialize.read_tag ())) {
+					switch (tag) {
+					case 0:
+						this.isOK = base.deserialize.read_boolean ();
+						break;
+					default:
+						base.deserialize.read_unknow_data ();
+						break;
+					}
+				}
+			}
+
+			public override int encode (Sproto.SprotoStream stream) {
+				base.serialize.open (stream);
+
+				if (base.has_field.has_field (0)) {
+					base.serialize.write_boolean (this.isOK, 0);
+				}
+
+				return base.serialize.close ();
+			}
+		}
+	}
+}
