@@ -32,7 +32,7 @@ namespace Sproto
 
         protected abstract void decode();
 
-        public byte[] encode()
+        internal byte[] encode()
         {
             SprotoStream stream = new SprotoStream();
             encode(stream);
