@@ -4,21 +4,14 @@ using Xunit;
 
 public class AStarTests
 {
-    class Cell : IPathNode<object>
-    {
-        public int X, Y;
-        public bool Wall;
-        public bool IsWalkable(object inContext = null) => !Wall;
-    }
-
     // 5x5 grid; '#' is a wall.
-    static SpatialAStar<Cell, object> Grid(params string[] rows)
+    static SpatialAStar<AStarPathNode, object> Grid(params string[] rows)
     {
-        var grid = new Cell[rows[0].Length, rows.Length];
+        var grid = new AStarPathNode[rows[0].Length, rows.Length];
         for (int y = 0; y < rows.Length; y++)
             for (int x = 0; x < rows[y].Length; x++)
-                grid[x, y] = new Cell { X = x, Y = y, Wall = rows[y][x] == '#' };
-        return new SpatialAStar<Cell, object>(grid);
+                grid[x, y] = new AStarPathNode(x, y, rows[y][x] == '#');
+        return new SpatialAStar<AStarPathNode, object>(grid);
     }
 
     [Fact]
@@ -35,7 +28,7 @@ public class AStarTests
         Assert.NotNull(path);
         Assert.Equal((0, 0), (path.First.Value.X, path.First.Value.Y));
         Assert.Equal((4, 4), (path.Last.Value.X, path.Last.Value.Y));
-        Assert.DoesNotContain(path, c => c.Wall);
+        Assert.DoesNotContain(path, c => c.IsWall);
         // every step goes to a neighbouring cell
         var cells = path.ToList();
         for (int i = 1; i < cells.Count; i++)

@@ -111,9 +111,9 @@ public enum BattleFlag
 {
 	/// <summary>
 	/// Each member is one bit, so flags combine with | and are tested with (flags &amp; X) != 0.
-	/// The values 1, 0x800000 and 0x1000000 are not assigned here.
 	/// </summary>
 	NONE = 0,                                   //没有任何标识
+	DEATH_BLOW = 1,                             //致命一击
 	DIE = 2,                                    //死亡
 	FLY = 4,                                    //飞行
 	DODGE = 8,                                  //闪避
@@ -136,6 +136,8 @@ public enum BattleFlag
 	ADD_ATTACK = 0x100000,						//加攻击值（不是加速）
 	PHYSICAL_ABSORB = 0x200000,					//物理吸收
 	MISS            = 0x400000,					//失手
+	RABSORB_DIE     = 0x800000,					//坐骑吸收（死亡）
+	RABSORB_FLY     = 0x1000000,				//坐骑吸收（飞行）
 	ASSAULT			= 0x2000000,				//突击攻击，有buff效果伤害值结束后消除
 	FALLHORSE		= 0x4000000,				//落马(丢货)
 	NONO            = 0x8000000,				//招架反击
@@ -223,9 +225,11 @@ public enum BattleTarget
     ONLY_SELF = 202,
 	WITHOUT_SELF = 203, // 除自己外友方任意单体
     ANY_SELF_LIVE =204,//任意单体活着的自己
+    SELF_WITHOUT_WATER = 205,//只能对自己使用（水润术），无需选择目标
     ANY_SELF_DIE = 208,//任意一个死亡的自己
     WITHOUT_SELF_LIVE = 210, // 除自己外活着的友方任意单体
 	ANY_LIVE = 301,				//活着的任意单体，1玩家，2宠物		只能中立类或攻击类使用
+	ALL_LIVE = 302,				//双方所有活着的单位
 	//501-599 单体类宠物
     ANY_ENEMY_LIVE_PET = 503,        //敌方活着的宠物
     //600-699 怪物阵法

@@ -1173,7 +1173,7 @@ public class BattleLogic
     }
 
     //判断某编号是否存在DOT效果
-    public bool IsExistBuffStatus(int battleNo, DotHot type)
+    public bool IsExistBuffStatus(int battleNo, statusEffectType type)
     {
         foreach (var buff in BattleScene.Instance.m_roleInfos[battleNo].buffInfos)
         {
@@ -1206,11 +1206,11 @@ public class BattleLogic
                 for (int i = 0; i < buffconfig.statusEffect.Count; ++i)
                 {
                     statusEffectType type = buffconfig.statusEffect[i].statusType;
-                    if (type == statusEffectType.Type2103 ||
-                        type == statusEffectType.Type2104 ||
-                        type == statusEffectType.Type2105 ||
-                        type == statusEffectType.Type2107 ||
-                        type == statusEffectType.Type2108)
+                    if (type == statusEffectType.Type20 ||
+                        type == statusEffectType.Type21 ||
+                        type == statusEffectType.Type22 ||
+                        type == statusEffectType.Type24 ||
+                        type == statusEffectType.Type25)
                     {
                         return true;
                     }

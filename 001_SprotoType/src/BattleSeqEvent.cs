@@ -1569,7 +1569,7 @@ public class BattleSeqEvent : SingletonTemplate<BattleSeqEvent>
         if (stealHpValue > 0 || stealMpValue > 0)
         {
             healValue = (stealHpValue > 0) ? stealHpValue : stealMpValue;
-            BattleDamage damgeType = (stealHpValue > 0) ? BattleDamage.HEAL : BattleDamage.MP_RECOVER;
+            BattleDamage damgeType = (stealHpValue > 0) ? BattleDamage.HEAL_HP : BattleDamage.HEAL_MP;
             RoleBattleEvent attackEvent = attackGo.GetComponent<RoleBattleEvent>();
             hadHealFlag = true;
             attackEvent.ShowDamageHeal(0, healValue, damgeType, 0, stealRideHpValue, false, stealCritValue, null, false, 0, null, 1, 0, 0, false, 0, null, null, 0, false, false, isMagic, false);

@@ -144,9 +144,9 @@ public class BattleUIMgr : SingletonMono<BattleUIMgr>
 			GameObjectEx.SetLayer(_GO, EUnityLayer.Role, true);
 			_GO.name = status.ToString();
 
-			// Left-side icons are mirrored; SetRoleBattleSStatusPosByVect reads this 180 rotation
+			// Up-side (left-hand) icons are mirrored; SetRoleBattleSStatusPosByVect reads this 180 rotation
 			// to shift them right.
-			if (battleSide == BattleSide.Battle_Direction_Left)
+			if (battleSide == BattleSide.SIDE_UP)
 			{
 				_GO.transform.rotation = Quaternion.Euler(0,180f,0);
 			}

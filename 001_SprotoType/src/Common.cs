@@ -21,6 +21,15 @@ public class Common
 
     public static long dispatchRid;
 
+    /// <summary>
+    /// Login kinds kept in LocalName.LastLoginType beside 1 (one-tap) and 4 (account and
+    /// password). After a phone login RoleInfoItemScreen deletes roles with the phone request.
+    /// </summary>
+    public enum EPLATFORM_TYPE
+    {
+        EPT_Phone = 2,
+    }
+
     public static List<string> m_TransColor = new List<string>() { "whitewhite", "paleYellow", "green", "tinyblue", "red", "fuchsia", "olive", "orange", "redorange" };
 
     public static Dictionary<ChannelType, int> m_ChannelTypeName = new Dictionary<ChannelType, int>

@@ -181,9 +181,6 @@ public enum TaskStatus
     NOFINISH = 100,
 }
 
-/// <summary>
-/// 10 and 11 have no member between ANSWER and CODE.
-/// </summary>
 public enum TaskType
 {
     TALK = 1,
@@ -195,7 +192,11 @@ public enum TaskType
     PET = 7,
     USEITEM = 8,
     ANSWER = 9,
+    Daily = 10,
+    Guide = 11,
     CODE = 12,
+    PutInPet = 13,
+    NewRandAnwser = 14,
 }
 
 public enum TeamNotify

@@ -333,7 +333,7 @@ public class GameMainHandler : SingletonTemplate<GameMainHandler>
                 break;
             case SystemNotify.GUILD_BUILD_LEVEL_UP:
                 {
-                    var guildBuild = Common.m_Configs.GetFamilyBybuildType((guildBuildType) arg.notifyArg.buildType);
+                    var guildBuild = Common.m_Configs.GetFamilyBybuildType((Data.guildBuildType) arg.notifyArg.buildType);
                     UITool.ShowRollTipMsgBox(string.Format(
                         LanguageUtil.GetLanguageMsgByID(10000367),
                         LanguageUtil.GetLanguageMsgByID(guildBuild.buildName),
@@ -343,7 +343,7 @@ public class GameMainHandler : SingletonTemplate<GameMainHandler>
             case SystemNotify.GUILD_TASK_LIMIT_COUNT:
                 {
                     // The count shown comes from the build config, not from the notice.
-                    var guildBuild = Common.m_Configs.GetFamilyBybuildType((guildBuildType) arg.notifyArg.buildType);
+                    var guildBuild = Common.m_Configs.GetFamilyBybuildType((Data.guildBuildType) arg.notifyArg.buildType);
                     UITool.ShowRollTipMsgBox(string.Format(
                         LanguageUtil.GetLanguageMsgByID(10000368),
                         LanguageUtil.GetLanguageMsgByID(guildBuild.buildName),
@@ -352,7 +352,7 @@ public class GameMainHandler : SingletonTemplate<GameMainHandler>
                 break;
             case SystemNotify.GUILD_BUILD_ADD_POINT:
                 {
-                    var guildBuild = Common.m_Configs.GetFamilyBybuildType((guildBuildType) arg.notifyArg.buildType);
+                    var guildBuild = Common.m_Configs.GetFamilyBybuildType((Data.guildBuildType) arg.notifyArg.buildType);
                     UITool.ShowRollTipMsgBox(string.Format(
                         LanguageUtil.GetLanguageMsgByID(10000369),
                         LanguageUtil.GetLanguageMsgByID(guildBuild.buildName),
@@ -761,7 +761,7 @@ public class GameMainHandler : SingletonTemplate<GameMainHandler>
         }
         if (roleNormalEvent.m_Role.roleAttr.roleType == 5)
         {
-            List<MowangFubenDefine> mowang = Common.m_Configs.MowangFuben;
+            List<Data.MowangFubenDefine> mowang = Common.m_Configs.MowangFuben;
             if (mowang != null && mowang.Count > 0)
             {
                 // The first dungeon entry whose action NPC matches this rid wins and ends the

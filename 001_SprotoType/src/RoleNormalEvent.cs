@@ -2536,7 +2536,7 @@ public class RoleNormalEvent : MonoBehaviour
 
         if (roleShowImageInfo.m_Action == ActionEnum.DAMAGE || roleShowImageInfo.m_Action == ActionEnum.DEFENSE
                             || roleShowImageInfo.m_Action == ActionEnum.SIT || roleShowImageInfo.m_Action == ActionEnum.DEAD
-                            || roleShowImageInfo.m_Action == ActionEnum.TAUOT || roleShowImageInfo.m_Action == ActionEnum.SAD && rideShowImageInfo != null)
+                            || roleShowImageInfo.m_Action == ActionEnum.MIN || roleShowImageInfo.m_Action == ActionEnum.SAD && rideShowImageInfo != null)
         {
             m_Role.isRepeat = false;
         }

@@ -435,7 +435,7 @@ public class UIBagPanelScreen : ScreenBase
         if (role.roleAttr.rid == rid) return;
         // From here on this role is what every existing sub-screen shows, and it is also handed to
         // any sub-screen that SetScreenMode creates later.
-        role = Role.GetEx(rid);
+        role = MultiDataMgr<Role>.GetEx(rid);
         if (bagBoxScreen != null)
             bagBoxScreen.SetRole(role);
         if (baseScreen != null)

@@ -262,7 +262,7 @@ public class UIBattleSelectSkillScreen : ScreenBase
         {
             var skillDfine = Common.m_Configs.GetSkillByID(skillId);
             //然后显示
-            SkillBattleDefine battleSkill = Common.m_Configs.GetSkillBattleByID(skillDfine.ID * 1000 + skillLevel);
+            Data.SkillBattleDefine battleSkill = Common.m_Configs.GetSkillBattleByID(skillDfine.ID * 1000 + skillLevel);
 
             SingletonMono<GameUIManager>.Instance.OpenUI<UIBattleCmdSelectPromptScreen>(new UIBattleCmdSelectPromptScreenParam(roleType, EBattleCmdType.Skill, 
                 SingletonTemplate<DataManager>.Instance.GetSkillName(battleSkill),m_Param.m_rid));

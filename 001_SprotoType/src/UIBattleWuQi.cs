@@ -15,9 +15,9 @@ public class UIBattleWuQi : MonoBehaviour
     void Awake()
     {
         games = new List<Transform>();
-        // None and FTou animate the object itself, HXBiao animates each child, and STou takes
+        // GJian and FTou animate the object itself, HXBiao animates each child, and STou takes
         // every child with children 2 and 3 hidden at first.
-        if (type == WuQiType.None || type == WuQiType.FTou)
+        if (type == WuQiType.GJian || type == WuQiType.FTou)
         {
             games.Add(transform);
         }
@@ -45,7 +45,7 @@ public class UIBattleWuQi : MonoBehaviour
     }
     void Start()
     {
-        if (type == WuQiType.None)
+        if (type == WuQiType.GJian)
         {
             Sound.PlayBattleSound(13);
         }
@@ -144,7 +144,7 @@ public class UIBattleWuQi : MonoBehaviour
     }
     public void End()
     {
-        if (type == WuQiType.None || type == WuQiType.HXBiao)
+        if (type == WuQiType.GJian || type == WuQiType.HXBiao)
         {
             disapper();
         }

@@ -13,9 +13,9 @@ using UnityEngine.UI;
 public class UIBourseCtrl : UICtrlBase
 {
     public Button btnClose;
-    public UINewToggle tog1;
-    public UINewToggle tog2;
-    public UINewToggle tog3;
+    public ToggleBase tog1;
+    public ToggleBase tog2;
+    public ToggleBase tog3;
     public List<UISetCurrecy> currecies;
     public UIBourseBuyCtrl bourseBuyCtrl;
     public UIBourseStallCtrl bourseStallCtrl;

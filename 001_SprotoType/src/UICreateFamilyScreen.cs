@@ -141,7 +141,7 @@ public class UICreateFamilyScreen : ScreenBase
         }
         // The creation cost comes from the guildCreateNeed config and is also shown in the prompt.
         Data.cardReward cardReward =Common.m_Configs.GetConfig().guildCreateNeed;
-        if (!DataManager.DataManager.Instance.GetCurrency((ECurrecyType)cardReward.currencyType, cardReward.currencyValue))
+        if (!DataManager.Instance.GetCurrency((ECurrecyType)cardReward.currencyType, cardReward.currencyValue))
         {
             UITool.ShowRollTipMsgBox(LanguageUtil.GetLanguageMsgByID(1009));
         }

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using SprotoType;
 using UnityEngine.Events;
+using Framework.UI;
 
 /// <summary>
 /// Lets the player create or dismiss a team. Members come from Role.Instance.teamInfos and fill a

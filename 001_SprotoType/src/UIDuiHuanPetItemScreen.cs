@@ -116,7 +116,7 @@ public class UIDuiHuanPetItemScreen: SubScreenBase
             m_Ctrl.imgIcon.SetNativeSize();
             m_Ctrl.txtNum.text = requireInfo.currencyValue.ToString();
             // The count shows green (0.235, 1, 0) when GetCurrency returns true and red otherwise.
-            if (DataManager.DataManager.Instance.GetCurrency((ECurrecyType)requireInfo.currencyType, requireInfo.currencyValue))
+            if (DataManager.Instance.GetCurrency((ECurrecyType)requireInfo.currencyType, requireInfo.currencyValue))
             {
                 m_Ctrl.txtNum.color = new Color(0.23529412f, 1, 0);
             }

@@ -115,7 +115,7 @@ public class UIFamilyVideoRerunItemScreen : SubScreenBase
             {
                 return;
             }
-            TeamCountLimitDefine define = Common.m_Configs.GetTeamCountLimitByID((int)Singleton<Role>.Instance.roleAttr.map);
+            Data.TeamCountLimitDefine define = Common.m_Configs.GetTeamCountLimitByID((int)Singleton<Role>.Instance.roleAttr.map);
             if(define!=null&&define.banWatchVideo == true)
             {
                 return;

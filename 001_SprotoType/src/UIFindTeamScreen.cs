@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using SprotoType;
 using UnityEngine.Events;
+using Framework.UI;
 
 /// <summary>
 /// Older team finder. Pick a map from a drop-down list, then show far teams from FarTeamInfo for

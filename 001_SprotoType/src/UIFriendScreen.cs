@@ -3,6 +3,7 @@ using Data;
 using SprotoType;
 using TMPro;
 using UnityEngine.Events;
+using Framework.UI;
 /// <summary>
 /// Four role toggles add or remove that role's owned companions in showList. Selecting one shows
 /// its stats, skills, model and a battle on/off button.

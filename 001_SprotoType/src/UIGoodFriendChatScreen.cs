@@ -87,7 +87,7 @@ public class UIGoodFriendChatScreen : SubScreenBase
     void OnGetChatRecyle(int channelType)
     {
         // Only a recycle of the private channel reloads this conversation.
-        if (channelType != (int)ChannelType.CHAT)
+        if (channelType != (int)ChannelType.PRIVATE)
         {
             return;
         }

@@ -146,7 +146,7 @@ public class UIHuiLuLeftScreen : SubScreenBase
                                 return;
                             }
                         }
-                        if (huiluCost.currencyType!=huiluCostcurrencyEnum.None)
+                        if (huiluCost.currencyType!=huiluCostcurrencyEnum.none)
                         {
                             if (huiluCost.currencyValue>0)
                             {
@@ -452,7 +452,7 @@ public class UIHuiLuLeftScreen : SubScreenBase
                         objs.Add(itemCtrl.gameObject);
                     }
 
-                    if (huilu.cost[i].currencyType!=huiluCostcurrencyEnum.None)
+                    if (huilu.cost[i].currencyType!=huiluCostcurrencyEnum.none)
                     {
                         UIHuiLuLeftHuoBiCtrl itemCtrl = UnityEngine.Object.Instantiate(m_Ctrl.leftHuoBiCtrl, m_Ctrl.trans);
                         UIHuiLuLeftHuoBiScreen itemScreen = this.ctrl.parentScreen.CreateSubScreen<UIHuiLuLeftHuoBiScreen>(itemCtrl);
@@ -543,7 +543,7 @@ public class UIHuiLuLeftScreen : SubScreenBase
                         objs.Add(itemCtrl.gameObject);
                     }
 
-                    if (huiluCosts[i].currencyType != huiluCostcurrencyEnum.None)
+                    if (huiluCosts[i].currencyType != huiluCostcurrencyEnum.none)
                     {
                         UIHuiLuLeftHuoBiCtrl itemCtrl = UnityEngine.Object.Instantiate(m_Ctrl.leftHuoBiCtrl, m_Ctrl.trans);
                         UIHuiLuLeftHuoBiScreen itemScreen = this.ctrl.parentScreen.CreateSubScreen<UIHuiLuLeftHuoBiScreen>(itemCtrl);

@@ -228,7 +228,7 @@ public class UILotteryScreen_lanrolor : ScreenBase
         ChouKaLottery chouKaLottery = objAni.GetComponent<ChouKaLottery>();
         for (int i = 0; i < choukaNum; i++)
         {
-            ItemDefine item = Common.m_Configs.GetItemByID(lotteryRewardInfo[i].itemId);
+            Data.ItemDefine item = Common.m_Configs.GetItemByID(lotteryRewardInfo[i].itemId);
             chouKaLottery.chouKaItems[i].imgIcon.sprite = UITool.GetItemSprite(item.imageId);
             chouKaLottery.chouKaItems[i].LotteryName.text = SingletonTemplate<DataManager>.Instance.GetItemNameById(lotteryRewardInfo[i].itemId);
             chouKaLottery.chouKaItems[i].LotteryCount.text = "×" + lotteryRewardInfo[i].itemNum;

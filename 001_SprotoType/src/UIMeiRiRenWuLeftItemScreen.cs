@@ -42,7 +42,7 @@ public class UIMeiRiRenWuLeftItemScreen : SubScreenBase
         // Any other type, or an id without a config, leaves the cell's views as they were.
         if (type == 1)
         {
-            Item cfg = Common.m_Configs.GetItemByID(itemId);
+            ItemDefine cfg = Common.m_Configs.GetItemByID(itemId);
             if (cfg != null)
             {
                 m_Ctrl.petCtrl.SetActiveEx(false);
@@ -64,7 +64,7 @@ public class UIMeiRiRenWuLeftItemScreen : SubScreenBase
         }
         else if (type == 2)
         {
-            Monster cfg = Common.m_Configs.GetMonsterByID(itemId);
+            MonsterDefine cfg = Common.m_Configs.GetMonsterByID(itemId);
             if (cfg != null)
             {
                 m_Ctrl.itemCtrl.SetActiveEx(false);

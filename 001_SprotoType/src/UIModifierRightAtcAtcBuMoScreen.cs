@@ -322,7 +322,7 @@ public class UIModifierRightAtcAtcBuMoScreen : SubScreenBase
         {
             for (int i = 0; i < skillList.Count; i++)
             {
-                SkillDefine define = Common.m_Configs.GetSkillByID(skillList[i].skillId);
+                Data.SkillDefine define = Common.m_Configs.GetSkillByID(skillList[i].skillId);
                 optionNames.Add(SingletonTemplate<DataManager>.Instance.GetSkillName(define.ID, skillList[i].skillLevel));
                 if (role.roleAttr.battleSetting != null)
                 {
@@ -387,7 +387,7 @@ public class UIModifierRightAtcAtcBuMoScreen : SubScreenBase
         {
             for (int i = 0; i < skillListCW.Count; i++)
             {
-                SkillDefine define = Common.m_Configs.GetSkillByID(skillListCW[i].skillId);
+                Data.SkillDefine define = Common.m_Configs.GetSkillByID(skillListCW[i].skillId);
                 optionNames.Add(SingletonTemplate<DataManager>.Instance.GetSkillName(define.ID, skillListCW[i].skillLevel));
                 if (role.roleAttr.battleSetting != null)
                 {

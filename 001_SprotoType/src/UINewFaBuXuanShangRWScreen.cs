@@ -265,6 +265,6 @@ public class UINewFaBuXuanShangRWScreen : SubScreenBase
     {
         base.OnDestroy();
         EventManager.OnInputNumber.RemoveListener(OnInputNumber);
-        Common.Net.EventManager.UnRegSprotoEvent<SprotoType.RoleTaskWTask_UploadWTRoleTaskToMarket.response>(OnUploadWTRoleTaskToMarket);
+        EventManager.UnRegSprotoEvent<SprotoType.RoleTaskWTask_UploadWTRoleTaskToMarket.response>(OnUploadWTRoleTaskToMarket);
     }
 }

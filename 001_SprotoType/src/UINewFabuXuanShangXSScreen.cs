@@ -378,7 +378,7 @@ public class UINewFaBuXuanShangXSScreen : SubScreenBase
         EventManager.OnInputNumber.RemoveListener(OnInputNumber);
         EventManager.OnXuanShangSj.RemoveListener(OnXuanShangSj);
 
-        Common.Net.EventManager.UnRegSprotoEvent<SprotoType.NewRoleWTask_GetTaskInfo.response>(OnGetTaskInfo);
-        Common.Net.EventManager.UnRegSprotoEvent<SprotoType.NewRoleWTask_UploadWtaskMarket.response>(OnUploadWtaskMarket);
+        EventManager.UnRegSprotoEvent<SprotoType.NewRoleWTask_GetTaskInfo.response>(OnGetTaskInfo);
+        EventManager.UnRegSprotoEvent<SprotoType.NewRoleWTask_UploadWtaskMarket.response>(OnUploadWtaskMarket);
     }
 }

@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using Framework.UI;
 
 /// <summary>
 /// Holds the tabs and the three sub-screen controls of the team window.

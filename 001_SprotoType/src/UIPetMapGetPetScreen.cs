@@ -591,7 +591,7 @@ public class UIPetMapGetPetScreen : SubScreenBase
                             ChatLogic.SendToSubChatTip(ChannelType.SYSTEM, string.Format(LanguageUtil.GetLanguageMsgByID(30021), datas[i].currencyValue));
 
                         }
-                        else if (datas[i].currencyType == Data.currencyEnum.goldTicket)
+                        else if (datas[i].currencyType == Data.currencyEnum.lockstone)
                         {
                             ChatLogic.SendToSubChatTip(ChannelType.SYSTEM, string.Format(LanguageUtil.GetLanguageMsgByID(30022), datas[i].currencyValue));
 
@@ -674,7 +674,7 @@ public class UIPetMapGetPetScreen : SubScreenBase
                         ChatLogic.SendToSubChatTip(ChannelType.SYSTEM, string.Format(LanguageUtil.GetLanguageMsgByID(30021), datas[i].currencyValue));
 
                     }
-                    else if (datas[i].currencyType == Data.currencyEnum.goldTicket)
+                    else if (datas[i].currencyType == Data.currencyEnum.lockstone)
                     {
                         ChatLogic.SendToSubChatTip(ChannelType.SYSTEM, string.Format(LanguageUtil.GetLanguageMsgByID(30022), datas[i].currencyValue));
 

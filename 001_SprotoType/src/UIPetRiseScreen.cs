@@ -171,10 +171,10 @@ public class UIPetRiseScreen : ScreenBase
                         long currencyValue =0;
                         // An unknown currency type leaves 0 owned, so it counts as short unless
                         // the cost is 0.
-                        if (familyBattle[i].currencyType == (int)activityrequirecurrencyEnumA.DIAMOND) currencyValue = m_Param.role.roleAttr.stone;
-                        else if (familyBattle[i].currencyType==(int)activityrequirecurrencyEnumA.GOLD) currencyValue = m_Param.role.roleAttr.gold;
-                        else if (familyBattle[i].currencyType == (int)activityrequirecurrencyEnumA.SILVER) currencyValue = m_Param.role.roleAttr.denar;
-                        else if (familyBattle[i].currencyType == (int)activityrequirecurrencyEnumA.LOCKSILVER) currencyValue = m_Param.role.roleAttr.lockDenar;
+                        if (familyBattle[i].currencyType == (int)activityrequirecurrencyEnumA.stone) currencyValue = m_Param.role.roleAttr.stone;
+                        else if (familyBattle[i].currencyType==(int)activityrequirecurrencyEnumA.gold) currencyValue = m_Param.role.roleAttr.gold;
+                        else if (familyBattle[i].currencyType == (int)activityrequirecurrencyEnumA.denar) currencyValue = m_Param.role.roleAttr.denar;
+                        else if (familyBattle[i].currencyType == (int)activityrequirecurrencyEnumA.lockdenar) currencyValue = m_Param.role.roleAttr.lockDenar;
                         
                         if (currencyValue >= familyBattle[i].currencyValue) currencyTypeBool = true; else currencyTypeBool = false;
                         currencyType = (int)familyBattle[i].currencyType;

@@ -1277,9 +1277,9 @@ public class UIRoleNormalEvent : MonoBehaviour
             m_TargetMovePos.Clear();
             // Action and direction are set only when they differ, so a running animation is not
             // restarted.
-            if (m_Role.roleAttr.action != (long) ActionEnum.RUN)
+            if (m_Role.roleAttr.action != (long) ActionEnum.WALK)
             {
-                m_Role.roleAttr.action = (long) ActionEnum.RUN;
+                m_Role.roleAttr.action = (long) ActionEnum.WALK;
                 ChangeAction();
             }
 

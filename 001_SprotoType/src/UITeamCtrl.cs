@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using Framework.UI;
 
 /// <summary>
 /// Holds the tabs, close button, three tab panels and restyled image list.

@@ -71,9 +71,9 @@ public class UITeamMenuScreen : ScreenBase
         m_Ctrl.btnTransfer.onClick.AddListener(OnClickTransfer);
         m_Ctrl.btnGo.onClick.AddListener(OnClickGo);
         bool isSelf = m_Param.target.rid == Singleton<Role>.Instance.roleAttr.rid;
-        // Both flags come from the player's own teamStatus: Team counts as leader and Afk as away.
-        bool isLeader = Singleton<Role>.Instance.roleAttr.teamStatus == (int)TeamStatus.Team;
-        bool isAfk = Singleton<Role>.Instance.roleAttr.teamStatus==(int)TeamStatus.Afk;
+        // Both flags come from the player's own teamStatus: LEADER and AFK.
+        bool isLeader = Singleton<Role>.Instance.roleAttr.teamStatus == (int)TeamStatus.LEADER;
+        bool isAfk = Singleton<Role>.Instance.roleAttr.teamStatus==(int)TeamStatus.AFK;
         // Look only appears for other players whose role type is a real user.
         m_Ctrl.btnLook.SetActiveEx(!isSelf && m_Param.target.roleType==(int)RobotType.ROBOT_TYPE_USER);
         m_Ctrl.btnRemove.SetActiveEx(isLeader && !isSelf);

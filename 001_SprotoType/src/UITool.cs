@@ -493,7 +493,7 @@ public static class UITool
             {
                 GameUIManager.Instance.OpenUI<UIItemEquipScreen>(new UIItemDetailsParam(itemId, itemInfo, itemModem, rid));
             }
-            else if (bigType == DataManager.EItemBigType.Props)
+            else if (bigType == DataManager.EItemBigType.Item)
             {
                 // A missing config entry makes itemDefine null, and reading scripts then throws.
                 ItemDefine itemDefine = Common.m_Configs.GetItemByID(itemId);

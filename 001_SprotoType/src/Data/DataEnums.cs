@@ -267,6 +267,7 @@ namespace Data
         gold = 2,
         denar = 1,
         lockdenar = 8,
+        lockstone = 9,
     }
 
     public enum currencyEnumA
