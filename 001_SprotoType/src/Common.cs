@@ -22,12 +22,13 @@ public class Common
     public static long dispatchRid;
 
     /// <summary>
-    /// Login kinds kept in LocalName.LastLoginType beside 1 (one-tap) and 4 (account and
-    /// password). After a phone login RoleInfoItemScreen deletes roles with the phone request.
+    /// The phone login's mark in LocalName.LastLoginType, apart from every LoginType value and
+    /// the 1 and 4 that NewLoginScreen stores. After a phone login RoleInfoItemScreen deletes
+    /// roles with the phone request.
     /// </summary>
     public enum EPLATFORM_TYPE
     {
-        EPT_Phone = 2,
+        EPT_Phone = 5,
     }
 
     public static List<string> m_TransColor = new List<string>() { "whitewhite", "paleYellow", "green", "tinyblue", "red", "fuchsia", "olive", "orange", "redorange" };
