@@ -1,0 +1,7 @@
+/// <summary>
+/// The tab UIRoleShowScreen opens on.
+/// </summary>
+public class UIRoleShowScreenParam : ScreenParameter
+{
+    public ERoleInfoMode roleInfoMode;
+}
