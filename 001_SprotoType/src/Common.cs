@@ -21,6 +21,16 @@ public class Common
 
     public static long dispatchRid;
 
+    /// <summary>
+    /// The phone login's mark in LocalName.LastLoginType, apart from every LoginType value and
+    /// the 1 and 4 that NewLoginScreen stores. After a phone login RoleInfoItemScreen deletes
+    /// roles with the phone request.
+    /// </summary>
+    public enum EPLATFORM_TYPE
+    {
+        EPT_Phone = 5,
+    }
+
     public static List<string> m_TransColor = new List<string>() { "whitewhite", "paleYellow", "green", "tinyblue", "red", "fuchsia", "olive", "orange", "redorange" };
 
     public static Dictionary<ChannelType, int> m_ChannelTypeName = new Dictionary<ChannelType, int>
