@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Protocol;
 using UnityEngine;
 using UnityEngine.Rendering;
 using UnityEngine.UI;
@@ -2537,7 +2536,7 @@ public class RoleNormalEvent : MonoBehaviour
 
         if (roleShowImageInfo.m_Action == ActionEnum.DAMAGE || roleShowImageInfo.m_Action == ActionEnum.DEFENSE
                             || roleShowImageInfo.m_Action == ActionEnum.SIT || roleShowImageInfo.m_Action == ActionEnum.DEAD
-                            || roleShowImageInfo.m_Action == ActionEnum.TAUOT || roleShowImageInfo.m_Action == ActionEnum.SAD && rideShowImageInfo != null)
+                            || roleShowImageInfo.m_Action == ActionEnum.MIN || roleShowImageInfo.m_Action == ActionEnum.SAD && rideShowImageInfo != null)
         {
             m_Role.isRepeat = false;
         }
