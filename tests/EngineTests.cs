@@ -1,6 +1,9 @@
 using System.Collections;
 using System.Collections.Generic;
+using System.IO;
+using System.Text;
 using UnityEngine;
+using UnityEngine.Networking;
 using UnityEngine.StandIn;
 using Xunit;
 
@@ -92,5 +95,52 @@ public class EngineTests
         Assert.NotSame(child.transform, copy.target);
         Assert.Same(copy.transform.GetChild(0), copy.target);
         Assert.Same(copy.target.GetComponent<Probe>(), copy.seenInAwake);
+    }
+
+    public class Panel : MonoBehaviour
+    {
+        public SpriteRenderer icon;
+        public GameObject marker;
+        public bool iconSeenInAwake;
+        void Awake() => iconSeenInAwake = icon != null;
+    }
+
+    [Fact]
+    public void BundleReadsFromItsOffsetAndWiresPrefabReferences()
+    {
+        var path = Path.GetTempFileName();
+        File.WriteAllBytes(path, Encoding.UTF8.GetBytes(new string('x', 531) +
+            "StandInAssetBundle\nTextAsset Configs.txt 5\nabcde\nGameObject Panel\n  Panel: EngineTests+Panel\n    marker [inactive]:\n"));
+        var bundle = AssetBundle.LoadFromFile(path, 0, 531);
+        Assert.Equal("abcde", bundle.LoadAsset<TextAsset>("Configs.txt").text);
+        var panel = Object.Instantiate(bundle.LoadAsset<GameObject>("Panel")).GetComponent<Panel>();
+        Assert.True(panel.iconSeenInAwake);
+        Assert.Same(panel.transform, panel.icon.transform.parent);
+        Assert.False(panel.marker.activeSelf);
+        Assert.Null(AssetBundle.LoadFromFile(path + ".missing", 0, 531));
+        bundle.Unload(true);
+    }
+
+    class Collect : DownloadHandlerScript
+    {
+        public readonly MemoryStream got = new MemoryStream();
+        public bool complete;
+        protected override bool ReceiveData(byte[] data, int dataLength) { got.Write(data, 0, dataLength); return true; }
+        protected override void CompleteContent() => complete = true;
+    }
+
+    [Fact]
+    public void WebRequestFeedsItsScriptHandlerOnTheMainThread()
+    {
+        var path = Path.GetTempFileName();
+        File.WriteAllBytes(path, new byte[200000]);
+        var request = UnityWebRequest.Get("file://" + path);
+        var handler = new Collect();
+        request.downloadHandler = handler;
+        var op = request.SendWebRequest();
+        for (int i = 0; i < 500 && !op.isDone; i++) { Player.Tick(); System.Threading.Thread.Sleep(5); }
+        Assert.Equal(UnityWebRequest.Result.Success, request.result);
+        Assert.True(handler.complete);
+        Assert.Equal(200000, handler.got.Length);
     }
 }

@@ -94,10 +94,10 @@ namespace UnityEngine
         public T[] LoadAllAssets<T>() where T : Object => entries.Select(Get).OfType<T>().ToArray();
         public string[] GetAllAssetNames() => entries.Select(e => e.name.ToLowerInvariant()).ToArray();
 
-        public AssetBundleRequest LoadAssetAsync<T>(string name) where T : Object
+        public AssetBundleRequest LoadAssetAsync<T>(string name)
         {
             var request = new AssetBundleRequest();
-            request.step = () => { request.asset = LoadAsset<T>(name); return true; };
+            request.step = () => { request.asset = LoadAsset(name, typeof(T)); return true; };
             Loop.AddOperation(request);
             return request;
         }

@@ -160,6 +160,7 @@ namespace UnityEngine
 
     public class Shader : Object
     {
+        public bool isSupported => true;
         static readonly Dictionary<string, Shader> shaders = new Dictionary<string, Shader>();
         public static Shader Find(string name)
         {
@@ -174,7 +175,9 @@ namespace UnityEngine
         public Material(Shader shader) { this.shader = shader; }
         public Material(Material source) { shader = source.shader; values = new Dictionary<string, object>(source.values); }
         public Shader shader { get; set; }
+        public Color color { get => values.TryGetValue("_Color", out var v) && v is Color c ? c : Color.white; set => values["_Color"] = value; }
         public void SetFloat(string name, float value) => values[name] = value;
+        public void SetInt(string name, int value) => values[name] = (float)value;
         public float GetFloat(string name) => values.TryGetValue(name, out var v) && v is float f ? f : 0;
         public void SetTexture(string name, Texture value) => values[name] = value;
     }

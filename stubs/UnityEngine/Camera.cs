@@ -80,6 +80,32 @@ namespace UnityEngine
         public void Release() { }
     }
 
+    // Stands in for Unity's UnityEngine.ScreenCapture: headless, the screen is blank.
+    public static class ScreenCapture
+    {
+        public static Texture2D CaptureScreenshotAsTexture() => new Texture2D(Screen.width, Screen.height);
+        public static void CaptureScreenshot(string filename) => System.IO.File.WriteAllBytes(filename, CaptureScreenshotAsTexture().EncodeToPNG());
+    }
+
+    // Stands in for Unity's UnityEngine.RectTransformUtility: screen points against a RectTransform,
+    // through the camera of its canvas (null: an overlay canvas, where world units are screen pixels).
+    public static class RectTransformUtility
+    {
+        public static bool ScreenPointToLocalPointInRectangle(RectTransform rect, Vector2 screenPoint, Camera cam, out Vector2 localPoint)
+        {
+            localPoint = Vector2.zero;
+            var ray = cam != null ? cam.ScreenPointToRay(screenPoint) : new Ray(new Vector3(screenPoint.x, screenPoint.y, -1), Vector3.forward);
+            var normal = rect.forward;
+            float denom = Vector3.Dot(normal, ray.direction);
+            if (System.Math.Abs(denom) < 1e-9f) return false;
+            float dist = Vector3.Dot(rect.position - ray.origin, normal) / denom;
+            localPoint = rect.InverseTransformPoint(ray.GetPoint(dist));
+            return true;
+        }
+        public static bool RectangleContainsScreenPoint(RectTransform rect, Vector2 screenPoint, Camera cam) =>
+            ScreenPointToLocalPointInRectangle(rect, screenPoint, cam, out var p) && rect.rect.Contains(p);
+    }
+
     public static class Graphics
     {
         public static void Blit(Texture source, RenderTexture dest) { }

@@ -69,7 +69,10 @@ namespace UnityEngine
                 foreach (var c in go.components)
                     if (type.IsInstanceOfType(c) && !c.destroyed) found.Add(c);
             }
-            return found.ToArray();
+            // Typed as Unity's are, so that (T[])FindObjectsOfType(typeof(T)) holds.
+            var result = (Object[])Array.CreateInstance(type, found.Count);
+            found.CopyTo(result);
+            return result;
         }
     }
 }

@@ -49,7 +49,10 @@ namespace UnityEngine
 
     public class MeshRenderer : Renderer { }
     public class SpriteMask : Renderer { }
-    public class ParticleSystemRenderer : Renderer { }
+    public class ParticleSystemRenderer : Renderer
+    {
+        public SpriteMaskInteraction maskInteraction { get; set; }
+    }
 
     public class ParticleSystem : Component
     {
@@ -96,6 +99,9 @@ namespace UnityEngine
 
 namespace UnityEngine.Rendering
 {
+    public enum BlendMode { Zero = 0, One = 1, SrcAlpha = 5, OneMinusSrcAlpha = 10 }
+    public enum CullMode { Off = 0, Front = 1, Back = 2 }
+
     public class SortingGroup : Behaviour
     {
         public int sortingOrder { get; set; }
