@@ -8,8 +8,9 @@
 //    UnityWebRequest, Ping and the BestHTTP stand-in send every URL through it.
 //  - registers each scene's content: RegisterScene(buildIndex, name, build). `build` creates the
 //    scene's objects in code and sets their inspector fields; their scripts get Awake/OnEnable only
-//    after build returns, as when Unity loads a scene. Wire(go) fills the empty inspector references
-//    of the scripts on go and below it with child objects, as a prefab's are (StandIn/Prefabs.cs). SceneManager.LoadSceneAsync(index) uses the
+//    after build returns, as when Unity loads a scene. Wire(go), called inside build, fills the empty
+//    inspector references of the scripts on go and below it with child objects, as a prefab's are
+//    (StandIn/Prefabs.cs). SceneManager.LoadSceneAsync(index) uses the
 //    same table. LoadFirstScene(index) loads the first one at once, then calls the game's
 //    [RuntimeInitializeOnLoadMethod] methods.
 //  - calls Tick() once a frame from one thread (the main thread). A frame: async operations
@@ -21,7 +22,8 @@
 //    OnDisable when it is disabled or its object deactivated. Time follows the real clock and
 //    Time.timeScale.
 //  - sets Input between frames: SetKey, SetMouseButton, MousePosition, SetAxis. A press or release is
-//    seen by GetKeyDown/GetKeyUp (GetMouseButtonDown/Up) during the next frame only.
+//    seen by GetKeyDown/GetKeyUp (GetMouseButtonDown/Up) during the next frame only; an axis keeps
+//    its value until set again (so "Mouse ScrollWheel" goes back to 0 after the frame it scrolls).
 //  - reads Roots (the root objects of the loaded scenes, DontDestroyOnLoad ones included),
 //    QuitRequested (set by Application.Quit) and OpenedUrls (Application.OpenURL);
 //    calls Pause(bool) for OnApplicationPause and Quit() for OnApplicationQuit.
