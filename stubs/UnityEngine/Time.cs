@@ -10,7 +10,7 @@ namespace UnityEngine
         static float m_Time, m_Delta, m_UnscaledTime, m_UnscaledDelta;
         public static float realtimeSinceStartup => (float)clock.Elapsed.TotalSeconds;
         public static float timeScale { get; set; } = 1;
-        public static float maximumDeltaTime { get; set; } = 1f / 3;
+        const float maximumDeltaTime = 1f / 3;
         public static float fixedDeltaTime { get; set; } = 0.02f;
         public static float fixedTime { get; internal set; }
         public static float time => Loop.inFixedUpdate ? fixedTime : m_Time;
