@@ -30,9 +30,11 @@ namespace UnityEngine.StandIn
         }
 
         // Lines "  name [inactive]: Component, Component(field=value; field=value)", two spaces a level.
+        // A value "@a/b" refers to the object at that path under the root (or its component of the member's type).
         internal static GameObject Build(string assetName, IList<string> lines)
         {
             var stack = new List<GameObject>();
+            var links = new List<(Component c, string member, string path)>();
             GameObject root = null;
             foreach (var line in lines)
             {
@@ -52,7 +54,11 @@ namespace UnityEngine.StandIn
                     var c = go.AddComponent(FindType(open < 0 ? spec : spec.Substring(0, open).Trim()));
                     if (open >= 0)
                         foreach (var pair in spec.Substring(open + 1).TrimEnd(')').Split(';').Where(p => p.Contains('=')))
-                            Set(c, pair.Substring(0, pair.IndexOf('=')).Trim(), pair.Substring(pair.IndexOf('=') + 1).Trim());
+                        {
+                            string member = pair.Substring(0, pair.IndexOf('=')).Trim(), value = pair.Substring(pair.IndexOf('=') + 1).Trim();
+                            if (value.StartsWith("@")) links.Add((c, member, value.Substring(1)));
+                            else Set(c, member, value);
+                        }
                 }
                 go.m_Active = !inactive;
                 stack.RemoveRange(level, stack.Count - level);
@@ -62,6 +68,11 @@ namespace UnityEngine.StandIn
                 stack.Add(go);
             }
             if (root == null) throw new FormatException("empty prefab " + assetName);
+            foreach (var (c, member, path) in links)
+            {
+                var target = root.transform.Find(path) ?? throw new FormatException($"{assetName} has no {path}");
+                Set(c, member, target);
+            }
             root.name = assetName;
             Wire(root);
             return root;
@@ -82,15 +93,17 @@ namespace UnityEngine.StandIn
         }
 
         // Sets a field or property from its text: a number, bool, enum name, string, or "x,y[,z[,w]]" for vectors and colours.
-        static void Set(object target, string member, string text)
+        static void Set(object target, string member, object given)
         {
             var t = target.GetType();
             var f = t.GetField(member, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
             var p = f == null ? t.GetProperty(member, BindingFlags.Instance | BindingFlags.Public) : null;
             var type = f?.FieldType ?? p?.PropertyType ?? throw new FormatException($"{t.Name} has no member {member}");
             object value;
+            string text = given as string;
             float[] n() => text.Split(',').Select(x => float.Parse(x, CultureInfo.InvariantCulture)).ToArray();
-            if (type == typeof(string)) value = text;
+            if (given is Transform linked) value = type == typeof(GameObject) ? linked.gameObject : (object)linked.GetComponent(type);
+            else if (type == typeof(string)) value = text;
             else if (type.IsEnum) value = Enum.Parse(type, text, true);
             else if (type == typeof(Color)) { var v = n(); value = new Color(v[0], v[1], v[2], v.Length > 3 ? v[3] : 1); }
             else if (type == typeof(Vector2)) { var v = n(); value = new Vector2(v[0], v[1]); }
