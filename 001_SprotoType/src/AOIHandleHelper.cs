@@ -24,7 +24,7 @@ public class AOIHandleHelper{
         // Role data is processed only after the local player stops transferring, and no coroutine
         // exists before then.
         CallWaiter.CallBackByConditios(new CallWaiter.Conditions(() => {
-            return !Singleton<Role.Role>.Instance.isTransfering;
+            return !Singleton<Role>.Instance.isTransfering;
         }),()=> {
             StartCoroutineUpdateRoleDatas();
         });

@@ -11,6 +11,7 @@ using UnityEngine.UI;
 
 public class AssetBundleMgr
 {
+    public static AssetBundleMgr Instance { get { return Singleton<AssetBundleMgr>.Instance; } }
     private RoleAnima m_RoleAnima = Singleton<RoleAnima>.Instance;
     public Dictionary<AssetBundleEnum, AssetBundle> PrefabAssetBundle = new Dictionary<AssetBundleEnum, AssetBundle>();
     /// <summary>

@@ -5,7 +5,7 @@ public class Battle : IState
 {
     public int GetStateId
     {
-        get { return (int)StateConstant.Battle; }
+        get { return (int)SceneState.Battle; }
     }
 
     /// <summary>

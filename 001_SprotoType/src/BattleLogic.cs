@@ -11,6 +11,7 @@ using UnityEngine.UI;
 /// </summary>
 public class BattleLogic
 {
+    public static BattleLogic Instance { get { return Singleton<BattleLogic>.Instance; } }
     public static int BattleCount = 0;
     private PetLogic m_PetLogic;
     private Dictionary<long, Coroutine> m_CoroutineList;
@@ -141,7 +142,7 @@ public class BattleLogic
 
         BattleScene _battleScene = BattleScene.Instance;
         var resp = _req as Battle_BattleEnd.request;
-        if (StateMachine.Instance.CurrentState.GetStateId == StateLayerLogic.Battle)
+        if (StateMachine.Instance.CurrentState.GetStateId == (int)SceneState.Battle)
         {
             _battleScene.m_win = resp.win;
 
@@ -385,7 +386,7 @@ public class BattleLogic
     {
         Role role = NewRoleFromBattleRoleInfo(battleRoleInfo);
         // Fighters are created only while in the Battle state.
-        if (role != null && StateMachine.Instance.CurrentState.GetStateId == StateLayerLogic.Battle)
+        if (role != null && StateMachine.Instance.CurrentState.GetStateId == (int)SceneState.Battle)
         {
             // Keyed by the rolePos carried in the message, not by the dictionary key it arrived
             // under. Add throws if that position is already taken.
@@ -1325,20 +1326,20 @@ public class BattleLogic
         {
             if (BattleScene.Instance.m_roleInfos[_battleNo].roleAttr.roleType == (int)RoleType.ROLE)
             {
-                if (BattleScene.Instance.m_roleInfos[_battleNo].readyStatus != (int)BattlePlayer.BATTLEREADYOK)
+                if (BattleScene.Instance.m_roleInfos[_battleNo].readyStatus != (int)BattleRoleAction.BATTLEREADYOK)
                     canSend = false;
                 // A pet's battle number is its owner's number plus 5. For example, role 2 pairs
                 // with pet 7. A missing partner counts as ready, and so does a number with no
                 // entry at all.
-                if (BattleScene.Instance.m_roleInfos.ContainsKey(_battleNo + 5) && BattleScene.Instance.m_roleInfos[_battleNo + 5].readyStatus != (int)BattlePlayer.BATTLEREADYOK)
+                if (BattleScene.Instance.m_roleInfos.ContainsKey(_battleNo + 5) && BattleScene.Instance.m_roleInfos[_battleNo + 5].readyStatus != (int)BattleRoleAction.BATTLEREADYOK)
                     canSend2 = false;
 
             }
             else if (BattleScene.Instance.m_roleInfos[_battleNo].roleAttr.roleType == (int)RoleType.PET)
             {
-                if (BattleScene.Instance.m_roleInfos[_battleNo].readyStatus != (int)BattlePlayer.BATTLEREADYOK)
+                if (BattleScene.Instance.m_roleInfos[_battleNo].readyStatus != (int)BattleRoleAction.BATTLEREADYOK)
                     canSend2 = false;
-                if (BattleScene.Instance.m_roleInfos.ContainsKey(_battleNo - 5) && BattleScene.Instance.m_roleInfos[_battleNo - 5].readyStatus != (int)BattlePlayer.BATTLEREADYOK)
+                if (BattleScene.Instance.m_roleInfos.ContainsKey(_battleNo - 5) && BattleScene.Instance.m_roleInfos[_battleNo - 5].readyStatus != (int)BattleRoleAction.BATTLEREADYOK)
                     canSend = false;
             }
         }

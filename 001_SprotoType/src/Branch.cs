@@ -6,7 +6,7 @@ using UnityEngine;
 public class Branch : IState { 
     public int GetStateId
     {
-        get { return (int)StateConstant.Branch; }
+        get { return (int)SceneState.Branch; }
     } 
 
     /// <summary>

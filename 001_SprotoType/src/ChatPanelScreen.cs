@@ -178,7 +178,7 @@ public class ChatPanelScreen : ScreenBase
         {
             // The message screen cannot be opened in either battle state; a roll tip is shown
             // instead.
-            if (SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId == StateId.Battle || SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId == StateId.RevisedBattle)
+            if (SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId == (int)SceneState.Battle || SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId == (int)SceneState.WatchBattle)
             {
                 UITool.ShowRollTipMsgBox(LanguageUtil.GetLanguageMsgByID(6020));
             }

@@ -57,7 +57,7 @@ public class ChatSimpleScreen : SubScreenBase
                 str = "";
                 // The sender name becomes a TMP role link with index -1, followed by ':'. roleAttr
                 // must be non-null on these channels.
-                str = TMPUtils.TMPLinkData(new TMPLinkSet(chatMsgInfo.roleAttr.rid, (int)TMPLinkType.TMPRoleInfo, -1, 0,
+                str = TMPUtils.TMPLinkData(new TMPLinkSet(chatMsgInfo.roleAttr.rid, (int)TextType.Role, -1, 0,
                             chatMsgInfo.roleAttr.name), "", false) + ":";
 
                 str += chatMsgInfo.msg;

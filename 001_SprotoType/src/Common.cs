@@ -1111,7 +1111,7 @@ public class Common
         float speed = Common.m_Configs.GetConfig().normalSpeed;
         // While watching a battle, the watch state's fast level replaces the configured normal
         // speed.
-        if (StateMachine.Instance.CurrentState.GetStateId == GameStateType.STATE_WATCH)
+        if (StateMachine.Instance.CurrentState.GetStateId == (int)SceneState.WatchBattle)
         {
             speed = ((WatchBattle)StateMachine.Instance.CurrentState).fastLevel;
         }

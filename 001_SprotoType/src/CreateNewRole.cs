@@ -5,7 +5,7 @@ public class CreateNewRole: IState
 {
     public int GetStateId
     {
-        get { return (int) StateConstant.CreateNewRole; }
+        get { return (int) SceneState.CreateNewRole; }
     }
 
     /// <summary>

@@ -8,6 +8,7 @@ using SprotoType;
 [Serializable]
 public class Friend : MultiSingleton
 {
+    public static Friend Instance { get { return Singleton<Friend>.Instance; } }
     public Dictionary<long, RoleAttr> m_FirendList = new Dictionary<long, RoleAttr>();       //好友
     public Dictionary<long, RoleAttr> m_FirendApplyList = new Dictionary<long, RoleAttr>();     //好友申请列表
     public Dictionary<long, RoleAttr> m_FirendRecentList = new Dictionary<long, RoleAttr>();    //最近聊天

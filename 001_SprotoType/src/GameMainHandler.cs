@@ -122,7 +122,7 @@ public class GameMainHandler : SingletonTemplate<GameMainHandler>
         {
             if (isFast)
             {
-                if (SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId == StateIdentify.StateID.BattlePlay)
+                if (SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId == (int)SceneState.Battle)
                 {
                     // The server is told playback is over before the local state switches to
                     // Gaming and the role is shown again.
@@ -134,7 +134,7 @@ public class GameMainHandler : SingletonTemplate<GameMainHandler>
             }
             else
             {
-                if (SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId == StateIdentify.StateID.Battle && Singleton<Role>.Instance.roleAttr.status == 1)
+                if (SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId == (int)SceneState.Battle && Singleton<Role>.Instance.roleAttr.status == 1)
                 {
                     Debug.Log("SendBattleAllInfo !!!");
                     ClientSendProtocolMsg.SendBattleAllInfo(rid);
@@ -334,7 +334,7 @@ public class GameMainHandler : SingletonTemplate<GameMainHandler>
                 break;
             case SystemNotify.GUILD_BUILD_LEVEL_UP:
                 {
-                    var guildBuild = Common.m_Configs.GetFamilyBybuildType((guildBuildType) arg.notifyArg.buildType);
+                    var guildBuild = Common.m_Configs.GetFamilyBybuildType((Data.guildBuildType) arg.notifyArg.buildType);
                     UITool.ShowRollTipMsgBox(string.Format(
                         LanguageUtil.GetLanguageMsgByID(10000367),
                         LanguageUtil.GetLanguageMsgByID(guildBuild.buildName),
@@ -344,7 +344,7 @@ public class GameMainHandler : SingletonTemplate<GameMainHandler>
             case SystemNotify.GUILD_TASK_LIMIT_COUNT:
                 {
                     // The count shown comes from the build config, not from the notice.
-                    var guildBuild = Common.m_Configs.GetFamilyBybuildType((guildBuildType) arg.notifyArg.buildType);
+                    var guildBuild = Common.m_Configs.GetFamilyBybuildType((Data.guildBuildType) arg.notifyArg.buildType);
                     UITool.ShowRollTipMsgBox(string.Format(
                         LanguageUtil.GetLanguageMsgByID(10000368),
                         LanguageUtil.GetLanguageMsgByID(guildBuild.buildName),
@@ -353,7 +353,7 @@ public class GameMainHandler : SingletonTemplate<GameMainHandler>
                 break;
             case SystemNotify.GUILD_BUILD_ADD_POINT:
                 {
-                    var guildBuild = Common.m_Configs.GetFamilyBybuildType((guildBuildType) arg.notifyArg.buildType);
+                    var guildBuild = Common.m_Configs.GetFamilyBybuildType((Data.guildBuildType) arg.notifyArg.buildType);
                     UITool.ShowRollTipMsgBox(string.Format(
                         LanguageUtil.GetLanguageMsgByID(10000369),
                         LanguageUtil.GetLanguageMsgByID(guildBuild.buildName),
@@ -1399,7 +1399,7 @@ public class GameMainHandler : SingletonTemplate<GameMainHandler>
         Debug.Log("OnMapDrawOk");
         if (Singleton<MapLogic>.Instance.isRandomPkMap(mapId))
         {
-            if (SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId == StateIdentify.StateID.Battle)
+            if (SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId == (int)SceneState.Battle)
             {
                 if (Singleton<Role>.Instance.roleAttr.status != 1)
                 {
@@ -1415,7 +1415,7 @@ public class GameMainHandler : SingletonTemplate<GameMainHandler>
         // the server is asked for the status, and OnGetRandomPkRoleStatus opens the screen. In
         // every other case UILuanDouTimeScreen is closed.
         if (Singleton<Role>.Instance.roleAttr.map == 1005
-            && SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId == StateIdentify.StateID.Battle
+            && SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId == (int)SceneState.Battle
             && Singleton<Role>.Instance.roleAttr.status != 1)
         {
             ClientSendProtocolMsg.SendNewGetRandomPkRoleStatus();
@@ -1434,7 +1434,7 @@ public class GameMainHandler : SingletonTemplate<GameMainHandler>
         {
             if (Singleton<Role>.Instance.roleAttr.map == 1005)
             {
-                if (SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId == StateIdentify.StateID.Battle)
+                if (SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId == (int)SceneState.Battle)
                 {
                     if (Singleton<Role>.Instance.roleAttr.status != 1)
                     {
@@ -1457,7 +1457,7 @@ public class GameMainHandler : SingletonTemplate<GameMainHandler>
     {
         if (Singleton<Role>.Instance.roleAttr.map == 1005)
         {
-            if (SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId == StateIdentify.StateID.Battle)
+            if (SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId == (int)SceneState.Battle)
             {
                 if (Singleton<Role>.Instance.roleAttr.status != 1)
                 {

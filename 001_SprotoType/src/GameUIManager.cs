@@ -17,6 +17,7 @@ using UnityEngine.U2D;
 [ExecuteInEditMode]
 public class GameUIManager : SingletonMono<GameUIManager>
 {
+    public static GameUIManager mInstance { get { return Instance; } }
     /// <summary>
     /// Parent of every screen instance. Sibling order under it is the draw order. GetTopUI, IsTopUI
     /// and GetJoinCurrency read that order and call GetComponent&lt;UICtrlBase&gt;() on each child,
@@ -439,7 +440,7 @@ public class GameUIManager : SingletonMono<GameUIManager>
         if (curUI.GetType() == typeof(UICurrencyScreen)) return;
         if (curUI.ctrl.isJoinCurrecy)
         {
-            if (curUI.ctrl.currecyShowMode != CurrencyScreenShowMode.none)
+            if (curUI.ctrl.currecyShowMode != ECurrecyShowMode.None)
             {
                 // The show mode applies only when the bar is first opened. An already open bar
                 // keeps its mode.

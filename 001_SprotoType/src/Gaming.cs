@@ -130,7 +130,7 @@ public class Gaming : IState
         {
             // The move is only made when the hero is idle and not transferring. A tile click at
             // other times is dropped and does not fall back to a free move.
-            if (Singleton<Role>.Instance.roleAttr.status == ROLE_STATUS.ROLE_STATUS_IDLE && !Singleton<Role>.Instance.isTransfering)
+            if (Singleton<Role>.Instance.roleAttr.status == (long)RoleStatus.ROLE_STATUS_IDLE && !Singleton<Role>.Instance.isTransfering)
             {
                 go[0].GetComponent<MapTilePrefab>().MoveRole(true);
             }
@@ -150,7 +150,7 @@ public class Gaming : IState
         {
             return;
         }
-        if (Singleton<Role>.Instance.roleAttr.status == ROLE_STATUS.ROLE_STATUS_IDLE && !Singleton<Role>.Instance.isTransfering)
+        if (Singleton<Role>.Instance.roleAttr.status == (long)RoleStatus.ROLE_STATUS_IDLE && !Singleton<Role>.Instance.isTransfering)
         {
             m_MapLogic.MoveRoleBySelfNPCMod(mPos);
         }

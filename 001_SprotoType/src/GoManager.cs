@@ -7,6 +7,7 @@ using UnityEngine.UI;
 /// </summary>
 public class GoManager
 {
+    public static GoManager Instance { get { return Singleton<GoManager>.Instance; } }
     public static Transform PoolParent;
 
     /// <summary>

@@ -12,6 +12,7 @@ public class PKGameInfo : MultiSingleton
 
 public class FarTeamInfo : MultiSingleton
 {
+    public static FarTeamInfo Instance { get { return Singleton<FarTeamInfo>.Instance; } }
     /// <summary>
     /// Also null until assigned.
     /// </summary>

@@ -8,6 +8,7 @@ using System.Collections.Generic;
 [Serializable]
 public class GuildMemberInfo : MultiSingleton
 {
+    public static GuildMemberInfo Instance { get { return Singleton<GuildMemberInfo>.Instance; } }
     public long m_GuildMemberMaxPage;                                   // 每页的最大页码
     public Dictionary<long, SprotoType.GuildMemberInfo> m_GuildMemberInfos = new Dictionary<long, SprotoType.GuildMemberInfo>();     //工会列表信息
 }

@@ -70,11 +70,11 @@ public class HUDBattleRoleScreen : SubScreenBase
         m_Ctrl.goSelectObj.SetActive(false);
         SetBaseInfo(true);
 
-        if (m_Param.battleEvent.m_Role.roleAttr.roleType == (long)EBattleRoleType.Role)
+        if (m_Param.battleEvent.m_Role.roleAttr.roleType == (long)RoleType.ROLE)
         {
             m_Ctrl.m_name.text = m_Param.battleEvent.m_Role.roleAttr.name;
         }
-        else if(m_Param.battleEvent.m_Role.roleAttr.roleType == (long)EBattleRoleType.Monster)
+        else if(m_Param.battleEvent.m_Role.roleAttr.roleType == (long)RoleType.MONSTER)
         {
             // A monster with no name falls back to the configured pet name for its ID.
             if (string.IsNullOrEmpty(m_Param.battleEvent.m_Role.roleAttr.name))
@@ -87,16 +87,16 @@ public class HUDBattleRoleScreen : SubScreenBase
                 m_Ctrl.m_name.text = m_Param.battleEvent.m_Role.roleAttr.name;
             }
         }
-        else if (m_Param.battleEvent.m_Role.roleAttr.roleType == (long)EBattleRoleType.Sprite)
+        else if (m_Param.battleEvent.m_Role.roleAttr.roleType == (long)RoleType.PET)
         {
          
         }
-        else if (m_Param.battleEvent.m_Role.roleAttr.roleType == (long)EBattleRoleType.Partner)
+        else if (m_Param.battleEvent.m_Role.roleAttr.roleType == (long)RoleType.PARTNER)
         {
             Data.PartnerDefine partner = Common.m_Configs.GetPartnerByID(m_Param.battleEvent.m_Role.roleAttr.sroleId);
             m_Ctrl.m_name.text = LanguageUtil.GetLanguageMsgByID(partner.name);
         }
-        else if (m_Param.battleEvent.m_Role.roleAttr.roleType == (long)EBattleRoleType.PartnerPet)
+        else if (m_Param.battleEvent.m_Role.roleAttr.roleType == (long)RoleType.PARTNER_PET)
         {
             Data.MonsterDefine monster = Common.m_Configs.GetMonsterByID(m_Param.battleEvent.m_Role.roleAttr.sroleId);
             m_Ctrl.m_name.text = SingletonTemplate<DataManager>.Instance.GetPetNameById(monster.ID);
@@ -106,11 +106,11 @@ public class HUDBattleRoleScreen : SubScreenBase
 
         // Colour is first chosen by role type, then set to red when the unit is on a different
         // side from the local role.
-        if (m_Param.battleEvent.m_Role.roleAttr.roleType == (long)EBattleRoleType.Role)
+        if (m_Param.battleEvent.m_Role.roleAttr.roleType == (long)RoleType.ROLE)
         {
             m_Ctrl.imgRoleHp.color = m_Ctrl.greedCol;
         }
-        else if (m_Param.battleEvent.m_Role.roleAttr.roleType == (long)EBattleRoleType.Monster || m_Param.battleEvent.m_Role.roleAttr.roleType == (long)EBattleRoleType.Partner)
+        else if (m_Param.battleEvent.m_Role.roleAttr.roleType == (long)RoleType.MONSTER || m_Param.battleEvent.m_Role.roleAttr.roleType == (long)RoleType.PARTNER)
         {
             m_Ctrl.imgRoleHp.color = m_Ctrl.yollowCol;
         }
@@ -187,7 +187,7 @@ public class HUDBattleRoleScreen : SubScreenBase
 
         var mpShow = false;
         // Mana shows only for player roles whose rid is among the logged-in roles.
-        if( Role.hadLoginRid.ContainsKey(m_Param.battleEvent.m_Role.roleAttr.rid) && m_Param.battleEvent.m_Role.roleAttr.roleType == (long)EBattleRoleType.Role)
+        if( Role.hadLoginRid.ContainsKey(m_Param.battleEvent.m_Role.roleAttr.rid) && m_Param.battleEvent.m_Role.roleAttr.roleType == (long)RoleType.ROLE)
         {
             mpShow = true;
         }
@@ -199,7 +199,7 @@ public class HUDBattleRoleScreen : SubScreenBase
         BattleSide battleSide = Singleton<BattleLogic>.Instance.ThisSide(no);
         // The mount bar shows only for player roles with a mount of positive max hp, on the local
         // side or while watching a battle.
-        var rideShow = show && m_Param.battleEvent.m_Role.rideAttr != null && m_Param.battleEvent.m_Role.rideAttr.hpMax > 0 && m_Param.battleEvent.m_Role.roleAttr.roleType == (long)EBattleRoleType.Role &&
+        var rideShow = show && m_Param.battleEvent.m_Role.rideAttr != null && m_Param.battleEvent.m_Role.rideAttr.hpMax > 0 && m_Param.battleEvent.m_Role.roleAttr.roleType == (long)RoleType.ROLE &&
                        (side == battleSide || SingletonTemplate<BattleScene>.Instance.isWatchBattle);
         m_Ctrl.goPet.SetActive(rideShow);
     }

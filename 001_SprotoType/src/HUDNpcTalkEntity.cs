@@ -25,7 +25,7 @@ public class HUDNpcTalkEntity : HUDEntity
     {
         // Every 0.5 s, images 0 through count are shown while count cycles 0, 1, 2, so 1, 2, then
         // 3 dots appear.
-        Scheduler.Get(ctrl, (long)SchedulerRepeat.TimesForever, 0.5f, () => {
+        Scheduler.Get(ctrl, (int)SchedulerRepeat.TimesForever, 0.5f, () => {
             ShowImage();
             count++;
 

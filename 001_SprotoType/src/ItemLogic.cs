@@ -7,6 +7,7 @@ using UnityEngine;
 
 public class ItemLogic
 {
+    public static ItemLogic Instance { get { return Singleton<ItemLogic>.Instance; } }
     public void Init()
     {
         // All lookup tables are built here, and the quality lookups below index them directly, so

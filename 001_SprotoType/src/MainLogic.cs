@@ -5,6 +5,7 @@ using UnityEngine.SceneManagement;
 
 public class MainLogic
 {
+    public static MainLogic Instance { get { return Singleton<MainLogic>.Instance; } }
     /// <summary>
     /// Both maps belong to AOIHandler and are only exposed here, so clearing them clears
     /// AOIHandler's state.

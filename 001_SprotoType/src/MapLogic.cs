@@ -9,6 +9,7 @@ using DG.Tweening;
 // 地图处理
 public class MapLogic
 {
+    public static MapLogic Instance { get { return Singleton<MapLogic>.Instance; } }
     /// <summary>
     /// Load radius in cells beyond the screen edge, used by FindVertex and MapMove. MapCreateByTool
     /// overwrites it.
@@ -1720,7 +1721,7 @@ public class MapLogic
         {
             return;
         }
-        if (Singleton<Role>.Instance.forbidWalk || Singleton<Role>.Instance.roleAttr.status == (long)ROLE_STATUS.DIZZINESS)
+        if (Singleton<Role>.Instance.forbidWalk || Singleton<Role>.Instance.roleAttr.status == (long)RoleStatus.DIZZINESS)
         {
             return;
         }

@@ -48,7 +48,7 @@ public class NetDataManager : SingletonTemplate<NetDataManager>
     //获取视频下载地址
     public string GetDownLoadVideosUrl()
     {
-        Configs.ConfigInfo cnf = Common.m_Configs.GetConfig();
+        Data.ConfigDefine cnf = Common.m_Configs.GetConfig();
         return cnf.videosUrl;
     }
     

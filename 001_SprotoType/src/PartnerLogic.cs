@@ -4,6 +4,7 @@ using SprotoType;
 
 public class PartnerLogic
 {
+	public static PartnerLogic Instance { get { return Singleton<PartnerLogic>.Instance; } }
 	/// <summary>
 	/// Merges the partners sent for role rid and returns every partner id received. For a known
 	/// partner, only the fields present in the message are copied. A new partner is stored as

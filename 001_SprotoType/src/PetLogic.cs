@@ -28,6 +28,7 @@ public class PetInfoChange
 /// </summary>
 public class PetLogic
 {
+    public static PetLogic Instance { get { return Singleton<PetLogic>.Instance; } }
     AssetBundleMgr m_AssetBundleMgr;
     int[,] m_PetLevelUpTable;
     Dictionary<ItemQuality, string> m_PetQualityName;

@@ -6,6 +6,7 @@ using Kit;
 
 public class Role : MultiSingleton
 {
+    public static Role Instance { get { return Singleton<Role>.Instance; } }
     public static string account = string.Empty;
     public static string qnum = string.Empty;
     public static string password = string.Empty;

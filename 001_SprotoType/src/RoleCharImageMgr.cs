@@ -230,18 +230,18 @@ public class RoleCharImageMgr : SingletonTemplate<RoleCharImageMgr>
         string _textureId = textureId.ToString();
 
         // Mount images switch to the pose bundle for scene-ride actions, except
-        // LookRideDown_IdleRide. Role images that are ride ids switch to the fight bundle unless
-        // the action is FightIdle or FightRun.
+        // RIDE_STAND. Role images that are ride ids switch to the fight bundle unless
+        // the action is STAND or WALK.
         if (roleShowImageInfo.m_ImageType == RoleImageType.RIDE)
         {
-            if (action >= (int)ActionType.SceneRide && action != (int)ActionType.LookRideDown_IdleRide)
+            if (action >= (int)ActionEnum.RIDE_RIDE && action != (int)ActionEnum.RIDE_STAND)
             {
                 imageId = GetCharPosImageId(imageId, action);
             }
         }
         else if (roleShowImageInfo.m_ImageType == RoleImageType.ROLE)
         {
-            if (RideImageIdInterval(imageId) && action != (int)ActionType.FightIdle && action != (int)ActionType.FightRun)
+            if (RideImageIdInterval(imageId) && action != (int)ActionEnum.STAND && action != (int)ActionEnum.WALK)
             {
                 imageId = m_AssetBundleMgr.getRideFightImageId(imageId);
             }
@@ -284,7 +284,7 @@ public class RoleCharImageMgr : SingletonTemplate<RoleCharImageMgr>
         // Replaces the rider id with its base id from BaseRoleDef; unknown riders get no mask.
         rideRoleImageId = (int)RoleDefine.BaseRoleDef[rideRoleImageId];
 
-        if (RideImageIdInterval(imageId) && action != (int)ActionType.FightIdle && action != (int)ActionType.FightRun)
+        if (RideImageIdInterval(imageId) && action != (int)ActionEnum.STAND && action != (int)ActionEnum.WALK)
         {
             imageId = m_AssetBundleMgr.getRideFightImageId(imageId);
         }
@@ -497,14 +497,14 @@ public class RoleCharImageMgr : SingletonTemplate<RoleCharImageMgr>
     {
         if (RoleImageType == RoleImageType.RIDE)
         {
-            if (action >= (int)ActionType.SceneRide && action != (int)ActionType.LookRideDown_IdleRide)
+            if (action >= (int)ActionEnum.RIDE_RIDE && action != (int)ActionEnum.RIDE_STAND)
             {
                 imageId = GetCharPosImageId(imageId, action);
             }
         }
         else if (RoleImageType == RoleImageType.ROLE)
         {
-            if (RideImageIdInterval(imageId) && action != (int)ActionType.FightIdle && action != (int)ActionType.FightRun)
+            if (RideImageIdInterval(imageId) && action != (int)ActionEnum.STAND && action != (int)ActionEnum.WALK)
             {
                 imageId = m_AssetBundleMgr.getRideFightImageId(imageId);
             }

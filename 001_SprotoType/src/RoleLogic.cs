@@ -9,6 +9,7 @@ using UnityEngine.Events;
 
 public class RoleLogic
 {
+    public static RoleLogic Instance { get { return Singleton<RoleLogic>.Instance; } }
     private GoManager m_GoManager = Singleton<GoManager>.Instance;
 
     private AreaList m_AreaList = Singleton<AreaList>.Instance;
@@ -638,7 +639,7 @@ public class RoleLogic
                     // Kept are non-normal roles, roles logged in on this client, and members of
                     // the main role's own team. A teamIndex of 0 counts as no team, so those are
                     // always unloaded.
-                    if (v.Value.m_Role.roleAttr.roleType == RoleType.ROLE_NORMAL && !Role.hadLoginRid.ContainsKey(v.Value.m_Role.roleAttr.rid))
+                    if (v.Value.m_Role.roleAttr.roleType == (long)RoleType.ROLE && !Role.hadLoginRid.ContainsKey(v.Value.m_Role.roleAttr.rid))
                     {
                         if (v.Value.m_Role.roleAttr.teamIndex == 0 || (v.Value.m_Role.roleAttr.teamIndex != Singleton<Role>.Instance.roleAttr.teamIndex))
                         {
@@ -761,7 +762,7 @@ public class RoleLogic
             role.roleAttr.imageId = npcDef.imageId;
             role.roleAttr.dir = npcDef.dir;
             role.roleAttr.action = 3;
-            role.roleAttr.roleType = RoleType.ROLE_NPC;
+            role.roleAttr.roleType = (long)RoleType.NPC;
             role.isStaticNpc = true;
             mainRole.otherRoles[v.Key] = role;
             SingletonTemplate<AOIHandler>.Instance.UpdateOtherRole(v.Key, null, false);

@@ -193,7 +193,7 @@ public class RoleUIMgr : SingletonMono<RoleUIMgr>
         if (statusGo != null)
         {
             Image _Image = statusGo.GetComponent<Image>();
-            if (_role.roleAttr.status == (long)ROLE_STATUS.OUT_BATTLE)
+            if (_role.roleAttr.status == (long)RoleStatus.OUT_BATTLE)
             {
                 string name = string.Empty;
                 if (_role.roleAttr.teamIndex > 0)
@@ -218,15 +218,15 @@ public class RoleUIMgr : SingletonMono<RoleUIMgr>
                 }
                 _Image.sprite = AssetsBundleManager.Instance.LoadBattleOutImagedAsset(name);
             }
-            else if (_role.roleAttr.status == (long)ROLE_STATUS.AWAY || _role.roleAttr.status == 98)
+            else if (_role.roleAttr.status == (long)RoleStatus.AWAY || _role.roleAttr.status == 98)
             {
                 _Image.sprite = AssetsBundleManager.Instance.LoadBattleOutImagedAsset("kanluxiang");
             }
-            else if (_role.roleAttr.status == (long)ROLE_STATUS.TRADE)
+            else if (_role.roleAttr.status == (long)RoleStatus.TRADE)
             {
                 _Image.sprite = AssetsBundleManager.Instance.LoadBattleOutImagedAsset("jiaoyizhong");
             }
-            else if (_role.roleAttr.status == (long)ROLE_STATUS.OFFLINE)
+            else if (_role.roleAttr.status == (long)RoleStatus.OFFLINE)
             {
                 _Image.sprite = AssetsBundleManager.Instance.LoadBattleOutImagedAsset("lixianzhong");
             }

@@ -15,29 +15,29 @@ public class SkillLogic
     /// GRAY and WHITE reuse the green icon, and ORANGE maps to "skillYellow". A quality missing
     /// from this map gets a null sprite.
     /// </summary>
-    Dictionary<SkillQualityType, string> m_SkillQualityIcon = new Dictionary<SkillQualityType, string>
+    Dictionary<ItemQuality, string> m_SkillQualityIcon = new Dictionary<ItemQuality, string>
     {
-        {SkillQualityType.GRAY,"skillGreen"},
-        {SkillQualityType.WHITE,"skillGreen"},
-        {SkillQualityType.GREEN,"skillGreen"},
-        {SkillQualityType.BLUE,"skillBlue"},
-        {SkillQualityType.PURPLE,"skillPurple"},
-        {SkillQualityType.ORANGE,"skillYellow"},
-        {SkillQualityType.RED,"skillRed"},
+        {ItemQuality.GRAY,"skillGreen"},
+        {ItemQuality.WHITE,"skillGreen"},
+        {ItemQuality.GREEN,"skillGreen"},
+        {ItemQuality.BLUE,"skillBlue"},
+        {ItemQuality.PURPLE,"skillPurple"},
+        {ItemQuality.ORANGE,"skillYellow"},
+        {ItemQuality.RED,"skillRed"},
     };
 
     /// <summary>
     /// Colour tags keyed by quality. A quality missing from this map yields an empty string.
     /// </summary>
-    Dictionary<SkillQualityType, string> m_SkillQualityColor = new Dictionary<SkillQualityType, string> 
+    Dictionary<ItemQuality, string> m_SkillQualityColor = new Dictionary<ItemQuality, string> 
     {
-        {SkillQualityType.GRAY,"#[grey]"},
-        {SkillQualityType.WHITE,"#[white]"},
-        {SkillQualityType.GREEN,"#[green]"},
-        {SkillQualityType.BLUE,"#[tinyblue]"},
-        {SkillQualityType.PURPLE,"#[fuchsia]"},
-        {SkillQualityType.ORANGE,"#[orange]"},
-        {SkillQualityType.RED,"#[red]"},
+        {ItemQuality.GRAY,"#[grey]"},
+        {ItemQuality.WHITE,"#[white]"},
+        {ItemQuality.GREEN,"#[green]"},
+        {ItemQuality.BLUE,"#[tinyblue]"},
+        {ItemQuality.PURPLE,"#[fuchsia]"},
+        {ItemQuality.ORANGE,"#[orange]"},
+        {ItemQuality.RED,"#[red]"},
     };
 
     AssetBundleMgr m_AssetBundleMgr = Singleton<AssetBundleMgr>.Instance;
@@ -45,18 +45,18 @@ public class SkillLogic
 
     public Sprite GetSkiillQualityIconSprite(int quality)
     {
-        if (m_SkillQualityIcon.ContainsKey((SkillQualityType)quality))
+        if (m_SkillQualityIcon.ContainsKey((ItemQuality)quality))
         {
-            return m_AssetBundleMgr.GetUISprite(m_SkillQualityIcon[(SkillQualityType)quality]);
+            return m_AssetBundleMgr.GetUISprite(m_SkillQualityIcon[(ItemQuality)quality]);
         }
         return null;
     }
 
     public string GetSkillQualityColor(int quality)
     {
-        if (m_SkillQualityColor.ContainsKey((SkillQualityType)quality))
+        if (m_SkillQualityColor.ContainsKey((ItemQuality)quality))
         {
-            return m_SkillQualityColor[(SkillQualityType)quality];
+            return m_SkillQualityColor[(ItemQuality)quality];
         }
         return string.Empty;
     }

@@ -783,13 +783,13 @@ public class StringUtil
     {
         // Only pet and item shop types get a link, with the shop type turned into the matching
         // link type. Anything else gives an empty string.
-        if (type == (int)EShopType.Pet)
+        if (type == (int)ENewShopType.Pet)
         {
-            type = (int)TMPLinkType.Pet;
+            type = (int)TextType.RandomPkSupply;
         }
-        else if (type == (int)EShopType.Item)
+        else if (type == (int)ENewShopType.Item)
         {
-            type = (int)TMPLinkType.Item;
+            type = (int)TextType.Supply;
         }
         else
         {

@@ -13,7 +13,7 @@ public class SwitchRole : IState
     {
         get
         {
-            return (int)GameState.SwitchRole;
+            return (int)SceneState.SwitchRole;
         }
     }
 

@@ -136,7 +136,7 @@ public class SwitchRoleItemScreen : SubScreenBase
         if(Role.hadLoginRid.ContainsKey(rid) && roleSwitchInfo.petIndex>0)
         {
             m_Ctrl.petSelect.SetActiveEx(true);
-            GameUIManager.mInstance.OpenUI<UISwitchSelectSkillScreen>(new UISwitchSelectSkillScreenParam(roleSwitchInfo.petSkills,RoleType.RIDE_PET,m_Ctrl.petPos.position,roleSwitchInfo.rid, ()=>{if(m_Ctrl.petSelect)m_Ctrl.petSelect.SetActiveEx(false);}),true);
+            GameUIManager.mInstance.OpenUI<UISwitchSelectSkillScreen>(new UISwitchSelectSkillScreenParam(roleSwitchInfo.petSkills,RoleType.PET,m_Ctrl.petPos.position,roleSwitchInfo.rid, ()=>{if(m_Ctrl.petSelect)m_Ctrl.petSelect.SetActiveEx(false);}),true);
             return;
         }else
         {

@@ -14,6 +14,7 @@ using SRF;
 /// </summary>
 public class TaskLogic
 {
+	public static TaskLogic Instance { get { return Singleton<TaskLogic>.Instance; } }
 	ItemLogic m_ItemLogic = Singleton<ItemLogic>.Instance;
 	PetLogic m_PetLogic = Singleton<PetLogic>.Instance;
 

@@ -8,6 +8,7 @@ using Sproto;
 /// </summary>
 public class ThreadPoolMgr
 {
+    public static ThreadPoolMgr Instance { get { return Singleton<ThreadPoolMgr>.Instance; } }
     //线程数
     private Dictionary<long, Thread>       m_GameMessageThreads = new Dictionary<long, Thread>();
     private Dictionary<long, SocketDriver> m_GameSocketDrivers  = new Dictionary<long, SocketDriver>();

@@ -107,7 +107,7 @@ public class TopCenter_melnorio : MonoBehaviour
         EventManager.OnGaming.RemoveListener(OnGaming);
         EventManager.OnGaming.AddEventListener(OnGaming);
         // Visible at start only in the Battle state. OnGaming drives it after that.
-        Object?.SetActive(SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId == (int)MainSceneState.Battle);
+        Object?.SetActive(SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId == (int)SceneState.Battle);
         btnPay.onClick.RemoveAllListeners();
         btnPay.onClick.AddListener(() =>
         {

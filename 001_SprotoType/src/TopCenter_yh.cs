@@ -112,7 +112,7 @@ public class TopCenter_yh : MonoBehaviour
         EventManager.OnGaming.RemoveListener(OnGaming);
         EventManager.OnGaming.AddEventListener(OnGaming);
         // Shown at start only in the Battle state. OnGaming updates it afterwards.
-        Object?.SetActive(SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId == (int)MainSceneState.Battle);
+        Object?.SetActive(SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId == (int)SceneState.Battle);
         btnPay.onClick.RemoveAllListeners();
         btnPay.onClick.AddListener(() =>
         {

@@ -357,7 +357,7 @@ public class UIBagBoxScreen : SubScreenBase
 		foreach (SubScreenBase subScreen in m_Ctrl.reuseLayout.subScreenList)
 		{
 			UIBagBaseItemScreen uIBagBaseItemScreen = subScreen as UIBagBaseItemScreen;
-			if (parentScreen.mode == EBagMode.None)
+			if (parentScreen.mode == EUIBagMode.Bag)
 			{
 				uIBagBaseItemScreen.SetItemMode(EUIItemMode.Useable);
 			}
@@ -391,9 +391,9 @@ public class UIBagBoxScreen : SubScreenBase
 			uIBagBaseItemScreen.UpdateItem(-1L, index + 1, -1L, index >= role.roleAttr.bagNum, null, role, true);
 			uIBagBaseItemScreen.SetSelect(false);
 		}
-		// The parent panel's mode decides the cell action: None means use, anything else means
+		// The parent panel's mode decides the cell action: Bag means use, anything else means
 		// deposit.
-		if (parentScreen.mode == EBagMode.None)
+		if (parentScreen.mode == EUIBagMode.Bag)
 		{
 			uIBagBaseItemScreen.SetItemMode(EUIItemMode.Useable);
 		}

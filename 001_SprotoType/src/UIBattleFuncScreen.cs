@@ -53,7 +53,7 @@ public class UIBattleFuncScreen : SubScreenBase
         List<int> outBattleList = Common.m_Configs.GetConfig()?.mustOutBattleMap;
         // Leave appears only on maps listed in mustOutBattleMap, only in the battle-home state,
         // and never while watching. A missing config or list hides it.
-        m_Ctrl.btnOutBattle.SetActiveEx(outBattleList != null && outBattleList.Contains((int)Role.Instance.roleAttr.map) && StateMachine.Instance.CurrentState.GetStateId == (int)GLGameState.StateType.GToBattleHome && !BattleScene.Instance.isWatchBattle);
+        m_Ctrl.btnOutBattle.SetActiveEx(outBattleList != null && outBattleList.Contains((int)Role.Instance.roleAttr.map) && StateMachine.Instance.CurrentState.GetStateId == (int)SceneState.Battle && !BattleScene.Instance.isWatchBattle);
 
         EventManager.OnRoleLoopBattleFlg.AddEventListener(OnLoopBattleFlgResponse);
         EventManager.RefreshAutoBattleBtn.AddEventListener(RefreshAutoBattleBtn);

@@ -10,7 +10,6 @@ using UnityEngine.Events;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using TableConfig;
-using GLGameState;
 
 /// <summary>
 /// Root controls of the battle home screen. The nested controllers are the ones the sub-screens

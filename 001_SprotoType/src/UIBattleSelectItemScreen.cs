@@ -16,7 +16,7 @@ public class UIBattleSelectItemScreen : ScreenBase
 
     private List<BattleSelectItemCellScreen> itemLists = new List<BattleSelectItemCellScreen>();
 
-    public UIBattleSelectItemScreen(ScreenParameter parameter) : base(EUIID.UIBattleSelectItem.ToString(), parameter)
+    public UIBattleSelectItemScreen(ScreenParameter parameter) : base(UIConst.UIBattleSelectItem, parameter)
     {
     }
 

@@ -36,7 +36,7 @@ public class UIBattleSelectRideScreen : ScreenBase
 
     private List<PetInfo> petInfos = new List<PetInfo>();
 
-    public UIBattleSelectRideScreen(ScreenParameter parameter) : base(EUIID.UIBattleSelectRide.ToString(), parameter)
+    public UIBattleSelectRideScreen(ScreenParameter parameter) : base(UIConst.UIBattleSelectRide, parameter)
     {
     }
     

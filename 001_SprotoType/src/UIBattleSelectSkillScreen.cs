@@ -56,7 +56,7 @@ public class UIBattleSelectSkillScreen : ScreenBase
 
     private List<BattleSelectSkillItemScreen> itemSkillList = new List<BattleSelectSkillItemScreen>();
 
-    public UIBattleSelectSkillScreen(ScreenParameter parameter) : base(EUIID.UIBattleSelectSkll.ToString(), parameter)
+    public UIBattleSelectSkillScreen(ScreenParameter parameter) : base(UIConst.UIBattleSelectSkll, parameter)
     {
     }
 

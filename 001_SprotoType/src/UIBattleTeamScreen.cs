@@ -34,7 +34,7 @@ public class UIBattleTeamScreen : ScreenBase
     /// 构造
     /// </summary>
     /// <param name="parameter"></param>
-    public UIBattleTeamScreen(ScreenParameter parameter = null) : base(nameof(UIBattleTeam), parameter)
+    public UIBattleTeamScreen(ScreenParameter parameter = null) : base(UIConst.UIBattleTeam, parameter)
     {
 
     }

@@ -29,12 +29,12 @@ public class UIBigFaceItemScreen : SubScreenBase
 
     private void OnClickBtn()
     {
-        if (SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId == (int)EStatusDefine.Town)
+        if (SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId == (int)SceneState.Gaming)
         {
             //城镇状态
             Singleton<MainLogic>.Instance.m_MainRoleScript.NewPlaySliceChat(index);
         }
-        else if (SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId == (int)EStatusDefine.Fight)
+        else if (SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId == (int)SceneState.Battle)
         {
             //战斗状态
             int battleNo = Singleton<BattleLogic>.Instance.GetBattleNoByRid(0, RoleType.ROLE);

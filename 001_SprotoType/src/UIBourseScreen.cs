@@ -45,7 +45,7 @@ public class UIBourseScreen : ScreenBase
     /// The prefab path is the enum member's name as a string, so renaming that member changes which
     /// prefab is loaded.
     /// </summary>
-    public UIBourseScreen(ScreenParameter parameter) : base(EUIPrefabPath.UIBourse.ToString(), parameter)
+    public UIBourseScreen(ScreenParameter parameter) : base(UIConst.UIBourse, parameter)
     {
     }
 

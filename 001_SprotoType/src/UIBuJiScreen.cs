@@ -69,9 +69,9 @@ public class UIBuJiScreen : ScreenBase
         //第二个，第三个为别人出战角色
         foreach (var item in m_Param.role.teamInfos.Values)
         {
-            // This skips partner entries and ROLE_TYPE_3 roles. Contains keeps the caster from
+            // This skips partner entries and PARTNER roles. Contains keeps the caster from
             // being added a second time.
-            if (!teamInfos.Contains(item) && item.partnerInfo == null && item.roleAttr.roleType != (long)RoleType.ROLE_TYPE_3)
+            if (!teamInfos.Contains(item) && item.partnerInfo == null && item.roleAttr.roleType != (long)RoleType.PARTNER)
             {
                 teamInfos.Add(item);
             }
@@ -167,7 +167,7 @@ public class UIBuJiScreen : ScreenBase
         //第二个，第三个为别人出战角色
         foreach (var item in m_Param.role.teamInfos.Values)
         {
-            if (!teamInfos.Contains(item) && item.partnerInfo == null && item.roleAttr.roleType != (long)RoleType.ROLE_TYPE_3)
+            if (!teamInfos.Contains(item) && item.partnerInfo == null && item.roleAttr.roleType != (long)RoleType.PARTNER)
             {
                 teamInfos.Add(item);
             }

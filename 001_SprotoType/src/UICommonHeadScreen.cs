@@ -107,7 +107,7 @@ public class UICommonHeadScreen : SubScreenBase
     {
         roleAttr = _roleAttr;
         pos = _pos;
-        if (roleAttr.roleType == (long) ERoleType.NPC)
+        if (roleAttr.roleType == (long) RoleType.NPC)
         {
             Sprite sprite = SingletonTemplate<NpcAtlasManager>.Instance.GetNpcStaticSprite((int) roleAttr.imageId);
             Data.NpcDefine npc = Common.m_Configs.GetNpcByID(roleAttr.rid);
@@ -126,7 +126,7 @@ public class UICommonHeadScreen : SubScreenBase
     {
         if (roleAttr != null)
         {
-            if (roleAttr.roleType == (long) ERoleType.NPC)
+            if (roleAttr.roleType == (long) RoleType.NPC)
             {
                 SingletonMono<GameUIManager>.Instance.OpenUI<UINPCDialogScreen>(new UINPCDialogScreenParam(roleAttr));
                 return;

@@ -44,7 +44,7 @@ public class UIDuiHuanPetItemScreen: SubScreenBase
             {
                 CombinItemInfo combinItemInfo = new CombinItemInfo();
                 combinItemInfo.id = petId;
-                combinItemInfo.ctype = ECombinItem.Pet;
+                combinItemInfo.ctype = DataManager.ECombinItem.Pet;
                 SingletonMono<GameUIManager>.Instance.OpenUI<UISameItemSelecterScreen>(new UISameItemSelecterScreenParam(combinItemInfo, 0, Singleton<Role>.Instance));
             }
             else

@@ -8,7 +8,7 @@ public class UIFamilyPKScreen : ScreenBase
 	private UIFamilyPKCtrl m_Ctrl;
 	private List<newManorFightInfo> m_List;
 
-	public UIFamilyPKScreen(ScreenParameter parameter) : base(EUIPrefabPath.UIFamilyPK.ToString(), parameter)
+	public UIFamilyPKScreen(ScreenParameter parameter) : base(UIConst.UIFamilyPK, parameter)
 	{
 	}
 

@@ -46,7 +46,7 @@ public class UIFamilyPanelScreen : ScreenBase
     private UIFamilyManorScreen manorScreen;
     
     public UIFamilyPanelScreen(ScreenParameter parameter) : base(
-        UIScreenName.UIFamilyPanel, parameter)
+        UIConst.UIFamilyPanel, parameter)
     {
     }
     protected override void OnLoadSuccessed()

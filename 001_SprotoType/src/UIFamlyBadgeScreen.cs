@@ -19,7 +19,7 @@ public class UIFamlyBadgeScreen : ScreenBase
 	/// </summary>
 	ConfigDefine config = Common.m_Configs.GetConfig();
 
-	public UIFamlyBadgeScreen(ScreenParameter parameter) : base(EUIPrefabPath.UIFamlyBadge.ToString(), parameter)
+	public UIFamlyBadgeScreen(ScreenParameter parameter) : base(UIConst.UIFamlyBadge, parameter)
 	{
 	}
 

@@ -1,4 +1,4 @@
-using static MapInfo;
+using static MapLogic.MapInfo;
 
 /// <summary>
 /// 界面跳转参数
@@ -44,7 +44,7 @@ public class UIFightBgScreen : ScreenBase
     /// 构造
     /// </summary>
     /// <param name="parameter"></param>
-    public UIFightBgScreen(ScreenParameter parameter = null) : base(nameof(UIFightBg), parameter)
+    public UIFightBgScreen(ScreenParameter parameter = null) : base(UIConst.UIFightBg, parameter)
     {
 
     }

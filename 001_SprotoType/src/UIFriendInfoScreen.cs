@@ -13,7 +13,7 @@ public class UIFriendInfoScreen : ScreenBase
     UIFriendInfoScreenParameter m_Param;
     List<NewEmail_GetRoleInfoListByUid.response.friendInfo> friendInfos = new List<NewEmail_GetRoleInfoListByUid.response.friendInfo>();
 
-    public UIFriendInfoScreen(ScreenParameter parameter) : base(UIConfig.UIFriendInfo, parameter) { }
+    public UIFriendInfoScreen(ScreenParameter parameter) : base(UIConst.UIFriendInfo, parameter) { }
 
     protected override void OnLoadSuccessed()
     {
@@ -26,15 +26,15 @@ public class UIFriendInfoScreen : ScreenBase
     {
         // Each slot index must exist in huanPi.images or the assignment throws, and which sprite
         // lands on which image depends only on the slot order.
-        m_Ctrl.huanPi.images[0].image.sprite = UIAtlasManager.Instance.LoadUISpriteFromAbAssetBundle(UIAtlasManager.Instance.GetABName(UIConfig.uispr_public_big), "img_bg15");
-        m_Ctrl.huanPi.images[1].image.sprite = UIAtlasManager.Instance.LoadUISpriteFromAbAssetBundle(UIAtlasManager.Instance.GetABName(UIConfig.uispr_public), "btn_3");
+        m_Ctrl.huanPi.images[0].image.sprite = UIAtlasManager.Instance.LoadUISpriteFromAbAssetBundle(UIAtlasManager.Instance.GetABName(UIAtlasName.uispr_public_big), "img_bg15");
+        m_Ctrl.huanPi.images[1].image.sprite = UIAtlasManager.Instance.LoadUISpriteFromAbAssetBundle(UIAtlasManager.Instance.GetABName(UIAtlasName.uispr_public), "btn_3");
 
-        m_Ctrl.huanPi.images[2].image.sprite = UIAtlasManager.Instance.LoadUISpriteFromAbAssetBundle(UIAtlasManager.Instance.GetABName(UIConfig.uispr_public), "img_bg15-2");
-        m_Ctrl.huanPi.images[3].image.sprite = UIAtlasManager.Instance.LoadUISpriteFromAbAssetBundle(UIAtlasManager.Instance.GetABName(UIConfig.uispr_friend), "renwutu");
-        m_Ctrl.huanPi.images[4].image.sprite = UIAtlasManager.Instance.LoadUISpriteFromAbAssetBundle(UIAtlasManager.Instance.GetABName(UIConfig.uispr_public), "img_touxiang_zhujiemian");
-        m_Ctrl.huanPi.images[5].image.sprite = UIAtlasManager.Instance.LoadUISpriteFromAbAssetBundle(UIAtlasManager.Instance.GetABName(UIConfig.uispr_friend), "renwutu");
-        m_Ctrl.huanPi.images[6].image.sprite = UIAtlasManager.Instance.LoadUISpriteFromAbAssetBundle(UIAtlasManager.Instance.GetABName(UIConfig.uispr_friend), "renwutu");
-        m_Ctrl.huanPi.images[7].image.sprite = UIAtlasManager.Instance.LoadUISpriteFromAbAssetBundle(UIAtlasManager.Instance.GetABName(UIConfig.uispr_friend), "img-guanzhan-dikuang");
+        m_Ctrl.huanPi.images[2].image.sprite = UIAtlasManager.Instance.LoadUISpriteFromAbAssetBundle(UIAtlasManager.Instance.GetABName(UIAtlasName.uispr_public), "img_bg15-2");
+        m_Ctrl.huanPi.images[3].image.sprite = UIAtlasManager.Instance.LoadUISpriteFromAbAssetBundle(UIAtlasManager.Instance.GetABName(UIAtlasName.uispr_friend), "renwutu");
+        m_Ctrl.huanPi.images[4].image.sprite = UIAtlasManager.Instance.LoadUISpriteFromAbAssetBundle(UIAtlasManager.Instance.GetABName(UIAtlasName.uispr_public), "img_touxiang_zhujiemian");
+        m_Ctrl.huanPi.images[5].image.sprite = UIAtlasManager.Instance.LoadUISpriteFromAbAssetBundle(UIAtlasManager.Instance.GetABName(UIAtlasName.uispr_friend), "renwutu");
+        m_Ctrl.huanPi.images[6].image.sprite = UIAtlasManager.Instance.LoadUISpriteFromAbAssetBundle(UIAtlasManager.Instance.GetABName(UIAtlasName.uispr_friend), "renwutu");
+        m_Ctrl.huanPi.images[7].image.sprite = UIAtlasManager.Instance.LoadUISpriteFromAbAssetBundle(UIAtlasManager.Instance.GetABName(UIAtlasName.uispr_friend), "img-guanzhan-dikuang");
 
     }
 

@@ -238,15 +238,15 @@ SingletonTemplate<UIAtlasManager>.Instance.GetABName("uispr_animation"), "uispr_
     {
         // Any state other than Map, Battle or WatchBattle keeps the previous mode, but handleWg
         // still runs below.
-        if (SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId == (int)StateID.Map)
+        if (SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId == (int)SceneState.Gaming)
         {
             this.SetMode(EShowMode.Game);
         }
-        else if (SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId == (int)StateID.Battle)
+        else if (SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId == (int)SceneState.Battle)
         {
             this.SetMode(EShowMode.Battle);
         }
-        else if (SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId == (int)StateID.WatchBattle)
+        else if (SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId == (int)SceneState.WatchBattle)
         {
             this.SetMode(EShowMode.WatchBattle);
         }
@@ -272,7 +272,7 @@ SingletonTemplate<UIAtlasManager>.Instance.GetABName("uispr_animation"), "uispr_
         // Outside battle, the wgBtnHome entry alone decides and can show the button even when
         // wgFunctionOpen is off or missing. In battle only wgFunctionOpen applies. If either entry
         // is missing, that step leaves the button as it was.
-        if (SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId != (int)StateID.Battle)
+        if (SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId != (int)SceneState.Battle)
         {
             var wgBtnHome = Common.m_Configs.GetUiManagerByID("wgBtnHome");  //外挂在主城按钮隐藏功能
             if (wgBtnHome != null)

@@ -192,15 +192,15 @@ public class UIFunctions_melnorio : MonoBehaviour
     /// </summary>
     private void UpdateScreen()
     {
-        if (SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId == (int)StateId.MainGame)
+        if (SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId == (int)SceneState.Gaming)
         {
             SetMode(EShowMode.Game);
         }
-        else if (SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId == (int)StateId.Battle)
+        else if (SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId == (int)SceneState.Battle)
         {
             SetMode(EShowMode.Battle);
         }
-        else if (SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId == (int)StateId.WatchBattle)
+        else if (SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId == (int)SceneState.WatchBattle)
         {
             SetMode(EShowMode.WatchBattle);
         }
@@ -221,7 +221,7 @@ public class UIFunctions_melnorio : MonoBehaviour
             this.btnWaigua.SetActiveEx(true);
         }
 
-        if (SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId != (int)StateId.Battle)
+        if (SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId != (int)SceneState.Battle)
         {
             Data.UiManagerDefine showWg = Common.m_Configs.GetUiManagerByID("wgBtnHome");
             if (showWg != null)

@@ -81,7 +81,7 @@ public class UIGrowthScreen : ScreenBase
         // 2.00 + 0.50 show as 3.50.
         m_Ctrl.symbolTexts[5].text = string.Format("{0:F2}~{1:F2}", min_quality+min_genius+min_trainval,max_quality+max_genius+max_trainval);
 
-        MonsterDefine monser = Data.Common.m_Configs.GetMonsterByID(realId);
+        MonsterDefine monser = Common.m_Configs.GetMonsterByID(realId);
         if (monser!=null)
         {
             // The base cap is the monster's arg plus 2, e.g. a vitArg of 8 gives a cap of 10.
@@ -93,7 +93,7 @@ public class UIGrowthScreen : ScreenBase
             // star counts keep the monster's caps.
             if (info.petStar > 1)
             {
-                var item = Data.Common.m_Configs.GetUpStarByID(info.imageId);
+                var item = Common.m_Configs.GetUpStarByID(info.imageId);
                 if (info.petStar == 2)
                 {
                     vitArg = item.upStarArg2.vitArg + 2;

@@ -158,7 +158,7 @@ public class UIItemCombinRightItemInfoCtrlScreen: SubScreenBase
             foreach (var info in exchangeItemDefine.requireInfos)
             {
                 // Entries with the default currency type have no currency cost and get no row.
-                if (info.currencyType != default(CurrencyType))
+                if (info.currencyType != default(currencyEnum))
                 {
                     // m_Ctrl.Currency is a template; each clone is activated only after its text
                     // is set.

@@ -90,25 +90,25 @@ public class UIItemCombinRightItemRefineryScreen : SubScreenBase
 		{
 			switch (item.currencyType)
 			{
-			case ECurrencyEnum.Denar:
+			case NewItemMaketranscurrencyEnum.denar:
 				if (item.currencyValue > instance.roleAttr.denar)
 				{
 					return false;
 				}
 				break;
-			case ECurrencyEnum.Gole:
+			case NewItemMaketranscurrencyEnum.gold:
 				if (item.currencyValue > instance.roleAttr.gold)
 				{
 					return false;
 				}
 				break;
-			case ECurrencyEnum.Stone:
+			case NewItemMaketranscurrencyEnum.stone:
 				if (item.currencyValue > instance.roleAttr.stone)
 				{
 					return false;
 				}
 				break;
-			case ECurrencyEnum.LockDenar:
+			case NewItemMaketranscurrencyEnum.lockdenar:
 				if (item.currencyValue > instance.roleAttr.lockDenar)
 				{
 					return false;

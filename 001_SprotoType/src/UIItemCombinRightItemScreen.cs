@@ -1,4 +1,3 @@
-using Battle.Common;
 using Data;
 using DG.Tweening;
 using ScrollCell;

@@ -84,7 +84,7 @@ public class UIItemCombinRightRightPetScreen : SubScreenBase
     private void ShowDepot(Dictionary<long, SprotoType.PetDepotInfo> PetDepotInfos)
     {
         List<string> _strings=new List<string>();
-        for (int i = 0; i < Role.singleton.roleAttr.petDepotPlace; i++)
+        for (int i = 0; i < Role.Instance.roleAttr.petDepotPlace; i++)
         {
             _strings.Add(LanguageUtil.GetLanguageMsgByID(70360) + (i + 1).ToString());
         }
@@ -121,7 +121,7 @@ public class UIItemCombinRightRightPetScreen : SubScreenBase
     private void ShowDepot(Dictionary<long, SprotoType.PetInfo> _petInfos)
     {
         List<string> _strings=new List<string>();
-        for (int i = 0; i < Role.singleton.roleAttr.petDepotPlace; i++)
+        for (int i = 0; i < Role.Instance.roleAttr.petDepotPlace; i++)
         {
             _strings.Add(LanguageUtil.GetLanguageMsgByID(70360) + (i + 1).ToString());
         }
@@ -203,7 +203,7 @@ public class UIItemCombinRightRightPetScreen : SubScreenBase
             ClientSendProtocolMsg.SendGetPetDepotByPage(1);
         }
         
-        Dictionary<long, SprotoType.PetInfo> _dictionary = Role.singleton.petInfos;
+        Dictionary<long, SprotoType.PetInfo> _dictionary = Role.Instance.petInfos;
         petinfo.Clear();
         if (killPet!=null)
         {
@@ -230,8 +230,8 @@ public class UIItemCombinRightRightPetScreen : SubScreenBase
         if (!isLock)
         {
             respotiPetDepotIndex = index;
-            Role.singleton.curPetDepotPage = index + 1;
-            ClientSendProtocolMsg.SendGetPetDepotByPage(Role.singleton.curPetDepotPage);
+            Role.Instance.curPetDepotPage = index + 1;
+            ClientSendProtocolMsg.SendGetPetDepotByPage(Role.Instance.curPetDepotPage);
         }
     }
 
@@ -289,7 +289,7 @@ public class UIItemCombinRightRightPetScreen : SubScreenBase
 
             if (killPet.reheatForAllInfo.Count>0)
             {
-                PetLogic _petLogic = PetLogic.singleton;
+                PetLogic _petLogic = PetLogic.Instance;
 
                 // _snum stays 0 when no rule has this petId, and 0 is still passed on. The pet is
                 // eligible only if the result is above 0.

@@ -130,7 +130,7 @@ public class UIItemDetailsScreen : ScreenBase
             }
             // In DetailInfo mode the bottom buttons are hidden, but the bottom screen below is
             // still built.
-            m_Ctrl.bottomCtrl.SetActiveEx(m_Param.mode != UIItemDetailsMode.DetailInfo);
+            m_Ctrl.bottomCtrl.SetActiveEx(m_Param.mode != EUIItemMode.None);
             if (m_Param.itemInfo != null)
             {
                 UIItemBottomScreen bottomScreen = new UIItemBottomScreen(m_Ctrl.bottomCtrl, new UIItemBottomScreenParam(m_Param.itemId, m_Param.index, m_Param.itemInfo.uniqueIndex, m_Param.mode, m_Param.num));
@@ -200,7 +200,7 @@ public class UIItemDetailsScreen : ScreenBase
         }
         // This must stay after the branches above, because it overrides the toggle being shown for
         // owned items.
-        if (m_Param.mode == UIItemDetailsMode.DetailInfo)
+        if (m_Param.mode == EUIItemMode.None)
             m_Ctrl.togLock.SetActiveEx(false);
     }
 

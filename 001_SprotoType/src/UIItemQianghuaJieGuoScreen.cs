@@ -29,7 +29,7 @@ public class UIItemQianghuaJieGuoScreen : ScreenBase
     private Scheduler scheduler;
 
     public UIItemQianghuaJieGuoScreen(ScreenParameter parameter)
-        : base(E_UI.UIItemQianghuaJieGuo.ToString(), parameter)
+        : base(UIConst.UIItemQianghuaJieGuo, parameter)
     {
     }
 

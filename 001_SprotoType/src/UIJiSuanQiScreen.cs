@@ -36,7 +36,7 @@ public class UIJiSuanQiScreen : ScreenBase
     long showNum;
 
     public UIJiSuanQiScreen(ScreenParameter parameter)
-       : base(UIScreen.UIJiSuanQi, parameter)
+       : base(UIConst.UIJiSuanQi, parameter)
     {
     }
 

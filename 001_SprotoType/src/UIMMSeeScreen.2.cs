@@ -27,7 +27,7 @@ public class UIMMSeeScreen : ScreenBase
     private string lan = LocalStore.GetStringValue(LocalName.Language, 0);
 
     public UIMMSeeScreen(ScreenParameter parameter)
-        : base(UIScreen.UIMMSee, parameter)
+        : base(UIConst.UIMMSee, parameter)
     {
     }
 

@@ -68,7 +68,7 @@ public class UIMeleeRerunRightItemScreen : SubScreenBase
         {
             // Watching needs the normal player state and a map without banWatchVideo. Otherwise
             // the click does nothing. A map with no config entry (null) is allowed.
-            if (Role.Instance.roleAttr.status != (long) EPlayer_State.EPlayer_Normal)
+            if (Role.Instance.roleAttr.status != (long) RoleStatus.ROLE_STATUS_IDLE)
             {
                 return;
             }

@@ -240,7 +240,7 @@ public class UINewCreateRoleScreen : ScreenBase
         {
             // The create request path depends on the last stored login type, which reads as 0 when
             // none is stored.
-            if (LocalStore.GetIntValue(LocalName.LastLoginType, 0) == (int)PlatformSdkType.Veltavio)
+            if (LocalStore.GetIntValue(LocalName.LastLoginType, 0) == (int)LoginType.Veltavio)
             {
                 SingletonTemplate<AccountNetManager>.Instance.NewSendCreateRole(roleEditData);
             }

@@ -21,7 +21,7 @@ public class UINewLotteryScreen : ScreenBase
     List<LotteryDefine> lotteryDefines;
     List<LotteryDefine> lotterys;
     List<UINewLotteryItemScreen> lotteryItemScreens = new List<UINewLotteryItemScreen>();
-    NewLotteryType lotteryType;
+    ChouKaType lotteryType;
     Scheduler schedulerZhuan;
     Role role = Singleton<Role>.Instance;
     /// <summary>
@@ -421,7 +421,7 @@ public class UINewLotteryScreen : ScreenBase
         {
             // The draw buttons act only in the idle state, so taps during an animation or the
             // high/low phase are ignored.
-            if (lotteryType == NewLotteryType.Init)
+            if (lotteryType == ChouKaType.Init)
             {
                 SingletonMono<GameMusicMgr>.Instance.PlayUISound(SingletonTemplate<SoundBgmManager>.Instance.GetLotterySound("503"));
 
@@ -433,7 +433,7 @@ public class UINewLotteryScreen : ScreenBase
                     // reply instead of walking to an old slot.
                     lotteryReward = null;
                     gift = -1;
-                    lotteryType = NewLotteryType.One;
+                    lotteryType = ChouKaType.One;
                     // OnGai runs before the request goes out so lotteryDefines exists when the
                     // reply arrives; GetGiftIndex reads it.
                     OnGai();
@@ -447,7 +447,7 @@ public class UINewLotteryScreen : ScreenBase
         });
         m_Ctrl.btn5.onClick.AddListener(() =>
         {
-            if (lotteryType == NewLotteryType.Init)
+            if (lotteryType == ChouKaType.Init)
             {
                 SingletonMono<GameMusicMgr>.Instance.PlayUISound(SingletonTemplate<SoundBgmManager>.Instance.GetLotterySound("503"));
 
@@ -455,7 +455,7 @@ public class UINewLotteryScreen : ScreenBase
                 {
                     lotteryReward = null;
                     gift = -1;
-                    lotteryType = NewLotteryType.Five;
+                    lotteryType = ChouKaType.Five;
                     OnGai();
                     ClientSendProtocolMsg.SendLotteryBegin(5);
                 }
@@ -605,7 +605,7 @@ public class UINewLotteryScreen : ScreenBase
         lieKais.Clear();
 
         #endregion
-        lotteryType = NewLotteryType.Init;
+        lotteryType = ChouKaType.Init;
         GameObjectEx.SetActiveEx(m_Ctrl.imgZhe, false);
         GameObjectEx.SetActiveEx(m_Ctrl.btn1, true);
         GameObjectEx.SetActiveEx(m_Ctrl.btn5, true);
@@ -638,7 +638,7 @@ public class UINewLotteryScreen : ScreenBase
     /// </summary>
     private void InitDaXiao()
     {
-        lotteryType = NewLotteryType.DaXiao;
+        lotteryType = ChouKaType.DaXiao;
         GameObjectEx.SetActiveEx(m_Ctrl.btnFanBei, false);
         GameObjectEx.SetActiveEx(m_Ctrl.btnDa, true);
         GameObjectEx.SetActiveEx(m_Ctrl.btnXiao, true);
@@ -786,7 +786,7 @@ public class UINewLotteryScreen : ScreenBase
             gaiCount = 0;
             GameObjectEx.SetActiveEx(m_Ctrl.imgZhe, true);
 
-            if (lotteryType == NewLotteryType.One)
+            if (lotteryType == ChouKaType.One)
             {
                 // SetAsFirstSibling draws the new miner behind its siblings while it rises.
                 KuangGongCtrl ctrl = GameObject.Instantiate(m_Ctrl.kuangGong, m_Ctrl.kuangGong.transform.parent);
@@ -795,7 +795,7 @@ public class UINewLotteryScreen : ScreenBase
                 gongCtrls.Add(ctrl);
                 OnChuKuangGong(ctrl, 0);
             }
-            else if (lotteryType == NewLotteryType.Five)
+            else if (lotteryType == ChouKaType.Five)
             {
                 if (corouShowKuangGong != null)
                 {
@@ -866,7 +866,7 @@ public class UINewLotteryScreen : ScreenBase
 
     private void OnChuKuangGongComplete(KuangGongCtrl gongCtrl, int num)
     {
-        if (lotteryType == NewLotteryType.One)
+        if (lotteryType == ChouKaType.One)
         {
             walk1Sound = SingletonMono<GameMusicMgr>.Instance.PlayUISound(SingletonTemplate<UIAtlasManager>.Instance.LoadUIAudioClipFromAbAssetBundle(SingletonTemplate<UIAtlasManager>.Instance.GetABName("uispr_choujiang")
                 , "cjj_waik1"), true);
@@ -879,7 +879,7 @@ public class UINewLotteryScreen : ScreenBase
 
             corouMove = ctrl.StartCoroutine(OnkuangGongMove());
         }
-        else if (lotteryType == NewLotteryType.Five)
+        else if (lotteryType == ChouKaType.Five)
         {
             // Once risen, a five-draw miner moves to the end of the sibling list so it draws in
             // front.
@@ -906,7 +906,7 @@ public class UINewLotteryScreen : ScreenBase
     #region 矿工动画
     IEnumerator OnkuangGongMove()
     {
-        if (lotteryType == NewLotteryType.One)
+        if (lotteryType == ChouKaType.One)
         {
             // Integer Range(2, 5) gives 2, 3 or 4 random visits before the miner checks for the
             // result.
@@ -980,7 +980,7 @@ public class UINewLotteryScreen : ScreenBase
                 , "cjj_put"), false);
             gongCtrls[0].OnKuangGongJuQi();
         }
-        else if (lotteryType == NewLotteryType.Five)
+        else if (lotteryType == ChouKaType.Five)
         {
             Debug.Log("都出来了");
 
@@ -1188,11 +1188,11 @@ public class UINewLotteryScreen : ScreenBase
 
     private void OnMoveKGEnd()
     {
-        if (lotteryType == NewLotteryType.One)
+        if (lotteryType == ChouKaType.One)
         {
             canMove = true;
         }
-        else if (lotteryType == NewLotteryType.Five)
+        else if (lotteryType == ChouKaType.Five)
         {
             canMove = true;
             KuangGongCount++;
@@ -1275,7 +1275,7 @@ public class UINewLotteryScreen : ScreenBase
     {
         Debug.Log("举起完成");
 
-        if (lotteryType == NewLotteryType.One)
+        if (lotteryType == ChouKaType.One)
         {
             walk1Sound = SingletonMono<GameMusicMgr>.Instance.PlayUISound(SingletonTemplate<UIAtlasManager>.Instance.LoadUIAudioClipFromAbAssetBundle(SingletonTemplate<UIAtlasManager>.Instance.GetABName("uispr_choujiang")
                 , "cjj_waik1"), true);
@@ -1290,7 +1290,7 @@ public class UINewLotteryScreen : ScreenBase
             });
             sequences.Add(sequence);
         }
-        else if (lotteryType == NewLotteryType.Five)
+        else if (lotteryType == ChouKaType.Five)
         {
             // Waits until every miner carrying a reward has finished lifting, then walks all five
             // to the reward slots together.
@@ -1321,14 +1321,14 @@ public class UINewLotteryScreen : ScreenBase
     { 
         Debug.Log("开始丢");
 
-        if (lotteryType == NewLotteryType.One)
+        if (lotteryType == ChouKaType.One)
         {
             SingletonMono<GameMusicMgr>.Instance.StopUISound(walk1Sound);
             SingletonMono<GameMusicMgr>.Instance.PlayUISound(SingletonTemplate<UIAtlasManager>.Instance.LoadUIAudioClipFromAbAssetBundle(SingletonTemplate<UIAtlasManager>.Instance.GetABName("uispr_choujiang")
                 , "cjj_push0"), false);
             kuang.OnKuangGongDiu();
         }
-        else if (lotteryType == NewLotteryType.Five)
+        else if (lotteryType == ChouKaType.Five)
         {
             SingletonMono<GameMusicMgr>.Instance.StopUISound(walk1Sound);
             
@@ -1344,7 +1344,7 @@ public class UINewLotteryScreen : ScreenBase
 
     private void OnDiuKGEnd()
     {
-        if (lotteryType == NewLotteryType.One)
+        if (lotteryType == ChouKaType.One)
         {
             ShowGifts();
 
@@ -1355,7 +1355,7 @@ public class UINewLotteryScreen : ScreenBase
 
             SetBigSmall();
         }
-        else if (lotteryType == NewLotteryType.Five)
+        else if (lotteryType == ChouKaType.Five)
         {
             // Gifts appear only after imgs.Count miners have dropped their items.
             KuangGongCount++;

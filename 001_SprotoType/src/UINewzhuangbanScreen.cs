@@ -407,8 +407,8 @@ public class UINewzhuangbanScreen : ScreenBase
 		var tweenr1 = roleResult.m_UIRole.transform.DOMoveX(rolePosition.x - 2, 2).SetEase(Ease.Linear)
 			.OnComplete(() =>
 			{
-				roleResult.m_Role.roleAttr.dir = (int)EDirectoin.Direction_LT;
-				roleResult.m_Role.roleAttr.action = (int)EActionState.FightIdle;
+				roleResult.m_Role.roleAttr.dir = (int)DirEnum.LEFT_UP;
+				roleResult.m_Role.roleAttr.action = (int)ActionEnum.STAND;
 
 				roleResult.m_UIRole.ChangeDir();
 				roleResult.m_UIRole.ChangeAction();
@@ -417,8 +417,8 @@ public class UINewzhuangbanScreen : ScreenBase
 		var tweenr2 = roleResult.m_UIRole.transform.DOMoveY(rolePosition.y + 0.7f, 2).SetEase(Ease.Linear)
 			.OnComplete(() =>
 			{
-				roleResult.m_Role.roleAttr.dir = (int)EDirectoin.Direction_LB;
-				roleResult.m_Role.roleAttr.action = (int)EActionState.FightIdle;
+				roleResult.m_Role.roleAttr.dir = (int)DirEnum.LEFT_DOWN;
+				roleResult.m_Role.roleAttr.action = (int)ActionEnum.STAND;
 
 				roleResult.m_UIRole.ChangeDir();
 				roleResult.m_UIRole.ChangeAction();
@@ -427,8 +427,8 @@ public class UINewzhuangbanScreen : ScreenBase
 		var tweenr3 = roleResult.m_UIRole.transform.DOMoveX(rolePosition.x + 2.3f, 4).SetEase(Ease.Linear)
 			.OnComplete(() =>
 			{
-				roleResult.m_Role.roleAttr.dir = (int)EDirectoin.Direction_RB;
-				roleResult.m_Role.roleAttr.action = (int)EActionState.FightIdle;
+				roleResult.m_Role.roleAttr.dir = (int)DirEnum.RIGHT_DOWN;
+				roleResult.m_Role.roleAttr.action = (int)ActionEnum.STAND;
 
 				roleResult.m_UIRole.ChangeDir();
 				roleResult.m_UIRole.ChangeAction();
@@ -437,8 +437,8 @@ public class UINewzhuangbanScreen : ScreenBase
 		var tweenr4 = roleResult.m_UIRole.transform.DOMoveY(rolePosition.y - 1.3f, 4).SetEase(Ease.Linear)
 			.OnComplete(() =>
 			{
-				roleResult.m_Role.roleAttr.dir = (int)EDirectoin.Direction_RT;
-				roleResult.m_Role.roleAttr.action = (int)EActionState.FightIdle;
+				roleResult.m_Role.roleAttr.dir = (int)DirEnum.RIGHT_UP;
+				roleResult.m_Role.roleAttr.action = (int)ActionEnum.STAND;
 
 				roleResult.m_UIRole.ChangeDir();
 				roleResult.m_UIRole.ChangeAction();
@@ -447,8 +447,8 @@ public class UINewzhuangbanScreen : ScreenBase
 		var tweenr5 = roleResult.m_UIRole.transform.DOMoveX(rolePosition.x - 2.4f, 4).SetEase(Ease.Linear)
 			.OnComplete(() =>
 			{
-				roleResult.m_Role.roleAttr.dir = (int)EDirectoin.Direction_LT;
-				roleResult.m_Role.roleAttr.action = (int)EActionState.FightIdle;
+				roleResult.m_Role.roleAttr.dir = (int)DirEnum.LEFT_UP;
+				roleResult.m_Role.roleAttr.action = (int)ActionEnum.STAND;
 
 				roleResult.m_UIRole.ChangeDir();
 				roleResult.m_UIRole.ChangeAction();
@@ -457,8 +457,8 @@ public class UINewzhuangbanScreen : ScreenBase
 		var tweenr6 = roleResult.m_UIRole.transform.DOMoveY(rolePosition.y, 2).SetEase(Ease.Linear)
 			.OnComplete(() =>
 			{
-				roleResult.m_Role.roleAttr.dir = (int)EDirectoin.Direction_LB;
-				roleResult.m_Role.roleAttr.action = (int)EActionState.FightIdle;
+				roleResult.m_Role.roleAttr.dir = (int)DirEnum.LEFT_DOWN;
+				roleResult.m_Role.roleAttr.action = (int)ActionEnum.STAND;
 
 				roleResult.m_UIRole.ChangeDir();
 				roleResult.m_UIRole.ChangeAction();
@@ -467,10 +467,10 @@ public class UINewzhuangbanScreen : ScreenBase
 		var tweenr7 = roleResult.m_UIRole.transform.DOMoveX(rolePosition.x, 2).SetEase(Ease.Linear)
 			.OnComplete(() =>
 			{
-				roleResult.m_Role.roleAttr.dir = (int)EDirectoin.Direction_RB;
+				roleResult.m_Role.roleAttr.dir = (int)DirEnum.RIGHT_DOWN;
 				// The final leg leaves the model running. It also reopens the gate checked at the
 				// top of this method.
-				roleResult.m_Role.roleAttr.action = (int)EActionState.Run;
+				roleResult.m_Role.roleAttr.action = (int)ActionEnum.WALK;
 
 				roleResult.m_UIRole.ChangeDir();
 				roleResult.m_UIRole.ChangeAction();
@@ -480,8 +480,8 @@ public class UINewzhuangbanScreen : ScreenBase
 		// OnPlay sets the facing and action for the first leg before it moves.
 		sequence.Append(tweenr1).Append(tweenr2).Append(tweenr3).Append(tweenr4).Append(tweenr5).Append(tweenr6).Append(tweenr7).OnPlay(() =>
 		{
-			roleResult.m_Role.roleAttr.dir = (int)EDirectoin.Direction_RT;
-			roleResult.m_Role.roleAttr.action = (int)EActionState.FightIdle;
+			roleResult.m_Role.roleAttr.dir = (int)DirEnum.RIGHT_UP;
+			roleResult.m_Role.roleAttr.action = (int)ActionEnum.STAND;
 
 			roleResult.m_UIRole.ChangeDir();
 			roleResult.m_UIRole.ChangeAction();

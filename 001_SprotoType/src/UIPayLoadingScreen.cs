@@ -1,6 +1,5 @@
 using Data;
 using SprotoType;
-using UIScreen;
 using UnityEngine;
 using UnityEngine.Assertions;
 using UnityEngine.Events;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Data;
 using SprotoType;
 using TMPro;
-using UIScreen;
 using UnityEngine;
 using UnityEngine.Assertions;
 using UnityEngine.Events;

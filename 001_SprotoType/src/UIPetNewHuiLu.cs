@@ -162,7 +162,7 @@ public class UIPetNewHuiLuScreen : ScreenBase
     private void OnClickPetReHeating(int select)
     {
         // A dead role or a locked pet only gets a message; no confirmation opens.
-        if (m_Param.role.roleAttr.status == (int)EntityState.Die)
+        if (m_Param.role.roleAttr.status == (int)RoleStatus.DIE)
         {
             UITool.ShowRollTipMsgBox(LanguageUtil.GetLanguageMsgByID(10000186));
             return;

@@ -83,9 +83,9 @@ public class UIPetPanel_melnorio : MonoBehaviour
         // Inspector.
         btnHuiLu.onClick.RemoveAllListeners();
         // The button broadcasts on the same event this panel listens to. OnShowHuiLu acts only on
-        // SHOW and HIDE, so EnumPetRightChild.MELNORIO must not share a number with either, or a click
+        // SHOW and HIDE, so ShowPetHuiLu.MELNORIO must not share a number with either, or a click
         // would also toggle this button.
-        btnHuiLu.onClick.AddListener(() => { EventManager.OnShowHuiLu.BroadcastMessage((int)EnumPetRightChild.MELNORIO); });
+        btnHuiLu.onClick.AddListener(() => { EventManager.OnShowHuiLu.BroadcastMessage((int)ShowPetHuiLu.MELNORIO); });
     }
 
     /// <summary>

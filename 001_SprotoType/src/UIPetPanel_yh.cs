@@ -101,11 +101,11 @@ public class UIPetPanel_yh : MonoBehaviour
         // RemoveAllListeners clears only listeners added from script, not ones assigned in the
         // Inspector.
         btnHuiLu.onClick.RemoveAllListeners();
-        // This sends EnumPetLeftChild.YH on the same event this panel listens to, while the other
-        // theme sends EnumPetRightChild.MELNORIO. OnShowHuiLu acts only on SHOW and HIDE, so this value
+        // This sends ShowPetHuiLu.YH on the same event this panel listens to, while the other
+        // theme sends ShowPetHuiLu.MELNORIO. OnShowHuiLu acts only on SHOW and HIDE, so this value
         // must not equal either number, or a click would toggle this button too.
         btnHuiLu.onClick.AddListener(()=> {
-            EventManager.OnShowHuiLu.BroadcastMessage((int)EnumPetLeftChild.YH);
+            EventManager.OnShowHuiLu.BroadcastMessage((int)ShowPetHuiLu.YH);
         });
     }
 

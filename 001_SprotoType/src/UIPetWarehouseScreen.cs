@@ -52,8 +52,8 @@ public class UIPetWarehouseScreen : SubScreenBase
         m_Ctrl.deposit.SetActiveEx(false);
         m_Ctrl.takeOut.onClick.AddListener(() =>
         {
-            // Clicks are ignored unless the role's creation status is OK.
-            if(role.roleAttr.status != (long)CreateFlowStatus.OK)
+            // Clicks are ignored unless the role is idle.
+            if(role.roleAttr.status != (long)RoleStatus.ROLE_STATUS_IDLE)
             {
                 return;
             }
@@ -88,7 +88,7 @@ public class UIPetWarehouseScreen : SubScreenBase
             {
                 return;
             }
-            if (role.roleAttr.status != (long)CreateFlowStatus.OK)
+            if (role.roleAttr.status != (long)RoleStatus.ROLE_STATUS_IDLE)
             {
                 return;
             }

@@ -42,9 +42,9 @@ public class UIRecordItemScreen : SubScreenBase
             m_Ctrl.petCtrl.SetActiveEx(false);
 
             Data.ItemDefine itemConfig = Common.m_Configs.GetItemByID(newshopRecordInfo.goodId);
-            // An item whose only script is UIRoleSkin gets a role preview. arg[0] holds the skin's
+            // An item whose only script is CommonRole gets a role preview. arg[0] holds the skin's
             // image id.
-            if (itemConfig.scripts.Count == 1 && itemConfig.scripts[0] == EScriptID.UIRoleSkin)
+            if (itemConfig.scripts.Count == 1 && itemConfig.scripts[0] == ItemScript.CommonRole)
             {
                 m_Ctrl.raw.SetActiveEx(true);
                 Role role = Role.Instance;

@@ -183,7 +183,7 @@ public class UIRideInfoScreen : ScreenBase
             {
                 GameObjectEx.SetActiveEx(m_Ctrl.imgBind, itemDefine.bind == 1);
             }
-            GameObjectEx.SetActiveEx(m_Ctrl.bottomCtrl, m_Param.mode != EPopupShowMode.None);
+            GameObjectEx.SetActiveEx(m_Ctrl.bottomCtrl, m_Param.mode != EUIItemMode.None);
         }
 
 
@@ -242,7 +242,7 @@ public class UIRideInfoScreen : ScreenBase
         }
         // Checked last so mode None hides the lock toggle even when an item instance set it
         // visible above.
-        if (m_Param.mode == EPopupShowMode.None)
+        if (m_Param.mode == EUIItemMode.None)
         {
             GameObjectEx.SetActiveEx(m_Ctrl.togLock, false);
         }

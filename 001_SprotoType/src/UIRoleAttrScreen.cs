@@ -34,7 +34,7 @@ public class UIRoleAttrScreen : SubScreenBase
         m_Ctrl.attrProgress.Init();
         m_Ctrl.attrProgress.SetProgress(0);
 
-        if (m_Ctrl.attrProgress.type == ElementsType.Metal)
+        if (m_Ctrl.attrProgress.type == EAttrProgressType.Earth)
         {
             for (int i = 0; i < 10; ++i)
             {

@@ -16,7 +16,7 @@ public class UIRoleInfoScreen : ScreenBase
     private bool isBlack;
 
     public UIRoleInfoScreen(ScreenParameter parameter)
-        : base(nameof(UIRoleInfo), parameter)
+        : base(UIConst.UIRoleInfo, parameter)
     {
 
     }

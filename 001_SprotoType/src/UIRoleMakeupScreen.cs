@@ -920,22 +920,22 @@ public class UIRoleMakeupScreen : ScreenBase
         sequence.SetAutoKill(false);
         Tweener tweener1 = roleResult.m_UIRole.transform.DOLocalMoveX(pos.x + 2, 2f).SetEase(Ease.Linear).OnComplete(() =>
         {
-            roleResult.m_Role.roleAttr.dir = (long)EDirType.Right;
-            roleResult.m_Role.roleAttr.action = (long)EActStat.AS_Run;
+            roleResult.m_Role.roleAttr.dir = (long)DirEnum.RIGHT;
+            roleResult.m_Role.roleAttr.action = (long)ActionEnum.WALK;
             roleResult.m_UIRole.ChangeDir();
             roleResult.m_UIRole.ChangeAction();
         });
         Tweener tweener2 = roleResult.m_UIRole.transform.DOLocalMoveX(pos.x - 2, 4).SetEase(Ease.Linear).OnComplete(() =>
         {
-            roleResult.m_Role.roleAttr.dir = (long)EDirType.Left;
-            roleResult.m_Role.roleAttr.action = (long)EActStat.AS_Run;
+            roleResult.m_Role.roleAttr.dir = (long)DirEnum.LEFT;
+            roleResult.m_Role.roleAttr.action = (long)ActionEnum.WALK;
             roleResult.m_UIRole.ChangeDir();
             roleResult.m_UIRole.ChangeAction();
         });
         Tweener tweener3 = roleResult.m_UIRole.transform.DOLocalMoveX(pos.x, 2).SetEase(Ease.Linear).OnComplete(() =>
         {
-            roleResult.m_Role.roleAttr.action = (long)EActStat.AS_Idle;
-            roleResult.m_Role.roleAttr.dir = (long)EDirType.Center;
+            roleResult.m_Role.roleAttr.action = (long)ActionEnum.STAND;
+            roleResult.m_Role.roleAttr.dir = (long)DirEnum.DOWN;
             roleResult.m_UIRole.ChangeAction();
             roleResult.m_UIRole.ChangeDir();
             isCanAnima = true;
@@ -945,8 +945,8 @@ public class UIRoleMakeupScreen : ScreenBase
         sequence.Append(tweener1).Append(tweener2).Append(tweener3);
         sequence.OnPlay(() =>
         {
-            roleResult.m_Role.roleAttr.dir = (long)EDirType.Left;
-            roleResult.m_Role.roleAttr.action = (long)EActStat.AS_Run;
+            roleResult.m_Role.roleAttr.dir = (long)DirEnum.LEFT;
+            roleResult.m_Role.roleAttr.action = (long)ActionEnum.WALK;
             roleResult.m_UIRole.ChangeDir();
             roleResult.m_UIRole.ChangeAction();
         });

@@ -355,7 +355,7 @@ public class UIRoleNormalEvent : MonoBehaviour
         // m_SearchSize is twice MapLogic.m_SearchSize, so the border equals MapLogic.m_SearchSize.
         m_SearchBorder = m_SearchSize / 2;
         // Only a plain NPC (not a pet NPC, no extra type) takes its name from the NPC config.
-        if (m_Role.roleAttr.roleType == (long)EnumRoleType.Npc && m_Role.roleAttr.isPetNpc == false &&
+        if (m_Role.roleAttr.roleType == (long)RoleType.NPC && m_Role.roleAttr.isPetNpc == false &&
             m_Role.roleAttr.npcExtraType==0)
         {
             var n = Common.m_Configs.GetNpcByID(m_Role.roleAttr.rid);
@@ -397,7 +397,7 @@ public class UIRoleNormalEvent : MonoBehaviour
         {
             // UI roles keep nowPos in hundredths of a map unit. For example, 1250 becomes 12.5.
             // Other roles keep whole map units.
-            if (m_Role.roleAttr.roleType == (long)RoleTypeEnum.ROLETYPE_UIROLE)
+            if (m_Role.roleAttr.roleType == (long)RoleType.UIROLE)
             {
                     this.transform.position =  m_MapLogic.MapToWorld(m_Role.roleAttr.nowPos.x / 100f, m_Role.roleAttr.nowPos.y / 100f);
             }
@@ -589,7 +589,7 @@ public class UIRoleNormalEvent : MonoBehaviour
 
         if (roleShowImageInfo.m_BoxCollider2D != null)
         {
-            if (m_Role.roleAttr.roleType == (long)EnumRoleType.DragonGateIcon)
+            if (m_Role.roleAttr.roleType == (long)RoleType.DRAGON_GATE_ICON)
             {
                 // Dragon gate icons get a click box at 70% of the sprite size.
                 m_BoxCollider2D.size = roleShowImageInfo.m_SpriteRenderer.sprite.bounds.size * 0.7f;
@@ -636,7 +636,7 @@ public class UIRoleNormalEvent : MonoBehaviour
     //ui 人物坐标进行限制
     void RoleUICheck()
     {
-        if (m_Role.roleAttr.roleType == (long)EnumRoleType.UIRole && m_Role.UIRoleGo != null)
+        if (m_Role.roleAttr.roleType == (long)RoleType.UIROLE && m_Role.UIRoleGo != null)
         {
             // UI roles follow their UI object through the main and UI role cameras. nowPos comes
             // back in hundredths, the same as in InitRolePos.
@@ -1125,12 +1125,12 @@ public class UIRoleNormalEvent : MonoBehaviour
     public void ClickRole(bool force = false)
     {
         // Non-UI roles ignore clicks while a UI is open, unless the click is forced.
-        if (m_Role.roleAttr.roleType != (long) EnumRoleType.UIRole && force == false && Common.EnterUI() == true)
+        if (m_Role.roleAttr.roleType != (long) RoleType.UIROLE && force == false && Common.EnterUI() == true)
         {
             return;
         }
 
-        if (m_Role.roleAttr.roleType == (long) EnumRoleType.Player)
+        if (m_Role.roleAttr.roleType == (long) RoleType.ROLE)
         {
             // Clicking your own player does nothing.
             if (m_Role.roleAttr.rid != Singleton<Role>.Instance.roleAttr.rid)
@@ -1138,7 +1138,7 @@ public class UIRoleNormalEvent : MonoBehaviour
                 m_RoleLogic.ShowRoleMenu(m_Role.roleAttr.rid);
             }
         }
-        else if (m_Role.roleAttr.roleType == (long) EnumRoleType.UIRole)
+        else if (m_Role.roleAttr.roleType == (long) RoleType.UIROLE)
         {
             //主界面，人物原地调整方向
             m_Role.roleAttr.dir++;
@@ -1149,7 +1149,7 @@ public class UIRoleNormalEvent : MonoBehaviour
             }
             ChangeDir();
         }
-        else if (m_Role.roleAttr.roleType == (long) EnumRoleType.Npc)
+        else if (m_Role.roleAttr.roleType == (long) RoleType.NPC)
         {
             Vector3 nextPos = Vector3.zero;
             //判断当前朝向有没有NPC在对话
@@ -1197,7 +1197,7 @@ public class UIRoleNormalEvent : MonoBehaviour
                 }
             }
         }
-        else if (m_Role.roleAttr.roleType == (long) EnumRoleType.UIRole)
+        else if (m_Role.roleAttr.roleType == (long) RoleType.UIROLE)
         {
             NextDir();
         }
@@ -1847,7 +1847,7 @@ public class UIRoleNormalEvent : MonoBehaviour
 
     private string GetRoleName()
     {
-        if (m_Role.roleAttr.roleType == (long) EnumRoleType.Npc)
+        if (m_Role.roleAttr.roleType == (long) RoleType.NPC)
         {
             if (m_Role.roleAttr.isPetNpc)
             {
@@ -1872,7 +1872,7 @@ public class UIRoleNormalEvent : MonoBehaviour
                 }
             }
         }
-        else if (m_Role.roleAttr.roleType == (long) EnumRoleType.DragonGateIcon)
+        else if (m_Role.roleAttr.roleType == (long) RoleType.DRAGON_GATE_ICON)
         {
             // Dragon gate names also hold a language id, and an empty name shows nothing.
             if (!string.IsNullOrEmpty(m_Role.roleAttr.name))
@@ -1885,7 +1885,7 @@ public class UIRoleNormalEvent : MonoBehaviour
                 return string.Empty;
             }
         }
-        else if (m_Role.roleAttr.roleType == (long) EnumRoleType.Player)
+        else if (m_Role.roleAttr.roleType == (long) RoleType.ROLE)
         {
             StringBuilder builder = new StringBuilder("<so c=black>");
 

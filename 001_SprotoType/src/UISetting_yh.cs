@@ -99,7 +99,7 @@ public class UISetting_yh : MonoBehaviour
 
             // Wings are updated live only in the battle state; elsewhere only the stored flag
             // changes.
-            if (SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId == SceneId.BATTLE)
+            if (SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId == (int)SceneState.Battle)
             {
                 if (SingletonTemplate<BattleScene>.Instance.m_battleRoleGo != null)
                 {

@@ -57,7 +57,7 @@ public class UIShouJiPetItemScreen : SubScreenBase
                 photoPetInfo = photoPetInfos[id];
                 if (photoPetInfos[id].getStatus == 1)
                 {
-                    m_Ctrl.imgYiFangRu.sprite = SingletonTemplate<UIAtlasManager>.Instance.LoadUISpriteFromAbAssetBundle(SingletonTemplate<UIAtlasManager>.Instance.GetABName(UIConfig.UI_Atlas_UISprPetshow), "img_jiaoyisuo_aoxian2");
+                    m_Ctrl.imgYiFangRu.sprite = SingletonTemplate<UIAtlasManager>.Instance.LoadUISpriteFromAbAssetBundle(SingletonTemplate<UIAtlasManager>.Instance.GetABName(UIAtlasName.uispr_petshow), "img_jiaoyisuo_aoxian2");
 
                     GameObjectEx.SetActiveEx(m_Ctrl.imgYiFangRu, true);
                     GameObjectEx.SetActiveEx(m_Ctrl.btnFangru.gameObject, true);

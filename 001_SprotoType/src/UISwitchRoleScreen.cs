@@ -36,7 +36,7 @@ public class UISwitchRoleScreen : ScreenBase
 
     private int CanCreateNum;
     private List<RoleSwitchInfo> cmdInfos = new List<RoleSwitchInfo>();
-    public UISwitchRoleScreen(ScreenParameter parameter) : base(nameof(UISwitchRole), parameter)
+    public UISwitchRoleScreen(ScreenParameter parameter) : base(UIConst.UISwitchRole, parameter)
     {
 
     }

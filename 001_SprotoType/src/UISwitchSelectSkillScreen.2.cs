@@ -19,7 +19,7 @@ public class UISwitchSelectSkillScreen : ScreenBase
     #region 技能信息
     List<SkillInfo> skillList = new List<SkillInfo>();
     #endregion
-    public UISwitchSelectSkillScreen(ScreenParameter parameter) : base(UIPanelName.UISwitchSelectSkill, parameter)
+    public UISwitchSelectSkillScreen(ScreenParameter parameter) : base(UIConst.UISwitchSelectSkill, parameter)
     {
 
     }

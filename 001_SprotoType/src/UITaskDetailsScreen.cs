@@ -19,7 +19,7 @@ public class UITaskDetailsScreen : ScreenBase
     private UITaskDetailsShowScreen taskDetailsShowScreen;
     private ETaskDetatilsMode curMode;
     private List<long> taskIds = new List<long>();
-    public UITaskDetailsScreen(ScreenParameter parameter) : base(UIPanelName.UITaskDetails, parameter)
+    public UITaskDetailsScreen(ScreenParameter parameter) : base(UIConst.UITaskDetails, parameter)
     {
 
     }

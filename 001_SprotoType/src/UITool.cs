@@ -135,28 +135,28 @@ public static class UITool
     /// <summary>
     /// 获得宝珠ICON图片
     /// </summary>
-    public static Sprite GetPetEleIcon(EPetElemType elemType)
+    public static Sprite GetPetEleIcon(EAttrProgressType elemType)
     {
         Sprite s = null;
         // Element types other than these four return null.
         switch (elemType)
         {
-            case EPetElemType.Earth:
+            case EAttrProgressType.Earth:
             {
                 s = GetUIIcon("img_baozhu_lvse");
                 break;
             }   
-            case EPetElemType.Wind:
+            case EAttrProgressType.Wind:
             {
                 s = GetUIIcon("img_baozhu_feng");
                 break;
             }
-            case EPetElemType.Fire:
+            case EAttrProgressType.Fire:
             {
                 s = GetUIIcon("img_baozhu_hongse");
                 break;
             }
-            case EPetElemType.Water:
+            case EAttrProgressType.Water:
             {
                  s = GetUIIcon("img_baozhu_lanse");
                  break;

@@ -1,4 +1,3 @@
-using DataConfig;
 using Framework;
 using UnityEngine;
 using UnityEngine.UI;
@@ -130,7 +129,7 @@ public class UIXuanShangTjItemScreen : SubScreenBase
             Color color= Color.white;
             // The enum value is cast straight to ECurrecyType, so both enums must share numeric
             // values. Green shows when GetCurrency returns true for this amount, red otherwise.
-            if (SingletonTemplate<DataManager>.Instance.GetCurrency((DataConfig.ECurrecyType)type, itemNum))
+            if (SingletonTemplate<DataManager>.Instance.GetCurrency((ECurrecyType)type, itemNum))
             {
                 ColorUtility.TryParseHtmlString("#36ff00", out color);
                 m_Ctrl.txtNum.color = color;

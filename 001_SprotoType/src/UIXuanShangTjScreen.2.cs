@@ -1,4 +1,3 @@
-using DataConfig;
 using Framework;
 using SprotoType;
 using System;

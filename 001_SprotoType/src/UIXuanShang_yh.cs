@@ -1,4 +1,3 @@
-using DataConfig;
 using DG.Tweening;
 using Framework;
 using SprotoType;

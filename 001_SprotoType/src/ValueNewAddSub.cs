@@ -1,5 +1,4 @@
 using Data;
-using DataConfig;
 using Framework;
 using SprotoType;
 using TMPro;

@@ -33,7 +33,7 @@ public class WatchBattle : IState
     {
         get
         {
-            return (int)GameState.WatchBattle;
+            return (int)SceneState.WatchBattle;
         }
     }
 

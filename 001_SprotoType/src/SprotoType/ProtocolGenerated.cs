@@ -7,6 +7,11 @@ namespace SprotoType
         /// added.
         /// </summary>
         private static int max_field_count = 2;
+        private enum fields
+        {
+            petDepotIndex = 0,
+            petInfo = 1,
+        }
         public PetDepotInfo() : base(max_field_count)
         {
         }
@@ -86,6 +91,13 @@ namespace SprotoType
         /// One presence flag per stat.
         /// </summary>
         private static int max_field_count = 4;
+        private enum fields
+        {
+            vitality = 0,
+            strength = 1,
+            stamina = 2,
+            speed = 3,
+        }
         public PetFusionGrow() : base(max_field_count)
         {
         }

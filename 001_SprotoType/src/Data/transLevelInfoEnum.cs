@@ -1,0 +1,9 @@
+namespace Data
+{
+    /// <summary>
+    /// Read from the tables by number.
+    /// </summary>
+    public enum transLevelInfoEnum
+    {
+    }
+}

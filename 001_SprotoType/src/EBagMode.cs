@@ -1,0 +1,7 @@
+public enum EBagMode
+{
+    None,
+    Normal,
+    Editor,
+    Delete,
+}

@@ -1,0 +1,10 @@
+/// <summary>
+/// Row index of UINewCreateRoleScreen.uIRoleBaseAttrCtrls.
+/// </summary>
+public enum EBaseAttrType
+{
+    Vitality,
+    Strength,
+    Stamina,
+    Speed,
+}

@@ -1,0 +1,11 @@
+public enum EBattleCmdType
+{
+    None,
+    Attack,
+    Defense,
+    Skill,
+    Bag,
+    Capture,
+    ChangeRide,
+    Escape,
+}

@@ -1,0 +1,6 @@
+public enum EBoxStyle
+{
+    YesNo,
+    Yes,
+    DelNo,
+}

@@ -1,0 +1,5 @@
+public enum EButtonType
+{
+    B1,
+    B4,
+}

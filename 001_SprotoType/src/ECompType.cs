@@ -1,0 +1,5 @@
+public enum ECompType
+{
+    Image,
+    SpriteRender,
+}

@@ -1,0 +1,8 @@
+public enum EGMUIType
+{
+    Meun,
+    Button,
+    Input,
+    Custom,
+    Toggle,
+}

@@ -1,0 +1,9 @@
+public enum EImageSizeType
+{
+    Custom,
+    NativeSize,
+    MatchWidth,
+    MatchHeight,
+    MatchHeightAdaptive,
+    MatchWidthAdaptive,
+}

@@ -1,0 +1,11 @@
+public enum EItemType
+{
+    Other,
+    Equip,
+    Item,
+    Cook,
+    Material,
+    PetEquip,
+    Task,
+    Currency,
+}

@@ -1,0 +1,5 @@
+public enum ERTLevel
+{
+    Low,
+    Mid,
+}

@@ -1,0 +1,6 @@
+public enum ERandTask
+{
+    IN,
+    OUT,
+    JOIN,
+}

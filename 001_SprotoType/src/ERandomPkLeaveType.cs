@@ -1,0 +1,5 @@
+public enum ERandomPkLeaveType
+{
+    Accept,
+    Refuse,
+}

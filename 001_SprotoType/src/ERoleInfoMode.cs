@@ -1,0 +1,8 @@
+public enum ERoleInfoMode
+{
+    Base,
+    newBase,
+    Skill,
+    Ride,
+    Change,
+}

@@ -1,0 +1,6 @@
+public enum ERoleMoveMode
+{
+    Local,
+    Server,
+    Follow,
+}

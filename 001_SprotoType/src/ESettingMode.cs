@@ -1,0 +1,7 @@
+public enum ESettingMode
+{
+    Graphics,
+    Sound,
+    Chat,
+    Other,
+}

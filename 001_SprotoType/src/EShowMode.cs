@@ -1,0 +1,6 @@
+public enum EShowMode
+{
+    Game,
+    Battle,
+    WatchBattle,
+}

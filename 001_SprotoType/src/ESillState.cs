@@ -1,0 +1,6 @@
+public enum ESillState
+{
+    NotReady,
+    Ready,
+    End,
+}

@@ -1,0 +1,5 @@
+public enum ETaskDetatilsMode
+{
+    Doing,
+    Complate,
+}

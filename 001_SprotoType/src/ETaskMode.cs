@@ -1,0 +1,5 @@
+public enum ETaskMode
+{
+    Task,
+    Team,
+}

@@ -1,0 +1,5 @@
+public enum ETeamInvitaMode
+{
+    Friend,
+    Famly,
+}

@@ -1,0 +1,6 @@
+public enum ETeamMode
+{
+    Team,
+    Friend,
+    Find,
+}

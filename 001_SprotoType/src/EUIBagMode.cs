@@ -1,0 +1,7 @@
+public enum EUIBagMode
+{
+    Bag,
+    ItemMap,
+    Repository,
+    OldRepository,
+}

@@ -1,0 +1,6 @@
+public enum EUIBagRespotiMode
+{
+    Private,
+    Public,
+    Traing,
+}

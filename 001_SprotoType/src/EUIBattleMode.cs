@@ -1,0 +1,6 @@
+public enum EUIBattleMode
+{
+    Battle,
+    Watch,
+    OnLineWatch,
+}

@@ -1,0 +1,6 @@
+public enum EUIChatHyperLink
+{
+    Item,
+    Pet,
+    Achieve,
+}

@@ -1,0 +1,6 @@
+public enum EUIChatInputMode
+{
+    Emoji,
+    Item,
+    Pet,
+}

@@ -1,0 +1,7 @@
+public enum EUIItemCombinMode
+{
+    Combin,
+    Item,
+    Pet,
+    Refining,
+}

@@ -1,0 +1,7 @@
+public enum EUIItemCombinType
+{
+    Equip,
+    Gem,
+    Item,
+    Pet,
+}

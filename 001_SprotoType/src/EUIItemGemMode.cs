@@ -1,0 +1,7 @@
+public enum EUIItemGemMode
+{
+    None,
+    Lock,
+    UnLock,
+    Setup,
+}

@@ -1,0 +1,11 @@
+public enum EUIItemMode
+{
+    None,
+    Useable,
+    Used,
+    Look,
+    Show,
+    TakeOut,
+    Deposit,
+    Map,
+}

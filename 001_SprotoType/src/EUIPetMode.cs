@@ -1,0 +1,10 @@
+public enum EUIPetMode
+{
+    Pet,
+    Warehouse,
+    Manual,
+    newPet,
+    NewManual,
+    NewWarehouse,
+    HuiShou,
+}

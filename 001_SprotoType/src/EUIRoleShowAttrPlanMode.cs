@@ -1,0 +1,6 @@
+public enum EUIRoleShowAttrPlanMode
+{
+    Lock,
+    Add,
+    Used,
+}

@@ -1,0 +1,7 @@
+public enum EUIRoleShowDressMode
+{
+    ChangeRide,
+    Aura,
+    Trail,
+    Appellation,
+}

@@ -1,0 +1,6 @@
+public enum EUISameItemSelecterScreenMode
+{
+    Item,
+    Equip,
+    Pet,
+}

@@ -1,0 +1,6 @@
+public enum EVideoMode
+{
+    Famly,
+    Turbulence,
+    Live,
+}

@@ -1,0 +1,7 @@
+public enum EWorldCurrency
+{
+    RMB,
+    TWD,
+    HKD,
+    USD,
+}

@@ -1,0 +1,5 @@
+public enum EWtaskMarketDonateType
+{
+    EWTMDonate_Item,
+    EWTMDonate_Pet,
+}

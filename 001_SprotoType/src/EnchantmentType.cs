@@ -1,0 +1,5 @@
+public enum EnchantmentType
+{
+    Physical,
+    Spell,
+}

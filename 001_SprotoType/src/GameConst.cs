@@ -1,0 +1,7 @@
+public class GameConst
+{
+    //数字图片名前缀
+    public const string COLOR_r = "r";
+    //层名
+    public const string STRING_UIROLE = "UIRole";
+}

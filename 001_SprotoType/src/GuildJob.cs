@@ -1,0 +1,6 @@
+public enum GuildJob
+{
+    LEADER,
+    ELDER,
+    NORMAL,
+}

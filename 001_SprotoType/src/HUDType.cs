@@ -1,0 +1,5 @@
+public enum HUDType
+{
+    HUD,
+    UI,
+}

@@ -1,0 +1,5 @@
+public enum HandoverType
+{
+    Base,
+    Warehouse,
+}

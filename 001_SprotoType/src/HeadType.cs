@@ -1,0 +1,10 @@
+public enum HeadType
+{
+    role,
+    pet,
+    bag,
+    store,
+    mail,
+    message,
+    pay,
+}

@@ -1,0 +1,4 @@
+public enum Item_ePetHandle
+{
+    Item_PetG_ReloveGem,
+}

@@ -1,0 +1,5 @@
+public enum LayourDir
+{
+    Vertical,
+    Horizontal,
+}

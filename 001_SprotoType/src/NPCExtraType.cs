@@ -1,0 +1,6 @@
+public enum NPCExtraType
+{
+    NONE,
+    NEW_ATTACK_CITY,
+    DIG_TREASURE,
+}

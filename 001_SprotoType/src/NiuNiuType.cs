@@ -1,0 +1,9 @@
+public enum NiuNiuType
+{
+    ZhunBei,
+    Touzhu,
+    JiaZhu,
+    Fapai,
+    LiangPai,
+    Jiesuan,
+}

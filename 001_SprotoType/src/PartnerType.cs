@@ -1,0 +1,7 @@
+public enum PartnerType
+{
+    ATTACK,
+    DEFENSE,
+    HEAL,
+    ASSIST,
+}

@@ -1,0 +1,8 @@
+public enum PiaoXueType
+{
+    None,
+    Left,
+    Right,
+    UpDown,
+    Rand,
+}

@@ -1,0 +1,6 @@
+public enum PlayMode
+{
+    Once,
+    LOOP,
+    Repeat,
+}

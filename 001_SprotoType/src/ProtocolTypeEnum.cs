@@ -1,0 +1,5 @@
+public enum ProtocolTypeEnum
+{
+    RAWMSG,
+    SPROTOMSG,
+}

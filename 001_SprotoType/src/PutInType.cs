@@ -1,0 +1,6 @@
+public enum PutInType
+{
+    Select,
+    MultiSelect,
+    Radio,
+}

@@ -1,0 +1,6 @@
+public enum ROLE_BOY_OR_GIRL
+{
+    UNDEFINE,
+    BOY,
+    GIRL,
+}

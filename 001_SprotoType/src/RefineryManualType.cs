@@ -1,0 +1,6 @@
+public enum RefineryManualType
+{
+    A,
+    B,
+    C,
+}

@@ -1,0 +1,8 @@
+public enum RidePifuType
+{
+    pifu,
+    ride,
+    guanghuan,
+    petArua,
+    item,
+}

@@ -1,0 +1,5 @@
+public enum RobotType
+{
+    ROBOT_TYPE_USER,
+    ROBOT_TYPE_BUS,
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Repeat counts of Scheduler.Get.
+/// </summary>
+public enum SchedulerRepeat
+{
+    TimesForever = -1,
+}

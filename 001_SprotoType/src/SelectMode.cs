@@ -1,0 +1,7 @@
+public enum SelectMode
+{
+    None,
+    SelectRole,
+    SelectRide,
+    SelectMask,
+}

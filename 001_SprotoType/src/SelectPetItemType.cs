@@ -1,0 +1,5 @@
+public enum SelectPetItemType
+{
+    Pet,
+    Item,
+}

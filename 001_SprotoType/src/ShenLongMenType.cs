@@ -1,0 +1,10 @@
+public enum ShenLongMenType
+{
+    ZuoXia,
+    ZhunBei,
+    XiaZhu,
+    XianShou,
+    KanPai,
+    FaPai,
+    JiXu,
+}

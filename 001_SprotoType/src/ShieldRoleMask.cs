@@ -1,0 +1,8 @@
+public enum ShieldRoleMask
+{
+    Friend,
+    TeamRole,
+    Npc,
+    Family,
+    Other,
+}

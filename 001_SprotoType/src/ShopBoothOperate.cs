@@ -1,0 +1,5 @@
+public enum ShopBoothOperate
+{
+    NONE,
+    UP,
+}

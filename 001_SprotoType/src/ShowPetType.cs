@@ -1,0 +1,6 @@
+public enum ShowPetType
+{
+    bag,
+    warehouse,
+    warehouseBag,
+}

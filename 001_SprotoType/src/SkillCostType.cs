@@ -1,0 +1,9 @@
+public enum SkillCostType
+{
+    HP,
+    HP_PERCENT,
+    MP,
+    MP_PERCENT,
+    SP,
+    SP_PERCENT,
+}

@@ -1,0 +1,20 @@
+public enum SpecilParaType
+{
+    STRING,
+    ITEM,
+    PET,
+    PET_2,
+    NPC,
+    MANOR,
+    CURRENY,
+    TASK,
+    MAP,
+    GAMEPLAY,
+    AVATAR,
+    TITLE,
+    MAGIC,
+    SKILL,
+    TIME,
+    CITY_NPC,
+    DAY_TASK,
+}

@@ -1,0 +1,6 @@
+public enum TradeType
+{
+    Cash,
+    WXSM,
+    AlipayFastPay,
+}

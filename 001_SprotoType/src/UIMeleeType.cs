@@ -1,0 +1,5 @@
+public enum UIMeleeType
+{
+    CANCEL,
+    START,
+}

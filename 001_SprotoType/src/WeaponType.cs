@@ -1,0 +1,7 @@
+public enum WeaponType
+{
+    WEAPON_DART,
+    WEAPON_BOOMERANG,
+    WEAPON_HAMMER,
+    WEAPON_THROW,
+}
