@@ -3,7 +3,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using System.Collections;
 using System.Text;
-using Configs;
 using UnityEngine.Networking;
 using System.IO;
 using SprotoType;

@@ -7,8 +7,7 @@ namespace SprotoType
         /// added.
         /// </summary>
         private static int max_field_count = 2;
-        private enum fields
-        {
+        private enum fields {
             petDepotIndex = 0,
             petInfo = 1,
         }
@@ -91,8 +90,7 @@ namespace SprotoType
         /// One presence flag per stat.
         /// </summary>
         private static int max_field_count = 4;
-        private enum fields
-        {
+        private enum fields {
             vitality = 0,
             strength = 1,
             stamina = 2,
