@@ -64,7 +64,7 @@ public class OpenMailScreen : SubScreenBase
             m_Ctrl.addresser.text = "";
         }
         // Expiry is shown as the difference between emailExpire and the current unified time.
-        m_Ctrl.data.text = TimeUtil.GetDiffTimeString(m_Param.emailInfo.emailExpire, SingletonTemplate<TimeUtil>.Instance.UnifiedStandardTimeSeconds);
+        m_Ctrl.data.text = Common.GetDiffTimeString(m_Param.emailInfo.emailExpire, SingletonTemplate<TimeUtil>.Instance.UnifiedStandardTimeSeconds);
         // If the mail has neither a body nor system info, the info text keeps whatever it held
         // before.
         if (m_Param.emailInfo.HasEmailMsg)

@@ -1,4 +1,7 @@
-public enum RoleImageSizeType
+/// <summary>
+/// Action argument of RoleCharImageMgr for images that have no actions (battle magic effects).
+/// </summary>
+public class RoleImageSizeType
 {
-    BIGIMAGE,
+    public const int BIGIMAGE = 0;
 }

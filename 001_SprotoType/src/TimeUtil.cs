@@ -62,11 +62,6 @@ public class TimeUtil : SingletonTemplate<TimeUtil>
         return Timer.ConvertUnixTimeToString(timeStamp, noHour, noMin || noSec);
     }
 
-    public static string GetDiffTimeString(long lTime, long rTime, bool isAllTime = false)
-    {
-        return Common.GetDiffTimeString(lTime, rTime, isAllTime);
-    }
-
     /// <summary>
     /// Seconds left as days, hours, minutes and seconds; without showSecond the seconds are left
     /// out from one hour up.

@@ -87,7 +87,7 @@ public class UIMailItemScreen : SubScreenBase
         {
             m_Ctrl._name.text = "No Title";
         }
-        m_Ctrl.data.text = TimeUtil.GetDiffTimeString(emailInfo.emailExpire, SingletonTemplate<TimeUtil>.Instance.UnifiedStandardTimeSeconds);
+        m_Ctrl.data.text = Common.GetDiffTimeString(emailInfo.emailExpire, SingletonTemplate<TimeUtil>.Instance.UnifiedStandardTimeSeconds);
     }
 
     private void OnClick(EmailInfo emailInfo,long index)

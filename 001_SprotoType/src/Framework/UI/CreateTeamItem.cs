@@ -44,7 +44,7 @@ namespace Framework.UI
         {
 			// Opens the member menu only for a filled slot whose role is not a partner. Empty and
 			// partner slots ignore the tap.
-			if(teamInfo != null && teamInfo.roleAttr != null && EnumTools.ValueConvertEnumType<RoleType>(teamInfo.roleAttr.roleType) != RoleType.PARTNER)
+			if(teamInfo != null && teamInfo.roleAttr != null && EnumTools.ValueConvertEnumType<RoleType>((int)teamInfo.roleAttr.roleType) != RoleType.PARTNER)
             {
 				SingletonMono<GameUIManager>.Instance.OpenUI<UITeamMenuScreen>(new UITeamMenuScreenParam(teamInfo.roleAttr, m_Ctrl.menuPos.position));
 			}
@@ -91,7 +91,7 @@ namespace Framework.UI
 				else
 				{
 					SprotoType.RoleAttr _roleAttr;
-					if (EnumTools.ValueConvertEnumType<RoleType>(teamInfo.roleAttr.roleType) == RoleType.NPC)
+					if (EnumTools.ValueConvertEnumType<RoleType>((int)teamInfo.roleAttr.roleType) == RoleType.NPC)
 					{
 						NpcDefine _npcCfg = Common.m_Configs.GetNpcByID(teamInfo.roleAttr.rid);
 						m_Ctrl.txtName.text = DataManager.Instance.GetNpcNameById(_npcCfg.ID);
