@@ -761,7 +761,7 @@ public class GameMainHandler : SingletonTemplate<GameMainHandler>
         }
         if (roleNormalEvent.m_Role.roleAttr.roleType == 5)
         {
-            List<MowangFubenDefine> mowang = Common.m_Configs.MowangFuben;
+            List<Data.MowangFubenDefine> mowang = Common.m_Configs.MowangFuben;
             if (mowang != null && mowang.Count > 0)
             {
                 // The first dungeon entry whose action NPC matches this rid wins and ends the
