@@ -11,6 +11,7 @@ using PathCreation;
 /// </summary>
 public class TaskLogic
 {
+	public static TaskLogic Instance { get { return Singleton<TaskLogic>.Instance; } }
 	ItemLogic m_ItemLogic = Singleton<ItemLogic>.Instance;
 	PetLogic m_PetLogic = Singleton<PetLogic>.Instance;
 
