@@ -1,3 +1,4 @@
+using TMPro;
 using Data;
 using SprotoType;
 using UnityEngine;

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.UI;
 
 /// <summary>
 /// One chat row that shows either the right or the left half, chosen by sender. CalculateSize reads
