@@ -611,7 +611,7 @@ public class UIPetBasePetScreen : SubScreenBase
             
             if (feedFlag)
             {
-                m_Ctrl.petMelted.SetActive(false);
+                m_Ctrl.petMelted.SetActiveEx(false);
                 EventManager.OnShowHuiLu.BroadcastMessage(2);
                 m_Ctrl.petSvae.SetActiveEx(false);
                 // Feeding is offered only below level 74.
