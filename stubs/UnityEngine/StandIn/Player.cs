@@ -41,6 +41,7 @@ namespace UnityEngine.StandIn
         public static string StreamingAssetsPath = DataPath + "/StreamingAssets";
         public static string PersistentDataPath = DataPath + "/persistent";
         public static bool DebugBuild;
+        public static string JavaClassPath;   // the Java classes AndroidJavaClass loads; null: <repo>/002_SyneRioInstallApk/bin/java
         public static NetworkReachability Reachability = NetworkReachability.ReachableViaLocalAreaNetwork;
         public static readonly Dictionary<string, string> Hosts = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
         public static bool QuitRequested;
