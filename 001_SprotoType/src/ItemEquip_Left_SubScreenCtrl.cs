@@ -1,82 +1,12 @@
 using Data;
-using Notice;
 using SprotoType;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using TableConfig;
 using TMPro;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
-
-/// <summary>
-/// Widget references assigned in the prefab. attrItemCtrl, skillCtrl, gemCtrl, txtSuit and
-/// suitAttrItemCtrl are templates that the screen clones, and the screen never edits them directly.
-/// </summary>
-public class UIItemEquipLeftCtrl : UISubCtrlBase
-{
-
-
-    public GameObject goAll;
-    public GameObject goLeft;
-    public TMP_Text txtName;
-    public TMP_Text txtType;
-    public TMP_Text txtDes;
-    public Image imgIcon;
-    public GameObject objFire;
-    public TMP_Text txtFire;
-    public GameObject objWater;
-    public TMP_Text txtWater;
-    public GameObject objEarth;
-    public TMP_Text txtEarth;
-    public GameObject objWind;
-    public TMP_Text txtWind;
-    public Toggle togLock;
-    public TMP_Text txtTime;
-    public Image imgBind;
-    public TMP_Text txtQiangHua;
-
-    public GameObject goSpecial;
-    public TMP_Text txtSpecial;
-    public GameObject goSpecialTitle;
-
-    public GameObject goSkill;
-    public UICommonSkillCtrl skillCtrl;
-    public GameObject goSkillTitle;
-    public TMP_Text txtSkillName;
-    public TMP_Text txtSkillInfo;
-
-    public UIItemEquipAttrItemCtrl attrItemCtrl;
-    public GameObject goAttr;
-    public GameObject goAttrTitle;
-
-    public GameObject goGem;
-    public UIItemEquipGemCtrl gemCtrl;
-    public GameObject goGemTitle;
-
-    public UIItemBottomCtrl bottomCtrl;
-
-    public GameObject goSuit;
-    public TextMeshProUGUI txtSuit;
-    public GameObject goSuitTitle;
-    public GameObject goSuitAddTitle;
-
-    public GameObject goSuitAttr;
-    public UIItemEquipSuitAttrItemCtrl suitAttrItemCtrl;
-
-    public GameObject goPVP;
-    public GameObject goPVPTitle;
-
-    public GameObject goPVE;
-    public GameObject goPVETitle;
-
-    public GameObject goEquipBreak;
-    public TMP_Text txtEquipBreak;
-    public GameObject goEquipBreakTitle;
-
-
-}
 
 /// <summary>
 /// Fills the detail panel from the item definition and, when present, the live ItemInfo. With
