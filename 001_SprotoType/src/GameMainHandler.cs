@@ -121,7 +121,7 @@ public class GameMainHandler : SingletonTemplate<GameMainHandler>
         {
             if (isFast)
             {
-                if (SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId == StateIdentify.StateID.BattlePlay)
+                if (SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId == (int)SceneState.Battle)
                 {
                     // The server is told playback is over before the local state switches to
                     // Gaming and the role is shown again.
@@ -133,7 +133,7 @@ public class GameMainHandler : SingletonTemplate<GameMainHandler>
             }
             else
             {
-                if (SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId == StateIdentify.StateID.Battle && Singleton<Role>.Instance.roleAttr.status == 1)
+                if (SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId == (int)SceneState.Battle && Singleton<Role>.Instance.roleAttr.status == 1)
                 {
                     Debug.Log("SendBattleAllInfo !!!");
                     ClientSendProtocolMsg.SendBattleAllInfo(rid);
@@ -1398,7 +1398,7 @@ public class GameMainHandler : SingletonTemplate<GameMainHandler>
         Debug.Log("OnMapDrawOk");
         if (Singleton<MapLogic>.Instance.isRandomPkMap(mapId))
         {
-            if (SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId == StateIdentify.StateID.Battle)
+            if (SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId == (int)SceneState.Battle)
             {
                 if (Singleton<Role>.Instance.roleAttr.status != 1)
                 {
@@ -1414,7 +1414,7 @@ public class GameMainHandler : SingletonTemplate<GameMainHandler>
         // the server is asked for the status, and OnGetRandomPkRoleStatus opens the screen. In
         // every other case UILuanDouTimeScreen is closed.
         if (Singleton<Role>.Instance.roleAttr.map == 1005
-            && SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId == StateIdentify.StateID.Battle
+            && SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId == (int)SceneState.Battle
             && Singleton<Role>.Instance.roleAttr.status != 1)
         {
             ClientSendProtocolMsg.SendNewGetRandomPkRoleStatus();
@@ -1433,7 +1433,7 @@ public class GameMainHandler : SingletonTemplate<GameMainHandler>
         {
             if (Singleton<Role>.Instance.roleAttr.map == 1005)
             {
-                if (SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId == StateIdentify.StateID.Battle)
+                if (SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId == (int)SceneState.Battle)
                 {
                     if (Singleton<Role>.Instance.roleAttr.status != 1)
                     {
@@ -1456,7 +1456,7 @@ public class GameMainHandler : SingletonTemplate<GameMainHandler>
     {
         if (Singleton<Role>.Instance.roleAttr.map == 1005)
         {
-            if (SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId == StateIdentify.StateID.Battle)
+            if (SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId == (int)SceneState.Battle)
             {
                 if (Singleton<Role>.Instance.roleAttr.status != 1)
                 {

@@ -11,7 +11,9 @@
 //                                          first (one level in) its root:
 //                                            "  <object> [inactive]: <Component>, <Component>(<field>=<value>; ...)"
 //                                          a component is named by its class; values are numbers, bools,
-//                                          enum names, text, or "x,y[,z[,w]]" for vectors and colours.
+//                                          enum names, text, "x,y[,z[,w]]" for vectors and colours, or
+//                                          "@<path>" for the object at that path under the root (or its
+//                                          component of the member's type).
 //                                          An object under a RectTransform gets one. Empty inspector
 //                                          references are then filled as StandIn/Prefabs.cs says.
 //       <any other asset class> <name>     a blank one (Font, Material, Shader, TMP_SpriteAsset, ...)
@@ -94,10 +96,10 @@ namespace UnityEngine
         public T[] LoadAllAssets<T>() where T : Object => entries.Select(Get).OfType<T>().ToArray();
         public string[] GetAllAssetNames() => entries.Select(e => e.name.ToLowerInvariant()).ToArray();
 
-        public AssetBundleRequest LoadAssetAsync<T>(string name) where T : Object
+        public AssetBundleRequest LoadAssetAsync<T>(string name)
         {
             var request = new AssetBundleRequest();
-            request.step = () => { request.asset = LoadAsset<T>(name); return true; };
+            request.step = () => { request.asset = LoadAsset(name, typeof(T)); return true; };
             Loop.AddOperation(request);
             return request;
         }
