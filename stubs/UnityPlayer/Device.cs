@@ -1,0 +1,86 @@
+// Part of the host: the screen, mouse and keyboard. The screen is printed as the tree of the active
+// objects of the loaded scenes, one a line, indented by depth: the name, then [button] for a Button
+// (not interactable: [button off]), [input "text"] for an input field, and "text" for a Text or TMP
+// text. A click is a pointer press, release and click on the object, passed up to its parents as in
+// Unity's event system; typing goes to the object's InputField or TMP_InputField.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using TMPro;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.StandIn;
+using UnityEngine.UI;
+
+namespace UnityPlayer
+{
+    static class Device
+    {
+        internal static void PrintScreen()
+        {
+            foreach (var (go, path) in Shown())
+            {
+                string line = new string(' ', 2 * path.Count(c => c == '/')) + go.name;
+                var button = go.GetComponent<Button>();
+                if (button != null) line += button.IsInteractable() ? " [button]" : " [button off]";
+                var input = go.GetComponent<InputField>();
+                var tmpInput = go.GetComponent<TMP_InputField>();
+                if (input != null || tmpInput != null) line += " [input \"" + (input != null ? input.text : tmpInput.text) + "\"]";
+                var text = go.GetComponent<Text>();
+                var tmp = go.GetComponent<TMP_Text>();
+                if (text != null && text.enabled) line += " \"" + text.text + "\"";
+                else if (tmp != null && tmp.enabled) line += " \"" + tmp.text + "\"";
+                Console.WriteLine(line);
+            }
+        }
+
+        internal static void Click(string target)
+        {
+            var go = Find(target);
+            if (go == null) return;
+            var data = new PointerEventData(EventSystem.current);
+            Send(go, data, ExecuteEvents.pointerDownHandler);
+            Send(go, data, ExecuteEvents.pointerUpHandler);
+            Send(go, data, ExecuteEvents.pointerClickHandler);
+        }
+
+        // To the object, else to the nearest parent that handles the event.
+        static void Send<T>(GameObject go, PointerEventData data, ExecuteEvents.EventFunction<T> handler) where T : IEventSystemHandler
+        {
+            for (var t = go.transform; t != null && !ExecuteEvents.Execute(t.gameObject, data, handler); t = t.parent) { }
+        }
+
+        internal static void Type(string target, string typed)
+        {
+            var go = Find(target);
+            if (go == null) return;
+            var input = go.GetComponent<InputField>();
+            var tmpInput = go.GetComponent<TMP_InputField>();
+            if (input != null) input.TypeText(typed);
+            else if (tmpInput != null) tmpInput.TypeText(typed);
+            else Console.WriteLine("no input field: " + target);
+        }
+
+        // The active object with that path, else the first one with that name.
+        static GameObject Find(string target)
+        {
+            var shown = Shown().ToList();
+            var go = shown.FirstOrDefault(s => s.path == target).go ?? shown.FirstOrDefault(s => s.go.name == target).go;
+            if (go == null) Console.WriteLine("not on the screen: " + target);
+            return go;
+        }
+
+        static IEnumerable<(GameObject go, string path)> Shown()
+        {
+            var stack = new Stack<(Transform, string)>(Player.Roots.Reverse().Select(r => (r.transform, r.name)));
+            while (stack.Count > 0)
+            {
+                var (t, path) = stack.Pop();
+                if (!t.gameObject.activeInHierarchy) continue;
+                yield return (t.gameObject, path);
+                for (int i = t.childCount - 1; i >= 0; i--)
+                    stack.Push((t.GetChild(i), path + "/" + t.GetChild(i).name));
+            }
+        }
+    }
+}

@@ -1,0 +1,106 @@
+// Stand-in for the Unity player (the host): loads a scene's settings, builds the scene in code
+// (Scenes.cs), ticks the player loop about 60 times a second, and stands in for screen, mouse and
+// keyboard through commands on standard input, one a line (Device.cs):
+//   screen                   print the UI tree: active objects, their texts, buttons and input fields
+//   click <name or path>     click the object (a button), named by its name or its path (Canvas/btnMove)
+//   type <name or path> <text>   type the text into the input field and end the edit
+//   wait <N>[s|f]            let the player run N seconds (s, the default) or N frames (f)
+//   quit                     end the run (as does the end of the input, or Application.Quit)
+// Usage: dotnet run --project stubs/UnityPlayer -- <Scene> [Setting=value ...]
+// The settings come from stubs/UnityPlayer/<Scene>.settings, then the arguments: "Name = value"
+// lines setting UnityEngine.StandIn.Player's field Name (Hosts.<host> = <ip:port> for its host-name
+// map). A relative path is taken from the repository root; {temp} is this machine's temporary folder.
+using System;
+using System.Collections.Concurrent;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using UnityEngine.StandIn;
+
+namespace UnityPlayer
+{
+    static class Program
+    {
+        internal static readonly string Root = FindRoot();
+
+        static int Main(string[] args)
+        {
+            if (args.Length == 0 || !Scenes.All.ContainsKey(args[0]))
+            {
+                Console.Error.WriteLine("usage: UnityPlayer <scene> [Setting=value ...]; scenes: " + string.Join(", ", Scenes.All.Keys));
+                return 2;
+            }
+            string file = Path.Combine(Root, "stubs", "UnityPlayer", args[0] + ".settings");
+            var lines = File.Exists(file) ? File.ReadAllLines(file) : new string[0];
+            foreach (string line in lines.Concat(args.Skip(1)))
+                if (line.Contains('=') && !line.TrimStart().StartsWith("#"))
+                    Set(line.Substring(0, line.IndexOf('=')).Trim(), line.Substring(line.IndexOf('=') + 1).Trim());
+            Directory.CreateDirectory(Player.PersistentDataPath);
+
+            Player.LoadFirstScene(Scenes.All[args[0]]());
+            var commands = new BlockingCollection<string>();
+            new Thread(() =>
+            {
+                for (string line; (line = Console.ReadLine()) != null;) commands.Add(line);
+                commands.CompleteAdding();
+            }) { IsBackground = true }.Start();
+            while (!Player.QuitRequested && !commands.IsCompleted)
+            {
+                Player.Tick();
+                if (commands.TryTake(out string command, 16) && !Run(command.Trim()))
+                    break;
+            }
+            Player.Quit();
+            return 0;
+        }
+
+        // Runs one command; false for quit.
+        static bool Run(string command)
+        {
+            string[] words = command.Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
+            switch (words.FirstOrDefault())
+            {
+                case null: break;
+                case "quit": return false;
+                case "screen": Device.PrintScreen(); break;
+                case "click" when words.Length > 1: Device.Click(command.Substring(6).Trim()); break;
+                case "type" when words.Length > 2: Device.Type(words[1], words[2]); break;
+                case "wait" when words.Length > 1:
+                    bool frames = words[1].EndsWith("f");
+                    double n = double.Parse(words[1].TrimEnd('s', 'f'), System.Globalization.CultureInfo.InvariantCulture);
+                    var clock = Stopwatch.StartNew();
+                    for (int i = 0; frames ? i < n : clock.Elapsed.TotalSeconds < n; i++)
+                    {
+                        if (Player.QuitRequested) return false;
+                        Player.Tick();
+                        Thread.Sleep(16);
+                    }
+                    break;
+                default: Console.WriteLine("unknown command: " + command); break;
+            }
+            return true;
+        }
+
+        static void Set(string name, string value)
+        {
+            value = value.Replace("{temp}", Path.GetTempPath().TrimEnd('/', '\\'));
+            if (name.StartsWith("Hosts."))
+            {
+                Player.Hosts[name.Substring(6)] = value;
+                return;
+            }
+            var field = typeof(Player).GetField(name) ?? throw new ArgumentException("no setting " + name);
+            if (name.EndsWith("Path")) value = Path.GetFullPath(Path.Combine(Root, value));
+            field.SetValue(null, field.FieldType.IsEnum ? Enum.Parse(field.FieldType, value) : Convert.ChangeType(value, field.FieldType));
+        }
+
+        static string FindRoot()
+        {
+            var dir = new DirectoryInfo(AppContext.BaseDirectory);
+            while (dir.Parent != null && !File.Exists(Path.Combine(dir.FullName, "Program.sln")))
+                dir = dir.Parent;
+            return dir.FullName;
+        }
+    }
+}
