@@ -2,7 +2,7 @@
 // (Scenes.cs), ticks the player loop about 60 times a second, and stands in for screen, mouse and
 // keyboard through commands on standard input, one a line (Device.cs):
 //   screen                   print the UI tree: active objects, their texts, buttons and input fields
-//   click <name or path>     click the object (a button), named by its name or its path (Canvas/btnMove)
+//   click <name or path>     click the object (a button), named by its name or its path (Canvas/Test/btnMove)
 //   type <name or path> <text>   type the text into the input field and end the edit
 //   wait <N>[s|f]            let the player run N seconds (s, the default) or N frames (f)
 //   quit                     end the run (as does the end of the input, or Application.Quit)
