@@ -4,7 +4,6 @@ using UnityEngine.UI;
 using UnityEngine.Networking;
 using Data;
 using System.Security.Cryptography;
-using LoginReq = SprotoType.LoginReq;
 using System.Text;
 using System.IO;
 
