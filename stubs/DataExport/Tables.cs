@@ -1,0 +1,55 @@
+// Stands in for tabtoy's exporter: turns the plain-text table sources (001_SprotoType/Configs/
+// NNN_Table.txt, NNN = the table's index in Data.Configs.Deserialize) into the binary that
+// tabtoy.DataReader reads. A source is tab-separated: '#' lines are comments, the first other line
+// names the columns "name:tag" (tag = (type << 16) | index, as the Deserialize methods read it),
+// every further line is one row; an empty cell leaves the field out, columns sharing a tag give a
+// repeated field, and "name.sub:tag.subtag" columns are the fields of one struct field.
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using tabtoy;
+
+namespace DataExport
+{
+    public static class Tables
+    {
+        public static byte[] Export(string sourceDir)
+        {
+            var ms = new MemoryStream();
+            var w = new DataWriter(ms);
+            w.WriteHeader();
+            foreach (string file in Directory.GetFiles(sourceDir, "*.txt").OrderBy(f => f, System.StringComparer.Ordinal))
+            {
+                int table = int.Parse(Path.GetFileName(file).Split('_')[0]);
+                string[] lines = File.ReadAllLines(file).Where(l => l.Length > 0 && !l.StartsWith("#")).ToArray();
+                string[][] tags = lines[0].Split('\t').Select(h => h.Substring(h.LastIndexOf(':') + 1).Split('.')).ToArray();
+                foreach (string line in lines.Skip(1))
+                {
+                    string[] cells = line.Split('\t');
+                    w.WriteRecord(table, row => WriteFields(row, tags, cells, 0));
+                }
+            }
+            w.Flush();
+            return ms.ToArray();
+        }
+
+        // The cells whose tag path goes deeper than depth are written as one struct per outer tag.
+        static void WriteFields(DataWriter w, string[][] tags, string[] cells, int depth)
+        {
+            var structsDone = new HashSet<string>();
+            for (int i = 0; i < tags.Length && i < cells.Length; i++)
+            {
+                if (tags[i].Length == depth + 1)
+                {
+                    if (cells[i].Length > 0) w.WriteField(int.Parse(tags[i][depth]), cells[i]);
+                    continue;
+                }
+                string outer = tags[i][depth];
+                if (!structsDone.Add(outer)) continue;
+                int[] members = Enumerable.Range(0, tags.Length).Where(j => tags[j].Length > depth + 1 && tags[j][depth] == outer).ToArray();
+                w.WriteTag(int.Parse(outer));
+                w.WriteStruct(s => WriteFields(s, members.Select(j => tags[j]).ToArray(), members.Select(j => j < cells.Length ? cells[j] : "").ToArray(), depth + 1));
+            }
+        }
+    }
+}
