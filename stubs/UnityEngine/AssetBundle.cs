@@ -11,7 +11,8 @@
 //                                          first (one level in) its root:
 //                                            "  <object> [inactive]: <Component>, <Component>(<field>=<value>; ...)"
 //                                          a component is named by its class; values are numbers, bools,
-//                                          enum names, text, or "x,y[,z[,w]]" for vectors and colours.
+//                                          enum names, text, "x,y[,z[,w]]" for vectors and colours, or
+//                                          a count for a list or array field (StandIn/Prefabs.cs).
 //                                          An object under a RectTransform gets one. Empty inspector
 //                                          references are then filled as StandIn/Prefabs.cs says.
 //       <any other asset class> <name>     a blank one (Font, Material, Shader, TMP_SpriteAsset, ...)

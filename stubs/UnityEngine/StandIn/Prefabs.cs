@@ -4,6 +4,7 @@
 // script that holds a GameObject or a component and is still empty gets a child object named after
 // the field (an existing descendant of that name if there is one) carrying that component. Serialized
 // lists, arrays, strings and [Serializable] objects left null become empty, as Unity's loader leaves them.
+// A list or array field is given its elements by a count ("images=3"): see Elements.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -33,6 +34,7 @@ namespace UnityEngine.StandIn
         internal static GameObject Build(string assetName, IList<string> lines)
         {
             var stack = new List<GameObject>();
+            var sets = new List<Action>();
             GameObject root = null;
             foreach (var line in lines)
             {
@@ -52,7 +54,7 @@ namespace UnityEngine.StandIn
                     var c = go.AddComponent(FindType(open < 0 ? spec : spec.Substring(0, open).Trim()));
                     if (open >= 0)
                         foreach (var pair in spec.Substring(open + 1).TrimEnd(')').Split(';').Where(p => p.Contains('=')))
-                            Set(c, pair.Substring(0, pair.IndexOf('=')).Trim(), pair.Substring(pair.IndexOf('=') + 1).Trim());
+                            sets.Add(() => Set(c, pair.Substring(0, pair.IndexOf('=')).Trim(), pair.Substring(pair.IndexOf('=') + 1).Trim()));
                 }
                 go.m_Active = !inactive;
                 stack.RemoveRange(level, stack.Count - level);
@@ -63,6 +65,7 @@ namespace UnityEngine.StandIn
             }
             if (root == null) throw new FormatException("empty prefab " + assetName);
             root.name = assetName;
+            foreach (var set in sets) set();
             Wire(root);
             return root;
         }
@@ -95,8 +98,35 @@ namespace UnityEngine.StandIn
             else if (type == typeof(Color)) { var v = n(); value = new Color(v[0], v[1], v[2], v.Length > 3 ? v[3] : 1); }
             else if (type == typeof(Vector2)) { var v = n(); value = new Vector2(v[0], v[1]); }
             else if (type == typeof(Vector3)) { var v = n(); value = new Vector3(v[0], v[1], v.Length > 2 ? v[2] : 0); }
+            else if (typeof(IList).IsAssignableFrom(type) && target is Component owner) value = Elements(owner, member, type, int.Parse(text));
             else value = Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
             if (f != null) f.SetValue(target, value); else p.SetValue(target, value);
+        }
+
+        // A list or array field given a count n: element i stands at the descendant "<field><i>" (made
+        // under the owner if the tree has none): that object, its component of the element type, or a
+        // new [Serializable] element whose own references are wired under that object.
+        static object Elements(Component owner, string member, Type type, int n)
+        {
+            var et = type.IsArray ? type.GetElementType() : type.GetGenericArguments()[0];
+            var list = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(et));
+            for (int i = 0; i < n; i++)
+            {
+                var go = Descendant(owner.transform, member + i)?.gameObject;
+                if (go == null)
+                {
+                    go = new GameObject(member + i, 0);
+                    if (owner.transform is RectTransform) go.AddComponent<RectTransform>();
+                    go.transform.SetParent(owner.transform, false);
+                }
+                object e = et == typeof(GameObject) ? go : typeof(Component).IsAssignableFrom(et) ? go.GetComponent(et) ?? go.AddComponent(et) : Activator.CreateInstance(et);
+                if (!(e is Object)) WireFields(e, go, new HashSet<Type>());
+                list.Add(e);
+            }
+            if (!type.IsArray) return list;
+            var array = Array.CreateInstance(et, n);
+            list.CopyTo(array, 0);
+            return array;
         }
 
         // Fills the empty inspector references of the scripts on go and below it (see the top of this file).
