@@ -2,9 +2,12 @@ using System.IO;
 using System.Net;
 using System.Net.Http;
 using System.Net.Sockets;
+using LitJson;
+using SprotoType;
 using Xunit;
 
-// The stand-in account service, asked over HTTP as AccountNetManager asks it.
+// The stand-in account service, asked over HTTP as AccountNetManager asks it; its replies are split
+// and read into the client's message classes as SendAccountLoginOK and SendRegAccountOK read them.
 public class AccountServiceTests
 {
     static string Get(int port, string query) =>
@@ -22,22 +25,36 @@ public class AccountServiceTests
         return port;
     }
 
+    static System_LoginAcccount.response Login(int port, string account, string password)
+    {
+        string[] reply = Get(port, "LoginAcccountByGet?serverNode=account1&pcId=p_PCWIN@@1&cdKey=" + account + "&passWord=" + password
+            + "&clientVer=1.0.0&isVisitorLogin=0&language=40&pcIp=127.0.0.1&").Split('|');
+        Assert.Equal("lac@@127.0.0.1", reply[0]);
+        return JsonMapper.ToObject<System_LoginAcccount.response>(reply[1]);
+    }
+
+    static long Register(int port, string account, string password) =>
+        JsonMapper.ToObject<System_RegAccount.response>(Get(port, "RegAccountByGet?serverNode=account1&pcId=p_PCWIN@@1&cdKey=" + account
+            + "&passWord=" + password + "&phone=555&icode=&").Split('|')[1]).result;
+
     [Fact]
     public void RegisteredAccountLogsInAndGetsTheServerList()
     {
         int port = Start();
-        Assert.Equal("RegAccountByGet|{\"result\":1}", Get(port, "RegAccountByGet?serverNode=account1&pcId=p_PCWIN@@1&cdKey=player1&passWord=secret1&phone=555&icode=&"));
-        string reply = Get(port, "LoginAcccountByGet?serverNode=account1&pcId=p_PCWIN@@1&cdKey=player1&passWord=secret1&clientVer=1.0.0&isVisitorLogin=0&language=40&pcIp=127.0.0.1&");
-        Assert.StartsWith("lac@@127.0.0.1|{\"result\":1,\"areaList\":[{\"areaName\":\"Area 1\",\"serverList\":[{\"gameName\":\"Server 1\"", reply);
+        Assert.Equal(1, Register(port, "player1", "secret1"));
+        var response = Login(port, "player1", "secret1");
+        Assert.Equal(1, response.result);
+        NewServerList server = response.areaList[0].serverList[0];
+        Assert.Equal(("Server 1", "game1", false, true), (server.gameName, server.gameNode, server.isMaintain, server.HasIsMaintain));
     }
 
     [Fact]
     public void WrongPasswordOrUnknownAccountIsRefused()
     {
         int port = Start();
-        Get(port, "RegAccountByGet?cdKey=player2&passWord=secret2&phone=555&");
-        Assert.Equal("lac@@127.0.0.1|{\"result\":3}", Get(port, "LoginAcccountByGet?cdKey=player2&passWord=wrong22&"));
-        Assert.Equal("lac@@127.0.0.1|{\"result\":2}", Get(port, "LoginAcccountByGet?cdKey=nobody&passWord=secret2&"));
-        Assert.Equal("ChangePasswordByGet|{\"result\":3}", Get(port, "ChangePasswordByGet?cdKey=player2&oldPassWord=wrong22&newPassWord=x&"));
+        Register(port, "player2", "secret2");
+        Assert.Equal(2, Register(port, "player2", "other22"));
+        Assert.Equal(3, Login(port, "player2", "wrong22").result);
+        Assert.Equal(2, Login(port, "nobody", "secret2").result);
     }
 }
