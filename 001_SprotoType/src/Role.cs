@@ -5,6 +5,7 @@ using SprotoType;
 
 public class Role : MultiSingleton
 {
+    public static Role Instance { get { return Singleton<Role>.Instance; } }
     public static string account = string.Empty;
     public static string qnum = string.Empty;
     public static string password = string.Empty;

@@ -18,7 +18,7 @@ public class UINewLotteryScreen : ScreenBase
     List<LotteryDefine> lotteryDefines;
     List<LotteryDefine> lotterys;
     List<UINewLotteryItemScreen> lotteryItemScreens = new List<UINewLotteryItemScreen>();
-    NewLotteryType lotteryType;
+    ChouKaType lotteryType;
     Scheduler schedulerZhuan;
     Role role = Singleton<Role>.Instance;
     /// <summary>
@@ -418,7 +418,7 @@ public class UINewLotteryScreen : ScreenBase
         {
             // The draw buttons act only in the idle state, so taps during an animation or the
             // high/low phase are ignored.
-            if (lotteryType == NewLotteryType.Init)
+            if (lotteryType == ChouKaType.Init)
             {
                 SingletonMono<GameMusicMgr>.Instance.PlayUISound(SingletonTemplate<SoundBgmManager>.Instance.GetLotterySound("503"));
 
@@ -430,7 +430,7 @@ public class UINewLotteryScreen : ScreenBase
                     // reply instead of walking to an old slot.
                     lotteryReward = null;
                     gift = -1;
-                    lotteryType = NewLotteryType.One;
+                    lotteryType = ChouKaType.One;
                     // OnGai runs before the request goes out so lotteryDefines exists when the
                     // reply arrives; GetGiftIndex reads it.
                     OnGai();
@@ -444,7 +444,7 @@ public class UINewLotteryScreen : ScreenBase
         });
         m_Ctrl.btn5.onClick.AddListener(() =>
         {
-            if (lotteryType == NewLotteryType.Init)
+            if (lotteryType == ChouKaType.Init)
             {
                 SingletonMono<GameMusicMgr>.Instance.PlayUISound(SingletonTemplate<SoundBgmManager>.Instance.GetLotterySound("503"));
 
@@ -452,7 +452,7 @@ public class UINewLotteryScreen : ScreenBase
                 {
                     lotteryReward = null;
                     gift = -1;
-                    lotteryType = NewLotteryType.Five;
+                    lotteryType = ChouKaType.Five;
                     OnGai();
                     ClientSendProtocolMsg.SendLotteryBegin(5);
                 }
@@ -602,7 +602,7 @@ public class UINewLotteryScreen : ScreenBase
         lieKais.Clear();
 
         #endregion
-        lotteryType = NewLotteryType.Init;
+        lotteryType = ChouKaType.Init;
         GameObjectEx.SetActiveEx(m_Ctrl.imgZhe, false);
         GameObjectEx.SetActiveEx(m_Ctrl.btn1, true);
         GameObjectEx.SetActiveEx(m_Ctrl.btn5, true);
@@ -635,7 +635,7 @@ public class UINewLotteryScreen : ScreenBase
     /// </summary>
     private void InitDaXiao()
     {
-        lotteryType = NewLotteryType.DaXiao;
+        lotteryType = ChouKaType.DaXiao;
         GameObjectEx.SetActiveEx(m_Ctrl.btnFanBei, false);
         GameObjectEx.SetActiveEx(m_Ctrl.btnDa, true);
         GameObjectEx.SetActiveEx(m_Ctrl.btnXiao, true);
@@ -783,7 +783,7 @@ public class UINewLotteryScreen : ScreenBase
             gaiCount = 0;
             GameObjectEx.SetActiveEx(m_Ctrl.imgZhe, true);
 
-            if (lotteryType == NewLotteryType.One)
+            if (lotteryType == ChouKaType.One)
             {
                 // SetAsFirstSibling draws the new miner behind its siblings while it rises.
                 KuangGongCtrl ctrl = GameObject.Instantiate(m_Ctrl.kuangGong, m_Ctrl.kuangGong.transform.parent);
@@ -792,7 +792,7 @@ public class UINewLotteryScreen : ScreenBase
                 gongCtrls.Add(ctrl);
                 OnChuKuangGong(ctrl, 0);
             }
-            else if (lotteryType == NewLotteryType.Five)
+            else if (lotteryType == ChouKaType.Five)
             {
                 if (corouShowKuangGong != null)
                 {
@@ -863,7 +863,7 @@ public class UINewLotteryScreen : ScreenBase
 
     private void OnChuKuangGongComplete(KuangGongCtrl gongCtrl, int num)
     {
-        if (lotteryType == NewLotteryType.One)
+        if (lotteryType == ChouKaType.One)
         {
             walk1Sound = SingletonMono<GameMusicMgr>.Instance.PlayUISound(SingletonTemplate<UIAtlasManager>.Instance.LoadUIAudioClipFromAbAssetBundle(SingletonTemplate<UIAtlasManager>.Instance.GetABName("uispr_choujiang")
                 , "cjj_waik1"), true);
@@ -876,7 +876,7 @@ public class UINewLotteryScreen : ScreenBase
 
             corouMove = ctrl.StartCoroutine(OnkuangGongMove());
         }
-        else if (lotteryType == NewLotteryType.Five)
+        else if (lotteryType == ChouKaType.Five)
         {
             // Once risen, a five-draw miner moves to the end of the sibling list so it draws in
             // front.
@@ -903,7 +903,7 @@ public class UINewLotteryScreen : ScreenBase
     #region 矿工动画
     IEnumerator OnkuangGongMove()
     {
-        if (lotteryType == NewLotteryType.One)
+        if (lotteryType == ChouKaType.One)
         {
             // Integer Range(2, 5) gives 2, 3 or 4 random visits before the miner checks for the
             // result.
@@ -977,7 +977,7 @@ public class UINewLotteryScreen : ScreenBase
                 , "cjj_put"), false);
             gongCtrls[0].OnKuangGongJuQi();
         }
-        else if (lotteryType == NewLotteryType.Five)
+        else if (lotteryType == ChouKaType.Five)
         {
             Debug.Log("都出来了");
 
@@ -1185,11 +1185,11 @@ public class UINewLotteryScreen : ScreenBase
 
     private void OnMoveKGEnd()
     {
-        if (lotteryType == NewLotteryType.One)
+        if (lotteryType == ChouKaType.One)
         {
             canMove = true;
         }
-        else if (lotteryType == NewLotteryType.Five)
+        else if (lotteryType == ChouKaType.Five)
         {
             canMove = true;
             KuangGongCount++;
@@ -1272,7 +1272,7 @@ public class UINewLotteryScreen : ScreenBase
     {
         Debug.Log("举起完成");
 
-        if (lotteryType == NewLotteryType.One)
+        if (lotteryType == ChouKaType.One)
         {
             walk1Sound = SingletonMono<GameMusicMgr>.Instance.PlayUISound(SingletonTemplate<UIAtlasManager>.Instance.LoadUIAudioClipFromAbAssetBundle(SingletonTemplate<UIAtlasManager>.Instance.GetABName("uispr_choujiang")
                 , "cjj_waik1"), true);
@@ -1287,7 +1287,7 @@ public class UINewLotteryScreen : ScreenBase
             });
             sequences.Add(sequence);
         }
-        else if (lotteryType == NewLotteryType.Five)
+        else if (lotteryType == ChouKaType.Five)
         {
             // Waits until every miner carrying a reward has finished lifting, then walks all five
             // to the reward slots together.
@@ -1318,14 +1318,14 @@ public class UINewLotteryScreen : ScreenBase
     { 
         Debug.Log("开始丢");
 
-        if (lotteryType == NewLotteryType.One)
+        if (lotteryType == ChouKaType.One)
         {
             SingletonMono<GameMusicMgr>.Instance.StopUISound(walk1Sound);
             SingletonMono<GameMusicMgr>.Instance.PlayUISound(SingletonTemplate<UIAtlasManager>.Instance.LoadUIAudioClipFromAbAssetBundle(SingletonTemplate<UIAtlasManager>.Instance.GetABName("uispr_choujiang")
                 , "cjj_push0"), false);
             kuang.OnKuangGongDiu();
         }
-        else if (lotteryType == NewLotteryType.Five)
+        else if (lotteryType == ChouKaType.Five)
         {
             SingletonMono<GameMusicMgr>.Instance.StopUISound(walk1Sound);
             
@@ -1341,7 +1341,7 @@ public class UINewLotteryScreen : ScreenBase
 
     private void OnDiuKGEnd()
     {
-        if (lotteryType == NewLotteryType.One)
+        if (lotteryType == ChouKaType.One)
         {
             ShowGifts();
 
@@ -1352,7 +1352,7 @@ public class UINewLotteryScreen : ScreenBase
 
             SetBigSmall();
         }
-        else if (lotteryType == NewLotteryType.Five)
+        else if (lotteryType == ChouKaType.Five)
         {
             // Gifts appear only after imgs.Count miners have dropped their items.
             KuangGongCount++;
