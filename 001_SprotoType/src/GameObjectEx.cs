@@ -41,6 +41,13 @@ public static class GameObjectEx
             go.gameObject.SetActive(b);
         }
     }
+    public static void SetActiveEx(this GameObject go, bool b)
+    {
+        if (go != null)
+        {
+            go.SetActive(b);
+        }
+    }
 
     //判断是否显示状态
     public static bool GetActiveEx(this Component go)
