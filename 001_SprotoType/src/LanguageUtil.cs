@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using UnityEngine;
 
-public class LanguageUtil
+public static class LanguageUtil
 {
     public static string GetLanguageMsgByIDType(long _languageId,int lantyp)
     {
@@ -101,7 +101,7 @@ public class LanguageUtil
      /// <summary>
      /// Same lookup as GetLanguageMsgByIDType, but always uses the stored language setting.
      /// </summary>
-     public static string GetLanguageMsgByID(long _languageId)
+     public static string GetLanguageMsgByID(this long _languageId)
     {
         if(Common.m_Configs==null)return string.Format("Common.m_Configs is not init");
         var language = LocalStore.GetStringValue(LocalName.Language);
@@ -175,7 +175,7 @@ public class LanguageUtil
     /// Fills placeholders in the looked-up text, e.g. "{0} gold" with 5 gives "5 gold". A call with
     /// only an ID binds to the overload above.
     /// </summary>
-    public static string GetLanguageMsgByID(long _languageId, params object[] objs)
+    public static string GetLanguageMsgByID(this long _languageId, params object[] objs)
     {
         return string.Format(GetLanguageMsgByID(_languageId), objs);
     }
