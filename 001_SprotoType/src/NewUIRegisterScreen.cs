@@ -76,7 +76,7 @@ public class NewUIRegisterScreen : ScreenBase
             return;
         }
 
-        if (m_Ctrl.mInpuCode.text.Length <= 0 || !m_Ctrl.mInpuCode.text.IsNumeric() || int.Parse(m_Ctrl.mInpuCode.text) != int.Parse(m_Code))
+        if (m_Ctrl.mInpuCode.text.Length <= 0 || !StringUtil.IsNumeric(m_Ctrl.mInpuCode.text) || int.Parse(m_Ctrl.mInpuCode.text) != int.Parse(m_Code))
         {
             UITool.ShowRollTipMsgBox(LanguageUtil.GetLanguageMsgByID(32620L), true);
             return;

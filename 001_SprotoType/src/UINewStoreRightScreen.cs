@@ -162,7 +162,7 @@ public class UINewStoreRightScreen : SubScreenBase
         }
         // Compares the displayed texts parsed back to numbers, so both fields must hold plain
         // numbers as written by UpdateScreen and the quantity handlers.
-        if (m_Ctrl.txtHasDiamond.text.ToNumeric() >= m_Ctrl.txtCost.text.ToNumeric())
+        if (StringUtil.ToNumeric(m_Ctrl.txtHasDiamond.text) >= StringUtil.ToNumeric(m_Ctrl.txtCost.text))
         {
             string tip=LanguageUtil.GetLanguageMsgByID(70314, StringUtil.CurrecyToString(currecyType, (buyCount * shop.priceDefaultInit).ToString(), 24));
             GameUIManager.Instance.OpenUI<UIConfirmMsgBoxScreen>(new UIConfirmMsgBoxScreenParam(tip, OnBugResult));

@@ -318,7 +318,7 @@ public class UINiuNiuPlayerScreen : SubScreenBase
             
             // With four tens, realNum[0] is the one card below 10 and is the point value. Example:
             // 3,10,11,12,13 gives 3.
-            var numStr = realNum[0].NumberToChinese();
+            var numStr = StringUtil.NumberToChinese(realNum[0]);
             m_Ctrl.txtNiu.text = "牛" + numStr;
 
             return realNum[0];
@@ -336,7 +336,7 @@ public class UINiuNiuPlayerScreen : SubScreenBase
             }
             else
             {
-                var numStr = num.NumberToChinese();
+                var numStr = StringUtil.NumberToChinese(num);
                 m_Ctrl.txtNiu.text = "牛" + numStr;
                 return num;
             }
@@ -360,7 +360,7 @@ public class UINiuNiuPlayerScreen : SubScreenBase
                         }
                         else
                         {
-                            var numStr = num.NumberToChinese();
+                            var numStr = StringUtil.NumberToChinese(num);
                             m_Ctrl.txtNiu.text = "牛" + numStr;
                             return num;
                         }
@@ -385,7 +385,7 @@ public class UINiuNiuPlayerScreen : SubScreenBase
 
                         else
                         {
-                            var numStr = res.NumberToChinese();
+                            var numStr = StringUtil.NumberToChinese(res);
                             m_Ctrl.txtNiu.text = "牛" + numStr;
                             return res;
                         }
@@ -419,7 +419,7 @@ public class UINiuNiuPlayerScreen : SubScreenBase
                                 }
                                 else
                                 {
-                                    var numStr = num.NumberToChinese();
+                                    var numStr = StringUtil.NumberToChinese(num);
                                     m_Ctrl.txtNiu.text = "牛" + numStr;
                                     return num;
                                 }

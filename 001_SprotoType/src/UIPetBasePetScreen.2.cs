@@ -102,7 +102,7 @@ public class UIPetBasePetScreen : SubScreenBase
                 var name = Pet.name;
                 if (string.IsNullOrEmpty(name))
                 {
-                    name = Pet.petId.GetPetNameById();
+                    name = StringUtil.GetPetNameById(Pet.petId);
                 }
 
                 // The text gets the display name, the number that is also sent with the request,
@@ -144,7 +144,7 @@ public class UIPetBasePetScreen : SubScreenBase
                 var name = Pet.name;
                 if (string.IsNullOrEmpty(name))
                 {
-                    name = Pet.petId.GetPetNameById();
+                    name = StringUtil.GetPetNameById(Pet.petId);
                 }
 
                 var setText = string.Format(31562L.GetLanguageMsgByID(), name, 131, Common.m_Configs.GetConfig().petLevelUpFeed[0]);
@@ -178,7 +178,7 @@ public class UIPetBasePetScreen : SubScreenBase
                 var name = Pet.name;
                 if (string.IsNullOrEmpty(name))
                 {
-                    name = Pet.petId.GetPetNameById();
+                    name = StringUtil.GetPetNameById(Pet.petId);
                 }
 
                 var setText = string.Format(31562L.GetLanguageMsgByID(), name, 140, Common.m_Configs.GetConfig().petLevelUpFeed[1]);
@@ -538,7 +538,7 @@ public class UIPetBasePetScreen : SubScreenBase
             else
             {
                 //取本来名字
-                m_Ctrl._name.text = pet.petId.GetPetNameById();
+                m_Ctrl._name.text = StringUtil.GetPetNameById(pet.petId);
             }
 
             // The melt button appears only with fullArgOpen, a found config, quality 0 and fewer
