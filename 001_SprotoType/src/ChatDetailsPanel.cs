@@ -123,10 +123,10 @@ public class ChatDetailsPanelScreen : ScreenBase
         InitScreen();
         SwicthMode(m_Param.chatMode);
 
-        RegisterFEvent(EventManager.OnGetChatMsg.Register<ChatMsgInfo>(OnGetChatMsg));
-        RegisterFEvent(EventManager.OnGetChatRecyle.Register<int>(OnGetChatRecyle));
-        RegisterFEvent(EventManager.OnClickChatInputItem.Register<EUIChatInputMode, string, string>(OnClickChatInputItem));
-        RegisterFEvent(EventManager.OnSendVoice.Register<VoiceInfo>(OnSendVoice));
+        RegisterFEvent(EventManager.OnGetChatMsg.Register(OnGetChatMsg));
+        RegisterFEvent(EventManager.OnGetChatRecyle.Register(OnGetChatRecyle));
+        RegisterFEvent(EventManager.OnClickChatInputItem.Register(OnClickChatInputItem));
+        RegisterFEvent(EventManager.OnSendVoice.Register(OnSendVoice));
 
     }
     /// <summary>

@@ -121,8 +121,8 @@ public class ChatPanelScreen : ScreenBase
     /// </summary>
     private void FEvent()
     {
-        RegisterFEvent(EventManager.OnGetChatMsg.Register<ChatMsgInfo>(OnGetChatMsg));
-        RegisterFEvent(EventManager.OnGetChatRecyle.Register<int>(OnGetChatRecyle));
+        RegisterFEvent(EventManager.OnGetChatMsg.Register(OnGetChatMsg));
+        RegisterFEvent(EventManager.OnGetChatRecyle.Register(OnGetChatRecyle));
     }
 
     /// <summary>

@@ -61,11 +61,11 @@ public class UICreateRoleScreen : ScreenBase
 
         InitButtonEvent();
 
-        RegisterFEvent(EventManager.OnSelectCreateRoleHead.Register<UICreateRoleHeadScreen>(OnSelectCreateRoleHead));
-        RegisterFEvent(EventManager.OnAddEleAttr.Register<UIRoleAttrScreen, EAttrProgressType>(OnAddEleAttr));
-        RegisterFEvent(EventManager.OnSubEleAttr.Register<UIRoleAttrScreen, EAttrProgressType>(OnSubEleAttr));
-        RegisterFEvent(EventManager.OnAddBaseAttr.Register<UIRoleBaseAttrScreen, EBaseAttrType>(OnAddBaseAttr));
-        RegisterFEvent(EventManager.OnSubBaseAttr.Register<UIRoleBaseAttrScreen, EBaseAttrType>(OnSubBaseAttr));
+        RegisterFEvent(EventManager.OnSelectCreateRoleHead.Register(OnSelectCreateRoleHead));
+        RegisterFEvent(EventManager.OnAddEleAttr.Register(OnAddEleAttr));
+        RegisterFEvent(EventManager.OnSubEleAttr.Register(OnSubEleAttr));
+        RegisterFEvent(EventManager.OnAddBaseAttr.Register(OnAddBaseAttr));
+        RegisterFEvent(EventManager.OnSubBaseAttr.Register(OnSubBaseAttr));
     }
     private void OnHuanPi()
     {

@@ -102,7 +102,7 @@ public class UIFamlyBadgeScreen : ScreenBase
 
 		// RegisterFEvent ties this handler to the screen. The sproto handler below is not, so
 		// OnClose must remove it by hand.
-		RegisterFEvent(EventManager.OnSelectColor.Register<Color>(OnSelectColor));
+		RegisterFEvent(EventManager.OnSelectColor.Register(OnSelectColor));
 
 		EventManager.RegSprotoEvent<NewGuild_NewGuildChangeDiyIcon.response>(OnNewGuildChangeDiyIcon);
 

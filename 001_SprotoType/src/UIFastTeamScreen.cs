@@ -60,8 +60,8 @@ public class UIFastTeamScreen : ScreenBase
     {
         base.OnInit();
         RegisterScreenClose(m_Ctrl.btnClose);
-        RegisterFEvent(EventManager.OnFastTeamSelectItem.Register<FastTeamItemScreen, bool>(OnFastTeamSelectItem));
-        RegisterFEvent(EventManager.OnFastTeamCancelSelectItem.Register<FastTeamItemScreen, bool>(OnFastTeamCancelSelectItem));
+        RegisterFEvent(EventManager.OnFastTeamSelectItem.Register(OnFastTeamSelectItem));
+        RegisterFEvent(EventManager.OnFastTeamCancelSelectItem.Register(OnFastTeamCancelSelectItem));
         m_Ctrl.btnCreate.onClick.AddListener(OnClickCreate);
 
         // The handler is registered and the layouts are wired before the request goes out, so the

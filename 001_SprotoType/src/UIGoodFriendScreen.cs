@@ -40,7 +40,7 @@ public class UIGoodFriendScreen : ScreenBase
 
         // The bool is the toggle state. Turning a friend off sends null, which brings back the
         // placeholder.
-        RegisterFEvent(EventManager.OnSelectGoodFriend.Register<Friend_GetFriendList.response.friendInfo, bool>(OnSelectGoodFriend));
+        RegisterFEvent(EventManager.OnSelectGoodFriend.Register(OnSelectGoodFriend));
     }
     void OnClickBlackList()
     {

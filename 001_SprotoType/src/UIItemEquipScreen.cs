@@ -126,8 +126,8 @@ public class UIItemEquipScreen : ScreenBase
         m_Param = param as UIItemDetailsParam;
 
         // These two handlers are tied to the screen through RegisterFEvent.
-        RegisterFEvent(EventManager.OnClickGem.Register<UIItemEquipGemScreen, bool, int>(OnClickGem));
-        RegisterFEvent(EventManager.OnSelectGem.Register<long, long, ItemInfo>(OnSelectItem));
+        RegisterFEvent(EventManager.OnClickGem.Register(OnClickGem));
+        RegisterFEvent(EventManager.OnSelectGem.Register(OnSelectItem));
         // This listener is added directly, so OnClose has to remove it. If it stayed attached, a
         // closed screen would still react to gem refreshes.
         EventManager.OnRefreshItemGem.AddEventListener(OnInslayGem);

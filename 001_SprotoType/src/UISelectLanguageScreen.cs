@@ -53,7 +53,7 @@ public class UISelectLanguageScreen : ScreenBase
         m_Ctrl.reuseLayout.cellCount = lanList.Length;
         // Each item broadcasts its code when its toggle turns on; selectLan keeps the last one
         // received.
-        RegisterFEvent(EventManager.OnSelectLanguage.Register<string>(OnSelectLanguage));
+        RegisterFEvent(EventManager.OnSelectLanguage.Register(OnSelectLanguage));
         m_Ctrl.btn.onClick.AddListener(OnClick);
     }
 

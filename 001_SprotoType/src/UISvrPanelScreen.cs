@@ -91,7 +91,7 @@ public class UISvrPanelScreen : ScreenBase
 
         m_Ctrl.mBtnClose.onClick.AddListener(OnClickClose);
        
-        RegisterFEvent(EventManager.OnDeleteRole.Register<long>(OnDeleteRole));
+        RegisterFEvent(EventManager.OnDeleteRole.Register(OnDeleteRole));
         EventManager.OnCreateRoleSuccess.AddEventListener(OnCreateRoleSuccess);
 
         m_Ctrl.mRoleInfoList.cellScreenBase = typeof(RoleInfoItemScreen);

@@ -69,7 +69,7 @@ public class UITeamInvitaScreen : ScreenBase
     private void InitEvent()
     {
         EventManager.RegSprotoEvent<Friend_GetFriendList.response>(GetFriendList);
-        RegisterFEvent(EventManager.OnSelectItem.Register<long, long>(OnSelectItem));
+        RegisterFEvent(EventManager.OnSelectItem.Register(OnSelectItem));
         // Friend mode only sends a request. The list arrives later in GetFriendList, so the
         // placeholder shows until then.
         SetMode(ETeamInvitaMode.Friend);
