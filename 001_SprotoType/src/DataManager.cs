@@ -2869,7 +2869,7 @@ public class DataManager : SingletonTemplate<DataManager> {
         SprotoType.RoleAttr roleAttr = Role.Instance.roleAttr;
         // This sums the unspent potential points and the four base attributes. For example, 5 + 10
         // + 10 + 10 + 10 = 45 passes for point 45. It reads Role.Instance, not a rid.
-        int addPoint = roleAttr.potentialPoint + roleAttr.vitality + roleAttr.speed + roleAttr.strength + roleAttr.stamina;
+        long addPoint = roleAttr.potentialPoint + roleAttr.vitality + roleAttr.speed + roleAttr.strength + roleAttr.stamina;
         return addPoint >= point;
     }
 

@@ -175,7 +175,7 @@ public class GameUIManager : SingletonMono<GameUIManager>
     /// <summary>
     /// 加载预设中的界面
     /// </summary>
-    public void OpenUI<UI>(string prefab, ScreenParameter parameter = null, bool isAsycLoad = true) where UI : ScreenBase
+    public void OpenUI<UI>(string prefab, ScreenParameter parameter, bool isAsycLoad = true) where UI : ScreenBase
     {
         try
         {

@@ -161,7 +161,7 @@ public class Gaming : IState
     /// </summary>
     private void CheckSelectUIRole()
     {
-        Vector3 mPos = Mouse.IsLeftButtonUp(SingletonMono<CameraMgr>.Instance.UIRoleCamera, showRayLog: true);
+        Vector3 mPos = Mouse.IsLeftButtonUp(SingletonMono<CameraMgr>.Instance.UIRoleCamera);
         if (mPos == Vector3.zero) return;
 
         // A zero direction makes this a point test at the mouse position. Every collider there

@@ -75,7 +75,7 @@ public class LoginGame : IState
 
         mainLogic.m_MainRoleGo.SetParent(GameObjectMgr.RoleGoRoot.transform);
 
-        SingletonMono<GameMusicMgr>.Instance.PlayMapBGM(force: true);
+        SingletonMono<GameMusicMgr>.Instance.PlayMapBGM(true);
     }
 
     private void OnRoleLoginOk(long rid)

@@ -60,7 +60,7 @@ public class RoleInfoItemCtrl_melnorio : MonoBehaviour
 					{
 						List<long> rids = new List<long>();
 						rids.Add(itemCtrl.rid);
-						GameUIManager.Instance.OpenUI<UIOneKeyLoginScreen>(withBlack: true, screenParameter: new UIOneKeyLoginScreenParam(rids, true));
+						GameUIManager.Instance.OpenUI<UIOneKeyLoginScreen>(new UIOneKeyLoginScreenParam(rids, true));
 
 
 					}
@@ -98,7 +98,7 @@ public class RoleInfoItemCtrl_yh : MonoBehaviour
 					{
 						List<long> rids = new List<long>();
 						rids.Add(itemCtrl.rid);
-						GameUIManager.Instance.OpenUI<UIOneKeyLoginScreen>(withBlack: true, screenParameter: new UIOneKeyLoginScreenParam(rids, true));
+						GameUIManager.Instance.OpenUI<UIOneKeyLoginScreen>(new UIOneKeyLoginScreenParam(rids, true));
 					}
 				}
 				else

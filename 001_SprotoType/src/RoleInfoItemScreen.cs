@@ -50,7 +50,7 @@ public class RoleInfoItemScreen : SubScreenBase
 	/// b controls whether the slot can be used. When false, tips is shown and clicks do nothing. It
 	/// is copied to m_Ctrl for the MonoBehaviour handlers.
 	/// </summary>
-	public void UpdateItem(AreaList.ServreInfo servreInfo, AreaList.RoleInfo roleInfo,bool b)
+	public void UpdateItem(AreaList.ServreInfo servreInfo, AreaList.RoleInfo roleInfo = null, bool b = true)
 	{
         OkCreate = b;
         m_Ctrl.OkCreate = OkCreate;
@@ -105,7 +105,7 @@ public class RoleInfoItemScreen : SubScreenBase
                 {
                     List<long> rids = new List<long>();
                     rids.Add(m_RoleInfo.m_rid);
-                    GameUIManager.Instance.OpenUI<UIOneKeyLoginScreen>(withBlack: true, screenParameter: new UIOneKeyLoginScreenParam(rids, true));
+                    GameUIManager.Instance.OpenUI<UIOneKeyLoginScreen>(new UIOneKeyLoginScreenParam(rids, true));
                 }
             }
             else
@@ -141,6 +141,6 @@ public class RoleInfoItemScreen : SubScreenBase
                     }
                 }
 			}, true);
-		GameUIManager.Instance.OpenUI<UIConfirmMsgNewBoxScreen>(screenParameter: screenParameter);
+		GameUIManager.Instance.OpenUI<UIConfirmMsgNewBoxScreen>(screenParameter);
 	}
 }

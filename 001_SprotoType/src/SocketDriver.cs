@@ -158,7 +158,7 @@ public class SocketDriver
         {
             this.connectState = E_ConnectState.DisconnectGame;
             //notify to mainthread us disconnectGame
-            EventManager.OnNetException.BroadcastMessage(this.connectState);
+            EventManager.OnNetException.BroadcastMessage(this.connectState, "");
         }
     }
 
@@ -310,7 +310,7 @@ public class SocketDriver
         if (s_DisConnectCount > MaxConnectCount)
         {
             m_ConnectState = E_ConnectState.ReConnectAutoFail;
-            EventManager.OnNetException.BroadcastMessage(m_ConnectState);
+            EventManager.OnNetException.BroadcastMessage(m_ConnectState, "");
             return;
         }
 

@@ -44,7 +44,7 @@ public class LoginOut : IState
     public void LoginOutHandler(bool isLoginOutAll)
     {
         // The loading screen opens without closing the screens already shown.
-        SingletonMono<GameUIManager>.Instance.OpenUI<UILoadingScreen>(new UILoadingScreenParam(LanguageUtil.GetLanguageMsgByID(71066)), needCloseOtherScreen: false);
+        SingletonMono<GameUIManager>.Instance.OpenUI<UILoadingScreen>(new UILoadingScreenParam(LanguageUtil.GetLanguageMsgByID(71066)));
         LoginOutAll();
     }
 

@@ -21,7 +21,7 @@ public class UIOneKeyLoginScreenParam : ScreenParameter
     public List<long> ridList;
     public bool isLogin = false;
 
-    public UIOneKeyLoginScreenParam(List<long> list, bool _isLogin)
+    public UIOneKeyLoginScreenParam(List<long> list, bool _isLogin = false)
     {
         ridList = list;
         this.isLogin = _isLogin;
