@@ -3537,7 +3537,7 @@ public class ClientSendProtocolMsg
     /// </summary>
     public static void SendFastBattlePetSettingChange(bool? firstPetCmdFlg = null, long firstPetCmd = 0,
         string skillID = null, string skillLevel = null,
-        long firstPetCmdArgTargetRule = -1, long rid = 0, string firstPetCmdArgTarget = null)
+        long firstPetCmdArgTargetRule = -1, long roleId = 0, string firstPetCmdArgTarget = null)
     {
         // Same pattern for the pet. firstPetCmd must be above 0 to be sent, and the target rule is
         // skipped only at -1.
@@ -3548,7 +3548,7 @@ public class ClientSendProtocolMsg
         if (!string.IsNullOrEmpty(skillLevel)) req.firstPetCmdArgEx = skillLevel;
         if (!string.IsNullOrEmpty(firstPetCmdArgTarget)) req.firstPetCmdArgTarget = firstPetCmdArgTarget;
         if (firstPetCmdArgTargetRule != -1) req.firstPetCmdArgTargetRule = firstPetCmdArgTargetRule;
-        SendProtocolMsg<Protocol.WaiGua_FastBattleSettingChange>(req, true, null, false, rid);
+        SendProtocolMsg<Protocol.WaiGua_FastBattleSettingChange>(req, true, null, false, roleId);
     }
 
     public static void SendFastBattleRoleSettingHpChange(bool? hpRoleCmdFlg = null, string hpRoleCmdArg = null,

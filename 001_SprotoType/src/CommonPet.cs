@@ -44,7 +44,7 @@ public class CommonPetScreen : SubScreenBase
     /// Controls are resolved in the constructor rather than in OnInit, so the visibility flags take
     /// effect before Init.
     /// </summary>
-    public CommonPetScreen(UISubCtrlBase _ctrl, ScreenParameter parameter) : base(_ctrl, parameter)
+    public CommonPetScreen(UISubCtrlBase _ctrl, ScreenParameter parameter = null) : base(_ctrl, parameter)
     {
         m_Ctrl = ctrl as CommonPetCtrl;
         m_Param = param as CommonPetScreenParameter;

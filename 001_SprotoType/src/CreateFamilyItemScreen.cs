@@ -11,7 +11,7 @@ public class CreateFamilyItemScreen : SubScreenBase
 {
     private CreateFamilyItemCtrl m_Ctrl;
 
-    public CreateFamilyItemScreen(UISubCtrlBase _ctrl, ScreenParameter parameter) : base(_ctrl, parameter)
+    public CreateFamilyItemScreen(UISubCtrlBase _ctrl, ScreenParameter parameter = null) : base(_ctrl, parameter)
     {
 
     }

@@ -32,13 +32,13 @@ public static class GameObjectEx
     /// 设置GameObject显示隐藏
     /// </summary>
     /// <param name="go">GameObject</param>
-    /// <param name="b">true/false</param>
-    public static void SetActiveEx(this Component go, bool b)
+    /// <param name="isActive">true/false</param>
+    public static void SetActiveEx(this Component go, bool isActive)
     {
         // Unity's overloaded == also skips components whose object was destroyed.
         if (go != null)
         {
-            go.gameObject.SetActive(b);
+            go.gameObject.SetActive(isActive);
         }
     }
 

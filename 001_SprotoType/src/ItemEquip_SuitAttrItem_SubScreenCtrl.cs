@@ -9,7 +9,7 @@ public class UIItemEquipSuitAttrItemCtrl : UISubCtrlBase
 public class UIItemEquipSuitAttrItemScreen : SubScreenBase
 {
     private UIItemEquipSuitAttrItemCtrl m_Ctrl;
-    public UIItemEquipSuitAttrItemScreen(UISubCtrlBase _ctrl, ScreenParameter parameter) : base(_ctrl, parameter)
+    public UIItemEquipSuitAttrItemScreen(UISubCtrlBase _ctrl, ScreenParameter parameter = null) : base(_ctrl, parameter)
     {
         m_Ctrl = ctrl as UIItemEquipSuitAttrItemCtrl;
     }

@@ -36,7 +36,7 @@ public abstract class SubScreenBase
     public UISubCtrlBase ctrl { get; protected set; }
 
     protected ScreenBase agy;
-    public SubScreenBase(UISubCtrlBase _ctrl, ScreenParameter parameter)
+    public SubScreenBase(UISubCtrlBase _ctrl, ScreenParameter parameter = null)
     {
         param = parameter;
         ctrl = _ctrl;

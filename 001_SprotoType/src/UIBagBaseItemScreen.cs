@@ -199,7 +199,7 @@ public class UIBagBaseItemScreen : SubScreenBase
 	/// Called on every reuse of the cell. It clears the delete mark and rebuilds the item view. b
 	/// is true for bag cells.
 	/// </summary>
-	public void UpdateItem(long _itemId, int _itemPos, long _itemIndex, bool _isLock, ItemInfo _itemInfo, Role _role, bool b)
+	public void UpdateItem(long _itemId, int _itemPos, long _itemIndex, bool _isLock, ItemInfo _itemInfo, Role _role, bool b = false)
 	{
 		isBag = b;
 		itemPos = _itemPos;

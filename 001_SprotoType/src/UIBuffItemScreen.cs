@@ -10,7 +10,7 @@ public class UIBuffItemScreen : SubScreenBase
 {
     UIBuffItemCtrl m_Ctrl;
     SprotoType.newRolebuffs buffInfo;
-    public UIBuffItemScreen(UISubCtrlBase _ctrl, ScreenParameter parameter) : base(_ctrl, parameter)
+    public UIBuffItemScreen(UISubCtrlBase _ctrl, ScreenParameter parameter = null) : base(_ctrl, parameter)
     {
     }
 

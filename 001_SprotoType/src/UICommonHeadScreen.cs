@@ -57,7 +57,7 @@ public class UICommonHeadScreen : SubScreenBase
     private UICommonHeadScreenParam m_Param;
     private Vector3 pos;
     private SprotoType.RoleAttr roleAttr;
-    public UICommonHeadScreen(UISubCtrlBase _ctrl, ScreenParameter parameter) : base(_ctrl, parameter)
+    public UICommonHeadScreen(UISubCtrlBase _ctrl, ScreenParameter parameter = null) : base(_ctrl, parameter)
     {
     }
     

@@ -31,7 +31,7 @@ public class UICommonItemScreen : SubScreenBase
 	/// role is only set when a parameter is passed; a parameter without a role falls back to the
 	/// local Singleton&lt;Role&gt; instance.
 	/// </summary>
-	public UICommonItemScreen(UISubCtrlBase _ctrl, ScreenParameter parameter) : base(_ctrl, parameter)
+	public UICommonItemScreen(UISubCtrlBase _ctrl, ScreenParameter parameter = null) : base(_ctrl, parameter)
 	{
 		m_Ctrl = ctrl as UICommonItemCtrl;
 		m_Param = param as UICommonItemScreenParameter;
@@ -160,7 +160,7 @@ public class UICommonItemScreen : SubScreenBase
 		}
 	}
 
-	public void UpdateItemById(long id, int num, long index = -1L)
+	public void UpdateItemById(long id, int num = 0, long index = -1L)
 	{
 		UpdateItemByItemDefine(Common.m_Configs.GetItemByID(id), num, index);
 	}
@@ -196,7 +196,7 @@ public class UICommonItemScreen : SubScreenBase
 	/// none leaves the icon and name as they were, but the number is still written. The number is
 	/// formatted with NumberIndentation here, while UpdateItem uses plain ToString.
 	/// </summary>
-	public void UpdateItemByType(Data.activityrequirecurrencyEnumA currencyType, int num)
+	public void UpdateItemByType(Data.activityrequirecurrencyEnumA currencyType, int num = 0)
 	{
 		switch (currencyType)
 		{
@@ -292,7 +292,7 @@ public class UICommonItemScreen : SubScreenBase
 	/// A null definition is ignored and the previous state kept. itemType is derived after the
 	/// visuals are updated.
 	/// </summary>
-	public void UpdateItemByItemDefine(Data.ItemDefine itemDefine, int num, long _itemIndex = -1L, bool size = true)
+	public void UpdateItemByItemDefine(Data.ItemDefine itemDefine, int num = 0, long _itemIndex = -1L, bool size = true)
 	{
 		if (itemDefine != null)
 		{
@@ -307,7 +307,7 @@ public class UICommonItemScreen : SubScreenBase
 	/// <summary>
 	/// The icon is hidden when the sprite is null. Name and number are always overwritten.
 	/// </summary>
-	public void UpdateItem(Sprite sprite, int num, string name)
+	public void UpdateItem(Sprite sprite, int num = 0, string name = null)
 	{
 		m_Ctrl.imgIcon.SetActiveEx(sprite != null);
 		m_Ctrl.imgIcon.sprite = sprite;

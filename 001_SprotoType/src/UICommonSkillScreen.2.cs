@@ -24,7 +24,7 @@ public class UICommonSkillScreen : SubScreenBase
     long skillId;
     long rid;
 
-    public UICommonSkillScreen(UISubCtrlBase _ctrl, ScreenParameter parameter) : base(_ctrl, parameter)
+    public UICommonSkillScreen(UISubCtrlBase _ctrl, ScreenParameter parameter = null) : base(_ctrl, parameter)
     {
     }
 

@@ -13,7 +13,7 @@ public class UIItemEquipAttrItemCtrl : UISubCtrlBase
 public class UIItemEquipAttrItemScreen : SubScreenBase
 {
     private UIItemEquipAttrItemCtrl m_Ctrl;
-    public UIItemEquipAttrItemScreen(UISubCtrlBase _ctrl, ScreenParameter parameter) : base(_ctrl, parameter)
+    public UIItemEquipAttrItemScreen(UISubCtrlBase _ctrl, ScreenParameter parameter = null) : base(_ctrl, parameter)
     {
         m_Ctrl = ctrl as UIItemEquipAttrItemCtrl;
     }

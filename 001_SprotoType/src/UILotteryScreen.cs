@@ -282,7 +282,7 @@ public class UILotteryScreen : ScreenBase
                 // buy request is sent.
                 if (SingletonTemplate<DataManager>.Instance.GetCurrency(ECurrecyType.Diamond, _num * shop.priceDefaultInit))
                 {
-                    ClientSendProtocolMsg.SendBuyShopMallItem(shop.ID, _num, goodsId: shop.goodsId);
+                    ClientSendProtocolMsg.SendBuyShopMallItem(shop.ID, _num, itemId: shop.goodsId);
                 }
                 else
                 {

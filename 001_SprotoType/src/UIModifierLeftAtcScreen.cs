@@ -96,7 +96,7 @@ public class UIModifierLeftAtcScreen : SubScreenBase
   void OnOut()
   {
     boolOut = !boolOut;
-    ClientSendProtocolMsg.SendFastBattleRoleSettingTPChange(boolAttr:boolOut, rid: role.roleAttr.rid);
+    ClientSendProtocolMsg.SendFastBattleRoleSettingTPChange(isAutoEscape: boolOut, rid: role.roleAttr.rid);
     m_Ctrl.imgOut.SetActiveEx(boolOut);
   }
 

@@ -76,36 +76,36 @@ public class UIModifierRightAtcAtcChongWuScreen : SubScreenBase
                     {
                         if (skill.skillId == 8000 && skill.skillLevel == 1)
                         {
-                            ClientSendProtocolMsg.SendFastBattlePetSettingChange(skillCmdFlg: btnShouci, skillCmdType: 1, roleId: role.roleAttr.rid);
+                            ClientSendProtocolMsg.SendFastBattlePetSettingChange(btnShouci, 1, roleId: role.roleAttr.rid);
                         }
                         else if (skill.skillId == 9000 && skill.skillLevel == 1)
                         {
-                            ClientSendProtocolMsg.SendFastBattlePetSettingChange(skillCmdFlg: btnShouci, skillCmdType: 2, roleId: role.roleAttr.rid);
+                            ClientSendProtocolMsg.SendFastBattlePetSettingChange(btnShouci, 2, roleId: role.roleAttr.rid);
                         }
                         else
                         {
-                            ClientSendProtocolMsg.SendFastBattlePetSettingChange(skillCmdFlg: btnShouci, skillCmdType: 3, skillCmdArg: skill.skillId.ToString(), skillCmdArgEx: skill.skillLevel.ToString(), roleId: role.roleAttr.rid);
+                            ClientSendProtocolMsg.SendFastBattlePetSettingChange(btnShouci, 3, skill.skillId.ToString(), skill.skillLevel.ToString(), roleId: role.roleAttr.rid);
                         }
                     }
                     else
                     {
                         if (dropDownPetShouci == 0)
                         {
-                            ClientSendProtocolMsg.SendFastBattlePetSettingChange(skillCmdFlg: btnShouci, skillCmdType: 1, roleId: role.roleAttr.rid);
+                            ClientSendProtocolMsg.SendFastBattlePetSettingChange(btnShouci, 1, roleId: role.roleAttr.rid);
                         }
                         else if (dropDownPetShouci == 1)
                         {
-                            ClientSendProtocolMsg.SendFastBattlePetSettingChange(skillCmdFlg: btnShouci, skillCmdType: 2, roleId: role.roleAttr.rid);
+                            ClientSendProtocolMsg.SendFastBattlePetSettingChange(btnShouci, 2, roleId: role.roleAttr.rid);
                         }
                         else if (dropDownPetShouci >= 2)
                         {
-                            ClientSendProtocolMsg.SendFastBattlePetSettingChange(skillCmdFlg: btnShouci, skillCmdType: 3, skillCmdArg: skill.skillId.ToString(), skillCmdArgEx: skill.skillLevel.ToString(), roleId: role.roleAttr.rid);
+                            ClientSendProtocolMsg.SendFastBattlePetSettingChange(btnShouci, 3, skill.skillId.ToString(), skill.skillLevel.ToString(), roleId: role.roleAttr.rid);
                         }
                     }
                 }
                 else
                 {
-                    ClientSendProtocolMsg.SendFastBattlePetSettingChange(skillCmdFlg: btnShouci, skillCmdType: 0, roleId: role.roleAttr.rid);
+                    ClientSendProtocolMsg.SendFastBattlePetSettingChange(btnShouci, 0, roleId: role.roleAttr.rid);
                 }
             }
         });
@@ -147,7 +147,7 @@ public class UIModifierRightAtcAtcChongWuScreen : SubScreenBase
                         long rid = role.roleAttr.rid;
                         // The later-round target rule goes through the role setting message, not
                         // the pet setting message used for the first-round target.
-                        ClientSendProtocolMsg.SendFastBattleRoleSettingChange(roleId: rid, petAutoCmdTargetRule: cmdArgTargetRule);
+                        ClientSendProtocolMsg.SendFastBattleRoleSettingChange(rid: rid, petCmdArgTargetRule: cmdArgTargetRule);
                     }));
             });
         }
@@ -711,30 +711,30 @@ public class UIModifierRightAtcAtcChongWuScreen : SubScreenBase
                         {
                             // The later-round choice goes through SendSwitchRoleMange with
                             // ChangePet, not the fast battle setting message.
-                            ClientSendProtocolMsg.SendSwitchRoleMange(role.roleAttr.rid, ClientSendProtocolMsg.ERoleAction.ChangePet, petAutoCmdType: 1);
+                            ClientSendProtocolMsg.SendSwitchRoleMange(role.roleAttr.rid, ClientSendProtocolMsg.ERoleAction.ChangePet, changeCmdType: 1);
                         }
                         else if (skill.skillId == 9000 && skill.skillLevel == 1)
                         {
-                            ClientSendProtocolMsg.SendSwitchRoleMange(role.roleAttr.rid, ClientSendProtocolMsg.ERoleAction.ChangePet, petAutoCmdType: 2);
+                            ClientSendProtocolMsg.SendSwitchRoleMange(role.roleAttr.rid, ClientSendProtocolMsg.ERoleAction.ChangePet, changeCmdType: 2);
                         }
                         else
                         {
-                            ClientSendProtocolMsg.SendSwitchRoleMange(role.roleAttr.rid, ClientSendProtocolMsg.ERoleAction.ChangePet, skill.skillId, skill.skillLevel, petAutoCmdType: 3);
+                            ClientSendProtocolMsg.SendSwitchRoleMange(role.roleAttr.rid, ClientSendProtocolMsg.ERoleAction.ChangePet, skill.skillId, skill.skillLevel, changeCmdType: 3);
                         }
                     }
                     else
                     {
                         if (index == 0)
                         {
-                            ClientSendProtocolMsg.SendSwitchRoleMange(role.roleAttr.rid, ClientSendProtocolMsg.ERoleAction.ChangePet, petAutoCmdType: 1);
+                            ClientSendProtocolMsg.SendSwitchRoleMange(role.roleAttr.rid, ClientSendProtocolMsg.ERoleAction.ChangePet, changeCmdType: 1);
                         }
                         else if (index == 1)
                         {
-                            ClientSendProtocolMsg.SendSwitchRoleMange(role.roleAttr.rid, ClientSendProtocolMsg.ERoleAction.ChangePet, petAutoCmdType: 2);
+                            ClientSendProtocolMsg.SendSwitchRoleMange(role.roleAttr.rid, ClientSendProtocolMsg.ERoleAction.ChangePet, changeCmdType: 2);
                         }
                         else if (index >= 2)
                         {
-                            ClientSendProtocolMsg.SendSwitchRoleMange(role.roleAttr.rid, ClientSendProtocolMsg.ERoleAction.ChangePet, skill.skillId, skill.skillLevel, petAutoCmdType: 3);
+                            ClientSendProtocolMsg.SendSwitchRoleMange(role.roleAttr.rid, ClientSendProtocolMsg.ERoleAction.ChangePet, skill.skillId, skill.skillLevel, changeCmdType: 3);
                         }
                     }
                 }

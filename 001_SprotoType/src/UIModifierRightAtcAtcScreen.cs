@@ -57,7 +57,7 @@ public class UIModifierRightAtcAtcScreen : SubScreenBase
         var role = parentScreen.role;
         if (role != null)
         {
-            ClientSendProtocolMsg.SendSwitchRoleGetInfo(roleId: role.roleAttr.rid);
+            ClientSendProtocolMsg.SendSwitchRoleGetInfo(false, role.roleAttr.rid);
         }
     }
 
@@ -66,7 +66,7 @@ public class UIModifierRightAtcAtcScreen : SubScreenBase
     /// </summary>
     private void OnWaiGuaRole(Role _role)
     {
-        ClientSendProtocolMsg.SendSwitchRoleGetInfo(roleId: _role.roleAttr.rid);
+        ClientSendProtocolMsg.SendSwitchRoleGetInfo(false, _role.roleAttr.rid);
     }
 
     protected override void OnDestroy()

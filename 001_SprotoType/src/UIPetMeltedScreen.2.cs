@@ -192,7 +192,7 @@ public class UIPetMeltedScreen : ScreenBase
 
                     // The roll request passes 1 as the third argument, and the pick request in
                     // OnClickMeltedItem passes 2.
-                    ClientSendProtocolMsg.SendNewPetReHeating(m_Param.petIndex, select, 1, times:1,role_rid:m_Param.role.roleAttr.rid);
+                    ClientSendProtocolMsg.SendNewPetReHeating(m_Param.petIndex, select, 1, 1, rid: m_Param.role.roleAttr.rid);
                 }
             }
         }), true);
@@ -202,7 +202,7 @@ public class UIPetMeltedScreen : ScreenBase
     /// </summary>
     private void OnClickMeltedItem(int index)
     {
-        ClientSendProtocolMsg.SendNewPetReHeating(m_Param.petIndex, selectIndex, 2, index, role_rid: m_Param.role.roleAttr.rid);
+        ClientSendProtocolMsg.SendNewPetReHeating(m_Param.petIndex, selectIndex, 2, index, rid: m_Param.role.roleAttr.rid);
         // The screen closes right after the pick is sent, so only one result can be chosen per
         // response.
         CloseSelf();
