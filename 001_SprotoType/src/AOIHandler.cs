@@ -1163,7 +1163,7 @@ public class AOIHandler : SingletonTemplate<AOIHandler>
                 {
                     // The position reset is applied after the refresh, so it acts on the freshly
                     // merged data.
-                    m_OtherRoleScriptMaps[_RoleId].resetInitPosFlg();
+                    m_OtherRoleScriptMaps[_RoleId].resetInitPosFlg(false);
                 }
                 opType = 1;
             }

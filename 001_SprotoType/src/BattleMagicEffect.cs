@@ -149,7 +149,7 @@ public class BattleMagicEffect : MonoBehaviour
             // Polls each frame until the frame description is available. Once m_overTime passes,
             // it gives up only if a callback exists: it resets, calls back, and hides. Without a
             // callback it keeps polling.
-            m_txtFlg = SingletonTemplate<RoleCharImageMgr>.Instance.GetTxtInfo(m_MagicEffectId);
+            m_txtFlg = SingletonTemplate<RoleCharImageMgr>.Instance.GetTxtInfo(m_MagicEffectId, true);
             if (!m_txtFlg)
             {
 

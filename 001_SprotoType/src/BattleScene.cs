@@ -125,7 +125,7 @@ public class BattleScene:SingletonTemplate<BattleScene> {
 
 		public int m_AfterEffect;
 
-		public BattleTarget m_BattleTarget = null;
+		public BattleTarget m_BattleTarget;
 		
 		public Battle_BattleCmdSeq.request.BattleSeqSkillInfo m_SkillInfo = null;
 

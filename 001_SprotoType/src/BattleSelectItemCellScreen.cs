@@ -59,7 +59,7 @@ public class BattleSelectItemCellScreen : SubScreenBase
         if (itemInfo!=null&&isCanUse)
         {
             UITool.OpenUIItemDetailsScreen(itemInfo.itemId, itemInfo, EUIItemMode.Look);
-            EventManager.OnSelectItem.BroadcastMessage(itemInfo.itemIndex);
+            EventManager.OnSelectItem.BroadcastMessage(itemInfo.itemIndex, -1L);
         }
 
     }

@@ -25,13 +25,13 @@ public class CommonNewDropDownScreenParam : ScreenParameter
     public XiaLaType xiaLaType;
     public string sign;
 
-    public CommonNewDropDownScreenParam(List<string> contents, int _showIndex, bool _down, XiaLaType _xiaLaType, string _sign = "")
+    public CommonNewDropDownScreenParam(List<string> contents, int _showIndex, bool _down, XiaLaType _xiaLaType, string sign = "")
     {
         itemContents = contents;
         showIndex = _showIndex;
         down = _down;
         xiaLaType = _xiaLaType;
-        sign = _sign;
+        this.sign = sign;
     }
 }
 

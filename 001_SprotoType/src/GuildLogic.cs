@@ -302,6 +302,7 @@ public class GuildLogic
         // Battle data is not stored here; it reaches the caller only through the returned arg.
         SprotoType.Guild_GetFamilyBattleList.response castResp = resp as SprotoType.Guild_GetFamilyBattleList.response;
         arg.familyBattleLists = castResp.familyBattleLists;
+        arg.videosMaxPage = (int)castResp.videosMaxPage;
         return arg;
     }
     public MessageRouteArg OnGetFamilyBattleInfoResponse(Sproto.SprotoTypeBase resp, long rid)

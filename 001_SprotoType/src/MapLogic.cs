@@ -742,7 +742,7 @@ public class MapLogic
     
     void UnloadCharAsset()
     {
-        SingletonTemplate<RoleCharImageMgr>.Instance.UnloadCharAsset();
+        SingletonTemplate<RoleCharImageMgr>.Instance.UnloadCharAsset(false);
     }
     /// <summary>
     /// x>0 表示右移

@@ -170,7 +170,7 @@ public class RoleAruaMgr : SingletonTemplate<RoleAruaMgr>
     /// </summary>
     /// <param name="roleGo"></param>
     /// <param name="AruaOrderMgr"></param>
-    public void ClearRoleNewArua(GameObject roleGo, AruaOrderMgr AruaOrderMgr, bool isFront)
+    public void ClearRoleNewArua(GameObject roleGo, AruaOrderMgr AruaOrderMgr, bool isFront = false)
     {
         if (isFront)
         {

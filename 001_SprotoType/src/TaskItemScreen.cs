@@ -80,7 +80,7 @@ public class TaskItemScreen : SubScreenBase
             }
             else
             {
-                SingletonMono<GameUIManager>.Instance.OpenUI<UIConfirmMsgBoxScreen>(new UIConfirmMsgBoxScreenParam(LanguageUtil.GetLanguageMsgByID(data.taskPrompt)));
+                SingletonMono<GameUIManager>.Instance.OpenUI<UIConfirmMsgBoxScreen>(new UIConfirmMsgBoxScreenParam(LanguageUtil.GetLanguageMsgByID(data.taskPrompt), null));
             }
             return;
         } 

@@ -537,7 +537,7 @@ public class UIActivityPetScreen : SubScreenBase
             Data.MonsterDefine monster = Common.m_Configs.GetMonsterByID(actDef.need[0].petId);
             if (monster != null)
             {
-                SingletonTemplate<UIRoleAgenter>.Instance.ShowUIRoleToRawImage("JiangLi", m_Ctrl.raw, monster.imageId);
+                SingletonTemplate<UIRoleAgenter>.Instance.ShowUIRoleToRawImage("JiangLi", m_Ctrl.raw, monster.imageId, 0);
                 GameObjectEx.SetActiveEx(m_Ctrl.raw, true);
             }
         }

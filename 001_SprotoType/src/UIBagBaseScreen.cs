@@ -230,7 +230,7 @@ public class UIBagBaseScreen : SubScreenBase
             // The chosen pet's index goes as the only extra parameter; the count is always 1.
             List<string> addMultipleParamList = new List<string> { petIndex.ToString()};
             ClientSendProtocolMsg.SendItemUse(itemIndex, 1, funcId, role.roleAttr.rid, addMultipleParamList);
-        },0,0, ShowPetType.bag, statusType: StatusType.noOperability, roleId: role.roleAttr.rid));
+        },0,0, ShowPetType.bag, _status: StatusType.noOperability, rid: role.roleAttr.rid));
     }
 
     private void OpenItemWinByType(long funcId, long itemId, long itemIndex, int itemNum, int type)
@@ -445,7 +445,7 @@ public class UIBagBaseScreen : SubScreenBase
             SingletonMono<GameUIManager>.Instance.OpenUI<UISelectPetMsgBoxScreen>(new UISelectPetMsgBoxScreenParam((petId, petIndex, b) =>
             {
                 SingletonMono<GameUIManager>.Instance.OpenUI<UIPropertyConvertScreen>(new UIPropertyConvertScreenParameter(petID, (int)petIndex,itemIndex,funcId, role), true);
-            }, petID, roleId: role.roleAttr.rid));
+            }, petID, rid: role.roleAttr.rid));
             return true;
         }
         else if (funcId == 1077)    //技能萃取

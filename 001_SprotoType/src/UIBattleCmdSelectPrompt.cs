@@ -117,7 +117,7 @@ public class UIBattleCmdSelectPromptScreen : ScreenBase
             long battleNo = BattleLogic.Instance.GetBattleNoByRid(m_Param.m_rid, RoleType.PET);
             List<SkillInfo> skillInfos = BattleScene.Instance.m_roleInfos[battleNo].roleAttr.skills;
             List<SkillLimitInfoEx> skillLimitInfos = BattleScene.Instance.m_roleInfos[battleNo].roleAttr.skillLimitInfo;
-            GameUIManager.mInstance.OpenUI<UIBattleSelectSkillScreen>(new UIBattleSelectSkillScreenParam(m_Param.roleType, skillInfos, skillLimitInfos, rid: m_Param.m_rid
+            GameUIManager.mInstance.OpenUI<UIBattleSelectSkillScreen>(new UIBattleSelectSkillScreenParam(m_Param.roleType, skillInfos, skillLimitInfos, _rid: m_Param.m_rid
             ));
         }
 

@@ -41,7 +41,7 @@ public class UIBillboardNewSkillScreen : SubScreenBase
         uiCommonSkillScreen.Init();
         if (skill != null && Pet != null)
         {
-            uiCommonSkillScreen.SetPet(level, Pet.petIndex, skill.ID, 0);
+            uiCommonSkillScreen.SetPet(level, Pet.petIndex, skill.ID, 0, false);
         }
 
         if (skill != null)

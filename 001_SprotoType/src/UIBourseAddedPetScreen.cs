@@ -104,7 +104,7 @@ public class UIBourseAddedPetScreen : SubScreenBase
         // OngetPetDepot or GetNewPetDepotInfo.
         if(openNewPetDepot)
         {
-            ClientSendProtocolMsg.SendGetNewPetDepotInfo(Singleton<Role>.Instance.curPetDepotPage);
+            ClientSendProtocolMsg.SendGetNewPetDepotInfo(Singleton<Role>.Instance.curPetDepotPage, false);
         }
         else
         {

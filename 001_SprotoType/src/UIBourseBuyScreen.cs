@@ -88,7 +88,7 @@ public class UIBourseBuyScreen : SubScreenBase
         m_Ctrl.reuseLayout.cellCount = ShopDef.Count;
         // Started after the cell count is set. The selected cell is passed to OnSelectCell, which
         // runs its onClick.
-        SingletonMono<CoroutineMgr>.Instance.StartCoroutine(EWorkType.Geming, m_Ctrl.reuseLayout.SelectCell());
+        SingletonMono<CoroutineMgr>.Instance.StartCoroutine(EWorkType.Geming, m_Ctrl.reuseLayout.SelectCell(0));
     }
 
     void OnSelectCell(SubScreenBase subScreen)

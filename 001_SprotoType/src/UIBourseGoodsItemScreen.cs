@@ -103,7 +103,7 @@ public class UIBourseGoodsItemScreen : SubScreenBase
                     goodName = SingletonTemplate<DataManager>.Instance.GetPetNameById(Info.goodId);
                 }
             }
-            string text = StringUtil.GetShopBoothLink(Info.sellerRid, Type, Info.uniqueIndex, goodName);
+            string text = StringUtil.GetShopBoothLink(Info.sellerRid, Type, Info.uniqueIndex, goodName, "");
 
             SingletonMono<GameUIManager>.Instance.OpenUI<UINegotiateScreen>(new UINegotiateScreenParameter(Info.sellerRid, text));
         });

@@ -167,7 +167,7 @@ public class UIBuLuoShuiJiRerunScreen : ScreenBase
             });
 
             m_Ctrl.reuseTime.cellCount = timesInfos.Count;
-            m_Ctrl.reuseTime.Rebuild(isCalculateCellSize: true);
+            m_Ctrl.reuseTime.Rebuild(true);
 
             // Selecting the first date requests its videos through OnSelectCell, OnClick and
             // SetTime.
@@ -193,7 +193,7 @@ public class UIBuLuoShuiJiRerunScreen : ScreenBase
                     maxPage = (int)Mathf.Ceil((float)response.allNum / 4);
 
                     m_Ctrl.reuseVideo.cellCount = videosInfos.Count;
-                    m_Ctrl.reuseVideo.Rebuild(isCalculateCellSize: true);
+                    m_Ctrl.reuseVideo.Rebuild(true);
 
                     ShowPage();
                 }

@@ -145,7 +145,7 @@ public class UIChatDetailsItemScreen : SubScreenBase
         }
         else
         {
-            m_Ctrl.parentScreen.CreateSubScreen<UICommonHeadScreen>(ctrl.imgHead, new UICommonHeadScreenParam(rid:0,sysid:10143,null));
+            m_Ctrl.parentScreen.CreateSubScreen<UICommonHeadScreen>(ctrl.imgHead, new UICommonHeadScreenParam(0, 10143, null));
             if (ctrl.txtLv != null)
             {
                 ctrl.txtLv.text = "999";

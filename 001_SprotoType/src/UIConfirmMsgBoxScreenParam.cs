@@ -37,7 +37,7 @@ public class UIConfirmMsgBoxScreenParam : ScreenParameter
 	/// The caller picks the style and close callback. Texts and button types stay at their
 	/// defaults.
 	/// </summary>
-	public UIConfirmMsgBoxScreenParam(string _content, UnityAction<EResult> cb, UnityAction _onClose, EBoxStyle _boxStyle, bool _isCanClose = true)
+	public UIConfirmMsgBoxScreenParam(string _content, UnityAction<EResult> cb, UnityAction _onClose, EBoxStyle _boxStyle = EBoxStyle.Yes, bool _isCanClose = true)
 	{
 		content = _content;
 		onResult = cb;

@@ -104,7 +104,7 @@ public class UIFamilyAffairsScreen : SubScreenBase
 	{
 		if (response.isOK)
 		{
-			SingletonMono<GameUIManager>.Instance.OpenUI<UIFamilyScreen>(new UIFamilyScreenParameter(true));
+			SingletonMono<GameUIManager>.Instance.OpenUI<UIFamilyScreen>(new UIFamilyScreenParameter(true, false));
 			SingletonMono<GameUIManager>.Instance.CloseUI<UIFamilyPanelScreen>();
 			string text = "";
 			text = ((role.roleAttr.manorPost == 1) ? LanguageUtil.GetLanguageMsgByID(71133L) : LanguageUtil.GetLanguageMsgByID(71134L));

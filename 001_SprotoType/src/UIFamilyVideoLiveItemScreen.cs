@@ -45,8 +45,7 @@ public class UIFamilyVideoLiveItemScreen : SubScreenBase
             videosInfo.leftRoleRideImage,
             1,
             3,
-            isLookAtCamera: true,
-            cameraScale: 1.3f
+            scale: 1.3f
             );
 
         SingletonTemplate<UIRoleAgenter>.Instance.HideUIRole(videosInfo.rightRoleGuildId + videosInfo.rightRoleName);
@@ -57,8 +56,7 @@ public class UIFamilyVideoLiveItemScreen : SubScreenBase
             videosInfo.rightRoleRideImage,
             1,
             3,
-            isLookAtCamera: true,
-            cameraScale: 1.3f);
+            scale: 1.3f);
 
         // The raw images are shown only after both portraits have been assigned.
         m_Ctrl.leftRaw.SetActiveEx(true);

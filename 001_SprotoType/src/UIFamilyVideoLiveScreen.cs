@@ -85,7 +85,7 @@ public class UIFamilyVideoLiveScreen : SubScreenBase
         // cellCount always equals guildInfos.Count, which keeps the indices in OnUpdateTopCell in
         // range.
         m_Ctrl.topLayout.cellCount = guildInfos.Count;
-        m_Ctrl.topLayout.Rebuild(hidenIfEmpty: true);
+        m_Ctrl.topLayout.Rebuild(true);
     }
 
     void OnGetManorFightBattleList(Other_GetManorFightBattleList.response response)
@@ -96,7 +96,7 @@ public class UIFamilyVideoLiveScreen : SubScreenBase
             // videos now refers to the response's own list.
             videos = response.videosInfos;
             m_Ctrl.reuseLayout.cellCount = videos.Count;
-            m_Ctrl.reuseLayout.Rebuild(hidenIfEmpty: true);
+            m_Ctrl.reuseLayout.Rebuild(true);
         }
     }
 

@@ -154,7 +154,7 @@ public class UIFamilyVideoRerunScreen : SubScreenBase
             timesInfos = response.timeList;
             timesInfos.Sort((Other_GetManorFightVideos.response.timesInfo a, Other_GetManorFightVideos.response.timesInfo b) =>
             {
-                return GetTimeStamp(new DateTime(b.year, b.month, b.day)).CompareTo(GetTimeStamp(new DateTime(a.year, a.month, a.day)));
+                return GetTimeStamp(new DateTime((int)b.year, (int)b.month, (int)b.day)).CompareTo(GetTimeStamp(new DateTime((int)a.year, (int)a.month, (int)a.day)));
             });
             ShowDepot();
         }

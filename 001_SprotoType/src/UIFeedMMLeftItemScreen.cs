@@ -57,7 +57,7 @@ public class UIFeedMMLeftItemScreen : SubScreenBase
     /// </summary>
     private bool GetItemNum(int id)
     {
-        var items = SingletonTemplate<DataManager>.Instance.GetBagAllItem(storgeType: ItemStorge.BAG);
+        var items = SingletonTemplate<DataManager>.Instance.GetBagAllItem(itemStorge: ItemStorge.BAG);
         foreach (var item in items)
         {
             if (item.Value.itemId == id)

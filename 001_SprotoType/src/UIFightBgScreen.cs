@@ -43,7 +43,7 @@ public class UIFightBgScreen : ScreenBase
     /// 构造
     /// </summary>
     /// <param name="parameter"></param>
-    public UIFightBgScreen(ScreenParameter parameter = null) : base(nameof(UIFightBg), parameter)
+    public UIFightBgScreen(ScreenParameter parameter = null) : base(UIConst.UIFightBg, parameter)
     {
 
     }

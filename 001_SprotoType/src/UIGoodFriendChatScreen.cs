@@ -139,7 +139,7 @@ public class UIGoodFriendChatScreen : SubScreenBase
 
     void OnClickEmoji()
     {
-        SingletonMono<GameUIManager>.Instance.OpenUI<UIChatInputScreen>(new UIChatInputParam(m_Ctrl.emjPos.position));
+        SingletonMono<GameUIManager>.Instance.OpenUI<UIChatInputScreen>(new UIChatInputParam(m_Ctrl.emjPos.position, null));
     }
 
     public void InitScreen()

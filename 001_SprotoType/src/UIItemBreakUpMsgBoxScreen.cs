@@ -94,7 +94,7 @@ public class UIItemBreakUpMsgBoxScreen : ScreenBase
 	private void OnClickLeftBtn()
 	{
 		// Sends the item's index, not its id, together with the chosen quantity.
-		ClientSendProtocolMsg.SendItemBreak (m_Param.itemIndex ,m_Ctrl.addSub.Num);
+		ClientSendProtocolMsg.SendItemBreak (m_Param.itemIndex ,m_Ctrl.addSub.Num, 0);
 
 		CloseSelf ();
 	}
@@ -120,7 +120,7 @@ public class UIItemBreakUpMsgBoxScreen : ScreenBase
 	private void InitScreen()
 	{
 		// The preview shows the full num held, not the amount chosen.
-		ScreenBase itemScreen = CreateSubScreen<UICommonItemScreen> (m_Ctrl.itemCtrl , null);
+		SubScreenBase itemScreen = CreateSubScreen<UICommonItemScreen> (m_Ctrl.itemCtrl , null);
 		(itemScreen as UICommonItemScreen).UpdateItemById(m_Param.itemId,m_Param.num);
      }
 

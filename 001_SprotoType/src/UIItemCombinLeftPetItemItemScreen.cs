@@ -79,7 +79,7 @@ public class UIItemCombinLeftPetItemItemScreen : SubScreenBase
         }
     }
 
-    void ShowItem(int itemId)
+    void ShowItem(long itemId)
     {
         ItemDefine itemDefine1 = Common.m_Configs.GetItemByID(itemId);
         if (itemDefine1 != null)

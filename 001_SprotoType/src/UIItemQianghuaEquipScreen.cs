@@ -424,8 +424,8 @@ public class UIItemQianghuaEquipScreen : SubScreenBase
                     if (info.needItemId > 0 && info.needItemNum > 0)
                     {
                         itemUpInfo = info;
-                        ItemDefine itemDefine = Common.m_Configs.GetItemByID(info.needItemId);
-                        m_Ctrl.imgXingYun.sprite = UITool.GetItemSprite(itemDefine.imageId);
+                        ItemDefine itemDefine1 = Common.m_Configs.GetItemByID(info.needItemId);
+                        m_Ctrl.imgXingYun.sprite = UITool.GetItemSprite(itemDefine1.imageId);
                         m_Ctrl.txtXingNum.text = StringUtil.GetItemCountAndNum(info.needItemId, (int)info.needItemNum);
                         GameObjectEx.SetActiveEx(m_Ctrl.imgXingYun, true);
 

@@ -110,11 +110,11 @@ public class UILotteryStartScreen : SubScreenBase
                     // OnLuckeyNext after 3 s or 3.5 s.
                     if (LuckeyIndex == 1)
                     {
-                        EventManager.OnLotteryLuckey.BroadcastMessage(gift, 1);
+                        EventManager.OnLotteryLuckey.BroadcastMessage(gift, 1, lotteryReward);
                     }
                     else if (LuckeyIndex == 2)
                     {
-                        EventManager.OnLotteryLuckey.BroadcastMessage(gift, 2);
+                        EventManager.OnLotteryLuckey.BroadcastMessage(gift, 2, lotteryReward);
                         Scheduler.DaleyScheduler(3, () =>
                         {
                             OnLuckeyNext(4);
@@ -122,7 +122,7 @@ public class UILotteryStartScreen : SubScreenBase
                     }
                     else
                     {
-                        EventManager.OnLotteryLuckey.BroadcastMessage(gift, 3);
+                        EventManager.OnLotteryLuckey.BroadcastMessage(gift, 3, lotteryReward);
                         Scheduler.DaleyScheduler(3.5f, () =>
                         {
                             OnLuckeyNext(5);

@@ -80,7 +80,7 @@ public class UILuanDouRerunScreen : SubScreenBase
 
         // Hides the old replays until the list for the new date arrives.
         m_Ctrl.reuseLayout.SetActiveEx(false);
-        ClientSendProtocolMsg.SendNewGetRandomPkVideos(timesInfo.year, timesInfo.month, timesInfo.day, 1, 4);
+        ClientSendProtocolMsg.SendNewGetRandomPkVideos(timesInfo.year, timesInfo.month, timesInfo.day, 1, 4, false);
     }
 
     private void OnUpdaeVideo(SubScreenBase subScreenBase, int index)

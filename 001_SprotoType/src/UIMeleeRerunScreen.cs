@@ -99,7 +99,7 @@ public class UIMeleeRerunScreen : SubScreenBase
                 return timeB.CompareTo(timeA);
             });
             m_Ctrl.reuseTime.cellCount = timesInfos.Count;
-            m_Ctrl.reuseTime.Rebuild(ShowInAnim: true, AllowScroll: false, slideFrist: false, positionFrist: false);
+            m_Ctrl.reuseTime.Rebuild(true, false, false, false);
 
             // Selecting index 0 goes through OnSelectCell to SetTime, so the newest date's videos
             // load without a click.
@@ -122,8 +122,7 @@ public class UIMeleeRerunScreen : SubScreenBase
                 });
 
                 m_Ctrl.reuseLayout.cellCount = videosInfos.Count;
-                m_Ctrl.reuseLayout.Rebuild(ShowInAnim: true, AllowScroll: false, slideFrist: false,
-                    positionFrist: false);
+                m_Ctrl.reuseLayout.Rebuild(true, false, false, false);
         }
     }
     

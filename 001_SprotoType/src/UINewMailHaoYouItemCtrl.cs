@@ -193,7 +193,7 @@ public class UINewMailHaoYouItemScreen : SubScreenBase
         // Filling an unread received message sends the read receipt. It also broadcasts
         // OnMailRead, and the parent's handler then sets readFlg on this same object.
         if (_msgInfo.readFlg == false && _msgInfo.senderRid != role.roleAttr.uid) {
-            Tool.ClientSendProtocolMsg.SendSendNewEmailHasReado(_msgInfo.senderRid, _msgInfo.msgUniqueIndex);
+            ClientSendProtocolMsg.SendSendNewEmailHasReado(_msgInfo.senderRid, _msgInfo.msgUniqueIndex);
             EventManager.OnMailRead.BroadcastMessage(_msgInfo.msgUniqueIndex);
         }
         CalculateSize();

@@ -127,7 +127,7 @@ public class UIPayScreen : ScreenBase
 
         // OnClickPay is already registered by InitEvent, so a selection made here updates type and
         // txtExplain.
-        CoroutineMgr.Instance.StartCoroutine(EWorkType.Geming, m_Ctrl.reuseLayout.SelectCell());
+        CoroutineMgr.Instance.StartCoroutine(EWorkType.Geming, m_Ctrl.reuseLayout.SelectCell(0));
     }
 
     // 充值

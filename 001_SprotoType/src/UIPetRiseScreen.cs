@@ -111,7 +111,7 @@ public class UIPetRiseScreen : ScreenBase
                     {
                         SingletonMono<GameUIManager>.Instance.OpenUI<UIStoreScreen>();
                     }
-                },EButtonType.B4, EButtonType.B1, LanguageUtil.GetLanguageMsgByID(70399),txtOK: LanguageUtil.GetLanguageMsgByID(20000000009)),true);
+                },EButtonType.B4, EButtonType.B1, LanguageUtil.GetLanguageMsgByID(70399), LanguageUtil.GetLanguageMsgByID(20000000009)),true);
                 return;
             }
             // The reply arrives in OnPetUpStar, which redraws the screen.

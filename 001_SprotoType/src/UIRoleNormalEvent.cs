@@ -1742,7 +1742,7 @@ public class UIRoleNormalEvent : MonoBehaviour
                     this.m_BattleEffectObjectRole =
                         SingletonMono<BattleEffectMgr>.Instance.ShowBattleEffect<OutLineAuraEffect>(
                             _LightEffectInfo.stringName,
-                            Vector3.zero, -1, m_RideRoleSpriteRender.transform, BattleEffectParam:
+                            Vector3.zero, -1, m_RideRoleSpriteRender.transform, param:
                             new OutLineAuraEffectParam(BattleEffectMgr.OutLineAuraEffectParam),
                             unityLayer: unityLayer);
                 }
@@ -1752,7 +1752,7 @@ public class UIRoleNormalEvent : MonoBehaviour
                     this.m_BattleEffectObjectRide =
                         SingletonMono<BattleEffectMgr>.Instance.ShowBattleEffect<OutLineAuraEffect>(
                             _LightEffectInfo.stringName,
-                            Vector3.zero, -1, m_RideBackSpriteRender.transform, BattleEffectParam:
+                            Vector3.zero, -1, m_RideBackSpriteRender.transform, param:
                             new OutLineAuraEffectParam(BattleEffectMgr.OutLineAuraEffectParam),
                             unityLayer: unityLayer);
                 }

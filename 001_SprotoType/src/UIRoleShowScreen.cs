@@ -469,7 +469,7 @@ public class UIRoleShowScreen : ScreenBase
 
     private void OnUpdateHead(SubScreenBase screenBase, int index)
     {
-        ((screenBase as UIMessageHeadScreen)).Updata(roles[index], false);
+        ((screenBase as UIMessageHeadScreen)).Updata(roles[index], false, HeadType.role);
     }
 
     /// <summary>

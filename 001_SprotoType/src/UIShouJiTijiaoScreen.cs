@@ -215,7 +215,7 @@ public class UIShouJiTijiaoScreen : SubScreenBase
         petCollectInfos = response.collectInfo;
 
         m_Ctrl.reuseLayout.cellCount = m_newPetDict.Count;
-        m_Ctrl.reuseLayout.Rebuild(true, refillCells: false, false);
+        m_Ctrl.reuseLayout.Rebuild(true, false, false);
         SingletonMono<CoroutineMgr>.Instance.StartCoroutine(EWorkType.Geming, m_Ctrl.reuseLayout.SelectCell(0, true));
         int allCount = 0;
         // Counts submitted pets across all series. An entry with a null petList adds 0.

@@ -483,7 +483,7 @@ public static class UITool
         return GameUIManager.Instance.uiCamera.ScreenToWorldPoint(pos);
     }
 
-    public static void OpenUIItemDetailsScreen(long itemId, ItemInfo itemInfo, EUIItemMode itemModem, long rid = 0)
+    public static void OpenUIItemDetailsScreen(long itemId, ItemInfo itemInfo = null, EUIItemMode itemModem = EUIItemMode.Look, long rid = 0)
     {
         // Ids of zero or less open nothing, and so do big types other than Equip, Props and Gem.
         if (itemId > 0)

@@ -155,13 +155,13 @@ public class UIVideoItemScreen : SubScreenBase
         // video get different keys.
         coroutine = ctrl.StartCoroutine(SingletonTemplate<UIRoleAgenter>.Instance.ShowUIRoleScreenshots($"{m_Ctrl.rawLeft}{videosInfo.fname}", m_Ctrl.rawLeft,
             videosInfo.leftRoleImage,
-            videosInfo.leftRoleRideImage, module, applyType: 1, applyLayer: 3, rendererWidth: 0, rendererHeight: 0,
-            effectMultiplier: 1.3f));
+            videosInfo.leftRoleRideImage, module, 1, 3, 0, 0,
+            scale: 1.3f));
         coroutine1 = ctrl.StartCoroutine(SingletonTemplate<UIRoleAgenter>.Instance.ShowUIRoleScreenshots(
             $"{m_Ctrl.rawRight}{videosInfo.fname}", m_Ctrl.rawRight,
             videosInfo.rightRoleImage,
-            videosInfo.rightRoleRideImage, module1, applyType: 1, applyLayer: 3, rendererWidth: 0,
-            rendererHeight: 0, effectMultiplier: 1.3f));
+            videosInfo.rightRoleRideImage, module1, 1, 3, 0,
+            0, scale: 1.3f));
 
         // The label reflects whether the file is already on disk, which is also what OnClickBtn
         // tests.

@@ -233,14 +233,13 @@ public class UIVideoScreen : ScreenBase
     {
         if (videoMode != EVideoMode.Live)
             return;
-        Guild_GetFamilyBattleList.response response = arg as Guild_GetFamilyBattleList.response;
         // This must be cleared, because OnUpdateItem checks m_videosInfo before m_familyList.
         m_videosInfo.Clear();
-        m_familyList = response.familyBattleLists;
+        m_familyList = arg.familyBattleLists;
         m_Ctrl.reuseLayout.SetActiveEx(true);
         m_Ctrl.reuseLayout.cellCount = m_familyList.Count;
         m_Ctrl.reuseLayout.Rebuild(true, false);
-        pageMaxIndex = response.videosMaxPage;
+        pageMaxIndex = arg.videosMaxPage;
         if (pageMaxIndex == 0)
         {
             pageMaxIndex = 1;

@@ -10,7 +10,7 @@ public class WatchBattleStateData : StateEvent
 {
     public string path;
     public string url;
-    public WatchBattleStateData(string path, string url)
+    public WatchBattleStateData(string path, string url = "")
     {
         this.path = path;
         this.url = url;

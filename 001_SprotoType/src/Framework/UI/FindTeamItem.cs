@@ -37,7 +37,7 @@ namespace Framework.UI
 			m_Ctrl.txtName.text = teamFarJoin.name;
 			// Language message 31560 is used as a format string, with the team's num filled in.
 			m_Ctrl.txtPos.text = string.Format(Common.GetLanguageMsgByIDEx(31560),teamFarJoin.num);
-			Common.GetPetStaticImage(teamFarJoin.imageId, imgIcon:m_Ctrl.imgIcon);
+			Common.GetPetStaticImage(teamFarJoin.imageId, null, m_Ctrl.imgIcon);
 			// Sized after the sprite is set, so the icon takes that sprite's pixel size.
 			m_Ctrl.imgIcon.SetNativeSize();
         }
