@@ -18,7 +18,7 @@ namespace GameServer
     public class Accounts
     {
         class Account { public string Name, Password, Phone; }
-        class Role { public string Account, GameNode, Name; public long Rid, HeadId, Earth, Water, Fire, Wind, LastLoginTime; }
+        public class Role { public string Account, GameNode, Name; public long Rid, HeadId, Earth, Water, Fire, Wind, LastLoginTime, ImageId; }
 
         readonly string file;
         readonly List<string[]> servers;
@@ -35,14 +35,14 @@ namespace GameServer
                 if (f[0] == "account") accounts.Add(new Account { Name = f[1], Password = f[2], Phone = f[3] });
                 else if (f[0] == "role")
                     roles.Add(new Role { Account = f[1], GameNode = f[2], Rid = long.Parse(f[3]), Name = f[4], HeadId = long.Parse(f[5]),
-                        Earth = long.Parse(f[6]), Water = long.Parse(f[7]), Fire = long.Parse(f[8]), Wind = long.Parse(f[9]), LastLoginTime = long.Parse(f[10]) });
+                        Earth = long.Parse(f[6]), Water = long.Parse(f[7]), Fire = long.Parse(f[8]), Wind = long.Parse(f[9]), LastLoginTime = long.Parse(f[10]), ImageId = f.Length > 11 ? long.Parse(f[11]) : 0 });
             }
         }
 
         void Save()
         {
             File.WriteAllLines(file, accounts.Select(a => string.Join("\t", "account", a.Name, a.Password, a.Phone))
-                .Concat(roles.Select(r => string.Join("\t", "role", r.Account, r.GameNode, r.Rid, r.Name, r.HeadId, r.Earth, r.Water, r.Fire, r.Wind, r.LastLoginTime))));
+                .Concat(roles.Select(r => string.Join("\t", "role", r.Account, r.GameNode, r.Rid, r.Name, r.HeadId, r.Earth, r.Water, r.Fire, r.Wind, r.LastLoginTime, r.ImageId))));
         }
 
         // The reply to one request, or null for a path this service does not have.
@@ -90,7 +90,7 @@ namespace GameServer
                     if (roles.Any(r => r.Name == Get("name"))) return "CreateRoleByGet|4||";
                     if (roles.Count(r => r.Account == a.Name && r.GameNode == node) >= int.Parse(server[3])) return "CreateRoleByGet|5||";
                     var role = new Role { Account = a.Name, GameNode = node, Name = Get("name"), Rid = roles.Select(r => r.Rid).DefaultIfEmpty(0).Max() + 1,
-                        HeadId = long.Parse(Get("headId")), Earth = long.Parse(Get("earth")), Water = long.Parse(Get("water")),
+                        HeadId = long.Parse(Get("headId")), ImageId = long.Parse(Get("imageId")), Earth = long.Parse(Get("earth")), Water = long.Parse(Get("water")),
                         Fire = long.Parse(Get("fire")), Wind = long.Parse(Get("wind")), LastLoginTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds() };
                     roles.Add(role);
                     Save();
@@ -110,6 +110,17 @@ namespace GameServer
         }
 
         Account Find(string name) => accounts.FirstOrDefault(a => a.Name == name);
+
+        // For the game server: the uid the login reply gives (0: no such account or wrong password)
+        // and a role of that uid's account.
+        public int Uid(string name, string password)
+        {
+            Account a = Find(name);
+            return a != null && a.Password == password ? accounts.IndexOf(a) + 1 : 0;
+        }
+
+        public Role FindRole(int uid, long rid) =>
+            uid < 1 || uid > accounts.Count ? null : roles.FirstOrDefault(r => r.Account == accounts[uid - 1].Name && r.Rid == rid);
 
         // The client's List<NewAreaList>: the settings' servers grouped by area, with this account's roles.
         object AreaList(string account) => servers.GroupBy(s => s[0]).Select(area => new

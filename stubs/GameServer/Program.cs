@@ -5,6 +5,7 @@
 //   /json/             the IP lookup (http://ip-api.com/json/): the caller's own address.
 //   /LoginAcccountByGet, /RegAccountByGet, /ChangePasswordByGet, /CreateRole, /DeleteRole
 //                      the account service (Accounts.cs), accounts kept in <root>/accounts.txt.
+// The game server (Game.cs, over TCP) listens on 127.0.0.1:gamePort when settings.txt names one.
 // Start: dotnet run --project stubs/GameServer -- --root stubs/GameServer/root [--port N]
 using System;
 using System.Collections.Generic;
@@ -25,6 +26,7 @@ namespace GameServer
         public readonly string Root;
         public readonly int Port;
         readonly Accounts accounts;
+        readonly Game game;
         readonly HttpListener listener = new HttpListener();
 
         public Server(string root, int port = 0)
@@ -41,12 +43,14 @@ namespace GameServer
             }
             Port = port > 0 ? port : int.Parse(Settings["port"]);
             accounts = new Accounts(Path.Combine(root, "accounts.txt"), Servers);
+            if (Settings.ContainsKey("gamePort")) game = new Game(accounts, int.Parse(Settings["gamePort"]), Settings["startMap"]);
         }
 
         public void Start()
         {
             listener.Prefixes.Add("http://127.0.0.1:" + Port + "/");
             listener.Start();
+            game?.Start();
             new Thread(() =>
             {
                 while (listener.IsListening)
@@ -58,7 +62,11 @@ namespace GameServer
             }) { IsBackground = true }.Start();
         }
 
-        public void Stop() => listener.Close();
+        public void Stop()
+        {
+            listener.Close();
+            game?.Stop();
+        }
 
         void Serve(HttpListenerContext context)
         {

@@ -1,0 +1,194 @@
+// Stands in for the game server that AccountNetManager.SendRoleLoginGame connects to (SocketDriver,
+// GameScoket), on 127.0.0.1:<gamePort of settings.txt>; one thread per connection.
+// Frames from the client are [u16 BE length][payload], from the second on followed by the client's
+// int32 LE send counter (counted in the length). Frames to the client are [u16 BE length][payload]
+// [int32 LE counter], as SocketDriver.CheckPacketComplte reads them in the game state.
+//  1. "MQ==|b64(account)|b64(password)|b64(game node)|b64(pcId)" -> the line b64("uid|subId|deskey")
+//     (an empty line for a wrong account or password); deskey is 8 random letters and digits.
+//  2. "Mg==|b64(uid)@b64(node)#b64(subId):index:b64(hmac64(hashkey(text before it), deskey))"
+//     -> the line b64("200 OK"), or b64("401 Unauthorized").
+//  3. Then DES-encrypted (Crypt.desencode with deskey) sproto packages: a GateMessage request whose
+//     content entries each hold one message. Role_RoleLogin of one of the account's roles pushes
+//     Role_RoleInfo (the role, on the start map of settings.txt) and Role_LoginComplete, then
+//     answers ipMaxFlg false; System_Heart answers the server time (Unix seconds); any other
+//     request with a response type gets an empty response. The answers to one GateMessage come
+//     back in its GateMessage response, the pushes in a GateMessage request of their own.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Security.Cryptography;
+using System.Text;
+using System.Threading;
+using Sproto;
+using SprotoType;
+
+namespace GameServer
+{
+    public class Game
+    {
+        readonly Accounts accounts;
+        readonly long[] startMap;
+        readonly TcpListener listener;
+        int subIds;
+
+        public Game(Accounts accounts, int port, string startMap)
+        {
+            this.accounts = accounts;
+            this.startMap = startMap.Split('|').Select(s => long.Parse(s.Trim())).ToArray();
+            listener = new TcpListener(IPAddress.Loopback, port);
+        }
+
+        public void Start()
+        {
+            listener.Start();
+            new Thread(() =>
+            {
+                while (true)
+                {
+                    TcpClient client;
+                    try { client = listener.AcceptTcpClient(); } catch (SocketException) { break; } catch (ObjectDisposedException) { break; }
+                    new Thread(() => Serve(client)) { IsBackground = true }.Start();
+                }
+            }) { IsBackground = true }.Start();
+        }
+
+        public void Stop() => listener.Stop();
+
+        void Serve(TcpClient client)
+        {
+            using (client)
+            {
+                try { new Connection(this, client.GetStream()).Run(); }
+                catch (IOException) { }
+                catch (Exception e) { Console.Error.WriteLine("game connection: " + e); }
+            }
+        }
+
+        class Connection
+        {
+            readonly Game game;
+            readonly Stream stream;
+            readonly SprotoRpc rpc = new SprotoRpc(Protocol.Instance);
+            readonly SprotoRpc.RpcRequest push;
+            int received, sent, uid, subId;
+            byte[] key;
+
+            public Connection(Game game, Stream stream)
+            {
+                this.game = game;
+                this.stream = stream;
+                push = rpc.Attach(Protocol.Instance);
+            }
+
+            public void Run()
+            {
+                string[] token = Text(ReadFrame()).Split('|');
+                uid = token.Length == 5 ? game.accounts.Uid(Text(B64(token[1])), Text(B64(token[2]))) : 0;
+                if (uid == 0)
+                {
+                    WriteLine("");
+                    return;
+                }
+                subId = Interlocked.Increment(ref game.subIds);
+                key = Encoding.ASCII.GetBytes(RandomNumberGenerator.GetString("ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz0123456789", 8));
+                WriteLine(uid + "|" + subId + "|" + Encoding.ASCII.GetString(key));
+
+                string check = Text(ReadFrame());
+                int mac = check.LastIndexOf(':');
+                string content = check.Substring(check.IndexOf('|') + 1, mac - check.IndexOf('|') - 1);
+                bool ok = check.StartsWith("Mg==|") && content.StartsWith(B64Of(uid.ToString()) + "@") && content.Contains("#" + B64Of(subId.ToString()) + ":")
+                    && check.Substring(mac + 1) == Convert.ToBase64String(Crypt.hmac64(Crypt.hashkey(content), key));
+                WriteLine(ok ? "200 OK" : "401 Unauthorized");
+                if (!ok) return;
+
+                while (true)
+                {
+                    SprotoRpc.RpcInfo gate = rpc.Dispatch(Crypt.desdecode(key, ReadFrame()));
+                    var answers = new List<MessageContent>();
+                    foreach (MessageContent entry in ((GateMessage.request)gate.requestObj).content)
+                    {
+                        SprotoRpc.RpcInfo info = rpc.Dispatch(entry.networkMessage);
+                        SprotoTypeBase answer = Answer(info.requestObj);
+                        if (info.Response != null) answers.Add(new MessageContent { networkMessage = info.Response(answer) });
+                    }
+                    if (gate.Response != null && answers.Count > 0) Send(gate.Response(new GateMessage.response { content = answers }));
+                }
+            }
+
+            // The response to one request (pushing what it pushes first).
+            SprotoTypeBase Answer(SprotoTypeBase request)
+            {
+                if (request is Role_RoleLogin.request login)
+                {
+                    Accounts.Role role = game.accounts.FindRole(uid, login.loginRid);
+                    if (role != null)
+                    {
+                        long[] start = game.startMap;
+                        var attr = new RoleAttr
+                        {
+                            rid = role.Rid, name = role.Name, level = 1, headId = role.HeadId, imageId = role.ImageId,
+                            map = start[0], nowPos = new RoleAttr.RolePos { x = start[1], y = start[2], z = 0 },
+                        };
+                        Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = attr });
+                        Push<Protocol.Role_LoginComplete>(new Role_LoginComplete.request());
+                    }
+                    return new Role_RoleLogin.response { ipMaxFlg = false };
+                }
+                if (request is System_Heart.request heart)
+                    return new System_Heart.response { clientTime = heart.clientTime, serverTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds() };
+                Type response = request?.GetType().DeclaringType?.GetNestedType("response");
+                return response == null ? null : (SprotoTypeBase)Activator.CreateInstance(response);
+            }
+
+            void Push<T>(SprotoTypeBase message)
+            {
+                var gate = new GateMessage.request { content = new List<MessageContent> { new MessageContent { networkMessage = push.Invoke<T>(message) } } };
+                Send(push.Invoke<Protocol.GateMessage>(gate));
+            }
+
+            void Send(byte[] package)
+            {
+                byte[] data = Crypt.desencode(key, package);
+                var frame = new byte[data.Length + 6];
+                frame[0] = (byte)((data.Length + 4) >> 8);
+                frame[1] = (byte)(data.Length + 4);
+                data.CopyTo(frame, 2);
+                BitConverter.GetBytes(++sent).CopyTo(frame, data.Length + 2);
+                stream.Write(frame, 0, frame.Length);
+            }
+
+            // One frame's payload, without the client's send counter behind it.
+            byte[] ReadFrame()
+            {
+                byte[] head = Read(2);
+                byte[] body = Read(head[0] << 8 | head[1]);
+                return ++received > 1 ? body[..^4] : body;
+            }
+
+            byte[] Read(int n)
+            {
+                var buffer = new byte[n];
+                for (int at = 0; at < n;)
+                {
+                    int got = stream.Read(buffer, at, n - at);
+                    if (got <= 0) throw new IOException("closed");
+                    at += got;
+                }
+                return buffer;
+            }
+
+            void WriteLine(string text)
+            {
+                byte[] line = Encoding.ASCII.GetBytes((text.Length > 0 ? B64Of(text) : "") + "\n");
+                stream.Write(line, 0, line.Length);
+            }
+
+            static string Text(byte[] b) => Encoding.UTF8.GetString(b);
+            static byte[] B64(string s) => Convert.FromBase64String(s);
+            static string B64Of(string s) => Convert.ToBase64String(Encoding.UTF8.GetBytes(s));
+        }
+    }
+}
