@@ -102,6 +102,7 @@ namespace GameServer
                 bool ok = check.StartsWith("Mg==|") && content.StartsWith(B64Of(uid.ToString()) + "@") && content.Contains("#" + B64Of(subId.ToString()) + ":")
                     && check.Substring(mac + 1) == Convert.ToBase64String(Crypt.hmac64(Crypt.hashkey(content), key));
                 WriteLine(ok ? "200 OK" : "401 Unauthorized");
+                Console.WriteLine("game " + uid + " token " + (ok ? "accepted" : "refused"));
                 if (!ok) return;
 
                 while (true)
@@ -111,6 +112,7 @@ namespace GameServer
                     foreach (MessageContent entry in ((GateMessage.request)gate.requestObj).content)
                     {
                         SprotoRpc.RpcInfo info = rpc.Dispatch(entry.networkMessage);
+                        Console.WriteLine("game " + uid + " " + info.requestObj?.GetType().DeclaringType?.Name);
                         SprotoTypeBase answer = Answer(info.requestObj);
                         if (info.Response != null) answers.Add(new MessageContent { networkMessage = info.Response(answer) });
                     }
@@ -129,7 +131,7 @@ namespace GameServer
                         long[] start = game.startMap;
                         var attr = new RoleAttr
                         {
-                            rid = role.Rid, name = role.Name, level = 1, headId = role.HeadId, imageId = role.ImageId,
+                            rid = role.Rid, roleType = (long)RoleType.ROLE, name = role.Name, level = 1, headId = role.HeadId, imageId = role.ImageId,
                             map = start[0], nowPos = new RoleAttr.RolePos { x = start[1], y = start[2], z = 0 },
                         };
                         Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = attr });

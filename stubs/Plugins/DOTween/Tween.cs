@@ -6,6 +6,7 @@
 // Restart or PlayBackwards; played backwards it stops at its start and completes nothing.
 // A sequence places its tweens on one timeline (each starting when the timeline reaches it) and
 // fires its callbacks as the timeline passes them; the tweens in it no longer tick on their own.
+// Kill is an extension (TweenExtensions), so that killing a tween never made does nothing.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -100,7 +101,7 @@ namespace DG.Tweening
                 if (!nested) playing = false;
                 onStepComplete?.Invoke();
                 onComplete?.Invoke();
-                if (!nested && autoKill && !playing) Kill();
+                if (!nested && autoKill && !playing) DoKill(false);
             }
             else
             {
@@ -111,7 +112,7 @@ namespace DG.Tweening
 
         void RenderLoop(int loop, float time) => Render(loopType == LoopType.Yoyo && loop % 2 == 1 ? duration - time : time);
 
-        public void Kill(bool complete = false)
+        internal void DoKill(bool complete)
         {
             if (!active) return;
             if (complete && !float.IsInfinity(FullDuration))
@@ -216,5 +217,10 @@ namespace DG.Tweening
             }
             last = now;
         }
+    }
+
+    public static class TweenExtensions
+    {
+        public static void Kill(this Tween t, bool complete = false) => t?.DoKill(complete);
     }
 }
