@@ -10,7 +10,9 @@
 //    scene's objects in code and sets their inspector fields; their scripts get Awake/OnEnable only
 //    after build returns, as when Unity loads a scene. Wire(go), called inside build, fills the empty
 //    inspector references of the scripts on go and below it with child objects, as a prefab's are
-//    (StandIn/Prefabs.cs). SceneManager.LoadSceneAsync(index) uses the
+//    (StandIn/Prefabs.cs). Prefab(name, lines) makes a prefab template that a scene's inspector
+//    field holds, from lines as a bundle's GameObject entry writes them (AssetBundle.cs).
+//    SceneManager.LoadSceneAsync(index) uses the
 //    same table. LoadFirstScene(index) loads the first one at once, then calls the game's
 //    [RuntimeInitializeOnLoadMethod] methods.
 //  - calls Tick() once a frame from one thread (the main thread). A frame: async operations
@@ -69,10 +71,14 @@ namespace UnityEngine.StandIn
 
         public static void Wire(GameObject go) => Prefabs.Wire(go);
 
+        public static GameObject Prefab(string name, params string[] lines) => Prefabs.Build(name, lines);
+
         public static void LoadFirstScene(int buildIndex)
         {
             SceneManager.Load(buildIndex);
-            foreach (var m in AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic)
+            // Only the assemblies built on the engine (the game's scripts) can carry the attribute.
+            string engine = typeof(Player).Assembly.GetName().Name;
+            foreach (var m in AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic && a.GetReferencedAssemblies().Any(r => r.Name == engine))
                 .SelectMany(a => { try { return a.GetTypes(); } catch (ReflectionTypeLoadException e) { return e.Types.Where(t => t != null); } })
                 .SelectMany(t => t.GetMethods(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
                 .Where(m => m.IsDefined(typeof(RuntimeInitializeOnLoadMethodAttribute))))
