@@ -72,7 +72,7 @@ public class UIRollTipMsgBoxScreen : ScreenBase
         foreach (var img in m_Ctrl.imgs)
         {
             img.transform.parent.SetActiveEx(false);
-            txts.Add(img.GetComponentInChildren<TextMeshProUGUI>());
+            txts.Add(img.GetComponentInChildren<TextMeshProUGUI>(true));
         }
 
         if (m_Param != null)
