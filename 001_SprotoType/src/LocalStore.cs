@@ -248,17 +248,6 @@ public class LocalStore
         {
             SetIntValue("MD5Version", 0);
         }
-        // The language is chosen only on the first run. Once it is stored, a later change in
-        // Common.isTaiwanServer() does not alter it.
-        if (GetStringValue(LocalName.Language)==string.Empty)
-        {
-            string defaultLanguage = "scn";
-            if (Common.isTaiwanServer())
-            {
-                defaultLanguage = "tcn";
-            }
-            SetStringValue(LocalName.Language, defaultLanguage);
-        }
     }
     /// <summary>
     /// Returns LocalName.InvalidFloat when the key is absent. Callers compare against that value
