@@ -61,11 +61,11 @@ namespace UnityPlayer
             else Console.WriteLine("no input field: " + target);
         }
 
-        // The active object with that path, else the first one with that name.
+        // The active object with that path, else the first one with that name or path end (NewUIRegister/accon).
         static GameObject Find(string target)
         {
             var shown = Shown().ToList();
-            var go = shown.FirstOrDefault(s => s.path == target).go ?? shown.FirstOrDefault(s => s.go.name == target).go;
+            var go = shown.FirstOrDefault(s => s.path == target).go ?? shown.FirstOrDefault(s => s.go.name == target || s.path.EndsWith("/" + target)).go;
             if (go == null) Console.WriteLine("not on the screen: " + target);
             return go;
         }

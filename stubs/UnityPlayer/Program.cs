@@ -2,14 +2,15 @@
 // (Scenes.cs), ticks the player loop about 60 times a second, and stands in for screen, mouse and
 // keyboard through commands on standard input, one a line (Device.cs):
 //   screen                   print the UI tree: active objects, their texts, buttons and input fields
-//   click <name or path>     click the object (a button), named by its name or its path (Canvas/Test/btnMove)
+//   click <name or path>     click the object (a button), named by its name, its path (Canvas/Test/btnMove)
+//                            or the end of its path (Test/btnMove)
 //   type <name or path> <text>   type the text into the input field and end the edit
 //   wait <N>[s|f]            let the player run N seconds (s, the default) or N frames (f)
 //   quit                     end the run (as does the end of the input, or Application.Quit)
 // Usage: dotnet run --project stubs/UnityPlayer -- <Scene> [Setting=value ...]
 // The settings come from stubs/UnityPlayer/<Scene>.settings, then the arguments: "Name = value"
 // lines setting UnityEngine.StandIn.Player's field Name (Hosts.<host> = <ip:port> for its host-name
-// map). A relative path is taken from the repository root; {temp} is this machine's temporary folder.
+// map; a list field takes comma-separated values). A relative path is taken from the repository root; {temp} is this machine's temporary folder.
 using System;
 using System.Collections.Concurrent;
 using System.Diagnostics;
@@ -31,12 +32,7 @@ namespace UnityPlayer
                 Console.Error.WriteLine("usage: UnityPlayer <scene> [Setting=value ...]; scenes: " + string.Join(", ", Scenes.All.Keys));
                 return 2;
             }
-            string file = Path.Combine(Root, "stubs", "UnityPlayer", args[0] + ".settings");
-            var lines = File.Exists(file) ? File.ReadAllLines(file) : new string[0];
-            foreach (string line in lines.Concat(args.Skip(1)))
-                if (line.Contains('=') && !line.TrimStart().StartsWith("#"))
-                    Set(line.Substring(0, line.IndexOf('=')).Trim(), line.Substring(line.IndexOf('=') + 1).Trim());
-            Directory.CreateDirectory(Player.PersistentDataPath);
+            LoadSettings(args[0], args.Skip(1));
 
             Player.LoadFirstScene(Scenes.All[args[0]]());
             var commands = new BlockingCollection<string>();
@@ -53,6 +49,17 @@ namespace UnityPlayer
             }
             Player.Quit();
             return 0;
+        }
+
+        // The scene's settings file, then the given "Name=value" settings.
+        internal static void LoadSettings(string scene, System.Collections.Generic.IEnumerable<string> settings)
+        {
+            string file = Path.Combine(Root, "stubs", "UnityPlayer", scene + ".settings");
+            var lines = File.Exists(file) ? File.ReadAllLines(file) : new string[0];
+            foreach (string line in lines.Concat(settings))
+                if (line.Contains('=') && !line.TrimStart().StartsWith("#"))
+                    Set(line.Substring(0, line.IndexOf('=')).Trim(), line.Substring(line.IndexOf('=') + 1).Trim());
+            Directory.CreateDirectory(Player.PersistentDataPath);
         }
 
         // Runs one command; false for quit.
@@ -91,6 +98,11 @@ namespace UnityPlayer
                 return;
             }
             var field = typeof(Player).GetField(name) ?? throw new ArgumentException("no setting " + name);
+            if (field.GetValue(null) is System.Collections.Generic.List<string> list)
+            {
+                list.AddRange(value.Split(',').Select(s => s.Trim()));
+                return;
+            }
             if (name.EndsWith("Path")) value = Path.GetFullPath(Path.Combine(Root, value));
             field.SetValue(null, field.FieldType.IsEnum ? Enum.Parse(field.FieldType, value) : Convert.ChangeType(value, field.FieldType));
         }

@@ -4,8 +4,10 @@
 // its Unity scene holds and no more.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using SyneRio.InstallApk.Test;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.StandIn;
 using UnityEngine.UI;
 
@@ -20,7 +22,56 @@ namespace UnityPlayer
                 Player.RegisterScene(0, "InstallApkTest", InstallApkTest);
                 return 0;
             },
+            // 001, the game: its servers (stubs/GameServer) start with it; the boot scene, then the
+            // login scene (1) and the world scene (2) that SceneSwitchMgr loads.
+            ["Game"] = () =>
+            {
+                new GameServer.Server(Path.Combine(Program.Root, "stubs", "GameServer", "root")).Start();
+                return Game();
+            },
         };
+
+        internal static int Game()
+        {
+            Player.RegisterScene(0, "Boot", Boot);
+            Player.RegisterScene(1, "Login", World);
+            Player.RegisterScene(2, "World", World);
+            return 0;
+        }
+
+        // The game's first scene: the update check (UIUpdate) and GameFrame with the four UI managers
+        // it instantiates; the inspector references not set here are wired as the scene's are.
+        static void Boot()
+        {
+            new GameObject("EventSystem", typeof(EventSystem));
+            Player.Wire(new GameObject("UIUpdate", typeof(RectTransform), typeof(Canvas), typeof(UIUpdate)));
+            var frame = new GameObject("GameFrame").AddComponent<GameFrame>();
+            frame.GameUIMgr = Player.Prefab("GameUIMgr",
+                "  GameUIMgr: GameUIManager(m_uiRoot=@UICamera/Canvas/uiRoot)",
+                "    UICamera: Camera",
+                "      Canvas: RectTransform, Canvas(renderMode=ScreenSpaceCamera; worldCamera=@UICamera), CanvasScaler",
+                "        screenShot: RawImage",
+                "        uiRoot: RectTransform");
+            frame.hUDMgr = Player.Prefab("HUDMgr",
+                "  HUDMgr: HUDManager",
+                "    hudRoot",
+                "    Canvas: RectTransform, Canvas");
+            frame.roleUIMgr = Player.Prefab("RoleUIMgr", "  RoleUIMgr: RectTransform, Canvas, RoleUIMgr");
+            frame.battleUIMgr = Player.Prefab("BattleUIMgr", "  BattleUIMgr: RectTransform, BattleUIMgr(m_Canvas=@Canvas)", "    Canvas: Canvas");
+        }
+
+        // Scenes 1 and 2: the cameras CameraMgr finds by name, and the event system.
+        static void World()
+        {
+            new GameObject("EventSystem", typeof(EventSystem));
+            foreach (string name in new[] { "TileCamera", "UIRoleCamera", "ObjCamera", "MiniMapCamera", "ParticleCamera", "HudCamera" })
+                new GameObject(name, typeof(Camera));
+            var mapBg = new GameObject("MapBgCamera", typeof(Camera));
+            var canvas = new GameObject("Canvas", typeof(RectTransform), typeof(Canvas));
+            canvas.transform.SetParent(mapBg.transform, false);
+            foreach (string name in new[] { "FightBgImage", "MapBg" })
+                new GameObject(name, typeof(RectTransform), typeof(Image)).transform.SetParent(canvas.transform, false);
+        }
 
         // 003's scene: the Test script with its two buttons, under a Canvas.
         static void InstallApkTest()
