@@ -10,7 +10,8 @@
 // Usage: dotnet run --project stubs/UnityPlayer -- <Scene> [Setting=value ...]
 // The settings come from stubs/UnityPlayer/<Scene>.settings, then the arguments: "Name = value"
 // lines setting UnityEngine.StandIn.Player's field Name (Hosts.<host> = <ip:port> for its host-name
-// map; a list field takes comma-separated values). A relative path is taken from the repository root; {temp} is this machine's temporary folder.
+// map; a list field takes comma-separated values). A relative path is taken from the repository
+// root; {temp} is this machine's temporary folder.
 using System;
 using System.Collections.Concurrent;
 using System.Diagnostics;
