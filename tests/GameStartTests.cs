@@ -9,6 +9,10 @@ using Xunit;
 
 // The game's start as the host plays scene Game: update check, state machine up to Login, the
 // language choice on a first run, registering, a wrong password, then the login to the server list.
+// The engine stand-in's player loop is one per process: every test that ticks it joins this collection.
+[CollectionDefinition("Engine", DisableParallelization = true)]
+public class EngineCollection { }
+
 [Collection("Engine")]
 public class GameStartTests
 {
