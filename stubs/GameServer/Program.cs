@@ -150,7 +150,7 @@ namespace GameServer
             }
             var server = new Server(root, port);
             server.Start();
-            Console.WriteLine("GameServer on http://127.0.0.1:" + server.Port + "/ (root " + Path.GetFullPath(root) + ")");
+            Console.WriteLine("GameServer on http://127.0.0.1:" + server.Port + "/ and game TCP port " + server.Settings.GetValueOrDefault("gamePort", "-") + " (root " + Path.GetFullPath(root) + ")");
             Thread.Sleep(Timeout.Infinite);
         }
     }
