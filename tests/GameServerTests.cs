@@ -12,6 +12,8 @@ using Xunit;
 // Entering the world as the client does it: AccountNetManager.SendRoleLoginGame connects its
 // SocketDriver to the stand-in game server (token and DES key, ContrastToken), then Role_RoleLogin
 // goes out through ClientSendProtocolMsg and what comes back is read with SocketDriver's own calls.
+// In the engine collection, as it sets the game's statics (configs, account) that the start test uses.
+[Collection("Engine")]
 public class GameServerTests
 {
     static int FreePort()
@@ -62,7 +64,7 @@ public class GameServerTests
             if (message != null) got.Add(driver.SprotoRpcResponse(message));
             else Thread.Sleep(10);
         }
-        driver.m_ExitThread = true;
+        Singleton<ThreadPoolMgr>.Instance.ExitThreadAndDelSocket(501);
 
         RoleAttr role = Assert.IsType<Role_RoleInfo.request>(got[0]).roleAttr;
         Assert.Equal((501L, "Hero", 3L, 100005L, 7L, 12L, 34L), (role.rid, role.name, role.headId, role.imageId, role.map, role.nowPos.x, role.nowPos.y));
