@@ -33,8 +33,10 @@ public class GameStartTests
 
     static void Click(string end) { Shown(end); Device.Click(end); }
 
-    [Fact]
-    public void StartsToLoginRegistersAndLogsInToTheServerList()
+    // Starts stubs/GameServer on a copy of its root (no accounts) and plays scene Game on a fresh
+    // persistentDataPath, through the language choice of a first run to the login screen with its
+    // network line chosen.
+    static GameServer.Server Boot()
     {
         string root = Directory.CreateTempSubdirectory().FullName, stock = Path.Combine(Program.Root, "stubs", "GameServer", "root");
         foreach (string file in Directory.GetFiles(stock, "*", SearchOption.AllDirectories).Where(f => !f.EndsWith("accounts.txt")))
@@ -44,12 +46,36 @@ public class GameStartTests
         }
         var server = new GameServer.Server(root);
         server.Start();
-        Program.LoadSettings("Game", new[] { "PersistentDataPath=" + Path.Combine(root, "persistent") });
         try
         {
+            Program.LoadSettings("Game", new[] { "PersistentDataPath=" + Path.Combine(root, "persistent") });
+            PlayerPrefs.DeleteAll();
             Player.LoadFirstScene(Scenes.Game());
             Click("UISelectLanguage/languages/reuseLayout/cellClone0/tog");
             Click("UISelectLanguage/btn");
+            Shown("NewLogin/lines/reuseLayout/cellClone0/select");
+            return server;
+        }
+        catch
+        {
+            Stop(server);
+            throw;
+        }
+    }
+
+    static void Stop(GameServer.Server server)
+    {
+        server.Stop();
+        foreach (var go in Player.Roots) Object.Destroy(go);
+        Player.Tick();
+    }
+
+    [Fact]
+    public void StartsToLoginRegistersAndLogsInToTheServerList()
+    {
+        var server = Boot();
+        try
+        {
             Click("NewLogin/btnRegister");
             string code = Shown("NewUIRegister/txtCode").GetComponent<TMP_Text>().text;
             foreach (var (field, text) in new[] { ("accon", "player1"), ("password", "secret1"), ("okPassword", "secret1"), ("phone", "555"), ("mInpuCode", code) })
@@ -67,9 +93,53 @@ public class GameStartTests
         }
         finally
         {
-            server.Stop();
-            foreach (var go in Player.Roots) Object.Destroy(go);
-            Player.Tick();
+            Stop(server);
+        }
+    }
+
+    // The login screen takes an account of 5 to 12 characters and a password of 5 or more; the
+    // register screen wants the password twice alike and the code it shows. A refusal rolls its
+    // message in (the newest on the first row) and sends nothing; a login sent is answered here
+    // with "no such account" in the tip box.
+    [Fact]
+    public void LoginAndRegisterScreensRefuseWhatTheirRulesDo()
+    {
+        var server = Boot();
+        try
+        {
+            string badLength = LanguageUtil.GetLanguageMsgByID(32613), noAccount = LanguageUtil.GetLanguageMsgByID(71088);
+            foreach (var (account, password, refused) in new[] { ("abcd", "secret1", 32608L), ("abcde", "abcd", 32609L), ("abcdefghijklm", "secret1", 32608L) })
+            {
+                Device.Type("NewLogin/accon", account);
+                Device.Type("NewLogin/password", password);
+                Click("NewLogin/btnLogin");
+                Shown("UIRollTipMsgBox/row0/imgs0/text", LanguageUtil.GetLanguageMsgByID(refused) + badLength);
+                Assert.NotEqual(account, Role.account);
+            }
+            foreach (string account in new[] { "abcde", "abcdefghijkl" })
+            {
+                Device.Type("NewLogin/accon", account);
+                Device.Type("NewLogin/password", "abcde");
+                Click("NewLogin/btnLogin");
+                Shown("UITipMsgBox/content/mTxt", noAccount).GetComponent<TMP_Text>().text = "";
+                Assert.Equal(account, Role.account);
+            }
+
+            Click("NewLogin/btnRegister");
+            string code = Shown("NewUIRegister/txtCode").GetComponent<TMP_Text>().text;
+            foreach (var (field, text) in new[] { ("accon", "player2"), ("password", "secret1"), ("okPassword", "secret2"), ("phone", "555"), ("mInpuCode", code) })
+                Device.Type("NewUIRegister/" + field, text);
+            Click("NewUIRegister/mBtnReg");
+            Shown("UIRollTipMsgBox/row0/imgs0/text", LanguageUtil.GetLanguageMsgByID(32619));
+            Device.Type("NewUIRegister/okPassword", "secret1");
+            Device.Type("NewUIRegister/mInpuCode", ((int.Parse(code) + 1) % 100000).ToString("D5"));
+            Click("NewUIRegister/mBtnReg");
+            Shown("UIRollTipMsgBox/row0/imgs0/text", LanguageUtil.GetLanguageMsgByID(32620));
+            Assert.NotEqual("player2", Role.account);
+        }
+        finally
+        {
+            Stop(server);
         }
     }
 }
