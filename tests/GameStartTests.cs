@@ -17,7 +17,7 @@ public class EngineCollection { }
 public class GameStartTests
 {
     // Ticks the player until an active object whose path ends with `end` (and shows `text`) is there.
-    static GameObject Shown(string end, string text = null)
+    internal static GameObject Shown(string end, string text = null)
     {
         for (var clock = Stopwatch.StartNew(); clock.Elapsed.TotalSeconds < 30; System.Threading.Thread.Sleep(10))
         {
@@ -31,12 +31,12 @@ public class GameStartTests
 
     static string PathOf(GameObject g) => g.transform.parent == null ? g.name : PathOf(g.transform.parent.gameObject) + "/" + g.name;
 
-    static void Click(string end) { Shown(end); Device.Click(end); }
+    internal static void Click(string end) { Shown(end); Device.Click(end); }
 
-    // Starts stubs/GameServer on a copy of its root (no accounts) and plays scene Game on a fresh
-    // persistentDataPath, through the language choice of a first run to the login screen with its
-    // network line chosen.
-    static GameServer.Server Boot()
+    // Starts stubs/GameServer on a copy of its root (no accounts, or the given accounts.txt lines) and
+    // plays scene Game on a fresh persistentDataPath, through the language choice of a first run to the
+    // login screen with its network line chosen.
+    internal static GameServer.Server Boot(string accounts = "")
     {
         string root = Directory.CreateTempSubdirectory().FullName, stock = Path.Combine(Program.Root, "stubs", "GameServer", "root");
         foreach (string file in Directory.GetFiles(stock, "*", SearchOption.AllDirectories).Where(f => !f.EndsWith("accounts.txt")))
@@ -44,6 +44,7 @@ public class GameStartTests
             Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(root, Path.GetRelativePath(stock, file))));
             File.Copy(file, Path.Combine(root, Path.GetRelativePath(stock, file)));
         }
+        File.WriteAllText(Path.Combine(root, "accounts.txt"), accounts);
         var server = new GameServer.Server(root);
         server.Start();
         try
@@ -63,7 +64,7 @@ public class GameStartTests
         }
     }
 
-    static void Stop(GameServer.Server server)
+    internal static void Stop(GameServer.Server server)
     {
         server.Stop();
         foreach (var go in Player.Roots) Object.Destroy(go);
