@@ -10,9 +10,12 @@
 //  3. Then DES-encrypted (Crypt.desencode with deskey) sproto packages: a GateMessage request whose
 //     content entries each hold one message. Role_RoleLogin of one of the account's roles pushes
 //     Role_RoleInfo (the role, on the start map of settings.txt) and Role_LoginComplete, then
-//     answers ipMaxFlg false; System_Heart answers the server time (Unix seconds); any other
-//     request with a response type gets an empty response. The answers to one GateMessage come
-//     back in its GateMessage response, the pushes in a GateMessage request of their own.
+//     answers ipMaxFlg false; System_Heart answers the server time (Unix seconds); Chat_SendMsg of a
+//     logged-in role is pushed as Chat_PushMsg (that role, the channel, text and target it sent) to
+//     the target and the sender for a private message (channel 7), else to every logged-in role of
+//     this server, the sender too; any other request with a response type gets an empty response.
+//     The answers to one GateMessage come back in its GateMessage response, the pushes in a
+//     GateMessage request of their own.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -32,6 +35,7 @@ namespace GameServer
         readonly Accounts accounts;
         readonly long[] startMap;
         readonly TcpListener listener;
+        readonly List<Connection> online = new List<Connection>();
         int subIds;
 
         public Game(Accounts accounts, int port, string startMap)
@@ -61,9 +65,11 @@ namespace GameServer
         {
             using (client)
             {
-                try { new Connection(this, client.GetStream()).Run(); }
+                var connection = new Connection(this, client.GetStream());
+                try { connection.Run(); }
                 catch (IOException) { }
                 catch (Exception e) { Console.Error.WriteLine("game connection: " + e); }
+                finally { lock (online) online.Remove(connection); }
             }
         }
 
@@ -75,6 +81,7 @@ namespace GameServer
             readonly SprotoRpc.RpcRequest push;
             int received, sent, uid, subId;
             byte[] key;
+            RoleAttr player;
 
             public Connection(Game game, Stream stream)
             {
@@ -134,6 +141,8 @@ namespace GameServer
                             rid = role.Rid, roleType = (long)RoleType.ROLE, name = role.Name, level = 1, headId = role.HeadId, imageId = role.ImageId,
                             map = start[0], nowPos = new RoleAttr.RolePos { x = start[1], y = start[2], z = 0 },
                         };
+                        player = attr;
+                        lock (game.online) game.online.Add(this);
                         Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = attr });
                         Push<Protocol.Role_LoginComplete>(new Role_LoginComplete.request());
                     }
@@ -141,14 +150,26 @@ namespace GameServer
                 }
                 if (request is System_Heart.request heart)
                     return new System_Heart.response { clientTime = heart.clientTime, serverTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds() };
+                if (request is Chat_SendMsg.request chat && player != null)
+                {
+                    var pushed = new Chat_PushMsg.request { roleAttr = player, channelType = chat.type, msg = chat.msg, timeStamp = DateTimeOffset.UtcNow.ToUnixTimeSeconds() };
+                    if (chat.HasToRid) pushed.toRid = chat.toRid;
+                    Connection[] to;
+                    lock (game.online) to = game.online.Where(c => chat.type != (long)ChannelType.PRIVATE || c == this || c.player.rid == chat.toRid).ToArray();
+                    foreach (Connection c in to) c.Push<Protocol.Chat_PushMsg>(pushed);
+                }
                 Type response = request?.GetType().DeclaringType?.GetNestedType("response");
                 return response == null ? null : (SprotoTypeBase)Activator.CreateInstance(response);
             }
 
+            // Also called from other connections' threads (a chat relayed), hence the locks.
             void Push<T>(SprotoTypeBase message)
             {
-                var gate = new GateMessage.request { content = new List<MessageContent> { new MessageContent { networkMessage = push.Invoke<T>(message) } } };
-                Send(push.Invoke<Protocol.GateMessage>(gate));
+                lock (stream)
+                {
+                    var gate = new GateMessage.request { content = new List<MessageContent> { new MessageContent { networkMessage = push.Invoke<T>(message) } } };
+                    Send(push.Invoke<Protocol.GateMessage>(gate));
+                }
             }
 
             void Send(byte[] package)
@@ -158,8 +179,11 @@ namespace GameServer
                 frame[0] = (byte)((data.Length + 4) >> 8);
                 frame[1] = (byte)(data.Length + 4);
                 data.CopyTo(frame, 2);
-                BitConverter.GetBytes(++sent).CopyTo(frame, data.Length + 2);
-                stream.Write(frame, 0, frame.Length);
+                lock (stream)
+                {
+                    BitConverter.GetBytes(++sent).CopyTo(frame, data.Length + 2);
+                    stream.Write(frame, 0, frame.Length);
+                }
             }
 
             // One frame's payload, without the client's send counter behind it.

@@ -14,7 +14,8 @@
 //                                          enum names, text, "x,y[,z[,w]]" for vectors and colours,
 //                                          "@<path>" for the object at that path under the root (or its
 //                                          component of the member's type), or a count for a list or
-//                                          array field (StandIn/Prefabs.cs).
+//                                          array field (StandIn/Prefabs.cs); "<field>.<member>" sets a
+//                                          member of a [Serializable] object held in a field.
 //                                          An object under a RectTransform gets one. Empty inspector
 //                                          references are then filled as StandIn/Prefabs.cs says.
 //       <any other asset class> <name>     a blank one (Font, Material, Shader, TMP_SpriteAsset, ...)

@@ -96,8 +96,16 @@ namespace UnityEngine.StandIn
         }
 
         // Sets a field or property from its text: a number, bool, enum name, string, or "x,y[,z[,w]]" for vectors and colours.
+        // "a.b" is member b of the [Serializable] object in field a (made if still null).
         static void Set(object target, string member, object given)
         {
+            for (int dot; (dot = member.IndexOf('.')) > 0; member = member.Substring(dot + 1))
+            {
+                var outer = target.GetType().GetField(member.Substring(0, dot), BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                var inner = outer.GetValue(target) ?? Activator.CreateInstance(outer.FieldType);
+                outer.SetValue(target, inner);
+                target = inner;
+            }
             var t = target.GetType();
             var f = t.GetField(member, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
             var p = f == null ? t.GetProperty(member, BindingFlags.Instance | BindingFlags.Public) : null;
