@@ -178,7 +178,7 @@ public class ChatLayout: MonoBehaviour
             item.SetActiveEx(false);
         }
 
-        var screen = Activator.CreateInstance(cellScreenBase, item) as SubScreenBase;
+        var screen = Activator.CreateInstance(cellScreenBase, new object[] { item }) as SubScreenBase;
         screen.Init();
         // This message index is what OnValueChanged compares against ShowCount.
         screen.ctrl.index = index;
