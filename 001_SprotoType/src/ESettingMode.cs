@@ -1,6 +1,6 @@
 public enum ESettingMode
 {
-    Graphics,
+    Graphics = 1,
     Sound,
     Chat,
     Other,

@@ -2,7 +2,8 @@
 // never run) from the plain-text tree of an asset bundle (see AssetBundle.cs), and wires a template's
 // or a scene object's inspector references as the prefab would have: every serialized field of a
 // script that holds a GameObject or a component and is still empty gets a child object named after
-// the field (an existing descendant of that name if there is one) carrying that component. Serialized
+// the field (an existing descendant of that name if there is one) carrying that component; fields that a
+// script inherits from an engine class (a Toggle's group) are left as they are. Serialized
 // lists, arrays, strings and [Serializable] objects left null become empty, as Unity's loader leaves them.
 // A list or array field is given its elements by a count ("images=3"): see Elements.
 using System;
@@ -166,7 +167,7 @@ namespace UnityEngine.StandIn
 
         static void WireFields(object owner, GameObject go, HashSet<Type> outer)
         {
-            for (var t = owner.GetType(); t != null && t != typeof(MonoBehaviour) && t != typeof(object); t = t.BaseType)
+            for (var t = owner.GetType(); t != null && t.Assembly != typeof(Object).Assembly && t != typeof(object); t = t.BaseType)
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
                     if (!Cloner.IsSerialized(f)) continue;
