@@ -177,8 +177,9 @@ namespace UnityEngine.StandIn
                 if (!mb.started && !mb.destroyed && mb.isActiveAndEnabled && mb.awoken) { mb.started = true; Send(mb, "Start"); }
             }
             var snapshot = behaviours.ToArray();
+            float frameTime = Time.time;
             inFixedUpdate = true;
-            while (Time.fixedTime + Time.fixedDeltaTime <= Time.time)
+            while (Time.fixedTime + Time.fixedDeltaTime <= frameTime)
             {
                 Time.fixedTime += Time.fixedDeltaTime;
                 Each(snapshot, "FixedUpdate");
