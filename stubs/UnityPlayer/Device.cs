@@ -2,7 +2,8 @@
 // objects of the loaded scenes, one a line, indented by depth: the name, then [button] for a Button
 // (not interactable: [button off]), [input "text"] for an input field, and "text" for a Text or TMP
 // text. A click is a pointer press, release and click on the object, passed up to its parents as in
-// Unity's event system; typing goes to the object's InputField or TMP_InputField.
+// Unity's event system; typing goes to the object's InputField or TMP_InputField. A tap is the mouse
+// at a screen point: the left button goes down for a frame, then up for a frame.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -48,6 +49,15 @@ namespace UnityPlayer
         static void Send<T>(GameObject go, PointerEventData data, ExecuteEvents.EventFunction<T> handler) where T : IEventSystemHandler
         {
             for (var t = go.transform; t != null && !ExecuteEvents.Execute(t.gameObject, data, handler); t = t.parent) { }
+        }
+
+        internal static void Tap(float x, float y)
+        {
+            Player.MousePosition = new Vector3(x, y, 0);
+            Player.SetMouseButton(0, true);
+            Player.Tick();
+            Player.SetMouseButton(0, false);
+            Player.Tick();
         }
 
         internal static void Type(string target, string typed)

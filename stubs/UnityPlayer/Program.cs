@@ -5,6 +5,8 @@
 //   click <name or path>     click the object (a button), named by its name, its path (Canvas/Test/btnMove)
 //                            or the end of its path (Test/btnMove)
 //   type <name or path> <text>   type the text into the input field and end the edit
+//   tap <x> <y>              press and release the left mouse button at screen point (x, y), in pixels
+//                            from the bottom left (Screen.width x Screen.height), one frame each
 //   wait <N>[s|f]            let the player run N seconds (s, the default) or N frames (f)
 //   quit                     end the run (as does the end of the input, or Application.Quit)
 // Usage: dotnet run --project stubs/UnityPlayer -- <Scene> [Setting=value ...]
@@ -74,6 +76,7 @@ namespace UnityPlayer
                 case "screen": Device.PrintScreen(); break;
                 case "click" when words.Length > 1: Device.Click(command.Substring(6).Trim()); break;
                 case "type" when words.Length > 2: Device.Type(words[1], words[2]); break;
+                case "tap" when words.Length > 2: Device.Tap(float.Parse(words[1], System.Globalization.CultureInfo.InvariantCulture), float.Parse(words[2], System.Globalization.CultureInfo.InvariantCulture)); break;
                 case "wait" when words.Length > 1:
                     bool frames = words[1].EndsWith("f");
                     double n = double.Parse(words[1].TrimEnd('s', 'f'), System.Globalization.CultureInfo.InvariantCulture);

@@ -60,12 +60,15 @@ namespace UnityPlayer
             frame.battleUIMgr = Player.Prefab("BattleUIMgr", "  BattleUIMgr: RectTransform, BattleUIMgr(m_Canvas=@Canvas)", "    Canvas: Canvas");
         }
 
-        // Scenes 1 and 2: the cameras CameraMgr finds by name, and the event system.
+        // Scenes 1 and 2: the cameras CameraMgr finds by name, and the event system. The cameras that
+        // look at the map carry CameraFollow, which keeps them on the main role (MainLogic.MoveCamera).
         static void World()
         {
             new GameObject("EventSystem", typeof(EventSystem));
-            foreach (string name in new[] { "TileCamera", "UIRoleCamera", "ObjCamera", "MiniMapCamera", "ParticleCamera", "HudCamera" })
+            foreach (string name in new[] { "UIRoleCamera", "MiniMapCamera", "HudCamera" })
                 new GameObject(name, typeof(Camera));
+            foreach (string name in new[] { "TileCamera", "ObjCamera", "ParticleCamera" })
+                new GameObject(name, typeof(Camera), typeof(CameraFollow));
             var mapBg = new GameObject("MapBgCamera", typeof(Camera));
             var canvas = new GameObject("Canvas", typeof(RectTransform), typeof(Canvas));
             canvas.transform.SetParent(mapBg.transform, false);
