@@ -9,8 +9,10 @@
 //     -> the line b64("200 OK"), or b64("401 Unauthorized").
 //  3. Then DES-encrypted (Crypt.desencode with deskey) sproto packages: a GateMessage request whose
 //     content entries each hold one message. Role_RoleLogin of one of the account's roles pushes
-//     Role_RoleInfo (the role, on the start map of settings.txt) and Role_LoginComplete, then
-//     answers ipMaxFlg false; System_Heart answers the server time (Unix seconds); any other
+//     Role_RoleInfo (the role, standing on the start map of settings.txt) and Role_LoginComplete,
+//     then answers ipMaxFlg false; Role_RoleWarp from a warp cell of settings.txt pushes
+//     Role_RoleInfo with the role on the warp's target map and cell (isWarp), then answers isOK
+//     (false for any other cell); System_Heart answers the server time (Unix seconds); any other
 //     request with a response type gets an empty response. The answers to one GateMessage come
 //     back in its GateMessage response, the pushes in a GateMessage request of their own.
 using System;
@@ -31,13 +33,15 @@ namespace GameServer
     {
         readonly Accounts accounts;
         readonly long[] startMap;
+        readonly List<long[]> warps;
         readonly TcpListener listener;
         int subIds;
 
-        public Game(Accounts accounts, int port, string startMap)
+        public Game(Accounts accounts, int port, string startMap, List<long[]> warps)
         {
             this.accounts = accounts;
             this.startMap = startMap.Split('|').Select(s => long.Parse(s.Trim())).ToArray();
+            this.warps = warps;
             listener = new TcpListener(IPAddress.Loopback, port);
         }
 
@@ -74,6 +78,7 @@ namespace GameServer
             readonly SprotoRpc rpc = new SprotoRpc(Protocol.Instance);
             readonly SprotoRpc.RpcRequest push;
             int received, sent, uid, subId;
+            long rid;
             byte[] key;
 
             public Connection(Game game, Stream stream)
@@ -129,21 +134,31 @@ namespace GameServer
                     if (role != null)
                     {
                         long[] start = game.startMap;
+                        rid = role.Rid;
                         var attr = new RoleAttr
                         {
                             rid = role.Rid, roleType = (long)RoleType.ROLE, name = role.Name, level = 1, headId = role.HeadId, imageId = role.ImageId,
-                            map = start[0], nowPos = new RoleAttr.RolePos { x = start[1], y = start[2], z = 0 },
+                            map = start[0], nowPos = Pos(start[1], start[2]), targetPos = Pos(start[1], start[2]),
                         };
                         Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = attr });
                         Push<Protocol.Role_LoginComplete>(new Role_LoginComplete.request());
                     }
                     return new Role_RoleLogin.response { ipMaxFlg = false };
                 }
+                if (request is Role_RoleWarp.request warp)
+                {
+                    long[] to = game.warps.FirstOrDefault(w => rid != 0 && w[0] == warp.map && w[1] == warp.x && w[2] == warp.y);
+                    if (to != null)
+                        Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = new RoleAttr { rid = rid, map = to[3], nowPos = Pos(to[4], to[5]), targetPos = Pos(to[4], to[5]), isWarp = true } });
+                    return new Role_RoleWarp.response { isOK = to != null };
+                }
                 if (request is System_Heart.request heart)
                     return new System_Heart.response { clientTime = heart.clientTime, serverTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds() };
                 Type response = request?.GetType().DeclaringType?.GetNestedType("response");
                 return response == null ? null : (SprotoTypeBase)Activator.CreateInstance(response);
             }
+
+            static RoleAttr.RolePos Pos(long x, long y) => new RoleAttr.RolePos { x = x, y = y, z = 0 };
 
             void Push<T>(SprotoTypeBase message)
             {

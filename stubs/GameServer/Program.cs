@@ -23,6 +23,7 @@ namespace GameServer
     {
         public readonly Dictionary<string, string> Settings = new Dictionary<string, string>();
         public readonly List<string[]> Servers = new List<string[]>();
+        public readonly List<long[]> Warps = new List<long[]>();
         public readonly string Root;
         public readonly int Port;
         readonly Accounts accounts;
@@ -39,11 +40,12 @@ namespace GameServer
                 if (eq < 0) continue;
                 string key = line.Substring(0, eq).Trim(), value = line.Substring(eq + 1).Trim();
                 if (key == "server") Servers.Add(value.Split('|').Select(s => s.Trim()).ToArray());
+                else if (key == "warp") Warps.Add(value.Split('|').Select(s => long.Parse(s.Trim())).ToArray());
                 else Settings[key] = value;
             }
             Port = port > 0 ? port : int.Parse(Settings["port"]);
             accounts = new Accounts(Path.Combine(root, "accounts.txt"), Servers);
-            if (Settings.ContainsKey("gamePort")) game = new Game(accounts, int.Parse(Settings["gamePort"]), Settings["startMap"]);
+            if (Settings.ContainsKey("gamePort")) game = new Game(accounts, int.Parse(Settings["gamePort"]), Settings["startMap"], Warps);
         }
 
         public void Start()
