@@ -12,9 +12,13 @@
 //     Role_RoleInfo (the role, standing on the start map of settings.txt) and Role_LoginComplete,
 //     then answers ipMaxFlg false; Role_RoleWarp from a warp cell of settings.txt pushes
 //     Role_RoleInfo with the role on the warp's target map and cell (isWarp), then answers isOK
-//     (false for any other cell); System_Heart answers the server time (Unix seconds); any other
-//     request with a response type gets an empty response. The answers to one GateMessage come
-//     back in its GateMessage response, the pushes in a GateMessage request of their own.
+//     (false for any other cell); System_Heart answers the server time (Unix seconds); Chat_SendMsg of a
+//     logged-in role is pushed as Chat_PushMsg (that role, the channel, text and target it sent) to
+//     the target and the sender for a private message (channel 7), else to every logged-in role of
+//     this server, the sender too; Other_GetRoleMessageTip answers the logged-in role with no tips
+//     (no role leaves messages here); any other request with a response type gets an empty response.
+//     The answers to one GateMessage come back in its GateMessage response, the pushes in a
+//     GateMessage request of their own.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -35,6 +39,7 @@ namespace GameServer
         readonly long[] startMap;
         readonly List<long[]> warps;
         readonly TcpListener listener;
+        readonly List<Connection> online = new List<Connection>();
         int subIds;
 
         public Game(Accounts accounts, int port, string startMap, List<long[]> warps)
@@ -65,9 +70,11 @@ namespace GameServer
         {
             using (client)
             {
-                try { new Connection(this, client.GetStream()).Run(); }
+                var connection = new Connection(this, client.GetStream());
+                try { connection.Run(); }
                 catch (IOException) { }
                 catch (Exception e) { Console.Error.WriteLine("game connection: " + e); }
+                finally { lock (online) online.Remove(connection); }
             }
         }
 
@@ -78,8 +85,8 @@ namespace GameServer
             readonly SprotoRpc rpc = new SprotoRpc(Protocol.Instance);
             readonly SprotoRpc.RpcRequest push;
             int received, sent, uid, subId;
-            long rid;
             byte[] key;
+            RoleAttr player;
 
             public Connection(Game game, Stream stream)
             {
@@ -134,12 +141,13 @@ namespace GameServer
                     if (role != null)
                     {
                         long[] start = game.startMap;
-                        rid = role.Rid;
                         var attr = new RoleAttr
                         {
                             rid = role.Rid, roleType = (long)RoleType.ROLE, name = role.Name, level = 1, headId = role.HeadId, imageId = role.ImageId,
                             map = start[0], nowPos = Pos(start[1], start[2]), targetPos = Pos(start[1], start[2]),
                         };
+                        player = attr;
+                        lock (game.online) game.online.Add(this);
                         Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = attr });
                         Push<Protocol.Role_LoginComplete>(new Role_LoginComplete.request());
                     }
@@ -147,23 +155,37 @@ namespace GameServer
                 }
                 if (request is Role_RoleWarp.request warp)
                 {
-                    long[] to = game.warps.FirstOrDefault(w => rid != 0 && w[0] == warp.map && w[1] == warp.x && w[2] == warp.y);
+                    long[] to = game.warps.FirstOrDefault(w => player != null && w[0] == warp.map && w[1] == warp.x && w[2] == warp.y);
                     if (to != null)
-                        Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = new RoleAttr { rid = rid, map = to[3], nowPos = Pos(to[4], to[5]), targetPos = Pos(to[4], to[5]), isWarp = true } });
+                        Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = new RoleAttr { rid = player.rid, map = to[3], nowPos = Pos(to[4], to[5]), targetPos = Pos(to[4], to[5]), isWarp = true } });
                     return new Role_RoleWarp.response { isOK = to != null };
                 }
                 if (request is System_Heart.request heart)
                     return new System_Heart.response { clientTime = heart.clientTime, serverTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds() };
+                if (request is Other_GetRoleMessageTip.request && player != null)
+                    return new Other_GetRoleMessageTip.response { isOK = true, tipInfo = new Dictionary<long, Other_GetRoleMessageTip.response.roleMessageTipInfo> { [player.rid] = new Other_GetRoleMessageTip.response.roleMessageTipInfo { rid = player.rid } } };
+                if (request is Chat_SendMsg.request chat && player != null)
+                {
+                    var pushed = new Chat_PushMsg.request { roleAttr = player, channelType = chat.type, msg = chat.msg, timeStamp = DateTimeOffset.UtcNow.ToUnixTimeSeconds() };
+                    if (chat.HasToRid) pushed.toRid = chat.toRid;
+                    Connection[] to;
+                    lock (game.online) to = game.online.Where(c => chat.type != (long)ChannelType.PRIVATE || c == this || c.player.rid == chat.toRid).ToArray();
+                    foreach (Connection c in to) c.Push<Protocol.Chat_PushMsg>(pushed);
+                }
                 Type response = request?.GetType().DeclaringType?.GetNestedType("response");
                 return response == null ? null : (SprotoTypeBase)Activator.CreateInstance(response);
             }
 
             static RoleAttr.RolePos Pos(long x, long y) => new RoleAttr.RolePos { x = x, y = y, z = 0 };
 
+            // Also called from other connections' threads (a chat relayed), hence the locks.
             void Push<T>(SprotoTypeBase message)
             {
-                var gate = new GateMessage.request { content = new List<MessageContent> { new MessageContent { networkMessage = push.Invoke<T>(message) } } };
-                Send(push.Invoke<Protocol.GateMessage>(gate));
+                lock (stream)
+                {
+                    var gate = new GateMessage.request { content = new List<MessageContent> { new MessageContent { networkMessage = push.Invoke<T>(message) } } };
+                    Send(push.Invoke<Protocol.GateMessage>(gate));
+                }
             }
 
             void Send(byte[] package)
@@ -173,8 +195,11 @@ namespace GameServer
                 frame[0] = (byte)((data.Length + 4) >> 8);
                 frame[1] = (byte)(data.Length + 4);
                 data.CopyTo(frame, 2);
-                BitConverter.GetBytes(++sent).CopyTo(frame, data.Length + 2);
-                stream.Write(frame, 0, frame.Length);
+                lock (stream)
+                {
+                    BitConverter.GetBytes(++sent).CopyTo(frame, data.Length + 2);
+                    stream.Write(frame, 0, frame.Length);
+                }
             }
 
             // One frame's payload, without the client's send counter behind it.

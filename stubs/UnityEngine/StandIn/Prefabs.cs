@@ -2,7 +2,8 @@
 // never run) from the plain-text tree of an asset bundle (see AssetBundle.cs), and wires a template's
 // or a scene object's inspector references as the prefab would have: every serialized field of a
 // script that holds a GameObject or a component and is still empty gets a child object named after
-// the field (an existing descendant of that name if there is one) carrying that component. Serialized
+// the field (an existing descendant of that name if there is one) carrying that component; fields that a
+// script inherits from an engine class (a Toggle's group) are left as they are. Serialized
 // lists, arrays, strings and [Serializable] objects left null become empty, as Unity's loader leaves them.
 // A list or array field is given its elements by a count ("images=3"): see Elements.
 using System;
@@ -96,8 +97,16 @@ namespace UnityEngine.StandIn
         }
 
         // Sets a field or property from its text: a number, bool, enum name, string, or "x,y[,z[,w]]" for vectors and colours.
+        // "a.b" is member b of the [Serializable] object in field a (made if still null).
         static void Set(object target, string member, object given)
         {
+            for (int dot; (dot = member.IndexOf('.')) > 0; member = member.Substring(dot + 1))
+            {
+                var outer = target.GetType().GetField(member.Substring(0, dot), BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                var inner = outer.GetValue(target) ?? Activator.CreateInstance(outer.FieldType);
+                outer.SetValue(target, inner);
+                target = inner;
+            }
             var t = target.GetType();
             var f = t.GetField(member, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
             var p = f == null ? t.GetProperty(member, BindingFlags.Instance | BindingFlags.Public) : null;
@@ -158,7 +167,7 @@ namespace UnityEngine.StandIn
 
         static void WireFields(object owner, GameObject go, HashSet<Type> outer)
         {
-            for (var t = owner.GetType(); t != null && t != typeof(MonoBehaviour) && t != typeof(object); t = t.BaseType)
+            for (var t = owner.GetType(); t != null && t.Assembly != typeof(Object).Assembly && t != typeof(object); t = t.BaseType)
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
                     if (!Cloner.IsSerialized(f)) continue;
