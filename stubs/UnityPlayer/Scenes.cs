@@ -65,9 +65,9 @@ namespace UnityPlayer
         static void World()
         {
             new GameObject("EventSystem", typeof(EventSystem));
-            foreach (string name in new[] { "UIRoleCamera", "MiniMapCamera", "HudCamera" })
+            foreach (string name in new[] { "UIRoleCamera", "HudCamera" })
                 new GameObject(name, typeof(Camera));
-            foreach (string name in new[] { "TileCamera", "ObjCamera", "ParticleCamera" })
+            foreach (string name in new[] { "TileCamera", "ObjCamera", "ParticleCamera", "MiniMapCamera" })
                 new GameObject(name, typeof(Camera), typeof(CameraFollow));
             var mapBg = new GameObject("MapBgCamera", typeof(Camera));
             var canvas = new GameObject("Canvas", typeof(RectTransform), typeof(Canvas));
