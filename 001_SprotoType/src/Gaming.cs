@@ -104,16 +104,15 @@ public class Gaming : IState
         List<GameObject> go = new List<GameObject>();
 
         // Tiles are keyed by x, then y, so a tile sits at (outer key, inner key). The scan stops
-        // at the first tile closer than 1. A click at (3.4, 5.2) matches tile (3,5), about 0.45
-        // away.
+        // at the tile whose cell holds the click, within half a cell on each axis. A click at
+        // (3.4, 5.2) matches tile (3,5).
         foreach (var a in Singleton<MapLogic>.Instance.m_TileGameObject)
         {
             bool findFlag = false;
             foreach (var g in a.Value)
             {
                 Vector2 v2 = new Vector2(a.Key, g.Key);
-                float distance = Vector2.Distance(worldPos, v2);
-                if (distance < 1f)
+                if (Mathf.Abs(worldPos.x - v2.x) <= 0.5f && Mathf.Abs(worldPos.y - v2.y) <= 0.5f)
                 {
                     go.Add(g.Value.gameObject);
                     findFlag = true;
@@ -198,8 +197,7 @@ public class Gaming : IState
             foreach (var g in a.Value)
             {
                 Vector2 v2 = new Vector2(a.Key, g.Key);
-                float distance = Vector2.Distance(worldPos, v2);
-                if (distance < 1f)
+                if (Mathf.Abs(worldPos.x - v2.x) <= 0.5f && Mathf.Abs(worldPos.y - v2.y) <= 0.5f)
                 {
                     go.Add(g.Value.gameObject);
                     findFlag = true;
