@@ -64,8 +64,15 @@ public class GameStartTests
         }
     }
 
+    // A role left in the world logs out as the game does (LoginOut, back to the Login state), so the
+    // next test starts with none.
     internal static void Stop(GameServer.Server server)
     {
+        if (Role.curLoginRid != 0)
+        {
+            SingletonTemplate<StateMachine>.Instance.ChangeState<LoginOut>(new LoginOutParam(true));
+            for (var clock = Stopwatch.StartNew(); !(SingletonTemplate<StateMachine>.Instance.CurrentState is Login) && clock.Elapsed.TotalSeconds < 30;) Player.Tick();
+        }
         server.Stop();
         foreach (var go in Player.Roots) Object.Destroy(go);
         Player.Tick();
