@@ -9,8 +9,10 @@
 //     -> the line b64("200 OK"), or b64("401 Unauthorized").
 //  3. Then DES-encrypted (Crypt.desencode with deskey) sproto packages: a GateMessage request whose
 //     content entries each hold one message. Role_RoleLogin of one of the account's roles pushes
-//     Role_RoleInfo (the role, on the start map of settings.txt) and Role_LoginComplete, then
-//     answers ipMaxFlg false; System_Heart answers the server time (Unix seconds); Chat_SendMsg of a
+//     Role_RoleInfo (the role, standing on the start map of settings.txt) and Role_LoginComplete,
+//     then answers ipMaxFlg false; Role_RoleWarp from a warp cell of settings.txt pushes
+//     Role_RoleInfo with the role on the warp's target map and cell (isWarp), then answers isOK
+//     (false for any other cell); System_Heart answers the server time (Unix seconds); Chat_SendMsg of a
 //     logged-in role is pushed as Chat_PushMsg (that role, the channel, text and target it sent) to
 //     the target and the sender for a private message (channel 7), else to every logged-in role of
 //     this server, the sender too; Other_GetRoleMessageTip answers the logged-in role with no tips
@@ -35,14 +37,16 @@ namespace GameServer
     {
         readonly Accounts accounts;
         readonly long[] startMap;
+        readonly List<long[]> warps;
         readonly TcpListener listener;
         readonly List<Connection> online = new List<Connection>();
         int subIds;
 
-        public Game(Accounts accounts, int port, string startMap)
+        public Game(Accounts accounts, int port, string startMap, List<long[]> warps)
         {
             this.accounts = accounts;
             this.startMap = startMap.Split('|').Select(s => long.Parse(s.Trim())).ToArray();
+            this.warps = warps;
             listener = new TcpListener(IPAddress.Loopback, port);
         }
 
@@ -140,7 +144,7 @@ namespace GameServer
                         var attr = new RoleAttr
                         {
                             rid = role.Rid, roleType = (long)RoleType.ROLE, name = role.Name, level = 1, headId = role.HeadId, imageId = role.ImageId,
-                            map = start[0], nowPos = new RoleAttr.RolePos { x = start[1], y = start[2], z = 0 },
+                            map = start[0], nowPos = Pos(start[1], start[2]), targetPos = Pos(start[1], start[2]),
                         };
                         player = attr;
                         lock (game.online) game.online.Add(this);
@@ -148,6 +152,13 @@ namespace GameServer
                         Push<Protocol.Role_LoginComplete>(new Role_LoginComplete.request());
                     }
                     return new Role_RoleLogin.response { ipMaxFlg = false };
+                }
+                if (request is Role_RoleWarp.request warp)
+                {
+                    long[] to = game.warps.FirstOrDefault(w => player != null && w[0] == warp.map && w[1] == warp.x && w[2] == warp.y);
+                    if (to != null)
+                        Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = new RoleAttr { rid = player.rid, map = to[3], nowPos = Pos(to[4], to[5]), targetPos = Pos(to[4], to[5]), isWarp = true } });
+                    return new Role_RoleWarp.response { isOK = to != null };
                 }
                 if (request is System_Heart.request heart)
                     return new System_Heart.response { clientTime = heart.clientTime, serverTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds() };
@@ -164,6 +175,8 @@ namespace GameServer
                 Type response = request?.GetType().DeclaringType?.GetNestedType("response");
                 return response == null ? null : (SprotoTypeBase)Activator.CreateInstance(response);
             }
+
+            static RoleAttr.RolePos Pos(long x, long y) => new RoleAttr.RolePos { x = x, y = y, z = 0 };
 
             // Also called from other connections' threads (a chat relayed), hence the locks.
             void Push<T>(SprotoTypeBase message)
