@@ -551,13 +551,15 @@ public class UISheLongMenScreen : ScreenBase
         m_Ctrl.txtJishi.text = daojis.ToString();
         m_Ctrl.imgJishi.fillAmount = daojis / 15f;
         // Using <= 0 instead of == 0 still ends the phase if daojis steps past zero. On timeout
-        // the local seat is readied as if its button were pressed.
+        // the local seat is readied as if its button were pressed, unless the button already
+        // moved the state on.
         if (daojis <= 0)
         {
             if (zunbeiSc != null)
             {
                 zunbeiSc.StopScheduler();
             }
+            if (menType != ShenLongMenType.ZhunBei) return;
 
             menType = ShenLongMenType.XiaZhu;
             longMenScreens[5].OnZhunBei(true);
@@ -664,8 +666,9 @@ public class UISheLongMenScreen : ScreenBase
                 xiazhuSc.StopScheduler();
             }
 
-            // The state is set to XianShou before OnTouZhu runs, so a second betting path on the
-            // local seat finds the state already moved on.
+            // A local seat that has bet already moved the state on to XianShou. The state is set
+            // before OnTouZhu runs, so a second betting path finds it moved on.
+            if (menType != ShenLongMenType.XiaZhu) return;
             menType = ShenLongMenType.XianShou;
             longMenScreens[5].OnTouZhu(di);
         }

@@ -112,12 +112,14 @@ namespace GameServer
         Account Find(string name) => accounts.FirstOrDefault(a => a.Name == name);
 
         // For the game server: the uid the login reply gives (0: no such account or wrong password)
-        // and a role of that uid's account.
+        // and a role of that uid's account; a role of any account.
         public int Uid(string name, string password)
         {
             Account a = Find(name);
             return a != null && a.Password == password ? accounts.IndexOf(a) + 1 : 0;
         }
+
+        public Role FindRole(long rid) => roles.FirstOrDefault(r => r.Rid == rid);
 
         public Role FindRole(int uid, long rid) =>
             uid < 1 || uid > accounts.Count ? null : roles.FirstOrDefault(r => r.Account == accounts[uid - 1].Name && r.Rid == rid);

@@ -10,7 +10,8 @@
 //  3. Then DES-encrypted (Crypt.desencode with deskey) sproto packages: a GateMessage request whose
 //     content entries each hold one message. Role_RoleLogin of one of the account's roles pushes
 //     Role_RoleInfo (the role, on the start map of settings.txt) and Role_LoginComplete, then
-//     answers ipMaxFlg false; System_Heart answers the server time (Unix seconds); any other
+//     answers ipMaxFlg false; NewEmail_GetNewFriendRoleInfo answers the name and head of the role
+//     asked for (of any account); System_Heart answers the server time (Unix seconds); any other
 //     request with a response type gets an empty response. The answers to one GateMessage come
 //     back in its GateMessage response, the pushes in a GateMessage request of their own.
 using System;
@@ -138,6 +139,12 @@ namespace GameServer
                         Push<Protocol.Role_LoginComplete>(new Role_LoginComplete.request());
                     }
                     return new Role_RoleLogin.response { ipMaxFlg = false };
+                }
+                if (request is NewEmail_GetNewFriendRoleInfo.request friend)
+                {
+                    Accounts.Role role = game.accounts.FindRole(friend.tarGetRid);
+                    return role == null ? new NewEmail_GetNewFriendRoleInfo.response { isOK = false }
+                        : new NewEmail_GetNewFriendRoleInfo.response { isOK = true, tarGetRid = role.Rid, name = role.Name, headId = role.HeadId };
                 }
                 if (request is System_Heart.request heart)
                     return new System_Heart.response { clientTime = heart.clientTime, serverTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds() };
