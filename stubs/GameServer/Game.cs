@@ -30,6 +30,9 @@ namespace GameServer
 {
     public class Game
     {
+        // Each request as it arrives, with the uid that sent it (what the host's tests watch).
+        public static event Action<int, SprotoTypeBase> Received;
+
         readonly Accounts accounts;
         readonly long[] startMap;
         readonly TcpListener listener;
@@ -114,6 +117,7 @@ namespace GameServer
                     {
                         SprotoRpc.RpcInfo info = rpc.Dispatch(entry.networkMessage);
                         Console.WriteLine("game " + uid + " " + info.requestObj?.GetType().DeclaringType?.Name);
+                        Received?.Invoke(uid, info.requestObj);
                         SprotoTypeBase answer = Answer(info.requestObj);
                         if (info.Response != null) answers.Add(new MessageContent { networkMessage = info.Response(answer) });
                     }

@@ -1,6 +1,5 @@
 // Stands in for smaller parts of Unity: ScriptableObject, JsonUtility, ColorUtility, RectInt, Caching,
-// UnityEngine.Profiling.Profiler, the immediate-mode GUI (GUI, GUILayout, GUIUtility: headless, nothing
-// is drawn or clicked) and Unity.Mathematics.math.
+// UnityEngine.Profiling.Profiler, GUIUtility's clipboard and Unity.Mathematics.math.
 using System;
 using System.Globalization;
 using System.Reflection;
@@ -88,27 +87,6 @@ namespace UnityEngine
             Color32 c = color;
             return $"{c.r:X2}{c.g:X2}{c.b:X2}";
         }
-    }
-
-    public sealed class GUILayoutOption { }
-
-    public static class GUILayout
-    {
-        public static GUILayoutOption Width(float width) => new GUILayoutOption();
-        public static GUILayoutOption Height(float height) => new GUILayoutOption();
-        public static void Label(string text, params GUILayoutOption[] options) { }
-        public static bool Button(string text, params GUILayoutOption[] options) => false;
-        public static bool Toggle(bool value, string text, params GUILayoutOption[] options) => value;
-        public static string TextField(string text, params GUILayoutOption[] options) => text;
-        public static void BeginHorizontal(params GUILayoutOption[] options) { }
-        public static void EndHorizontal() { }
-        public static void BeginVertical(params GUILayoutOption[] options) { }
-        public static void EndVertical() { }
-    }
-
-    public static class GUI
-    {
-        public static void Box(Rect position, string text) { }
     }
 
     public static class GUIUtility

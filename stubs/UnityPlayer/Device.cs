@@ -1,8 +1,10 @@
 // Part of the host: the screen, mouse and keyboard. The screen is printed as the tree of the active
 // objects of the loaded scenes, one a line, indented by depth: the name, then [button] for a Button
 // (not interactable: [button off]), [input "text"] for an input field, and "text" for a Text or TMP
-// text. A click is a pointer press, release and click on the object, passed up to its parents as in
-// Unity's event system; typing goes to the object's InputField or TMP_InputField.
+// text; then the controls that OnGUI drew ("OnGUI [button] "text"", "OnGUI [field label] "text"").
+// A click is a pointer press, release and click on the object, passed up to its parents as in
+// Unity's event system; typing goes to the object's InputField or TMP_InputField. An OnGUI button
+// (by its text) or text field (by the label before it) drawn over the screen takes them first.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -32,10 +34,13 @@ namespace UnityPlayer
                 else if (tmp != null && tmp.enabled) line += " \"" + tmp.text + "\"";
                 Console.WriteLine(line);
             }
+            foreach (var (kind, text, label) in Gui.Drawn)
+                Console.WriteLine("OnGUI " + (kind == "field" ? "[field " + label + "] \"" : "[" + kind + "] \"") + text + "\"");
         }
 
         internal static void Click(string target)
         {
+            if (Gui.Click(target)) return;
             var go = Find(target);
             if (go == null) return;
             var data = new PointerEventData(EventSystem.current);
@@ -52,6 +57,7 @@ namespace UnityPlayer
 
         internal static void Type(string target, string typed)
         {
+            if (Gui.Type(target, typed)) return;
             var go = Find(target);
             if (go == null) return;
             var input = go.GetComponent<InputField>();

@@ -1,6 +1,6 @@
 // Part of the engine stand-in: the objects of the loaded scenes and the player loop that
 // Player.Tick runs: messages to scripts by name (Awake, OnEnable, Start, FixedUpdate, Update,
-// LateUpdate, OnDisable, OnDestroy, ...), coroutines, Invoke, async operations and destruction at
+// LateUpdate, OnGUI, OnDisable, OnDestroy, ...), coroutines, Invoke, async operations and destruction at
 // the end of the frame.
 using System;
 using System.Collections.Generic;
@@ -188,6 +188,9 @@ namespace UnityEngine.StandIn
             Coroutines.Run(false);
             Coroutines.RunInvokes();
             Each(snapshot, "LateUpdate");
+            Gui.BeginPass();
+            Each(snapshot, "OnGUI");
+            Gui.EndPass();
             Coroutines.Run(true);
             foreach (var d in doomed.ToArray())
                 if (d.at <= Time.time) { doomed.Remove(d); DestroyNow(d.obj); }
