@@ -17,7 +17,7 @@ public class EngineCollection { }
 public class GameStartTests
 {
     // Ticks the player until an active object whose path ends with `end` (and shows `text`) is there.
-    static GameObject Shown(string end, string text = null)
+    internal static GameObject Shown(string end, string text = null)
     {
         for (var clock = Stopwatch.StartNew(); clock.Elapsed.TotalSeconds < 30; System.Threading.Thread.Sleep(10))
         {
@@ -31,12 +31,12 @@ public class GameStartTests
 
     static string PathOf(GameObject g) => g.transform.parent == null ? g.name : PathOf(g.transform.parent.gameObject) + "/" + g.name;
 
-    static void Click(string end) { Shown(end); Device.Click(end); }
+    internal static void Click(string end) { Shown(end); Device.Click(end); }
 
-    // Starts stubs/GameServer on a copy of its root (no accounts) and plays scene Game on a fresh
-    // persistentDataPath, through the language choice of a first run to the login screen with its
-    // network line chosen.
-    static GameServer.Server Boot()
+    // Starts stubs/GameServer on a copy of its root (with the given accounts file, else none) and
+    // plays scene Game on a fresh persistentDataPath, through the language choice of a first run to
+    // the login screen with its network line chosen.
+    static GameServer.Server Boot(string accounts = null)
     {
         string root = Directory.CreateTempSubdirectory().FullName, stock = Path.Combine(Program.Root, "stubs", "GameServer", "root");
         foreach (string file in Directory.GetFiles(stock, "*", SearchOption.AllDirectories).Where(f => !f.EndsWith("accounts.txt")))
@@ -44,6 +44,7 @@ public class GameStartTests
             Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(root, Path.GetRelativePath(stock, file))));
             File.Copy(file, Path.Combine(root, Path.GetRelativePath(stock, file)));
         }
+        if (accounts != null) File.WriteAllText(Path.Combine(root, "accounts.txt"), accounts);
         var server = new GameServer.Server(root);
         server.Start();
         try
@@ -63,7 +64,28 @@ public class GameStartTests
         }
     }
 
-    static void Stop(GameServer.Server server)
+    // Boots with the account player1 whose role Hero (rid 501) is on game1, logs in and enters the
+    // world with that role: UIHome shows its name.
+    internal static GameServer.Server World()
+    {
+        var server = Boot("account\tplayer1\tsecret1\t555\nrole\tplayer1\tgame1\t501\tHero\t1\t0\t0\t0\t0\t0\t100000\n");
+        try
+        {
+            Device.Type("NewLogin/accon", "player1");
+            Device.Type("NewLogin/password", "secret1");
+            Click("NewLogin/btnLogin");
+            Click("SvrPanel/roles/mRoleInfoList/cellClone0/mBtn");
+            Shown("userBaseInfoCtrl/txtName", "Hero");
+            return server;
+        }
+        catch
+        {
+            Stop(server);
+            throw;
+        }
+    }
+
+    internal static void Stop(GameServer.Server server)
     {
         server.Stop();
         foreach (var go in Player.Roots) Object.Destroy(go);

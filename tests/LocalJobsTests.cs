@@ -1,0 +1,170 @@
+using System;
+using System.Collections.Concurrent;
+using System.Diagnostics;
+using System.Linq;
+using Sproto;
+using SprotoType;
+using TMPro;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.StandIn;
+using UnityPlayer;
+using Xunit;
+using static GameStartTests;
+
+// The jobs that run mostly without the game server's content, each opened in the world the way a
+// player does: the card table of the top bar, the assistant's number pad, the More menu's
+// announcements and gift code, and the GM menu of the debug panel.
+[Collection("Engine")]
+public class LocalJobsTests : IDisposable
+{
+    readonly ConcurrentQueue<SprotoTypeBase> sent = new ConcurrentQueue<SprotoTypeBase>();
+    readonly Action<int, SprotoTypeBase> watch;
+
+    public LocalJobsTests()
+    {
+        watch = (uid, request) => sent.Enqueue(request);
+        GameServer.Game.Received += watch;
+    }
+
+    public void Dispose() => GameServer.Game.Received -= watch;
+
+    // Ticks the player until the game server has got a T that matches.
+    T Sent<T>(Func<T, bool> match) where T : SprotoTypeBase
+    {
+        for (var clock = Stopwatch.StartNew(); clock.Elapsed.TotalSeconds < 30; System.Threading.Thread.Sleep(10))
+        {
+            if (sent.OfType<T>().FirstOrDefault(match) is T got) return got;
+            Player.Tick();
+        }
+        throw new Xunit.Sdk.XunitException("not sent: " + typeof(T).DeclaringType.Name);
+    }
+
+    // Ticks the player until OnGUI draws that text (then clicks it).
+    static void Drawn(string text)
+    {
+        for (var clock = Stopwatch.StartNew(); !Gui.Drawn.Any(c => c.text == text); Player.Tick())
+            if (clock.Elapsed.TotalSeconds > 30) throw new Xunit.Sdk.XunitException("not drawn: " + text);
+    }
+
+    static void ClickGui(string text) { Drawn(text); Device.Click(text); }
+
+    static string Coins(UISheLongMenPlayerScreen seat) => ((UISheLongMenPlayer)seat.ctrl).txtHuoBi.text;
+
+    // One round at the card table: the bots (random names) and the player's seat 6 each stake 100 of
+    // 999999; a seat that takes the third card wins 100 if it lies strictly between its two cards and
+    // loses 100 otherwise. The bots' waits run ten times faster (their countdowns keep real seconds).
+    [Fact]
+    public void CardTableRoundPaysTheSeatsWhoseThirdCardFallsBetweenTheirTwo()
+    {
+        var server = World();
+        try
+        {
+            Time.timeScale = 10;
+            foreach (string button in new[] { "niuniu", "btnZuoXia", "btnZhunBei", "btnXiaZhu", "UISheLongMenDiZhu/btn", "btnJixu", "btnKanPai", "UISheLongMenKanPai/btn" })
+                Click(button);
+            Shown("btnNext");
+            var seats = SingletonMono<GameUIManager>.Instance.GetUI<UISheLongMenScreen>().GetSubScreens<UISheLongMenPlayerScreen>();
+            Assert.Equal("Hero", ((UISheLongMenPlayer)seats[5].ctrl).txtName.text);
+            Assert.All(seats.Where(s => !s.isMe), s => Assert.NotEmpty(((UISheLongMenPlayer)s.ctrl).txtName.text));
+            Assert.NotNull(seats[5].longMen);
+            foreach (var seat in seats)
+            {
+                if (seat.longMen == null)
+                {
+                    Assert.Equal("999899", Coins(seat));
+                    continue;
+                }
+                int[] n = seat.pais.Append(seat.longMen).Select(card => int.Parse(card.Split('-')[1])).ToArray();
+                bool between = Math.Min(n[0], n[1]) < n[2] && n[2] < Math.Max(n[0], n[1]);
+                Assert.Equal(between ? "999999" : "999799", Coins(seat));
+            }
+        }
+        finally
+        {
+            Time.timeScale = 1;
+            Stop(server);
+        }
+    }
+
+    // The assistant's number pad appends each digit and holds the field's maximum (1000 here); OK
+    // puts the number in the field and sends it as the role's mana threshold.
+    [Fact]
+    public void AssistantsNumberPadAppendsDigitsUpToTheFieldsMaximum()
+    {
+        var server = World();
+        try
+        {
+            Click("btnAssA");
+            Click("buMoCtrl/btnRWRenWuZhengJia");
+            foreach (var (digit, shows) in new[] { (4, "4"), (2, "42"), (7, "427"), (1, "1000") })
+            {
+                Click("UIJiSuanQi/btnNum" + digit);
+                Shown("UIJiSuanQi/txtShow", shows);
+            }
+            Click("UIJiSuanQi/txtOk");
+            Assert.Equal(1000, Sent<WaiGua_FastBattleSettingMpSkillChange.request>(r => r.HasMpRoleMpRolePer).mpRoleMpRolePer);
+            Assert.Equal("1000", Shown("buMoCtrl/txtRWRenWu").GetComponent<TMP_InputField>().text);
+        }
+        finally
+        {
+            Stop(server);
+        }
+    }
+
+    // More -> announcements: a tab per Notice row, the first one open; a tab shows its notice.
+    // More -> gift code: the code typed goes out as Role_NomalHandle type 10.
+    [Fact]
+    public void MoreMenuShowsEachNoticeAndSendsAGiftCode()
+    {
+        var server = World();
+        try
+        {
+            Click("btnMore");
+            Click("UIConvenient/log");
+            var notices = Common.m_Configs.Notice;
+            Shown("UIAnnouncement/mTxtContent", notices[0].msgCN);
+            var tabs = Shown("UIAnnouncement/trans").transform.Cast<Transform>().Select(t => t.gameObject).ToArray();
+            Assert.Equal(notices.Select(n => n.NameCN), tabs.Select(t => t.GetComponentInChildren<TMP_Text>().text));
+            ExecuteEvents.Execute(tabs[1], new PointerEventData(EventSystem.current), ExecuteEvents.pointerClickHandler);
+            Shown("UIAnnouncement/mTxtContent", notices[1].msgCN);
+
+            Click("UIAnnouncement/btnClose");
+            Click("UIConvenient/exchange");
+            Shown("UICDKEY/input");
+            Device.Type("UICDKEY/input", "GIFT2024");
+            Click("UICDKEY/exchange");
+            Assert.Equal(10, Sent<Role_NomalHandle.request>(r => r.str == "GIFT2024").type);
+        }
+        finally
+        {
+            Stop(server);
+        }
+    }
+
+    // The debug panel's GMOpen opens the GM menu: its menus include those only the commands'
+    // [GMCommandInfo] paths name; 人物/等级's command sends its level as Other_GmCommand SetRole.
+    [Fact]
+    public void GmMenuListsTheCommandsAttributesAndSendsOne()
+    {
+        var server = World();
+        try
+        {
+            ClickGui("SRDebugger");
+            ClickGui("GMOpen");
+            Drawn("人物");
+            Assert.Subset(Gui.Drawn.Select(c => c.text).ToHashSet(), new[] { "其他", "任务", "家族" }.ToHashSet());
+            ClickGui("人物");
+            ClickGui("等级");
+            Drawn("设置等级");
+            Device.Type("等级", "50");
+            ClickGui("确定");
+            var command = Sent<Other_GmCommand.request>(r => true);
+            Assert.Equal(((long)ClientSendProtocolMsg.EGMType.SetRole, "50"), (command.type, command.para1));
+        }
+        finally
+        {
+            Stop(server);
+        }
+    }
+}
