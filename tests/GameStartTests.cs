@@ -33,10 +33,10 @@ public class GameStartTests
 
     internal static void Click(string end) { Shown(end); Device.Click(end); }
 
-    // Starts stubs/GameServer on a copy of its root (with the given accounts file, else none) and
-    // plays scene Game on a fresh persistentDataPath, through the language choice of a first run to
-    // the login screen with its network line chosen.
-    static GameServer.Server Boot(string accounts = null)
+    // Starts stubs/GameServer on a copy of its root (no accounts, or the given accounts.txt lines) and
+    // plays scene Game on a fresh persistentDataPath, through the language choice of a first run to the
+    // login screen with its network line chosen.
+    internal static GameServer.Server Boot(string accounts = "")
     {
         string root = Directory.CreateTempSubdirectory().FullName, stock = Path.Combine(Program.Root, "stubs", "GameServer", "root");
         foreach (string file in Directory.GetFiles(stock, "*", SearchOption.AllDirectories).Where(f => !f.EndsWith("accounts.txt")))
@@ -44,7 +44,7 @@ public class GameStartTests
             Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(root, Path.GetRelativePath(stock, file))));
             File.Copy(file, Path.Combine(root, Path.GetRelativePath(stock, file)));
         }
-        if (accounts != null) File.WriteAllText(Path.Combine(root, "accounts.txt"), accounts);
+        File.WriteAllText(Path.Combine(root, "accounts.txt"), accounts);
         var server = new GameServer.Server(root);
         server.Start();
         try
