@@ -64,6 +64,27 @@ public class GameStartTests
         }
     }
 
+    // Boots with the account player1 whose role Hero (rid 501) is on game1, logs in and enters the
+    // world with that role: UIHome shows its name.
+    internal static GameServer.Server World()
+    {
+        var server = Boot("account\tplayer1\tsecret1\t555\nrole\tplayer1\tgame1\t501\tHero\t1\t0\t0\t0\t0\t0\t100000\n");
+        try
+        {
+            Device.Type("NewLogin/accon", "player1");
+            Device.Type("NewLogin/password", "secret1");
+            Click("NewLogin/btnLogin");
+            Click("SvrPanel/roles/mRoleInfoList/cellClone0/mBtn");
+            Shown("userBaseInfoCtrl/txtName", "Hero");
+            return server;
+        }
+        catch
+        {
+            Stop(server);
+            throw;
+        }
+    }
+
     // A role left in the world logs out as the game does (LoginOut, back to the Login state), so the
     // next test starts with none.
     internal static void Stop(GameServer.Server server)

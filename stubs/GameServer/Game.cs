@@ -12,7 +12,8 @@
 //     Role_RoleInfo (the role, standing on the start map of settings.txt) and Role_LoginComplete,
 //     then answers ipMaxFlg false; Role_RoleWarp from a warp cell of settings.txt pushes
 //     Role_RoleInfo with the role on the warp's target map and cell (isWarp), then answers isOK
-//     (false for any other cell); System_Heart answers the server time (Unix seconds); Chat_SendMsg of a
+//     (false for any other cell); NewEmail_GetNewFriendRoleInfo answers the name and head of the
+//     role asked for (of any account); System_Heart answers the server time (Unix seconds); Chat_SendMsg of a
 //     logged-in role is pushed as Chat_PushMsg (that role, the channel, text and target it sent) to
 //     the target and the sender for a private message (channel 7), else to every logged-in role of
 //     this server, the sender too; Other_GetRoleMessageTip answers the logged-in role with no tips
@@ -35,6 +36,9 @@ namespace GameServer
 {
     public class Game
     {
+        // Each request as it arrives, with the uid that sent it (what the host's tests watch).
+        public static event Action<int, SprotoTypeBase> Received;
+
         readonly Accounts accounts;
         readonly long[] startMap;
         readonly List<long[]> warps;
@@ -125,6 +129,7 @@ namespace GameServer
                     {
                         SprotoRpc.RpcInfo info = rpc.Dispatch(entry.networkMessage);
                         Console.WriteLine("game " + uid + " " + info.requestObj?.GetType().DeclaringType?.Name);
+                        Received?.Invoke(uid, info.requestObj);
                         SprotoTypeBase answer = Answer(info.requestObj);
                         if (info.Response != null) answers.Add(new MessageContent { networkMessage = info.Response(answer) });
                     }
@@ -159,6 +164,12 @@ namespace GameServer
                     if (to != null)
                         Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = new RoleAttr { rid = player.rid, map = to[3], nowPos = Pos(to[4], to[5]), targetPos = Pos(to[4], to[5]), isWarp = true } });
                     return new Role_RoleWarp.response { isOK = to != null };
+                }
+                if (request is NewEmail_GetNewFriendRoleInfo.request friend)
+                {
+                    Accounts.Role role = game.accounts.FindRole(friend.tarGetRid);
+                    return role == null ? new NewEmail_GetNewFriendRoleInfo.response { isOK = false }
+                        : new NewEmail_GetNewFriendRoleInfo.response { isOK = true, tarGetRid = role.Rid, name = role.Name, headId = role.HeadId };
                 }
                 if (request is System_Heart.request heart)
                     return new System_Heart.response { clientTime = heart.clientTime, serverTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds() };
