@@ -121,7 +121,7 @@ public class ChatNewLayout: MonoBehaviour
     {
         var item = Instantiate(chatCell, transform);
         item.SetActiveEx(true);
-        var screen = Activator.CreateInstance(cellScreenBase, item) as SubScreenBase;
+        var screen = Activator.CreateInstance(cellScreenBase, new object[] { item }) as SubScreenBase;
         screen.Init();
         item.screenBase = screen;
         var size = onUpdateCell(screen, index);

@@ -56,7 +56,8 @@ namespace UnityPlayer
                 "  HUDMgr: HUDManager",
                 "    hudRoot",
                 "    Canvas: RectTransform, Canvas");
-            frame.roleUIMgr = Player.Prefab("RoleUIMgr", "  RoleUIMgr: RectTransform, Canvas, RoleUIMgr");
+            // m_chatGo: the chat bubble copied for a role, its text in a child.
+            frame.roleUIMgr = Player.Prefab("RoleUIMgr", "  RoleUIMgr: RectTransform, Canvas, RoleUIMgr", "    m_chatGo", "      txt: TextMeshProUGUI");
             frame.battleUIMgr = Player.Prefab("BattleUIMgr", "  BattleUIMgr: RectTransform, BattleUIMgr(m_Canvas=@Canvas)", "    Canvas: Canvas");
         }
 
