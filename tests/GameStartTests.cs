@@ -51,6 +51,9 @@ public class GameStartTests
         {
             Program.LoadSettings("Game", new[] { "PersistentDataPath=" + Path.Combine(root, "persistent") });
             PlayerPrefs.DeleteAll();
+            // As in a new process (UIUpdate reads the config tables only while none are loaded; a
+            // test before may have set some).
+            Common.m_Configs = null;
             Player.LoadFirstScene(Scenes.Game());
             Click("UISelectLanguage/languages/reuseLayout/cellClone0/tog");
             Click("UISelectLanguage/btn");
@@ -64,11 +67,14 @@ public class GameStartTests
         }
     }
 
+    // The bundles still open (a screen may be loading) close as at the process's end, so that the
+    // next boot in this process can open them.
     internal static void Stop(GameServer.Server server)
     {
         server.Stop();
         foreach (var go in Player.Roots) Object.Destroy(go);
         Player.Tick();
+        AssetBundle.UnloadAllAssetBundles(false);
     }
 
     [Fact]
