@@ -67,10 +67,16 @@ public class GameStartTests
         }
     }
 
-    // The bundles still open (a screen may be loading) close as at the process's end, so that the
-    // next boot in this process can open them.
+    // A role left in the world logs out as the game does (LoginOut, back to the Login state), and the
+    // bundles still open (a screen may be loading) close as at the process's end, so the next test
+    // starts with neither.
     internal static void Stop(GameServer.Server server)
     {
+        if (Role.curLoginRid != 0)
+        {
+            SingletonTemplate<StateMachine>.Instance.ChangeState<LoginOut>(new LoginOutParam(true));
+            for (var clock = Stopwatch.StartNew(); !(SingletonTemplate<StateMachine>.Instance.CurrentState is Login) && clock.Elapsed.TotalSeconds < 30;) Player.Tick();
+        }
         server.Stop();
         foreach (var go in Player.Roots) Object.Destroy(go);
         Player.Tick();
