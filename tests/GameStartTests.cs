@@ -51,6 +51,9 @@ public class GameStartTests
         {
             Program.LoadSettings("Game", new[] { "PersistentDataPath=" + Path.Combine(root, "persistent") });
             PlayerPrefs.DeleteAll();
+            // As in a new process (UIUpdate reads the config tables only while none are loaded; a
+            // test before may have set some).
+            Common.m_Configs = null;
             Player.LoadFirstScene(Scenes.Game());
             Click("UISelectLanguage/languages/reuseLayout/cellClone0/tog");
             Click("UISelectLanguage/btn");
@@ -85,8 +88,9 @@ public class GameStartTests
         }
     }
 
-    // A role left in the world logs out as the game does (LoginOut, back to the Login state), so the
-    // next test starts with none.
+    // A role left in the world logs out as the game does (LoginOut, back to the Login state), and the
+    // bundles still open (a screen may be loading) close as at the process's end, so the next test
+    // starts with neither.
     internal static void Stop(GameServer.Server server)
     {
         if (Role.curLoginRid != 0)
@@ -97,6 +101,7 @@ public class GameStartTests
         server.Stop();
         foreach (var go in Player.Roots) Object.Destroy(go);
         Player.Tick();
+        AssetBundle.UnloadAllAssetBundles(false);
     }
 
     [Fact]
