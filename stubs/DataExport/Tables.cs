@@ -2,11 +2,13 @@
 // NNN_Table.txt, NNN = the table's index in Data.Configs.Deserialize) into the binary that
 // tabtoy.DataReader reads. A source is tab-separated: '#' lines are comments, the first other line
 // names the columns "name:tag" (tag = (type << 16) | index, as the Deserialize methods read it),
-// every further line is one row; an empty cell leaves the field out, columns sharing a tag give a
+// every further line is one row, up to a line whose first cell is again "name:tag", which names the
+// columns of the rows after it (two parts of the game adding rows to one table, each with its columns); an empty cell leaves the field out, columns sharing a tag give a
 // repeated field, and "name.sub:tag.subtag" columns are the fields of one struct field.
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using tabtoy;
 
 namespace DataExport
@@ -22,11 +24,14 @@ namespace DataExport
             {
                 int table = int.Parse(Path.GetFileName(file).Split('_')[0]);
                 string[] lines = File.ReadAllLines(file).Where(l => l.Length > 0 && !l.StartsWith("#")).ToArray();
-                string[][] tags = lines[0].Split('\t').Select(h => h.Substring(h.LastIndexOf(':') + 1).Split('.')).ToArray();
-                foreach (string line in lines.Skip(1))
+                string[][] tags = null;
+                foreach (string line in lines)
                 {
                     string[] cells = line.Split('\t');
-                    w.WriteRecord(table, row => WriteFields(row, tags, cells, 0));
+                    if (Regex.IsMatch(cells[0], @"^[\w.]+:[\d.]+$"))
+                        tags = cells.Select(h => h.Substring(h.LastIndexOf(':') + 1).Split('.')).ToArray();
+                    else
+                        w.WriteRecord(table, row => WriteFields(row, tags, cells, 0));
                 }
             }
             w.Flush();

@@ -20,6 +20,11 @@
 //     (no role leaves messages here); any other request with a response type gets an empty response.
 //     The answers to one GateMessage come back in its GateMessage response, the pushes in a
 //     GateMessage request of their own.
+// Each role's state (RoleState.cs) is kept from its first login while the server runs. The groups of
+// jobs answer in files of their own (Group below; each file's header says what it answers): each
+// seeds its part of a role when the role's state is made, pushes that part after Role_RoleInfo at
+// every login, and a request that the code here does not answer goes to each group in turn until one
+// answers.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -34,7 +39,7 @@ using SprotoType;
 
 namespace GameServer
 {
-    public class Game
+    public partial class Game
     {
         // Each request as it arrives, with the uid that sent it (what the host's tests watch).
         public static event Action<int, SprotoTypeBase> Received;
@@ -42,15 +47,19 @@ namespace GameServer
         readonly Accounts accounts;
         readonly long[] startMap;
         readonly List<long[]> warps;
+        // Every "key = value" line of settings.txt by key, in order (what a group seeds a role from).
+        readonly ILookup<string, string> settings;
         readonly TcpListener listener;
         readonly List<Connection> online = new List<Connection>();
+        readonly Dictionary<long, RoleState> roles = new Dictionary<long, RoleState>();
         int subIds;
 
-        public Game(Accounts accounts, int port, string startMap, List<long[]> warps)
+        public Game(Accounts accounts, int port, string startMap, List<long[]> warps, ILookup<string, string> settings)
         {
             this.accounts = accounts;
             this.startMap = startMap.Split('|').Select(s => long.Parse(s.Trim())).ToArray();
             this.warps = warps;
+            this.settings = settings;
             listener = new TcpListener(IPAddress.Loopback, port);
         }
 
@@ -78,25 +87,40 @@ namespace GameServer
                 try { connection.Run(); }
                 catch (IOException) { }
                 catch (Exception e) { Console.Error.WriteLine("game connection: " + e); }
-                finally { lock (online) online.Remove(connection); }
+                finally
+                {
+                    lock (online) online.Remove(connection);
+                    connection.Closed();
+                }
             }
         }
 
-        class Connection
+        // A group of jobs: what it seeds in a role's new state, pushes after Role_RoleInfo, and answers.
+        class Group
+        {
+            public Action<RoleState> Seed = role => { };
+            public Action Entered = () => { };
+            public Func<SprotoTypeBase, SprotoTypeBase> Answer = request => null;
+        }
+
+        partial class Connection
         {
             readonly Game game;
             readonly Stream stream;
             readonly SprotoRpc rpc = new SprotoRpc(Protocol.Instance);
             readonly SprotoRpc.RpcRequest push;
+            readonly Group[] groups;
             int received, sent, uid, subId;
             byte[] key;
             RoleAttr player;
+            RoleState role;
 
             public Connection(Game game, Stream stream)
             {
                 this.game = game;
                 this.stream = stream;
                 push = rpc.Attach(Protocol.Instance);
+                groups = new[] { Battle(), Items(), Pets(), Players(), Roles(), Social(), Commerce(), Tasks(), Recharge() };
             }
 
             public void Run()
@@ -137,23 +161,41 @@ namespace GameServer
                 }
             }
 
+            // Its role is no longer online through it.
+            public void Closed()
+            {
+                if (role?.Online == this) role.Online = null;
+            }
+
             // The response to one request (pushing what it pushes first).
             SprotoTypeBase Answer(SprotoTypeBase request)
             {
                 if (request is Role_RoleLogin.request login)
                 {
-                    Accounts.Role role = game.accounts.FindRole(uid, login.loginRid);
-                    if (role != null)
+                    Accounts.Role account = game.accounts.FindRole(uid, login.loginRid);
+                    if (account != null)
                     {
-                        long[] start = game.startMap;
-                        var attr = new RoleAttr
+                        bool first;
+                        lock (game.roles)
                         {
-                            rid = role.Rid, roleType = (long)RoleType.ROLE, name = role.Name, level = 1, headId = role.HeadId, imageId = role.ImageId,
-                            map = start[0], nowPos = Pos(start[1], start[2]), targetPos = Pos(start[1], start[2]),
-                        };
-                        player = attr;
+                            first = !game.roles.TryGetValue(account.Rid, out role);
+                            if (first) game.roles[account.Rid] = role = new RoleState();
+                        }
+                        if (first)
+                        {
+                            long[] start = game.startMap;
+                            role.Attr = new RoleAttr
+                            {
+                                rid = account.Rid, roleType = (long)RoleType.ROLE, name = account.Name, level = 1, headId = account.HeadId, imageId = account.ImageId,
+                                map = start[0], nowPos = Pos(start[1], start[2]), targetPos = Pos(start[1], start[2]),
+                            };
+                            foreach (Group group in groups) group.Seed(role);
+                        }
+                        role.Online = this;
+                        player = role.Attr;
                         lock (game.online) game.online.Add(this);
-                        Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = attr });
+                        Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = player });
+                        foreach (Group group in groups) group.Entered();
                         Push<Protocol.Role_LoginComplete>(new Role_LoginComplete.request());
                     }
                     return new Role_RoleLogin.response { ipMaxFlg = false };
@@ -183,6 +225,8 @@ namespace GameServer
                     lock (game.online) to = game.online.Where(c => chat.type != (long)ChannelType.PRIVATE || c == this || c.player.rid == chat.toRid).ToArray();
                     foreach (Connection c in to) c.Push<Protocol.Chat_PushMsg>(pushed);
                 }
+                foreach (Group group in groups)
+                    if (group.Answer(request) is SprotoTypeBase answer) return answer;
                 Type response = request?.GetType().DeclaringType?.GetNestedType("response");
                 return response == null ? null : (SprotoTypeBase)Activator.CreateInstance(response);
             }
@@ -190,7 +234,7 @@ namespace GameServer
             static RoleAttr.RolePos Pos(long x, long y) => new RoleAttr.RolePos { x = x, y = y, z = 0 };
 
             // Also called from other connections' threads (a chat relayed), hence the locks.
-            void Push<T>(SprotoTypeBase message)
+            public void Push<T>(SprotoTypeBase message)
             {
                 lock (stream)
                 {

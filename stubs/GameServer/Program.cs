@@ -24,6 +24,8 @@ namespace GameServer
         public readonly Dictionary<string, string> Settings = new Dictionary<string, string>();
         public readonly List<string[]> Servers = new List<string[]>();
         public readonly List<long[]> Warps = new List<long[]>();
+        // Every line's key and value, in order (a key may repeat).
+        public readonly List<KeyValuePair<string, string>> Lines = new List<KeyValuePair<string, string>>();
         public readonly string Root;
         public readonly int Port;
         readonly Accounts accounts;
@@ -39,13 +41,14 @@ namespace GameServer
                 int eq = line.IndexOf('=');
                 if (eq < 0) continue;
                 string key = line.Substring(0, eq).Trim(), value = line.Substring(eq + 1).Trim();
+                Lines.Add(new KeyValuePair<string, string>(key, value));
                 if (key == "server") Servers.Add(value.Split('|').Select(s => s.Trim()).ToArray());
                 else if (key == "warp") Warps.Add(value.Split('|').Select(s => long.Parse(s.Trim())).ToArray());
                 else Settings[key] = value;
             }
             Port = port > 0 ? port : int.Parse(Settings["port"]);
             accounts = new Accounts(Path.Combine(root, "accounts.txt"), Servers);
-            if (Settings.ContainsKey("gamePort")) game = new Game(accounts, int.Parse(Settings["gamePort"]), Settings["startMap"], Warps);
+            if (Settings.ContainsKey("gamePort")) game = new Game(accounts, int.Parse(Settings["gamePort"]), Settings["startMap"], Warps, Lines.ToLookup(l => l.Key, l => l.Value));
         }
 
         public void Start()

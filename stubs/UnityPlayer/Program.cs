@@ -12,8 +12,10 @@
 // Usage: dotnet run --project stubs/UnityPlayer -- <Scene> [Setting=value ...]
 // The settings come from stubs/UnityPlayer/<Scene>.settings, then the arguments: "Name = value"
 // lines setting UnityEngine.StandIn.Player's field Name (Hosts.<host> = <ip:port> for its host-name
-// map; a list field takes comma-separated values). A relative path is taken from the repository
-// root; {temp} is this machine's temporary folder.
+// map; a list field takes comma-separated values), and the host's own Servers = false, which leaves
+// the game's servers out of scene Game (a second client joins those of a first host, or of
+// `dotnet run --project stubs/GameServer`). A relative path is taken from the repository root; {temp}
+// is this machine's temporary folder.
 using System;
 using System.Collections.Concurrent;
 using System.Diagnostics;
@@ -27,6 +29,8 @@ namespace UnityPlayer
     static class Program
     {
         internal static readonly string Root = FindRoot();
+        // Whether scene Game starts the game's servers in this process.
+        internal static bool Servers = true;
 
         static int Main(string[] args)
         {
@@ -96,6 +100,11 @@ namespace UnityPlayer
         static void Set(string name, string value)
         {
             value = value.Replace("{temp}", Path.GetTempPath().TrimEnd('/', '\\'));
+            if (name == "Servers")
+            {
+                Servers = bool.Parse(value);
+                return;
+            }
             if (name.StartsWith("Hosts."))
             {
                 Player.Hosts[name.Substring(6)] = value;

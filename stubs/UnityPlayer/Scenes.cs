@@ -22,11 +22,11 @@ namespace UnityPlayer
                 Player.RegisterScene(0, "InstallApkTest", InstallApkTest);
                 return 0;
             },
-            // 001, the game: its servers (stubs/GameServer) start with it; the boot scene, then the
-            // login scene (1) and the world scene (2) that SceneSwitchMgr loads.
+            // 001, the game: its servers (stubs/GameServer) start with it unless Servers = false; the
+            // boot scene, then the login scene (1) and the world scene (2) that SceneSwitchMgr loads.
             ["Game"] = () =>
             {
-                new GameServer.Server(Path.Combine(Program.Root, "stubs", "GameServer", "root")).Start();
+                if (Program.Servers) new GameServer.Server(Path.Combine(Program.Root, "stubs", "GameServer", "root")).Start();
                 return Game();
             },
         };
