@@ -9,7 +9,8 @@
 //     -> the line b64("200 OK"), or b64("401 Unauthorized").
 //  3. Then DES-encrypted (Crypt.desencode with deskey) sproto packages: a GateMessage request whose
 //     content entries each hold one message. Role_RoleLogin of one of the account's roles pushes
-//     Role_RoleInfo (the role, standing on the start map of settings.txt) and Role_LoginComplete,
+//     Role_RoleInfo (the role, standing on the start map of settings.txt), its items (Item_ItemInfo)
+//     and Role_LoginComplete,
 //     then answers ipMaxFlg false; Role_RoleWarp from a warp cell of settings.txt pushes
 //     Role_RoleInfo with the role on the warp's target map and cell (isWarp), then answers isOK
 //     (false for any other cell); NewEmail_GetNewFriendRoleInfo answers the name and head of the
@@ -189,12 +190,14 @@ namespace GameServer
                                 rid = account.Rid, roleType = (long)RoleType.ROLE, name = account.Name, level = 1, headId = account.HeadId, imageId = account.ImageId,
                                 map = start[0], nowPos = Pos(start[1], start[2]), targetPos = Pos(start[1], start[2]),
                             };
+                            role.Seed(game.settings);
                             foreach (Group group in groups) group.Seed(role);
                         }
                         role.Online = this;
                         player = role.Attr;
                         lock (game.online) game.online.Add(this);
                         Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = player });
+                        lock (role.Items) if (role.Items.Count > 0) role.PushItems(role.Items.Values.ToArray());
                         foreach (Group group in groups) group.Entered();
                         Push<Protocol.Role_LoginComplete>(new Role_LoginComplete.request());
                     }

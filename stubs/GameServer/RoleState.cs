@@ -2,7 +2,9 @@
 // first login and kept over its logouts. Attr is the RoleAttr pushed at each login (a change is made
 // here, then pushed as a RoleAttr holding the rid and the changed fields); Online is the connection the
 // role is logged in on, null while it is not. Items are the role's items by itemIndex, in the bag
-// (itemStorge 0) at positions 1 to bagNum. Each group of jobs adds what it keeps in its own file.
+// (itemStorge 0) at positions 1 to bagNum. A new role is seeded from the settings' lines
+// "attr = field | value" (a number field of its RoleAttr: money, level, bagNum...) and
+// "item = item id | count". Each group of jobs adds what it keeps in its own file.
 using System.Collections.Generic;
 using System.Linq;
 using SprotoType;
@@ -17,6 +19,17 @@ namespace GameServer
             public Connection Online;
             public readonly Dictionary<long, ItemInfo> Items = new Dictionary<long, ItemInfo>();
             long lastIndex;
+
+            public void Seed(ILookup<string, string> settings)
+            {
+                foreach (string[] attr in settings["attr"].Select(Fields))
+                    typeof(RoleAttr).GetProperty(attr[0]).SetValue(Attr, long.Parse(attr[1]));
+                foreach (string[] item in settings["item"].Select(Fields))
+                    Give(long.Parse(item[0]), long.Parse(item[1]));
+            }
+
+            // The '|'-separated fields of a settings value.
+            public static string[] Fields(string value) => value.Split('|').Select(f => f.Trim()).ToArray();
 
             // Puts num of the item into the bag, onto its stack there or at the first free position,
             // and pushes it (Item_ItemInfo).
