@@ -96,11 +96,13 @@ namespace GameServer
             }
         }
 
-        // A group of jobs: what it seeds in a role's new state, pushes after Role_RoleInfo, and answers.
+        // A group of jobs: what it seeds in a role's new state, pushes after Role_RoleInfo (at a login
+        // and after a warp), and answers.
         class Group
         {
             public Action<RoleState> Seed = role => { };
             public Action Entered = () => { };
+            public Action Warped = () => { };
             public Func<SprotoTypeBase, SprotoTypeBase> Answer = request => null;
         }
 
@@ -207,7 +209,11 @@ namespace GameServer
                 {
                     long[] to = game.warps.FirstOrDefault(w => player != null && w[0] == warp.map && w[1] == warp.x && w[2] == warp.y);
                     if (to != null)
+                    {
+                        player.map = to[3];
                         Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = new RoleAttr { rid = player.rid, map = to[3], nowPos = Pos(to[4], to[5]), targetPos = Pos(to[4], to[5]), isWarp = true } });
+                        foreach (Group group in groups) group.Warped();
+                    }
                     return new Role_RoleWarp.response { isOK = to != null };
                 }
                 if (request is NewEmail_GetNewFriendRoleInfo.request friend)
