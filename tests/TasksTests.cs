@@ -46,10 +46,13 @@ public class TasksTests : IClassFixture<TasksWorld>, IDisposable
         throw new Xunit.Sdk.XunitException("not sent: " + typeof(T).DeclaringType.Name);
     }
 
-    // Taps the NPC standing on the map (its figure, seen through the object camera).
+    // Taps the NPC standing on the map (its figure, seen through the object camera, once the camera
+    // has come to the main role).
     static void TapNpc(long rid)
     {
-        for (var clock = Stopwatch.StartNew(); !SingletonTemplate<AOIHandler>.Instance.m_OtherRoleScriptMaps.ContainsKey(rid); Player.Tick())
+        Transform camera = SingletonMono<CameraMgr>.Instance.ObjCamera.transform;
+        for (var clock = Stopwatch.StartNew(); !SingletonTemplate<AOIHandler>.Instance.m_OtherRoleScriptMaps.ContainsKey(rid)
+            || Vector2.Distance(camera.position, Singleton<MainLogic>.Instance.m_MainRoleGo.transform.position) > 0.001f; Player.Tick())
             if (clock.Elapsed.TotalSeconds > 30) throw new Xunit.Sdk.XunitException("no NPC " + rid);
         RoleNormalEvent npc = SingletonTemplate<AOIHandler>.Instance.m_OtherRoleScriptMaps[rid];
         Vector3 screen = SingletonMono<CameraMgr>.Instance.ObjCamera.WorldToScreenPoint(Singleton<MapLogic>.Instance.MapToWorld((int)npc.m_curPos.x, (int)npc.m_curPos.y) + new Vector3(0, 0.23f));
