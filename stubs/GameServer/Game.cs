@@ -24,8 +24,8 @@
 // Each role's state (RoleState.cs) is kept from its first login while the server runs. The groups of
 // jobs answer in files of their own (Group below; each file's header says what it answers): each
 // seeds its part of a role when the role's state is made, pushes that part after Role_RoleInfo at
-// every login, and a request that the code here does not answer goes to each group in turn until one
-// answers.
+// every login, is told of the role's warp and logout, and a request that the code here does not
+// answer goes to each group in turn until one answers.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -102,6 +102,10 @@ namespace GameServer
             public Action<RoleState> Seed = role => { };
             public Action Entered = () => { };
             public Func<SprotoTypeBase, SprotoTypeBase> Answer = request => null;
+            // After Role_RoleWarp put the role on another map (the map it left).
+            public Action<long> Warped = fromMap => { };
+            // When the role's connection closed (its logout).
+            public Action Left = () => { };
         }
 
         partial class Connection
@@ -165,7 +169,9 @@ namespace GameServer
             // Its role is no longer online through it.
             public void Closed()
             {
-                if (role?.Online == this) role.Online = null;
+                if (role?.Online != this) return;
+                role.Online = null;
+                foreach (Group group in groups) group.Left();
             }
 
             // The response to one request (pushing what it pushes first).
@@ -207,7 +213,13 @@ namespace GameServer
                 {
                     long[] to = game.warps.FirstOrDefault(w => player != null && w[0] == warp.map && w[1] == warp.x && w[2] == warp.y);
                     if (to != null)
+                    {
                         Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = new RoleAttr { rid = player.rid, map = to[3], nowPos = Pos(to[4], to[5]), targetPos = Pos(to[4], to[5]), isWarp = true } });
+                        player.map = to[3];
+                        player.nowPos = Pos(to[4], to[5]);
+                        player.targetPos = Pos(to[4], to[5]);
+                        foreach (Group group in groups) group.Warped(warp.map);
+                    }
                     return new Role_RoleWarp.response { isOK = to != null };
                 }
                 if (request is NewEmail_GetNewFriendRoleInfo.request friend)
