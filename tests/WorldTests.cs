@@ -15,7 +15,7 @@ using static GameStartTests;
 [Collection("Engine")]
 public class WorldTests
 {
-    static void Until(Func<bool> done)
+    internal static void Until(Func<bool> done)
     {
         for (var clock = Stopwatch.StartNew(); !done(); Player.Tick())
             if (clock.Elapsed.TotalSeconds > 30) throw new Xunit.Sdk.XunitException("timed out");
@@ -23,7 +23,7 @@ public class WorldTests
 
     // Taps the screen point of the cell, seen through the tile camera. MapToWorld puts a cell 0.23
     // lower than WorldToMap reads it back, so the point is raised by 0.23.
-    static void TapCell(int x, int y)
+    internal static void TapCell(int x, int y)
     {
         Vector3 screen = SingletonMono<CameraMgr>.Instance.TileCamera.WorldToScreenPoint(Singleton<MapLogic>.Instance.MapToWorld(x, y) + new Vector3(0, 0.23f));
         Device.Tap(screen.x, screen.y);

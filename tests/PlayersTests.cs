@@ -1,0 +1,77 @@
+using System;
+using System.Collections.Concurrent;
+using System.Linq;
+using Sproto;
+using SprotoType;
+using TMPro;
+using UnityEngine;
+using UnityEngine.StandIn;
+using UnityPlayer;
+using Xunit;
+using static GameStartTests;
+using static WorldTests;
+
+// Other players, the first client in this process (Hero, rid 501) and the second one in its own
+// (Mage, rid 502), both standing on (10, 10) of map 1: each sees the other's name over its role; a
+// tap on it opens UIRoleSelector and its thumb UIRoleInfo with its name, level and ID; a walk of the
+// second is seen by the first, which taps it where it went; a chat head opens UIRoleInfo through
+// Role_GetRoleDetail; and the second's logout takes its role off the first's map.
+[Collection("Engine")]
+public class PlayersTests
+{
+    static bool Named(string name) => Player.Roots.Where(r => r.name == "RoleUIMgr").SelectMany(r => r.GetComponentsInChildren<TMP_Text>()).Any(t => t.text == name);
+
+    [Fact]
+    public void TwoPlayersSeeEachOtherWalkAndReadEachOthersDetails()
+    {
+        var sent = new ConcurrentQueue<SprotoTypeBase>();
+        Action<int, SprotoTypeBase> watch = (uid, request) => sent.Enqueue(request);
+        var server = World("account\tplayer2\tsecret2\t556\nrole\tplayer2\tgame1\t502\tMage\t2\t0\t0\t0\t0\t0\t100000\n");
+        GameServer.Game.Received += watch;
+        try
+        {
+            using (var second = new SecondClient("player2", "secret2", "Mage"))
+            {
+                Until(() => Named("Mage"));
+                second.Shown("m_tmpName(Clone)", "Hero");
+                second.Do("tap 683 384");
+                second.Click("UIRoleSelector/roles/reuseLayout/cellClone0/thumbCtrl/btn");
+                second.Shown("txtName", "Hero");
+                second.Shown("txtID", "ID:501");
+                second.Do("click UIRoleInfo/Mask");
+                second.Do("click UIRoleSelector/Mask");
+
+                second.Do("tap 825 307");
+                RoleNormalEvent mage = AOIHandler.Instance.m_OtherRoleScriptMaps[502];
+                Func<RoleAttr.RolePos> to = () => mage.m_Role.roleAttr.targetPos;
+                Until(() => to().y > 12 && mage.m_curPos == new Vector2(to().x, to().y));
+                TapCell((int)to().x, (int)to().y);
+                Shown("UIRoleSelector/roles/reuseLayout/cellClone0/thumbCtrl/txtName", "Mage");
+                Click("UIRoleSelector/roles/reuseLayout/cellClone0/thumbCtrl/btn");
+                Shown("UIRoleInfo/txtName", "Mage");
+                Shown("UIRoleInfo/txtID", "ID:502");
+                Shown("UIRoleInfo/txtLv", string.Format(LanguageUtil.GetLanguageMsgByID(31007), 0, 1));
+                Shown("UIRoleInfo/txtAllName", "Mage");
+                Click("UIRoleInfo/btnTrading");
+                Until(() => sent.OfType<RoleTrade_TradeRequest.request>().Any(r => r.targetRid == 502));
+                Click("UIRoleSelector/Mask");
+
+                second.Click("UIChatPanel/btnSound");
+                second.Shown("inputField");
+                second.Do("type ChatDetailsPanel/inputField hello");
+                second.Click("ChatDetailsPanel/btnSend");
+                Click("UIChatPanel/btnSound");
+                Click("chatLayout/chatCell(Clone)/leftGo/head/btn");
+                Shown("UIRoleInfo/txtName", "Mage");
+                Assert.Contains(sent, r => r is Role_GetRoleDetail.request d && d.showRid == 502);
+            }
+            Until(() => !Named("Mage"));
+            Assert.False(Role.Instance.otherRoles.ContainsKey(502));
+        }
+        finally
+        {
+            GameServer.Game.Received -= watch;
+            Stop(server);
+        }
+    }
+}
