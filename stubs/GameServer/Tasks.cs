@@ -12,7 +12,7 @@ namespace GameServer
     {
         partial class Connection
         {
-            Group Tasks() => new Group { Entered = PushNpcs, Warped = PushNpcs };
+            Group Tasks() => new Group { Entered = PushNpcs, Warped = fromMap => PushNpcs() };
 
             // The NPCs of the settings standing on the role's map, as the client's AOI list.
             void PushNpcs()
