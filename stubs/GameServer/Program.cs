@@ -3,6 +3,7 @@
 //   /game/...          the update CDN (https://cdn.example/game/): files of <root>/cdn; the list
 //                      AssetBundle/Windows/MD5 is computed from the files under that folder.
 //   /json/             the IP lookup (http://ip-api.com/json/): the caller's own address.
+//   /videos/<fname>    a battle's replay file (Battle.cs; the client's Config.videosUrl).
 //   /LoginAcccountByGet, /RegAccountByGet, /ChangePasswordByGet, /CreateRole, /DeleteRole
 //                      the account service (Accounts.cs), accounts kept in <root>/accounts.txt.
 // The game server (Game.cs, over TCP) listens on 127.0.0.1:gamePort when settings.txt names one.
@@ -81,6 +82,7 @@ namespace GameServer
             {
                 if (path.StartsWith("/game/")) body = Cdn(Uri.UnescapeDataString(path.Substring("/game/".Length)));
                 else if (path == "/json/" || path == "/json") body = Text(IpLookup(context.Request.RemoteEndPoint.Address.ToString()));
+                else if (path.StartsWith("/videos/")) body = game?.Video(Uri.UnescapeDataString(path.Substring("/videos/".Length)));
                 else
                 {
                     string reply = accounts.Handle(path.TrimStart('/'), Query(context.Request.RawUrl), Settings.GetValueOrDefault("gameHost", ""));
