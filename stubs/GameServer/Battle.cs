@@ -70,6 +70,8 @@ namespace GameServer
             public readonly HashSet<long> Playing = new HashSet<long>();
             public readonly WatchBattleData Video = new WatchBattleData { battleVideoTurnRoleInfo = new List<List<BattleRoleInfo>>() };
             public long? Winner;
+            // Told the side that won (0 the side of number 2, 1 the other) once the battle is over.
+            public Action<long> Ended;
             public IEnumerable<Fighter> Roles => Fighters.Values.Where(f => f.Role != null);
         }
 
@@ -140,8 +142,9 @@ namespace GameServer
                 lock (game.roles) return game.roles.GetValueOrDefault(rid);
             }
 
-            // A battle of the role (at number 2) against the settings' monsters or another role (at 22).
-            void StartFight(long type, RoleState one, RoleState two)
+            // A battle of the role (at number 2) against another role (at 22) or monsters: "monster ="
+            // values (the settings' ones unless given; another group's fight names its own).
+            Fight StartFight(long type, RoleState one, RoleState two, IEnumerable<string> monsters = null)
             {
                 var fight = new Fight { Index = Interlocked.Increment(ref game.battles), Type = type };
                 fight.Fighters[2] = RoleFighter(2, one);
@@ -149,7 +152,7 @@ namespace GameServer
                 else
                 {
                     long pos = 22;
-                    foreach (string[] m in game.settings["monster"].Select(RoleState.Fields))
+                    foreach (string[] m in (monsters ?? game.settings["monster"]).Select(RoleState.Fields))
                     {
                         long id = long.Parse(m[0]), hp = long.Parse(m[3]), mp = long.Parse(m[4]);
                         fight.Fighters[pos] = new Fighter
@@ -168,6 +171,7 @@ namespace GameServer
                         Begin(fight, f.Role.Online, false);
                         f.Role.Online?.Push<Protocol.Battle_BattleCmdBegin>(CmdBegin(fight));
                     }
+                return fight;
             }
 
             Fighter RoleFighter(long pos, RoleState r)
@@ -328,6 +332,7 @@ namespace GameServer
                 foreach (RoleState w in fight.Watchers.ToArray()) { w.Online?.Push<Protocol.Battle_BattleEnd>(new Battle_BattleEnd.request { win = 1 }); w.Watching = null; }
                 fight.Watchers.Clear();
                 Keep(fight);
+                fight.Ended?.Invoke(fight.Winner.Value);
             }
 
             static void End(Fight fight, RoleState r, long win)
