@@ -472,7 +472,7 @@ public class UIMessageScreen : ScreenBase
                         case 3://组队邀请
                             if (type == MessageTogType.team)
                             {
-                                ClientSendProtocolMsg.SendGetRoleMessage(5, rid);
+                                ClientSendProtocolMsg.SendGetRoleMessage(3, rid);
                             }
                             else
                             {
@@ -482,7 +482,7 @@ public class UIMessageScreen : ScreenBase
                         case 4://好友邀请
                             if (type == MessageTogType.friend)
                             {
-                                ClientSendProtocolMsg.SendGetRoleMessage(3, rid);
+                                ClientSendProtocolMsg.SendGetRoleMessage(4, rid);
                             }
                             else
                             {
@@ -492,7 +492,7 @@ public class UIMessageScreen : ScreenBase
                         case 5://交易邀请
                             if (type == MessageTogType.exchange)
                             {
-                                ClientSendProtocolMsg.SendGetRoleMessage(4, rid);
+                                ClientSendProtocolMsg.SendGetRoleMessage(5, rid);
                             }
                             else
                             {

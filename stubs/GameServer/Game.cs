@@ -17,8 +17,7 @@
 //     role asked for (of any account); System_Heart answers the server time (Unix seconds); Chat_SendMsg of a
 //     logged-in role is pushed as Chat_PushMsg (that role, the channel, text and target it sent) to
 //     the target and the sender for a private message (channel 7), else to every logged-in role of
-//     this server, the sender too; Other_GetRoleMessageTip answers the logged-in role with no tips
-//     (no role leaves messages here); any other request with a response type gets an empty response.
+//     this server, the sender too; any other request with a response type gets an empty response.
 //     The answers to one GateMessage come back in its GateMessage response, the pushes in a
 //     GateMessage request of their own.
 // Each role's state (RoleState.cs) is kept from its first login while the server runs. The groups of
@@ -218,8 +217,6 @@ namespace GameServer
                 }
                 if (request is System_Heart.request heart)
                     return new System_Heart.response { clientTime = heart.clientTime, serverTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds() };
-                if (request is Other_GetRoleMessageTip.request && player != null)
-                    return new Other_GetRoleMessageTip.response { isOK = true, tipInfo = new Dictionary<long, Other_GetRoleMessageTip.response.roleMessageTipInfo> { [player.rid] = new Other_GetRoleMessageTip.response.roleMessageTipInfo { rid = player.rid } } };
                 if (request is Chat_SendMsg.request chat && player != null)
                 {
                     var pushed = new Chat_PushMsg.request { roleAttr = player, channelType = chat.type, msg = chat.msg, timeStamp = DateTimeOffset.UtcNow.ToUnixTimeSeconds() };
