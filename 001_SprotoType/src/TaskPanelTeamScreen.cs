@@ -55,7 +55,7 @@ public partial class TaskPanelTeamScreen : SubScreenBase
 
         m_Ctrl.emptyGo.SetActive(teamInfos.Count == 0);
         m_Ctrl.reuseLayout.cellCount = teamInfos.Count;
-        m_Ctrl.reuseLayout.Rebuild();
+        m_Ctrl.reuseLayout.Rebuild(true);
     }
 
     /// <summary>

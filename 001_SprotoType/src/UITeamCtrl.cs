@@ -12,7 +12,7 @@ public class UITeamCtrl : UICtrlBase
     public Tab    tabFind;
     public Button btnClose;
     public UICreateTeamCtrl createTeamCtrl;
-    public UIFindTeamCtrl   findTeamCtrl;
+    public UINewFindTeamCtrl findTeamCtrl;
     public UIFriendCtrl friendCtrl;
     public UIImgHuanPi  huanPi;
 }
