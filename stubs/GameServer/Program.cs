@@ -4,6 +4,7 @@
 //                      AssetBundle/Windows/MD5 is computed from the files under that folder.
 //   /json/             the IP lookup (http://ip-api.com/json/): the caller's own address.
 //   /videos/<fname>    a battle's replay file (Battle.cs; the client's Config.videosUrl).
+//   /pay/<order>       the billing stand-in's payment page of a recharge order (Recharge.cs): unpaid.
 //   /LoginAcccountByGet, /RegAccountByGet, /ChangePasswordByGet, /CreateRole, /DeleteRole
 //                      the account service (Accounts.cs), accounts kept in <root>/accounts.txt.
 // The game server (Game.cs, over TCP) listens on 127.0.0.1:gamePort when settings.txt names one.
@@ -31,6 +32,8 @@ namespace GameServer
         public readonly int Port;
         readonly Accounts accounts;
         readonly Game game;
+        // The game server (null when settings.txt names no gamePort): what a test asks of a role's state.
+        public Game Game => game;
         readonly HttpListener listener = new HttpListener();
 
         public Server(string root, int port = 0)
@@ -83,6 +86,7 @@ namespace GameServer
                 if (path.StartsWith("/game/")) body = Cdn(Uri.UnescapeDataString(path.Substring("/game/".Length)));
                 else if (path == "/json/" || path == "/json") body = Text(IpLookup(context.Request.RemoteEndPoint.Address.ToString()));
                 else if (path.StartsWith("/videos/")) body = game?.Video(Uri.UnescapeDataString(path.Substring("/videos/".Length)));
+                else if (path.StartsWith("/pay/") && game?.Billing(path.Substring("/pay/".Length)) is string page) body = Text(page);
                 else
                 {
                     string reply = accounts.Handle(path.TrimStart('/'), Query(context.Request.RawUrl), Settings.GetValueOrDefault("gameHost", ""));

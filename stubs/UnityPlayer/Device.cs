@@ -6,6 +6,8 @@
 // Unity's event system; typing goes to the object's InputField or TMP_InputField. An OnGUI button
 // (by its text) or text field (by the label before it) drawn over the screen takes them first. A
 // tap is the mouse at a screen point: the left button goes down for a frame, then up for a frame.
+// The browser: a URL the game opens (Application.OpenURL) is fetched and printed with its page
+// ("browser <url>", then the page's text).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -37,6 +39,27 @@ namespace UnityPlayer
             }
             foreach (var (kind, text, label) in Gui.Drawn)
                 Console.WriteLine("OnGUI " + (kind == "field" ? "[field " + label + "] \"" : "[" + kind + "] \"") + text + "\"");
+        }
+
+        static int browsed;
+
+        // The pages of the URLs opened since the last call, each fetched and printed.
+        internal static List<string> Browse()
+        {
+            var pages = new List<string>();
+            for (; browsed < Player.OpenedUrls.Count; browsed++)
+            {
+                string url = Player.OpenedUrls[browsed], page;
+                try
+                {
+                    using var http = new System.Net.Http.HttpClient();
+                    page = http.GetStringAsync(Player.ResolveUrl(url)).Result;
+                }
+                catch (Exception e) { page = e.GetBaseException().Message; }
+                Console.WriteLine("browser " + url + "\n" + page);
+                pages.Add(page);
+            }
+            return pages;
         }
 
         internal static void Click(string target)

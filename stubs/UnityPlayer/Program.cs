@@ -1,6 +1,6 @@
 // Stand-in for the Unity player (the host): loads a scene's settings, builds the scene in code
 // (Scenes.cs), ticks the player loop about 60 times a second, and stands in for screen, mouse and
-// keyboard through commands on standard input, one a line (Device.cs):
+// keyboard through commands on standard input, one a line, and for the browser (Device.cs):
 //   screen                   print the UI tree: active objects, their texts, buttons and input fields
 //   click <name or path>     click the object (a button), named by its name, its path (Canvas/Test/btnMove)
 //                            or the end of its path (Test/btnMove)
@@ -51,6 +51,7 @@ namespace UnityPlayer
             while (!Player.QuitRequested && !commands.IsCompleted)
             {
                 Player.Tick();
+                Device.Browse();
                 if (commands.TryTake(out string command, 16) && !Run(command.Trim()))
                     break;
             }
@@ -89,6 +90,7 @@ namespace UnityPlayer
                     {
                         if (Player.QuitRequested) return false;
                         Player.Tick();
+                        Device.Browse();
                         Thread.Sleep(16);
                     }
                     break;
