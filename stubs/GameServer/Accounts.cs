@@ -112,7 +112,7 @@ namespace GameServer
         Account Find(string name) => accounts.FirstOrDefault(a => a.Name == name);
 
         // For the game server: the uid the login reply gives (0: no such account or wrong password)
-        // and a role of that uid's account; a role of any account.
+        // and a role of that uid's account; a role of any account; the account's roles on a server.
         public int Uid(string name, string password)
         {
             Account a = Find(name);
@@ -123,6 +123,10 @@ namespace GameServer
 
         public Role FindRole(int uid, long rid) =>
             uid < 1 || uid > accounts.Count ? null : roles.FirstOrDefault(r => r.Account == accounts[uid - 1].Name && r.Rid == rid);
+
+        // The roles of that uid's account on a game node, in the order they were made.
+        public List<Role> FindRoles(int uid, string gameNode) =>
+            uid < 1 || uid > accounts.Count ? new List<Role>() : roles.Where(r => r.Account == accounts[uid - 1].Name && r.GameNode == gameNode).ToList();
 
         // The client's List<NewAreaList>: the settings' servers grouped by area, with this account's roles.
         object AreaList(string account) => servers.GroupBy(s => s[0]).Select(area => new
