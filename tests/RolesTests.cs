@@ -1,0 +1,105 @@
+using System;
+using System.Linq;
+using TMPro;
+using UnityPlayer;
+using Xunit;
+using static GameStartTests;
+
+// Several roles of an account and the character sheet as the host plays them. The account player1
+// has Hero (rid 501, in the world), Mage (502) and Monk (503, never logged in by these tests) on
+// game1, which takes 3 roles; the game-server stand-in seeds each new role from its settings (10 in
+// each base attribute, 1 free point, hp 100/100, the skills 19501 and 19502; a point of vitality
+// raises hpMax by 5).
+public sealed class RolesWorld : IDisposable
+{
+    readonly GameServer.Server server;
+
+    public RolesWorld()
+    {
+        server = Boot("account\tplayer1\tsecret1\t555\n" + string.Concat(new[] { "501\tHero", "502\tMage", "503\tMonk" }
+            .Select(r => "role\tplayer1\tgame1\t" + r + "\t1\t0\t0\t0\t0\t0\t100000\n")));
+        try
+        {
+            Device.Type("NewLogin/accon", "player1");
+            Device.Type("NewLogin/password", "secret1");
+            Click("NewLogin/btnLogin");
+            Click("SvrPanel/roles/mRoleInfoList/cellClone0/mBtn");
+            Shown("userBaseInfoCtrl/txtName", "Hero");
+        }
+        catch
+        {
+            Stop(server);
+            throw;
+        }
+    }
+
+    public void Dispose() => Stop(server);
+}
+
+// Each test starts and ends on the home screen with Hero controlled.
+[Collection("Engine")]
+public class RolesTests : IClassFixture<RolesWorld>
+{
+    const string Cells = "UISwitchRole/roles/reuseLayout/cellClone";
+
+    // btnSwitchRole lists the account's roles (Role_SwitchRoleGetInfo); the other role's switch
+    // button logs it in on a connection of its own and the home screen shows it; Hero, still logged
+    // in, is switched back to without a login.
+    [Fact]
+    public void TheSwitchScreenLogsTheSecondRoleInAndSwitchesBetweenThem()
+    {
+        Click("UIHome/btnSwitchRole");
+        Shown(Cells + "0/txtName", "Hero");
+        Shown(Cells + "0/loginState");
+        Shown(Cells + "1/txtName", "Mage");
+        Shown(Cells + "1/txtLv", "Lv:1");
+        Click(Cells + "1/btnSwitch");
+        Shown("UIHome/userBaseInfoCtrl/txtName", "Mage");
+        Assert.True(Role.hadLoginRid.ContainsKey(501) && Role.hadLoginRid.ContainsKey(502));
+
+        Click("UIHome/btnSwitchRole");
+        Shown(Cells + "0/onLineState");
+        Shown(Cells + "1/loginState");
+        Click(Cells + "0/btnSwitch");
+        Shown("UIHome/userBaseInfoCtrl/txtName", "Hero");
+        Assert.Equal(501, Role.curLoginRid);
+    }
+
+    // The sheet shows the role's values; a point added to vitality comes back from the stand-in as
+    // vitality 11 and hpMax 105 with no point left, and a point added then is not taken (the stepper
+    // stays at 0, no OK button).
+    [Fact]
+    public void TheSheetAddsAPointAsTheServerComputesAndTakesNoneWhenNoneIsLeft()
+    {
+        Click("UIHome/btnHead");
+        Shown("UINewRole/leftCtrl/txtName", "Hero");
+        Shown("baseCtrl/txtVitality", "10");
+        Shown("baseCtrl/txtRemaining", "1");
+        Click("baseCtrl/valueVitality/btnAdd");
+        Click("baseCtrl/btnOk");
+        Shown("baseCtrl/txtVitality", "11");
+        Shown("roleBaseInfoCtrl/txtHp", "100/105");
+        Shown("baseCtrl/txtRemaining", "0");
+
+        Click("baseCtrl/valueVitality/btnAdd");
+        Assert.Equal("0", Shown("baseCtrl/valueVitality/txtNum").GetComponent<TMP_Text>().text);
+        Assert.False(Shown("UINewRole/baseCtrl").transform.Find("btnOk").gameObject.activeSelf);
+        Click("UINewRole/btnClose");
+    }
+
+    // A logged-in role's auto command is picked from its skills and the commands (the stand-in
+    // answers Role_SwitchRoleMange with it); a role not logged in gets the code's refusal.
+    [Fact]
+    public void TheAutoCommandIsSetForALoggedInRoleOnly()
+    {
+        Click("UIHome/btnSwitchRole");
+        Click(Cells + "0/btnRole");
+        Shown("UISwitchSelectSkill/root/skills/reuseLayout/cellClone4/btn/txtContent", "火球术");
+        Click("UISwitchSelectSkill/root/skills/reuseLayout/cellClone4/btn");
+        Shown(Cells + "0/btnRole/txtRoleSkill", "火球术");
+
+        Click(Cells + "2/btnRole");
+        Shown("UIRollTipMsgBox/row0/imgs0/text", LanguageUtil.GetLanguageMsgByID(70705));
+        Click("UISwitchRole/btnClose");
+    }
+}
