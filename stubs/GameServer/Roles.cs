@@ -31,6 +31,10 @@ namespace GameServer
                     Role_SwitchRoleGetInfo.request when player != null => SwitchInfo(),
                     Role_SwitchRoleMange.request manage when player != null => Manage(manage),
                     Role_RoleAddBasePoint.request add when player != null => AddPoints(add),
+                    Role_changeRoleAttribute.request elements when player != null => new Role_changeRoleAttribute.response { isOK = ChangeElements(elements) },
+                    Role_NomalHandle.request look when look.type == 49 && player != null => ChangeLook(look),
+                    NewRole_HealBySkill.request heal when player != null => new NewRole_HealBySkill.response { isOK = Heal(heal) },
+                    WaiGua_AutoRolePointSet.request auto when player != null => new WaiGua_AutoRolePointSet.response { isOK = AutoPoints(auto) },
                     _ => null,
                 },
             };
@@ -123,6 +127,96 @@ namespace GameServer
                 }
                 Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = changed });
                 return null;
+            }
+
+            // The currencies by the client's type (1 denar, 2 gold, 8 lockDenar) and what the settings'
+            // "sheetCost = change | currency | amount" lines price a change at; null: not payable so.
+            static readonly Dictionary<long, string> currencies = new Dictionary<long, string> { [1] = "denar", [2] = "gold", [8] = "lockDenar" };
+
+            long? Cost(string change, long currency) => game.settings["sheetCost"].Select(RoleState.Fields)
+                .Where(c => c[0] == change && long.Parse(c[1]) == currency).Select(c => (long?)long.Parse(c[2])).FirstOrDefault();
+
+            // Takes the cost off the role's currency (in changed too); false, taking nothing, if it has less.
+            bool Pay(string change, long currency, RoleAttr changed)
+            {
+                long? cost = Cost(change, currency);
+                if (cost == null || !currencies.TryGetValue(currency, out string field)) return false;
+                var property = typeof(RoleAttr).GetProperty(field);
+                if ((long)property.GetValue(player) < cost) return false;
+                property.SetValue(player, (long)property.GetValue(player) - cost);
+                property.SetValue(changed, property.GetValue(player));
+                return true;
+            }
+
+            // Role_changeRoleAttribute: new elements in tens summing to 100, with neither earth and fire
+            // nor water and wind together, paid with the currency asked.
+            bool ChangeElements(Role_changeRoleAttribute.request e)
+            {
+                long[] values = { e.earth, e.water, e.fire, e.wind };
+                if (values.Any(v => v < 0 || v % 10 != 0) || values.Sum() != 100 || e.earth > 0 && e.fire > 0 || e.water > 0 && e.wind > 0) return false;
+                var changed = new RoleAttr { rid = player.rid, earth = e.earth, water = e.water, fire = e.fire, wind = e.wind };
+                lock (role)
+                {
+                    if (!Pay("element", e.currency, changed)) return false;
+                    (player.earth, player.water, player.fire, player.wind) = (e.earth, e.water, e.fire, e.wind);
+                }
+                Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = changed });
+                return true;
+            }
+
+            // Role_NomalHandle type 49: the look extra (an image id), paid with the currency str names.
+            Role_NomalHandle.response ChangeLook(Role_NomalHandle.request look)
+            {
+                var changed = new RoleAttr { rid = player.rid, imageId = look.extra };
+                bool ok;
+                lock (role)
+                {
+                    ok = long.TryParse(look.str, out long currency) && look.extra > 0 && Pay("look", currency, changed);
+                    if (ok) player.imageId = look.extra;
+                }
+                if (ok) Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = changed });
+                return new Role_NomalHandle.response { type = look.type };
+            }
+
+            // NewRole_HealBySkill: a skill of the role that the settings' line "skill = id | level | mp
+            // cost | hp healed" gives an hp, on the role itself or a role of its team; its mp cost paid.
+            bool Heal(NewRole_HealBySkill.request heal)
+            {
+                string[] skill = game.settings["skill"].Select(RoleState.Fields)
+                    .FirstOrDefault(s => s.Length > 3 && long.Parse(s[0]) == heal.skillId && long.Parse(s[1]) == heal.skillLevel && long.Parse(s[3]) > 0);
+                RoleState target = role;
+                if (heal.targetRid != player.rid) lock (game.roles) game.roles.TryGetValue(heal.targetRid, out target);
+                if (skill == null || heal.targetRidPetIndex != 0 || target == null || target != role && (player.teamIndex == 0 || target.Attr.teamIndex != player.teamIndex)
+                    || !player.skills.Any(s => s.skillId == heal.skillId && s.skillLevel == heal.skillLevel)) return false;
+                lock (role)
+                {
+                    if (player.mp < long.Parse(skill[2])) return false;
+                    player.mp -= long.Parse(skill[2]);
+                }
+                lock (target) target.Attr.hp = System.Math.Min(target.Attr.hpMax, target.Attr.hp + long.Parse(skill[3]));
+                Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = new RoleAttr { rid = player.rid, mp = player.mp, hp = player.hp } });
+                if (target != role) target.Online?.Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = new RoleAttr { rid = target.Attr.rid, hp = target.Attr.hp } });
+                return true;
+            }
+
+            // WaiGua_AutoRolePointSet: what it holds of the role's auto point setting (its own plan: the
+            // four base attributes, DiyPointType 0 to 3, each once, ordered 1 to 4; the mode 0 off, 1 its
+            // plan, 2 the recommended one; whether it is for all the account's roles), kept and pushed.
+            bool AutoPoints(WaiGua_AutoRolePointSet.request auto)
+            {
+                var plan = auto.autoPointDiyList;
+                if (auto.HasAutoPointDiyList && (plan.Count != 4 || plan.Any(p => p.Key != p.Value.type || p.Value.value < 0)
+                    || !plan.Keys.OrderBy(k => k).SequenceEqual(new long[] { 0, 1, 2, 3 }) || !plan.Values.Select(p => p.sort).OrderBy(k => k).SequenceEqual(new long[] { 1, 2, 3, 4 }))
+                    || auto.HasAutoSetPointType && (auto.autoSetPointType < 0 || auto.autoSetPointType > 2)) return false;
+                var changed = new RoleAttr { rid = player.rid };
+                lock (role)
+                {
+                    if (auto.HasAutoPointDiyList) changed.autoPointDiyList = player.autoPointDiyList = plan;
+                    if (auto.HasAutoSetPointType) changed.autoSetPointType = player.autoSetPointType = auto.autoSetPointType;
+                    if (auto.HasAllRoleSetFlg) changed.allRoleSetFlg = player.allRoleSetFlg = auto.allRoleSetFlg;
+                }
+                Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = changed });
+                return true;
             }
         }
     }
