@@ -102,4 +102,39 @@ public class RolesTests : IClassFixture<RolesWorld>
         Shown("UIRollTipMsgBox/row0/imgs0/text", LanguageUtil.GetLanguageMsgByID(70705));
         Click("UISwitchRole/btnClose");
     }
+
+    // An element reset paid in gold comes back from the stand-in onto the sheet's element bars; a
+    // heal costs the skill's mp, as UIBuJi then shows; a look paid in diamonds, which the role has
+    // none of, is refused by the code.
+    [Fact]
+    public void TheSheetsResetHealAndLookArePaidForOrRefused()
+    {
+        Click("UIHome/btnHead");
+        Click("baseCtrl/btnReset");
+        Shown("UIResetElement/txtNum", "0");
+        for (int i = 0; i < 3; i++)
+        {
+            Click("UIResetElement/earthAttr/btnSub");
+            Click("UIResetElement/waterAttr/btnAdd");
+        }
+        Click("UIResetElement/elementItemCtrls2/btn");
+        Click("UIResetElement/btnOk");
+        Click("UIConfirmMsgBox/mBtnYes");
+        for (var clock = System.Diagnostics.Stopwatch.StartNew(); Role.Instance.roleAttr.water != 30 && clock.Elapsed.TotalSeconds < 10;) UnityEngine.StandIn.Player.Tick();
+        Assert.Equal(0.3f, Shown("roleBaseInfoCtrl/attrWater/imgProgress").GetComponent<UnityEngine.UI.Image>().fillAmount, 3);
+        Assert.Equal(0.7f, Shown("roleBaseInfoCtrl/attrEarth/imgProgress").GetComponent<UnityEngine.UI.Image>().fillAmount, 3);
+
+        Click("UINewRole/tabs/tabSkill/toggle");
+        Click("skillCtrl/skills/reuseLayout/cellClone0/btn");
+        Shown("UIBuJi/roles/reuseRole/cellClone0/txtMp", "50/50");
+        Click("UIBuJi/roles/reuseRole/cellClone0/btn");
+        Shown("UIBuJi/roles/reuseRole/cellClone0/txtMp", "40/50");
+        Click("UIBuJi/btnClose");
+
+        Click("UINewRole/tabs/tabChange/toggle");
+        Click("changeCtrl/currencies/togDiamond");
+        Click("changeCtrl/btnOk");
+        Shown("UIRollTipMsgBox/row0/imgs0/text", LanguageUtil.GetLanguageMsgByID(70678));
+        Click("UINewRole/btnClose");
+    }
 }
