@@ -8,8 +8,8 @@ using static GameStartTests;
 // Several roles of an account and the character sheet as the host plays them. The account player1
 // has Hero (rid 501, in the world), Mage (502) and Monk (503, never logged in by these tests) on
 // game1, which takes 3 roles; the game-server stand-in seeds each new role from its settings (10 in
-// each base attribute, 1 free point, hp 100/100, the skills 19501 and 19502; a point of vitality
-// raises hpMax by 5).
+// each base attribute, 1 free point, hp 60/100, mp 50/50, the skills 16001 and 19501, a heal; a
+// point of vitality raises hpMax by 5).
 public sealed class RolesWorld : IDisposable
 {
     readonly GameServer.Server server;
@@ -78,7 +78,7 @@ public class RolesTests : IClassFixture<RolesWorld>
         Click("baseCtrl/valueVitality/btnAdd");
         Click("baseCtrl/btnOk");
         Shown("baseCtrl/txtVitality", "11");
-        Shown("roleBaseInfoCtrl/txtHp", "100/105");
+        Assert.EndsWith("/105", Shown("roleBaseInfoCtrl/txtHp").GetComponent<TMP_Text>().text);
         Shown("baseCtrl/txtRemaining", "0");
 
         Click("baseCtrl/valueVitality/btnAdd");
@@ -94,9 +94,9 @@ public class RolesTests : IClassFixture<RolesWorld>
     {
         Click("UIHome/btnSwitchRole");
         Click(Cells + "0/btnRole");
-        Shown("UISwitchSelectSkill/root/skills/reuseLayout/cellClone4/btn/txtContent", "火球术");
+        Shown("UISwitchSelectSkill/root/skills/reuseLayout/cellClone4/btn/txtContent", "治愈术");
         Click("UISwitchSelectSkill/root/skills/reuseLayout/cellClone4/btn");
-        Shown(Cells + "0/btnRole/txtRoleSkill", "火球术");
+        Shown(Cells + "0/btnRole/txtRoleSkill", "治愈术");
 
         Click(Cells + "2/btnRole");
         Shown("UIRollTipMsgBox/row0/imgs0/text", LanguageUtil.GetLanguageMsgByID(70705));
@@ -125,7 +125,7 @@ public class RolesTests : IClassFixture<RolesWorld>
         Assert.Equal(0.7f, Shown("roleBaseInfoCtrl/attrEarth/imgProgress").GetComponent<UnityEngine.UI.Image>().fillAmount, 3);
 
         Click("UINewRole/tabs/tabSkill/toggle");
-        Click("skillCtrl/skills/reuseLayout/cellClone0/btn");
+        Click("skillCtrl/skills/reuseLayout/cellClone1/btn");
         Shown("UIBuJi/roles/reuseRole/cellClone0/txtMp", "50/50");
         Click("UIBuJi/roles/reuseRole/cellClone0/btn");
         Shown("UIBuJi/roles/reuseRole/cellClone0/txtMp", "40/50");

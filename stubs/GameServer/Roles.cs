@@ -1,6 +1,6 @@
 // Part of the game server stand-in (Game.cs): several roles of an account and the character sheet (jobs 6, 18).
 // A new role gets its elements from the account service's role (earth, water, fire, wind) and its
-// skills from the settings' lines "skill = skill id | level"; its auto setting starts off, attacking.
+// skills from the settings' skill and healSkill lines; its auto setting starts off, attacking.
 // Role_SwitchRoleGetInfo answers the account's roles on the asking role's server, each with its level,
 // team and battle state, skills and auto setting (pos: its place among them), with as many slots as
 // the settings' server line allows; Role_SwitchRoleMange of a logged-in role of the account turns its
@@ -46,7 +46,7 @@ namespace GameServer
                 state.Attr.water = account.Water;
                 state.Attr.fire = account.Fire;
                 state.Attr.wind = account.Wind;
-                state.Attr.skills = game.settings["skill"].Select(RoleState.Fields)
+                state.Attr.skills = game.settings["skill"].Concat(game.settings["healSkill"]).Select(RoleState.Fields)
                     .Select(s => new SkillInfo { skillId = long.Parse(s[0]), skillLevel = long.Parse(s[1]) }).ToList();
                 state.Auto = new RoleSwitchInfo { isAuto = 0, autoCmd = 1 };
             }
@@ -178,12 +178,12 @@ namespace GameServer
                 return new Role_NomalHandle.response { type = look.type };
             }
 
-            // NewRole_HealBySkill: a skill of the role that the settings' line "skill = id | level | mp
-            // cost | hp healed" gives an hp, on the role itself or a role of its team; its mp cost paid.
+            // NewRole_HealBySkill: a skill of the role that a "healSkill = id | level | mp cost | hp
+            // healed" line of the settings names, on the role itself or a role of its team; its mp cost paid.
             bool Heal(NewRole_HealBySkill.request heal)
             {
-                string[] skill = game.settings["skill"].Select(RoleState.Fields)
-                    .FirstOrDefault(s => s.Length > 3 && long.Parse(s[0]) == heal.skillId && long.Parse(s[1]) == heal.skillLevel && long.Parse(s[3]) > 0);
+                string[] skill = game.settings["healSkill"].Select(RoleState.Fields)
+                    .FirstOrDefault(s => long.Parse(s[0]) == heal.skillId && long.Parse(s[1]) == heal.skillLevel);
                 RoleState target = role;
                 if (heal.targetRid != player.rid) lock (game.roles) game.roles.TryGetValue(heal.targetRid, out target);
                 if (skill == null || heal.targetRidPetIndex != 0 || target == null || target != role && (player.teamIndex == 0 || target.Attr.teamIndex != player.teamIndex)
