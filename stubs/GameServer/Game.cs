@@ -246,13 +246,15 @@ namespace GameServer
 
             static RoleAttr.RolePos Pos(long x, long y) => new RoleAttr.RolePos { x = x, y = y, z = 0 };
 
-            // Also called from other connections' threads (a chat relayed), hence the locks.
+            // Also called from other connections' threads (a chat relayed), hence the locks; a push to
+            // a connection that has closed meanwhile (several roles logging out at once) is dropped.
             public void Push<T>(SprotoTypeBase message)
             {
                 lock (stream)
                 {
                     var gate = new GateMessage.request { content = new List<MessageContent> { new MessageContent { networkMessage = push.Invoke<T>(message) } } };
-                    Send(push.Invoke<Protocol.GateMessage>(gate));
+                    try { Send(push.Invoke<Protocol.GateMessage>(gate)); }
+                    catch (Exception e) when (e is IOException || e is ObjectDisposedException) { }
                 }
             }
 
