@@ -90,8 +90,8 @@ public class GameStartTests
     }
 
     // A role left in the world logs out as the game does (LoginOut, back to the Login state), and the
-    // bundles still open (a screen may be loading) close as at the process's end, so the next test
-    // starts with neither.
+    // bundles still open (a screen may be loading) close as at the process's end, with the game's
+    // cache of the prefab bundles it opened (the UI role's), so the next test starts with neither.
     internal static void Stop(GameServer.Server server)
     {
         if (Role.curLoginRid != 0)
@@ -103,6 +103,7 @@ public class GameStartTests
         foreach (var go in Player.Roots) Object.Destroy(go);
         Player.Tick();
         AssetBundle.UnloadAllAssetBundles(false);
+        Singleton<AssetBundleMgr>.Instance.PrefabAssetBundle.Clear();
     }
 
     [Fact]
