@@ -1,11 +1,17 @@
 // Part of the game server stand-in (Game.cs): several roles of an account and the character sheet (jobs 6, 18).
 // A new role gets its elements from the account service's role (earth, water, fire, wind) and its
 // skills from the settings' skill and healSkill lines; its auto setting starts off, attacking.
-// Role_SwitchRoleGetInfo answers the account's roles on the asking role's server, each with its level,
-// team and battle state, skills and auto setting (pos: its place among them), with as many slots as
-// the settings' server line allows; Role_SwitchRoleMange of a logged-in role of the account turns its
-// auto flag over (action 1) or sets its auto command (action 2: 1 attack, 2 defend, 9 escape, 3 a
-// skill of its own) and answers its new info, else isOK false.
+// Several roles: Role_SwitchRoleGetInfo answers the account's roles on the asking role's server, each
+// with its level, team and battle state, skills and auto setting (pos: its place among them), with as
+// many slots as the settings' server line allows; Role_SwitchRoleMange of a logged-in role of the
+// account turns its auto flag over (action 1) or sets its auto command (action 2: 1 attack, 2 defend,
+// 9 escape, 3 a skill of its own) and answers its new info, else isOK false; Role_NomalHandle type 12
+// (UIFastTeam) makes a team (Players.cs's) of logged-in roles of the account in none.
+// The sheet (each change pushed as Role_RoleInfo): Role_RoleAddBasePoint puts free points onto the base
+// attributes (and what the settings' point lines say each raises); Role_changeRoleAttribute sets the
+// elements and Role_NomalHandle type 49 the look, each for its price ("sheetCost" lines) in the
+// currency asked; NewRole_HealBySkill heals with a healSkill line's skill for its mp; and
+// WaiGua_AutoRolePointSet keeps the role's auto point plan, mode and all-roles flag.
 using System.Collections.Generic;
 using System.Linq;
 using Sproto;
@@ -33,6 +39,7 @@ namespace GameServer
                     Role_RoleAddBasePoint.request add when player != null => AddPoints(add),
                     Role_changeRoleAttribute.request elements when player != null => new Role_changeRoleAttribute.response { isOK = ChangeElements(elements) },
                     Role_NomalHandle.request look when look.type == 49 && player != null => ChangeLook(look),
+                    Role_NomalHandle.request fast when fast.type == 12 && player != null => FastTeam(fast),
                     NewRole_HealBySkill.request heal when player != null => new NewRole_HealBySkill.response { isOK = Heal(heal) },
                     WaiGua_AutoRolePointSet.request auto when player != null => new WaiGua_AutoRolePointSet.response { isOK = AutoPoints(auto) },
                     _ => null,
@@ -81,6 +88,24 @@ namespace GameServer
 
             Role_SwitchRoleGetInfo.response SwitchInfo() =>
                 new Role_SwitchRoleGetInfo.response { isOK = true, cmdInfo = SwitchInfos(out long slots), canCreateNum = slots, maxCreateNum = slots };
+
+            // Role_NomalHandle type 12 (UIFastTeam): "leader rid-member rid-..." of logged-in roles of the
+            // account in no team make a team (Players.cs's), the leader first; its members' info answered.
+            Role_NomalHandle.response FastTeam(Role_NomalHandle.request fast)
+            {
+                var answer = new Role_NomalHandle.response { type = fast.type, cmdInfo = new List<RoleSwitchInfo>() };
+                long[] rids = (fast.str ?? "").Split('-').Select(r => long.TryParse(r, out long rid) ? rid : 0).ToArray();
+                lock (game.roles)
+                {
+                    RoleState[] members = rids.Select(r => game.accounts.FindRole(uid, r) != null ? game.roles.GetValueOrDefault(r) : null).ToArray();
+                    if (members.Length > Team.Most || rids.Distinct().Count() != rids.Length || members.Any(m => m?.Online == null || m.Team != null)) return answer;
+                    var team = new Team();
+                    foreach (RoleState member in members) game.Join(team, member);
+                }
+                Dictionary<long, RoleSwitchInfo> infos = SwitchInfos(out _);
+                answer.cmdInfo = rids.Select(r => infos[r]).ToList();
+                return answer;
+            }
 
             Role_SwitchRoleMange.response Manage(Role_SwitchRoleMange.request manage)
             {
