@@ -272,6 +272,8 @@ public class MessageDispatch : SingletonMono<MessageDispatch>
 
         m_msgCallBackMap[typeof(SprotoType.Item_batchDelItem.response)] = ClientReceiveProtocolMsg.OnBatchDelItemResponse;
         m_msgCallBackMap[typeof(SprotoType.Item_ItemLock.response)] = ClientReceiveProtocolMsg.OnItemLockResponse;
+        m_msgCallBackMap[typeof(SprotoType.ItemHandle_itemEquipOn.response)] = ClientReceiveProtocolMsg.OnItemEquipOnResponse;
+        m_msgCallBackMap[typeof(SprotoType.ItemHandle_itemEquipOff.response)] = ClientReceiveProtocolMsg.OnItemEquipOffResponse;
         m_msgCallBackMap[typeof(SprotoType.Role_changeRoleAttribute.response)] = ClientReceiveProtocolMsg.OnChangeRoleAttributeResponse;
 
         m_msgCallBackMap[typeof(SprotoType.Item_oneKeyBuyItem.response)] = ClientReceiveProtocolMsg.OnOneKeyBuyItemResponse;

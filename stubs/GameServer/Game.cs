@@ -189,6 +189,8 @@ namespace GameServer
                             {
                                 rid = account.Rid, roleType = (long)RoleType.ROLE, name = account.Name, level = 1, headId = account.HeadId, imageId = account.ImageId,
                                 map = start[0], nowPos = Pos(start[1], start[2]), targetPos = Pos(start[1], start[2]),
+                                // Its stamina (none yet): the client snapshots it before each later RoleAttr change.
+                                active = new RoleAttr.ActiveInfo { day = 0, times = 0 },
                             };
                             role.Seed(game.settings);
                             foreach (Group group in groups) group.Seed(role);

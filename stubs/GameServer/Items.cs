@@ -1,11 +1,186 @@
 // Part of the game server stand-in (Game.cs): the bag and item use, warehouses, equipment (jobs 12, 13, 14).
+// A role's items are RoleState.Items (by itemIndex; itemStorge 0 the bag at itemPos 1 to bagNum, 41-50
+// an equipment slot); what a request changes is pushed back as Item_ItemInfo (overlay 0: gone), a
+// changed RoleAttr field as Role_RoleInfo. Item rows come from the game's config tables (ItemTables).
+//  - Item_ItemUse of a bag item: itemNum of it used up with the script asked for, which must be one of
+//    the item's scripts; script 17001 (a drug) adds its arg[0] hp each, up to hpMax. Fewer than
+//    itemNum in the stack: nothing used, the tip "not enough items" (Other_SystemTip 4003).
+//  - Other_ItemBreak: breakNum of a stack split off into a new stack (isOK false when the stack holds
+//    breakNum or fewer); Item_batchDelItem: the listed items discarded (isOK false, nothing discarded,
+//    when one is locked or not in the bag); Item_ItemLock: the item locked or unlocked (isLock);
+//    Item_ItemChangePos: the item moved to targetPos of the bag, the item there to its old position,
+//    or merged onto it (isMerge, same item).
+//  - ItemHandle_itemEquipOn: a bag item of an equipment kind into its slot (41 weapon, 42 shield, 43
+//    helm, 44 armour, 45 shoes, 46 belt, 47 glove, 48 necklace, 49 ring, 50 amulet), what was there
+//    back to the bag; ItemHandle_itemEquipOff: an equipped item back to the bag's first free position.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using Sproto;
+using SprotoType;
+
 namespace GameServer
 {
     public partial class Game
     {
+        // The game's config tables, read once from the bundle the data export writes beside the game.
+        static Data.Configs itemTables;
+        internal static Data.Configs ItemTables
+        {
+            get
+            {
+                if (itemTables != null) return itemTables;
+                string dir = AppContext.BaseDirectory;
+                while (!File.Exists(Path.Combine(dir, "001_SprotoType", "StreamingAssets", "AssetBundles", "configs.assetbundle"))) dir = Path.GetDirectoryName(dir);
+                byte[] bundle = File.ReadAllBytes(Path.Combine(dir, "001_SprotoType", "StreamingAssets", "AssetBundles", "configs.assetbundle"));
+                byte[] head = Encoding.ASCII.GetBytes("TextAsset Configs.txt ");
+                int at = bundle.AsSpan().IndexOf(head) + head.Length, eol = Array.IndexOf(bundle, (byte)'\n', at);
+                var read = new Data.Configs();
+                var reader = new tabtoy.DataReader(new MemoryStream(bundle, eol + 1, int.Parse(Encoding.ASCII.GetString(bundle, at, eol - at))));
+                reader.ReadHeader();
+                Data.Configs.Deserialize(read, reader);
+                return itemTables = read;
+            }
+        }
+
         partial class Connection
         {
-            Group Items() => new Group();
+            Group Items() => new Group
+            {
+                Answer = request => player == null ? null : request switch
+                {
+                    Item_ItemUse.request use => Use(use),
+                    Other_ItemBreak.request split => Split(split),
+                    Item_batchDelItem.request discard => new Item_batchDelItem.response { isOK = Discard(discard.itemIndexList ?? new List<long>()) },
+                    Item_ItemLock.request lockIt => Lock(lockIt.itemIndex),
+                    Item_ItemChangePos.request move => new Item_ItemChangePos.response { isOK = Move(move) },
+                    ItemHandle_itemEquipOn.request on => new ItemHandle_itemEquipOn.response { isOK = EquipOn(on.itemIndex) },
+                    ItemHandle_itemEquipOff.request off => new ItemHandle_itemEquipOff.response { isOK = EquipOff(off.itemIndex) },
+                    _ => null,
+                },
+            };
+
+            SprotoTypeBase Use(Item_ItemUse.request use)
+            {
+                ItemInfo item = role.InBag(use.itemIndex);
+                Data.ItemDefine row = item == null ? null : ItemTables.GetItemByID(item.itemId);
+                if (row == null || !row.scripts.Contains((int)use.itemScriptId)) return new Item_ItemUse.response();
+                if (!role.TakeFrom(item, use.itemNum))
+                {
+                    Push<Protocol.Other_SystemTip>(new Other_SystemTip.request { lanID = 4003 });
+                    return new Item_ItemUse.response();
+                }
+                if (use.itemScriptId == 17001)
+                {
+                    player.hp = Math.Min(player.hpMax, player.hp + long.Parse(row.arg[0]) * use.itemNum);
+                    Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = new RoleAttr { rid = player.rid, hp = player.hp } });
+                }
+                return new Item_ItemUse.response();
+            }
+
+            SprotoTypeBase Split(Other_ItemBreak.request split)
+            {
+                ItemInfo item = role.InBag(split.itemIndex);
+                bool ok = item != null && split.breakNum > 0 && split.breakNum < item.overlay;
+                if (ok)
+                    lock (role.Items)
+                    {
+                        item.overlay -= split.breakNum;
+                        role.PushItems(item, role.NewStack(item.itemId, split.breakNum));
+                    }
+                return new Other_ItemBreak.response { isOK = ok };
+            }
+
+            bool Discard(List<long> indexes)
+            {
+                lock (role.Items)
+                {
+                    List<ItemInfo> items = indexes.Select(role.InBag).ToList();
+                    if (items.Count == 0 || items.Any(i => i == null || i.itemLock)) return false;
+                    foreach (ItemInfo item in items)
+                    {
+                        item.overlay = 0;
+                        role.Items.Remove(item.itemIndex);
+                    }
+                    role.PushItems(items.ToArray());
+                    return true;
+                }
+            }
+
+            SprotoTypeBase Lock(long itemIndex)
+            {
+                ItemInfo item = role.InBag(itemIndex);
+                if (item == null) return new Item_ItemLock.response { isOK = false };
+                item.itemLock = !item.itemLock;
+                role.PushItems(item);
+                return new Item_ItemLock.response { isOK = true, itemIndex = itemIndex, isLock = item.itemLock };
+            }
+
+            bool Move(Item_ItemChangePos.request move)
+            {
+                lock (role.Items)
+                {
+                    ItemInfo item = role.InBag(move.itemIndex);
+                    if (item == null || move.targetPos < 1 || move.targetPos > player.bagNum) return false;
+                    ItemInfo there = role.Items.Values.FirstOrDefault(i => i.itemStorge == 0 && i.itemPos == move.targetPos && i != item);
+                    if (move.isMerge)
+                    {
+                        if (there == null || there.itemId != item.itemId) return false;
+                        long put = Math.Min(item.overlay, RoleState.StackSize(item.itemId) - there.overlay);
+                        there.overlay += put;
+                        item.overlay -= put;
+                        if (item.overlay == 0) role.Items.Remove(item.itemIndex);
+                        role.PushItems(item, there);
+                        return true;
+                    }
+                    if (there != null) there.itemPos = item.itemPos;
+                    item.itemPos = move.targetPos;
+                    role.PushItems(there == null ? new[] { item } : new[] { item, there });
+                    return true;
+                }
+            }
+
+            // The equipment slot (itemStorge) of an item kind (ItemType), 0 for what is not worn.
+            static long Slot(int type) => type switch
+            {
+                >= 0 and <= 4 or 17 or 18 or 19 => 41, 25 => 42, 6 => 43, 7 => 44, 26 => 45, 24 => 46, 27 => 47, 10 => 48, 11 => 49, 15 => 50, _ => 0,
+            };
+
+            bool EquipOn(long itemIndex)
+            {
+                lock (role.Items)
+                {
+                    ItemInfo item = role.InBag(itemIndex);
+                    long slot = item == null ? 0 : Slot(ItemTables.GetItemByID(item.itemId)?.type ?? -1);
+                    if (slot == 0) return false;
+                    ItemInfo worn = role.Items.Values.FirstOrDefault(i => i.itemStorge == slot);
+                    if (worn != null)
+                    {
+                        worn.itemStorge = 0;
+                        worn.itemPos = item.itemPos;
+                    }
+                    item.itemStorge = slot;
+                    role.PushItems(worn == null ? new[] { item } : new[] { item, worn });
+                    return true;
+                }
+            }
+
+            bool EquipOff(long itemIndex)
+            {
+                lock (role.Items)
+                {
+                    if (!role.Items.TryGetValue(itemIndex, out ItemInfo item) || item.itemStorge < 41 || item.itemStorge > 50) return false;
+                    long pos = 1;
+                    while (role.Items.Values.Any(i => i.itemStorge == 0 && i.itemPos == pos)) pos++;
+                    if (pos > player.bagNum) return false;
+                    item.itemStorge = 0;
+                    item.itemPos = pos;
+                    role.PushItems(item);
+                    return true;
+                }
+            }
         }
     }
 }

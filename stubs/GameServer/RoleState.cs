@@ -31,23 +31,63 @@ namespace GameServer
             // The '|'-separated fields of a settings value.
             public static string[] Fields(string value) => value.Split('|').Select(f => f.Trim()).ToArray();
 
-            // Puts num of the item into the bag, onto its stack there or at the first free position,
-            // and pushes it (Item_ItemInfo).
+            // Puts num of the item into the bag, onto its stacks there up to the stack size of its Item row
+            // (one an item without a row), the rest in new stacks at the first free positions, and pushes
+            // them (Item_ItemInfo); returns the last stack it filled.
             public ItemInfo Give(long itemId, long num)
             {
                 lock (Items)
                 {
-                    ItemInfo item = Items.Values.FirstOrDefault(i => i.itemId == itemId && i.itemStorge == 0);
-                    if (item != null) item.overlay += num;
-                    else
+                    long max = StackSize(itemId);
+                    var changed = new List<ItemInfo>();
+                    foreach (ItemInfo item in Items.Values.Where(i => i.itemId == itemId && i.itemStorge == 0 && i.overlay < max).ToList())
                     {
-                        long pos = 1;
-                        while (Items.Values.Any(i => i.itemStorge == 0 && i.itemPos == pos)) pos++;
-                        item = new ItemInfo { itemIndex = ++lastIndex, itemId = itemId, overlay = num, itemStorge = 0, itemPos = pos };
-                        Items[item.itemIndex] = item;
+                        if (num == 0) break;
+                        long put = System.Math.Min(num, max - item.overlay);
+                        item.overlay += put;
+                        num -= put;
+                        changed.Add(item);
                     }
+                    for (long put; num > 0; num -= put)
+                        changed.Add(NewStack(itemId, put = System.Math.Min(num, max)));
+                    PushItems(changed.ToArray());
+                    return changed.LastOrDefault();
+                }
+            }
+
+            // How many of the item one bag cell holds: its Item row's overlay, else no limit.
+            public static long StackSize(long itemId)
+            {
+                Data.ItemDefine row = ItemTables.GetItemByID(itemId);
+                return row == null || row.overlay <= 0 ? long.MaxValue : row.overlay;
+            }
+
+            // A new stack of the item in the bag's first free position (not pushed).
+            public ItemInfo NewStack(long itemId, long num)
+            {
+                long pos = 1;
+                while (Items.Values.Any(i => i.itemStorge == 0 && i.itemPos == pos)) pos++;
+                var item = new ItemInfo { itemIndex = ++lastIndex, itemId = itemId, overlay = num, itemStorge = 0, itemPos = pos, itemLock = false };
+                item.uniqueIndex = item.itemIndex;
+                return Items[item.itemIndex] = item;
+            }
+
+            // The role's item of that index in the bag, null if it has none.
+            public ItemInfo InBag(long itemIndex)
+            {
+                lock (Items) return Items.TryGetValue(itemIndex, out ItemInfo item) && item.itemStorge == 0 ? item : null;
+            }
+
+            // Takes num from that stack (gone at 0) and pushes it; false, taking nothing, when it holds fewer.
+            public bool TakeFrom(ItemInfo item, long num)
+            {
+                lock (Items)
+                {
+                    if (num <= 0 || item.overlay < num) return false;
+                    item.overlay -= num;
+                    if (item.overlay == 0) Items.Remove(item.itemIndex);
                     PushItems(item);
-                    return item;
+                    return true;
                 }
             }
 
