@@ -58,6 +58,9 @@ namespace GameServer
                     Item_ItemChangePos.request move => new Item_ItemChangePos.response { isOK = Move(move) },
                     ItemHandle_itemEquipOn.request on => new ItemHandle_itemEquipOn.response { isOK = EquipOn(on.itemIndex) },
                     ItemHandle_itemEquipOff.request off => new ItemHandle_itemEquipOff.response { isOK = EquipOff(off.itemIndex) },
+                    Item_ItemBook.request book => Combine(book),
+                    Item_InslayGem.request inslay => Inslay(inslay),
+                    Item_RemoveGem.request remove => RemoveGem(remove),
                     _ => null,
                 },
             };
@@ -67,10 +70,26 @@ namespace GameServer
                 ItemInfo item = role.InBag(use.itemIndex);
                 Data.ItemDefine row = item == null ? null : ItemTables.GetItemByID(item.itemId);
                 if (row == null || !row.scripts.Contains((int)use.itemScriptId)) return new Item_ItemUse.response();
+                ItemInfo target = null;
+                if (use.itemScriptId == 1068)
+                {
+                    // The equipment picked (data[0]) gets one more open gem socket, up to its Item row's maxInslay.
+                    lock (role.Items) target = use.data?.Count > 0 && role.Items.TryGetValue(long.Parse(use.data[0]), out ItemInfo picked) ? picked : null;
+                    if (target == null || target.inslayNum >= (ItemTables.GetItemByID(target.itemId)?.maxInslay.Count ?? 0))
+                    {
+                        Push<Protocol.Other_SystemTip>(new Other_SystemTip.request { lanID = 32892 });
+                        return new Item_ItemUse.response();
+                    }
+                }
                 if (!role.TakeFrom(item, use.itemNum))
                 {
                     Push<Protocol.Other_SystemTip>(new Other_SystemTip.request { lanID = 4003 });
                     return new Item_ItemUse.response();
+                }
+                if (target != null)
+                {
+                    target.inslayNum++;
+                    role.PushItems(target);
                 }
                 if (use.itemScriptId == 17001)
                 {
@@ -164,6 +183,59 @@ namespace GameServer
                     item.itemStorge = slot;
                     role.PushItems(worn == null ? new[] { item } : new[] { item, worn });
                     return true;
+                }
+            }
+
+            // The item of the catalogue's row ID for its materials (needItem) from the bag; success false,
+            // nothing taken, when one falls short (or for the one-click combine, extra 999, not offered here).
+            SprotoTypeBase Combine(Item_ItemBook.request book)
+            {
+                Data.ItemBookDefine row = ItemTables.GetItemBookByID(book.ID);
+                bool ok = row != null && row.isMain == 0 && book.extra == 0 && TakeAll(row.needItem.Select(n => (n.itemId, (long)n.itemNum)));
+                if (ok) role.Give(row.itemId, 1);
+                return new Item_ItemBook.response { success = ok, itemId = row?.itemId ?? 0 };
+            }
+
+            // Takes each (item, count) from the bag, all or none.
+            bool TakeAll(IEnumerable<(long item, long num)> needs)
+            {
+                lock (role.Items)
+                {
+                    var list = needs.Where(n => n.num > 0).GroupBy(n => n.item).Select(g => (item: g.Key, num: g.Sum(n => n.num))).ToList();
+                    if (list.Any(n => role.Items.Values.Where(i => i.itemId == n.item && i.itemStorge == 0).Sum(i => i.overlay) < n.num)) return false;
+                    foreach (var (item, num) in list) role.Take(item, num);
+                    return true;
+                }
+            }
+
+            // The gem (a bag item) into the next open socket of the equipment (one of inslayNum); no rid
+            // in the answer when it does not apply (the client then leaves the screen as it is).
+            SprotoTypeBase Inslay(Item_InslayGem.request inslay)
+            {
+                lock (role.Items)
+                {
+                    ItemInfo gem = role.InBag(inslay.gemItemIndex);
+                    if (!role.Items.TryGetValue(inslay.itemIndex, out ItemInfo equip) || gem == null || ItemTables.GetItemByID(gem.itemId)?.type != 22
+                        || equip.inslaySave.Count >= equip.inslayNum || !role.TakeFrom(gem, 1))
+                        return new Item_InslayGem.response { itemIndex = inslay.itemIndex };
+                    equip.inslaySave.Add(role.NewItem(gem.itemId, 1));
+                    role.PushItems(equip);
+                    return new Item_InslayGem.response { itemIndex = equip.itemIndex, gemItemId = gem.itemId, rid = player.rid };
+                }
+            }
+
+            // The gem in socket gemPos (from 1) of the equipment back into the bag.
+            SprotoTypeBase RemoveGem(Item_RemoveGem.request remove)
+            {
+                lock (role.Items)
+                {
+                    if (!role.Items.TryGetValue(remove.itemIndex, out ItemInfo equip) || remove.gemPos < 1 || remove.gemPos > equip.inslaySave.Count)
+                        return new Item_RemoveGem.response { itemIndex = remove.itemIndex };
+                    ItemInfo gem = equip.inslaySave[(int)remove.gemPos - 1];
+                    equip.inslaySave.RemoveAt((int)remove.gemPos - 1);
+                    role.PushItems(equip);
+                    role.Give(gem.itemId, 1);
+                    return new Item_RemoveGem.response { itemIndex = equip.itemIndex, gemItemId = gem.itemId, rid = player.rid };
                 }
             }
 

@@ -67,9 +67,19 @@ namespace GameServer
             {
                 long pos = 1;
                 while (Items.Values.Any(i => i.itemStorge == 0 && i.itemPos == pos)) pos++;
-                var item = new ItemInfo { itemIndex = ++lastIndex, itemId = itemId, overlay = num, itemStorge = 0, itemPos = pos, itemLock = false };
-                item.uniqueIndex = item.itemIndex;
+                ItemInfo item = NewItem(itemId, num);
+                item.itemStorge = 0;
+                item.itemPos = pos;
                 return Items[item.itemIndex] = item;
+            }
+
+            // A new item of the role's (a new itemIndex), in no place yet.
+            public ItemInfo NewItem(long itemId, long num)
+            {
+                var item = new ItemInfo { itemIndex = ++lastIndex, itemId = itemId, overlay = num, itemLock = false, inslayNum = 0, inslaySave = new List<ItemInfo>(),
+                    itemUpLevel = 0, itemUpPvPAttr = new List<long>(), itemUpPvEAttr = new List<long>() };
+                item.uniqueIndex = item.itemIndex;
+                return item;
             }
 
             // The role's item of that index in the bag, null if it has none.
