@@ -10,6 +10,19 @@
 //    when one is locked or not in the bag); Item_ItemLock: the item locked or unlocked (isLock);
 //    Item_ItemChangePos: the item moved to targetPos of the bag, the item there to its old position,
 //    or merged onto it (isMerge, same item).
+//  - The item depots (20 cells a page, itemDepotPlace pages private, pItemDepotPlace public; the
+//    public one is the account's, shared by its roles; the new and the old depot screens show the
+//    same two): ItemHandle_GetNewItemDepotInfo / Item_GetItemDepotByPage / Item_GetItemPublicDepotByPage
+//    answer a page; ItemHandle_SaveItemToNewDepot / Item_NewItemDepotSave move a bag item into it (the
+//    page asked for, else the first free cell), ItemHandle_GetItemToNewDepot / Item_NewItemDepotGet
+//    back to the bag's first free position (isOK false when the bag or depot is full);
+//    ItemHandle_SortItemToNewDepot swaps two cells of a page; Item_PublicDepotSafeFlg: the public
+//    depot is open. The month card that the client asks for first is RoleAttr.monthCardTime, which
+//    no setting gives: only a test's call to SetMonthCard does.
+//  - The trading warehouse (RoleState.TradeSave: what trading left for the role, seeded from the
+//    settings' "tradeSave = item id | count" lines; RoleAttr.tradeDepotFlg while it holds something):
+//    RoleTrade_GetTradeSaveList answers its items (no pets here); RoleTrade_GetTradeSaveItemPet (type 1,
+//    index from 1) moves that item into the bag.
 //  - ItemHandle_itemEquipOn: a bag item of an equipment kind into its slot (41 weapon, 42 shield, 43
 //    helm, 44 armour, 45 shoes, 46 belt, 47 glove, 48 necklace, 49 ring, 50 amulet), what was there
 //    back to the bag; ItemHandle_itemEquipOff: an equipped item back to the bag's first free position.
@@ -45,10 +58,37 @@ namespace GameServer
             }
         }
 
+        // Each account's public item depot, by uid.
+        readonly Dictionary<int, List<ItemInfo>> publicDepots = new Dictionary<int, List<ItemInfo>>();
+
+        // A test's own call: the role's month card runs until that time (Unix seconds); pushed to its
+        // client when it is online.
+        public void SetMonthCard(long rid, long until)
+        {
+            RoleState role;
+            lock (roles) if (!roles.TryGetValue(rid, out role)) return;
+            role.Attr.monthCardTime = until;
+            role.Online?.Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = new RoleAttr { rid = rid, monthCardTime = until } });
+        }
+
+        partial class RoleState
+        {
+            // The role's private item depot, each item's itemPos its cell from 1 (page p: 20p-19 to 20p).
+            public readonly List<ItemInfo> Depot = new List<ItemInfo>();
+            // What trading left for the role in its trading warehouse.
+            public readonly List<ItemInfo> TradeSave = new List<ItemInfo>();
+        }
+
         partial class Connection
         {
             Group Items() => new Group
             {
+                Seed = role =>
+                {
+                    foreach (string[] line in game.settings["tradeSave"].Select(RoleState.Fields))
+                        role.TradeSave.Add(role.NewItem(long.Parse(line[0]), long.Parse(line[1])));
+                    role.Attr.tradeDepotFlg = role.TradeSave.Count > 0;
+                },
                 Answer = request => player == null ? null : request switch
                 {
                     Item_ItemUse.request use => Use(use),
@@ -59,6 +99,25 @@ namespace GameServer
                     ItemHandle_itemEquipOn.request on => new ItemHandle_itemEquipOn.response { isOK = EquipOn(on.itemIndex) },
                     ItemHandle_itemEquipOff.request off => new ItemHandle_itemEquipOff.response { isOK = EquipOff(off.itemIndex) },
                     Item_ItemBook.request book => Combine(book),
+                    RoleTrade_GetTradeSaveList.request => TradeSaveList(),
+                    RoleTrade_GetTradeSaveItemPet.request take => new RoleTrade_GetTradeSaveItemPet.response { isOK = TakeTradeSave(take), index = take.index },
+                    Item_PublicDepotSafeFlg.request => new Item_PublicDepotSafeFlg.response { isOK = true },
+                    ItemHandle_GetNewItemDepotInfo.request get => new ItemHandle_GetNewItemDepotInfo.response { isOK = true, page = get.page, isPublic = get.isPublic,
+                        itemInfoList = DepotPage(get.isPublic, get.page).ToDictionary(i => i.itemPos) },
+                    Item_GetItemDepotByPage.request get => new Item_GetItemDepotByPage.response { itemDepotInfo = OldDepotPage(false, get.page) },
+                    Item_GetItemPublicDepotByPage.request get => new Item_GetItemPublicDepotByPage.response { itemDepotInfo = OldDepotPage(true, get.page) },
+                    ItemHandle_SaveItemToNewDepot.request save => Deposit(save.isPublic, save.itemIndex, save.page) is ItemInfo saved
+                        ? new ItemHandle_SaveItemToNewDepot.response { isOK = true, page = save.page, isPublic = save.isPublic, uniqueIndex = saved.uniqueIndex }
+                        : new ItemHandle_SaveItemToNewDepot.response { isOK = false, page = save.page, isPublic = save.isPublic },
+                    Item_NewItemDepotSave.request save => Deposit(save.isPublic, save.itemIndex, 0) is ItemInfo saved
+                        ? new Item_NewItemDepotSave.response { isOK = true, itemId = saved.itemId, itemNum = saved.overlay, isPublic = save.isPublic,
+                            addItemDepotPage = (saved.itemPos + 19) / 20, addItemDepotIndex = saved.uniqueIndex }
+                        : new Item_NewItemDepotSave.response { isOK = false, isPublic = save.isPublic },
+                    ItemHandle_GetItemToNewDepot.request take => TakeOut(take.isPublic, take.uniqueIndex) is ItemInfo back
+                        ? new ItemHandle_GetItemToNewDepot.response { isOK = true, page = take.page, isPublic = take.isPublic, uniqueIndex = take.uniqueIndex, getItemIndex = back.itemIndex }
+                        : new ItemHandle_GetItemToNewDepot.response { isOK = false, page = take.page, isPublic = take.isPublic, uniqueIndex = take.uniqueIndex },
+                    Item_NewItemDepotGet.request take => new Item_NewItemDepotGet.response { isOK = TakeOut(take.isPublic, take.itemIndex) != null, isPublic = take.isPublic },
+                    ItemHandle_SortItemToNewDepot.request sort => new ItemHandle_SortItemToNewDepot.response { isOK = SortDepot(sort), page = sort.page, isPublic = sort.isPublic },
                     Item_InslayGem.request inslay => Inslay(inslay),
                     Item_RemoveGem.request remove => RemoveGem(remove),
                     _ => null,
@@ -204,6 +263,120 @@ namespace GameServer
                     var list = needs.Where(n => n.num > 0).GroupBy(n => n.item).Select(g => (item: g.Key, num: g.Sum(n => n.num))).ToList();
                     if (list.Any(n => role.Items.Values.Where(i => i.itemId == n.item && i.itemStorge == 0).Sum(i => i.overlay) < n.num)) return false;
                     foreach (var (item, num) in list) role.Take(item, num);
+                    return true;
+                }
+            }
+
+            SprotoTypeBase TradeSaveList()
+            {
+                lock (role.TradeSave) return new RoleTrade_GetTradeSaveList.response { itemSaveList = role.TradeSave.ToList(), petSaveList = new List<PetInfo>() };
+            }
+
+            // The item at index (from 1) of the trading warehouse into the bag; the flag off once it is empty.
+            bool TakeTradeSave(RoleTrade_GetTradeSaveItemPet.request take)
+            {
+                ItemInfo item;
+                lock (role.TradeSave)
+                {
+                    if (take.type != 1 || take.index < 1 || take.index > role.TradeSave.Count) return false;
+                    item = role.TradeSave[(int)take.index - 1];
+                    role.TradeSave.RemoveAt((int)take.index - 1);
+                    player.tradeDepotFlg = role.TradeSave.Count > 0;
+                }
+                role.Give(item.itemId, item.overlay);
+                if (!player.tradeDepotFlg) Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = new RoleAttr { rid = player.rid, tradeDepotFlg = false } });
+                return true;
+            }
+
+            // The role's private depot or its account's public one (locked while used).
+            List<ItemInfo> DepotOf(bool isPublic)
+            {
+                if (!isPublic) return role.Depot;
+                lock (game.publicDepots)
+                {
+                    if (!game.publicDepots.TryGetValue(uid, out List<ItemInfo> depot)) game.publicDepots[uid] = depot = new List<ItemInfo>();
+                    return depot;
+                }
+            }
+
+            // Copies of the items on a depot page, each itemPos its cell on the page (1 to 20).
+            List<ItemInfo> DepotPage(bool isPublic, long page)
+            {
+                List<ItemInfo> depot = DepotOf(isPublic);
+                lock (depot)
+                    return depot.Where(i => (i.itemPos + 19) / 20 == page).Select(i =>
+                    {
+                        var stream = new SprotoStream();
+                        i.encode(stream);
+                        var copy = new ItemInfo(stream.ToArray());
+                        copy.itemPos = i.itemPos - 20 * (page - 1);
+                        return copy;
+                    }).ToList();
+            }
+
+            // A depot page as the old depot screen reads it: each item under its depot index (uniqueIndex).
+            Dictionary<long, ItemDepotInfo> OldDepotPage(bool isPublic, long page) =>
+                DepotPage(isPublic, page).ToDictionary(i => i.itemPos, i => new ItemDepotInfo { itemDepotIndex = i.uniqueIndex, itemInfo = i });
+
+            // The bag item into the depot: a free cell of the page (0: of any page), none when it is full.
+            ItemInfo Deposit(bool isPublic, long itemIndex, long page)
+            {
+                List<ItemInfo> depot = DepotOf(isPublic);
+                long cells = 20 * (isPublic ? player.pItemDepotPlace : player.itemDepotPlace);
+                lock (role.Items)
+                    lock (depot)
+                    {
+                        ItemInfo item = role.InBag(itemIndex);
+                        long pos = Enumerable.Range(1, (int)Math.Max(cells, 0)).FirstOrDefault(p => (page == 0 || (p + 19) / 20 == page) && depot.All(i => i.itemPos != p));
+                        if (item == null || pos == 0) return null;
+                        role.Items.Remove(item.itemIndex);
+                        role.PushItems(new ItemInfo { itemIndex = item.itemIndex, itemId = item.itemId, overlay = 0 });
+                        item.itemPos = pos;
+                        depot.Add(item);
+                        return item;
+                    }
+            }
+
+            // The depot item back into the bag's first free position; none when the bag is full.
+            ItemInfo TakeOut(bool isPublic, long uniqueIndex)
+            {
+                List<ItemInfo> depot = DepotOf(isPublic);
+                lock (role.Items)
+                    lock (depot)
+                    {
+                        ItemInfo item = depot.FirstOrDefault(i => i.uniqueIndex == uniqueIndex);
+                        long pos = 1;
+                        while (role.Items.Values.Any(i => i.itemStorge == 0 && i.itemPos == pos)) pos++;
+                        if (item == null || pos > player.bagNum) return null;
+                        depot.Remove(item);
+                        if (isPublic) item.itemIndex = role.NextIndex();
+                        item.itemStorge = 0;
+                        item.itemPos = pos;
+                        role.Items[item.itemIndex] = item;
+                        role.PushItems(item);
+                        return item;
+                    }
+            }
+
+            // Two cells of a depot page swapped (or merged, the same item, isMerge).
+            bool SortDepot(ItemHandle_SortItemToNewDepot.request sort)
+            {
+                List<ItemInfo> depot = DepotOf(sort.isPublic);
+                long from = 20 * (sort.page - 1) + sort.beginPos, to = 20 * (sort.page - 1) + sort.toPos;
+                lock (depot)
+                {
+                    ItemInfo item = depot.FirstOrDefault(i => i.itemPos == from), there = depot.FirstOrDefault(i => i.itemPos == to);
+                    if (item == null || sort.toPos < 1 || sort.toPos > 20) return false;
+                    if (sort.isMerge && there != null && there.itemId == item.itemId)
+                    {
+                        long put = Math.Min(item.overlay, RoleState.StackSize(item.itemId) - there.overlay);
+                        there.overlay += put;
+                        item.overlay -= put;
+                        if (item.overlay == 0) depot.Remove(item);
+                        return true;
+                    }
+                    if (there != null) there.itemPos = from;
+                    item.itemPos = to;
                     return true;
                 }
             }

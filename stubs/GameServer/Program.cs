@@ -30,6 +30,8 @@ namespace GameServer
         public readonly int Port;
         readonly Accounts accounts;
         readonly Game game;
+        // The game server (null when settings.txt names no gamePort): what a test asks of a role's state.
+        public Game Game => game;
         readonly HttpListener listener = new HttpListener();
 
         public Server(string root, int port = 0)

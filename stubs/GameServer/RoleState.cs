@@ -73,10 +73,13 @@ namespace GameServer
                 return Items[item.itemIndex] = item;
             }
 
+            // A new itemIndex of the role's.
+            public long NextIndex() => ++lastIndex;
+
             // A new item of the role's (a new itemIndex), in no place yet.
             public ItemInfo NewItem(long itemId, long num)
             {
-                var item = new ItemInfo { itemIndex = ++lastIndex, itemId = itemId, overlay = num, itemLock = false, inslayNum = 0, inslaySave = new List<ItemInfo>(),
+                var item = new ItemInfo { itemIndex = NextIndex(), itemId = itemId, overlay = num, itemLock = false, inslayNum = 0, inslaySave = new List<ItemInfo>(),
                     itemUpLevel = 0, itemUpPvPAttr = new List<long>(), itemUpPvEAttr = new List<long>() };
                 item.uniqueIndex = item.itemIndex;
                 return item;
