@@ -23,6 +23,10 @@
 //    settings' "tradeSave = item id | count" lines; RoleAttr.tradeDepotFlg while it holds something):
 //    RoleTrade_GetTradeSaveList answers its items (no pets here); RoleTrade_GetTradeSaveItemPet (type 1,
 //    index from 1) moves that item into the bag.
+//  - Item_itemUpAndRand (action 1): a bag item of an ItemUp row one level up (itemUpLevel, and its
+//    upNeedInfo row's attack and defence added to itemUpPvPAttr/itemUpPvEAttr: hp, attack, defence,
+//    agility), its materials taken from the bag and its money (denar, gold, lockDenar, stone) paid;
+//    success false, nothing taken, when the role has too little or the item is at its top level.
 //  - ItemHandle_itemEquipOn: a bag item of an equipment kind into its slot (41 weapon, 42 shield, 43
 //    helm, 44 armour, 45 shoes, 46 belt, 47 glove, 48 necklace, 49 ring, 50 amulet), what was there
 //    back to the bag; ItemHandle_itemEquipOff: an equipped item back to the bag's first free position.
@@ -99,6 +103,7 @@ namespace GameServer
                     ItemHandle_itemEquipOn.request on => new ItemHandle_itemEquipOn.response { isOK = EquipOn(on.itemIndex) },
                     ItemHandle_itemEquipOff.request off => new ItemHandle_itemEquipOff.response { isOK = EquipOff(off.itemIndex) },
                     Item_ItemBook.request book => Combine(book),
+                    Item_itemUpAndRand.request up when up.action == 1 => new Item_itemUpAndRand.response { success = Enhance(up.itemIndex) },
                     RoleTrade_GetTradeSaveList.request => TradeSaveList(),
                     RoleTrade_GetTradeSaveItemPet.request take => new RoleTrade_GetTradeSaveItemPet.response { isOK = TakeTradeSave(take), index = take.index },
                     Item_PublicDepotSafeFlg.request => new Item_PublicDepotSafeFlg.response { isOK = true },
@@ -253,6 +258,33 @@ namespace GameServer
                 bool ok = row != null && row.isMain == 0 && book.extra == 0 && TakeAll(row.needItem.Select(n => (n.itemId, (long)n.itemNum)));
                 if (ok) role.Give(row.itemId, 1);
                 return new Item_ItemBook.response { success = ok, itemId = row?.itemId ?? 0 };
+            }
+
+            bool Enhance(long itemIndex)
+            {
+                lock (role.Items)
+                {
+                    ItemInfo item = role.InBag(itemIndex);
+                    Data.itemUpInfo next = item == null ? null : ItemTables.GetItemUpByID(item.itemId)?.upNeedInfo.FirstOrDefault(u => u.upLevel == item.itemUpLevel + 1);
+                    var cost = next == null ? null : new[] { ("denar", (long)next.denar), ("gold", next.gold), ("lockDenar", next.lockdenar), ("stone", next.stone) };
+                    if (next == null || cost.Any(c => (long)typeof(RoleAttr).GetProperty(c.Item1).GetValue(player) < c.Item2)
+                        || !TakeAll(new[] { (next.needItemId, next.needItemNum) }))
+                        return false;
+                    var paid = new RoleAttr { rid = player.rid };
+                    foreach (var (field, amount) in cost.Where(c => c.Item2 > 0))
+                    {
+                        var property = typeof(RoleAttr).GetProperty(field);
+                        property.SetValue(player, (long)property.GetValue(player) - amount);
+                        property.SetValue(paid, property.GetValue(player));
+                    }
+                    Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = paid });
+                    List<long> Add(List<long> now, params long[] by) => by.Select((v, i) => v + (now.Count > i ? now[i] : 0)).ToList();
+                    item.itemUpLevel++;
+                    item.itemUpPvPAttr = Add(item.itemUpPvPAttr, next.hpPVP, next.gjPVP, next.fyPVP, next.mjPVP);
+                    item.itemUpPvEAttr = Add(item.itemUpPvEAttr, next.hpPVE, next.gjPVE, next.fyPVE, next.mjPVE);
+                    role.PushItems(item);
+                    return true;
+                }
             }
 
             // Takes each (item, count) from the bag, all or none.
