@@ -27,6 +27,12 @@
 //    upNeedInfo row's attack and defence added to itemUpPvPAttr/itemUpPvEAttr: hp, attack, defence,
 //    agility), its materials taken from the bag and its money (denar, gold, lockDenar, stone) paid;
 //    success false, nothing taken, when the role has too little or the item is at its top level.
+//  - Item_NewExchangeItem (UIDuiHuan; result 1 done, 3 the role lacks something) and Item_Compose
+//    (UINpcCommonCombin; isOK) of an ExchangeItem row: its requireInfos (items, money; no pets here)
+//    taken, its targetId given. ItemHandle_NewItemForNewHandle (UICaiLiaoHeCheng) of an
+//    ItemMakeForNew row (targetId: the item it makes): one of each bag item placed in a slot (its
+//    itemId in that slot's list), its extraNeed items and money taken, the item given (isOK and
+//    isSuccess false, nothing taken, when a slot is empty or wrong or the role lacks something).
 //  - ItemHandle_itemEquipOn: a bag item of an equipment kind into its slot (41 weapon, 42 shield, 43
 //    helm, 44 armour, 45 shoes, 46 belt, 47 glove, 48 necklace, 49 ring, 50 amulet), what was there
 //    back to the bag; ItemHandle_itemEquipOff: an equipped item back to the bag's first free position.
@@ -103,6 +109,9 @@ namespace GameServer
                     ItemHandle_itemEquipOn.request on => new ItemHandle_itemEquipOn.response { isOK = EquipOn(on.itemIndex) },
                     ItemHandle_itemEquipOff.request off => new ItemHandle_itemEquipOff.response { isOK = EquipOff(off.itemIndex) },
                     Item_ItemBook.request book => Combine(book),
+                    Item_NewExchangeItem.request exchange => new Item_NewExchangeItem.response { result = Exchange(exchange.ID) ? 1 : 3 },
+                    Item_Compose.request compose => new Item_Compose.response { isOK = Exchange(compose.ID), ID = compose.ID },
+                    ItemHandle_NewItemForNewHandle.request make => Make(make),
                     Item_itemUpAndRand.request up when up.action == 1 => new Item_itemUpAndRand.response { success = Enhance(up.itemIndex) },
                     RoleTrade_GetTradeSaveList.request => TradeSaveList(),
                     RoleTrade_GetTradeSaveItemPet.request take => new RoleTrade_GetTradeSaveItemPet.response { isOK = TakeTradeSave(take), index = take.index },
@@ -266,18 +275,8 @@ namespace GameServer
                 {
                     ItemInfo item = role.InBag(itemIndex);
                     Data.itemUpInfo next = item == null ? null : ItemTables.GetItemUpByID(item.itemId)?.upNeedInfo.FirstOrDefault(u => u.upLevel == item.itemUpLevel + 1);
-                    var cost = next == null ? null : new[] { ("denar", (long)next.denar), ("gold", next.gold), ("lockDenar", next.lockdenar), ("stone", next.stone) };
-                    if (next == null || cost.Any(c => (long)typeof(RoleAttr).GetProperty(c.Item1).GetValue(player) < c.Item2)
-                        || !TakeAll(new[] { (next.needItemId, next.needItemNum) }))
+                    if (next == null || !TakeAll(new[] { (next.needItemId, next.needItemNum) }, new[] { (1L, (long)next.denar), (2L, next.gold), (8L, next.lockdenar), (3L, next.stone) }))
                         return false;
-                    var paid = new RoleAttr { rid = player.rid };
-                    foreach (var (field, amount) in cost.Where(c => c.Item2 > 0))
-                    {
-                        var property = typeof(RoleAttr).GetProperty(field);
-                        property.SetValue(player, (long)property.GetValue(player) - amount);
-                        property.SetValue(paid, property.GetValue(player));
-                    }
-                    Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = paid });
                     List<long> Add(List<long> now, params long[] by) => by.Select((v, i) => v + (now.Count > i ? now[i] : 0)).ToList();
                     item.itemUpLevel++;
                     item.itemUpPvPAttr = Add(item.itemUpPvPAttr, next.hpPVP, next.gjPVP, next.fyPVP, next.mjPVP);
@@ -287,16 +286,60 @@ namespace GameServer
                 }
             }
 
-            // Takes each (item, count) from the bag, all or none.
-            bool TakeAll(IEnumerable<(long item, long num)> needs)
+            // The RoleAttr field of a currency code (Data.currencyEnum: 1 denar, 2 gold, 3 stone, 8 lockDenar).
+            static System.Reflection.PropertyInfo Money(long code) =>
+                typeof(RoleAttr).GetProperty(code switch { 1 => "denar", 2 => "gold", 3 => "stone", 8 => "lockDenar", _ => "none" });
+
+            // Takes each (item, count) from the bag and each (currency code, amount) from the role's
+            // money, all or none; the money left is pushed.
+            bool TakeAll(IEnumerable<(long item, long num)> needs, IEnumerable<(long code, long amount)> money = null)
             {
+                var pay = (money ?? Enumerable.Empty<(long code, long amount)>()).Where(m => m.amount > 0).ToList();
                 lock (role.Items)
                 {
                     var list = needs.Where(n => n.num > 0).GroupBy(n => n.item).Select(g => (item: g.Key, num: g.Sum(n => n.num))).ToList();
-                    if (list.Any(n => role.Items.Values.Where(i => i.itemId == n.item && i.itemStorge == 0).Sum(i => i.overlay) < n.num)) return false;
+                    if (list.Any(n => role.Items.Values.Where(i => i.itemId == n.item && i.itemStorge == 0).Sum(i => i.overlay) < n.num)
+                        || pay.Any(m => Money(m.code) == null || (long)Money(m.code).GetValue(player) < m.amount))
+                        return false;
                     foreach (var (item, num) in list) role.Take(item, num);
-                    return true;
                 }
+                if (pay.Count == 0) return true;
+                var paid = new RoleAttr { rid = player.rid };
+                foreach (var (code, amount) in pay)
+                {
+                    Money(code).SetValue(player, (long)Money(code).GetValue(player) - amount);
+                    Money(code).SetValue(paid, Money(code).GetValue(player));
+                }
+                Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = paid });
+                return true;
+            }
+
+            // The ExchangeItem row's target for its item and money requirements (pets are not offered here).
+            bool Exchange(long id)
+            {
+                Data.ExchangeItemDefine row = ItemTables.GetExchangeItemByID(id);
+                if (row == null || row.requireInfos.Any(r => r.petId > 0)
+                    || !TakeAll(row.requireInfos.Select(r => (r.itemId, (long)r.itemNum)), row.requireInfos.Select(r => ((long)r.currencyType, (long)r.currencyValue))))
+                    return false;
+                role.Give(row.targetId, 1);
+                return true;
+            }
+
+            SprotoTypeBase Make(ItemHandle_NewItemForNewHandle.request make)
+            {
+                Data.ItemMakeForNewDefine row = ItemTables.GetItemMakeForNewByID((int)make.targetId);
+                bool ok = false;
+                lock (role.Items)
+                    if (row != null)
+                    {
+                        var slots = new[] { (row.aList, make.aItemIndex), (row.bList, make.bItemIndex), (row.cList, make.cItemIndex) }.Where(s => s.Item1.Count > 0).ToList();
+                        List<ItemInfo> placed = slots.Select(s => role.InBag(s.Item2)).ToList();
+                        ok = placed.All(i => i != null) && slots.Zip(placed).All(p => p.First.Item1.Any(a => a.itemId == p.Second.itemId))
+                            && TakeAll(placed.Select(i => (i.itemId, 1L)).Concat(row.extraNeed.Select(e => ((long)e.itemId, (long)e.itemNum))),
+                                row.extraNeed.Select(e => ((long)e.currencyType, (long)e.currencyValue)));
+                    }
+                if (ok) role.Give(make.targetId, 1);
+                return new ItemHandle_NewItemForNewHandle.response { isOK = ok, isSuccess = ok, targetId = make.targetId };
             }
 
             SprotoTypeBase TradeSaveList()
