@@ -1,0 +1,212 @@
+using System;
+using System.Linq;
+using TMPro;
+using UnityEngine;
+using UnityEngine.StandIn;
+using Xunit;
+using static GameStartTests;
+
+// The world the tests of this file share: the role Hero (rid 501) of player1 in the world, with the
+// settings' bag (20 cells, hp 60 of 100, gold 100): drugs 17001 x5 (30 hp each), ore 17003 x20, an
+// axe 17004, gems 17005 x2, drills 17006 x3, and ore x5 in its trading warehouse. Each test leaves
+// the home screen as it found it and counts relative to what it finds.
+public sealed class BagWorld : IDisposable
+{
+    public readonly GameServer.Server Server = World();
+    public void Dispose() => Stop(Server);
+}
+
+// The bag, the warehouses and the equipment as the host plays them.
+[Collection("Engine")]
+public class ItemsTests : IClassFixture<BagWorld>
+{
+    readonly BagWorld world;
+    public ItemsTests(BagWorld world) => this.world = world;
+
+    const string Box = "boxCtrl/box/reuseLayout/";
+
+    static string Text(string end) => Shown(end).GetComponent<TMP_Text>().text;
+
+    static void OpenBag()
+    {
+        Click("UIFunctions/funcTF/btnBag");
+        Shown("UIWuKai/objPanle/heads/roleHead/cellClone0");
+        Shown(Box + "17003");
+    }
+
+    static void CloseBag()
+    {
+        Click("UIBagPanel/btnClose");
+        Until(() => SingletonMono<GameUIManager>.Instance.GetUI<UIWuKaiScreen>() == null);
+    }
+
+    // Whether an active object whose path ends with `end` is on the screen now.
+    static bool Showing(string end) =>
+        Player.Roots.SelectMany(r => r.GetComponentsInChildren<Transform>()).Any(t => t.gameObject.activeInHierarchy && PathOf(t).EndsWith("/" + end));
+
+    static string PathOf(Transform t) => t.parent == null ? t.name : PathOf(t.parent) + "/" + t.name;
+
+    static int Held(long itemId) => Singleton<Role>.Instance.itemInfos.Values.Where(i => i.itemId == itemId && i.itemStorge == 0).Sum(i => (int)i.overlay);
+
+    static void Until(Func<bool> done)
+    {
+        for (var clock = System.Diagnostics.Stopwatch.StartNew(); !done(); Player.Tick())
+            if (clock.Elapsed.TotalSeconds > 30) throw new Xunit.Sdk.XunitException("timed out");
+    }
+
+    // Job 12: the bag lists the settings' items with their counts (and names, shown by btnShowName);
+    // the drug's details name it, and using it leaves one fewer and 30 more hp (on the Base tab).
+    [Fact]
+    public void TheBagListsTheItemsAndADrugUsedHealsTheRole()
+    {
+        OpenBag();
+        Shown(Box + "17001/itemCtrl/txtNum", "5");
+        Shown(Box + "17004/itemCtrl/txtNum", "1");
+        Click("boxCtrl/btnShowName");
+        Shown(Box + "17001/itemCtrl/txtName", "回春丹");
+        Shown(Box + "17003/itemCtrl/txtName", "铁矿石");
+        Click("boxCtrl/btnShowName");
+        Shown("baseCtrl/roleBaseInfoCtrl/txtHp", "60/100");
+        Click(Box + "17001/btn");
+        Shown("UIItemDetails/txtName", "回春丹");
+        Click("UIItemDetails/bottomCtrl/btnLeft");
+        Shown(Box + "17001/itemCtrl/txtNum", "4");
+        Shown("baseCtrl/roleBaseInfoCtrl/txtHp", "90/100");
+        CloseBag();
+    }
+
+    // A split stack makes two (the stand-in's new stack); a locked item is not discarded (the code's
+    // tip), an unlocked one is.
+    [Fact]
+    public void ASplitStackMakesTwoAndALockedItemIsNotDiscarded()
+    {
+        OpenBag();
+        int drills = Held(17006);
+        Click(Box + "17006/btn");
+        Click("UIItemDetails/bottomCtrl/menu/showBtn");
+        Click("UIItemDetails/bottomCtrl/menu/layout/btnPrefab(Clone)");
+        Click("UITradingInput/subtract");
+        Shown("UITradingInput/inputNum", (drills - 1).ToString());
+        Click("UITradingInput/btnOk");
+        Until(() => Player.Roots.SelectMany(r => r.GetComponentsInChildren<Transform>()).Count(t => t.name == "17006" && t.gameObject.activeInHierarchy) == 2);
+        Shown(Box + "17006/itemCtrl/txtNum", "1");
+
+        Click(Box + "17006/btn");
+        Click("UIItemDetails/togLock");
+        Until(() => Singleton<Role>.Instance.itemInfos.Values.Any(i => i.itemId == 17006 && i.itemLock));
+        Click("UIItemDetails/bottomCtrl/btnRight");
+        Shown("UIRollTipMsgBox/row0/imgs0/text", LanguageUtil.GetLanguageMsgByID(70697));
+        Until(() => !Showing("UIItemDetails"));
+        Click(Box + "17006/btn");
+        Click("UIItemDetails/togLock");
+        Until(() => !Singleton<Role>.Instance.itemInfos.Values.Any(i => i.itemId == 17006 && i.itemLock));
+        Click("UIItemDetails/bottomCtrl/btnRight");
+        Click("UIItemConfirmMsgBox/leftBtn");
+        Until(() => Held(17006) == drills - 1);
+        CloseBag();
+    }
+
+    // Job 13: without a month card the depot tab shows the code's month-card prompt and cancelling
+    // returns to the bag; with the card (given by this test) the ore deposited shows in the depot
+    // and leaves the bag, and taken out comes back.
+    [Fact]
+    public void TheDepotAsksForTheMonthCardAndKeepsWhatIsDeposited()
+    {
+        OpenBag();
+        Click("UIBagPanel/tabs/tabRepository");
+        Shown("UIConfirmMsgBox/mTxtContent", LanguageUtil.GetLanguageMsgByID(80107));
+        Click("UIConfirmMsgBox/mBtnClose");
+        Shown("UIBagPanel/baseCtrl");
+        world.Server.Game.SetMonthCard(501, DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 3600);
+        try
+        {
+            Until(() => RoleLogic.Instance.isHaveMonthCard());
+            Click("UIBagPanel/tabs/tabRepository");
+            Shown("respotiCtrl/txtNum", LanguageUtil.GetLanguageMsgByID(71122) + "1/1");
+            int ore = Held(17003);
+            Click(Box + "17003/btn");
+            Click(Box + "17003/btn");
+            Shown("respotiCtrl/depot/reuseLayout/17003/itemCtrl/txtNum", ore.ToString());
+            Until(() => !Showing(Box + "17003"));
+            Click("respotiCtrl/depot/reuseLayout/17003/btn");
+            Click("UIItemDetails/bottomCtrl/btnLeft");
+            Shown(Box + "17003/itemCtrl/txtNum", ore.ToString());
+            Until(() => !Showing("respotiCtrl/depot/reuseLayout/17003"));
+        }
+        finally
+        {
+            world.Server.Game.SetMonthCard(501, 0);
+        }
+        CloseBag();
+    }
+
+    // The trading warehouse's button shows what trading left; taken out, the ore is in the bag and
+    // the button goes.
+    [Fact]
+    public void TheTradingWarehouseGivesItsItemsToTheBag()
+    {
+        int ore = Held(17003);
+        Click("UIHome/geRenChangKu");
+        Shown("UITradingWarehouse/items/reuseItem/cellClone0/txt", "5");
+        Click("UITradingWarehouse/items/reuseItem/cellClone0/btn");
+        Click("UITradingWarehouse/btn");
+        Until(() => Held(17003) == ore + 5);
+        Until(() => !Singleton<Role>.Instance.roleAttr.tradeDepotFlg);
+        Click("UITradingWarehouse/btnClose");
+    }
+
+    // Job 14: enhancing the axe raises it to +1 for 2 ore and 50 gold.
+    [Fact]
+    public void EnhancingRaisesTheLevelForItsMaterialsAndGold()
+    {
+        long gold = Singleton<Role>.Instance.roleAttr.gold;
+        int ore = Held(17003);
+        Click("UIFunctions/funcTF/btnQinghua");
+        Click("UIItemQianghua/equipCtrl/AddItem");
+        Click("UISelectItemMsgBox/items/reuseLayout/cellClone0/btn");
+        Click("UISelectItemMsgBox/btnOk");
+        string level = Text("equipCtrl/txtNowQiangHua");
+        Click("UIItemQianghua/equipCtrl/btn");
+        Shown("UIItemQianghuaJieGuo/objOk");
+        Shown("equipCtrl/txtNowQiangHua", "+" + (int.Parse(level.TrimStart('+')) + 1));
+        Until(() => Singleton<Role>.Instance.roleAttr.gold == gold - 50);
+        Assert.Equal(ore - 2, Held(17003));
+        Click("UIItemQianghua/btnClose");
+    }
+
+    // The axe equipped shows in its slot (41) and leaves the bag; taken off it comes back. The drill
+    // (picked equipment in UISelectItemMsgBox) opens a gem socket, a gem goes in and comes out.
+    [Fact]
+    public void EquipmentGoesOnAndOffAndAGemIntoItsSocketAndOut()
+    {
+        OpenBag();
+        Click(Box + "17004/btn");
+        Click("UIItemEquip/layoutGroup/leftCtrl/bottomCtrl/btnLeft");
+        Shown("baseCtrl/commonEquips0/imgIcon");
+        Until(() => !Showing(Box + "17004"));
+        Click("baseCtrl/commonEquips0/btn");
+        Shown("leftCtrl/bottomCtrl/btnLeft/txt", LanguageUtil.GetLanguageMsgByID(17006));
+        Click("UIItemEquip/layoutGroup/leftCtrl/bottomCtrl/btnLeft");
+        Shown("baseCtrl/commonEquips0/imgAdd");
+        Shown(Box + "17004");
+
+        Click(Box + "17006/btn");
+        Click("UIItemDetails/bottomCtrl/btnLeft");
+        Click("UISelectItemMsgBox/items/reuseLayout/cellClone0/btn");
+        Click("UISelectItemMsgBox/btnOk");
+        Click("UIConfirmMsgBox/mBtn");
+        Until(() => Singleton<Role>.Instance.itemInfos.Values.Any(i => i.itemId == 17004 && i.inslayNum > 0));
+        int gems = Held(17005);
+        Click(Box + "17004/btn");
+        Click("leftCtrl/goGem/gemCtrl(Clone)/togGem");
+        Shown("rightRightCtrl/txtName", "红宝石");
+        Click("rightRightCtrl/btnInstall");
+        Shown("leftCtrl/goGem/gemCtrl(Clone)/imgIcon");
+        Assert.Equal(gems - 1, Held(17005));
+        Click("leftCtrl/goGem/gemCtrl(Clone)/togGem");
+        Click("rightRightCtrl/btnDisboard");
+        Until(() => Held(17005) == gems);
+        SingletonMono<GameUIManager>.Instance.CloseUI<UIItemEquipScreen>();
+        CloseBag();
+    }
+}
