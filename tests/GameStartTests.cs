@@ -67,11 +67,12 @@ public class GameStartTests
         }
     }
 
-    // Boots with the account player1 whose role Hero (rid 501) is on game1, logs in and enters the
-    // world with that role: UIHome shows its name.
-    internal static GameServer.Server World()
+    // Boots with the account player1 whose role Hero (rid 501) is on game1 (and the accounts.txt
+    // lines of `more`: a second player's), logs in and enters the world with that role: UIHome shows
+    // its name.
+    internal static GameServer.Server World(string more = "")
     {
-        var server = Boot("account\tplayer1\tsecret1\t555\nrole\tplayer1\tgame1\t501\tHero\t1\t0\t0\t0\t0\t0\t100000\n");
+        var server = Boot("account\tplayer1\tsecret1\t555\nrole\tplayer1\tgame1\t501\tHero\t1\t0\t0\t0\t0\t0\t100000\n" + more);
         try
         {
             Device.Type("NewLogin/accon", "player1");
@@ -89,8 +90,8 @@ public class GameStartTests
     }
 
     // A role left in the world logs out as the game does (LoginOut, back to the Login state), and the
-    // bundles still open (a screen may be loading) close as at the process's end, so the next test
-    // starts with neither.
+    // bundles still open (a screen may be loading) close as at the process's end, the game's cache of
+    // them too, so the next test starts with neither.
     internal static void Stop(GameServer.Server server)
     {
         if (Role.curLoginRid != 0)
@@ -102,6 +103,8 @@ public class GameStartTests
         foreach (var go in Player.Roots) Object.Destroy(go);
         Player.Tick();
         AssetBundle.UnloadAllAssetBundles(false);
+        // The game's own cache of the bundles it opened (AssetBundleMgr), as a new process has none.
+        Singleton<AssetBundleMgr>.Instance.PrefabAssetBundle.Clear();
     }
 
     [Fact]

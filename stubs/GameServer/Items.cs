@@ -1,7 +1,7 @@
 // Part of the game server stand-in (Game.cs): the bag and item use, warehouses, equipment (jobs 12, 13, 14).
 // A role's items are RoleState.Items (by itemIndex; itemStorge 0 the bag at itemPos 1 to bagNum, 41-50
 // an equipment slot); what a request changes is pushed back as Item_ItemInfo (overlay 0: gone), a
-// changed RoleAttr field as Role_RoleInfo. Item rows come from the game's config tables (ItemTables).
+// changed RoleAttr field as Role_RoleInfo. Item rows come from the game's config tables (Game.Configs).
 //  - Item_ItemUse of a bag item: itemNum of it used up with the script asked for, which must be one of
 //    the item's scripts; script 17001 (a drug) adds its arg[0] hp each, up to hpMax. Fewer than
 //    itemNum in the stack: nothing used, the tip "not enough items" (Other_SystemTip 4003).
@@ -38,9 +38,7 @@
 //    back to the bag; ItemHandle_itemEquipOff: an equipped item back to the bag's first free position.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Text;
 using Sproto;
 using SprotoType;
 
@@ -48,26 +46,6 @@ namespace GameServer
 {
     public partial class Game
     {
-        // The game's config tables, read once from the bundle the data export writes beside the game.
-        static Data.Configs itemTables;
-        internal static Data.Configs ItemTables
-        {
-            get
-            {
-                if (itemTables != null) return itemTables;
-                string dir = AppContext.BaseDirectory;
-                while (!File.Exists(Path.Combine(dir, "001_SprotoType", "StreamingAssets", "AssetBundles", "configs.assetbundle"))) dir = Path.GetDirectoryName(dir);
-                byte[] bundle = File.ReadAllBytes(Path.Combine(dir, "001_SprotoType", "StreamingAssets", "AssetBundles", "configs.assetbundle"));
-                byte[] head = Encoding.ASCII.GetBytes("TextAsset Configs.txt ");
-                int at = bundle.AsSpan().IndexOf(head) + head.Length, eol = Array.IndexOf(bundle, (byte)'\n', at);
-                var read = new Data.Configs();
-                var reader = new tabtoy.DataReader(new MemoryStream(bundle, eol + 1, int.Parse(Encoding.ASCII.GetString(bundle, at, eol - at))));
-                reader.ReadHeader();
-                Data.Configs.Deserialize(read, reader);
-                return itemTables = read;
-            }
-        }
-
         // Each account's public item depot, by uid.
         readonly Dictionary<int, List<ItemInfo>> publicDepots = new Dictionary<int, List<ItemInfo>>();
 
@@ -141,14 +119,14 @@ namespace GameServer
             SprotoTypeBase Use(Item_ItemUse.request use)
             {
                 ItemInfo item = role.InBag(use.itemIndex);
-                Data.ItemDefine row = item == null ? null : ItemTables.GetItemByID(item.itemId);
+                Data.ItemDefine row = item == null ? null : Configs.GetItemByID(item.itemId);
                 if (row == null || !row.scripts.Contains((int)use.itemScriptId)) return new Item_ItemUse.response();
                 ItemInfo target = null;
                 if (use.itemScriptId == 1068)
                 {
                     // The equipment picked (data[0]) gets one more open gem socket, up to its Item row's maxInslay.
                     lock (role.Items) target = use.data?.Count > 0 && role.Items.TryGetValue(long.Parse(use.data[0]), out ItemInfo picked) ? picked : null;
-                    if (target == null || target.inslayNum >= (ItemTables.GetItemByID(target.itemId)?.maxInslay.Count ?? 0))
+                    if (target == null || target.inslayNum >= (Configs.GetItemByID(target.itemId)?.maxInslay.Count ?? 0))
                     {
                         Push<Protocol.Other_SystemTip>(new Other_SystemTip.request { lanID = 32892 });
                         return new Item_ItemUse.response();
@@ -245,7 +223,7 @@ namespace GameServer
                 lock (role.Items)
                 {
                     ItemInfo item = role.InBag(itemIndex);
-                    long slot = item == null ? 0 : Slot(ItemTables.GetItemByID(item.itemId)?.type ?? -1);
+                    long slot = item == null ? 0 : Slot(Configs.GetItemByID(item.itemId)?.type ?? -1);
                     if (slot == 0) return false;
                     ItemInfo worn = role.Items.Values.FirstOrDefault(i => i.itemStorge == slot);
                     if (worn != null)
@@ -263,7 +241,7 @@ namespace GameServer
             // nothing taken, when one falls short (or for the one-click combine, extra 999, not offered here).
             SprotoTypeBase Combine(Item_ItemBook.request book)
             {
-                Data.ItemBookDefine row = ItemTables.GetItemBookByID(book.ID);
+                Data.ItemBookDefine row = Configs.GetItemBookByID(book.ID);
                 bool ok = row != null && row.isMain == 0 && book.extra == 0 && TakeAll(row.needItem.Select(n => (n.itemId, (long)n.itemNum)));
                 if (ok) role.Give(row.itemId, 1);
                 return new Item_ItemBook.response { success = ok, itemId = row?.itemId ?? 0 };
@@ -274,7 +252,7 @@ namespace GameServer
                 lock (role.Items)
                 {
                     ItemInfo item = role.InBag(itemIndex);
-                    Data.itemUpInfo next = item == null ? null : ItemTables.GetItemUpByID(item.itemId)?.upNeedInfo.FirstOrDefault(u => u.upLevel == item.itemUpLevel + 1);
+                    Data.itemUpInfo next = item == null ? null : Configs.GetItemUpByID(item.itemId)?.upNeedInfo.FirstOrDefault(u => u.upLevel == item.itemUpLevel + 1);
                     if (next == null || !TakeAll(new[] { (next.needItemId, next.needItemNum) }, new[] { (1L, (long)next.denar), (2L, next.gold), (8L, next.lockdenar), (3L, next.stone) }))
                         return false;
                     List<long> Add(List<long> now, params long[] by) => by.Select((v, i) => v + (now.Count > i ? now[i] : 0)).ToList();
@@ -317,7 +295,7 @@ namespace GameServer
             // The ExchangeItem row's target for its item and money requirements (pets are not offered here).
             bool Exchange(long id)
             {
-                Data.ExchangeItemDefine row = ItemTables.GetExchangeItemByID(id);
+                Data.ExchangeItemDefine row = Configs.GetExchangeItemByID(id);
                 if (row == null || row.requireInfos.Any(r => r.petId > 0)
                     || !TakeAll(row.requireInfos.Select(r => (r.itemId, (long)r.itemNum)), row.requireInfos.Select(r => ((long)r.currencyType, (long)r.currencyValue))))
                     return false;
@@ -327,7 +305,7 @@ namespace GameServer
 
             SprotoTypeBase Make(ItemHandle_NewItemForNewHandle.request make)
             {
-                Data.ItemMakeForNewDefine row = ItemTables.GetItemMakeForNewByID((int)make.targetId);
+                Data.ItemMakeForNewDefine row = Configs.GetItemMakeForNewByID((int)make.targetId);
                 bool ok = false;
                 lock (role.Items)
                     if (row != null)
@@ -463,7 +441,7 @@ namespace GameServer
                 lock (role.Items)
                 {
                     ItemInfo gem = role.InBag(inslay.gemItemIndex);
-                    if (!role.Items.TryGetValue(inslay.itemIndex, out ItemInfo equip) || gem == null || ItemTables.GetItemByID(gem.itemId)?.type != 22
+                    if (!role.Items.TryGetValue(inslay.itemIndex, out ItemInfo equip) || gem == null || Configs.GetItemByID(gem.itemId)?.type != 22
                         || equip.inslaySave.Count >= equip.inslayNum || !role.TakeFrom(gem, 1))
                         return new Item_InslayGem.response { itemIndex = inslay.itemIndex };
                     equip.inslaySave.Add(role.NewItem(gem.itemId, 1));

@@ -58,7 +58,7 @@ namespace GameServer
             // How many of the item one bag cell holds: its Item row's overlay, else no limit.
             public static long StackSize(long itemId)
             {
-                Data.ItemDefine row = ItemTables.GetItemByID(itemId);
+                Data.ItemDefine row = Configs.GetItemByID(itemId);
                 return row == null || row.overlay <= 0 ? long.MaxValue : row.overlay;
             }
 
