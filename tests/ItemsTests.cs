@@ -9,7 +9,8 @@ using static GameStartTests;
 // The world the tests of this file share: the role Hero (rid 501) of player1 in the world, with the
 // settings' bag (20 cells, hp 60 of 100, gold 100): drugs 17001 x5 (30 hp each), ore 17003 x20, an
 // axe 17004, gems 17005 x2, drills 17006 x3, and ore x5 in its trading warehouse. Each test leaves
-// the home screen as it found it and counts relative to what it finds.
+// the home screen as it found it and counts relative to what it finds. Its pets (the Pets group's
+// settings): 18001 火狐, 18002 石龟.
 public sealed class BagWorld : IDisposable
 {
     public readonly GameServer.Server Server = World();
@@ -138,6 +139,38 @@ public class ItemsTests : IClassFixture<BagWorld>
             world.Server.Game.SetMonthCard(501, 0);
         }
         CloseBag();
+    }
+
+    // The pet depot (UIPetPanel's tabWarehouse) asks for the month card too; with it, a pet deposited
+    // leaves the role's pets and shows in the depot, and taken out comes back.
+    [Fact]
+    public void ThePetDepotKeepsAPetDepositedBehindTheMonthCard()
+    {
+        Click("UIFunctions/funcTF/btnRide");
+        Click("UIPetPanel/tabs/tabWarehouse/toggle");
+        Shown("UIConfirmMsgBox/mTxtContent", LanguageUtil.GetLanguageMsgByID(80108));
+        Click("UIConfirmMsgBox/mBtnClose");
+        world.Server.Game.SetMonthCard(501, DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 3600);
+        try
+        {
+            Until(() => RoleLogic.Instance.isHaveMonthCard());
+            Click("UIPetPanel/tabs/tabWarehouse/toggle");
+            Click("UIPetPanel/baseCtrl/18002/btn");
+            Shown("petWarehouseCtrl/_name", "石龟");
+            Click("petWarehouseCtrl/deposit");
+            Shown("petRespotiCtrl/depot/reuseLayout/cellClone0/_name", "石龟");
+            Until(() => !Singleton<Role>.Instance.petInfos.Values.Any(p => p.petId == 18002));
+            Click("petRespotiCtrl/depot/reuseLayout/cellClone0/btn");
+            Click("petWarehouseCtrl/takeOut");
+            Until(() => Singleton<Role>.Instance.petInfos.Values.Any(p => p.petId == 18002));
+            Until(() => !Showing("petRespotiCtrl/depot/reuseLayout/cellClone0/btn"));
+        }
+        finally
+        {
+            world.Server.Game.SetMonthCard(501, 0);
+        }
+        Click("UIPetPanel/btnClose");
+        Until(() => SingletonMono<GameUIManager>.Instance.GetUI<UIWuKaiScreen>() == null);
     }
 
     // The trading warehouse's button shows what trading left; taken out, the ore is in the bag and

@@ -19,6 +19,11 @@
 //    ItemHandle_SortItemToNewDepot swaps two cells of a page; Item_PublicDepotSafeFlg: the public
 //    depot is open. The month card that the client asks for first is RoleAttr.monthCardTime, which
 //    no setting gives: only a test's call to SetMonthCard does.
+//  - The pet depots (the old one of UIPetPanel's tabWarehouse; 20 a page, petDepotPlace pages private,
+//    pPetDepotPlace public, the account's): Pet_GetPetDepotByPage / Pet_GetPetPublicDepotByPage answer
+//    a page; Pet_NewPetDepotSave moves one of the role's pets (RoleState.Pets) into it (pushed as gone,
+//    petId -1), Pet_NewPetDepotGet back to the role's first free pet index; isOK false when the
+//    depot is full or the pet is not there. Behind the same month card.
 //  - The trading warehouse (RoleState.TradeSave: what trading left for the role, seeded from the
 //    settings' "tradeSave = item id | count" lines; RoleAttr.tradeDepotFlg while it holds something):
 //    RoleTrade_GetTradeSaveList answers its items (no pets here); RoleTrade_GetTradeSaveItemPet (type 1,
@@ -48,6 +53,8 @@ namespace GameServer
     {
         // Each account's public item depot, by uid.
         readonly Dictionary<int, List<ItemInfo>> publicDepots = new Dictionary<int, List<ItemInfo>>();
+        // Each account's public pet depot, by uid: the pets by their cell from 1.
+        readonly Dictionary<int, SortedDictionary<long, PetInfo>> publicPetDepots = new Dictionary<int, SortedDictionary<long, PetInfo>>();
 
         // A test's own call: the role's month card runs until that time (Unix seconds); pushed to its
         // client when it is online.
@@ -63,6 +70,8 @@ namespace GameServer
         {
             // The role's private item depot, each item's itemPos its cell from 1 (page p: 20p-19 to 20p).
             public readonly List<ItemInfo> Depot = new List<ItemInfo>();
+            // The role's private pet depot: the pets by their cell from 1 (page p: 20p-19 to 20p).
+            public readonly SortedDictionary<long, PetInfo> PetDepot = new SortedDictionary<long, PetInfo>();
             // What trading left for the role in its trading warehouse.
             public readonly List<ItemInfo> TradeSave = new List<ItemInfo>();
         }
@@ -91,6 +100,10 @@ namespace GameServer
                     Item_Compose.request compose => new Item_Compose.response { isOK = Exchange(compose.ID), ID = compose.ID },
                     ItemHandle_NewItemForNewHandle.request make => Make(make),
                     Item_itemUpAndRand.request up when up.action == 1 => new Item_itemUpAndRand.response { success = Enhance(up.itemIndex) },
+                    Pet_GetPetDepotByPage.request get => new Pet_GetPetDepotByPage.response { page = get.page, isAll = get.isAll, petDepotInfo = PetDepotPage(false, get.page) },
+                    Pet_GetPetPublicDepotByPage.request get => new Pet_GetPetPublicDepotByPage.response { page = get.page, petDepotInfo = PetDepotPage(true, get.page) },
+                    Pet_NewPetDepotSave.request save => DepositPet(save),
+                    Pet_NewPetDepotGet.request take => new Pet_NewPetDepotGet.response { isOK = TakeOutPet(take.isPublic, take.depotPetIndex) },
                     RoleTrade_GetTradeSaveList.request => TradeSaveList(),
                     RoleTrade_GetTradeSaveItemPet.request take => new RoleTrade_GetTradeSaveItemPet.response { isOK = TakeTradeSave(take), index = take.index },
                     Item_PublicDepotSafeFlg.request => new Item_PublicDepotSafeFlg.response { isOK = true },
@@ -318,6 +331,57 @@ namespace GameServer
                     }
                 if (ok) role.Give(make.targetId, 1);
                 return new ItemHandle_NewItemForNewHandle.response { isOK = ok, isSuccess = ok, targetId = make.targetId };
+            }
+
+            // The role's private pet depot or its account's public one (locked while used).
+            SortedDictionary<long, PetInfo> PetDepotOf(bool isPublic)
+            {
+                if (!isPublic) return role.PetDepot;
+                lock (game.publicPetDepots)
+                {
+                    if (!game.publicPetDepots.TryGetValue(uid, out SortedDictionary<long, PetInfo> depot)) game.publicPetDepots[uid] = depot = new SortedDictionary<long, PetInfo>();
+                    return depot;
+                }
+            }
+
+            // A pet depot page, each pet under its cell (the depotPetIndex a take-out names).
+            Dictionary<long, PetDepotInfo> PetDepotPage(bool isPublic, long page)
+            {
+                SortedDictionary<long, PetInfo> depot = PetDepotOf(isPublic);
+                lock (depot) return depot.Where(p => (p.Key + 19) / 20 == page).ToDictionary(p => p.Key, p => new PetDepotInfo { petDepotIndex = p.Key, petInfo = p.Value });
+            }
+
+            SprotoTypeBase DepositPet(Pet_NewPetDepotSave.request save)
+            {
+                SortedDictionary<long, PetInfo> depot = PetDepotOf(save.isPublic);
+                long cells = 20 * (save.isPublic ? player.pPetDepotPlace : player.petDepotPlace);
+                lock (role.Pets)
+                    lock (depot)
+                    {
+                        long cell = Enumerable.Range(1, (int)Math.Max(cells, 0)).FirstOrDefault(c => !depot.ContainsKey(c));
+                        if (!role.Pets.TryGetValue(save.petIndex, out PetInfo pet) || cell == 0) return new Pet_NewPetDepotSave.response { isOK = false, page = save.page };
+                        role.Pets.Remove(save.petIndex);
+                        depot[cell] = pet;
+                        role.PushPets(new PetInfo { petIndex = save.petIndex, petId = -1 });
+                        return new Pet_NewPetDepotSave.response { isOK = true, page = (cell + 19) / 20, depotPetIndex = cell };
+                    }
+            }
+
+            bool TakeOutPet(bool isPublic, long cell)
+            {
+                SortedDictionary<long, PetInfo> depot = PetDepotOf(isPublic);
+                lock (role.Pets)
+                    lock (depot)
+                    {
+                        if (!depot.TryGetValue(cell, out PetInfo pet)) return false;
+                        depot.Remove(cell);
+                        long index = 1;
+                        while (role.Pets.ContainsKey(index)) index++;
+                        pet.petIndex = index;
+                        role.Pets[index] = pet;
+                        role.PushPets(pet);
+                        return true;
+                    }
             }
 
             SprotoTypeBase TradeSaveList()
