@@ -3,6 +3,7 @@ using System.Linq;
 using TMPro;
 using UnityEngine;
 using UnityEngine.StandIn;
+using UnityPlayer;
 using Xunit;
 using static GameStartTests;
 
@@ -186,6 +187,55 @@ public class ItemsTests : IClassFixture<BagWorld>
         Until(() => Held(17003) == ore + 5);
         Until(() => !Singleton<Role>.Instance.roleAttr.tradeDepotFlg);
         Click("UITradingWarehouse/btnClose");
+    }
+
+    // Taps the NPC standing on the map (its figure through the object camera, resting on the role).
+    static void TapNpc(long rid)
+    {
+        Transform camera = SingletonMono<CameraMgr>.Instance.ObjCamera.transform;
+        Until(() => SingletonTemplate<AOIHandler>.Instance.m_OtherRoleScriptMaps.ContainsKey(rid)
+            && Vector2.Distance(camera.position, Singleton<MainLogic>.Instance.m_MainRoleGo.transform.position) < 0.001f);
+        RoleNormalEvent npc = SingletonTemplate<AOIHandler>.Instance.m_OtherRoleScriptMaps[rid];
+        Vector3 at = SingletonMono<CameraMgr>.Instance.ObjCamera.WorldToScreenPoint(Singleton<MapLogic>.Instance.MapToWorld((int)npc.m_curPos.x, (int)npc.m_curPos.y) + new Vector3(0, 0.23f));
+        Device.Tap(at.x, at.y);
+    }
+
+    // Job 14 through the NPCs: the merchant exchanges 5 ore for the amulet (UIDuiHuan), the master
+    // makes the steel ingot from an ore placed in its slot and 3 more (UICaiLiaoHeCheng), the smith's
+    // dialog row crafts refined iron from 4 ore (UINpcCommonCombin).
+    [Fact]
+    public void TheNpcsExchangeSynthesiseAndCraftForTheirMaterials()
+    {
+        int ore = Held(17003);
+        TapNpc(17001);
+        Shown("UIDuiHuan/rows/itemReuseLayout/cellClone0/txtName", "护身符");
+        Shown("UIDuiHuan/needs/desReuseLayout/cellClone0/txtNum", "<color=#36ff00>" + ore + "</color>/5");
+        Click("UIDuiHuan/btnCombin");
+        Until(() => Held(17008) == 1);
+        Shown("UIDuiHuan/needs/desReuseLayout/cellClone0/txtNum", "<color=#36ff00>" + (ore - 5) + "</color>/5");
+        Click("UIDuiHuan/btnClose");
+
+        TapNpc(17002);
+        Shown("UICaiLiaoHeCheng/rows/itemReuseLayout/cellClone0/txtName", "钢锭");
+        Shown("UICaiLiaoHeCheng/slots/desReuseLayout/cellClone0/txtNum", "0/1");
+        Click("UICaiLiaoHeCheng/slots/desReuseLayout/cellClone0/btn");
+        Click("UISelectItemMsgBox/items/reuseLayout/cellClone0/btn");
+        Click("UISelectItemMsgBox/btnOk");
+        Shown("UICaiLiaoHeCheng/slots/desReuseLayout/cellClone0/txtNum", "1/1");
+        Click("UICaiLiaoHeCheng/btnCombin");
+        Shown("UIGetItem/txt", "钢锭");
+        Assert.Equal(ore - 9, Held(17003));
+        Click("UIGetItem/btn");
+        Click("UICaiLiaoHeCheng/btnClose");
+
+        TapNpc(17003);
+        Click("UINPCDialog/funcLayout/17003");
+        Shown("UINpcCommonCombin/rows/itemReuseLayout/cellClone0/txtName", "精铁");
+        Shown("UINpcCommonCombin/needs/desReuseLayout/cellClone0/txtNum");
+        Click("UINpcCommonCombin/btnCombin");
+        Until(() => Held(17003) == ore - 13);
+        Until(() => Held(17007) >= 1);
+        Click("UINpcCommonCombin/btnClose");
     }
 
     // Job 14: enhancing the axe raises it to +1 for 2 ore and 50 gold.
