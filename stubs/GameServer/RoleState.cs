@@ -2,7 +2,8 @@
 // first login and kept over its logouts. Attr is the RoleAttr pushed at each login (a change is made
 // here, then pushed as a RoleAttr holding the rid and the changed fields); Online is the connection the
 // role is logged in on, null while it is not. Items are the role's items by itemIndex, in the bag
-// (itemStorge 0) at positions 1 to bagNum. A new role is seeded from the settings' lines
+// (itemStorge 0) at positions 1 to bagNum (a cell holds as many of an item as its Item row's overlay)
+// or worn (41-50). A new role is seeded from the settings' lines
 // "attr = field | value" (a number field of its RoleAttr: money, level, bagNum...) and
 // "item = item id | count". Each group of jobs adds what it keeps in its own file.
 using System.Collections.Generic;
