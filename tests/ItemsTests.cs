@@ -202,7 +202,8 @@ public class ItemsTests : IClassFixture<BagWorld>
 
     // Job 14 through the NPCs: the merchant exchanges 5 ore for the amulet (UIDuiHuan), the master
     // makes the steel ingot from an ore placed in its slot and 3 more (UICaiLiaoHeCheng), the smith's
-    // dialog row crafts refined iron from 4 ore (UINpcCommonCombin).
+    // dialog rows craft refined iron from 4 ore (UINpcCommonCombin) and the helm from the ingot
+    // (UIItemCombin).
     [Fact]
     public void TheNpcsExchangeSynthesiseAndCraftForTheirMaterials()
     {
@@ -236,6 +237,16 @@ public class ItemsTests : IClassFixture<BagWorld>
         Until(() => Held(17003) == ore - 13);
         Until(() => Held(17007) >= 1);
         Click("UINpcCommonCombin/btnClose");
+
+        TapNpc(17003);
+        Click("UINPCDialog/funcLayout/17004");
+        Click("UIItemCombin/leftCtrl/combin0/reuseLayout/cellClone0/btn");
+        Click("UIItemCombin/leftCtrl/combin0/reuseLayout/0_0/btn");
+        Shown("UIItemCombin/rightCtrl/itemRightInfoCtrl/txtName", "铁盔");
+        Click("UIItemCombin/rightCtrl/itemRightInfoCtrl/btn");
+        Shown("UIItemCombinEffect/synthesis_OK");
+        Until(() => Held(17010) == 1 && Held(17009) == 0);
+        Click("UIItemCombin/btnClose");
     }
 
     // Job 14: enhancing the axe raises it to +1 for 2 ore and 50 gold.
