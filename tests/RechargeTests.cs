@@ -42,7 +42,8 @@ public class RechargeTests : IClassFixture<RechargeWorld>
     // btnPay shows the cash points; a recharge of nothing is refused with the game server's tip, one of
     // 30 through UIPayNT opens the billing's payment page,
     // which answers unpaid, and the balance stays. The test's credit of 100 shows; the 30 pack takes 30
-    // (and makes the role VIP 1, which UIVIP shows), the 648 pack is refused with the code's tip.
+    // (and makes the role VIP 1, which UIVIP shows), the 648 pack is refused with the code's tip; the
+    // first recharge's reward is claimed.
     [Fact]
     public void ARechargeOpensItsUnpaidPageAndCreditedCashPointsBuyPacksAndAVipLevel()
     {
@@ -70,6 +71,10 @@ public class RechargeTests : IClassFixture<RechargeWorld>
         BuyPack(5);
         Tipped(LanguageUtil.GetLanguageMsgByID(71263));
         Shown("UIStonePay/balance", (balance + 70).ToString());
+        Click("UIStonePay/tabs/togFrist");
+        Click("Frist/btnPay1");
+        Tipped("领取成功");
+        Shown("Frist/btnPay2");
         Click("UIStonePay/btnClose");
 
         Click("TopCenter/Object/topFunctions/btnVIP");
