@@ -15,7 +15,9 @@
 // cards' daily reward (Config.monthCard / jiCard), the first recharge's (Config.firstRechargeItem, after
 // a recharge), the top-up tiers' (ReCharge rows reached by rechargeDenar: ReCharge_GetAddChargeReward),
 // the day's tiers' (ReChargeEveryDay rows reached by the day's total: ReCharge_rechargeEveryGetReward,
-// action 1 asks, 2 claims) and the VIP level's (Role_Vip). Each change is pushed as Role_RoleInfo.
+// action 1 asks, 2 claims), the VIP level's (Role_Vip) and, while both cards last, their gift
+// (Config.yearMonthCardExtra: NewRole_MonthJiCardExtraGift, type 1 asks, 2 claims; status 1 to claim,
+// 2 claimed, 3 not both cards). Each change is pushed as Role_RoleInfo.
 // Recharge ranking: the week's period (Monday to Monday) and the roles by what they recharged in it.
 // Pet ranking: NewRank_NewRankUploadPet puts a copy of one of the role's pets on the ranking of its
 // image (a pet already there is replaced), NewRank_GetNewRankInfo lists a ranking by the pets' score,
@@ -39,6 +41,8 @@ namespace GameServer
             // The day's tiers claimed today (ReChargeEveryDay IDs) and that day.
             public readonly List<long> DayTiersGot = new List<long>();
             public DateTime DayTiersDay;
+            // The last day the gift of both cards was claimed.
+            public DateTime CardsGiftDay;
         }
 
         // The billing stand-in's orders: the role that opened one and its amount. None is ever paid here.
@@ -146,6 +150,16 @@ namespace GameServer
                             SystemTip(23024);
                         }
                         return null;
+                    case NewRole_MonthJiCardExtraGift.request gift:
+                        long now = Now();
+                        bool both = player.monthCardTime > now && player.jiCardTime > now;
+                        if (gift.type == 2 && both && role.CardsGiftDay != Day(now))
+                        {
+                            foreach (Data.familyBattleReward reward in Configs.GetConfig().yearMonthCardExtra) Give(reward.currencyType, reward.currencyValue, reward.itemId, reward.itemNum);
+                            role.CardsGiftDay = Day(now);
+                            SystemTip(23024);
+                        }
+                        return new NewRole_MonthJiCardExtraGift.response { isOK = true, type = gift.type, status = !both ? 3 : role.CardsGiftDay == Day(now) ? 2 : 1 };
                     case Role_Vip.request:
                         Data.VipDefine level = Configs.GetVipByID(player.vip.level);
                         if (level == null) SystemTip(23022);
