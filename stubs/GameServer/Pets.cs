@@ -1,8 +1,8 @@
 // Part of the game server stand-in (Game.cs): pets, mounts and partners, the pet atlas and collection (jobs 15, 16, 17).
 // A new role's pets come from the settings' lines "pet = monster id | level | hp max | attack |
-// defense | agile" (pet indexes 1, 2, ... in their order); the pet's image, elements and skills are
-// those of its Monster row in the client's config tables (Configs below). At every login the role's
-// pets are pushed as Pet_PetInfo.
+// defense | agile [| rebirths [| level cap [| egg of monster id]]]" (pet indexes 1, 2, ... in their
+// order); the pet's image, elements, growth and skills are those of its Monster row in the client's
+// config tables (Configs below). At every login the role's pets are pushed as Pet_PetInfo.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -19,8 +19,12 @@ namespace GameServer
         {
             // The role's pets by petIndex.
             public readonly SortedDictionary<long, PetInfo> Pets = new SortedDictionary<long, PetInfo>();
-            // The results of a pet's last melting, one to be kept.
+            // The results of a pet's last melting, one to be kept; a pet's washes (their attributes).
             public readonly Dictionary<long, List<PetInitReHeatInfo>> Melted = new Dictionary<long, List<PetInitReHeatInfo>>();
+            public readonly Dictionary<long, List<petRandAttrGetRecordInfo>> Washed = new Dictionary<long, List<petRandAttrGetRecordInfo>>();
+            // Where the role stood before the game server flew it to an MM pet's MMWatch place.
+            public RoleAttr.RolePos BeforeWatch;
+            public long BeforeWatchMap;
 
             // Pet_PetInfo with these pets as they are now (petId -1: gone) to the role's client.
             public void PushPets(params PetInfo[] pets) =>
@@ -55,8 +59,25 @@ namespace GameServer
             {
                 Seed = role =>
                 {
-                    foreach (string[] pet in game.settings["pet"].Select(RoleState.Fields))
-                        NewPet(role, long.Parse(pet[0]), long.Parse(pet[1]), long.Parse(pet[2]), long.Parse(pet[3]), long.Parse(pet[4]), long.Parse(pet[5]));
+                    foreach (long[] line in game.settings["pet"].Select(v => RoleState.Fields(v).Select(long.Parse).ToArray()))
+                    {
+                        PetInfo pet = NewPet(role, line[0], line[1], line[2], line[3], line[4], line[5]);
+                        pet.trans = line.Length > 6 ? line[6] : 0;
+                        if (line.Length > 7 && line[7] > 0) pet.levelUpLimit = new List<long> { line[7] };
+                        if (line.Length > 8 && line[8] > 0) (pet.isFusionEgg, pet.fusionPetId) = (true, line[8]);
+                    }
+                    // What a blessing gem (types 601-604) or an MM item (UIFeedMM's 19629-19632) adds
+                    // to a pet: its Item row's maxima.
+                    lock (role.Items)
+                        foreach (ItemInfo item in role.Items.Values)
+                        {
+                            Data.ItemDefine row = Configs.GetItemByID(item.itemId, new Data.ItemDefine());
+                            if (row.type >= 601 && row.type <= 604 || item.itemId >= 19629 && item.itemId <= 19632)
+                                {
+                                (item.hpMaxFix, item.physicalAttackFix, item.physicalDefenseFix, item.agileFix) = (row.hpMax, row.physicalAttackMax, row.physicalDefenseMax, row.agileMax);
+                                Lists(item);
+                            }
+                        }
                 },
                 Entered = () =>
                 {
@@ -81,7 +102,10 @@ namespace GameServer
                         skills = monster.skills.Select(s => new SkillInfo { skillId = s.skillId, skillLevel = s.skillLevel, skillType = 0 }).ToList(),
                         vitArg = monster.growArg.vitArg, atkArg = monster.growArg.atkArg, defArg = monster.growArg.defArg, dexArg = monster.growArg.dexArg,
                         initInfo = new PetInitInfo { level = level, hp = hpMax, mp = 0, physicalAttack = attack, physicalDefense = defense, agile = agile },
-                        petStar = 1, score = hpMax + attack + defense + agile, allegiance = 100, bind = 0, petLock = 0, reheatTimes = 0,
+                        petStar = 1, score = hpMax / 4 + attack + defense + agile, allegiance = 100, bind = 0, petLock = 0, reheatTimes = 0,
+                        saveInfo = Enumerable.Range(0, 3).Select(i => new PetInfo.saveDetailInfo { level = 0 }).ToList(),
+                        petNewZfSave = new Dictionary<long, ItemInfo>(), zfSave = new List<ItemInfo>(), levelUpLimit = new List<long>(),
+                        isFusionEgg = false, fusionEatCount = 0, fusionEatList = new List<long> { 0, 0, 0, 0 }, fusionNextEatTime = 0,
                     };
                     role.Pets[index] = pet;
                     return pet;
@@ -173,9 +197,210 @@ namespace GameServer
                             }
                             return answer;
                         }
+
+                        // A skill an NPC teaches (its npcArgs row: the price in a currency) learned by
+                        // the pet (skillType 1), the price off the role.
+                        case Pet_NewPetStudySkill.request study when role.Pets.TryGetValue(study.petIndex, out PetInfo pet):
+                        {
+                            Data.npcArgs taught = Configs.GetNpcByID(study.npcId)?.npcArgs.FirstOrDefault(a => a.skillId == study.skillId && a.skillLevel == study.skillLevel);
+                            bool ok = taught != null && pet.skills.All(k => k.skillId != study.skillId) && CanPay(taught.skillCostType, taught.skillCost);
+                            if (ok)
+                            {
+                                Pay(taught.skillCostType, taught.skillCost);
+                                pet.skills.Add(new SkillInfo { skillId = study.skillId, skillLevel = study.skillLevel, skillType = 1 });
+                                pet.skills = pet.skills;
+                                role.PushPets(pet);
+                            }
+                            return new Pet_NewPetStudySkill.response { isOK = ok };
+                        }
+
+                        // Forgetting the pet's skill at a position (1 the first), sent in skillId.
+                        case Pet_ForgetPetSkill.request forget when role.Pets.TryGetValue(forget.petIndex, out PetInfo pet):
+                            if (forget.skillId >= 1 && forget.skillId <= pet.skills.Count)
+                            {
+                                pet.skills.RemoveAt((int)forget.skillId - 1);
+                                role.PushPets(pet);
+                            }
+                            return null;
+
+                        // Saving the pet as a copy (type 1-3: that slot; petSaveCost denar), loading a
+                        // copy into it (-1) or deleting one (0), the slot in extra.
+                        case Pet_SaveInfo.request save when role.Pets.TryGetValue(save.petIndex, out PetInfo pet):
+                        {
+                            long cost = Configs.GetConfig().petSaveCost;
+                            if (save.type >= 1 && save.type <= pet.saveInfo.Count && CanPay(1, cost))
+                            {
+                                Pay(1, cost);
+                                pet.saveInfo[(int)save.type - 1] = new PetInfo.saveDetailInfo
+                                {
+                                    initInfo = pet.initInfo, vitArg = pet.vitArg, atkArg = pet.atkArg, defArg = pet.defArg, dexArg = pet.dexArg, level = pet.level, trans = pet.trans,
+                                    skills = pet.skills.ToList(), hpMax = pet.hpMax, physicalAttack = pet.physicalAttack, physicalDefense = pet.physicalDefense, agile = pet.agile,
+                                    petStar = pet.petStar, score = pet.score,
+                                };
+                            }
+                            else if (save.type == -1 && save.extra >= 1 && save.extra <= pet.saveInfo.Count && pet.saveInfo[(int)save.extra - 1].level > 0)
+                            {
+                                PetInfo.saveDetailInfo copy = pet.saveInfo[(int)save.extra - 1];
+                                (pet.vitArg, pet.atkArg, pet.defArg, pet.dexArg, pet.level, pet.trans, pet.skills) = (copy.vitArg, copy.atkArg, copy.defArg, copy.dexArg, copy.level, copy.trans, copy.skills.ToList());
+                                (pet.hp, pet.hpMax, pet.physicalAttack, pet.physicalDefense, pet.agile, pet.petStar, pet.score) = (copy.hpMax, copy.hpMax, copy.physicalAttack, copy.physicalDefense, copy.agile, copy.petStar, copy.score);
+                            }
+                            else if (save.type == 0 && save.extra >= 1 && save.extra <= pet.saveInfo.Count)
+                                pet.saveInfo[(int)save.extra - 1] = new PetInfo.saveDetailInfo { level = 0 };
+                            else return null;
+                            pet.saveInfo = pet.saveInfo;
+                            role.PushPets(pet);
+                            return null;
+                        }
+
+                        // A wash: the PetAttrRand row's cost off the role, the pet's hp, attack,
+                        // defense and agile rolled within its ranges for the pet's rebirths, kept as
+                        // the pet's latest wash until one is set on the pet (recordIndex, 1 the first).
+                        case NewPet_petRandAttrCale.request wash when role.Pets.TryGetValue(wash.petIndex, out PetInfo pet):
+                        {
+                            Data.PetAttrRandDefine row = Configs.PetAttrRand.FirstOrDefault(r => r.ID == pet.imageId);
+                            Data.PetAttrRandInfo ranges = row == null ? null : pet.trans == 1 ? row.randInfo1 : pet.trans == 2 ? row.randInfo2 : null;
+                            bool ok = ranges != null && row.PetAttrRandRequire.All(r => r.itemId <= 0 || role.Items.Values.Where(i => i.itemId == r.itemId && i.itemStorge == 0).Sum(i => i.overlay) >= r.itemNum)
+                                && row.PetAttrRandRequire.All(r => CanPay((long)r.currencyType, r.currencyValue));
+                            if (ok)
+                            {
+                                foreach (Data.PetAttrRandInfo cost in row.PetAttrRandRequire)
+                                {
+                                    if (cost.itemId > 0) role.Take(cost.itemId, cost.itemNum);
+                                    Pay((long)cost.currencyType, cost.currencyValue);
+                                }
+                                long Roll(string range) { long[] r = range.Split('-').Select(long.Parse).ToArray(); return r[0] + random.Next((int)(r[1] - r[0] + 1)); }
+                                if (!role.Washed.TryGetValue(pet.petIndex, out var washes)) role.Washed[pet.petIndex] = washes = new List<petRandAttrGetRecordInfo>();
+                                washes.Add(new petRandAttrGetRecordInfo { hp = Roll(ranges.hp), gj = Roll(ranges.gj), fy = Roll(ranges.fy), mj = Roll(ranges.mj) });
+                            }
+                            return new NewPet_petRandAttrCale.response { isOK = ok, petIndex = pet.petIndex };
+                        }
+                        case NewPet_petRandAttrGetRecord.request records when role.Washed.TryGetValue(records.petIndex, out var washes):
+                            return new NewPet_petRandAttrGetRecord.response { isOK = true, petAttrRandRecord = washes.ToList() };
+                        case NewPet_petRandAttrSet.request set when role.Pets.TryGetValue(set.petIndex, out PetInfo pet)
+                            && role.Washed.TryGetValue(set.petIndex, out var washes) && set.recordIndex >= 1 && set.recordIndex <= washes.Count:
+                        {
+                            petRandAttrGetRecordInfo wash = washes[(int)set.recordIndex - 1];
+                            role.Washed.Remove(set.petIndex);
+                            (pet.hp, pet.hpMax, pet.physicalAttack, pet.physicalDefense, pet.agile) = (wash.hp, wash.hp, wash.gj, wash.fy, wash.mj);
+                            pet.score = pet.hpMax / 4 + pet.physicalAttack + pet.physicalDefense + pet.agile;
+                            role.PushPets(pet);
+                            return new NewPet_petRandAttrSet.response { isOK = true, petIndex = pet.petIndex, recordIndex = set.recordIndex };
+                        }
+
+                        // A blessing gem from the bag set on the pet (one of each kind): what it adds
+                        // (its fixes) to the pet's attributes; taking it off (the unloadPetZfSave
+                        // price) puts it back in the bag and takes that off.
+                        case NewPet_UsePetNewZf.request bless when role.Pets.TryGetValue(bless.petIndex, out PetInfo pet):
+                        {
+                            ItemInfo gem;
+                            lock (role.Items) role.Items.TryGetValue(bless.itemIndex, out gem);
+                            long kind = gem == null ? 0 : Configs.GetItemByID(gem.itemId, new Data.ItemDefine()).type;
+                            bool ok = kind >= 601 && kind <= 604 && pet.petNewZfSave.Values.All(g => Configs.GetItemByID(g.itemId).type != kind) && role.Take(gem.itemId, 1);
+                            if (ok)
+                            {
+                                pet.petNewZfSave[gem.itemIndex] = new ItemInfo { itemIndex = gem.itemIndex, itemId = gem.itemId, overlay = 1, hpMaxFix = gem.hpMaxFix, physicalAttackFix = gem.physicalAttackFix, physicalDefenseFix = gem.physicalDefenseFix, agileFix = gem.agileFix };
+                                Bless(pet, pet.petNewZfSave[gem.itemIndex], 1);
+                            }
+                            return new NewPet_UsePetNewZf.response { isOK = ok };
+                        }
+                        case NewPet_DelPetNewZf.request unbless when role.Pets.TryGetValue(unbless.petIndex, out PetInfo pet) && pet.petNewZfSave.TryGetValue(unbless.uniqueIndex, out ItemInfo gem):
+                        {
+                            Data.familyBattleReward price = Configs.GetConfig().unloadPetZfSave;
+                            if (price != null && !CanPay(price.currencyType, price.currencyValue)) return new NewPet_DelPetNewZf.response { isOK = false };
+                            if (price != null) Pay(price.currencyType, price.currencyValue);
+                            pet.petNewZfSave.Remove(gem.itemIndex);
+                            Bless(pet, gem, -1);
+                            ItemInfo back = role.Give(gem.itemId, 1);
+                            (back.hpMaxFix, back.physicalAttackFix, back.physicalDefenseFix, back.agileFix) = (gem.hpMaxFix, gem.physicalAttackFix, gem.physicalDefenseFix, gem.agileFix);
+                            Lists(back);
+                            role.PushItems(back);
+                            return new NewPet_DelPetNewZf.response { isOK = true };
+                        }
+
+                        // MM items fed to the pet: each item's fixes to the pet's growth (its hp fix to
+                        // vitArg, attack to atkArg, defense to defArg, agile to dexArg), the items off
+                        // the bag.
+                        case Other_eatMMItem.request eat when role.Pets.TryGetValue(eat.petIndex, out PetInfo pet):
+                        {
+                            List<ItemInfo> items;
+                            lock (role.Items) items = (eat.itemIndexList ?? new List<Other_eatMMItem.request.mmitemIndex>()).Select(i => role.Items.TryGetValue(i.itemIndex, out ItemInfo item) ? item : null).ToList();
+                            bool ok = items.Count > 0 && items.All(i => i != null && i.itemId >= 19629 && i.itemId <= 19632);
+                            if (ok)
+                                foreach (ItemInfo item in items)
+                                {
+                                    (pet.vitArg, pet.atkArg, pet.defArg, pet.dexArg) = (pet.vitArg + item.hpMaxFix, pet.atkArg + item.physicalAttackFix, pet.defArg + item.physicalDefenseFix, pet.dexArg + item.agileFix);
+                                    role.Take(item.itemId, 1);
+                                }
+                            if (ok) role.PushPets(pet);
+                            return new Other_eatMMItem.response { isOK = ok };
+                        }
+
+                        // An MM pet at its level cap visits its MMWatch place: the role flies there
+                        // (pushed as on a warp) and back where it stood when the visit ends.
+                        case NewPet_MMWatchSceneFly.request fly when role.Pets.TryGetValue(fly.petIndex, out PetInfo pet):
+                        {
+                            Data.MMWatchDefine watch = Configs.MMWatch.LastOrDefault(w => w.ID <= pet.level);
+                            bool ok = watch != null && Configs.GetConfig().eatSpriteStonePet.Contains((int)pet.petId) && pet.levelUpLimit.Count > 0 && pet.level == pet.levelUpLimit[0];
+                            if (ok)
+                            {
+                                (role.BeforeWatchMap, role.BeforeWatch) = (player.map, player.nowPos);
+                                Fly(watch.WatchInfo.map, Pos(watch.WatchInfo.x, watch.WatchInfo.y));
+                            }
+                            return new NewPet_MMWatchSceneFly.response { isOK = ok, petIndex = pet.petIndex };
+                        }
+                        case NewPet_MMWatchSceneFlyOver.request back when role.BeforeWatch != null:
+                            Fly(role.BeforeWatchMap, role.BeforeWatch);
+                            role.BeforeWatch = null;
+                            return new NewPet_MMWatchSceneFlyOver.response { isOK = true, petIndex = back.petIndex };
+
+                        // An egg eats a feed of one of the four kinds (the item off the bag, one more
+                        // of that kind and in all); at Config eggEatCount it hatches into its monster.
+                        case NewPet_AddEggGrow.request feed when role.Pets.TryGetValue(feed.petIndex, out PetInfo pet) && pet.isFusionEgg:
+                        {
+                            int kind = new[] { 1546L, 1548, 1547, 1549 }.Select((id, i) => (id, i)).FirstOrDefault(k => k.id == feed.mItemId).i;
+                            if (!new[] { 1546L, 1548, 1547, 1549 }.Contains(feed.mItemId) || !role.Take(feed.mItemId, 1)) return new NewPet_AddEggGrow.response { isOK = false };
+                            pet.fusionEatList[kind]++;
+                            pet.fusionEatList = pet.fusionEatList;
+                            pet.fusionEatCount++;
+                            bool open = pet.fusionEatCount >= Configs.GetConfig().eggEatCount;
+                            if (open)
+                            {
+                                Data.MonsterDefine hatched = Configs.GetMonsterByID(pet.fusionPetId);
+                                (pet.petId, pet.imageId, pet.isFusionEgg) = (hatched.ID, hatched.imageId, false);
+                                pet.skills = hatched.skills.Select(k => new SkillInfo { skillId = k.skillId, skillLevel = k.skillLevel, skillType = 0 }).ToList();
+                            }
+                            role.PushPets(pet);
+                            return new NewPet_AddEggGrow.response { isOK = true, isOpen = open };
+                        }
                     }
                 return null;
             }
+
+            // A gem's fixes added to (1) or taken from (-1) the pet's attributes.
+            void Bless(PetInfo pet, ItemInfo gem, int sign)
+            {
+                pet.hpMax += sign * gem.hpMaxFix;
+                pet.hp = Math.Min(pet.hp + sign * gem.hpMaxFix, pet.hpMax);
+                pet.physicalAttack += sign * gem.physicalAttackFix;
+                pet.physicalDefense += sign * gem.physicalDefenseFix;
+                pet.agile += sign * gem.agileFix;
+                pet.petNewZfSave = pet.petNewZfSave;
+                role.PushPets(pet);
+            }
+
+            // The role set on a cell, of another map pushed as a warp is (the client loads that map).
+            void Fly(long map, RoleAttr.RolePos pos)
+            {
+                var moved = new RoleAttr { rid = player.rid, nowPos = pos, targetPos = pos };
+                if (map != player.map) (moved.map, moved.isWarp) = (map, true);
+                (player.map, player.nowPos, player.targetPos) = (map, pos, pos);
+                Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = moved });
+            }
+
+            // The lists of a gem the client reads (its sockets, skills, upgrades) empty, as a game
+            // server sends them.
+            static void Lists(ItemInfo item) =>
+                (item.itemgems, item.skillSave, item.inslaySave, item.itemUpPvPAttr, item.itemUpPvEAttr) = (new List<long>(), new List<ItemSkillInfo>(), new List<ItemInfo>(), new List<long>(), new List<long>());
 
             static readonly Random random = new Random();
 
