@@ -2,7 +2,8 @@
 // A new role's pets come from the settings' lines "pet = monster id | level | hp max | attack |
 // defense | agile [| rebirths [| level cap [| egg of monster id]]]" (pet indexes 1, 2, ... in their
 // order); the pet's image, elements, growth and skills are those of its Monster row in the client's
-// config tables (Configs below). At every login the role's pets are pushed as Pet_PetInfo.
+// config tables (Configs below). At every login the role's pets are pushed as Pet_PetInfo, and its
+// partners ("partner = partner id | level" lines: recruited) as Partner_PartnerInfo.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -22,6 +23,8 @@ namespace GameServer
             // The results of a pet's last melting, one to be kept; a pet's washes (their attributes).
             public readonly Dictionary<long, List<PetInitReHeatInfo>> Melted = new Dictionary<long, List<PetInitReHeatInfo>>();
             public readonly Dictionary<long, List<petRandAttrGetRecordInfo>> Washed = new Dictionary<long, List<petRandAttrGetRecordInfo>>();
+            // The role's recruited partners by partner id.
+            public readonly SortedDictionary<long, PartnerInfo> Partners = new SortedDictionary<long, PartnerInfo>();
             // Where the role stood before the game server flew it to an MM pet's MMWatch place.
             public RoleAttr.RolePos BeforeWatch;
             public long BeforeWatchMap;
@@ -66,6 +69,8 @@ namespace GameServer
                         if (line.Length > 7 && line[7] > 0) pet.levelUpLimit = new List<long> { line[7] };
                         if (line.Length > 8 && line[8] > 0) (pet.isFusionEgg, pet.fusionPetId) = (true, line[8]);
                     }
+                    foreach (long[] line in game.settings["partner"].Select(v => RoleState.Fields(v).Select(long.Parse).ToArray()))
+                        role.Partners[line[0]] = new PartnerInfo { partnerId = line[0], partnerLevel = line[1], isBattle = false };
                     // What a blessing gem (types 601-604) or an MM item (UIFeedMM's 19629-19632) adds
                     // to a pet: its Item row's maxima.
                     lock (role.Items)
@@ -82,6 +87,7 @@ namespace GameServer
                 Entered = () =>
                 {
                     lock (role.Pets) if (role.Pets.Count > 0) role.PushPets(role.Pets.Values.ToArray());
+                    PushPartners(role.Partners.Values.ToArray());
                 },
                 Answer = PetAnswer,
             };
@@ -372,8 +378,23 @@ namespace GameServer
                             role.PushPets(pet);
                             return new NewPet_AddEggGrow.response { isOK = true, isOpen = open };
                         }
+
+                        // The partner tab asks for the partners (NewPet_GetPartnerInfo) and listens for
+                        // them as Partner_PartnerInfo; a partner set to fight or rest.
+                        case NewPet_GetPartnerInfo.request:
+                            PushPartners(role.Partners.Values.ToArray());
+                            return new NewPet_GetPartnerInfo.response { isOK = true };
+                        case Partner_ChangePartnerStatus.request change when role.Partners.TryGetValue(change.partnerId, out PartnerInfo partner):
+                            partner.isBattle = change.isBattle;
+                            PushPartners(partner);
+                            return new Partner_ChangePartnerStatus.response();
                     }
                 return null;
+            }
+
+            void PushPartners(params PartnerInfo[] partners)
+            {
+                if (partners.Length > 0) Push<Protocol.Partner_PartnerInfo>(new Partner_PartnerInfo.request { partnerInfo = partners.ToDictionary(p => p.partnerId) });
             }
 
             // A gem's fixes added to (1) or taken from (-1) the pet's attributes.
