@@ -17,15 +17,14 @@
 //     role asked for (of any account); System_Heart answers the server time (Unix seconds); Chat_SendMsg of a
 //     logged-in role is pushed as Chat_PushMsg (that role, the channel, text and target it sent) to
 //     the target and the sender for a private message (channel 7), else to every logged-in role of
-//     this server, the sender too; Other_GetRoleMessageTip answers the logged-in role with no tips
-//     (no role leaves messages here); any other request with a response type gets an empty response.
+//     this server, the sender too; any other request with a response type gets an empty response.
 //     The answers to one GateMessage come back in its GateMessage response, the pushes in a
 //     GateMessage request of their own.
 // Each role's state (RoleState.cs) is kept from its first login while the server runs. The groups of
 // jobs answer in files of their own (Group below; each file's header says what it answers): each
 // seeds its part of a role when the role's state is made, pushes that part after Role_RoleInfo at
-// every login, and a request that the code here does not answer goes to each group in turn until one
-// answers.
+// every login, is told of the role's warp and logout, and a request that the code here does not
+// answer goes to each group in turn until one answers.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -102,8 +101,11 @@ namespace GameServer
         {
             public Action<RoleState> Seed = role => { };
             public Action Entered = () => { };
-            public Action Warped = () => { };
             public Func<SprotoTypeBase, SprotoTypeBase> Answer = request => null;
+            // After Role_RoleWarp put the role on another map (the map it left).
+            public Action<long> Warped = fromMap => { };
+            // When the role's connection closed (its logout).
+            public Action Left = () => { };
         }
 
         partial class Connection
@@ -167,7 +169,9 @@ namespace GameServer
             // Its role is no longer online through it.
             public void Closed()
             {
-                if (role?.Online == this) role.Online = null;
+                if (role?.Online != this) return;
+                role.Online = null;
+                foreach (Group group in groups) group.Left();
             }
 
             // The response to one request (pushing what it pushes first).
@@ -210,9 +214,11 @@ namespace GameServer
                     long[] to = game.warps.FirstOrDefault(w => player != null && w[0] == warp.map && w[1] == warp.x && w[2] == warp.y);
                     if (to != null)
                     {
-                        player.map = to[3];
                         Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = new RoleAttr { rid = player.rid, map = to[3], nowPos = Pos(to[4], to[5]), targetPos = Pos(to[4], to[5]), isWarp = true } });
-                        foreach (Group group in groups) group.Warped();
+                        player.map = to[3];
+                        player.nowPos = Pos(to[4], to[5]);
+                        player.targetPos = Pos(to[4], to[5]);
+                        foreach (Group group in groups) group.Warped(warp.map);
                     }
                     return new Role_RoleWarp.response { isOK = to != null };
                 }
@@ -224,8 +230,6 @@ namespace GameServer
                 }
                 if (request is System_Heart.request heart)
                     return new System_Heart.response { clientTime = heart.clientTime, serverTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds() };
-                if (request is Other_GetRoleMessageTip.request && player != null)
-                    return new Other_GetRoleMessageTip.response { isOK = true, tipInfo = new Dictionary<long, Other_GetRoleMessageTip.response.roleMessageTipInfo> { [player.rid] = new Other_GetRoleMessageTip.response.roleMessageTipInfo { rid = player.rid } } };
                 if (request is Chat_SendMsg.request chat && player != null)
                 {
                     var pushed = new Chat_PushMsg.request { roleAttr = player, channelType = chat.type, msg = chat.msg, timeStamp = DateTimeOffset.UtcNow.ToUnixTimeSeconds() };
