@@ -23,6 +23,12 @@ namespace GameServer
             // The results of a pet's last melting, one to be kept; a pet's washes (their attributes).
             public readonly Dictionary<long, List<PetInitReHeatInfo>> Melted = new Dictionary<long, List<PetInitReHeatInfo>>();
             public readonly Dictionary<long, List<petRandAttrGetRecordInfo>> Washed = new Dictionary<long, List<petRandAttrGetRecordInfo>>();
+            // The pets handed in to the collection, by PetData group and pet id; the reward (scId) a group's
+            // points earned and the role took.
+            public readonly Dictionary<long, Dictionary<long, smallPetInfo>> Collected = new Dictionary<long, Dictionary<long, smallPetInfo>>();
+            public readonly Dictionary<long, long> CollectRewards = new Dictionary<long, long>();
+            // The album's pictures by position (1-16), of pets handed in.
+            public readonly SortedDictionary<long, photoPetInfo> Album = new SortedDictionary<long, photoPetInfo>();
             // The role's recruited partners by partner id.
             public readonly SortedDictionary<long, PartnerInfo> Partners = new SortedDictionary<long, PartnerInfo>();
             // Where the role stood before the game server flew it to an MM pet's MMWatch place.
@@ -388,6 +394,79 @@ namespace GameServer
                             partner.isBattle = change.isBattle;
                             PushPartners(partner);
                             return new Partner_ChangePartnerStatus.response();
+
+                        // A synthesis (UIPetSynthesis) of an ExchangeItem row whose requireInfos name
+                        // pets: those pets (resting, never melted, petNum of each kind) leave the role,
+                        // and the pet of its targetId joins it at level 1 with their average attributes.
+                        case Item_Compose.request compose when Configs.GetExchangeItemByID(compose.ID)?.requireInfos.Any(r => r.petId > 0) == true:
+                        {
+                            Data.ExchangeItemDefine row = Configs.GetExchangeItemByID(compose.ID);
+                            var used = new List<PetInfo>();
+                            foreach (Data.requireInfo need in row.requireInfos.Where(r => r.petId > 0))
+                                used.AddRange(role.Pets.Values.Where(p => p.petId == need.petId && p.status == 1 && p.petLock == 0 && p.reheatTimes == 0 && !used.Contains(p)).Take(need.petNum));
+                            if (used.Count < row.requireInfos.Where(r => r.petId > 0).Sum(r => r.petNum))
+                                return new Item_Compose.response { isOK = false, ID = compose.ID };
+                            foreach (PetInfo pet in used) role.Pets.Remove(pet.petIndex);
+                            role.PushPets(used.Select(p => new PetInfo { petIndex = p.petIndex, petId = -1 }).ToArray());
+                            PetInfo made = NewPet(role, row.targetId, 1, (long)used.Average(p => p.hpMax), (long)used.Average(p => p.physicalAttack), (long)used.Average(p => p.physicalDefense), (long)used.Average(p => p.agile));
+                            role.PushPets(made);
+                            return new Item_Compose.response { isOK = true, ID = compose.ID };
+                        }
+
+                        // The collection (UIShouJi): the pets handed in by group, a bag pet handed in
+                        // (one of a group's collectInfo pets with its score; it leaves the role), a
+                        // group's reward taken once its pets' scores reach the reward's points.
+                        case PetCollect_GetPetCollectList.request:
+                            return new PetCollect_GetPetCollectList.response { isOK = true, collectInfo = role.Collected.ToDictionary(g => g.Key, g => new petCollectInfo { type = g.Key, petList = g.Value.ToDictionary(p => p.Key, p => p.Value) }) };
+                        case PetCollect_UploadPetCollect.request upload when role.Pets.TryGetValue(upload.petIndex, out PetInfo pet):
+                        {
+                            Data.PetDataDefine group = Configs.PetData.FirstOrDefault(g => g.collectInfo.Any(c => c.petId == pet.petId && pet.score >= c.point));
+                            bool ok = group != null && pet.status == 1 && pet.petLock == 0 && !(role.Collected.TryGetValue(group.ID, out var had) && had.ContainsKey(pet.petId));
+                            if (ok)
+                            {
+                                if (!role.Collected.ContainsKey(group.ID)) role.Collected[group.ID] = new Dictionary<long, smallPetInfo>();
+                                role.Collected[group.ID][pet.petId] = new smallPetInfo
+                                {
+                                    petId = pet.petId, hpMax = pet.hpMax, physicalAttack = pet.physicalAttack, physicalDefense = pet.physicalDefense, agile = pet.agile,
+                                    earth = pet.earth, water = pet.water, fire = pet.fire, wind = pet.wind, score = pet.score, reheatTimes = pet.reheatTimes, level = pet.level, trans = pet.trans,
+                                };
+                                role.Pets.Remove(pet.petIndex);
+                                role.PushPets(new PetInfo { petIndex = pet.petIndex, petId = -1 });
+                            }
+                            return new PetCollect_UploadPetCollect.response { isOK = ok, petIndex = upload.petIndex };
+                        }
+                        case PetCollect_GetPetCollectRewardList.request rewards:
+                            return new PetCollect_GetPetCollectRewardList.response { isOK = true, type = rewards.type,
+                                scIdList = role.CollectRewards.TryGetValue(rewards.type, out long taken) ? new List<long> { taken } : new List<long>() };
+                        case PetCollect_GetPetCollectReward.request take:
+                        {
+                            long points = role.Collected.TryGetValue(take.type, out var pets) ? pets.Values.Sum(p => p.score) : 0;
+                            List<Data.PetDataInfo> reward = Configs.PetData.FirstOrDefault(g => g.ID == take.type)?.allCollectInfo.Where(r => r.scId == take.scId).ToList();
+                            bool ok = reward != null && reward.Count > 0 && points >= reward[0].point && !role.CollectRewards.ContainsKey(take.type);
+                            if (ok)
+                            {
+                                role.CollectRewards[take.type] = take.scId;
+                                foreach (Data.PetDataInfo item in reward) role.Give(item.itemId, item.itemNum);
+                            }
+                            return new PetCollect_GetPetCollectReward.response { isOK = ok, type = take.type, scId = take.scId };
+                        }
+                        case PetCollect_GetPetPhotoList.request:
+                            return new PetCollect_GetPetPhotoList.response { isOK = true, collectInfo = role.Album.ToDictionary(p => p.Key, p => p.Value), name = player.name };
+                        // A handed-in pet's picture put in the album's first free position.
+                        case PetCollect_UploadPetPhotoFromCollect.request photo:
+                        {
+                            smallPetInfo pet = role.Collected.Values.SelectMany(g => g.Values).FirstOrDefault(p => p.petId == photo.petId);
+                            long pos = 1;
+                            while (role.Album.ContainsKey(pos)) pos++;
+                            bool ok = pet != null && pos <= 16 && role.Album.Values.All(p => p.petId != photo.petId);
+                            if (ok)
+                                role.Album[pos] = new photoPetInfo
+                                {
+                                    petId = pet.petId, hpMax = pet.hpMax, physicalAttack = pet.physicalAttack, physicalDefense = pet.physicalDefense, agile = pet.agile, earth = pet.earth,
+                                    water = pet.water, fire = pet.fire, wind = pet.wind, score = pet.score, reheatTimes = pet.reheatTimes, level = pet.level, trans = pet.trans, pos = pos, uploadType = 1,
+                                };
+                            return new PetCollect_UploadPetPhotoFromCollect.response { isOK = ok, petId = photo.petId };
+                        }
                     }
                 return null;
             }
