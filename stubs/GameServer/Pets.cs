@@ -390,6 +390,18 @@ namespace GameServer
                         case NewPet_GetPartnerInfo.request:
                             PushPartners(role.Partners.Values.ToArray());
                             return new NewPet_GetPartnerInfo.response { isOK = true };
+                        // Riding a look an item names (UISelectRiding: extra the look's number in the
+                        // item's arg, str the item's index): the role's ridePetImage.
+                        case Role_NomalHandle.request mount when mount.type == 14:
+                        {
+                            ItemInfo item;
+                            lock (role.Items) role.Items.TryGetValue(long.TryParse(mount.str, out long index) ? index : 0, out item);
+                            List<string> looks = item == null ? null : Configs.GetItemByID(item.itemId, new Data.ItemDefine()).arg;
+                            if (looks == null || mount.extra < 1 || mount.extra > looks.Count) return new Role_NomalHandle.response { type = mount.type };
+                            player.ridePetImage = long.Parse(looks[(int)mount.extra - 1]);
+                            Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = new RoleAttr { rid = player.rid, ridePetImage = player.ridePetImage } });
+                            return new Role_NomalHandle.response { type = mount.type };
+                        }
                         case Partner_ChangePartnerStatus.request change when role.Partners.TryGetValue(change.partnerId, out PartnerInfo partner):
                             partner.isBattle = change.isBattle;
                             PushPartners(partner);
