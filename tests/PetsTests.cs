@@ -1,11 +1,13 @@
 using System;
+using System.Diagnostics;
+using UnityEngine.StandIn;
 using UnityPlayer;
 using Xunit;
 using static GameStartTests;
 
 // Pets, mounts and partners, the pet atlas and collection (jobs 15, 16, 17) as the host plays them,
-// in one world entry (the role Hero with the pets of the stand-in's settings: 18001 火狐 at level 5,
-// 18002 石龟 at level 3). Each test leaves the home screen as it found it.
+// in one world entry (the role Hero with the pets, partners and materials of the stand-in's
+// settings). Each test works on pets no other test changes and leaves the home screen as it found it.
 public sealed class PetsWorld : IDisposable
 {
     public readonly GameServer.Server Server = World();
@@ -15,21 +17,176 @@ public sealed class PetsWorld : IDisposable
 [Collection("Engine")]
 public class PetsTests : IClassFixture<PetsWorld>
 {
+    static void Until(Func<bool> done)
+    {
+        for (var clock = Stopwatch.StartNew(); !done(); Player.Tick())
+            if (clock.Elapsed.TotalSeconds > 30) throw new Xunit.Sdk.XunitException("timed out");
+    }
+
+    static string Tip(long id) => LanguageUtil.GetLanguageMsgByID(id);
+
+    // Back to the home screen whatever a test left open.
+    static void Home(Action test)
+    {
+        try { test(); }
+        finally
+        {
+            foreach (Type screen in new[] { typeof(UIConfirmMsgBoxScreen), typeof(UIPetRiseScreen), typeof(UIPetMeltedScreen), typeof(UILearningSkillsScreen),
+                typeof(UICommonSkillPanelScreen), typeof(UIDelSkillScreen), typeof(UIPetSynthesisScreen), typeof(UIPetPanelScreen), typeof(UIWuKaiScreen),
+                typeof(UITeamScreen), typeof(UIShouJiBiChuTiJiaoScreen), typeof(UIShouJiScreen) })
+                if (GameUIManager.Instance.GetUI(screen) is ScreenBase open) GameUIManager.Instance.CloseUI(open);
+            for (int i = 0; i < 5; i++) Player.Tick();
+        }
+    }
+
     // btnRide opens the pet panel: a head per pet of the settings (its level), the first chosen,
     // its name from its Monster row and its attributes from the settings.
     [Fact]
     public void ThePetPanelListsTheRolesPetsWithTheirNamesLevelsAndAttributes()
     {
-        Click("UIFunctions/funcTF/btnRide");
-        Shown("UIPetPanel/baseCtrl/18001/leavel", "5");
-        Shown("UIPetPanel/baseCtrl/18002/leavel", "3");
-        Shown("petBasePetCtrl/_name", "火狐");
-        Shown("petBasePetCtrl/txtlevel", "0转5级");
-        Shown("UIPetPanel/boxCtrl/hpText", "320/320");
-        Shown("UIPetPanel/boxCtrl/txtAtc", "60 + (<color=#00D2FF>0</color>)");
-        Click("UIPetPanel/baseCtrl/18002/btn");
-        Shown("petBasePetCtrl/_name", "石龟");
-        Shown("UIPetPanel/boxCtrl/txtDef", "65 + (<color=#fcff01>0</color>)");
-        Click("UIPetPanel/btnClose");
+        Home(() =>
+        {
+            Click("UIFunctions/funcTF/btnRide");
+            Shown("UIPetPanel/baseCtrl/18001/leavel", "5");
+            Shown("UIPetPanel/baseCtrl/18002/leavel", "3");
+            Shown("petBasePetCtrl/_name", "火狐");
+            Shown("petBasePetCtrl/txtlevel", "0转5级");
+            Shown("UIPetPanel/boxCtrl/hpText", "320/320");
+            Shown("UIPetPanel/boxCtrl/txtAtc", "60 + (<color=#00D2FF>0</color>)");
+            Click("UIPetPanel/baseCtrl/18002/btn");
+            Shown("petBasePetCtrl/_name", "石龟");
+            Shown("UIPetPanel/boxCtrl/txtDef", "65 + (<color=#fcff01>0</color>)");
+            Click("UIPetPanel/btnClose");
+        });
+    }
+
+    // The hub's rise takes the star's item (the bag's only one) and money: the pet's star letter
+    // goes from D to C; another pet's rise then lacks the item and the screen refuses (4003). A
+    // skill the NPC teaches fills the pet's first empty skill cell.
+    [Fact]
+    public void APetRisesAStarForItsMaterialAndLearnsASkill()
+    {
+        Home(() =>
+        {
+            Click("UIFunctions/funcTF/btnRide");
+            Click("UIPetPanel/baseCtrl/18001/btn");
+            Click("petBasePetCtrl/petRise");
+            Shown("UIPetRise/petBaseInfoCtrl/trait", "D");
+            Shown("UIPetRise/ItemCtrl0/green", "1/1");
+            Click("UIPetRise/btnOk");
+            Shown("UIPetRise/petBaseInfoCtrl/trait", "C");
+            Click("UIPetRise/btnClose");
+
+            Click("UIPetPanel/baseCtrl/18002/btn");
+            Click("petBasePetCtrl/petRise");
+            Shown("UIPetRise/ItemCtrl0/red", "0/1");
+            Click("UIPetRise/btnOk");
+            Shown("UIRollTipMsgBox/row0/imgs0/text", Tip(4003));
+            Click("UIPetRise/btnClose");
+
+            Click("UIPetPanel/baseCtrl/18001/btn");
+            Click("boxCtrl/skills/reuseLayout/cellClone3/btnAdd");
+            Shown("UILearningSkills/price", "20");
+            Click("UILearningSkills/btnLearn");
+            Click("UIConfirmMsgBox/mBtn");
+            Shown("boxCtrl/skills/reuseLayout/cellClone3/imgKuang");
+            Click("boxCtrl/skills/reuseLayout/cellClone3/btn");
+            Shown("CommonSkillPanl/_name", "撕咬");
+            Click("CommonSkillPanl/btn");
+            Click("UIDelSkill/btnNo");
+            Click("UIPetPanel/btnClose");
+        });
+    }
+
+    // Melting takes the Huilu row's material and rolls a result; the result kept is the pet's new
+    // attributes and one melting more. Without the material the game server refuses (70654).
+    [Fact]
+    public void AMeltingKeptIsThePetsAndWithoutItsMaterialTheServerRefuses()
+    {
+        Home(() =>
+        {
+            Click("UIFunctions/funcTF/btnRide");
+            Click("UIPetPanel/baseCtrl/18003/btn");
+            Click("petBasePetCtrl/petMelted");
+            Click("UIPetMelted/btn1");
+            Click("UIConfirmMsgBox/mBtn");
+            string hp = Shown("UIPetMelted/results/reuseLayout/cellClone0/symbols10").GetComponent<TMPro.TMP_Text>().text;
+            Click("UIPetMelted/results/reuseLayout/cellClone0/0");
+            Shown("UIPetPanel/boxCtrl/hpText", hp + "/" + hp);
+            Shown("UIPetPanel/boxCtrl/melt", "1");
+            Click("petBasePetCtrl/petMelted");
+            Click("UIPetMelted/btn1");
+            Click("UIConfirmMsgBox/mBtn");
+            Shown("UIRollTipMsgBox/row0/imgs0/text", Tip(70654));
+            Click("UIPetMelted/btnClose");
+            Click("UIPetPanel/btnClose");
+        });
+    }
+
+    // A pet set to ride is the rider's mount (ridePetImage, its head marked), set to rest it is
+    // not; the partner tab shows the recruited partner, set to fight it is marked so.
+    [Fact]
+    public void APetRiddenMountsTheRoleAndAPartnerSetToFightIsMarked()
+    {
+        Home(() =>
+        {
+            Click("UIFunctions/funcTF/btnRide");
+            Click("UIPetPanel/baseCtrl/18001/btn");
+            Click("petBasePetCtrl/btnRiding");
+            Shown("UIPetPanel/baseCtrl/18001/riding");
+            Until(() => Role.Instance.roleAttr.ridePetImage == 18001);
+            Click("petBasePetCtrl/btnAwait");
+            Shown("UIPetPanel/baseCtrl/18001/await");
+            Until(() => Role.Instance.roleAttr.ridePetImage == 0);
+            Click("UIPetPanel/btnClose");
+
+            Click("UIFunctions/funcTF/btnTeam");
+            Click("UITeam/tabs/tabFriend/toggle");
+            Click("friendCtrl/partners/friendLayout/18401/btn");
+            Shown("friendDetails/txtName", "灵医");
+            Shown("friendDetails/btnFire/txt", Tip(70185));
+            Click("friendDetails/btnFire");
+            Shown("friendCtrl/partners/friendLayout/18401/imgTag");
+            Shown("friendDetails/btnFire/txt", Tip(70186));
+            Click("UITeam/btnClose");
+        });
+    }
+
+    // The atlas lists the PetData groups and their pets; the synthesis of the group's made pet
+    // takes the two pets it needs and the new one joins the panel. A pet handed in to the
+    // collection shows in the collection's grid with its score.
+    [Fact]
+    public void TheAtlasSynthesisMakesAPetAndAPetHandedInShowsInTheCollection()
+    {
+        Home(() =>
+        {
+            Click("UIFunctions/funcTF/btnRide");
+            Click("UIPetPanel/tabs/tabManual/toggle");
+            Shown("petMapCtrl/groups/foldReuseLayout/cellClone1/_name", "灵兽之森");
+            Click("petMapCtrl/groups/foldReuseLayout/cellClone0/btn");
+            Click("petMapCtrl/groups/foldReuseLayout/0_3/btn");
+                Click("petMapInfoCtrl/btnSynthesis");
+            Click("UIPetSynthesis/btnSynthesis");
+            Click("UIConfirmMsgBox/mBtn");
+            Click("UIPetPanel/tabs/tabPet/toggle");
+            Shown("UIPetPanel/baseCtrl/18008/leavel", "1");
+            Assert.DoesNotContain(Role.Instance.petInfos.Values, p => p.petId == 18006 || p.petId == 18007);
+            Click("UIPetPanel/btnClose");
+
+            Click("UIFunctions/funcTF/btnShouJi");
+            Shown("JiTijiaoCtrl/txtXi", "火山之地");
+            Click("JiTijiaoCtrl/groups/reuseLayout/cellClone1/btn");
+            Shown("JiTijiaoCtrl/txtName", "灵儿");
+            Click("JiTijiaoCtrl/btnTiJiao");
+            Shown("UIShouJiBiChuTiJiao/bag/reuseBag/cellClone3/imgIcon");
+            Click("UIShouJiBiChuTiJiao/bag/reuseBag/cellClone3/btn");
+            Click("UIShouJiBiChuTiJiao/btn");
+            Shown("JiTijiaoCtrl/txtSji", LanguageUtil.GetLanguageMsgByID(80051, "1/3"));
+            Click("UIShouJi/toggles/toggle2");
+            Shown("JiPetCtrl/grid/reuseLayout/cellClone2/txtName", "灵儿");
+            Shown("JiPetCtrl/grid/reuseLayout/cellClone2/txtPoint", Tip(70276) + ":1650");
+            Shown("JiPetCtrl/grid/reuseLayout/cellClone2/btnFangru");
+            Click("UIShouJi/btnClose");
+        });
     }
 }
