@@ -141,7 +141,7 @@ public class PetsTests : IClassFixture<PetsWorld>
             Click("UIPetPanel/btnClose");
 
             Click("UIFunctions/funcTF/btnTeam");
-            Click("UITeam/tabs/tabFriend/toggle");
+            Click("UITeam/tabs/tabFriend");
             Click("friendCtrl/partners/friendLayout/18401/btn");
             Shown("friendDetails/txtName", "灵医");
             Shown("friendDetails/btnFire/txt", Tip(70185));
