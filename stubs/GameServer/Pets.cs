@@ -521,15 +521,15 @@ namespace GameServer
 
             // A currency of the config tables (activityrequirecurrencyEnumA: 1 denar, 2 gold, 3 stone,
             // 8 lockDenar; 0 none) and the role's amount of it.
-            static readonly Dictionary<long, string> currencies = new Dictionary<long, string> { [1] = "denar", [2] = "gold", [3] = "stone", [8] = "lockDenar" };
+            static readonly Dictionary<long, string> moneyFields = new Dictionary<long, string> { [1] = "denar", [2] = "gold", [3] = "stone", [8] = "lockDenar" };
 
             bool CanPay(long currency, long value) =>
-                value <= 0 || currencies.TryGetValue(currency, out string field) && (long)typeof(RoleAttr).GetProperty(field).GetValue(player) >= value;
+                value <= 0 || moneyFields.TryGetValue(currency, out string field) && (long)typeof(RoleAttr).GetProperty(field).GetValue(player) >= value;
 
             // Takes the amount off the role (after CanPay) and pushes the new amount.
             void Pay(long currency, long value)
             {
-                if (value <= 0 || !currencies.TryGetValue(currency, out string field)) return;
+                if (value <= 0 || !moneyFields.TryGetValue(currency, out string field)) return;
                 var property = typeof(RoleAttr).GetProperty(field);
                 long left = (long)property.GetValue(player) - value;
                 property.SetValue(player, left);
