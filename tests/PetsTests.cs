@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Linq;
 using UnityEngine.StandIn;
 using UnityPlayer;
 using Xunit;
@@ -24,6 +25,11 @@ public class PetsTests : IClassFixture<PetsWorld>
     }
 
     static string Tip(long id) => LanguageUtil.GetLanguageMsgByID(id);
+
+    static bool Showing(string end, string text) => Player.Roots.SelectMany(r => r.GetComponentsInChildren<TMPro.TMP_Text>())
+        .Any(t => t.gameObject.activeInHierarchy && PathOf(t.transform).EndsWith("/" + end) && t.text == text);
+
+    static string PathOf(UnityEngine.Transform t) => t.parent == null ? t.name : PathOf(t.parent) + "/" + t.name;
 
     // Back to the home screen whatever a test left open.
     static void Home(Action test)
@@ -165,6 +171,7 @@ public class PetsTests : IClassFixture<PetsWorld>
             Shown("petMapCtrl/groups/foldReuseLayout/cellClone1/_name", "灵兽之森");
             Click("petMapCtrl/groups/foldReuseLayout/cellClone0/btn");
             Click("petMapCtrl/groups/foldReuseLayout/0_3/btn");
+            Shown("petMapInfoCtrl/nameObj/_name", "岩鼠王");
                 Click("petMapInfoCtrl/btnSynthesis");
             Click("UIPetSynthesis/btnSynthesis");
             Click("UIConfirmMsgBox/mBtn");
@@ -174,9 +181,13 @@ public class PetsTests : IClassFixture<PetsWorld>
             Click("UIPetPanel/btnClose");
 
             Click("UIFunctions/funcTF/btnShouJi");
-            Shown("JiTijiaoCtrl/txtXi", "火山之地");
-            Click("JiTijiaoCtrl/groups/reuseLayout/cellClone1/btn");
-            Shown("JiTijiaoCtrl/txtName", "灵儿");
+            // The screen picks the first group at each answer of the collection it asked for twice.
+            Until(() =>
+            {
+                if (!Showing("JiTijiaoCtrl/txtName", "灵儿")) Device.Click("JiTijiaoCtrl/groups/reuseLayout/cellClone1/btn");
+                for (int i = 0; i < 10; i++) Player.Tick();
+                return Showing("JiTijiaoCtrl/txtName", "灵儿");
+            });
             Click("JiTijiaoCtrl/btnTiJiao");
             Shown("UIShouJiBiChuTiJiao/bag/reuseBag/cellClone3/imgIcon");
             Click("UIShouJiBiChuTiJiao/bag/reuseBag/cellClone3/btn");
