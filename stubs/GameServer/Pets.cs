@@ -3,7 +3,21 @@
 // defense | agile [| rebirths [| level cap [| egg of monster id]]]" (pet indexes 1, 2, ... in their
 // order); the pet's image, elements, growth and skills are those of its Monster row in the client's
 // config tables (Configs below). At every login the role's pets are pushed as Pet_PetInfo, and its
-// partners ("partner = partner id | level" lines: recruited) as Partner_PartnerInfo.
+// partners ("partner = partner id | level" lines: recruited) as Partner_PartnerInfo. It answers, each
+// change pushed back (Pet_PetInfo, Item_ItemInfo, Role_RoleInfo, Partner_PartnerInfo):
+//  - Pet_PetChangeStatus (rest, fight, ride: one pet a status; the ridden pet's image the role's
+//    ridePetImage), Role_NomalHandle type 14 (riding a look an item's arg names);
+//  - Pet_petUpStar (Config upStarExp's item and money for the next star's exp; at its needExp the
+//    star and its UpStar growth), Pet_newPetReHeating (Huilu cost; results rolled, one kept),
+//    Pet_NewPetStudySkill (an NPC's npcArgs price) and Pet_ForgetPetSkill, Pet_SaveInfo (copies),
+//    NewPet_petRandAttrCale/GetRecord/Set (a wash within PetAttrRand's ranges, for its cost),
+//    NewPet_UsePetNewZf/DelPetNewZf (blessing gems), Other_eatMMItem (MM items to the growth),
+//    NewPet_MMWatchSceneFly/FlyOver (the MM visit's place), NewPet_AddEggGrow (an egg's feeds; it
+//    hatches at Config eggEatCount);
+//  - Item_Compose of an ExchangeItem row naming pets (two pets make one), NewPet_GetPartnerInfo and
+//    Partner_ChangePartnerStatus, the collection's PetCollect_GetPetCollectList, UploadPetCollect,
+//    GetPetCollectRewardList, GetPetCollectReward, GetPetPhotoList and UploadPetPhotoFromCollect.
+// A request it cannot apply (too little material or money, no such row) is answered isOK false.
 using System;
 using System.Collections.Generic;
 using System.IO;
