@@ -46,11 +46,18 @@ public class TasksTests : IClassFixture<TasksWorld>, IDisposable
         throw new Xunit.Sdk.XunitException("not sent: " + typeof(T).DeclaringType.Name);
     }
 
-    // Taps the NPC standing on the map (its figure, seen through the object camera).
+    static void Until(Func<bool> done)
+    {
+        for (var clock = Stopwatch.StartNew(); !done(); Player.Tick())
+            if (clock.Elapsed.TotalSeconds > 30) throw new Xunit.Sdk.XunitException("timed out");
+    }
+
+    // Taps the NPC standing on the map (its cell, seen through the object camera once it rests on
+    // the role).
     static void TapNpc(long rid)
     {
-        for (var clock = Stopwatch.StartNew(); !SingletonTemplate<AOIHandler>.Instance.m_OtherRoleScriptMaps.ContainsKey(rid); Player.Tick())
-            if (clock.Elapsed.TotalSeconds > 30) throw new Xunit.Sdk.XunitException("no NPC " + rid);
+        Transform camera = SingletonMono<CameraMgr>.Instance.ObjCamera.transform, role = Singleton<MainLogic>.Instance.m_MainRoleGo.transform;
+        Until(() => SingletonTemplate<AOIHandler>.Instance.m_OtherRoleScriptMaps.ContainsKey(rid) && !Role.Instance.isTransfering && Vector2.Distance(camera.position, role.position) < 0.001f);
         RoleNormalEvent npc = SingletonTemplate<AOIHandler>.Instance.m_OtherRoleScriptMaps[rid];
         Vector3 screen = SingletonMono<CameraMgr>.Instance.ObjCamera.WorldToScreenPoint(Singleton<MapLogic>.Instance.MapToWorld((int)npc.m_curPos.x, (int)npc.m_curPos.y) + new Vector3(0, 0.23f));
         Device.Tap(screen.x, screen.y);
