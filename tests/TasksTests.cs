@@ -6,6 +6,7 @@ using Sproto;
 using SprotoType;
 using TMPro;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.StandIn;
 using UnityPlayer;
 using Xunit;
@@ -63,13 +64,64 @@ public class TasksTests : IClassFixture<TasksWorld>, IDisposable
         Device.Tap(screen.x, screen.y);
     }
 
+    // Clicks a button that shares its path with others (a clone among clones), as the host's click.
+    static void ClickObject(GameObject go) => ExecuteEvents.Execute(go, new PointerEventData(EventSystem.current), ExecuteEvents.pointerClickHandler);
+
+    // The NPC's dialog shows its name, its words and its menu rows; its question row opens
+    // UINPCAnswer, and the right answer (of three, shuffled) gets the game server's reward.
     [Fact]
-    public void TappingTheNpcShowsItsNameWordsAndMenu()
+    public void TappingTheNpcShowsItsNameWordsAndMenuAndItsQuestionRewardsTheRightAnswer()
     {
         TapNpc(22001);
         Shown("UINPCDialog/txtName", "老村长");
         Shown("UINPCDialog/txtContent", "年轻人，村里最近不太平，你愿意帮忙吗？");
         Shown("funcLayout/22001/txt", "打听消息");
-        Click("funcLayout/999999999");
+        Shown("funcLayout/999999999/txt", "离开");
+        Click("funcLayout/22002");
+        Shown("UINPCAnswer/_name", "野狼最怕什么？");
+        GameObject fire = Shown("UINPCAnswer/parent/itemCtrl(Clone)/txtContent", "火");
+        ClickObject(fire.transform.parent.Find("tog").gameObject);
+        Click("UINPCAnswer/btn");
+        Sent<Npc_NpcInteract.request>(r => r.npcArg.answerId == 22001 && r.npcArg.result == 22003);
+        Shown("UIRollTipMsgBox/row0/imgs0/text", LanguageUtil.GetLanguageMsgByID(70829, StringUtil.GetItemColor("金疮药", "#69B0FF"), 1));
+    }
+
+    [Fact]
+    public void ATaskAcceptedFromTheNpcIsHandedInWithItsItemAndGivesItsRewardAndTheNextStep()
+    {
+        TapNpc(22001);
+        Click("funcLayout/22010");
+        Shown("UINPCDialog/txtContent", "村外的狼群伤了不少村民，带一颗狼牙回来给我看看。\n");
+        Click("funcLayout/0");
+        Shown("taskPanelTaskCtrl/2200001/txtTitle", "收集狼牙");
+        Shown("taskPanelTaskCtrl/2200001/txtDetail", "带一颗狼牙给老村长");
+        Click("UIFunctions/funcTF/btnMore");
+        Click("UIConvenient/btnRenWu");
+        Shown("taskReuseLayout/cellClone0/txtTitle", "收集狼牙");
+        Shown("taskReuseLayout/cellClone0/goUseTxt", "进行中");
+        Shown("taskDetailsShowCtrl/txtDetails", LanguageUtil.GetLanguageMsgByID(22001));
+        Shown("itemReuseLayout/cellClone0/itemCtrl/txtName", "金疮药");
+        Shown("itemReuseLayout/cellClone0/itemCtrl/txtNum", "3");
+        Click("UITaskDetails/btnClose");
+
+        // The wolf tooth (1 in the bag from the start) meets the goal: the NPC's one task row (it
+        // gives one task) opens by itself on its words and the hand-in row.
+        TapNpc(22001);
+        Shown("UINPCDialog/txtContent", "这就是狼牙？做得好，这些药你拿去。\n");
+        Click("funcLayout/1");
+        Shown("UIRollTipMsgBox/row0/imgs0/text", LanguageUtil.GetLanguageMsgByID(70829, StringUtil.GetItemColor("金疮药", "#69B0FF"), 2));
+        Shown("taskPanelTaskCtrl/2200002/txtTitle", "向村长复命");
+        Assert.Null(GameObject.Find("2200001"));
+
+        // The last step asks nothing: handing it in finishes the group.
+        TapNpc(22001);
+        Shown("UINPCDialog/txtContent", "村子总算太平了，多谢你。\n");
+        Click("funcLayout/1");
+        Shown("UIRollTipMsgBox/row0/imgs0/text", LanguageUtil.GetLanguageMsgByID(70829, StringUtil.GetItemColor("金疮药", "#69B0FF"), 1));
+        Click("UIFunctions/funcTF/btnMore");
+        Click("UIConvenient/btnRenWu");
+        Click("UITaskDetails/tabComplate/toggle");
+        Shown("taskReuseLayout/cellClone0/txtTitle", "收集狼牙");
+        Click("UITaskDetails/btnClose");
     }
 }

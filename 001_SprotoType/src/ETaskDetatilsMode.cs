@@ -1,5 +1,5 @@
 public enum ETaskDetatilsMode
 {
-    Doing,
+    Doing = 1,
     Complate,
 }

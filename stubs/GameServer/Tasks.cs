@@ -2,17 +2,47 @@
 // NPCs: each settings line "npc = npc id | map | x | y [| image id]" puts that NPC (its rid the
 // client's Npc row ID, roleType 5) on the map; the NPCs of the role's map are pushed as
 // Role_RoleInfoList at each login and after each warp.
+// Quests: the settings' "task = task id | end npc | item id | count | reward item id | count | next
+// task id" lines are the tasks the NPCs give. Npc_NpcInteract naming a task the role does not hold
+// accepts it (Task_TaskInfo, status 1); naming one it holds, at its end NPC with the item in the bag,
+// hands it in: the item is taken, the reward given, the task pushed done (status 2) and the next one
+// accepted, or, for the last of its group (task id / 100000), the group added to finishTasks
+// (Role_RoleInfo). The role's tasks are pushed at each login.
+// An NPC's question: Npc_NpcInteract with the answer chosen (answerId, result) gives the reward of the
+// settings' line "answer = answer id | right result | reward item id | count" when it is the right one.
 using System.Collections.Generic;
 using System.Linq;
+using Sproto;
 using SprotoType;
 
 namespace GameServer
 {
     public partial class Game
     {
+        partial class RoleState
+        {
+            // The tasks the role holds, by task id.
+            public readonly Dictionary<long, TaskInfo> Tasks = new Dictionary<long, TaskInfo>();
+        }
+
         partial class Connection
         {
-            Group Tasks() => new Group { Entered = PushNpcs, Warped = PushNpcs };
+            Group Tasks() => new Group
+            {
+                Seed = role => role.Attr.finishTasks = new List<long>(),
+                Entered = () =>
+                {
+                    PushNpcs();
+                    lock (role.Tasks) if (role.Tasks.Count > 0) Push<Protocol.Task_TaskInfo>(new Task_TaskInfo.request { taskInfo = new Dictionary<long, TaskInfo>(role.Tasks) });
+                },
+                Warped = PushNpcs,
+                Answer = request => request switch
+                {
+                    Npc_NpcInteract.request npc when npc.npcArg?.taskId > 0 => TaskInteract(npc.npcId, npc.npcArg.taskId),
+                    Npc_NpcInteract.request npc when npc.npcArg?.answerId > 0 => Answered(npc.npcArg.answerId, npc.npcArg.result),
+                    _ => null,
+                },
+            };
 
             // The NPCs of the settings standing on the role's map, as the client's AOI list.
             void PushNpcs()
@@ -29,6 +59,45 @@ namespace GameServer
 
             // The figure of an NPC whose line names none.
             const long NpcImage = 100000;
+
+            // The settings' line of a task: its fields as numbers, or null.
+            long[] TaskLine(long taskId) =>
+                game.settings["task"].Select(v => RoleState.Fields(v).Select(long.Parse).ToArray()).FirstOrDefault(f => f[0] == taskId);
+
+            // The reward of the right answer.
+            SprotoTypeBase Answered(long answerId, long result)
+            {
+                long[] line = game.settings["answer"].Select(v => RoleState.Fields(v).Select(long.Parse).ToArray()).FirstOrDefault(f => f[0] == answerId);
+                if (line != null && line[1] == result) role.Give(line[2], line[3]);
+                return new Npc_NpcInteract.response();
+            }
+
+            // Accepts the task, or hands it in at its end NPC.
+            SprotoTypeBase TaskInteract(long npcId, long taskId)
+            {
+                long[] line = TaskLine(taskId);
+                if (line == null) return new Npc_NpcInteract.response();
+                var changed = new Dictionary<long, TaskInfo>();
+                lock (role.Tasks)
+                {
+                    if (!role.Tasks.ContainsKey(taskId))
+                        changed[taskId] = role.Tasks[taskId] = new TaskInfo { taskId = taskId, taskStatus = 1, taskSchedule = 0 };
+                    else if (line[1] == npcId && (line[2] == 0 || role.Take(line[2], line[3])))
+                    {
+                        role.Tasks.Remove(taskId);
+                        changed[taskId] = new TaskInfo { taskId = taskId, taskStatus = 2, taskSchedule = 0 };
+                        if (line[4] > 0) role.Give(line[4], line[5]);
+                        if (line[6] > 0) changed[line[6]] = role.Tasks[line[6]] = new TaskInfo { taskId = line[6], taskStatus = 1, taskSchedule = 0 };
+                        else
+                        {
+                            player.finishTasks.Add(taskId / 100000);
+                            Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = new RoleAttr { rid = player.rid, finishTasks = player.finishTasks } });
+                        }
+                    }
+                }
+                if (changed.Count > 0) Push<Protocol.Task_TaskInfo>(new Task_TaskInfo.request { taskInfo = changed });
+                return new Npc_NpcInteract.response();
+            }
         }
     }
 }
