@@ -124,4 +124,36 @@ public class TasksTests : IClassFixture<TasksWorld>, IDisposable
         Shown("taskReuseLayout/cellClone0/txtTitle", "收集狼牙");
         Click("UITaskDetails/btnClose");
     }
+
+    // The activity hub opens on the daily entrust with its progress; the entrust taken asks an item
+    // of the bag, and handing it in raises the progress.
+    [Fact]
+    public void TheActivityHubOpensOnTheEntrustAndHandingOneInRaisesItsProgress()
+    {
+        Click("TopCenter/Object/topFunctions/btnActivity");
+        Shown("DayEntrust/txtProgress", "<color=#d20607>00</color>/10");
+        Click("DayEntrust/Start/btnAccept");
+        Shown("Run/scroll/Content/cellClone0/txtName", "兽皮");
+        Click("DayEntrust/Run/btnJoin");
+        Shown("DayEntrust/txtProgress", "<color=#d20607>01</color>/10");
+        Click("UIActivity/btnClose");
+    }
+
+    // The sign-in tab: the first day's cell signs in and gets its reward, the day shows signed, and
+    // the next day's cell the same day gets the code's refusal.
+    [Fact]
+    public void SigningInMarksTheDayAndGivesItsRewardAndASecondSignInTheSameDayIsRefused()
+    {
+        Click("TopCenter/Object/topFunctions/btnActivity");
+        Click("UIActivity/tabs/togSignin");
+        Shown("Signin/txtSigninDay", "累计签到0天");
+        Click("Signin/days/reuse/cellClone0/btn");
+        Shown("UIRollTipMsgBox/row0/imgs0/text", LanguageUtil.GetLanguageMsgByID(70829, StringUtil.GetItemColor("金疮药", "#69B0FF"), 1));
+        Shown("Signin/txtSigninDay", "累计签到1天");
+        Shown("Signin/days/reuse/cellClone0/imgReceive");
+        Shown("Signin/days/reuse/cellClone1/txtTitle", "今日已签到");
+        Click("Signin/days/reuse/cellClone1/btn");
+        Shown("UIRollTipMsgBox/row0/imgs0/text", "今天已经签到过了");
+        Click("UIActivity/btnClose");
+    }
 }

@@ -1,4 +1,4 @@
 public enum EDayEntrust
 {
-    ITEM,
+    ITEM = 1,
 }

@@ -10,6 +10,15 @@
 // (Role_RoleInfo). The role's tasks are pushed at each login.
 // An NPC's question: Npc_NpcInteract with the answer chosen (answerId, result) gives the reward of the
 // settings' line "answer = answer id | right result | reward item id | count" when it is the right one.
+// The daily entrust (Role_RandTask): JOIN gives the next of the settings' "entrust = item id | reward
+// item id | count | gold" lines (in turn) as the role's randTaskId (randTaskType 1, items), IN takes
+// its item from the bag, gives its reward and counts it (randTaskTimes); each answers the role's
+// entrust state, first pushed in Role_RoleInfo (with the gold).
+// Sign-in (Role_EveryDayReward): day n (the day after the last signed, not twice on one day, UTC+8)
+// gives the settings' "signin = day | item id | count" and counts it in everyDayReward; day -1 opens
+// the chest of extra days (signed at least that often, once): "signinBox = days | item id | count";
+// day -2 starts the count again; everyDayReward is pushed in Role_RoleInfo.
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Sproto;
@@ -29,7 +38,16 @@ namespace GameServer
         {
             Group Tasks() => new Group
             {
-                Seed = role => role.Attr.finishTasks = new List<long>(),
+                Seed = role =>
+                {
+                    role.Attr.finishTasks = new List<long>();
+                    role.Attr.randTaskId = new List<long>();
+                    role.Attr.randTaskTimes = 0;
+                    role.Attr.randTaskType = 1;
+                    role.Attr.everyDayReward = new RoleAttr.everyDayRewardInfo { times = 0, day = 0, extra = new List<long>() };
+                    // The day's activity points (the client compares them at every Role_RoleInfo).
+                    role.Attr.active = new RoleAttr.ActiveInfo { day = 0, times = 0, extra = new List<long>() };
+                },
                 Entered = () =>
                 {
                     PushNpcs();
@@ -40,6 +58,8 @@ namespace GameServer
                 {
                     Npc_NpcInteract.request npc when npc.npcArg?.taskId > 0 => TaskInteract(npc.npcId, npc.npcArg.taskId),
                     Npc_NpcInteract.request npc when npc.npcArg?.answerId > 0 => Answered(npc.npcArg.answerId, npc.npcArg.result),
+                    Role_RandTask.request entrust => Entrust(entrust.type),
+                    Role_EveryDayReward.request signin => SignIn(signin.day, signin.extra),
                     _ => null,
                 },
             };
@@ -61,13 +81,66 @@ namespace GameServer
             const long NpcImage = 100000;
 
             // The settings' line of a task: its fields as numbers, or null.
-            long[] TaskLine(long taskId) =>
-                game.settings["task"].Select(v => RoleState.Fields(v).Select(long.Parse).ToArray()).FirstOrDefault(f => f[0] == taskId);
+            long[] TaskLine(long taskId) => Lines("task").FirstOrDefault(f => f[0] == taskId);
+
+            // The settings' lines of a key, their fields as numbers.
+            IEnumerable<long[]> Lines(string key) => game.settings[key].Select(v => RoleState.Fields(v).Select(long.Parse).ToArray());
+
+            // The entrust lines, in turn: JOIN (2) takes the next, IN (0) hands the current one in.
+            SprotoTypeBase Entrust(long type)
+            {
+                long[][] lines = Lines("entrust").ToArray();
+                lock (role.Tasks)
+                {
+                    if (type == 2 && player.randTaskId.Count == 0 && lines.Length > 0)
+                        player.randTaskId = new List<long> { lines[player.randTaskTimes % lines.Length][0] };
+                    else if (type == 0 && player.randTaskId.Count > 0 && role.Take(player.randTaskId[0], 1))
+                    {
+                        long[] line = lines.First(l => l[0] == player.randTaskId[0]);
+                        role.Give(line[1], line[2]);
+                        player.gold += line[3];
+                        player.randTaskTimes++;
+                        player.randTaskId = new List<long>();
+                    }
+                    Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = new RoleAttr { rid = player.rid, gold = player.gold, randTaskTimes = player.randTaskTimes, randTaskId = player.randTaskId, randTaskType = player.randTaskType } });
+                    return new Role_RandTask.response { type = type, randTaskTimes = player.randTaskTimes, randTaskId = player.randTaskId, randTaskType = player.randTaskType };
+                }
+            }
+
+            // Signs today in (day > 0), opens a chest (-1) or starts again (-2).
+            SprotoTypeBase SignIn(long day, long extra)
+            {
+                RoleAttr.everyDayRewardInfo signed = player.everyDayReward;
+                long today = DateTimeOffset.UtcNow.ToOffset(TimeSpan.FromHours(8)).Day;
+                lock (role.Tasks)
+                {
+                    long[] reward = null;
+                    if (day > 0 && day == signed.times + 1 && signed.day != today)
+                    {
+                        signed.times = day;
+                        signed.day = today;
+                        reward = Lines("signin").FirstOrDefault(l => l[0] == day);
+                    }
+                    else if (day == -1 && signed.times >= extra && !signed.extra.Contains(extra))
+                    {
+                        signed.extra.Add(extra);
+                        reward = Lines("signinBox").FirstOrDefault(l => l[0] == extra);
+                    }
+                    else if (day == -2)
+                    {
+                        signed.times = 0;
+                        signed.extra.Clear();
+                    }
+                    if (reward != null) role.Give(reward[1], reward[2]);
+                    Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = new RoleAttr { rid = player.rid, everyDayReward = signed } });
+                }
+                return new Role_EveryDayReward.response();
+            }
 
             // The reward of the right answer.
             SprotoTypeBase Answered(long answerId, long result)
             {
-                long[] line = game.settings["answer"].Select(v => RoleState.Fields(v).Select(long.Parse).ToArray()).FirstOrDefault(f => f[0] == answerId);
+                long[] line = Lines("answer").FirstOrDefault(f => f[0] == answerId);
                 if (line != null && line[1] == result) role.Give(line[2], line[3]);
                 return new Npc_NpcInteract.response();
             }
