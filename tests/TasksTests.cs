@@ -53,6 +53,12 @@ public class TasksTests : IClassFixture<TasksWorld>, IDisposable
             if (clock.Elapsed.TotalSeconds > 30) throw new Xunit.Sdk.XunitException("timed out");
     }
 
+    // Ticks until a row of the roll tips shows the text (several tips roll in at once).
+    static void Tip(string text) => Until(() => Player.Roots.SelectMany(r => r.GetComponentsInChildren<UIRollTipMsgBoxCtrl>())
+        .SelectMany(c => c.GetComponentsInChildren<TMP_Text>()).Any(t => t.gameObject.activeInHierarchy && t.text == text));
+
+    static string Got(string item, long count) => LanguageUtil.GetLanguageMsgByID(70829, StringUtil.GetItemColor(item, "#69B0FF"), count);
+
     // Taps the NPC standing on the map (its cell, seen through the object camera once it rests on
     // the role).
     static void TapNpc(long rid)
@@ -83,7 +89,7 @@ public class TasksTests : IClassFixture<TasksWorld>, IDisposable
         ClickObject(fire.transform.parent.Find("tog").gameObject);
         Click("UINPCAnswer/btn");
         Sent<Npc_NpcInteract.request>(r => r.npcArg.answerId == 22001 && r.npcArg.result == 22003);
-        Shown("UIRollTipMsgBox/row0/imgs0/text", LanguageUtil.GetLanguageMsgByID(70829, StringUtil.GetItemColor("金疮药", "#69B0FF"), 1));
+        Tip(Got("金疮药", 5));
     }
 
     [Fact]
@@ -109,7 +115,7 @@ public class TasksTests : IClassFixture<TasksWorld>, IDisposable
         TapNpc(22001);
         Shown("UINPCDialog/txtContent", "这就是狼牙？做得好，这些药你拿去。\n");
         Click("funcLayout/1");
-        Shown("UIRollTipMsgBox/row0/imgs0/text", LanguageUtil.GetLanguageMsgByID(70829, StringUtil.GetItemColor("金疮药", "#69B0FF"), 2));
+        Tip(Got("金疮药", 2));
         Shown("taskPanelTaskCtrl/2200002/txtTitle", "向村长复命");
         Assert.Null(GameObject.Find("2200001"));
 
@@ -117,7 +123,7 @@ public class TasksTests : IClassFixture<TasksWorld>, IDisposable
         TapNpc(22001);
         Shown("UINPCDialog/txtContent", "村子总算太平了，多谢你。\n");
         Click("funcLayout/1");
-        Shown("UIRollTipMsgBox/row0/imgs0/text", LanguageUtil.GetLanguageMsgByID(70829, StringUtil.GetItemColor("金疮药", "#69B0FF"), 1));
+        Tip(Got("金疮药", 3));
         Click("UIFunctions/funcTF/btnMore");
         Click("UIConvenient/btnRenWu");
         Click("UITaskDetails/tabComplate/toggle");
@@ -148,12 +154,30 @@ public class TasksTests : IClassFixture<TasksWorld>, IDisposable
         Click("UIActivity/tabs/togSignin");
         Shown("Signin/txtSigninDay", "累计签到0天");
         Click("Signin/days/reuse/cellClone0/btn");
-        Shown("UIRollTipMsgBox/row0/imgs0/text", LanguageUtil.GetLanguageMsgByID(70829, StringUtil.GetItemColor("金疮药", "#69B0FF"), 1));
+        Tip(Got("金疮药", 1));
         Shown("Signin/txtSigninDay", "累计签到1天");
         Shown("Signin/days/reuse/cellClone0/imgReceive");
         Shown("Signin/days/reuse/cellClone1/txtTitle", "今日已签到");
         Click("Signin/days/reuse/cellClone1/btn");
-        Shown("UIRollTipMsgBox/row0/imgs0/text", "今天已经签到过了");
+        Tip("今天已经签到过了");
         Click("UIActivity/btnClose");
+    }
+
+    // The daily tasks: the first stage needs two herbs (both in the bag); handing them in completes
+    // it, gives its reward (an item and gold) and turns to the next stage.
+    [Fact]
+    public void ADailyTasksNeededItemsHandedInCompleteItsStage()
+    {
+        Click("UIFunctions/funcTF/btnMeiriRw");
+        Shown("wuLeftCtrl/txtPage", "1/2");
+        Shown("wuLeftCtrl/needs/reuseLayout/cellClone0/itemCtrl/txtName", "草药");
+        Shown("wuLeftCtrl/needs/reuseLayout/cellClone0/txtNum", "<color=#36ff00>2</color>/2");
+        Shown("wuRightCtrl/txtJDu", "0/2");
+        Click("wuRightCtrl/btnTJ");
+        Tip(LanguageUtil.GetLanguageMsgByID(70818, 1000));
+        Tip(Got("金疮药", 1));
+        Shown("wuRightCtrl/txtJDu", "1/2");
+        Shown("wuLeftCtrl/txtPage", "2/2");
+        Click("UIMeiRiRenWu/btnClose");
     }
 }

@@ -18,6 +18,9 @@
 // gives the settings' "signin = day | item id | count" and counts it in everyDayReward; day -1 opens
 // the chest of extra days (signed at least that often, once): "signinBox = days | item id | count";
 // day -2 starts the count again; everyDayReward is pushed in Role_RoleInfo.
+// Daily tasks (NewRoleWTask_*): the settings' "wtask = index | item id | count | reward item id |
+// count | gold" lines are the day's stages; GetTaskInfo answers them (the item needed, done or not), and
+// UploadWTask of a stage not done takes its items and gives its reward (isOK false: too few items).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -32,6 +35,8 @@ namespace GameServer
         {
             // The tasks the role holds, by task id.
             public readonly Dictionary<long, TaskInfo> Tasks = new Dictionary<long, TaskInfo>();
+            // The daily task stages handed in, by index.
+            public readonly HashSet<long> DailyDone = new HashSet<long>();
         }
 
         partial class Connection
@@ -60,6 +65,8 @@ namespace GameServer
                     Npc_NpcInteract.request npc when npc.npcArg?.answerId > 0 => Answered(npc.npcArg.answerId, npc.npcArg.result),
                     Role_RandTask.request entrust => Entrust(entrust.type),
                     Role_EveryDayReward.request signin => SignIn(signin.day, signin.extra),
+                    NewRoleWTask_GetTaskInfo.request => DailyTasks(),
+                    NewRoleWTask_UploadWTask.request upload => new NewRoleWTask_UploadWTask.response { isOK = HandDailyIn(upload.uniqueIndex) },
                     _ => null,
                 },
             };
@@ -105,6 +112,36 @@ namespace GameServer
                     Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = new RoleAttr { rid = player.rid, gold = player.gold, randTaskTimes = player.randTaskTimes, randTaskId = player.randTaskId, randTaskType = player.randTaskType } });
                     return new Role_RandTask.response { type = type, randTaskTimes = player.randTaskTimes, randTaskId = player.randTaskId, randTaskType = player.randTaskType };
                 }
+            }
+
+            // The day's stages of the daily tasks.
+            SprotoTypeBase DailyTasks()
+            {
+                lock (role.Tasks)
+                    return new NewRoleWTask_GetTaskInfo.response
+                    {
+                        isOK = true,
+                        wtList = Lines("wtask").ToDictionary(l => l[0], l => new newWtTaskInfo
+                        {
+                            uniqueIndex = l[0], isDone = role.DailyDone.Contains(l[0]), isMarketing = false,
+                            needList = new List<newWtTaskInfothingInfo> { new newWtTaskInfothingInfo { type = 1, id = l[1], num = l[2], trans = 0, level = 0 } },
+                        }),
+                    };
+            }
+
+            // Hands a stage in: its items taken, its reward given.
+            bool HandDailyIn(long index)
+            {
+                long[] line = Lines("wtask").FirstOrDefault(l => l[0] == index);
+                lock (role.Tasks)
+                {
+                    if (line == null || role.DailyDone.Contains(index) || !role.Take(line[1], line[2])) return false;
+                    role.DailyDone.Add(index);
+                }
+                role.Give(line[3], line[4]);
+                player.gold += line[5];
+                Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = new RoleAttr { rid = player.rid, gold = player.gold } });
+                return true;
             }
 
             // Signs today in (day > 0), opens a chest (-1) or starts again (-2).
