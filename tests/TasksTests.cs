@@ -124,6 +124,7 @@ public class TasksTests : IClassFixture<TasksWorld>, IDisposable
         Shown("UINPCDialog/txtContent", "村子总算太平了，多谢你。\n");
         Click("funcLayout/1");
         Tip(Got("金疮药", 3));
+        Until(() => !Role.Instance.taskInfos.ContainsKey(2200002));
         Click("UIFunctions/funcTF/btnMore");
         Click("UIConvenient/btnRenWu");
         Click("UITaskDetails/tabComplate/toggle");

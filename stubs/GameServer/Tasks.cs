@@ -58,7 +58,7 @@ namespace GameServer
                     PushNpcs();
                     lock (role.Tasks) if (role.Tasks.Count > 0) Push<Protocol.Task_TaskInfo>(new Task_TaskInfo.request { taskInfo = new Dictionary<long, TaskInfo>(role.Tasks) });
                 },
-                Warped = PushNpcs,
+                Warped = fromMap => PushNpcs(),
                 Answer = request => request switch
                 {
                     Npc_NpcInteract.request npc when npc.npcArg?.taskId > 0 => TaskInteract(npc.npcId, npc.npcArg.taskId),
