@@ -181,4 +181,32 @@ public class TasksTests : IClassFixture<TasksWorld>, IDisposable
         Shown("wuLeftCtrl/txtPage", "2/2");
         Click("UIMeiRiRenWu/btnClose");
     }
+
+    // The dungeon NPC opens UIFuBen (its MowangFuben row: name, party size, a cell per floor, a
+    // reward's UIMoWangInfo); its button enters the dungeon: the game server's fight against the
+    // dungeon's monster starts, and two attacks win it back to the world.
+    [Fact]
+    public void TheDungeonNpcOpensUIFuBenAndItsButtonStartsTheDungeonsFight()
+    {
+        TapNpc(22002);
+        Shown("UIFuBen/txtTitlle", "魔王洞窟");
+        Shown("UIFuBen/txtRen", "1");
+        Shown("floors/reuseLayout/cellClone1/txt", "2F");
+        Click("floors/reuseLayout/cellClone0/trans/itemCtrl(Clone)/btn");
+        Shown("UIMoWangInfo/txtName", "药品");
+        Click("UIMoWangInfo/Mask");
+        Click("UIFuBen/btn");
+        Sent<Npc_NpcInteract.request>(r => r.npcId == 22002 && r.npcArg.scriptId == 22020);
+        Shown("UIBattleHome/battleCmdCtrl/atkToggle");
+        Until(() => BattleScene.Instance.initFinishFlag);
+        for (int attack = 0; attack < 2; attack++)
+        {
+            Click("atkToggle/bg");
+            Shown("UIBattleCmdSelectPrompt");
+            Vector3 at = SingletonMono<CameraMgr>.Instance.ObjCamera.WorldToScreenPoint(BattleScene.Instance.m_battleRoleGo[22].transform.position);
+            Device.Tap(at.x, at.y);
+            if (attack == 0) Click("UIBattleCmdSelectPrompt/btnClose");
+        }
+        Until(() => SingletonTemplate<StateMachine>.Instance.CurrentState is Gaming);
+    }
 }

@@ -18,6 +18,9 @@
 // gives the settings' "signin = day | item id | count" and counts it in everyDayReward; day -1 opens
 // the chest of extra days (signed at least that often, once): "signinBox = days | item id | count";
 // day -2 starts the count again; everyDayReward is pushed in Role_RoleInfo.
+// Dungeons: Npc_NpcInteract of the settings' "dungeon = npc id | script id | monster line" (the
+// dungeon NPC's button in UIFuBen) starts a battle (Battle.cs) against that monster ("monster =" line
+// fields: id | image | level | hp | mp | attack | defence).
 // Daily tasks (NewRoleWTask_*): the settings' "wtask = index | item id | count | reward item id |
 // count | gold" lines are the day's stages; GetTaskInfo answers them (the item needed, done or not), and
 // UploadWTask of a stage not done takes its items and gives its reward (isOK false: too few items).
@@ -63,6 +66,7 @@ namespace GameServer
                 {
                     Npc_NpcInteract.request npc when npc.npcArg?.taskId > 0 => TaskInteract(npc.npcId, npc.npcArg.taskId),
                     Npc_NpcInteract.request npc when npc.npcArg?.answerId > 0 => Answered(npc.npcArg.answerId, npc.npcArg.result),
+                    Npc_NpcInteract.request npc when DungeonLine(npc) is string[] dungeon => EnterDungeon(dungeon),
                     Role_RandTask.request entrust => Entrust(entrust.type),
                     Role_EveryDayReward.request signin => SignIn(signin.day, signin.extra),
                     NewRoleWTask_GetTaskInfo.request => DailyTasks(),
@@ -112,6 +116,17 @@ namespace GameServer
                     Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = new RoleAttr { rid = player.rid, gold = player.gold, randTaskTimes = player.randTaskTimes, randTaskId = player.randTaskId, randTaskType = player.randTaskType } });
                     return new Role_RandTask.response { type = type, randTaskTimes = player.randTaskTimes, randTaskId = player.randTaskId, randTaskType = player.randTaskType };
                 }
+            }
+
+            // The settings' dungeon line of the NPC and script asked, or null.
+            string[] DungeonLine(Npc_NpcInteract.request npc) =>
+                game.settings["dungeon"].Select(RoleState.Fields).FirstOrDefault(f => f[0] == npc.npcId.ToString() && f[1] == npc.npcArg?.scriptId.ToString());
+
+            // The dungeon's fight, unless the role is in one.
+            SprotoTypeBase EnterDungeon(string[] dungeon)
+            {
+                if (role.Fight == null) StartFight(1, role, null, new[] { string.Join(" | ", dungeon.Skip(2)) });
+                return new Npc_NpcInteract.response();
             }
 
             // The day's stages of the daily tasks.
