@@ -47,10 +47,10 @@ public class TasksTests : IClassFixture<TasksWorld>, IDisposable
         throw new Xunit.Sdk.XunitException("not sent: " + typeof(T).DeclaringType.Name);
     }
 
-    static void Until(Func<bool> done)
+    static void Until(Func<bool> done, int seconds = 30)
     {
         for (var clock = Stopwatch.StartNew(); !done(); Player.Tick())
-            if (clock.Elapsed.TotalSeconds > 30) throw new Xunit.Sdk.XunitException("timed out");
+            if (clock.Elapsed.TotalSeconds > seconds) throw new Xunit.Sdk.XunitException("timed out");
     }
 
     // Ticks until a row of the roll tips shows the text (several tips roll in at once).
@@ -208,5 +208,39 @@ public class TasksTests : IClassFixture<TasksWorld>, IDisposable
             if (attack == 0) Click("UIBattleCmdSelectPrompt/btnClose");
         }
         Until(() => SingletonTemplate<StateMachine>.Instance.CurrentState is Gaming);
+    }
+
+    // The lottery: ten draws with three tickets get the code's refusal; one draw takes a ticket, and
+    // the slot the game server drew lights up with its prize among the rewards; btnGet keeps the
+    // prizes in the lottery's knapsack, from which the prize goes to the bag.
+    [Fact]
+    public void ADrawWithATicketLightsThePrizeDrawnWhichGoesToTheKnapsackAndThenTheBag()
+    {
+        Click("TopCenter/Object/topFunctions/btnLottery");
+        Shown("UILottery/txtOne", StringUtil.GetItemCountAndNum(71863, 1));
+        Click("UILottery/btnTen");
+        Tip(LanguageUtil.GetLanguageMsgByID(71144));
+
+        int tickets = Singleton<ItemLogic>.Instance.GetItemCount(71863);
+        Click("UILottery/btnOne");
+        var drawn = Sent<Lottery_LotteryBegin.request>(r => r.times == 1);
+        Until(() => Singleton<ItemLogic>.Instance.GetItemCount(71863) == tickets - 1);
+        // The light runs over the board and stops on the slot drawn (its Lottery row), which lights up.
+        int slot = -1;
+        Until(() => (slot = Enumerable.Range(0, 24).FirstOrDefault(i => GameObject.Find("UILottery/board/items" + i + "/select")?.activeInHierarchy == true, -1)) >= 0, 60);
+        Data.LotteryDefine row = Common.m_Configs.GetLotteryByID(1000 + slot);
+        string prize = SingletonTemplate<DataManager>.Instance.GetItemNameById(row.Item[0].itemId);
+        Shown("UILottery/rewards/reuseLayout/cellClone0/txtNum", row.Item[0].itemNumStr);
+        Click("UILottery/btnGet");
+        Sent<Lottery_LotteryBigOrSmall.request>(r => r.action == 3);
+
+        Click("UILottery/btnKnapsack");
+        Shown("depot/reuseLayout/cellClone0/itemCtrl/txtName", prize);
+        Click("depot/reuseLayout/cellClone0/btn");
+        Click("UILotteryDepotGet/itemCtrl/btnGet");
+        Tip(Got(prize, long.Parse(row.Item[0].itemNumStr)));
+        Until(() => GameObject.Find("UILotteryKnapsack/depot/reuseLayout/cellClone0")?.activeInHierarchy != true);
+        Click("UILotteryKnapsack/btnClose");
+        Click("UILottery/btnClose");
     }
 }

@@ -21,6 +21,12 @@
 // Dungeons: Npc_NpcInteract of the settings' "dungeon = npc id | script id | monster line" (the
 // dungeon NPC's button in UIFuBen) starts a battle (Battle.cs) against that monster ("monster =" line
 // fields: id | image | level | hp | mp | attack | defence).
+// Lottery: Lottery_LotteryBegin takes that many tickets (item 71863, as the client checks) and draws
+// that many slots of the client's Lottery rows (ID 1000 on) at random, each giving its row's Item
+// (isOK false, nothing taken, with too few tickets); Lottery_LotteryBigOrSmall with action 3 puts the
+// prizes drawn in the lottery's knapsack, 1 (small) or 2 (big) rolls a die (4 to 6 big): right, the
+// prizes double, wrong, they are lost. Lottery_LotteryDepotInfo answers the knapsack,
+// Lottery_LotteryDepotGet takes a prize from it to the bag.
 // Daily tasks (NewRoleWTask_*): the settings' "wtask = index | item id | count | reward item id |
 // count | gold" lines are the day's stages; GetTaskInfo answers them (the item needed, done or not), and
 // UploadWTask of a stage not done takes its items and gives its reward (isOK false: too few items).
@@ -40,6 +46,9 @@ namespace GameServer
             public readonly Dictionary<long, TaskInfo> Tasks = new Dictionary<long, TaskInfo>();
             // The daily task stages handed in, by index.
             public readonly HashSet<long> DailyDone = new HashSet<long>();
+            // The lottery's prizes drawn and not yet taken, and its knapsack (by item id).
+            public List<LotteryRewardInfo> Drawn = new List<LotteryRewardInfo>();
+            public readonly Dictionary<long, LotteryRewardInfo> LotteryDepot = new Dictionary<long, LotteryRewardInfo>();
         }
 
         partial class Connection
@@ -69,6 +78,10 @@ namespace GameServer
                     Npc_NpcInteract.request npc when DungeonLine(npc) is string[] dungeon => EnterDungeon(dungeon),
                     Role_RandTask.request entrust => Entrust(entrust.type),
                     Role_EveryDayReward.request signin => SignIn(signin.day, signin.extra),
+                    Lottery_LotteryBegin.request draw => Draw(draw.times),
+                    Lottery_LotteryBigOrSmall.request dice => Dice(dice.action),
+                    Lottery_LotteryDepotInfo.request => Depot(),
+                    Lottery_LotteryDepotGet.request get => DepotGet(get.itemId, get.itemNum),
                     NewRoleWTask_GetTaskInfo.request => DailyTasks(),
                     NewRoleWTask_UploadWTask.request upload => new NewRoleWTask_UploadWTask.response { isOK = HandDailyIn(upload.uniqueIndex) },
                     _ => null,
@@ -127,6 +140,65 @@ namespace GameServer
             {
                 if (role.Fight == null) StartFight(1, role, null, new[] { string.Join(" | ", dungeon.Skip(2)) });
                 return new Npc_NpcInteract.response();
+            }
+
+            // The lottery's ticket (the client draws only with it in the bag).
+            const long Ticket = 71863;
+
+            // Draws `times` slots of the board for that many tickets.
+            SprotoTypeBase Draw(long times)
+            {
+                Data.LotteryDefine[] slots = Configs.Lottery.Where(l => l.ID >= 1000 && l.Item.Count > 0).ToArray();
+                lock (role.Tasks)
+                {
+                    if (times < 1 || slots.Length == 0 || !role.Take(Ticket, times)) return new Lottery_LotteryBegin.response { isOK = false };
+                    role.Drawn = Enumerable.Range(0, (int)times).Select(_ => slots[Random.Shared.Next(slots.Length)])
+                        .Select(l => new LotteryRewardInfo { targetId = l.ID, itemId = l.Item[0].itemId, itemNum = long.TryParse(l.Item[0].itemNumStr, out long n) ? n : 1 }).ToList();
+                    player.lotteryAllTimes += times;
+                    Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = new RoleAttr { rid = player.rid, lotteryAllTimes = player.lotteryAllTimes } });
+                    return new Lottery_LotteryBegin.response { isOK = true, times = times, lotteryReward = role.Drawn, goodluckyRule = 0 };
+                }
+            }
+
+            // Takes the prizes drawn to the knapsack (3), or bets them on the die (1 small, 2 big).
+            SprotoTypeBase Dice(long action)
+            {
+                lock (role.Tasks)
+                {
+                    if (role.Drawn.Count == 0) return new Lottery_LotteryBigOrSmall.response { isOK = false, action = action };
+                    if (action == 3)
+                    {
+                        foreach (LotteryRewardInfo prize in role.Drawn)
+                        {
+                            if (role.LotteryDepot.TryGetValue(prize.itemId, out LotteryRewardInfo kept)) kept.itemNum += prize.itemNum;
+                            else role.LotteryDepot[prize.itemId] = new LotteryRewardInfo { itemId = prize.itemId, itemNum = prize.itemNum, targetId = prize.targetId };
+                        }
+                        role.Drawn = new List<LotteryRewardInfo>();
+                        return new Lottery_LotteryBigOrSmall.response { isOK = true, action = action };
+                    }
+                    long die = Random.Shared.Next(1, 7);
+                    bool right = (die >= 4) == (action == 2);
+                    role.Drawn = right ? role.Drawn.Select(p => new LotteryRewardInfo { targetId = p.targetId, itemId = p.itemId, itemNum = p.itemNum * 2 }).ToList() : new List<LotteryRewardInfo>();
+                    return new Lottery_LotteryBigOrSmall.response { isOK = true, action = action, result = die, isCorrect = right, lotteryReward = role.Drawn };
+                }
+            }
+
+            SprotoTypeBase Depot()
+            {
+                lock (role.Tasks) return new Lottery_LotteryDepotInfo.response { isOK = true, depotInfo = new Dictionary<long, LotteryRewardInfo>(role.LotteryDepot) };
+            }
+
+            // Takes num of a prize from the knapsack to the bag.
+            SprotoTypeBase DepotGet(long itemId, long num)
+            {
+                lock (role.Tasks)
+                {
+                    if (num < 1 || !role.LotteryDepot.TryGetValue(itemId, out LotteryRewardInfo kept) || kept.itemNum < num) return new Lottery_LotteryDepotGet.response { isOK = false };
+                    kept.itemNum -= num;
+                    if (kept.itemNum == 0) role.LotteryDepot.Remove(itemId);
+                }
+                role.Give(itemId, num);
+                return new Lottery_LotteryDepotGet.response { isOK = true, itemId = itemId, itemNum = num };
             }
 
             // The day's stages of the daily tasks.
