@@ -18,6 +18,10 @@
 // gives the settings' "signin = day | item id | count" and counts it in everyDayReward; day -1 opens
 // the chest of extra days (signed at least that often, once): "signinBox = days | item id | count";
 // day -2 starts the count again; everyDayReward is pushed in Role_RoleInfo.
+// The daily question (Role_EveryDayQuestion, the same answer lines): ID -1 starts the day's
+// questions on the first line, an answer to the question asked counts it (and a right one, its
+// reward) and asks the next line's; questionTimes is pushed in Role_RoleInfo, the response tells the
+// right answer; ID -2 (a new day) starts again.
 // Dungeons: Npc_NpcInteract of the settings' "dungeon = npc id | script id | monster line" (the
 // dungeon NPC's button in UIFuBen) starts a battle (Battle.cs) against that monster ("monster =" line
 // fields: id | image | level | hp | mp | attack | defence).
@@ -62,6 +66,7 @@ namespace GameServer
                     role.Attr.randTaskTimes = 0;
                     role.Attr.randTaskType = 1;
                     role.Attr.everyDayReward = new RoleAttr.everyDayRewardInfo { times = 0, day = 0, extra = new List<long>() };
+                    role.Attr.questionTimes = new RoleAttr.questionTimesInfo { no = 0, times = 0, rightTimes = 0, day = 0 };
                     // The day's activity points (the client compares them at every Role_RoleInfo).
                     role.Attr.active = new RoleAttr.ActiveInfo { day = 0, times = 0, extra = new List<long>() };
                 },
@@ -77,6 +82,7 @@ namespace GameServer
                     Npc_NpcInteract.request npc when npc.npcArg?.answerId > 0 => Answered(npc.npcArg.answerId, npc.npcArg.result),
                     Npc_NpcInteract.request npc when DungeonLine(npc) is string[] dungeon => EnterDungeon(dungeon),
                     Role_RandTask.request entrust => Entrust(entrust.type),
+                    Role_EveryDayQuestion.request question => Question(question.ID, question.answer),
                     Role_EveryDayReward.request signin => SignIn(signin.day, signin.extra),
                     Lottery_LotteryBegin.request draw => Draw(draw.times),
                     Lottery_LotteryBigOrSmall.request dice => Dice(dice.action),
@@ -259,6 +265,40 @@ namespace GameServer
                     Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = new RoleAttr { rid = player.rid, everyDayReward = signed } });
                 }
                 return new Role_EveryDayReward.response();
+            }
+
+            // Starts the day's questions (-1, -2) or answers the one asked.
+            SprotoTypeBase Question(long id, long answer)
+            {
+                long[][] lines = Lines("answer").ToArray();
+                RoleAttr.questionTimesInfo asked = player.questionTimes;
+                var response = new Role_EveryDayQuestion.response { no = id, isRight = false, result = 0 };
+                lock (role.Tasks)
+                {
+                    if (lines.Length == 0) return response;
+                    if (id < 0)
+                    {
+                        asked.times = id == -1 ? 1 : 0;
+                        asked.rightTimes = 0;
+                        asked.no = lines[0][0];
+                        asked.day = DateTimeOffset.UtcNow.ToOffset(TimeSpan.FromHours(8)).Day;
+                    }
+                    else if (id == asked.no)
+                    {
+                        long[] line = lines.First(l => l[0] == id);
+                        response.result = line[1];
+                        response.isRight = line[1] == answer;
+                        if (response.isRight)
+                        {
+                            asked.rightTimes++;
+                            role.Give(line[2], line[3]);
+                        }
+                        asked.times++;
+                        asked.no = lines[(Array.IndexOf(lines, line) + 1) % lines.Length][0];
+                    }
+                    Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = new RoleAttr { rid = player.rid, questionTimes = asked } });
+                }
+                return response;
             }
 
             // The reward of the right answer.
