@@ -164,7 +164,8 @@ public class TasksTests : IClassFixture<TasksWorld>, IDisposable
         Click("UIActivity/btnClose");
     }
 
-    // The daily tasks: the first stage needs two herbs (both in the bag); handing them in completes
+    // The daily tasks: the first stage needs two herbs (two in the bag from the start, more if a draw
+    // gave some); handing them in completes
     // it, gives its reward (an item and gold) and turns to the next stage.
     [Fact]
     public void ADailyTasksNeededItemsHandedInCompleteItsStage()
@@ -172,7 +173,7 @@ public class TasksTests : IClassFixture<TasksWorld>, IDisposable
         Click("UIFunctions/funcTF/btnMeiriRw");
         Shown("wuLeftCtrl/txtPage", "1/2");
         Shown("wuLeftCtrl/needs/reuseLayout/cellClone0/itemCtrl/txtName", "草药");
-        Shown("wuLeftCtrl/needs/reuseLayout/cellClone0/txtNum", "<color=#36ff00>2</color>/2");
+        Shown("wuLeftCtrl/needs/reuseLayout/cellClone0/txtNum", "<color=#36ff00>" + Singleton<ItemLogic>.Instance.GetItemCount(22004) + "</color>/2");
         Shown("wuRightCtrl/txtJDu", "0/2");
         Click("wuRightCtrl/btnTJ");
         Tip(LanguageUtil.GetLanguageMsgByID(70818, 1000));

@@ -30,7 +30,8 @@
 // (isOK false, nothing taken, with too few tickets); Lottery_LotteryBigOrSmall with action 3 puts the
 // prizes drawn in the lottery's knapsack, 1 (small) or 2 (big) rolls a die (4 to 6 big): right, the
 // prizes double, wrong, they are lost. Lottery_LotteryDepotInfo answers the knapsack,
-// Lottery_LotteryDepotGet takes a prize from it to the bag.
+// Lottery_LotteryDepotGet takes a prize from it to the bag; Lottery_LotteryInfoGet answers the role's
+// bets on the die (type 1) or draws (type 2), newest first.
 // Daily tasks (NewRoleWTask_*): the settings' "wtask = index | item id | count | reward item id |
 // count | gold" lines are the day's stages; GetTaskInfo answers them (the item needed, done or not), and
 // UploadWTask of a stage not done takes its items and gives its reward (isOK false: too few items).
@@ -53,6 +54,9 @@ namespace GameServer
             // The lottery's prizes drawn and not yet taken, and its knapsack (by item id).
             public List<LotteryRewardInfo> Drawn = new List<LotteryRewardInfo>();
             public readonly Dictionary<long, LotteryRewardInfo> LotteryDepot = new Dictionary<long, LotteryRewardInfo>();
+            // The lottery's log: the draws and the bets on the die, oldest first.
+            public readonly List<Lottery_LotteryInfoGet.response.rewardListInfo> Draws = new List<Lottery_LotteryInfoGet.response.rewardListInfo>();
+            public readonly List<Lottery_LotteryInfoGet.response.resultListInfo> Bets = new List<Lottery_LotteryInfoGet.response.resultListInfo>();
         }
 
         partial class Connection
@@ -88,6 +92,7 @@ namespace GameServer
                     Lottery_LotteryBigOrSmall.request dice => Dice(dice.action),
                     Lottery_LotteryDepotInfo.request => Depot(),
                     Lottery_LotteryDepotGet.request get => DepotGet(get.itemId, get.itemNum),
+                    Lottery_LotteryInfoGet.request log => LotteryLog(log.type, log.firstIndex, log.lastIndex),
                     NewRoleWTask_GetTaskInfo.request => DailyTasks(),
                     NewRoleWTask_UploadWTask.request upload => new NewRoleWTask_UploadWTask.response { isOK = HandDailyIn(upload.uniqueIndex) },
                     _ => null,
@@ -161,6 +166,7 @@ namespace GameServer
                     role.Drawn = Enumerable.Range(0, (int)times).Select(_ => slots[Random.Shared.Next(slots.Length)])
                         .Select(l => new LotteryRewardInfo { targetId = l.ID, itemId = l.Item[0].itemId, itemNum = long.TryParse(l.Item[0].itemNumStr, out long n) ? n : 1 }).ToList();
                     player.lotteryAllTimes += times;
+                    role.Draws.Add(new Lottery_LotteryInfoGet.response.rewardListInfo { date = DateTimeOffset.UtcNow.ToUnixTimeSeconds(), times = times, itemList = role.Drawn });
                     Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = new RoleAttr { rid = player.rid, lotteryAllTimes = player.lotteryAllTimes } });
                     return new Lottery_LotteryBegin.response { isOK = true, times = times, lotteryReward = role.Drawn, goodluckyRule = 0 };
                 }
@@ -184,9 +190,20 @@ namespace GameServer
                     }
                     long die = Random.Shared.Next(1, 7);
                     bool right = (die >= 4) == (action == 2);
+                    role.Bets.Add(new Lottery_LotteryInfoGet.response.resultListInfo { date = DateTimeOffset.UtcNow.ToUnixTimeSeconds(), result = die, isCorrect = right });
                     role.Drawn = right ? role.Drawn.Select(p => new LotteryRewardInfo { targetId = p.targetId, itemId = p.itemId, itemNum = p.itemNum * 2 }).ToList() : new List<LotteryRewardInfo>();
                     return new Lottery_LotteryBigOrSmall.response { isOK = true, action = action, result = die, isCorrect = right, lotteryReward = role.Drawn };
                 }
+            }
+
+            // The log's entries first to last (from 1), newest first.
+            SprotoTypeBase LotteryLog(long type, long first, long last)
+            {
+                int skip = (int)Math.Max(0, first - 1), take = (int)Math.Max(0, last - first + 1);
+                lock (role.Tasks)
+                    return type == 1
+                        ? new Lottery_LotteryInfoGet.response { isOK = true, type = type, resultInfoList = role.Bets.AsEnumerable().Reverse().Skip(skip).Take(take).ToList() }
+                        : new Lottery_LotteryInfoGet.response { isOK = true, type = type, rewardInfoList = role.Draws.AsEnumerable().Reverse().Skip(skip).Take(take).ToList() };
             }
 
             SprotoTypeBase Depot()
