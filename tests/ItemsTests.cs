@@ -8,7 +8,7 @@ using Xunit;
 using static GameStartTests;
 
 // The world the tests of this file share: the role Hero (rid 501) of player1 in the world, with the
-// settings' bag (20 cells, hp 60 of 100, gold 100): drugs 17001 x5 (30 hp each), ore 17003 x20, an
+// settings' bag (20 cells, hp 60 of 100, gold 5000): drugs 17001 x5 (30 hp each), ore 17003 x20, an
 // axe 17004, gems 17005 x2, drills 17006 x3, and ore x5 in its trading warehouse. Each test leaves
 // the home screen as it found it and counts relative to what it finds. Its pets (the Pets group's
 // settings): 18001 火狐, 18002 石龟.
