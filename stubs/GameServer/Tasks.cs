@@ -15,7 +15,7 @@
 // its item from the bag, gives its reward and counts it (randTaskTimes); each answers the role's
 // entrust state, first pushed in Role_RoleInfo (with the gold).
 // Sign-in (Role_EveryDayReward): day n (the day after the last signed, not twice on one day, UTC+8)
-// gives the settings' "signin = day | item id | count" and counts it in everyDayReward; day -1 opens
+// gives that day's reward of the client's Activity row 5 and counts it in everyDayReward; day -1 opens
 // the chest of extra days (signed at least that often, once): "signinBox = days | item id | count";
 // day -2 starts the count again; everyDayReward is pushed in Role_RoleInfo.
 // The daily question (Role_EveryDayQuestion, the same answer lines): ID -1 starts the day's
@@ -266,7 +266,8 @@ namespace GameServer
                     {
                         signed.times = day;
                         signed.day = today;
-                        reward = Lines("signin").FirstOrDefault(l => l[0] == day);
+                        Data.activityrequireInfo given = Configs.GetActivityByID(5)?.reward.ElementAtOrDefault((int)day - 1);
+                        if (given?.itemId > 0) reward = new[] { day, given.itemId, given.itemNum };
                     }
                     else if (day == -1 && signed.times >= extra && !signed.extra.Contains(extra))
                     {
