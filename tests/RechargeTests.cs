@@ -130,7 +130,7 @@ public class RechargeTests : IClassFixture<RechargeWorld>
         Tipped("宠物已上传到排行榜");
         Click("petDownCtrl/tree/FoldReuseLayout/0_0/btn");
         Shown("petDownCtrl/rank/reuseLayout/cellClone0/symbols0", "Hero");
-        Shown("petDownCtrl/rank/reuseLayout/cellClone0/symbols1", "470");
+        Shown("petDownCtrl/rank/reuseLayout/cellClone0/symbols1", Role.Instance.petInfos[1].score.ToString());
         Click("petDownCtrl/rank/reuseLayout/cellClone0/btn");
         Shown("petRightCtrl/txtName", "火狐");
         Shown("petRightCtrl/txtAtc", "60");
