@@ -84,8 +84,8 @@ public class RechargeTests : IClassFixture<RechargeWorld>
     }
 
     // Cash points credited buy the month card: the cards tab shows its claim, every role gets the roll
-    // announcement (UIBulletin) and the buyer the tip. Its claim gives 100 denar, which the currency bar
-    // shows, and the card shows claimed for the day.
+    // announcement (UIBulletin) and the buyer the tip. Its claim's tip rolls and shows in the chat strip,
+    // its 100 denar in the currency bar, and the card shows claimed for the day.
     [Fact]
     public void AMonthCardBoughtIsAnnouncedAndItsClaimShowsInTheCurrencyBar()
     {
@@ -99,6 +99,7 @@ public class RechargeTests : IClassFixture<RechargeWorld>
         long denar = long.Parse(Text("UICurrency/list1/txtNum"));
         Click("Power/item1/btnGet");
         Tipped("领取成功");
+        WorldTests.Until(() => Shown("UIChatPanel/simpleChat").GetComponentsInChildren<TMP_Text>().Any(t => t.text.EndsWith("领取成功")));
         Shown("UICurrency/list1/txtNum", (denar + 100).ToString());
         Shown("Power/item1/btn");
         Assert.False(Shown("Power/item1").transform.Find("btnGet").gameObject.activeSelf);
