@@ -94,4 +94,41 @@ public class BattleTests : IClassFixture<BattleWorld>
         Assert.IsType<Gaming>(SingletonTemplate<StateMachine>.Instance.CurrentState);
         LoopOff();
     }
+
+    [Fact]
+    public void ASkillCostsItsMpAnItemLeavesTheBagOneFewerAndAnEscapeEndsTheBattle()
+    {
+        Encounter();
+        Click("skillToggle/bg");
+        Click("UIBattleSelectSkll/scrollRect/content/skillItemCtrl(Clone)/shrinkage");
+        Click("UIBattleSelectSkll/btnSelect");
+        Shown("UIBattleCmdSelectPrompt");
+        TapFighter(22);
+        // The next turn opens the skill list again (the last command).
+        Click("UIBattleSelectSkll/btnClose");
+        TapFighter(2);
+        Shown("UIBattleRoleInfo/root/txtMp", "MP：40/50");
+        Click("UIBattleRoleInfo/Mask");
+        TapFighter(22);
+        Shown("UIBattleRoleInfo/root/txtHp", "HP：1/40");
+        Click("UIBattleRoleInfo/Mask");
+
+        Click("bagToggle/bg");
+        Shown("UIBattleSelectItem/items/reuseLayout/cellClone0/txtNum", "3");
+        Click("UIBattleSelectItem/items/reuseLayout/cellClone0/btnItem");
+        Click("UIBattleSelectItem/btnSelect");
+        TapFighter(2);
+        Shown("UIBattleCmdSelectPrompt");
+        Click("UIBattleCmdSelectPrompt/btnClose");
+        TapFighter(2);
+        Shown("UIBattleRoleInfo/root/txtHp", "HP：82/100");
+        Click("UIBattleRoleInfo/Mask");
+        Click("bagToggle/bg");
+        Shown("UIBattleSelectItem/items/reuseLayout/cellClone0/txtNum", "2");
+        Click("UIBattleSelectItem/btnClose");
+
+        Click("escapeToggle/bg");
+        Shown("UIHome/btnBumpEnemy2");
+        LoopOff();
+    }
 }
