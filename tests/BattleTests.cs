@@ -114,8 +114,9 @@ public class BattleTests : IClassFixture<BattleWorld>
         Click("UIBattleRoleInfo/Mask");
 
         Click("bagToggle/bg");
-        Shown("UIBattleSelectItem/items/reuseLayout/cellClone0/txtNum", "3");
-        Click("UIBattleSelectItem/items/reuseLayout/cellClone0/btnItem");
+        // The drug is the bag's fifth item (the Items group's come first).
+        Shown("UIBattleSelectItem/items/reuseLayout/cellClone4/txtNum", "3");
+        Click("UIBattleSelectItem/items/reuseLayout/cellClone4/btnItem");
         Click("UIBattleSelectItem/btnSelect");
         TapFighter(2);
         Shown("UIBattleCmdSelectPrompt");
@@ -124,7 +125,7 @@ public class BattleTests : IClassFixture<BattleWorld>
         Shown("UIBattleRoleInfo/root/txtHp", "HP：82/100");
         Click("UIBattleRoleInfo/Mask");
         Click("bagToggle/bg");
-        Shown("UIBattleSelectItem/items/reuseLayout/cellClone0/txtNum", "2");
+        Shown("UIBattleSelectItem/items/reuseLayout/cellClone4/txtNum", "2");
         Click("UIBattleSelectItem/btnClose");
 
         Click("escapeToggle/bg");
