@@ -10,11 +10,12 @@ using UnityEngine.StandIn;
 using UnityPlayer;
 using Xunit;
 using static GameStartTests;
+using static WorldTests;
 
 // The world the tests of this file share: the role Hero (rid 501) of player1 in the world.
 public sealed class BattleWorld : IDisposable
 {
-    public readonly GameServer.Server Server = World();
+    public readonly GameServer.Server Server = World("account\tplayer2\tsecret2\t556\nrole\tplayer2\tgame1\t502\tRival\t1\t0\t0\t0\t0\t0\t100000\n");
     public readonly List<SprotoTypeBase> Received = new List<SprotoTypeBase>();
     public BattleWorld() => GameServer.Game.Received += (uid, request) => { lock (Received) Received.Add(request); };
     public void Dispose() => Stop(Server);
@@ -29,12 +30,6 @@ public class BattleTests : IClassFixture<BattleWorld>
     readonly BattleWorld world;
     public BattleTests(BattleWorld world) => this.world = world;
 
-    static void Until(Func<bool> done)
-    {
-        for (var clock = Stopwatch.StartNew(); !done(); Player.Tick())
-            if (clock.Elapsed.TotalSeconds > 30) throw new Xunit.Sdk.XunitException("timed out");
-    }
-
     // Taps the fighter of that battle number where the battle camera shows it.
     static void TapFighter(long battleNo)
     {
@@ -42,23 +37,30 @@ public class BattleTests : IClassFixture<BattleWorld>
         Device.Tap(at.x, at.y);
     }
 
+    // Attacks the fighter: the attack armed (a turn arms the last command again), its target tapped.
+    static void Attack(long battleNo)
+    {
+        FuncToggle attack = Shown("UIBattleHome/battleCmdCtrl/atkToggle").GetComponent<FuncToggle>();
+        if (!attack.isOn) Click("atkToggle/bg");
+        Shown("UIBattleCmdSelectPrompt");
+        TapFighter(battleNo);
+    }
+
     // The loop button swaps to its stop button, and a walk then meets the monster: the battle screen
-    // waits for a command.
+    // waits for a command. Its function panel turns the loop off, so that no walk after the battle
+    // meets another.
     static void Encounter()
     {
         Click("UIHome/btnBumpEnemy");
         Shown("UIHome/btnBumpEnemy2");
-        Vector3 cell = SingletonMono<CameraMgr>.Instance.TileCamera.WorldToScreenPoint(Singleton<MapLogic>.Instance.MapToWorld(10, 13) + new Vector3(0, 0.23f));
-        Device.Tap(cell.x, cell.y);
+        // A step beside the role (it stands where an earlier test left it).
+        Until(() => !Singleton<MainLogic>.Instance.m_MainRoleScript.isRoleMoving());
+        RoleAttr.RolePos at = Role.Instance.roleAttr.nowPos;
+        TapCell(at.x == 10 ? 11 : 10, (int)at.y);
         Shown("UIBattleHome/battleCmdCtrl/atkToggle");
         Until(() => BattleScene.Instance.initFinishFlag);
-    }
-
-    // Back at the home screen with the loop off, as the tests found it.
-    static void LoopOff()
-    {
-        Click("UIHome/btnBumpEnemy2");
-        Shown("UIHome/btnBumpEnemy");
+        Click("UIBattleHome/funcCtrl/btnUnLoopBattle");
+        Until(() => !Role.Instance.roleAttr.autoEncountFlag);
     }
 
     int Commands => world.Received.Count(r => r is Battle_BattleRoleCmd.request);
@@ -75,9 +77,7 @@ public class BattleTests : IClassFixture<BattleWorld>
         Assert.Equal(sent, Commands);
         Click("UIBattleRoleInfo/Mask");
 
-        Click("atkToggle/bg");
-        Shown("UIBattleCmdSelectPrompt");
-        TapFighter(22);
+        Attack(22);
         Until(() => Commands == sent + 1);
         // The next turn arms the attack again (the last command); closing its prompt leaves the tap to the info.
         Click("UIBattleCmdSelectPrompt/btnClose");
@@ -87,12 +87,9 @@ public class BattleTests : IClassFixture<BattleWorld>
         TapFighter(2);
         Shown("UIBattleRoleInfo/root/txtHp", "HP：56/100");
 
-        Click("atkToggle/bg");
-        Shown("UIBattleCmdSelectPrompt");
-        TapFighter(22);
-        Shown("UIHome/btnBumpEnemy2");
+        Attack(22);
+        Shown("UIHome/btnBumpEnemy");
         Assert.IsType<Gaming>(SingletonTemplate<StateMachine>.Instance.CurrentState);
-        LoopOff();
     }
 
     [Fact]
@@ -129,7 +126,125 @@ public class BattleTests : IClassFixture<BattleWorld>
         Click("UIBattleSelectItem/btnClose");
 
         Click("escapeToggle/bg");
-        Shown("UIHome/btnBumpEnemy2");
-        LoopOff();
+        Shown("UIHome/btnBumpEnemy");
+    }
+
+    // Rival (the second client, also on 1:10,10) on Hero's card: its btnPk asks it, and once it
+    // confirms both fight one battle, Hero at number 2, Rival at 22 (attack 30 against defence 10).
+    [Fact]
+    public void APvPBattleAfterTheTargetConfirmsAppliesEachClientsCommands()
+    {
+        using (var second = new SecondClient("player2", "secret2", "Rival"))
+        {
+            OnRivalsCard("btnPk");
+            second.Shown("mTxtContent", string.Format(LanguageUtil.GetLanguageMsgByID(70715), "Hero"));
+            second.Click("UIConfirmMsgBox/mBtn");
+            Shown("UIBattleHome/battleCmdCtrl/atkToggle");
+            Until(() => BattleScene.Instance.initFinishFlag);
+            second.Click("atkToggle/bg");
+            second.Do("tap 885 142");
+            Attack(22);
+            // Each side took 30 - 10.
+            Click("UIBattleCmdSelectPrompt/btnClose");
+            TapFighter(2);
+            Shown("UIBattleRoleInfo/root/txtHp", "HP：40/100");
+            Click("UIBattleRoleInfo/Mask");
+            second.Shown("UIBattleCmdSelectPrompt");
+            second.Do("click UIBattleCmdSelectPrompt/btnClose");
+            second.Do("tap 346 432");
+            second.Shown("txtHp", "HP：40/100");
+            second.Do("click UIBattleRoleInfo/Mask");
+
+            // Hero flees while Rival defends: Rival has won, both are back in the world.
+            Click("escapeToggle/bg");
+            second.Click("defenseToggle/bg");
+            Shown("UIHome/userBaseInfoCtrl/txtName", "Hero");
+            second.Shown("btnBumpEnemy");
+            Assert.IsType<Gaming>(SingletonTemplate<StateMachine>.Instance.CurrentState);
+        }
+    }
+
+    // Hero watches Rival's battle from Rival's card (btnWatch, as Rival fights) and sees its turns;
+    // the battle is then among the replays that the storyteller's UIVideo lists, and its btnOpen
+    // downloads and plays it to its end.
+    [Fact]
+    public void AWatchedBattleShowsItsTurnsAndItsReplayPlaysToItsEnd()
+    {
+        using (var second = new SecondClient("player2", "secret2", "Rival"))
+        {
+            Until(() => Role.Instance.otherRoles.ContainsKey(502));
+            second.Click("btnBumpEnemy");
+            second.Shown("btnBumpEnemy2");
+            second.Do("tap 825 307");
+            second.Shown("atkToggle");
+            second.Click("funcCtrl/btnUnLoopBattle");
+            Until(() => Role.Instance.otherRoles[502].roleAttr.status == 1);
+            OnRivalsCard("btnWatch");
+            Shown("UIBattleHome/watchFuncCtrl/btnExit");
+            Until(() => BattleScene.Instance.initFinishFlag);
+            TapFighter(22);
+            Shown("UIBattleRoleInfo/root/txtHp", "HP：40/40");
+            Click("UIBattleRoleInfo/Mask");
+
+            second.Click("atkToggle/bg");
+            second.Do("tap 346 432");
+            TapUntilShown(22, "HP：16/40");
+            second.Shown("UIBattleCmdSelectPrompt");
+            second.Do("tap 346 432");
+            Shown("UIHome/userBaseInfoCtrl/txtName", "Hero");
+
+            TapStoryteller();
+            Click("UINPCDialog/funcLayout/16001");
+            Click("UIVideo/tabs/togFamly");
+            Shown("UIVideo/videos/reuseLayout/cellClone0/txtLeftName", "Rival");
+            Shown("UIVideo/videos/reuseLayout/cellClone0/txtRightName", "16001");
+            Click("UIVideo/videos/reuseLayout/cellClone0/btnOpen");
+            Shown("UIVideo/videos/reuseLayout/cellClone0/txtContent", LanguageUtil.GetLanguageMsgByID(70291));
+            Click("UIVideo/videos/reuseLayout/cellClone0/btnOpen");
+            Shown("UIBattleHome/watchFuncCtrl/btnPlay");
+            Click("UIConfirmMsgBox/mBtn");
+            Shown("UIHome/userBaseInfoCtrl/txtName", "Hero");
+        }
+    }
+
+    // Taps the storyteller (NPC 16001) once the role stands (a walk begun before a battle goes on after
+    // it) and the object camera rests on it.
+    static void TapStoryteller()
+    {
+        Transform camera = SingletonMono<CameraMgr>.Instance.ObjCamera.transform;
+        Until(() => AOIHandler.Instance.m_OtherRoleScriptMaps.ContainsKey(16001) && !Singleton<MainLogic>.Instance.m_MainRoleScript.isRoleMoving()
+            && Vector2.Distance(camera.position, Singleton<MainLogic>.Instance.m_MainRoleGo.transform.position) < 0.001f);
+        RoleNormalEvent npc = AOIHandler.Instance.m_OtherRoleScriptMaps[16001];
+        Vector3 at = SingletonMono<CameraMgr>.Instance.ObjCamera.WorldToScreenPoint(Singleton<MapLogic>.Instance.MapToWorld((int)npc.m_curPos.x, (int)npc.m_curPos.y) + new Vector3(0, 0.23f));
+        Device.Tap(at.x, at.y);
+    }
+
+    // The button of Rival's card, from a tap where Rival stands once it has walked there; the card
+    // closes, then the role selector.
+    static void OnRivalsCard(string button)
+    {
+        Until(() => AOIHandler.Instance.m_OtherRoleScriptMaps.ContainsKey(502));
+        RoleNormalEvent rival = AOIHandler.Instance.m_OtherRoleScriptMaps[502];
+        Until(() => rival.m_curPos == new Vector2(rival.m_Role.roleAttr.targetPos.x, rival.m_Role.roleAttr.targetPos.y));
+        TapCell((int)rival.m_curPos.x, (int)rival.m_curPos.y);
+        Click("UIRoleSelector/roles/reuseLayout/cellClone0/thumbCtrl/btn");
+        Shown("UIRoleInfo/txtName", "Rival");
+        Click("UIRoleInfo/" + button);
+        Click("UIRoleSelector/Mask");
+    }
+
+    // Taps the fighter until the battle screen's info shows that text (the turn is still playing).
+    static void TapUntilShown(long battleNo, string hp)
+    {
+        for (var clock = Stopwatch.StartNew(); clock.Elapsed.TotalSeconds < 30;)
+        {
+            TapFighter(battleNo);
+            var info = Player.Roots.SelectMany(r => r.GetComponentsInChildren<TMP_Text>()).FirstOrDefault(t => t.name == "txtHp" && t.gameObject.activeInHierarchy);
+            if (info?.text == hp) return;
+            var wait = Stopwatch.StartNew();
+            Until(() => wait.Elapsed.TotalSeconds > 0.5);
+            if (info != null) Device.Click("UIBattleRoleInfo/Mask");
+        }
+        throw new Xunit.Sdk.XunitException("not shown: " + hp);
     }
 }

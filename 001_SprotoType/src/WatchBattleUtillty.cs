@@ -38,7 +38,16 @@ public class WatchBattleUtillty : SingletonTemplate<WatchBattleUtillty>
         str = Encoding.UTF8.GetString(plainTextBytes);
         try
         {
-            return JsonMapper.ToObject<WatchBattleData>((string)str);
+            // LitJson adds an object's keys to a map as strings, which the role map keyed by battle
+            // number refuses: its entries are read by their keys, the rest by the mapper.
+            JsonData json = JsonMapper.ToObject(str);
+            JsonData roles = json["battleVideoRoleInfo"]["battleRoleInfo"];
+            ((System.Collections.IDictionary)json["battleVideoRoleInfo"]).Remove("battleRoleInfo");
+            WatchBattleData data = JsonMapper.ToObject<WatchBattleData>(json.ToJson());
+            data.battleVideoRoleInfo.battleRoleInfo = new Dictionary<long, SprotoType.BattleRoleInfo>();
+            foreach (string key in roles.Keys)
+                data.battleVideoRoleInfo.battleRoleInfo[long.Parse(key)] = JsonMapper.ToObject<SprotoType.BattleRoleInfo>(roles[key].ToJson());
+            return data;
         }
         catch (Exception ex)
         {

@@ -1,8 +1,9 @@
 // Part of the game server stand-in (Game.cs): encounters, battles (PvE and PvP), watching and replays
 // (jobs 7b, 10, 11).
 //  - Role_LoopBattle / Role_UnLoopBattle turn the role's encounter loop on and off: Role_LoopBattleFlg
-//    and Role_RoleInfo with its autoEncountFlag are pushed. While it is on, a Role_RoleWalk that
-//    leaves the cell the role stood on starts a battle against the "monster =" lines of settings.txt.
+//    and Role_RoleInfo with its autoEncountFlag are pushed. While it is on, a Role_RoleWalk (but the
+//    one onto its own cell that comes with the button) starts a battle against the "monster =" lines
+//    of settings.txt.
 //  - A battle pushes Battle_BattleInit, Battle_BattleRoleInfo (each role at number 2 or 22, the monsters
 //    from 22 on) and Battle_BattleCmdBegin to each role in it. Battle_BattleRoleCmd is kept (the role's
 //    readyStatus pushed) until every living role has sent one, then the turn is played: each role's
@@ -45,8 +46,7 @@ namespace GameServer
 
         partial class RoleState
         {
-            public bool Loop;
-            public long[] At;
+            public bool Loop, SyncWalk;
             public Fight Fight, Watching;
             public long PvpFrom;
         }
@@ -77,7 +77,24 @@ namespace GameServer
 
         partial class Connection
         {
-            Group Battle() => new Group { Answer = BattleAnswer };
+            Group Battle() => new Group { Answer = BattleAnswer, Left = BattleLeft };
+
+            // A role that logs out in a battle flees it; one watching stops.
+            void BattleLeft()
+            {
+                Fight fight = role?.Fight, watched = role?.Watching;
+                if (watched != null) lock (watched) watched.Watchers.Remove(role);
+                if (fight == null) return;
+                lock (fight)
+                {
+                    Fighter me = fight.Roles.First(f => f.Role == role);
+                    me.Fled = true;
+                    End(fight, role, 3);
+                    fight.Playing.Remove(me.Attr.rid);
+                    if (fight.Winner == null) fight.Winner = 1 - me.Side;
+                    if (fight.Playing.Count == 0) Next(fight);
+                }
+            }
 
             SprotoTypeBase BattleAnswer(SprotoTypeBase request)
             {
@@ -87,15 +104,16 @@ namespace GameServer
                     case Role_LoopBattle.request _:
                     case Role_UnLoopBattle.request _:
                         role.Loop = request is Role_LoopBattle.request;
+                        // The client sends a walk onto its own cell with the loop button.
+                        role.SyncWalk = role.Loop;
                         player.autoEncountFlag = role.Loop;
                         Push<Protocol.Role_LoopBattleFlg>(new Role_LoopBattleFlg.request { isLoop = role.Loop });
                         Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = new RoleAttr { rid = player.rid, autoEncountFlag = role.Loop } });
                         break;
                     case Role_RoleWalk.request walk when walk.walkPath?.Count > 0:
-                        var to = new[] { walk.map, walk.walkPath[^1].x, walk.walkPath[^1].y };
-                        bool moved = !(role.At ?? new[] { player.map, player.nowPos.x, player.nowPos.y }).SequenceEqual(to);
-                        role.At = to;
-                        if (moved && role.Loop && role.Fight == null && game.settings["monster"].Any()) StartFight(1, role, null);
+                        bool sync = role.SyncWalk;
+                        role.SyncWalk = false;
+                        if (!sync && role.Loop && role.Fight == null && role.Watching == null && game.settings["monster"].Any()) StartFight(1, role, null);
                         break;
                     case Battle_BattleCreatePvP.request pvp:
                         RoleState target = Other(pvp.targetRid);
@@ -125,6 +143,9 @@ namespace GameServer
                         lock (role.Watching) role.Watching.Watchers.Remove(role);
                         role.Watching = null;
                         break;
+                    case Guild_GetFamilyBattleList.request _:
+                        // No family battles are fought here.
+                        return new Guild_GetFamilyBattleList.response { familyBattleLists = new List<Guild_GetFamilyBattleList.response.FamilyBattleList>() };
                     case Other_GetVideos.request list:
                         lock (game.videos)
                         {
@@ -168,6 +189,7 @@ namespace GameServer
                     foreach (Fighter f in fight.Roles)
                     {
                         f.Role.Fight = fight;
+                        Status(f.Role, 1);
                         Begin(fight, f.Role.Online, false);
                         f.Role.Online?.Push<Protocol.Battle_BattleCmdBegin>(CmdBegin(fight));
                     }
@@ -325,7 +347,7 @@ namespace GameServer
             {
                 if (fight.Winner == null)
                 {
-                    ToAll(fight, c => c.Push<Protocol.Battle_BattleCmdBegin>(CmdBegin(fight)));
+                    foreach (Fighter f in fight.Roles) f.Role.Online?.Push<Protocol.Battle_BattleCmdBegin>(CmdBegin(fight));
                     return;
                 }
                 foreach (Fighter f in fight.Roles.Where(f => !f.Fled)) End(fight, f.Role, f.Side == fight.Winner ? 1 : 2);
@@ -335,11 +357,24 @@ namespace GameServer
                 fight.Ended?.Invoke(fight.Winner.Value);
             }
 
-            static void End(Fight fight, RoleState r, long win)
+            void End(Fight fight, RoleState r, long win)
             {
                 if (r.Fight != fight) return;
                 r.Fight = null;
                 r.Online?.Push<Protocol.Battle_BattleEnd>(new Battle_BattleEnd.request { win = win });
+                Status(r, 0);
+            }
+
+            // The role's status (1 in a battle, which the others on its map see on its card), pushed to it and
+            // to the others there that are in the world (not in a battle themselves).
+            void Status(RoleState r, long status)
+            {
+                r.Attr.status = status;
+                r.Online?.Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = new RoleAttr { rid = r.Attr.rid, status = status } });
+                Connection[] others;
+                lock (game.roles) others = game.roles.Values.Where(o => o != r && o.Online != null && o.Fight == null && o.Attr.map == r.Attr.map).Select(o => o.Online).ToArray();
+                foreach (Connection other in others)
+                    other.Push<Protocol.Role_RoleInfoList>(new Role_RoleInfoList.request { roleAttr = new List<RoleAttr> { new RoleAttr { rid = r.Attr.rid, status = status } } });
             }
 
             // The finished battle as a replay file (base64 of WatchBattleData's JSON) and its line in the list.
@@ -354,8 +389,49 @@ namespace GameServer
                     rightRoleName = Name(right), rightRoleImage = right.Attr.imageId, rightRoleNum = fight.Fighters.Values.Count(f => f.Side == 1),
                     isLeftWin = fight.Winner == 0,
                 };
-                byte[] file = Encoding.ASCII.GetBytes(Convert.ToBase64String(Encoding.UTF8.GetBytes(JsonMapper.ToJson(fight.Video))));
+                var json = new JsonWriter();
+                WriteJson(json, fight.Video);
+                byte[] file = Encoding.ASCII.GetBytes(Convert.ToBase64String(Encoding.UTF8.GetBytes(json.ToString())));
                 lock (game.videos) game.videos.Add((info, file));
+            }
+
+            // A message as JSON of the fields it holds (the properties with their Has flag set), a list as an
+            // array, a map as an object by key, as LitJson reads them back into the message classes.
+            static void WriteJson(JsonWriter json, object value)
+            {
+                switch (value)
+                {
+                    case null: json.Write(null); break;
+                    case string text: json.Write(text); break;
+                    case bool flag: json.Write(flag); break;
+                    case long number: json.Write(number); break;
+                    case System.Collections.IDictionary map:
+                        json.WriteObjectStart();
+                        foreach (System.Collections.DictionaryEntry e in map) { json.WritePropertyName(e.Key.ToString()); WriteJson(json, e.Value); }
+                        json.WriteObjectEnd();
+                        break;
+                    case System.Collections.IList list:
+                        json.WriteArrayStart();
+                        foreach (object item in list) WriteJson(json, item);
+                        json.WriteArrayEnd();
+                        break;
+                    default:
+                        json.WriteObjectStart();
+                        foreach (var field in value.GetType().GetProperties().Where(p => p.CanWrite && p.CanRead))
+                        {
+                            var has = value.GetType().GetProperty("Has" + char.ToUpper(field.Name[0]) + field.Name.Substring(1));
+                            if (has != null && !(bool)has.GetValue(value)) continue;
+                            json.WritePropertyName(field.Name);
+                            WriteJson(json, field.GetValue(value));
+                        }
+                        foreach (var field in value.GetType().GetFields().Where(f => value is not SprotoTypeBase))
+                        {
+                            json.WritePropertyName(field.Name);
+                            WriteJson(json, field.GetValue(value));
+                        }
+                        json.WriteObjectEnd();
+                        break;
+                }
             }
 
             void Watch(Fight fight, RoleState watcher)
