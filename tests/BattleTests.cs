@@ -111,9 +111,10 @@ public class BattleTests : IClassFixture<BattleWorld>
         Click("UIBattleRoleInfo/Mask");
 
         Click("bagToggle/bg");
-        // The drug is the bag's fifth item (the Items group's come first).
-        Shown("UIBattleSelectItem/items/reuseLayout/cellClone4/txtNum", "3");
-        Click("UIBattleSelectItem/items/reuseLayout/cellClone4/btnItem");
+        // The drug's cell, by its position in the bag (the Items group's items come first).
+        string drug = "UIBattleSelectItem/items/reuseLayout/cellClone" + (Role.Instance.itemInfos.Values.First(i => i.itemId == 16001).itemPos - 1);
+        Shown(drug + "/txtNum", "3");
+        Click(drug + "/btnItem");
         Click("UIBattleSelectItem/btnSelect");
         TapFighter(2);
         Shown("UIBattleCmdSelectPrompt");
@@ -122,7 +123,7 @@ public class BattleTests : IClassFixture<BattleWorld>
         Shown("UIBattleRoleInfo/root/txtHp", "HP：82/100");
         Click("UIBattleRoleInfo/Mask");
         Click("bagToggle/bg");
-        Shown("UIBattleSelectItem/items/reuseLayout/cellClone4/txtNum", "2");
+        Shown(drug + "/txtNum", "2");
         Click("UIBattleSelectItem/btnClose");
 
         Click("escapeToggle/bg");

@@ -3,7 +3,7 @@
 //  - Role_LoopBattle / Role_UnLoopBattle turn the role's encounter loop on and off: Role_LoopBattleFlg
 //    and Role_RoleInfo with its autoEncountFlag are pushed. While it is on, a Role_RoleWalk (but the
 //    one onto its own cell that comes with the button) starts a battle against the "monster =" lines
-//    of settings.txt.
+//    of settings.txt; a walk of a role in a battle or watching one is not taken.
 //  - A battle pushes Battle_BattleInit, Battle_BattleRoleInfo (each role at number 2 or 22, the monsters
 //    from 22 on) and Battle_BattleCmdBegin to each role in it. Battle_BattleRoleCmd is kept (the role's
 //    readyStatus pushed) until every living role has sent one, then the turn is played: each role's
@@ -110,6 +110,10 @@ namespace GameServer
                         Push<Protocol.Role_LoopBattleFlg>(new Role_LoopBattleFlg.request { isLoop = role.Loop });
                         Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = new RoleAttr { rid = player.rid, autoEncountFlag = role.Loop } });
                         break;
+                    case Role_RoleWalk.request walk when role.Fight != null || role.Watching != null:
+                        // A role in a battle (or watching one) stays where it is: its walk is not taken
+                        // (not passed on to the others, whose clients hide the world's roles then).
+                        return walk;
                     case Role_RoleWalk.request walk when walk.walkPath?.Count > 0:
                         bool sync = role.SyncWalk;
                         role.SyncWalk = false;
