@@ -198,7 +198,7 @@ public class BattleTests : IClassFixture<BattleWorld>
             Click("UINPCDialog/funcLayout/16001");
             Click("UIVideo/tabs/togFamly");
             Shown("UIVideo/videos/reuseLayout/cellClone0/txtLeftName", "Rival");
-            Shown("UIVideo/videos/reuseLayout/cellClone0/txtRightName", "16001");
+            Shown("UIVideo/videos/reuseLayout/cellClone0/txtRightName", "青皮狼");
             Click("UIVideo/videos/reuseLayout/cellClone0/btnOpen");
             Shown("UIVideo/videos/reuseLayout/cellClone0/txtContent", LanguageUtil.GetLanguageMsgByID(70291));
             Click("UIVideo/videos/reuseLayout/cellClone0/btnOpen");

@@ -3,7 +3,8 @@
 //  - Role_LoopBattle / Role_UnLoopBattle turn the role's encounter loop on and off: Role_LoopBattleFlg
 //    and Role_RoleInfo with its autoEncountFlag are pushed. While it is on, a Role_RoleWalk (but the
 //    one onto its own cell that comes with the button) starts a battle against the "monster =" lines
-//    of settings.txt; a walk of a role in a battle or watching one is not taken.
+//    of settings.txt where the role stands (the walk is not taken, as no walk of a role in a battle
+//    or watching one is).
 //  - A battle pushes Battle_BattleInit, Battle_BattleRoleInfo (each role at number 2 or 22, the monsters
 //    from 22 on) and Battle_BattleCmdBegin to each role in it. Battle_BattleRoleCmd is kept (the role's
 //    readyStatus pushed) until every living role has sent one, then the turn is played: each role's
@@ -117,8 +118,10 @@ namespace GameServer
                     case Role_RoleWalk.request walk when walk.walkPath?.Count > 0:
                         bool sync = role.SyncWalk;
                         role.SyncWalk = false;
-                        if (!sync && role.Loop && role.Fight == null && role.Watching == null && game.settings["monster"].Any()) StartFight(1, role, null);
-                        break;
+                        if (sync || !role.Loop || role.Fight != null || role.Watching != null || !game.settings["monster"].Any()) break;
+                        // The role meets the monsters where it stands: the walk is not taken.
+                        StartFight(1, role, null);
+                        return walk;
                     case Battle_BattleCreatePvP.request pvp:
                         RoleState target = Other(pvp.targetRid);
                         if (target?.Online != null && target != role && target.Fight == null && role.Fight == null)
@@ -385,7 +388,7 @@ namespace GameServer
             void Keep(Fight fight)
             {
                 Fighter left = fight.Fighters[2], right = fight.Fighters.Values.First(f => f.Side == 1);
-                string Name(Fighter f) => f.Role != null ? f.Attr.name : "" + f.Attr.sroleId;
+                string Name(Fighter f) => f.Role != null ? f.Attr.name : Configs.GetMonsterByID(f.Attr.sroleId)?.nameCn ?? "";
                 var info = new Other_GetVideos.response.videosInfo
                 {
                     fname = "video" + fight.Index + "_" + Now + ".txt", time = Now, turn = fight.Turn - 1, isPve = fight.Type == 1,
