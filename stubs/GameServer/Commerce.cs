@@ -7,7 +7,20 @@
 //    the item into the bag; result false, nothing moved, when the money is short.
 //  - Npc_NpcInteract with the shop script (scriptId 300000): itemBuyCount of the NPC's npcArgs row
 //    itemShopIndex (from 1) for its price in its currency, the same way.
+//  - The exchange (the goods up for sale, kept for all roles while the server runs; its pages hold 8
+//    goods types and 6 listings): Other_MyItemShopGoods action 1 answers the role's listings, 2 puts
+//    itemNum of the bag's itemIndex up at price in currency (isUploadOk), 3 takes listing itemIndex
+//    down (the item back) or, once sold, pays its price to the seller; Other_MyPetShopGoods answers no
+//    pets up; Other_GetNewShopBoothGoodType the item ids on sale in a ShopBoothName row (groupIndex 0:
+//    all, else those of its group's idList) for the price type (0: any currency);
+//    Other_GetNewShopBoothGoodInfo the listings of one item id; Other_NewShopBuyGood moves the price
+//    from the buyer (buyOk false when short) and the item to the buyer, marks the listing sold, records
+//    the deal for both (types 1 bought, 2 sold) and pushes Other_NewShopSendRedTip to the seller;
+//    Other_GetNewShopGoodByIndex a listing's item; Other_NewShopGetRecordDate the days of the role's
+//    item records, Other_NewShopGetRecord those of a type and day; Other_NewShopGetItemPriceRecord the
+//    count, sum and lowest price of an item's deals in a currency.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -42,6 +55,15 @@ namespace GameServer
                 {
                     ShopMall_BuyShopMallItem.request buy when player != null => BuyMall(buy),
                     Npc_NpcInteract.request npc when player != null && npc.npcArg?.scriptId == 300000 => BuyNpcShop(npc),
+                    Other_MyItemShopGoods.request stall when player != null => Stall(stall),
+                    Other_MyPetShopGoods.request when player != null => new Other_MyPetShopGoods.response { petList = new List<newshopGoodList>() },
+                    Other_GetNewShopBoothGoodType.request types when player != null => GoodTypes(types),
+                    Other_GetNewShopBoothGoodInfo.request info when player != null => Listings(info),
+                    Other_NewShopBuyGood.request buy when player != null => BuyGoods(buy),
+                    Other_GetNewShopGoodByIndex.request one => Listing(one),
+                    Other_NewShopGetRecordDate.request days when player != null => RecordDays(days),
+                    Other_NewShopGetRecord.request records when player != null => Records(records),
+                    Other_NewShopGetItemPriceRecord.request prices => Prices(prices),
                     _ => null,
                 },
             };
@@ -62,12 +84,174 @@ namespace GameServer
                     role.Give(row.itemId, npc.npcArg.itemBuyCount);
                 return new Npc_NpcInteract.response();
             }
+
+            List<Goods> Mine() => game.goods.Where(g => g.SellerRid == player.rid).ToList();
+
+            SprotoTypeBase Stall(Other_MyItemShopGoods.request stall)
+            {
+                bool ok = false;
+                lock (game.goods)
+                {
+                    if (stall.action == 2 && stall.itemNum > 0 && stall.price > 0 && RoleState.Currency(stall.currency) != null
+                        && role.Items.TryGetValue(stall.itemIndex, out ItemInfo item) && role.Take(item.itemId, stall.itemNum))
+                    {
+                        game.goods.Add(new Goods
+                        {
+                            Index = ++game.lastGoods, SellerRid = player.rid, ItemId = item.itemId, Num = stall.itemNum, Currency = stall.currency, Price = stall.price,
+                            CanCallPrice = stall.canCallPrice, OverTime = DateTimeOffset.UtcNow.AddDays(2).ToUnixTimeSeconds(),
+                        });
+                        ok = true;
+                    }
+                    Goods down = stall.action == 3 ? Mine().FirstOrDefault(g => g.Index == stall.itemIndex) : null;
+                    if (down != null)
+                    {
+                        game.goods.Remove(down);
+                        if (down.BuyerRid != 0) role.Pay(down.Currency, -down.Price);
+                        else role.Give(down.ItemId, down.Num);
+                    }
+                    return new Other_MyItemShopGoods.response
+                    {
+                        isUploadOk = ok,
+                        itemList = Mine().Select(g => new newshopGoodList
+                        {
+                            uniqueIndex = g.Index, overTime = g.OverTime, currency = g.Currency, price = g.Price, type = g.ItemId, itemNum = g.Num,
+                            buyerRid = g.BuyerRid, isBuyed = g.BuyerRid != 0, getLastValue = g.BuyerRid != 0 ? g.Price : 0,
+                        }).ToList(),
+                    };
+                }
+            }
+
+            // The listings still on sale of the price type (0: any currency).
+            List<Goods> OnSale(long priceType)
+            {
+                lock (game.goods) return game.goods.Where(g => g.BuyerRid == 0 && (priceType == 0 || g.Currency == priceType)).ToList();
+            }
+
+            // One page (from 1) of a list, and the number of pages (at least 1).
+            static (List<T> page, long pages) Page<T>(List<T> all, long page, int size) =>
+                (all.Skip((int)Math.Max(0, page - 1) * size).Take(size).ToList(), Math.Max(1, (all.Count + size - 1) / size));
+
+            SprotoTypeBase GoodTypes(Other_GetNewShopBoothGoodType.request types)
+            {
+                Data.ShopBoothNameDefine booth = configData.Value.GetShopBoothNameByID((int)types.shopBoothNameId);
+                string[] ids = booth != null && types.groupIndex > 0 && types.groupIndex <= booth.showGroupInfo.Count
+                    ? booth.showGroupInfo[(int)types.groupIndex - 1].idList.Split(',').Select(id => id.Trim()).ToArray() : null;
+                List<long> items = booth == null || booth.groupType != 1 ? new List<long>()
+                    : OnSale(types.priceType).Select(g => g.ItemId).Where(id => ids == null || ids.Contains(id.ToString())).Distinct().OrderBy(id => id).ToList();
+                var (page, pages) = Page(items, types.page, 8);
+                return new Other_GetNewShopBoothGoodType.response
+                {
+                    type = booth?.groupType ?? 0, goodId = page, page = Math.Max(1, types.page), maxPage = pages,
+                    groupIndex = types.groupIndex, petImage = types.petImage, priceType = types.priceType,
+                };
+            }
+
+            SprotoTypeBase Listings(Other_GetNewShopBoothGoodInfo.request info)
+            {
+                long.TryParse(info.extra, out long priceType);
+                var (page, pages) = Page(info.type == 1 ? OnSale(priceType).Where(g => g.ItemId == info.goodId).ToList() : new List<Goods>(), info.page, 6);
+                return new Other_GetNewShopBoothGoodInfo.response
+                {
+                    type = info.type, page = Math.Max(1, info.page), maxPage = pages,
+                    newshopGoodInfo = page.Select(g => new newshopTypeListInfo
+                    {
+                        uniqueIndex = g.Index, overTime = g.OverTime, currency = g.Currency, price = g.Price, goodId = g.ItemId, goodNum = g.Num,
+                        sellerRid = g.SellerRid, canCallPrice = g.CanCallPrice,
+                    }).ToList(),
+                };
+            }
+
+            SprotoTypeBase BuyGoods(Other_NewShopBuyGood.request buy)
+            {
+                Goods goods;
+                RoleState seller;
+                lock (game.goods)
+                {
+                    goods = game.goods.FirstOrDefault(g => g.Index == buy.uniqueIndex && g.SellerRid == buy.sellerRid && g.BuyerRid == 0);
+                    if (goods == null || !role.Pay(goods.Currency, goods.Price)) return new Other_NewShopBuyGood.response { buyOk = false };
+                    goods.BuyerRid = player.rid;
+                    lock (game.roles) game.roles.TryGetValue(goods.SellerRid, out seller);
+                    long time = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+                    game.records.Add(new Deal { Rid = player.rid, Type = 1, Time = time, Goods = goods, Other = seller?.Attr });
+                    game.records.Add(new Deal { Rid = goods.SellerRid, Type = 2, Time = time, Goods = goods, Other = player });
+                }
+                role.Give(goods.ItemId, goods.Num);
+                seller?.Online?.Push<Protocol.Other_NewShopSendRedTip>(new Other_NewShopSendRedTip.request { hasTip = true });
+                return new Other_NewShopBuyGood.response { buyOk = true };
+            }
+
+            SprotoTypeBase Listing(Other_GetNewShopGoodByIndex.request one)
+            {
+                Goods goods;
+                lock (game.goods) goods = game.goods.FirstOrDefault(g => g.Index == one.uniqueIndex);
+                return goods == null ? new Other_GetNewShopGoodByIndex.response { type = one.type } : new Other_GetNewShopGoodByIndex.response
+                {
+                    type = one.type, currency = goods.Currency, price = goods.Price,
+                    itemInfo = new ItemInfo { itemIndex = goods.Index, itemId = goods.ItemId, overlay = goods.Num, skillSave = new List<ItemSkillInfo>() },
+                };
+            }
+
+            static string Day(long time) => DateTimeOffset.FromUnixTimeSeconds(time).ToLocalTime().ToString("yyyy-MM-dd");
+
+            SprotoTypeBase RecordDays(Other_NewShopGetRecordDate.request days)
+            {
+                lock (game.goods)
+                    return new Other_NewShopGetRecordDate.response
+                    {
+                        type = days.type,
+                        dateList = game.records.Where(r => r.Rid == player.rid && (r.Type + 1) / 2 == days.type).Select(r => Day(r.Time)).Distinct().ToList(),
+                    };
+            }
+
+            SprotoTypeBase Records(Other_NewShopGetRecord.request records)
+            {
+                lock (game.goods)
+                    return new Other_NewShopGetRecord.response
+                    {
+                        type = records.type,
+                        newshopRecordInfoList = game.records.Where(r => r.Rid == player.rid && r.Type == records.type && Day(r.Time) == records.dateStr).Select(r => new newshopRecordInfo
+                        {
+                            uniqueIndex = r.Goods.Index, time = r.Time, currency = r.Goods.Currency, price = r.Goods.Price, goodNum = r.Goods.Num, goodId = r.Goods.ItemId,
+                            getRid = r.Other?.rid ?? 0, name = player.name, getName = r.Other?.name ?? "",
+                        }).ToList(),
+                    };
+            }
+
+            SprotoTypeBase Prices(Other_NewShopGetItemPriceRecord.request prices)
+            {
+                List<Goods> sold;
+                lock (game.goods) sold = game.records.Where(r => r.Type == 2 && r.Goods.ItemId == prices.itemId && r.Goods.Currency == prices.currecy).Select(r => r.Goods).ToList();
+                return new Other_NewShopGetItemPriceRecord.response
+                {
+                    itemId = prices.itemId, currecy = prices.currecy, allNum = sold.Sum(g => g.Num), allPrice = sold.Sum(g => g.Price),
+                    lowPrice = sold.Count == 0 ? 0 : sold.Min(g => g.Price / g.Num),
+                };
+            }
         }
+
+        // A listing of the exchange; sold once BuyerRid is set.
+        class Goods
+        {
+            public long Index, SellerRid, ItemId, Num, Currency, Price, OverTime, BuyerRid;
+            public bool CanCallPrice;
+        }
+
+        // One side of a deal of the exchange: Rid bought (Type 1) or sold (2) the goods from or to Other.
+        class Deal
+        {
+            public long Rid, Type, Time;
+            public Goods Goods;
+            public RoleAttr Other;
+        }
+
+        readonly List<Goods> goods = new List<Goods>();
+        readonly List<Deal> records = new List<Deal>();
+        long lastGoods;
 
         partial class RoleState
         {
             // The RoleAttr field of a currency code.
-            static PropertyInfo Currency(long type) => typeof(RoleAttr).GetProperty(type switch { 1 => "denar", 2 => "gold", 3 => "stone", 8 => "lockDenar", _ => "none" });
+            public static PropertyInfo Currency(long type) => typeof(RoleAttr).GetProperty(type switch { 1 => "denar", 2 => "gold", 3 => "stone", 8 => "lockDenar", _ => "none" });
 
             // Takes amount of the currency (a negative amount gives) and pushes the new sum; false,
             // taking nothing, when the role holds less.

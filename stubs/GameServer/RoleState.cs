@@ -43,7 +43,7 @@ namespace GameServer
                     {
                         long pos = 1;
                         while (Items.Values.Any(i => i.itemStorge == 0 && i.itemPos == pos)) pos++;
-                        item = new ItemInfo { itemIndex = ++lastIndex, itemId = itemId, overlay = num, itemStorge = 0, itemPos = pos };
+                        item = new ItemInfo { itemIndex = ++lastIndex, itemId = itemId, overlay = num, itemStorge = 0, itemPos = pos, skillSave = new List<ItemSkillInfo>() };
                         Items[item.itemIndex] = item;
                     }
                     PushItems(item);
