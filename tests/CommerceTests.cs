@@ -3,12 +3,40 @@ using UnityPlayer;
 using Xunit;
 using static GameStartTests;
 
-// The world the commerce tests share: the account player1's role Hero (rid 501) in the world, with
-// the money of a new role (root/settings.txt: denar 100, gold 100).
+// The world the commerce tests share: the account player1's role Hero (rid 501) in the world, and
+// on a second client (started when a test first needs it) player2's role Bob (rid 502), each with
+// what a new role gets (root/settings.txt: denar 100, gold 100, 3 of item 21002).
 public sealed class CommerceWorld : IDisposable
 {
-    internal readonly GameServer.Server Server = World();
-    public void Dispose() => Stop(Server);
+    internal readonly GameServer.Server Server;
+    SecondClient bob;
+
+    public CommerceWorld()
+    {
+        Server = Boot("account\tplayer1\tsecret1\t555\nrole\tplayer1\tgame1\t501\tHero\t1\t0\t0\t0\t0\t0\t100000\n"
+            + "account\tplayer2\tsecret2\t556\nrole\tplayer2\tgame1\t502\tBob\t1\t0\t0\t0\t0\t0\t100000\n");
+        try
+        {
+            Device.Type("NewLogin/accon", "player1");
+            Device.Type("NewLogin/password", "secret1");
+            Click("NewLogin/btnLogin");
+            Click("SvrPanel/roles/mRoleInfoList/cellClone0/mBtn");
+            Shown("userBaseInfoCtrl/txtName", "Hero");
+        }
+        catch
+        {
+            Stop(Server);
+            throw;
+        }
+    }
+
+    internal SecondClient Bob => bob ??= new SecondClient("player2", "secret2", "Bob");
+
+    public void Dispose()
+    {
+        bob?.Dispose();
+        Stop(Server);
+    }
 }
 
 // The mall and shops, the exchange, trade and the bounty board as the host plays them, each test
@@ -16,6 +44,10 @@ public sealed class CommerceWorld : IDisposable
 [Collection("Engine")]
 public class CommerceTests : IClassFixture<CommerceWorld>
 {
+    readonly CommerceWorld world;
+
+    public CommerceTests(CommerceWorld world) => this.world = world;
+
     static string Text(string end) => Shown(end).GetComponent<TMPro.TMP_Text>().text;
 
     // btnStore opens the mall on its denar tab: a cell per ShopMall row of group 1 with its price,
@@ -48,5 +80,48 @@ public class CommerceTests : IClassFixture<CommerceWorld>
         Shown("UIRollTipMsgBox/row0/imgs0/text", LanguageUtil.GetLanguageMsgByID(70315));
         Assert.Equal(money - 20, Role.Instance.roleAttr.denar);
         Click("UIStore/btnClose");
+    }
+
+    // Hero puts one of item 21002 (the first cell of the bag) up on his stall for 10 gold; on the
+    // second client Bob opens the exchange, finds it under the tab's first goods type, buys it and
+    // pays 10 gold; Hero's stall shows it sold, taking it down pays him the 10 gold, and his records
+    // of the day show the sale.
+    [Fact]
+    public void AnItemPutUpOnAStallIsBoughtByTheOtherRoleAndItsPricePaidToTheSeller()
+    {
+        Click("TopCenter/Object/topFunctions/btnJys");
+        long gold = Role.Instance.roleAttr.gold;
+        Click("UIBourse/tabs/tog2");
+        Click("bourseAddedCtrl/bag/reuseLayout/cellClone0/btn");
+        Shown("bourseAddedCtrl/txtsellEnd", "10");
+        Click("bourseAddedCtrl/taxes/content2");
+        Click("bourseAddedCtrl/btnSell");
+        Click("UIConfirmMsgBox/mBtnYes");
+        Shown("stalls/reuseLayout/cellClone0/currecy/txt", "<sprite name=gold>10");
+        Shown("stalls/reuseLayout/cellClone0/unShelve");
+
+        SecondClient bob = world.Bob;
+        bob.Click("TopCenter/Object/topFunctions/btnJys");
+        bob.Click("bourseCategoryCtrl/types/reuseLayout/cellClone0/btn");
+        bob.Shown("txt", "<sprite name=gold>10");
+        bob.Click("bourseGoodsCtrl/goods/reuseLayout/cellClone0/buy");
+        bob.Click("UIConfirmMsgBox/mBtn");
+        bob.Shown("txt", "<sprite name=gold>90");
+        bob.Click("UIBourse/btnClose");
+
+        Click("bourseStallCtrl/kinds/togPet");
+        Click("bourseStallCtrl/kinds/togItem");
+        Click("stalls/reuseLayout/cellClone0/btnGet");
+        Click("UIConfirmMsgBox/mBtnYes");
+        Shown("UIBourse/currecies2/txt", "<sprite name=gold>" + (gold + 10));
+
+        Click("UIBourse/tabs/tog3");
+        Click("bourseRecordCtrl/kinds/togItem");
+        Click("bourseRecordCtrl/days/reuseLayout/cellClone0/btn");
+        Click("UIRecord/kinds/togSell");
+        Assert.EndsWith(LanguageUtil.GetLanguageMsgByID(71290) + "</color>", Text("UIRecord/records/reuseLayout/cellClone0/txtData"));
+        Shown("UIRecord/records/reuseLayout/cellClone0/setCurrecy/txt", "<sprite name=gold>10");
+        Click("UIRecord/btnClose");
+        Click("UIBourse/btnClose");
     }
 }
