@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityPlayer;
 using Xunit;
 using static GameStartTests;
@@ -11,24 +12,7 @@ public sealed class CommerceWorld : IDisposable
     internal readonly GameServer.Server Server;
     SecondClient bob;
 
-    public CommerceWorld()
-    {
-        Server = Boot("account\tplayer1\tsecret1\t555\nrole\tplayer1\tgame1\t501\tHero\t1\t0\t0\t0\t0\t0\t100000\n"
-            + "account\tplayer2\tsecret2\t556\nrole\tplayer2\tgame1\t502\tBob\t1\t0\t0\t0\t0\t0\t100000\n");
-        try
-        {
-            Device.Type("NewLogin/accon", "player1");
-            Device.Type("NewLogin/password", "secret1");
-            Click("NewLogin/btnLogin");
-            Click("SvrPanel/roles/mRoleInfoList/cellClone0/mBtn");
-            Shown("userBaseInfoCtrl/txtName", "Hero");
-        }
-        catch
-        {
-            Stop(Server);
-            throw;
-        }
-    }
+    public CommerceWorld() => Server = World("account\tplayer2\tsecret2\t556\nrole\tplayer2\tgame1\t502\tBob\t1\t0\t0\t0\t0\t0\t100000\n");
 
     internal SecondClient Bob => bob ??= new SecondClient("player2", "secret2", "Bob");
 
@@ -49,6 +33,9 @@ public class CommerceTests : IClassFixture<CommerceWorld>
     public CommerceTests(CommerceWorld world) => this.world = world;
 
     static string Text(string end) => Shown(end).GetComponent<TMPro.TMP_Text>().text;
+
+    // The bag position (from 1) of the role's stack of the item.
+    static long ItemPos(long itemId) => Role.Instance.itemInfos.Values.First(i => i.itemId == itemId && i.itemStorge == 0).itemPos;
 
     // btnStore opens the mall on its denar tab: a cell per ShopMall row of group 1 with its price,
     // the first row on the right. Buying two of it (btnAdd, btnOk, the confirm box) takes twice its
@@ -92,7 +79,8 @@ public class CommerceTests : IClassFixture<CommerceWorld>
         Click("TopCenter/Object/topFunctions/btnJys");
         long gold = Role.Instance.roleAttr.gold;
         Click("UIBourse/tabs/tog2");
-        Click("bourseAddedCtrl/bag/reuseLayout/cellClone0/btn");
+        long pos = ItemPos(21002);
+        Click("bourseAddedCtrl/bag/reuseLayout/cellClone" + (pos - 1) + "/btn");
         Shown("bourseAddedCtrl/txtsellEnd", "10");
         Click("bourseAddedCtrl/taxes/content2");
         Click("bourseAddedCtrl/btnSell");
