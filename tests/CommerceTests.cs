@@ -1,5 +1,8 @@
 using System;
+using System.Diagnostics;
 using System.Linq;
+using UnityEngine;
+using UnityEngine.StandIn;
 using UnityPlayer;
 using Xunit;
 using static GameStartTests;
@@ -37,6 +40,19 @@ public class CommerceTests : IClassFixture<CommerceWorld>
     // The bag position (from 1) of the role's stack of the item.
     static long ItemPos(long itemId) => Role.Instance.itemInfos.Values.First(i => i.itemId == itemId && i.itemStorge == 0).itemPos;
 
+    // Taps the NPC standing on the map (its figure, seen through the object camera, once the camera
+    // has come to the main role).
+    static void TapNpc(long rid)
+    {
+        Transform camera = SingletonMono<CameraMgr>.Instance.ObjCamera.transform;
+        for (var clock = Stopwatch.StartNew(); !SingletonTemplate<AOIHandler>.Instance.m_OtherRoleScriptMaps.ContainsKey(rid)
+            || Vector2.Distance(camera.position, Singleton<MainLogic>.Instance.m_MainRoleGo.transform.position) > 0.001f; Player.Tick())
+            if (clock.Elapsed.TotalSeconds > 30) throw new Xunit.Sdk.XunitException("no NPC " + rid);
+        RoleNormalEvent npc = SingletonTemplate<AOIHandler>.Instance.m_OtherRoleScriptMaps[rid];
+        Vector3 screen = SingletonMono<CameraMgr>.Instance.ObjCamera.WorldToScreenPoint(Singleton<MapLogic>.Instance.MapToWorld((int)npc.m_curPos.x, (int)npc.m_curPos.y) + new Vector3(0, 0.23f));
+        Device.Tap(screen.x, screen.y);
+    }
+
     // btnStore opens the mall on its denar tab: a cell per ShopMall row of group 1 with its price,
     // the first row on the right. Buying two of it (btnAdd, btnOk, the confirm box) takes twice its
     // price off the role's denar and puts two in the bag (the tip of the items got); the second row
@@ -67,6 +83,27 @@ public class CommerceTests : IClassFixture<CommerceWorld>
         Shown("UIRollTipMsgBox/row0/imgs0/text", LanguageUtil.GetLanguageMsgByID(70315));
         Assert.Equal(money - 20, Role.Instance.roleAttr.denar);
         Click("UIStore/btnClose");
+    }
+
+    // The shop NPC 21001 (map 1, 8,10) offers its shop in its talk menu; the shop lists its npcArgs
+    // row (item 21003 for 20 gold); buying two takes 40 gold and puts two in the bag.
+    [Fact]
+    public void AnNpcShopSellsTwoForTwiceItsPrice()
+    {
+        TapNpc(21001);
+        Click("UINPCDialog/funcLayout/21001");
+        Shown("UINpcCommonStore/goods/reuseLayout/cellClone0/txtPrice", "20");
+        Shown("UINpcCommonStore/rightCtrl/txtName", "皮甲");
+        long gold = Role.Instance.roleAttr.gold;
+        int had = Singleton<ItemLogic>.Instance.GetItemCount(21003);
+        Click("UINpcCommonStore/rightCtrl/addSub/btnAdd");
+        Shown("UINpcCommonStore/rightCtrl/txtCost", "40");
+        Click("UINpcCommonStore/rightCtrl/btnBuy");
+        Click("UIConfirmMsgBox/mBtn");
+        Shown("UIRollTipMsgBox/row0/imgs0/text", LanguageUtil.GetLanguageMsgByID(70829, StringUtil.GetItemColor("皮甲", "#69B0FF"), 2));
+        Assert.Equal(had + 2, Singleton<ItemLogic>.Instance.GetItemCount(21003));
+        Assert.Equal(gold - 40, Role.Instance.roleAttr.gold);
+        Click("UINpcCommonStore/btnClose");
     }
 
     // Hero puts one of item 21002 (the first cell of the bag) up on his stall for 10 gold; on the
