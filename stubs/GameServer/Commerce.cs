@@ -19,6 +19,22 @@
 //    Other_GetNewShopGoodByIndex a listing's item; Other_NewShopGetRecordDate the days of the role's
 //    item records, Other_NewShopGetRecord those of a type and day; Other_NewShopGetItemPriceRecord the
 //    count, sum and lowest price of an item's deals in a currency.
+//  - The bounty board (its tasks kept for all roles while the server runs): a task is one of the
+//    role's daily task stages (their items asked for from the settings' "wtask = index | item id |
+//    count | ..." lines, which the daily tasks' group answers NewRoleWTask_GetTaskInfo from).
+//    NewRoleWTask_UploadWtaskMarket publishes a stage at realPrice in rewardCurrency, held from the
+//    publisher (isOK false when short, or when the stage is on the board already): the margin is the
+//    Config checkRate percent of the price (rounded up), the reward the rest; finishTime (minutes,
+//    0: the day's end) is how long it stays on the board and, once taken, how long its taker has.
+//    NewRoleWTask_GetWtaskMarketInfo answers a page (beginIndex to lastIndex, from 1) of the tasks
+//    on the board in rewardCurrency (0: any; sortType 1/2 reward down/up, 3/4 time), allIndex their
+//    count; NewRoleWTask_GetWtaskMarket takes one, holding the margin from the taker; FinishMarketWtask
+//    takes the items asked for from the taker and pays the reward and the margin back;
+//    GiveUpMarketWtask gives it up (the margin stays held); the publisher's GetGiveUpMarketWtask gets
+//    that margin and puts the task back on the board, RestoreMarketWtask takes it off, the price
+//    back. GetMyHelpWtask answers the role's tasks on the board or taken, GetMyDoWtask those it has
+//    taken, GetMyHelpWtaskUpRecord all it published, GetMyHelpWtaskDoRecord all it took (done, given
+//    up or still taken); RoleTaskWTask_GetTaskUploadInfo answers no tasks.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -64,6 +80,18 @@ namespace GameServer
                     Other_NewShopGetRecordDate.request days when player != null => RecordDays(days),
                     Other_NewShopGetRecord.request records when player != null => Records(records),
                     Other_NewShopGetItemPriceRecord.request prices => Prices(prices),
+                    NewRoleWTask_UploadWtaskMarket.request publish when player != null => Publish(publish),
+                    NewRoleWTask_GetWtaskMarketInfo.request board when player != null => Board(board),
+                    NewRoleWTask_GetWtaskMarket.request take when player != null => new NewRoleWTask_GetWtaskMarket.response { isOK = Bounty(take.uniqueIndex, Take), uniqueIndex = take.uniqueIndex },
+                    NewRoleWTask_FinishMarketWtask.request finish when player != null => new NewRoleWTask_FinishMarketWtask.response { isOK = Bounty(finish.uniqueIndex, Finish), uniqueIndex = finish.uniqueIndex },
+                    NewRoleWTask_GiveUpMarketWtask.request giveUp when player != null => new NewRoleWTask_GiveUpMarketWtask.response { isOK = Bounty(giveUp.uniqueIndex, GiveUp), uniqueIndex = giveUp.uniqueIndex },
+                    NewRoleWTask_GetGiveUpMarketWtask.request margin when player != null => new NewRoleWTask_GetGiveUpMarketWtask.response { isOK = Bounty(margin.uniqueIndex, Margin), uniqueIndex = margin.uniqueIndex },
+                    NewRoleWTask_RestoreMarketWtask.request restore when player != null => new NewRoleWTask_RestoreMarketWtask.response { isOK = Bounty(restore.uniqueIndex, Restore), uniqueIndex = restore.uniqueIndex },
+                    NewRoleWTask_GetMyHelpWtask.request when player != null => new NewRoleWTask_GetMyHelpWtask.response { isOK = true, list = Bounties(b => b.Publisher == player.rid && !b.Done && !b.Withdrawn) },
+                    NewRoleWTask_GetMyDoWtask.request when player != null => new NewRoleWTask_GetMyDoWtask.response { isOK = true, list = Bounties(b => b.Taker == player.rid && b.Status == 1 && !b.Done) },
+                    NewRoleWTask_GetMyHelpWtaskUpRecord.request when player != null => new NewRoleWTask_GetMyHelpWtaskUpRecord.response { isOK = true, list = Bounties(b => b.Publisher == player.rid) },
+                    NewRoleWTask_GetMyHelpWtaskDoRecord.request when player != null => DoRecord(),
+                    RoleTaskWTask_GetTaskUploadInfo.request => new RoleTaskWTask_GetTaskUploadInfo.response { list = new List<roleTaskMarketInfo>() },
                     _ => null,
                 },
             };
@@ -191,6 +219,132 @@ namespace GameServer
                 };
             }
 
+            static long Now => DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+
+            // finishTime minutes from now, or the day's end for 0.
+            static long Deadline(long minutes) => minutes > 0 ? Now + minutes * 60 : new DateTimeOffset(DateTime.Today.AddDays(1)).ToUnixTimeSeconds();
+
+            SprotoTypeBase Publish(NewRoleWTask_UploadWtaskMarket.request publish)
+            {
+                long[] stage = game.settings["wtask"].Select(l => RoleState.Fields(l).Select(long.Parse).ToArray()).FirstOrDefault(f => f[0] == publish.uniqueIndex);
+                List<int> rates = configData.Value.GetConfig().checkRate;
+                int rate = publish.rewardCurrency switch { 1 => 0, 2 => 1, 8 => 2, 3 => 3, _ => -1 };
+                bool ok;
+                lock (game.bounties)
+                {
+                    ok = stage != null && publish.realPrice > 0 && rate >= 0 && rate < rates.Count
+                        && !game.bounties.Any(b => b.Publisher == player.rid && b.Stage == stage[0] && !b.Withdrawn && (!b.Done || Day(b.DoneDate) == Day(Now)))
+                        && role.Pay(publish.rewardCurrency, publish.realPrice);
+                    if (ok)
+                    {
+                        long margin = (publish.realPrice * rates[rate] + 99) / 100;
+                        game.bounties.Add(new Bounty
+                        {
+                            Index = ++game.lastBounty, Publisher = player.rid, Stage = stage[0], Price = publish.realPrice, Currency = publish.rewardCurrency,
+                            Margin = margin, Reward = publish.realPrice - margin, FinishTime = publish.finishTime, SelfDate = Deadline(publish.finishTime),
+                            Needs = new List<newWtTaskInfothingInfo> { new newWtTaskInfothingInfo { type = 1, id = stage[1], num = stage[2], trans = 0, level = 0 } },
+                        });
+                    }
+                }
+                return new NewRoleWTask_UploadWtaskMarket.response { isOK = ok, uniqueIndex = publish.uniqueIndex };
+            }
+
+            SprotoTypeBase Board(NewRoleWTask_GetWtaskMarketInfo.request board)
+            {
+                List<Bounty> open;
+                lock (game.bounties)
+                    open = game.bounties.Where(b => b.Status == 0 && !b.Done && !b.Withdrawn && b.SelfDate > Now && (board.rewardCurrency == 0 || b.Currency == board.rewardCurrency)).ToList();
+                open = board.sortType switch
+                {
+                    1 => open.OrderByDescending(b => b.Reward).ToList(),
+                    2 => open.OrderBy(b => b.Reward).ToList(),
+                    3 => open.OrderByDescending(b => b.SelfDate).ToList(),
+                    4 => open.OrderBy(b => b.SelfDate).ToList(),
+                    _ => open,
+                };
+                long from = Math.Max(1, board.beginIndex);
+                return new NewRoleWTask_GetWtaskMarketInfo.response
+                {
+                    isOK = true, allIndex = open.Count, beginIndex = board.beginIndex, lastIndex = board.lastIndex,
+                    wtaskMarketInfo = open.Skip((int)from - 1).Take((int)Math.Max(0, board.lastIndex - from + 1)).Select(b => b.Info()).ToList(),
+                };
+            }
+
+            List<WtaskMarketInfo> Bounties(Func<Bounty, bool> which)
+            {
+                lock (game.bounties) return game.bounties.Where(which).Select(b => b.Info()).ToList();
+            }
+
+            // Applies a step to the board's task of that index (under the board's lock); false when
+            // there is none or the step does not apply.
+            bool Bounty(long index, Func<Bounty, bool> step)
+            {
+                lock (game.bounties)
+                {
+                    Bounty bounty = game.bounties.FirstOrDefault(b => b.Index == index);
+                    return bounty != null && step(bounty);
+                }
+            }
+
+            bool Take(Bounty b)
+            {
+                if (b.Status != 0 || b.Done || b.Withdrawn || b.SelfDate <= Now || !role.Pay(b.Currency, b.Margin)) return false;
+                b.Status = 1;
+                b.Taker = player.rid;
+                b.OverDate = Deadline(b.FinishTime);
+                return true;
+            }
+
+            bool Finish(Bounty b)
+            {
+                if (b.Status != 1 || b.Done || b.Taker != player.rid || b.OverDate <= Now) return false;
+                lock (role.Items)
+                    if (b.Needs.Any(n => role.Items.Values.Where(i => i.itemId == n.id && i.itemStorge == 0).Sum(i => i.overlay) < n.num)) return false;
+                foreach (newWtTaskInfothingInfo need in b.Needs) role.Take(need.id, need.num);
+                role.Pay(b.Currency, -(b.Reward + b.Margin));
+                b.Done = true;
+                b.DoneDate = Now;
+                b.LastGet = b.Reward + b.Margin;
+                return true;
+            }
+
+            bool GiveUp(Bounty b)
+            {
+                if (b.Status != 1 || b.Done || b.Taker != player.rid) return false;
+                b.Status = 2;
+                b.GivenUp.Add((player.rid, b.Info()));
+                return true;
+            }
+
+            bool Margin(Bounty b)
+            {
+                if (b.Status != 2 || b.Publisher != player.rid) return false;
+                role.Pay(b.Currency, -b.Margin);
+                b.Status = 0;
+                b.Taker = 0;
+                return true;
+            }
+
+            bool Restore(Bounty b)
+            {
+                if (b.Status != 0 || b.Done || b.Withdrawn || b.Publisher != player.rid) return false;
+                role.Pay(b.Currency, -b.Price);
+                b.Withdrawn = true;
+                b.SelfDate = Now;
+                return true;
+            }
+
+            SprotoTypeBase DoRecord()
+            {
+                lock (game.bounties)
+                    return new NewRoleWTask_GetMyHelpWtaskDoRecord.response
+                    {
+                        isOK = true,
+                        list = game.bounties.SelectMany(b => b.GivenUp.Where(g => g.Taker == player.rid).Select(g => g.Task)
+                            .Concat(b.Taker == player.rid && b.Status == 1 ? new[] { b.Info() } : new WtaskMarketInfo[0])).ToList(),
+                    };
+            }
+
             static string Day(long time) => DateTimeOffset.FromUnixTimeSeconds(time).ToLocalTime().ToString("yyyy-MM-dd");
 
             SprotoTypeBase RecordDays(Other_NewShopGetRecordDate.request days)
@@ -244,6 +398,26 @@ namespace GameServer
             public RoleAttr Other;
         }
 
+        // A task of the bounty board: a publisher's daily task stage; Status 0 on the board, 1 taken, 2
+        // given up by its taker (until the publisher gets the margin); GivenUp keeps the task as each
+        // taker that gave it up left it, for its log.
+        class Bounty
+        {
+            public long Index, Publisher, Stage, Price, Currency, Margin, Reward, FinishTime, SelfDate, OverDate, Status, Taker, DoneDate, LastGet;
+            public bool Done, Withdrawn;
+            public List<newWtTaskInfothingInfo> Needs;
+            public readonly List<(long Taker, WtaskMarketInfo Task)> GivenUp = new List<(long, WtaskMarketInfo)>();
+
+            public WtaskMarketInfo Info() => new WtaskMarketInfo
+            {
+                uniqueIndex = Index, rid = Publisher, realPrice = Price, rewardCurrency = Currency, taxReward = Reward, finishTime = FinishTime,
+                needList = Needs, MarginCurrecy = Currency, MarginValue = Margin, overDate = OverDate, status = Status, selfDate = SelfDate, isDone = Done,
+                ddDate = Done ? DoneDate : SelfDate, lastGetPrice = LastGet,
+            };
+        }
+
+        readonly List<Bounty> bounties = new List<Bounty>();
+        long lastBounty;
         readonly List<Goods> goods = new List<Goods>();
         readonly List<Deal> records = new List<Deal>();
         long lastGoods;
