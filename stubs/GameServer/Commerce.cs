@@ -23,8 +23,9 @@
 //    role's daily task stages (their items asked for from the settings' "wtask = index | item id |
 //    count | ..." lines, which the daily tasks' group answers NewRoleWTask_GetTaskInfo from).
 //    NewRoleWTask_UploadWtaskMarket publishes a stage at realPrice in rewardCurrency, held from the
-//    publisher (isOK false when short, or when the stage is on the board already): the margin is the
-//    Config checkRate percent of the price (rounded up), the reward the rest; finishTime (minutes,
+//    publisher (isOK false when short, or when the stage is on the board already): the fee is the
+//    Config checkRate percent of the price (rounded up), the reward the rest, the taker's margin twice
+//    the fee (as the publish screen counts them); finishTime (minutes,
 //    0: the day's end) is how long it stays on the board and, once taken, how long its taker has.
 //    NewRoleWTask_GetWtaskMarketInfo answers a page (beginIndex to lastIndex, from 1) of the tasks
 //    on the board in rewardCurrency (0: any; sortType 1/2 reward down/up, 3/4 time), allIndex their
@@ -237,11 +238,11 @@ namespace GameServer
                         && role.Pay(publish.rewardCurrency, publish.realPrice);
                     if (ok)
                     {
-                        long margin = (publish.realPrice * rates[rate] + 99) / 100;
+                        long fee = (publish.realPrice * rates[rate] + 99) / 100;
                         game.bounties.Add(new Bounty
                         {
                             Index = ++game.lastBounty, Publisher = player.rid, Stage = stage[0], Price = publish.realPrice, Currency = publish.rewardCurrency,
-                            Margin = margin, Reward = publish.realPrice - margin, FinishTime = publish.finishTime, SelfDate = Deadline(publish.finishTime),
+                            Margin = 2 * fee, Reward = publish.realPrice - fee, FinishTime = publish.finishTime, SelfDate = Deadline(publish.finishTime),
                             Needs = new List<newWtTaskInfothingInfo> { new newWtTaskInfothingInfo { type = 1, id = stage[1], num = stage[2], trans = 0, level = 0 } },
                         });
                     }
