@@ -1,6 +1,5 @@
 // Part of the game server stand-in (Game.cs): the mall and NPC shops, the exchange and stalls, trade between players, the bounty board (jobs 26 to 29).
-// Prices come from the game's config tables (the configs.assetbundle that stubs/DataExport writes,
-// read with the client's own Data.Configs). Money is the role's RoleAttr currency of a currency code
+// Prices come from the game's config tables (Game.Configs). Money is the role's RoleAttr currency of a currency code
 // (1 denar, 2 gold, 3 stone, 8 lockDenar); a change is pushed as Role_RoleInfo, items through
 // RoleState.Give/Take.
 //  - ShopMall_BuyShopMallItem: itemNum times the ShopMall row's price off the currency of its group,
@@ -48,22 +47,6 @@ namespace GameServer
 {
     public partial class Game
     {
-        // The game's config tables, read once from the bundle the data export writes beside the game.
-        static readonly Lazy<Data.Configs> configData = new Lazy<Data.Configs>(() =>
-        {
-            string dir = AppContext.BaseDirectory;
-            while (!File.Exists(Path.Combine(dir, "001_SprotoType", "StreamingAssets", "AssetBundles", "configs.assetbundle"))) dir = Path.GetDirectoryName(dir);
-            byte[] file = File.ReadAllBytes(Path.Combine(dir, "001_SprotoType", "StreamingAssets", "AssetBundles", "configs.assetbundle"));
-            byte[] head = System.Text.Encoding.ASCII.GetBytes("TextAsset Configs.txt ");
-            int at = file.AsSpan().IndexOf(head) + head.Length, eol = Array.IndexOf(file, (byte)'\n', at);
-            int length = int.Parse(System.Text.Encoding.ASCII.GetString(file, at, eol - at));
-            var configs = new Data.Configs();
-            var reader = new tabtoy.DataReader(new MemoryStream(file, eol + 1, length));
-            reader.ReadHeader();
-            Data.Configs.Deserialize(configs, reader);
-            return configs;
-        });
-
         partial class Connection
         {
             Group Commerce() => new Group
@@ -99,7 +82,7 @@ namespace GameServer
 
             SprotoTypeBase BuyMall(ShopMall_BuyShopMallItem.request buy)
             {
-                Data.ShopMallDefine row = configData.Value.GetShopMallByID(buy.shopMallId);
+                Data.ShopMallDefine row = Configs.GetShopMallByID(buy.shopMallId);
                 bool ok = row != null && buy.itemNum > 0 && role.Pay(row.group, row.priceDefaultInit * buy.itemNum);
                 if (ok) role.Give(row.goodsId, buy.itemNum);
                 return new ShopMall_BuyShopMallItem.response { result = ok };
@@ -107,7 +90,7 @@ namespace GameServer
 
             SprotoTypeBase BuyNpcShop(Npc_NpcInteract.request npc)
             {
-                var args = configData.Value.GetNpcByID(npc.npcId)?.npcArgs;
+                var args = Configs.GetNpcByID(npc.npcId)?.npcArgs;
                 Data.npcArgs row = args != null && npc.npcArg.itemShopIndex >= 1 && npc.npcArg.itemShopIndex <= args.Count ? args[(int)npc.npcArg.itemShopIndex - 1] : null;
                 if (row != null && npc.npcArg.itemBuyCount > 0 && role.Pay((long)row.currency, row.price * npc.npcArg.itemBuyCount))
                     role.Give(row.itemId, npc.npcArg.itemBuyCount);
@@ -162,7 +145,7 @@ namespace GameServer
 
             SprotoTypeBase GoodTypes(Other_GetNewShopBoothGoodType.request types)
             {
-                Data.ShopBoothNameDefine booth = configData.Value.GetShopBoothNameByID((int)types.shopBoothNameId);
+                Data.ShopBoothNameDefine booth = Configs.GetShopBoothNameByID((int)types.shopBoothNameId);
                 string[] ids = booth != null && types.groupIndex > 0 && types.groupIndex <= booth.showGroupInfo.Count
                     ? booth.showGroupInfo[(int)types.groupIndex - 1].idList.Split(',').Select(id => id.Trim()).ToArray() : null;
                 List<long> items = booth == null || booth.groupType != 1 ? new List<long>()
@@ -220,15 +203,13 @@ namespace GameServer
                 };
             }
 
-            static long Now => DateTimeOffset.UtcNow.ToUnixTimeSeconds();
-
             // finishTime minutes from now, or the day's end for 0.
             static long Deadline(long minutes) => minutes > 0 ? Now + minutes * 60 : new DateTimeOffset(DateTime.Today.AddDays(1)).ToUnixTimeSeconds();
 
             SprotoTypeBase Publish(NewRoleWTask_UploadWtaskMarket.request publish)
             {
                 long[] stage = game.settings["wtask"].Select(l => RoleState.Fields(l).Select(long.Parse).ToArray()).FirstOrDefault(f => f[0] == publish.uniqueIndex);
-                List<int> rates = configData.Value.GetConfig().checkRate;
+                List<int> rates = Configs.GetConfig().checkRate;
                 int rate = publish.rewardCurrency switch { 1 => 0, 2 => 1, 8 => 2, 3 => 3, _ => -1 };
                 bool ok;
                 lock (game.bounties)
