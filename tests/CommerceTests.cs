@@ -149,4 +149,69 @@ public class CommerceTests : IClassFixture<CommerceWorld>
         Click("UIRecord/btnClose");
         Click("UIBourse/btnClose");
     }
+
+    // Bob (the second client) asks Hero to trade from Hero's card; Hero agrees and both show
+    // UITrading, each naming the other. Hero puts up one of his item 21002 (typed on the count
+    // screen's number pad), Bob his 5 of item 17001; each side's goods show on the other's; once both agree
+    // the goods change hands, the trade screens close and Hero's chat strip tells what he lost and got.
+    // A second trade that Bob closes after Hero put his 17001 up ends on Hero's side with the code's
+    // tip and moves nothing.
+    [Fact]
+    public void ATradeBetweenTwoClientsSwapsWhatBothPutUpAndAStoppedOneMovesNothing()
+    {
+        SecondClient bob = world.Bob;
+        bob.Shown("m_tmpName(Clone)", "Hero");
+        Action ask = () =>
+        {
+            bob.Do("tap 683 384");
+            bob.Click("UIRoleSelector/roles/reuseLayout/cellClone0/thumbCtrl/btn");
+            bob.Click("UIRoleInfo/btnTrading");
+            Shown("UIConfirmMsgBox/mTxtContent", LanguageUtil.GetLanguageMsgByID(71230, "Bob"));
+            Click("UIConfirmMsgBox/mBtnYes");
+            Shown("UITrading/otherName", "Bob");
+            bob.Shown("otherName", "Hero");
+            bob.Do("click UIRoleInfo/Mask");
+            bob.Do("click UIRoleSelector/Mask");
+        };
+        ask();
+        int swords = Singleton<ItemLogic>.Instance.GetItemCount(21002), drugs = Singleton<ItemLogic>.Instance.GetItemCount(17001);
+        Click("UITrading/bag/reuseLayout/cellClone" + (ItemPos(21002) - 1) + "/btn");
+        Click("UITrading/btnSell");
+        Click("UITradingInput/input");
+        Click("UIInputNumberPopup/btnList1");
+        Click("UIInputNumberPopup/btnEnter");
+        Shown("UITradingInput/inputNum", "1");
+        Click("UITradingInput/btnOk");
+        Shown("UITrading/mine/mySell/cellClone0/commonItemCtrl");
+        bob.Shown("commonItemCtrl");
+        bob.Click("UITrading/bag/reuseLayout/cellClone1/btn");
+        bob.Click("UITrading/btnSell");
+        bob.Click("UITradingInput/btnOk");
+        Shown("UITrading/others/otherSell/cellClone0/commonItemCtrl");
+        Click("UITrading/btnOk");
+        bob.Click("UITrading/btnOk");
+        Until(() => SingletonMono<GameUIManager>.Instance.GetUI<UITradingScreen>() == null);
+        var strip = Shown("UIChatPanel/simpleChat/chatLayout").GetComponentsInChildren<TMPro.TMP_Text>().Select(t => t.text).ToList();
+        Assert.Contains(strip, t => t.Contains("失去") && t.Contains("【铁剑】</color></link>×1"));
+        Assert.Contains(strip, t => t.Contains("获得") && t.Contains("【回春丹】</color></link>×5"));
+        Assert.Equal(swords - 1, Singleton<ItemLogic>.Instance.GetItemCount(21002));
+        Assert.Equal(drugs + 5, Singleton<ItemLogic>.Instance.GetItemCount(17001));
+
+        ask();
+        Click("UITrading/bag/reuseLayout/cellClone" + (ItemPos(17001) - 1) + "/btn");
+        Click("UITrading/btnSell");
+        Click("UITradingInput/btnOk");
+        Shown("UITrading/mine/mySell/cellClone0/commonItemCtrl");
+        bob.Click("UITrading/btnClose");
+        bob.Click("UIConfirmMsgBox/mBtnYes");
+        Shown("UIRollTipMsgBox/row0/imgs0/text", LanguageUtil.GetLanguageMsgByID(70711));
+        Until(() => SingletonMono<GameUIManager>.Instance.GetUI<UITradingScreen>() == null);
+        Assert.Equal(drugs + 5, Singleton<ItemLogic>.Instance.GetItemCount(17001));
+    }
+
+    static void Until(Func<bool> done)
+    {
+        for (var clock = Stopwatch.StartNew(); !done(); Player.Tick())
+            if (clock.Elapsed.TotalSeconds > 30) throw new Xunit.Sdk.XunitException("timed out");
+    }
 }

@@ -18,6 +18,14 @@
 //    Other_GetNewShopGoodByIndex a listing's item; Other_NewShopGetRecordDate the days of the role's
 //    item records, Other_NewShopGetRecord those of a type and day; Other_NewShopGetItemPriceRecord the
 //    count, sum and lowest price of an item's deals in a currency.
+//  - Trade between two online roles: RoleTrade_TradeRequest asks the target (TradeRequestGet);
+//    its TradeResponse agreeing starts the trade (TradeBegin to both, each naming the other);
+//    TradeUploadThing puts count of a bag item (type 1, by itemIndex) or a pet (type 2, by
+//    petIndex) up, count 0 takes it back, answered with the role's goods up and pushed to the other
+//    (TradeChangeThing); TradeSure is told to the other (TradeSureSend), and once both agree the goods
+//    change hands (TradeHandleing 1, the bags and pets pushed, TradeHandleing 2); TradeStop, or the
+//    logout of either, ends it with nothing moved (TradeStopSend to the other); TradeGetItemInfo and
+//    TradeGetPetInfo answer one of the other's goods.
 //  - The bounty board (its tasks kept for all roles while the server runs): a task is one of the
 //    role's daily task stages (their items asked for from the settings' "wtask = index | item id |
 //    count | ..." lines, which the daily tasks' group answers NewRoleWTask_GetTaskInfo from).
@@ -51,6 +59,7 @@ namespace GameServer
         {
             Group Commerce() => new Group
             {
+                Left = () => { if (player != null) StopTrade(); },
                 Answer = request => request switch
                 {
                     ShopMall_BuyShopMallItem.request buy when player != null => BuyMall(buy),
@@ -64,6 +73,13 @@ namespace GameServer
                     Other_NewShopGetRecordDate.request days when player != null => RecordDays(days),
                     Other_NewShopGetRecord.request records when player != null => Records(records),
                     Other_NewShopGetItemPriceRecord.request prices => Prices(prices),
+                    RoleTrade_TradeRequest.request ask when player != null => AskTrade(ask.targetRid),
+                    RoleTrade_TradeResponse.request answer when player != null => answer.result ? BeginTrade(answer.targetRid) : null,
+                    RoleTrade_TradeUploadThing.request put when player != null => PutUp(put),
+                    RoleTrade_TradeSure.request sure when player != null => Agree(sure.sure),
+                    RoleTrade_TradeStop.request when player != null => StopTrade(),
+                    RoleTrade_TradeGetItemInfo.request look => new RoleTrade_TradeGetItemInfo.response { itemInfo = Other(trade => trade.Other(role).Items.GetValueOrDefault(look.index)) },
+                    RoleTrade_TradeGetPetInfo.request look => new RoleTrade_TradeGetPetInfo.response { petInfo = Other(trade => trade.Other(role).Pets.GetValueOrDefault(look.index)) },
                     NewRoleWTask_UploadWtaskMarket.request publish when player != null => Publish(publish),
                     NewRoleWTask_GetWtaskMarketInfo.request board when player != null => Board(board),
                     NewRoleWTask_GetWtaskMarket.request take when player != null => new NewRoleWTask_GetWtaskMarket.response { isOK = Bounty(take.uniqueIndex, Take), uniqueIndex = take.uniqueIndex },
@@ -327,6 +343,121 @@ namespace GameServer
                     };
             }
 
+            // The role's trade, or null.
+            Trade MyTrade()
+            {
+                lock (game.trades) return game.trades.GetValueOrDefault(player.rid);
+            }
+
+            RoleState Online(long rid)
+            {
+                lock (game.roles) return game.roles.TryGetValue(rid, out RoleState other) && other.Online != null ? other : null;
+            }
+
+            SprotoTypeBase AskTrade(long target)
+            {
+                Online(target)?.Online.Push<Protocol.RoleTrade_TradeRequestGet>(new RoleTrade_TradeRequestGet.request { requestRid = player.rid, requestName = player.name });
+                return null;
+            }
+
+            SprotoTypeBase BeginTrade(long asker)
+            {
+                RoleState other = Online(asker);
+                lock (game.trades)
+                {
+                    if (other == null || other == role || game.trades.ContainsKey(asker) || game.trades.ContainsKey(player.rid)) return null;
+                    game.trades[asker] = game.trades[player.rid] = new Trade { Sides = new[] { other, role } };
+                }
+                other.Online.Push<Protocol.RoleTrade_TradeBegin>(new RoleTrade_TradeBegin.request { targetRid = player.rid, targetName = player.name });
+                Push<Protocol.RoleTrade_TradeBegin>(new RoleTrade_TradeBegin.request { targetRid = other.Attr.rid, targetName = other.Attr.name });
+                return null;
+            }
+
+            SprotoTypeBase PutUp(RoleTrade_TradeUploadThing.request put)
+            {
+                Trade trade = MyTrade();
+                if (trade == null) return new RoleTrade_TradeUploadThing.response();
+                int side = trade.Side(role);
+                lock (trade)
+                {
+                    Dictionary<long, RoleTradeUploadInfo> goods = put.type == 2 ? trade.Pets[side] : trade.Items[side];
+                    if (put.count <= 0) goods.Remove(put.index);
+                    else if (put.type == 1 && role.Items.TryGetValue(put.index, out ItemInfo item) && item.itemStorge == 0 && put.count <= item.overlay)
+                        goods[put.index] = new RoleTradeUploadInfo { id = item.itemId, count = put.count, index = put.index, level = 0, trans = 0 };
+                    else if (put.type == 2 && role.Pets.TryGetValue(put.index, out PetInfo pet))
+                        goods[put.index] = new RoleTradeUploadInfo { id = pet.petId, count = 1, index = put.index, level = pet.level, trans = pet.trans };
+                    var itemList = new Dictionary<long, RoleTradeUploadInfo>(trade.Items[side]);
+                    var petList = new Dictionary<long, RoleTradeUploadInfo>(trade.Pets[side]);
+                    trade.Other(role).Online?.Push<Protocol.RoleTrade_TradeChangeThing>(new RoleTrade_TradeChangeThing.request { targetRid = player.rid, itemList = itemList, petList = petList });
+                    return new RoleTrade_TradeUploadThing.response { itemList = itemList, petList = petList };
+                }
+            }
+
+            SprotoTypeBase Agree(bool sure)
+            {
+                Trade trade = MyTrade();
+                if (trade == null) return null;
+                RoleState other = trade.Other(role);
+                bool both;
+                lock (trade)
+                {
+                    trade.Sure[trade.Side(role)] = sure;
+                    both = trade.Sure[0] && trade.Sure[1];
+                }
+                other.Online?.Push<Protocol.RoleTrade_TradeSureSend>(new RoleTrade_TradeSureSend.request { sure = sure, targetRid = player.rid });
+                if (!both) return null;
+                lock (game.trades)
+                {
+                    if (game.trades.GetValueOrDefault(player.rid) != trade) return null;
+                    game.trades.Remove(player.rid);
+                    game.trades.Remove(other.Attr.rid);
+                }
+                foreach (RoleState side in trade.Sides)
+                    side.Online?.Push<Protocol.RoleTrade_TradeHandleing>(new RoleTrade_TradeHandleing.request { stauts = 1, targetName = trade.Other(side).Attr.name });
+                for (int from = 0; from < 2; from++)
+                {
+                    RoleState giver = trade.Sides[from], taker = trade.Sides[1 - from];
+                    foreach (RoleTradeUploadInfo item in trade.Items[from].Values)
+                        if (giver.Take(item.id, item.count)) taker.Give(item.id, item.count);
+                    foreach (RoleTradeUploadInfo pet in trade.Pets[from].Values)
+                    {
+                        PetInfo moved;
+                        lock (giver.Pets) if (!giver.Pets.Remove(pet.index, out moved)) continue;
+                        giver.PushPets(new PetInfo { petIndex = moved.petIndex, petId = -1 });
+                        lock (taker.Pets)
+                        {
+                            moved.petIndex = taker.Pets.Count == 0 ? 1 : taker.Pets.Keys.Max() + 1;
+                            taker.Pets[moved.petIndex] = moved;
+                        }
+                        taker.PushPets(moved);
+                    }
+                }
+                foreach (RoleState side in trade.Sides)
+                    side.Online?.Push<Protocol.RoleTrade_TradeHandleing>(new RoleTrade_TradeHandleing.request { stauts = 2, targetName = trade.Other(side).Attr.name });
+                return null;
+            }
+
+            SprotoTypeBase StopTrade()
+            {
+                Trade trade = MyTrade();
+                if (trade == null) return null;
+                RoleState other = trade.Other(role);
+                lock (game.trades)
+                {
+                    game.trades.Remove(player.rid);
+                    game.trades.Remove(other.Attr.rid);
+                }
+                other.Online?.Push<Protocol.RoleTrade_TradeStopSend>(new RoleTrade_TradeStopSend.request { targetRid = player.rid });
+                return null;
+            }
+
+            // Something of the other side of the role's trade, or null.
+            T Other<T>(Func<Trade, T> get) where T : class
+            {
+                Trade trade = player == null ? null : MyTrade();
+                return trade == null ? null : get(trade);
+            }
+
             static string Day(long time) => DateTimeOffset.FromUnixTimeSeconds(time).ToLocalTime().ToString("yyyy-MM-dd");
 
             SprotoTypeBase RecordDays(Other_NewShopGetRecordDate.request days)
@@ -398,6 +529,21 @@ namespace GameServer
             };
         }
 
+        // A trade between two roles: what each side (0, 1) has put up, by itemIndex and petIndex, and
+        // whether it agreed.
+        class Trade
+        {
+            public RoleState[] Sides;
+            public readonly Dictionary<long, RoleTradeUploadInfo>[] Items = { new Dictionary<long, RoleTradeUploadInfo>(), new Dictionary<long, RoleTradeUploadInfo>() };
+            public readonly Dictionary<long, RoleTradeUploadInfo>[] Pets = { new Dictionary<long, RoleTradeUploadInfo>(), new Dictionary<long, RoleTradeUploadInfo>() };
+            public readonly bool[] Sure = new bool[2];
+
+            public int Side(RoleState role) => Sides[0] == role ? 0 : 1;
+            public RoleState Other(RoleState role) => Sides[1 - Side(role)];
+        }
+
+        // The trades going on, by the rid of each of their roles.
+        readonly Dictionary<long, Trade> trades = new Dictionary<long, Trade>();
         readonly List<Bounty> bounties = new List<Bounty>();
         long lastBounty;
         readonly List<Goods> goods = new List<Goods>();
