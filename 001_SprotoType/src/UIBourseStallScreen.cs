@@ -71,6 +71,10 @@ public class UIBourseStallScreen : SubScreenBase
     void SetTab(int num)
     {
         goodType = num;
+        // Exactly one sub screen is visible; a num other than 0 or 1 hides both. It is shown before
+        // it is made, as making it looks up the currency labels under its toggles.
+        m_Ctrl.bourseAddedCtrl.SetActiveEx(num == 0);
+        m_Ctrl.bourseAddedPetCtrl.SetActiveEx(num == 1);
         switch (num)
         {
             case 0:
@@ -95,9 +99,6 @@ public class UIBourseStallScreen : SubScreenBase
                     break;
                 }
         }
-        // Exactly one sub screen is visible; a num other than 0 or 1 hides both.
-        m_Ctrl.bourseAddedCtrl.SetActiveEx(num == 0);
-        m_Ctrl.bourseAddedPetCtrl.SetActiveEx(num == 1);
     }
 
     void InitScreen()

@@ -9,13 +9,14 @@
 //  - The exchange (the goods up for sale, kept for all roles while the server runs; its pages hold 8
 //    goods types and 6 listings): Other_MyItemShopGoods action 1 answers the role's listings, 2 puts
 //    itemNum of the bag's itemIndex up at price in currency (isUploadOk), 3 takes listing itemIndex
-//    down (the item back) or, once sold, pays its price to the seller; Other_MyPetShopGoods answers no
-//    pets up; Other_GetNewShopBoothGoodType the item ids on sale in a ShopBoothName row (groupIndex 0:
-//    all, else those of its group's idList) for the price type (0: any currency);
-//    Other_GetNewShopBoothGoodInfo the listings of one item id; Other_NewShopBuyGood moves the price
-//    from the buyer (buyOk false when short) and the item to the buyer, marks the listing sold, records
-//    the deal for both (types 1 bought, 2 sold) and pushes Other_NewShopSendRedTip to the seller;
-//    Other_GetNewShopGoodByIndex a listing's item; Other_NewShopGetRecordDate the days of the role's
+//    down (the item back) or, once sold, pays its price to the seller; Other_MyPetShopGoods the same
+//    for a pet (petIndex); Other_GetNewShopBoothGoodType the item (or, groupType 2, pet) ids on sale
+//    in a ShopBoothName row (groupIndex 0: all, else those of its group's idList; petImage 0 or that
+//    pet) for the price type (0: any currency); Other_GetNewShopBoothGoodInfo the listings of one id;
+//    Other_NewShopBuyGood moves the price from the buyer (buyOk false when short) and the goods to
+//    the buyer, marks the listing sold, records the deal for both (types 1 bought, 2 sold; pets 3, 4)
+//    and pushes Other_NewShopSendRedTip to the seller;
+//    Other_GetNewShopGoodByIndex a listing's item or pet; Other_NewShopGetRecordDate the days of the role's
 //    item records, Other_NewShopGetRecord those of a type and day; Other_NewShopGetItemPriceRecord the
 //    count, sum and lowest price of an item's deals in a currency.
 //  - Trade between two online roles: RoleTrade_TradeRequest asks the target (TradeRequestGet);
@@ -65,7 +66,7 @@ namespace GameServer
                     ShopMall_BuyShopMallItem.request buy when player != null => BuyMall(buy),
                     Npc_NpcInteract.request npc when player != null && npc.npcArg?.scriptId == 300000 => BuyNpcShop(npc),
                     Other_MyItemShopGoods.request stall when player != null => Stall(stall),
-                    Other_MyPetShopGoods.request when player != null => new Other_MyPetShopGoods.response { petList = new List<newshopGoodList>() },
+                    Other_MyPetShopGoods.request petStall when player != null => PetStall(petStall),
                     Other_GetNewShopBoothGoodType.request types when player != null => GoodTypes(types),
                     Other_GetNewShopBoothGoodInfo.request info when player != null => Listings(info),
                     Other_NewShopBuyGood.request buy when player != null => BuyGoods(buy),
@@ -113,46 +114,80 @@ namespace GameServer
                 return new Npc_NpcInteract.response();
             }
 
-            List<Goods> Mine() => game.goods.Where(g => g.SellerRid == player.rid).ToList();
-
             SprotoTypeBase Stall(Other_MyItemShopGoods.request stall)
+            {
+                ItemInfo item = null;
+                bool ok = stall.action == 2 && stall.itemNum > 0 && role.Items.TryGetValue(stall.itemIndex, out item) && item.overlay >= stall.itemNum;
+                var (list, up) = Stall(false, stall.action, stall.itemIndex, ok ? new Goods { ItemId = item.itemId, Num = stall.itemNum } : null, stall.currency, stall.price, stall.canCallPrice);
+                return new Other_MyItemShopGoods.response { isUploadOk = up, itemList = list };
+            }
+
+            SprotoTypeBase PetStall(Other_MyPetShopGoods.request stall)
+            {
+                PetInfo pet = null;
+                bool ok = stall.action == 2;
+                lock (role.Pets) ok = ok && role.Pets.TryGetValue(stall.petIndex, out pet);
+                var (list, up) = Stall(true, stall.action, stall.petIndex, ok ? new Goods { ItemId = pet.petId, Num = 1, Pet = pet } : null, stall.currency, stall.price, stall.canCallPrice);
+                return new Other_MyPetShopGoods.response { isUploadOk = up, petList = list };
+            }
+
+            // A stall's step (1 list, 2 put the goods up, 3 take listing `index` down or, sold, take
+            // its price) and the role's item or pet listings after it.
+            (List<newshopGoodList>, bool) Stall(bool pets, long action, long index, Goods up, long currency, long price, bool canCallPrice)
             {
                 bool ok = false;
                 lock (game.goods)
                 {
-                    if (stall.action == 2 && stall.itemNum > 0 && stall.price > 0 && RoleState.Currency(stall.currency) != null
-                        && role.Items.TryGetValue(stall.itemIndex, out ItemInfo item) && role.Take(item.itemId, stall.itemNum))
+                    if (up != null && price > 0 && RoleState.Currency(currency) != null && (up.Pet != null ? TakePet(role, up.Pet.petIndex) : role.Take(up.ItemId, up.Num)))
                     {
-                        game.goods.Add(new Goods
-                        {
-                            Index = ++game.lastGoods, SellerRid = player.rid, ItemId = item.itemId, Num = stall.itemNum, Currency = stall.currency, Price = stall.price,
-                            CanCallPrice = stall.canCallPrice, OverTime = DateTimeOffset.UtcNow.AddDays(2).ToUnixTimeSeconds(),
-                        });
+                        up.Index = ++game.lastGoods;
+                        up.SellerRid = player.rid;
+                        up.Currency = currency;
+                        up.Price = price;
+                        up.CanCallPrice = canCallPrice;
+                        up.OverTime = DateTimeOffset.UtcNow.AddDays(2).ToUnixTimeSeconds();
+                        game.goods.Add(up);
                         ok = true;
                     }
-                    Goods down = stall.action == 3 ? Mine().FirstOrDefault(g => g.Index == stall.itemIndex) : null;
+                    Goods down = action == 3 ? game.goods.FirstOrDefault(g => g.SellerRid == player.rid && g.Index == index && (g.Pet != null) == pets) : null;
                     if (down != null)
                     {
                         game.goods.Remove(down);
                         if (down.BuyerRid != 0) role.Pay(down.Currency, -down.Price);
+                        else if (down.Pet != null) GivePet(role, down.Pet);
                         else role.Give(down.ItemId, down.Num);
                     }
-                    return new Other_MyItemShopGoods.response
+                    return (game.goods.Where(g => g.SellerRid == player.rid && (g.Pet != null) == pets).Select(g => new newshopGoodList
                     {
-                        isUploadOk = ok,
-                        itemList = Mine().Select(g => new newshopGoodList
-                        {
-                            uniqueIndex = g.Index, overTime = g.OverTime, currency = g.Currency, price = g.Price, type = g.ItemId, itemNum = g.Num,
-                            buyerRid = g.BuyerRid, isBuyed = g.BuyerRid != 0, getLastValue = g.BuyerRid != 0 ? g.Price : 0,
-                        }).ToList(),
-                    };
+                        uniqueIndex = g.Index, overTime = g.OverTime, currency = g.Currency, price = g.Price, type = g.ItemId, itemNum = g.Num,
+                        buyerRid = g.BuyerRid, isBuyed = g.BuyerRid != 0, getLastValue = g.BuyerRid != 0 ? g.Price : 0,
+                    }).ToList(), ok);
                 }
             }
 
-            // The listings still on sale of the price type (0: any currency).
-            List<Goods> OnSale(long priceType)
+            // Takes the role's pet out of its pets (pushed as gone); false when it has none of that index.
+            static bool TakePet(RoleState from, long petIndex)
             {
-                lock (game.goods) return game.goods.Where(g => g.BuyerRid == 0 && (priceType == 0 || g.Currency == priceType)).ToList();
+                lock (from.Pets) if (!from.Pets.Remove(petIndex)) return false;
+                from.PushPets(new PetInfo { petIndex = petIndex, petId = -1 });
+                return true;
+            }
+
+            // Gives the pet to the role under its next pet index, and pushes it.
+            static void GivePet(RoleState to, PetInfo pet)
+            {
+                lock (to.Pets)
+                {
+                    pet.petIndex = to.Pets.Count == 0 ? 1 : to.Pets.Keys.Max() + 1;
+                    to.Pets[pet.petIndex] = pet;
+                }
+                to.PushPets(pet);
+            }
+
+            // The listings still on sale of the price type (0: any currency).
+            List<Goods> OnSale(long type, long priceType)
+            {
+                lock (game.goods) return game.goods.Where(g => g.BuyerRid == 0 && (g.Pet != null ? 2 : 1) == type && (priceType == 0 || g.Currency == priceType)).ToList();
             }
 
             // One page (from 1) of a list, and the number of pages (at least 1).
@@ -164,8 +199,8 @@ namespace GameServer
                 Data.ShopBoothNameDefine booth = Configs.GetShopBoothNameByID((int)types.shopBoothNameId);
                 string[] ids = booth != null && types.groupIndex > 0 && types.groupIndex <= booth.showGroupInfo.Count
                     ? booth.showGroupInfo[(int)types.groupIndex - 1].idList.Split(',').Select(id => id.Trim()).ToArray() : null;
-                List<long> items = booth == null || booth.groupType != 1 ? new List<long>()
-                    : OnSale(types.priceType).Select(g => g.ItemId).Where(id => ids == null || ids.Contains(id.ToString())).Distinct().OrderBy(id => id).ToList();
+                List<long> items = booth == null ? new List<long>() : OnSale(booth.groupType, types.priceType).Select(g => g.ItemId)
+                    .Where(id => (ids == null || ids.Contains(id.ToString())) && (types.petImage == 0 || id == types.petImage)).Distinct().OrderBy(id => id).ToList();
                 var (page, pages) = Page(items, types.page, 8);
                 return new Other_GetNewShopBoothGoodType.response
                 {
@@ -177,14 +212,14 @@ namespace GameServer
             SprotoTypeBase Listings(Other_GetNewShopBoothGoodInfo.request info)
             {
                 long.TryParse(info.extra, out long priceType);
-                var (page, pages) = Page(info.type == 1 ? OnSale(priceType).Where(g => g.ItemId == info.goodId).ToList() : new List<Goods>(), info.page, 6);
+                var (page, pages) = Page(OnSale(info.type, priceType).Where(g => g.ItemId == info.goodId).ToList(), info.page, 6);
                 return new Other_GetNewShopBoothGoodInfo.response
                 {
                     type = info.type, page = Math.Max(1, info.page), maxPage = pages,
                     newshopGoodInfo = page.Select(g => new newshopTypeListInfo
                     {
                         uniqueIndex = g.Index, overTime = g.OverTime, currency = g.Currency, price = g.Price, goodId = g.ItemId, goodNum = g.Num,
-                        sellerRid = g.SellerRid, canCallPrice = g.CanCallPrice,
+                        sellerRid = g.SellerRid, canCallPrice = g.CanCallPrice, level = g.Pet?.level ?? 0, trans = g.Pet?.trans ?? 0, petName = g.Pet?.name ?? "",
                     }).ToList(),
                 };
             }
@@ -200,10 +235,12 @@ namespace GameServer
                     goods.BuyerRid = player.rid;
                     lock (game.roles) game.roles.TryGetValue(goods.SellerRid, out seller);
                     long time = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
-                    game.records.Add(new Deal { Rid = player.rid, Type = 1, Time = time, Goods = goods, Other = seller?.Attr });
-                    game.records.Add(new Deal { Rid = goods.SellerRid, Type = 2, Time = time, Goods = goods, Other = player });
+                    long kind = goods.Pet != null ? 2 : 0;
+                    game.records.Add(new Deal { Rid = player.rid, Type = 1 + kind, Time = time, Goods = goods, Other = seller?.Attr });
+                    game.records.Add(new Deal { Rid = goods.SellerRid, Type = 2 + kind, Time = time, Goods = goods, Other = player });
                 }
-                role.Give(goods.ItemId, goods.Num);
+                if (goods.Pet != null) GivePet(role, goods.Pet);
+                else role.Give(goods.ItemId, goods.Num);
                 seller?.Online?.Push<Protocol.Other_NewShopSendRedTip>(new Other_NewShopSendRedTip.request { hasTip = true });
                 return new Other_NewShopBuyGood.response { buyOk = true };
             }
@@ -214,8 +251,8 @@ namespace GameServer
                 lock (game.goods) goods = game.goods.FirstOrDefault(g => g.Index == one.uniqueIndex);
                 return goods == null ? new Other_GetNewShopGoodByIndex.response { type = one.type } : new Other_GetNewShopGoodByIndex.response
                 {
-                    type = one.type, currency = goods.Currency, price = goods.Price,
-                    itemInfo = new ItemInfo { itemIndex = goods.Index, itemId = goods.ItemId, overlay = goods.Num, skillSave = new List<ItemSkillInfo>() },
+                    type = one.type, currency = goods.Currency, price = goods.Price, petInfo = goods.Pet,
+                    itemInfo = goods.Pet != null ? null : new ItemInfo { itemIndex = goods.Index, itemId = goods.ItemId, overlay = goods.Num, skillSave = new List<ItemSkillInfo>() },
                 };
             }
 
@@ -422,14 +459,8 @@ namespace GameServer
                     foreach (RoleTradeUploadInfo pet in trade.Pets[from].Values)
                     {
                         PetInfo moved;
-                        lock (giver.Pets) if (!giver.Pets.Remove(pet.index, out moved)) continue;
-                        giver.PushPets(new PetInfo { petIndex = moved.petIndex, petId = -1 });
-                        lock (taker.Pets)
-                        {
-                            moved.petIndex = taker.Pets.Count == 0 ? 1 : taker.Pets.Keys.Max() + 1;
-                            taker.Pets[moved.petIndex] = moved;
-                        }
-                        taker.PushPets(moved);
+                        lock (giver.Pets) moved = giver.Pets.GetValueOrDefault(pet.index);
+                        if (moved != null && TakePet(giver, pet.index)) GivePet(taker, moved);
                     }
                 }
                 foreach (RoleState side in trade.Sides)
@@ -501,6 +532,7 @@ namespace GameServer
         {
             public long Index, SellerRid, ItemId, Num, Currency, Price, OverTime, BuyerRid;
             public bool CanCallPrice;
+            public PetInfo Pet;
         }
 
         // One side of a deal of the exchange: Rid bought (Type 1) or sold (2) the goods from or to Other.
