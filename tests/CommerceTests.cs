@@ -85,7 +85,7 @@ public class CommerceTests : IClassFixture<CommerceWorld>
         Click("UIStore/btnClose");
     }
 
-    // The shop NPC 21001 (map 1, 8,10) offers its shop in its talk menu; the shop lists its npcArgs
+    // The shop NPC 21001 (map 1, 10,8) offers its shop in its talk menu; the shop lists its npcArgs
     // row (item 21003 for 20 gold); buying two takes 40 gold and puts two in the bag.
     [Fact]
     public void AnNpcShopSellsTwoForTwiceItsPrice()

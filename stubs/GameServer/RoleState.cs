@@ -2,7 +2,8 @@
 // first login and kept over its logouts. Attr is the RoleAttr pushed at each login (a change is made
 // here, then pushed as a RoleAttr holding the rid and the changed fields); Online is the connection the
 // role is logged in on, null while it is not. Items are the role's items by itemIndex, in the bag
-// (itemStorge 0) at positions 1 to bagNum. A new role is seeded from the settings' lines
+// (itemStorge 0) at positions 1 to bagNum (a cell holds as many of an item as its Item row's overlay)
+// or worn (41-50). A new role is seeded from the settings' lines
 // "attr = field | value" (a number field of its RoleAttr: money, level, bagNum...) and
 // "item = item id | count". Each group of jobs adds what it keeps in its own file.
 using System.Collections.Generic;
@@ -31,23 +32,76 @@ namespace GameServer
             // The '|'-separated fields of a settings value.
             public static string[] Fields(string value) => value.Split('|').Select(f => f.Trim()).ToArray();
 
-            // Puts num of the item into the bag, onto its stack there or at the first free position,
-            // and pushes it (Item_ItemInfo).
+            // Puts num of the item into the bag, onto its stacks there up to the stack size of its Item row
+            // (one an item without a row), the rest in new stacks at the first free positions, and pushes
+            // them (Item_ItemInfo); returns the last stack it filled.
             public ItemInfo Give(long itemId, long num)
             {
                 lock (Items)
                 {
-                    ItemInfo item = Items.Values.FirstOrDefault(i => i.itemId == itemId && i.itemStorge == 0);
-                    if (item != null) item.overlay += num;
-                    else
+                    long max = StackSize(itemId);
+                    var changed = new List<ItemInfo>();
+                    foreach (ItemInfo item in Items.Values.Where(i => i.itemId == itemId && i.itemStorge == 0 && i.overlay < max).ToList())
                     {
-                        long pos = 1;
-                        while (Items.Values.Any(i => i.itemStorge == 0 && i.itemPos == pos)) pos++;
-                        item = new ItemInfo { itemIndex = ++lastIndex, itemId = itemId, overlay = num, itemStorge = 0, itemPos = pos, skillSave = new List<ItemSkillInfo>() };
-                        Items[item.itemIndex] = item;
+                        if (num == 0) break;
+                        long put = System.Math.Min(num, max - item.overlay);
+                        item.overlay += put;
+                        num -= put;
+                        changed.Add(item);
                     }
+                    for (long put; num > 0; num -= put)
+                        changed.Add(NewStack(itemId, put = System.Math.Min(num, max)));
+                    PushItems(changed.ToArray());
+                    return changed.LastOrDefault();
+                }
+            }
+
+            // How many of the item one bag cell holds: its Item row's overlay, else no limit.
+            public static long StackSize(long itemId)
+            {
+                Data.ItemDefine row = Configs.GetItemByID(itemId);
+                return row == null || row.overlay <= 0 ? long.MaxValue : row.overlay;
+            }
+
+            // A new stack of the item in the bag's first free position (not pushed).
+            public ItemInfo NewStack(long itemId, long num)
+            {
+                long pos = 1;
+                while (Items.Values.Any(i => i.itemStorge == 0 && i.itemPos == pos)) pos++;
+                ItemInfo item = NewItem(itemId, num);
+                item.itemStorge = 0;
+                item.itemPos = pos;
+                return Items[item.itemIndex] = item;
+            }
+
+            // A new itemIndex of the role's.
+            public long NextIndex() => ++lastIndex;
+
+            // A new item of the role's (a new itemIndex), in no place yet.
+            public ItemInfo NewItem(long itemId, long num)
+            {
+                var item = new ItemInfo { itemIndex = NextIndex(), itemId = itemId, overlay = num, itemLock = false, inslayNum = 0, inslaySave = new List<ItemInfo>(), skillSave = new List<ItemSkillInfo>(),
+                    itemUpLevel = 0, itemUpPvPAttr = new List<long>(), itemUpPvEAttr = new List<long>() };
+                item.uniqueIndex = item.itemIndex;
+                return item;
+            }
+
+            // The role's item of that index in the bag, null if it has none.
+            public ItemInfo InBag(long itemIndex)
+            {
+                lock (Items) return Items.TryGetValue(itemIndex, out ItemInfo item) && item.itemStorge == 0 ? item : null;
+            }
+
+            // Takes num from that stack (gone at 0) and pushes it; false, taking nothing, when it holds fewer.
+            public bool TakeFrom(ItemInfo item, long num)
+            {
+                lock (Items)
+                {
+                    if (num <= 0 || item.overlay < num) return false;
+                    item.overlay -= num;
+                    if (item.overlay == 0) Items.Remove(item.itemIndex);
                     PushItems(item);
-                    return item;
+                    return true;
                 }
             }
 
