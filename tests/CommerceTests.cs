@@ -9,7 +9,7 @@ using static GameStartTests;
 
 // The world the commerce tests share: the account player1's role Hero (rid 501) in the world, and
 // on a second client (started when a test first needs it) player2's role Bob (rid 502), each with
-// what a new role gets (root/settings.txt: denar 100, gold 100, 3 of item 21002).
+// what a new role gets (root/settings.txt: lockDenar 100, 3 of item 21002, the bag's gold).
 public sealed class CommerceWorld : IDisposable
 {
     internal readonly GameServer.Server Server;
@@ -53,14 +53,15 @@ public class CommerceTests : IClassFixture<CommerceWorld>
         Device.Tap(screen.x, screen.y);
     }
 
-    // btnStore opens the mall on its denar tab: a cell per ShopMall row of group 1 with its price,
-    // the first row on the right. Buying two of it (btnAdd, btnOk, the confirm box) takes twice its
-    // price off the role's denar and puts two in the bag (the tip of the items got); the second row
-    // costs more than is left for two, and the code refuses to buy it.
+    // btnStore opens the mall; its lockDenar tab (tab3) has a cell per ShopMall row of group 8 with
+    // its price, the first row on the right. Buying two of it (btnAdd, btnOk, the confirm box) takes
+    // twice its price off the role's lockDenar and puts two in the bag (the tip of the items got);
+    // the second row costs more than is left for two, and the code refuses to buy it.
     [Fact]
     public void TheMallSellsTwoForTwiceThePriceAndRefusesWhatTheMoneyDoesNotCover()
     {
         Click("TopCenter/Object/topFunctions/btnStore");
+        Click("UIStore/tabs/tab3");
         Shown("UIStore/goods/reuseLayout/21002/txtPrice", "50");
         Shown("UIStore/goods/reuseLayout/21001/txtPrice", "10");
         Shown("UIStore/ctrlBase/txtTitle", "回春药");
@@ -81,7 +82,7 @@ public class CommerceTests : IClassFixture<CommerceWorld>
         Shown("UIStore/ctrlBase/txtCost", "100");
         Click("UIStore/ctrlBase/btnOk");
         Shown("UIRollTipMsgBox/row0/imgs0/text", LanguageUtil.GetLanguageMsgByID(70315));
-        Assert.Equal(money - 20, Role.Instance.roleAttr.denar);
+        Assert.Equal(money - 20, Role.Instance.roleAttr.lockDenar);
         Click("UIStore/btnClose");
     }
 
@@ -106,46 +107,46 @@ public class CommerceTests : IClassFixture<CommerceWorld>
         Click("UINpcCommonStore/btnClose");
     }
 
-    // Hero puts one of item 21002 (the first cell of the bag) up on his stall for 10 gold; on the
-    // second client Bob opens the exchange, finds it under the tab's first goods type, buys it and
-    // pays 10 gold; Hero's stall shows it sold, taking it down pays him the 10 gold, and his records
-    // of the day show the sale.
+    // Hero puts one of item 21002 up on his stall for 10 lockDenar; on the second client Bob opens
+    // the exchange, finds it under the tab's first goods type, buys it and pays 10 lockDenar (100 to
+    // 90); Hero's stall shows it sold, taking it down pays him the 10, and his records of the day
+    // show the sale.
     [Fact]
     public void AnItemPutUpOnAStallIsBoughtByTheOtherRoleAndItsPricePaidToTheSeller()
     {
         Click("TopCenter/Object/topFunctions/btnJys");
-        long gold = Role.Instance.roleAttr.gold;
+        long money = Role.Instance.roleAttr.lockDenar;
         Click("UIBourse/tabs/tog2");
         long pos = ItemPos(21002);
         Click("bourseAddedCtrl/bag/reuseLayout/cellClone" + (pos - 1) + "/btn");
         Shown("bourseAddedCtrl/txtsellEnd", "10");
-        Click("bourseAddedCtrl/taxes/content2");
+        Click("bourseAddedCtrl/taxes/content1");
         Click("bourseAddedCtrl/btnSell");
         Click("UIConfirmMsgBox/mBtnYes");
-        Shown("stalls/reuseLayout/cellClone0/currecy/txt", "<sprite name=gold>10");
+        Shown("stalls/reuseLayout/cellClone0/currecy/txt", "<sprite name=lockDenar>10");
         Shown("stalls/reuseLayout/cellClone0/unShelve");
 
         SecondClient bob = world.Bob;
         bob.Click("TopCenter/Object/topFunctions/btnJys");
         bob.Click("bourseCategoryCtrl/types/reuseLayout/cellClone0/btn");
-        bob.Shown("txt", "<sprite name=gold>10");
+        bob.Shown("txt", "<sprite name=lockDenar>10");
         bob.Click("bourseGoodsCtrl/goods/reuseLayout/cellClone0/buy");
         bob.Click("UIConfirmMsgBox/mBtn");
-        bob.Shown("txt", "<sprite name=gold>90");
+        bob.Shown("txt", "<sprite name=lockDenar>90");
         bob.Click("UIBourse/btnClose");
 
         Click("bourseStallCtrl/kinds/togPet");
         Click("bourseStallCtrl/kinds/togItem");
         Click("stalls/reuseLayout/cellClone0/btnGet");
         Click("UIConfirmMsgBox/mBtnYes");
-        Shown("UIBourse/currecies2/txt", "<sprite name=gold>" + (gold + 10));
+        Shown("UIBourse/currecies1/txt", "<sprite name=lockDenar>" + (money + 10));
 
         Click("UIBourse/tabs/tog3");
         Click("bourseRecordCtrl/kinds/togItem");
         Click("bourseRecordCtrl/days/reuseLayout/cellClone0/btn");
         Click("UIRecord/kinds/togSell");
         Assert.EndsWith(LanguageUtil.GetLanguageMsgByID(71290) + "</color>", Text("UIRecord/records/reuseLayout/cellClone0/txtData"));
-        Shown("UIRecord/records/reuseLayout/cellClone0/setCurrecy/txt", "<sprite name=gold>10");
+        Shown("UIRecord/records/reuseLayout/cellClone0/setCurrecy/txt", "<sprite name=lockDenar>10");
         Click("UIRecord/btnClose");
         Click("UIBourse/btnClose");
     }
