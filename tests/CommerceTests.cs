@@ -64,7 +64,7 @@ public class CommerceTests : IClassFixture<CommerceWorld>
         Click("UIStore/tabs/tab3");
         Shown("UIStore/goods/reuseLayout/21002/txtPrice", "50");
         Shown("UIStore/goods/reuseLayout/21001/txtPrice", "10");
-        Shown("UIStore/ctrlBase/txtTitle", "回春药");
+        Shown("UIStore/ctrlBase/txtTitle", "药草");
         long money = long.Parse(Text("UIStore/ctrlBase/txtHasDiamond"));
         int had = Singleton<ItemLogic>.Instance.GetItemCount(21001);
 
@@ -72,12 +72,12 @@ public class CommerceTests : IClassFixture<CommerceWorld>
         Shown("UIStore/ctrlBase/txtCost", "20");
         Click("UIStore/ctrlBase/btnOk");
         Click("UIConfirmMsgBox/mBtn");
-        Shown("UIRollTipMsgBox/row0/imgs0/text", LanguageUtil.GetLanguageMsgByID(70829, StringUtil.GetItemColor("回春药", "#69B0FF"), 2));
+        Shown("UIRollTipMsgBox/row0/imgs0/text", LanguageUtil.GetLanguageMsgByID(70829, StringUtil.GetItemColor("药草", "#69B0FF"), 2));
         Shown("UIStore/ctrlBase/txtHasDiamond", (money - 20).ToString());
         Assert.Equal(had + 2, Singleton<ItemLogic>.Instance.GetItemCount(21001));
 
         Click("UIStore/goods/reuseLayout/21002/tog");
-        Shown("UIStore/ctrlBase/txtTitle", "铁剑");
+        Shown("UIStore/ctrlBase/txtTitle", "丝绸");
         Click("UIStore/ctrlBase/btnAdd");
         Shown("UIStore/ctrlBase/txtCost", "100");
         Click("UIStore/ctrlBase/btnOk");
@@ -94,14 +94,14 @@ public class CommerceTests : IClassFixture<CommerceWorld>
         TapNpc(21001);
         Click("UINPCDialog/funcLayout/21001");
         Shown("UINpcCommonStore/goods/reuseLayout/cellClone0/txtPrice", "20");
-        Shown("UINpcCommonStore/rightCtrl/txtName", "皮甲");
+        Shown("UINpcCommonStore/rightCtrl/txtName", "兽皮");
         long gold = Role.Instance.roleAttr.gold;
         int had = Singleton<ItemLogic>.Instance.GetItemCount(21003);
         Click("UINpcCommonStore/rightCtrl/addSub/btnAdd");
         Shown("UINpcCommonStore/rightCtrl/txtCost", "40");
         Click("UINpcCommonStore/rightCtrl/btnBuy");
         Click("UIConfirmMsgBox/mBtn");
-        Shown("UIRollTipMsgBox/row0/imgs0/text", LanguageUtil.GetLanguageMsgByID(70829, StringUtil.GetItemColor("皮甲", "#69B0FF"), 2));
+        Shown("UIRollTipMsgBox/row0/imgs0/text", LanguageUtil.GetLanguageMsgByID(70829, StringUtil.GetItemColor("兽皮", "#69B0FF"), 2));
         Assert.Equal(had + 2, Singleton<ItemLogic>.Instance.GetItemCount(21003));
         Assert.Equal(gold - 40, Role.Instance.roleAttr.gold);
         Click("UINpcCommonStore/btnClose");
@@ -193,7 +193,7 @@ public class CommerceTests : IClassFixture<CommerceWorld>
         bob.Click("UITrading/btnOk");
         Until(() => SingletonMono<GameUIManager>.Instance.GetUI<UITradingScreen>() == null);
         var strip = Shown("UIChatPanel/simpleChat/chatLayout").GetComponentsInChildren<TMPro.TMP_Text>().Select(t => t.text).ToList();
-        Assert.Contains(strip, t => t.Contains("失去") && t.Contains("【铁剑】</color></link>×1"));
+        Assert.Contains(strip, t => t.Contains("失去") && t.Contains("【丝绸】</color></link>×1"));
         Assert.Contains(strip, t => t.Contains("获得") && t.Contains("【回春丹】</color></link>×5"));
         Assert.Equal(swords - 1, Singleton<ItemLogic>.Instance.GetItemCount(21002));
         Assert.Equal(drugs + 5, Singleton<ItemLogic>.Instance.GetItemCount(17001));
