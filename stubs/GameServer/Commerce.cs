@@ -16,8 +16,8 @@
 //    Other_NewShopBuyGood moves the price from the buyer (buyOk false when short) and the goods to
 //    the buyer, marks the listing sold, records the deal for both (types 1 bought, 2 sold; pets 3, 4)
 //    and pushes Other_NewShopSendRedTip to the seller;
-//    Other_GetNewShopGoodByIndex a listing's item or pet; Other_NewShopGetRecordDate the days of the role's
-//    item records, Other_NewShopGetRecord those of a type and day; Other_NewShopGetItemPriceRecord the
+//    Other_GetNewShopGoodByIndex a listing's item or pet; Other_NewShopGetRecordDate the days of the
+//    role's item (type 1) or pet (2) records, Other_NewShopGetRecord those of a type and day; Other_NewShopGetItemPriceRecord the
 //    count, sum and lowest price of an item's deals in a currency.
 //  - Trade between two online roles: RoleTrade_TradeRequest asks the target (TradeRequestGet);
 //    its TradeResponse agreeing starts the trade (TradeBegin to both, each naming the other);
@@ -46,7 +46,6 @@
 //    up or still taken); RoleTaskWTask_GetTaskUploadInfo answers no tasks.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using Sproto;
