@@ -86,7 +86,7 @@ public class CommerceTests : IClassFixture<CommerceWorld>
         Click("UIStore/btnClose");
     }
 
-    // The shop NPC 21001 (map 1, 10,8) offers its shop in its talk menu; the shop lists its npcArgs
+    // The shop NPC 21001 (map 1, 10,5) offers its shop in its talk menu; the shop lists its npcArgs
     // row (item 21003 for 20 gold); buying two takes 40 gold and puts two in the bag.
     [Fact]
     public void AnNpcShopSellsTwoForTwiceItsPrice()
@@ -208,6 +208,46 @@ public class CommerceTests : IClassFixture<CommerceWorld>
         Shown("UIRollTipMsgBox/row0/imgs0/text", LanguageUtil.GetLanguageMsgByID(70711));
         Until(() => SingletonMono<GameUIManager>.Instance.GetUI<UITradingScreen>() == null);
         Assert.Equal(drugs + 5, Singleton<ItemLogic>.Instance.GetItemCount(17001));
+    }
+
+    // Hero publishes his first daily task stage (the items it asks for) on the bounty board for 20
+    // lockDenar; the square shows it to Bob (the second client) with its reward, the price less the
+    // fee (18); Bob takes it, hands its items in from his own tasks and gets the reward and his margin
+    // back (22), which his log shows done, as Hero's log shows his task done and paid (-20).
+    [Fact]
+    public void ATaskPublishedOnTheBoardIsTakenAndFinishedByTheOtherRoleAndBothLogsShowIt()
+    {
+        Click("TopCenter/Object/topFunctions/btnXuanShang");
+        Click("UIXuanShang/guangChangCtrl/btnFaBu");
+        Click("UIFaBuXuanShang/tasks/reuseLayout/cellClone0/btn");
+        Click("UIFaBuXuanShang/rightCtrl/currencies/tog2");
+        Click("UIFaBuXuanShang/rightCtrl/btnInputJG");
+        Click("UIInputNumberPopup/btnList2");
+        Click("UIInputNumberPopup/btnList0");
+        Click("UIInputNumberPopup/btnEnter");
+        Shown("UIFaBuXuanShang/rightCtrl/txtJiaGe", "20");
+        Click("UIFaBuXuanShang/rightCtrl/btnFB");
+        Click("UIConfirmMsgBox/mBtn");
+        Shown("UIXuanShang/guangChangCtrl/tasks/reuseLayout/cellClone0/txtHuoBi", "<sprite name=lockDenar>18");
+        Click("UIFaBuXuanShang/btnClose");
+
+        SecondClient bob = world.Bob;
+        bob.Click("TopCenter/Object/topFunctions/btnXuanShang");
+        bob.Shown("txtHuoBi", "<sprite name=lockDenar>18");
+        bob.Click("guangChangCtrl/tasks/reuseLayout/cellClone0/btn");
+        bob.Click("UIJieShouWeiTuo/btnJS");
+        bob.Click("UIXuanShang/tabs/tog2");
+        bob.Click("shangMyCtrl/kinds/tog2");
+        bob.Click("shangMyCtrl/tasks/reuseLayout/cellClone0/btnTJ");
+        bob.Click("UIXuanShang/tabs/tog3");
+        bob.Click("ShangLogCtrl/kinds/tog2");
+        bob.Shown("txtAll", "<sprite name=lockDenar>+22");
+        bob.Click("UIXuanShang/btnClose");
+
+        Click("UIXuanShang/tabs/tog3");
+        Shown("ShangLogCtrl/tasks/reuseLayout/cellClone0/txtZT", "<color=#0AF000>" + LanguageUtil.GetLanguageMsgByID(40000000042) + "</color>");
+        Shown("ShangLogCtrl/tasks/reuseLayout/cellClone0/txtAll", "<sprite name=lockDenar>-20");
+        Click("UIXuanShang/btnClose");
     }
 
     static void Until(Func<bool> done)

@@ -33,7 +33,8 @@
 //    agility), its materials taken from the bag and its money (denar, gold, lockDenar, stone) paid;
 //    success false, nothing taken, when the role has too little or the item is at its top level.
 //  - Item_NewExchangeItem (UIDuiHuan; result 1 done, 3 the role lacks something) and Item_Compose
-//    (UINpcCommonCombin; isOK) of an ExchangeItem row: its requireInfos (items, money; no pets here)
+//    (UINpcCommonCombin; isOK) of an ExchangeItem row: its requireInfos (items, money; a row naming
+//    pets is the pets' synthesis, Pets.cs)
 //    taken, its targetId given. ItemHandle_NewItemForNewHandle (UICaiLiaoHeCheng) of an
 //    ItemMakeForNew row (targetId: the item it makes): one of each bag item placed in a slot (its
 //    itemId in that slot's list), its extraNeed items and money taken, the item given (isOK and
@@ -97,7 +98,7 @@ namespace GameServer
                     ItemHandle_itemEquipOff.request off => new ItemHandle_itemEquipOff.response { isOK = EquipOff(off.itemIndex) },
                     Item_ItemBook.request book => Combine(book),
                     Item_NewExchangeItem.request exchange => new Item_NewExchangeItem.response { result = Exchange(exchange.ID) ? 1 : 3 },
-                    Item_Compose.request compose => new Item_Compose.response { isOK = Exchange(compose.ID), ID = compose.ID },
+                    Item_Compose.request compose when Configs.GetExchangeItemByID(compose.ID)?.requireInfos.Any(r => r.petId > 0) != true => new Item_Compose.response { isOK = Exchange(compose.ID), ID = compose.ID },
                     ItemHandle_NewItemForNewHandle.request make => Make(make),
                     Item_itemUpAndRand.request up when up.action == 1 => new Item_itemUpAndRand.response { success = Enhance(up.itemIndex) },
                     Pet_GetPetDepotByPage.request get => new Pet_GetPetDepotByPage.response { page = get.page, isAll = get.isAll, petDepotInfo = PetDepotPage(false, get.page) },
