@@ -87,11 +87,10 @@ namespace GameServer
                 try { connection.Run(); }
                 catch (IOException) { }
                 catch (Exception e) { Console.Error.WriteLine("game connection: " + e); }
-                finally
-                {
-                    lock (online) online.Remove(connection);
-                    connection.Closed();
-                }
+                lock (online) online.Remove(connection);
+                // On this connection's own thread: what a group does when its role leaves must not end the server.
+                try { connection.Closed(); }
+                catch (Exception e) { Console.Error.WriteLine("game connection closed: " + e); }
             }
         }
 
