@@ -11,10 +11,12 @@
 //    command in turn, then each monster attacks the first living role. An attack hurts by the attacker's
 //    physicalAttack less the target's physicalDefense (at least 1; half on a defending target), a skill
 //    ("skill =" lines) costs its mp and hurts by its power in percent of the attack, an item ("heal ="
-//    lines) is taken from the bag and heals its target (shown as its SkillBattle row), an escape ends the battle for that side.
-//    Battle_BattleCmdSeq (with the fighters' new hp and mp as Battle_BattleRoleInfo) goes to the roles
-//    and watchers; once every role has sent Battle_BattlePlayOver, the next Battle_BattleCmdBegin
-//    follows, or Battle_BattleEnd (1 won, 2 lost, 3 escaped) when a side has fallen or fled.
+//    lines) is taken from the bag and heals its target (shown as its SkillBattle row), an escape ends
+//    the battle for that side. Battle_BattleCmdSeq (with the fighters' new hp and mp as
+//    Battle_BattleRoleInfo) goes to the roles and watchers; once every role has sent
+//    Battle_BattlePlayOver, the next Battle_BattleCmdBegin follows, or Battle_BattleEnd (1 won, 2 lost,
+//    3 escaped) when a side has fallen or fled. A role's status is 1 while it fights (pushed to it and
+//    to the others on its map that are not fighting: its card's btnWatch); one that logs out flees.
 //  - PvP: Battle_BattleCreatePvP pushes Battle_BattlePvPRequest to the target; its
 //    Battle_BattlePvPResponse starts a battle of the two roles.
 //  - Battle_BattleWatch of a role in a battle pushes that battle to the watcher (Battle_BattleInit with
@@ -118,7 +120,7 @@ namespace GameServer
                     case Role_RoleWalk.request walk when walk.walkPath?.Count > 0:
                         bool sync = role.SyncWalk;
                         role.SyncWalk = false;
-                        if (sync || !role.Loop || role.Fight != null || role.Watching != null || !game.settings["monster"].Any()) break;
+                        if (sync || !role.Loop || !game.settings["monster"].Any()) break;
                         // The role meets the monsters where it stands: the walk is not taken.
                         StartFight(1, role, null);
                         return walk;
@@ -227,7 +229,8 @@ namespace GameServer
             static Battle_BattleCmdBegin.request CmdBegin(Fight fight) =>
                 new Battle_BattleCmdBegin.request { canRoleSend = true, canPetSend = false, cmdTimeOut = Now + 30, turn = fight.Turn };
 
-            // Each living fighter as the client reads it (all of it at the start, its hp and mp after a turn).
+            // The fighters (but those that fled) as the client reads them: all of each at the start, its hp and
+            // mp after a turn.
             static Battle_BattleRoleInfo.request RoleInfo(Fight fight, bool all)
             {
                 var infos = new Dictionary<long, BattleRoleInfo>();
