@@ -80,7 +80,7 @@ namespace GameServer
             // A new item of the role's (a new itemIndex), in no place yet.
             public ItemInfo NewItem(long itemId, long num)
             {
-                var item = new ItemInfo { itemIndex = NextIndex(), itemId = itemId, overlay = num, itemLock = false, inslayNum = 0, inslaySave = new List<ItemInfo>(),
+                var item = new ItemInfo { itemIndex = NextIndex(), itemId = itemId, overlay = num, itemLock = false, inslayNum = 0, inslaySave = new List<ItemInfo>(), skillSave = new List<ItemSkillInfo>(),
                     itemUpLevel = 0, itemUpPvPAttr = new List<long>(), itemUpPvEAttr = new List<long>() };
                 item.uniqueIndex = item.itemIndex;
                 return item;
