@@ -51,7 +51,7 @@ namespace GameServer
         readonly List<(RoleState Owner, PetInfo Pet, long Date)> rankedPets = new List<(RoleState, PetInfo, long)>();
 
         // The day of a time as the client counts days (Timer.ConvertUnixTimeToDateTime: UTC+8).
-        static DateTime Day(long unixTime) => DateTimeOffset.FromUnixTimeSeconds(unixTime).ToOffset(TimeSpan.FromHours(8)).Date;
+        static DateTime DayOf(long unixTime) => DateTimeOffset.FromUnixTimeSeconds(unixTime).ToOffset(TimeSpan.FromHours(8)).Date;
 
         // A new order's payment page on this server's HTTP port.
         string Order(long rid, long num)
@@ -86,7 +86,7 @@ namespace GameServer
         // Monday 00:00 of this week (UTC+8), the recharge ranking's period starting then.
         static long WeekStart()
         {
-            DateTime today = Day(Now());
+            DateTime today = DayOf(Now());
             return new DateTimeOffset(today.AddDays(-(((int)today.DayOfWeek + 6) % 7)), TimeSpan.FromHours(8)).ToUnixTimeSeconds();
         }
 
@@ -153,21 +153,21 @@ namespace GameServer
                     case NewRole_MonthJiCardExtraGift.request gift:
                         long now = Now();
                         bool both = player.monthCardTime > now && player.jiCardTime > now;
-                        if (gift.type == 2 && both && role.CardsGiftDay != Day(now))
+                        if (gift.type == 2 && both && role.CardsGiftDay != DayOf(now))
                         {
                             foreach (Data.familyBattleReward reward in Configs.GetConfig().yearMonthCardExtra) Give(reward.currencyType, reward.currencyValue, reward.itemId, reward.itemNum);
-                            role.CardsGiftDay = Day(now);
+                            role.CardsGiftDay = DayOf(now);
                             SystemTip(23024);
                         }
-                        return new NewRole_MonthJiCardExtraGift.response { isOK = true, type = gift.type, status = !both ? 3 : role.CardsGiftDay == Day(now) ? 2 : 1 };
+                        return new NewRole_MonthJiCardExtraGift.response { isOK = true, type = gift.type, status = !both ? 3 : role.CardsGiftDay == DayOf(now) ? 2 : 1 };
                     case Role_Vip.request:
                         Data.VipDefine level = Configs.GetVipByID(player.vip.level);
                         if (level == null) SystemTip(23022);
-                        else if (player.vip.date == Day(Now()).Day) SystemTip(23023);
+                        else if (player.vip.date == DayOf(Now()).Day) SystemTip(23023);
                         else
                         {
                             foreach (Data.viprequireInfo reward in level.reward) Give(0, 0, reward.itemId, reward.itemNum);
-                            player.vip.date = Day(Now()).Day;
+                            player.vip.date = DayOf(Now()).Day;
                             PushAttr(new RoleAttr { rid = player.rid, vip = player.vip });
                             SystemTip(23024);
                         }
@@ -271,7 +271,7 @@ namespace GameServer
             {
                 long now = Now();
                 if (until <= now) SystemTip(23025);
-                else if (lastGot != 0 && Day(lastGot) == Day(now)) SystemTip(23023);
+                else if (lastGot != 0 && DayOf(lastGot) == DayOf(now)) SystemTip(23023);
                 else
                 {
                     foreach (Data.cardReward reward in rewards) Give(reward.currencyType, reward.currencyValue, reward.itemId, reward.itemNum);
@@ -285,13 +285,13 @@ namespace GameServer
             // What the role recharged today (the day's tiers start again each day).
             long Today()
             {
-                DateTime today = Day(Now());
+                DateTime today = DayOf(Now());
                 if (role.DayTiersDay != today)
                 {
                     role.DayTiersDay = today;
                     role.DayTiersGot.Clear();
                 }
-                return role.Recharges.Where(r => Day(r.Time) == today).Sum(r => r.Price);
+                return role.Recharges.Where(r => DayOf(r.Time) == today).Sum(r => r.Price);
             }
 
             // The roles by what they recharged from begin to over, the most first.
