@@ -136,6 +136,8 @@ public class ChatPanelScreen : ScreenBase
         EventManager.RegSprotoEvent<NewEmail_SendNewEmailMsgToClient.request>(OnSendNewEmailMsgToClient);
         EventManager.RegSprotoEvent<StrangerEmail_SendStrangerEmailMsgToRole.request>(OnSendStrangerEmailMsgToRole);
         EventManager.RegSprotoEvent<NewEmail_NewFriendRedTip.response>(SendGetFriendMessageTip);
+        MessageRoute.Reg(typeof(Email_EmailInfo.request), EmailInfoResponse);
+        EventManager.OnMail.AddEventListener(NewEmailInfoResponse);
         EventManager.OnAnnounceRand.AddEventListener(OnAnnounceRand);
         EventManager.OnChatCtrl.AddEventListener(OnChatCtrl);
         m_Ctrl.btnUp.onClick.AddListener(SetChatScrollSize);
@@ -612,6 +614,8 @@ public class ChatPanelScreen : ScreenBase
         EventManager.UnRegSprotoEvent<Other_GetRoleMessageTip.response>(GetRoleMessageTipResponse);
         EventManager.UnRegSprotoEvent<NewEmail_SendNewEmailMsgToClient.request>(OnSendNewEmailMsgToClient);
         EventManager.UnRegSprotoEvent<NewEmail_NewFriendRedTip.response>(SendGetFriendMessageTip);
+        MessageRoute.UnReg(typeof(Email_EmailInfo.request), EmailInfoResponse);
+        EventManager.OnMail.RemoveListener(NewEmailInfoResponse);
         EventManager.UnRegSprotoEvent<StrangerEmail_SendStrangerEmailMsgToRole.request>(OnSendStrangerEmailMsgToRole);
         EventManager.OnChatCtrl.RemoveListener(OnChatCtrl);
         EventManager.OnChatCount.RemoveListener(OnChatCount);

@@ -1,4 +1,10 @@
 // Part of the game server stand-in (Game.cs): friends, mail and role messages, guilds, manor wars, melee (jobs 21 to 25).
+// Mail: a new role gets a mail for each settings line "mail = title | text | sender | item id | count"
+// (the item part optional), expiring 30 days on. Email_NewEmailInfo answers a page of the role's mails
+// (MailsAPage a page, allPage at least 1, allNum its unread mails); with extra it first gives the
+// attachments of that mail (-1: of every mail) into the bag (RoleState.Give) and marks them taken, with
+// isDelete it first deletes that mail (-9999: every mail). Email_ReadEmail marks the mail read. At
+// login Email_EmailInfo pushes the role's mails.
 // Role messages: a request one role leaves for another (RoleState.LeaveMessage: guild, PvP, team, friend,
 // trade) is pushed to it as Other_SendRoleMessageToClient; Other_GetRoleMessageTip answers which kinds
 // the role holds, Other_GetRoleMessage those of one kind (for targetRid, else the role itself), and
@@ -17,6 +23,9 @@ namespace GameServer
 
         partial class RoleState
         {
+            public readonly List<EmailInfo> Mails = new List<EmailInfo>();
+            public long LastMail;
+
             // The role messages other roles left for this one (UIMessage), and what agreeing or refusing each does.
             public readonly List<(Other_GetRoleMessage.response.roleMessageInfo info, Action<bool> handled)> Messages = new List<(Other_GetRoleMessage.response.roleMessageInfo, Action<bool>)>();
             static long lastMessage;
@@ -41,14 +50,34 @@ namespace GameServer
 
         partial class Connection
         {
+            const int MailsAPage = 10;
+
             Group Social() => new Group
             {
                 Seed = role =>
                 {
                     role.Attr.uid = uid;
+                    foreach (string[] mail in game.settings["mail"].Select(RoleState.Fields))
+                    {
+                        var info = new EmailInfo
+                        {
+                            emailIndex = ++role.LastMail, emailHeadMsg = mail[0], emailMsg = mail[1], emailSender = mail[2], emailReadFlag = false,
+                            emailTime = Now(), emailExpire = Now() + 30 * 86400, emailAttach = new List<EmailAttach>(),
+                        };
+                        if (mail.Length > 4) info.emailAttach.Add(new EmailAttach { itemId = long.Parse(mail[3]), itemNum = long.Parse(mail[4]), attachFlag = false });
+                        role.Mails.Add(info);
+                    }
+                },
+                Entered = () =>
+                {
+                    lock (role.Mails)
+                        if (role.Mails.Count > 0)
+                            Push<Protocol.Email_EmailInfo>(new Email_EmailInfo.request { emailInfo = role.Mails.ToDictionary(m => m.emailIndex) });
                 },
                 Answer = request => player == null ? null : request switch
                 {
+                    Email_NewEmailInfo.request r => MailPage(r),
+                    Email_ReadEmail.request r => ReadMail(r),
                     Other_GetRoleMessageTip.request => MessageTip(),
                     Other_GetRoleMessage.request r => RoleMessages(r),
                     Other_HandleRoleMessage.request r => HandleMessage(r),
@@ -104,6 +133,35 @@ namespace GameServer
                 }
                 message.handled?.Invoke(r.result);
                 return new Other_HandleRoleMessage.response { isOK = message.info != null };
+            }
+
+            Email_NewEmailInfo.response MailPage(Email_NewEmailInfo.request r)
+            {
+                lock (role.Mails)
+                {
+                    if (r.HasExtra)
+                        foreach (EmailInfo mail in role.Mails.Where(m => r.extra == -1 || m.emailIndex == r.extra))
+                            foreach (EmailAttach attach in mail.emailAttach.Where(a => !a.attachFlag))
+                            {
+                                if (attach.HasItemId) role.Give(attach.itemId, attach.itemNum);
+                                attach.attachFlag = true;
+                                mail.emailReadFlag = true;
+                            }
+                    if (r.HasIsDelete) role.Mails.RemoveAll(m => r.isDelete == -9999 || m.emailIndex == r.isDelete);
+                    long allPage = Math.Max(1, (role.Mails.Count + MailsAPage - 1) / MailsAPage);
+                    return new Email_NewEmailInfo.response
+                    {
+                        isOK = true, page = r.page, allPage = allPage, allNum = role.Mails.Count(m => !m.emailReadFlag),
+                        emailInfo = role.Mails.Skip((int)(r.page - 1) * MailsAPage).Take(r.page > 0 ? MailsAPage : 0).ToList(),
+                    };
+                }
+            }
+
+            Email_ReadEmail.response ReadMail(Email_ReadEmail.request r)
+            {
+                lock (role.Mails)
+                    foreach (EmailInfo mail in role.Mails.Where(m => m.emailIndex == r.emailIndex)) mail.emailReadFlag = true;
+                return new Email_ReadEmail.response { emailIndex = r.emailIndex };
             }
         }
     }
