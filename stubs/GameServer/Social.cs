@@ -21,6 +21,19 @@ namespace GameServer
     {
         static long Now() => DateTimeOffset.UtcNow.ToUnixTimeSeconds();
 
+        // A guild: its members (rids, the leader first; each member's post is its RoleAttr.manorPost: 1
+        // leader, 2 elder, 3 member) and the roles asking to join.
+        class GuildState
+        {
+            public long Id, Sprite, Created;
+            public string Name, Declar, Icon;
+            public bool AutoRecive;
+            public readonly List<long> Members = new List<long>(), Applicants = new List<long>();
+        }
+
+        readonly List<GuildState> guilds = new List<GuildState>();
+        long lastGuild;
+
         partial class RoleState
         {
             public readonly List<EmailInfo> Mails = new List<EmailInfo>();
@@ -81,6 +94,19 @@ namespace GameServer
                     Other_GetRoleMessageTip.request => MessageTip(),
                     Other_GetRoleMessage.request r => RoleMessages(r),
                     Other_HandleRoleMessage.request r => HandleMessage(r),
+                    NewGuild_NewGuildList.request r => GuildList(r),
+                    NewGuild_NewCreateGuild.request r => CreateGuild(r),
+                    NewGuild_NewGuildJoinGuild.request r => JoinGuild(r),
+                    NewGuild_NewGuildInfo.request => GuildInfo(),
+                    NewGuild_NewGuildMemberList.request r => GuildMembers(r),
+                    NewGuild_NewGuildGetOnlineCount.request => new NewGuild_NewGuildGetOnlineCount.response { num = OnGuild(g => g.Members.Count(m => RoleOf(m).Online != null)) },
+                    NewGuild_NewGuildApplyList.request => GuildApplicants(),
+                    NewGuild_NewGuildApplyInGuild.request r => new NewGuild_NewGuildApplyInGuild.response { isOK = Approve(r) },
+                    NewGuild_NewGuildSetAutoRecive.request r => new NewGuild_NewGuildSetAutoRecive.response { isOK = OnGuild(g => Leads(g) && (g.AutoRecive = r.flg) == r.flg), flg = r.flg },
+                    NewGuild_NewGuildChangeDeclar.request r => new NewGuild_NewGuildChangeDeclar.response { isOK = OnGuild(g => Leads(g) && (g.Declar = r.newDecla) != null) },
+                    NewGuild_NewGuildChangeDiyIcon.request r => new NewGuild_NewGuildChangeDiyIcon.response { isOK = OnGuild(g => Leads(g) && (g.Icon = r.newDiyIcon) != null) },
+                    NewGuild_NewGuildChangePost.request r => new NewGuild_NewGuildChangePost.response { isOK = ChangePost(r) },
+                    NewGuild_NewGuildExitGuild.request => new NewGuild_NewGuildExitGuild.response { isOK = LeaveGuild() },
                     _ => null,
                 },
             };
@@ -134,6 +160,163 @@ namespace GameServer
                 message.handled?.Invoke(r.result);
                 return new Other_HandleRoleMessage.response { isOK = message.info != null };
             }
+
+            // Guilds: the role's own guild (null when it has none), read or changed under the guilds' lock.
+            GuildState GuildOf(RoleState of) => of.Attr.guildId == 0 ? null : game.guilds.FirstOrDefault(g => g.Id == of.Attr.guildId);
+
+            T OnGuild<T>(Func<GuildState, T> f)
+            {
+                lock (game.guilds)
+                {
+                    GuildState guild = GuildOf(role);
+                    return guild == null ? default : f(guild);
+                }
+            }
+
+            bool Leads(GuildState guild, long upTo = 1) => guild.Members.Contains(player.rid) && player.manorPost >= 1 && player.manorPost <= upTo;
+
+            NewGuildInfo Info(GuildState g) => new NewGuildInfo
+            {
+                guildId = g.Id, guildName = g.Name, guildDeclar = g.Declar, guildDiyIcon = g.Icon, guildFame = 0, guildMemberCount = g.Members.Count,
+                guildMaxMember = GuildMax, guildLeaderName = RoleOf(g.Members[0]).Attr.name,
+            };
+
+            const int GuildsAPage = 6, GuildMax = 50;
+
+            NewGuild_NewGuildList.response GuildList(NewGuild_NewGuildList.request r)
+            {
+                lock (game.guilds)
+                {
+                    long allPage = Math.Max(1, (game.guilds.Count + GuildsAPage - 1) / GuildsAPage), page = Math.Clamp(r.page, 1, allPage);
+                    return new NewGuild_NewGuildList.response { page = page, allPage = allPage, guildList = game.guilds.Skip((int)(page - 1) * GuildsAPage).Take(GuildsAPage).Select(Info).ToList() };
+                }
+            }
+
+            // The role's guild, its post and name, set and pushed to its client (Role_RoleInfo).
+            static void SetGuild(RoleState of, GuildState guild, long post)
+            {
+                of.Attr.guildId = guild?.Id ?? 0;
+                of.Attr.guildName = guild?.Name ?? "";
+                of.Attr.manorPost = guild == null ? 0 : post;
+                of.Online?.Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = new RoleAttr { rid = of.Attr.rid, guildId = of.Attr.guildId, guildName = of.Attr.guildName, manorPost = of.Attr.manorPost } });
+            }
+
+            NewGuild_NewCreateGuild.response CreateGuild(NewGuild_NewCreateGuild.request r)
+            {
+                lock (game.guilds)
+                {
+                    if (player.guildId != 0 || string.IsNullOrEmpty(r.guildName) || game.guilds.Any(g => g.Name == r.guildName)) return new NewGuild_NewCreateGuild.response { isOK = false };
+                    var guild = new GuildState { Id = ++game.lastGuild, Name = r.guildName, Declar = r.guildDeclar, Icon = r.guildDiyIcon, Sprite = r.guildSprite, Created = Now() };
+                    guild.Members.Add(player.rid);
+                    game.guilds.Add(guild);
+                    SetGuild(role, guild, 1);
+                    return new NewGuild_NewCreateGuild.response { isOK = true };
+                }
+            }
+
+            // Asking to join: the guild's applicants get the role (its leader and elders told how many ask),
+            // or, when the guild takes all, the role joins at once.
+            NewGuild_NewGuildJoinGuild.response JoinGuild(NewGuild_NewGuildJoinGuild.request r)
+            {
+                lock (game.guilds)
+                {
+                    GuildState guild = game.guilds.FirstOrDefault(g => g.Id == r.guildId);
+                    if (guild == null || player.guildId != 0 || guild.Members.Count >= GuildMax) return new NewGuild_NewGuildJoinGuild.response { isOK = false };
+                    if (guild.AutoRecive)
+                    {
+                        guild.Members.Add(player.rid);
+                        SetGuild(role, guild, 3);
+                    }
+                    else if (!guild.Applicants.Contains(player.rid))
+                    {
+                        guild.Applicants.Add(player.rid);
+                        TellApplicants(guild);
+                    }
+                    return new NewGuild_NewGuildJoinGuild.response { isOK = true };
+                }
+            }
+
+            void TellApplicants(GuildState guild)
+            {
+                foreach (long rid in guild.Members.Where(m => RoleOf(m).Attr.manorPost <= 2))
+                    RoleOf(rid).Online?.Push<Protocol.NewGuild_SendGuildApplyRoleNum>(new NewGuild_SendGuildApplyRoleNum.request { num = guild.Applicants.Count });
+            }
+
+            NewGuild_NewGuildInfo.response GuildInfo() => OnGuild(g => new NewGuild_NewGuildInfo.response
+            {
+                guildId = g.Id, guildName = g.Name, guildDeclar = g.Declar, guildDiyIcon = g.Icon, guildCreateTime = g.Created, guildAutoRecive = g.AutoRecive,
+                guildMemberCount = g.Members.Count, guildLeaderName = RoleOf(g.Members[0]).Attr.name,
+            }) ?? new NewGuild_NewGuildInfo.response();
+
+            NewGuild_NewGuildMemberList.response GuildMembers(NewGuild_NewGuildMemberList.request r) => OnGuild(g => new NewGuild_NewGuildMemberList.response
+            {
+                allNum = g.Members.Count,
+                memberList = g.Members.Skip((int)Math.Max(0, r.beginIndex - 1)).Take((int)Math.Max(0, r.lastIndex - Math.Max(1, r.beginIndex) + 1)).Select(RoleOf).Select(m => new NewGuildMemberInfo
+                {
+                    rid = m.Attr.rid, name = m.Attr.name, level = m.Attr.level, trans = m.Attr.trans, guildJob = m.Attr.manorPost, isOnLine = m.Online != null, activeDay = 0,
+                }).ToList(),
+            }) ?? new NewGuild_NewGuildMemberList.response { allNum = 0, memberList = new List<NewGuildMemberInfo>() };
+
+            NewGuild_NewGuildApplyList.response GuildApplicants() => OnGuild(g => Leads(g, 2) ? new NewGuild_NewGuildApplyList.response
+            {
+                isOK = true,
+                applyList = g.Applicants.Select(RoleOf).Select(a => new NewGuildApplyListInfo { rid = a.Attr.rid, name = a.Attr.name, level = a.Attr.level, trans = a.Attr.trans }).ToList(),
+            } : null) ?? new NewGuild_NewGuildApplyList.response { isOK = false };
+
+            // tRid's request (type 1 taken, 0 refused) or every request (3 taken, 2 refused), by the leader or an elder.
+            bool Approve(NewGuild_NewGuildApplyInGuild.request r) => OnGuild(g =>
+            {
+                if (!Leads(g, 2)) return false;
+                foreach (long rid in g.Applicants.Where(a => r.type >= 2 || a == r.tRid).ToList())
+                {
+                    g.Applicants.Remove(rid);
+                    RoleState applicant = RoleOf(rid);
+                    if ((r.type == 1 || r.type == 3) && applicant.Attr.guildId == 0 && g.Members.Count < GuildMax)
+                    {
+                        g.Members.Add(rid);
+                        SetGuild(applicant, g, 3);
+                    }
+                }
+                TellApplicants(g);
+                return true;
+            });
+
+            // tRid (a member) put out (type 0), made an elder (1) or a member (2) by the leader (an elder may put out
+            // members), or made the leader (3), the leader then a member.
+            bool ChangePost(NewGuild_NewGuildChangePost.request r) => OnGuild(g =>
+            {
+                RoleState member = RoleOf(r.tRid);
+                if (!g.Members.Contains(r.tRid) || r.tRid == player.rid || !Leads(g, r.type == 0 && member.Attr.manorPost == 3 ? 2 : 1)) return false;
+                switch (r.type)
+                {
+                    case 0:
+                        g.Members.Remove(r.tRid);
+                        SetGuild(member, null, 0);
+                        break;
+                    case 3:
+                        g.Members.Remove(r.tRid);
+                        g.Members.Insert(0, r.tRid);
+                        SetGuild(member, g, 1);
+                        SetGuild(role, g, 3);
+                        break;
+                    default:
+                        SetGuild(member, g, r.type == 1 ? 2 : 3);
+                        break;
+                }
+                return true;
+            });
+
+            // A member leaves its guild; the leader leaving disbands it, every member leaving with it.
+            bool LeaveGuild() => OnGuild(g =>
+            {
+                foreach (long rid in player.manorPost == 1 ? g.Members.ToList() : new List<long> { player.rid })
+                {
+                    g.Members.Remove(rid);
+                    SetGuild(RoleOf(rid), null, 0);
+                }
+                if (g.Members.Count == 0) game.guilds.Remove(g);
+                return true;
+            });
 
             Email_NewEmailInfo.response MailPage(Email_NewEmailInfo.request r)
             {
