@@ -13,6 +13,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Sproto;
 using SprotoType;
 
 namespace GameServer
@@ -33,6 +34,84 @@ namespace GameServer
 
         readonly List<GuildState> guilds = new List<GuildState>();
         long lastGuild;
+
+        // A manor of the settings ("manor = manor id | fighters a side | seconds from a guild's sign-up to
+        // its war | war map | x | y"): the guild holding it, the guilds signed up for its next war (when it
+        // starts, War, 0 for none) and the newspapers of its wars.
+        class ManorState
+        {
+            public long Id, Mode, Delay, Map, X, Y, Holder, HoldTime, War, WarEnd;
+            public readonly List<long> Signed = new List<long>();
+            public readonly List<Other_GetManorFightNewspaper.response> Papers = new List<Other_GetManorFightNewspaper.response>();
+        }
+
+        List<ManorState> manors;
+
+        // A war's start: the online roles of its guilds on its map fight; the guild with the most won fights
+        // (the most roles there on a tie) holds the manor, and the war's newspaper is told to every online role.
+        void StartWar(ManorState manor)
+        {
+            List<RoleState> fighters;
+            lock (guilds)
+            {
+                manor.WarEnd = Now() + 60;
+                List<long> sides = manor.Signed.Prepend(manor.Holder).Where(id => id != 0).ToList();
+                lock (roles) fighters = roles.Values.Where(r => r.Online != null && r.Attr.map == manor.Map && sides.Contains(r.Attr.guildId)).ToList();
+            }
+            var paper = new Other_GetManorFightNewspaper.response
+            {
+                isOK = true, manorId = manor.Id, beginDate = manor.War,
+                roleFightInfoList = fighters.Select(f => new Other_GetManorFightNewspaper.response.roleFightInfo { rid = f.Attr.rid, roleName = f.Attr.name, roleGuildName = f.Attr.guildName }).ToList(),
+            };
+            foreach (RoleState f in fighters) f.Online?.Push<Protocol.NewManor_SendManorFightStatus>(new NewManor_SendManorFightStatus.request { status = 2, leftTime = 60 });
+            EndWar(manor, paper, fighters);
+        }
+
+        void EndWar(ManorState manor, Other_GetManorFightNewspaper.response paper, List<RoleState> fighters)
+        {
+            List<Connection> all;
+            lock (guilds)
+            {
+                var byGuild = fighters.GroupBy(f => f.Attr.guildId).Select(g => (id: g.Key, wins: paper.roleFightInfoList.Where(i => g.Any(f => f.Attr.rid == i.rid)).Sum(i => i.roleWinNum), roles: g.Count()))
+                    .OrderByDescending(g => g.wins).ThenByDescending(g => g.roles).ToList();
+                GuildState winner = byGuild.Count == 0 ? null : guilds.FirstOrDefault(g => g.Id == byGuild[0].id);
+                if (winner != null && winner.Id != manor.Holder)
+                {
+                    manor.Holder = winner.Id;
+                    manor.HoldTime = Now();
+                }
+                paper.roleFightInfoList = paper.roleFightInfoList.OrderByDescending(i => i.roleWinNum).ThenByDescending(i => i.damage).ToList();
+                paper.GuildInfo = byGuild.Select(g => guilds.FirstOrDefault(x => x.Id == g.id)).Where(g => g != null).ToDictionary(g => g.Id, g => new Other_GetManorFightNewspaper.response.guildInfo
+                {
+                    guildId = g.Id, guildName = g.Name, guildDiyIcon = g.Icon, guildAllRoleNum = fighters.Count(f => f.Attr.guildId == g.Id),
+                });
+                if (winner != null)
+                {
+                    RoleState leader;
+                    lock (roles) leader = roles[winner.Members[0]];
+                    paper.winGuildInfo = new Other_GetManorFightNewspaper.response.WinGuildInfo
+                    {
+                        winGuildName = winner.Name, winGuilderName = leader.Attr.name, winGuildDiyIcon = winner.Icon, winGuildWinNum = byGuild[0].wins, winGuildRoleNum = byGuild[0].roles,
+                    };
+                }
+                Other_GetManorFightNewspaper.response.roleFightInfo best = paper.roleFightInfoList.FirstOrDefault();
+                RoleState mvp = best == null ? null : fighters.First(f => f.Attr.rid == best.rid);
+                if (mvp != null)
+                    paper.mvpInfo = new Other_GetManorFightNewspaper.response.MvpInfo
+                    {
+                        mvpName = mvp.Attr.name, mvpGuildName = mvp.Attr.guildName, mvpWinNum = best.roleWinNum, mvpImageId = mvp.Attr.imageId, mvpRideImageId = mvp.Attr.ridePetImage,
+                    };
+                manor.Papers.Add(paper);
+                manor.Signed.Clear();
+                manor.War = 0;
+                manor.WarEnd = 0;
+            }
+            foreach (RoleState f in fighters) f.Online?.Push<Protocol.NewManor_SendManorFightStatus>(new NewManor_SendManorFightStatus.request { status = 1, leftTime = 0 });
+            lock (online) all = online.ToList();
+            foreach (Connection c in all) c.Push<Protocol.Other_SendManorFightNewspaper>(new Other_SendManorFightNewspaper.request());
+        }
+        List<ManorState> Manors => manors ??= settings["manor"].Select(RoleState.Fields).Select(f => f.Select(long.Parse).ToArray())
+            .Select(f => new ManorState { Id = f[0], Mode = f[1], Delay = f[2], Map = f[3], X = f[4], Y = f[5] }).ToList();
 
         partial class RoleState
         {
@@ -107,6 +186,15 @@ namespace GameServer
                     NewGuild_NewGuildChangeDiyIcon.request r => new NewGuild_NewGuildChangeDiyIcon.response { isOK = OnGuild(g => Leads(g) && (g.Icon = r.newDiyIcon) != null) },
                     NewGuild_NewGuildChangePost.request r => new NewGuild_NewGuildChangePost.response { isOK = ChangePost(r) },
                     NewGuild_NewGuildExitGuild.request => new NewGuild_NewGuildExitGuild.response { isOK = LeaveGuild() },
+                    NewGuild_NewGuildManorInfo.request => ManorInfo(),
+                    NewGuild_NewGuildWarInfo.request => WarInfo(),
+                    NewGuild_NewGuildWarp.request r => SignUp(r),
+                    NewManor_GetManorFightStatus.request => WarStatus(),
+                    Other_GendManorFightIsOpen.request => WarOpen(),
+                    Other_getFamilyBattleInfo.request => WarGuilds(),
+                    Other_GetManorFightNewspaperManorList.request => PaperManors(),
+                    Other_GetManorFightNewspaperDateList.request r => PaperDates(r),
+                    Other_GetManorFightNewspaper.request r => Paper(r),
                     _ => null,
                 },
             };
@@ -317,6 +405,154 @@ namespace GameServer
                 if (g.Members.Count == 0) game.guilds.Remove(g);
                 return true;
             });
+
+            // Manors and their wars (under the guilds' lock).
+            NewGuild_NewGuildManorInfo.response ManorInfo()
+            {
+                lock (game.guilds)
+                    return new NewGuild_NewGuildManorInfo.response
+                    {
+                        manorList = game.Manors.Select((m, i) =>
+                        {
+                            GuildState holder = game.guilds.FirstOrDefault(g => g.Id == m.Holder);
+                            RoleAttr leader = holder == null ? null : RoleOf(holder.Members[0]).Attr;
+                            return (key: (long)i, info: new NewGuildManorListInfo
+                            {
+                                manorId = m.Id, mode = m.Mode, holdTime = m.HoldTime, nextFightTime = m.War, fmName = holder?.Name ?? "", leaderName = leader?.name ?? "",
+                                leaderImageId = leader?.imageId ?? 0, leaderRideImageId = leader?.ridePetImage ?? 0,
+                            });
+                        }).ToDictionary(m => m.key, m => m.info),
+                    };
+            }
+
+            // Each manor's next war for the role's guild: 2 when the guild holds the manor or is signed up for
+            // it, 3 when it may sign up (join), 1 (peace) for a role without a guild.
+            NewGuild_NewGuildWarInfo.response WarInfo()
+            {
+                lock (game.guilds)
+                    return new NewGuild_NewGuildWarInfo.response
+                    {
+                        warList = game.Manors.Select((m, i) => (key: (long)i, info: new NewGuildWarListInfo
+                        {
+                            manorId = m.Id, fightTime = m.War, mode = m.Mode,
+                            status = player.guildId == 0 ? 1 : m.Holder == player.guildId || m.Signed.Contains(player.guildId) ? 2 : 3,
+                        })).ToDictionary(m => m.key, m => m.info),
+                    };
+            }
+
+            // Joining a manor's war: the role's guild is signed up (the war set Delay seconds on when it is the
+            // first), and the role goes to the war map.
+            SprotoTypeBase SignUp(NewGuild_NewGuildWarp.request r)
+            {
+                ManorState manor;
+                lock (game.guilds)
+                {
+                    manor = game.Manors.FirstOrDefault(m => m.Id == r.manorId);
+                    if (manor == null || player.guildId == 0) return null;
+                    if (manor.Holder != player.guildId && !manor.Signed.Contains(player.guildId)) manor.Signed.Add(player.guildId);
+                    if (manor.War == 0)
+                    {
+                        manor.War = Now() + manor.Delay;
+                        new System.Threading.Timer(_ => game.StartWar(manor), null, manor.Delay * 1000, System.Threading.Timeout.Infinite);
+                    }
+                }
+                MoveTo(manor.Map, manor.X, manor.Y);
+                PushWarStatus(manor);
+                return null;
+            }
+
+            // The role on another map and cell, as a warp puts it there.
+            void MoveTo(long map, long x, long y)
+            {
+                long from = player.map;
+                Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = new RoleAttr { rid = player.rid, map = map, nowPos = Pos(x, y), targetPos = Pos(x, y), isWarp = true } });
+                player.map = map;
+                player.nowPos = Pos(x, y);
+                player.targetPos = Pos(x, y);
+                foreach (Group group in groups) group.Warped(from);
+            }
+
+            // The war of the manor whose map the role is on: 3 and the seconds to its start, or 2 and those to its end.
+            void PushWarStatus(ManorState m)
+            {
+                long now = Now();
+                if (m.War > now) Push<Protocol.NewManor_SendManorFightStatus>(new NewManor_SendManorFightStatus.request { status = 3, leftTime = m.War - now });
+                else if (m.WarEnd > now) Push<Protocol.NewManor_SendManorFightStatus>(new NewManor_SendManorFightStatus.request { status = 2, leftTime = m.WarEnd - now });
+            }
+
+            SprotoTypeBase WarStatus()
+            {
+                ManorState manor;
+                lock (game.guilds) manor = game.Manors.FirstOrDefault(m => m.Map == player.map && (m.War > 0 || m.WarEnd > Now()));
+                if (manor != null) PushWarStatus(manor);
+                return new NewManor_GetManorFightStatus.response();
+            }
+
+            // At the home screen's start: a war under way (its manor), and a newspaper once there is one.
+            SprotoTypeBase WarOpen()
+            {
+                ManorState on;
+                bool papers;
+                lock (game.guilds)
+                {
+                    on = game.Manors.FirstOrDefault(m => m.WarEnd > Now());
+                    papers = game.Manors.Any(m => m.Papers.Count > 0);
+                }
+                if (on != null) Push<Protocol.Other_SendManorFightIsOpen>(new Other_SendManorFightIsOpen.request { manorId = on.Id });
+                if (papers) Push<Protocol.Other_SendManorFightNewspaper>(new Other_SendManorFightNewspaper.request());
+                return new Other_GendManorFightIsOpen.response();
+            }
+
+            // The guilds of the war of the manor whose map the role is on: their members there and all.
+            Other_getFamilyBattleInfo.response WarGuilds()
+            {
+                lock (game.guilds)
+                {
+                    ManorState manor = game.Manors.FirstOrDefault(m => m.Map == player.map);
+                    if (manor == null) return new Other_getFamilyBattleInfo.response { isOK = false };
+                    return new Other_getFamilyBattleInfo.response
+                    {
+                        isOK = true,
+                        familyBattleInfo = manor.Signed.Prepend(manor.Holder).Select(id => game.guilds.FirstOrDefault(g => g.Id == id)).Where(g => g != null).Select(g => new FamilyBattleType
+                        {
+                            manorId = manor.Id, fmName = g.Name, allNum = g.Members.Count, pNum = g.Members.Count(rid => RoleOf(rid).Attr.map == manor.Map && RoleOf(rid).Online != null),
+                        }).ToList(),
+                    };
+                }
+            }
+
+            Other_GetManorFightNewspaperManorList.response PaperManors()
+            {
+                lock (game.guilds)
+                {
+                    ManorState newest = game.Manors.Where(m => m.Papers.Count > 0).OrderBy(m => m.Papers[^1].beginDate).LastOrDefault() ?? game.Manors.FirstOrDefault();
+                    return new Other_GetManorFightNewspaperManorList.response
+                    {
+                        manorIdList = game.Manors.Select(m => m.Id).ToList(), newManorId = newest?.Id ?? 0, newBeginDate = newest?.Papers.LastOrDefault()?.beginDate ?? 0,
+                    };
+                }
+            }
+
+            Other_GetManorFightNewspaperDateList.response PaperDates(Other_GetManorFightNewspaperDateList.request r)
+            {
+                lock (game.guilds)
+                    return new Other_GetManorFightNewspaperDateList.response
+                    {
+                        manorId = r.manorId,
+                        timeList = (game.Manors.FirstOrDefault(m => m.Id == r.manorId)?.Papers ?? new List<Other_GetManorFightNewspaper.response>()).Select(p =>
+                        {
+                            DateTime day = DateTimeOffset.FromUnixTimeSeconds(p.beginDate).LocalDateTime;
+                            return new Other_GetManorFightNewspaperDateList.response.timesInfo { year = day.Year, month = day.Month, day = day.Day, beginDate = p.beginDate };
+                        }).ToList(),
+                    };
+            }
+
+            Other_GetManorFightNewspaper.response Paper(Other_GetManorFightNewspaper.request r)
+            {
+                lock (game.guilds)
+                    return game.Manors.FirstOrDefault(m => m.Id == r.manorId)?.Papers.FirstOrDefault(p => p.beginDate == r.beginDate)
+                        ?? new Other_GetManorFightNewspaper.response { isOK = false, manorId = r.manorId, beginDate = r.beginDate };
+            }
 
             Email_NewEmailInfo.response MailPage(Email_NewEmailInfo.request r)
             {
