@@ -10,6 +10,19 @@
 // the role holds, Other_GetRoleMessage those of one kind (for targetRid, else the role itself), and
 // Other_HandleRoleMessage takes the message away and does what agreeing or refusing it does.
 // A new role's RoleAttr gets its account's uid (the friends' and mail's identity).
+// Guilds (NewGuild_*): created (a free name), listed by pages, joined by asking (the leader and elders
+// told how many ask, NewGuild_SendGuildApplyRoleNum) and the leader's or an elder's approval (or at once
+// when the guild takes all), its members and their posts, tenet, badge, leaving (the leader's disbands);
+// a member's guildId, guildName and manorPost are pushed (Role_RoleInfo) as they change.
+// Manors: the settings' "manor =" lines. NewGuild_NewGuildManorInfo answers their holders,
+// NewGuild_NewGuildWarInfo each one's next war for the role's guild, NewGuild_NewGuildWarp signs the guild
+// up and takes the role to the war map (NewManor_SendManorFightStatus there); the war starts its seconds
+// after the first sign-up: the roles of its guilds on its map fight (Battle.cs) two by two, the guild with
+// the most won fights holds the manor and the war's newspaper (Other_GetManorFightNewspaper*) is told to
+// every online role (Other_SendManorFightNewspaper). Other_getFamilyBattleInfo lists the war's guilds.
+// Melee (RandomPkRec_*): the settings' "melee =" line; joining while it is open takes the role to its
+// map, where each round pairs the joined roles standing there for a fight; its newspaper counts each
+// one's won fights and damage, its reruns are those fights' replays.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -47,24 +60,103 @@ namespace GameServer
 
         List<ManorState> manors;
 
-        // A war's start: the online roles of its guilds on its map fight; the guild with the most won fights
-        // (the most roles there on a tie) holds the manor, and the war's newspaper is told to every online role.
+        // The melee of the settings ("melee = seconds from the server's start to its begin | its length |
+        // seconds a round | map | x | y"): the roles that joined, and each one's won fights and damage.
+        class MeleeState
+        {
+            public long Begin, Over, Turn, Map, X, Y, NextRound;
+            public System.Threading.Timer Rounds;
+            public readonly List<RandomPkRec_RandomPkPaper.response.roleFightInfo> Joined = new List<RandomPkRec_RandomPkPaper.response.roleFightInfo>();
+            public readonly List<RandomPkRec_GetRandomPkVideos.response.videosInfo> Videos = new List<RandomPkRec_GetRandomPkVideos.response.videosInfo>();
+        }
+
+        MeleeState melee;
+        MeleeState Melee => melee ??= settings["melee"].Select(RoleState.Fields).Select(f => f.Select(long.Parse).ToArray())
+            .Select(f => new MeleeState { Begin = started + f[0], Over = started + f[0] + f[1], Turn = f[2], Map = f[3], X = f[4], Y = f[5] }).FirstOrDefault();
+        readonly long started = Now();
+
+        // A round of the melee: the joined roles standing on its map and not fighting fight two by two.
+        void MeleeRound()
+        {
+            MeleeState m = Melee;
+            List<RoleState> idle;
+            lock (m)
+            {
+                m.NextRound = Now() + m.Turn;
+                lock (roles) idle = m.Joined.Select(j => roles.GetValueOrDefault(j.rid)).Where(r => r?.Online != null && r.Attr.map == m.Map).ToList();
+            }
+            foreach (RoleState r in idle) r.Online?.Push<Protocol.RandomPkRec_SendRandomPkLeftTurnTime>(new RandomPkRec_SendRandomPkLeftTurnTime.request { leftTime = m.Turn });
+            idle = idle.Where(r => r.Fight == null).OrderBy(_ => Random.Shared.Next()).ToList();
+            for (int i = 0; i + 1 < idle.Count; i += 2)
+            {
+                RoleState one = idle[i], two = idle[i + 1];
+                one.Online?.Duel(two, (winner, damageOne, damageTwo) =>
+                {
+                    Other_GetVideos.response.videosInfo video;
+                    lock (videos) video = videos[^1].info;
+                    lock (m)
+                    {
+                        m.Videos.Add(new RandomPkRec_GetRandomPkVideos.response.videosInfo
+                        {
+                            fname = video.fname, time = video.time, turn = video.turn, isLeftWin = video.isLeftWin, leftRoleName = one.Attr.name, leftRoleImage = one.Attr.imageId,
+                            leftRoleNum = 1, leftRoleGuildName = one.Attr.guildName ?? "", rightRoleName = two.Attr.name, rightRoleImage = two.Attr.imageId, rightRoleNum = 1,
+                            rightRoleGuildName = two.Attr.guildName ?? "",
+                        });
+                        foreach (var (who, damage) in new[] { (one, damageOne), (two, damageTwo) })
+                        {
+                            RandomPkRec_RandomPkPaper.response.roleFightInfo info = m.Joined.FirstOrDefault(j => j.rid == who.Attr.rid);
+                            if (info == null) continue;
+                            info.damage += damage;
+                            if (who == winner) info.roleWinNum++;
+                        }
+                    }
+                });
+            }
+        }
+
+        // A war's start: the online roles of its guilds on its map fight those of the other guilds, two by
+        // two; once the fights are over the guild with the most won fights (the most roles there on a tie)
+        // holds the manor, and the war's newspaper is told to every online role.
         void StartWar(ManorState manor)
         {
             List<RoleState> fighters;
             lock (guilds)
             {
-                manor.WarEnd = Now() + 60;
                 List<long> sides = manor.Signed.Prepend(manor.Holder).Where(id => id != 0).ToList();
                 lock (roles) fighters = roles.Values.Where(r => r.Online != null && r.Attr.map == manor.Map && sides.Contains(r.Attr.guildId)).ToList();
+                manor.WarEnd = Now() + 600;
             }
             var paper = new Other_GetManorFightNewspaper.response
             {
                 isOK = true, manorId = manor.Id, beginDate = manor.War,
                 roleFightInfoList = fighters.Select(f => new Other_GetManorFightNewspaper.response.roleFightInfo { rid = f.Attr.rid, roleName = f.Attr.name, roleGuildName = f.Attr.guildName }).ToList(),
             };
-            foreach (RoleState f in fighters) f.Online?.Push<Protocol.NewManor_SendManorFightStatus>(new NewManor_SendManorFightStatus.request { status = 2, leftTime = 60 });
-            EndWar(manor, paper, fighters);
+            foreach (RoleState f in fighters) f.Online?.Push<Protocol.NewManor_SendManorFightStatus>(new NewManor_SendManorFightStatus.request { status = 2, leftTime = 600 });
+            var pairs = new List<(RoleState, RoleState)>();
+            var waiting = fighters.Where(f => f.Fight == null).ToList();
+            while (waiting.FirstOrDefault() is RoleState one && waiting.FirstOrDefault(w => w.Attr.guildId != one.Attr.guildId) is RoleState two)
+            {
+                pairs.Add((one, two));
+                waiting.Remove(one);
+                waiting.Remove(two);
+            }
+            int left = pairs.Count;
+            if (left == 0) EndWar(manor, paper, fighters);
+            foreach (var (one, two) in pairs)
+                one.Online.Duel(two, (winner, damageOne, damageTwo) =>
+                {
+                    lock (paper)
+                    {
+                        foreach (var (who, damage) in new[] { (one, damageOne), (two, damageTwo) })
+                        {
+                            Other_GetManorFightNewspaper.response.roleFightInfo info = paper.roleFightInfoList.First(i => i.rid == who.Attr.rid);
+                            info.damage += damage;
+                            if (who == winner) info.roleWinNum++;
+                        }
+                        if (--left > 0) return;
+                    }
+                    EndWar(manor, paper, fighters);
+                });
         }
 
         void EndWar(ManorState manor, Other_GetManorFightNewspaper.response paper, List<RoleState> fighters)
@@ -187,6 +279,7 @@ namespace GameServer
                     NewGuild_NewGuildChangePost.request r => new NewGuild_NewGuildChangePost.response { isOK = ChangePost(r) },
                     NewGuild_NewGuildExitGuild.request => new NewGuild_NewGuildExitGuild.response { isOK = LeaveGuild() },
                     NewGuild_NewGuildManorInfo.request => ManorInfo(),
+                    NewGuild_NewGuildManorGift.request r => new NewGuild_NewGuildManorGift.response { isOK = ManorGift(r) },
                     NewGuild_NewGuildWarInfo.request => WarInfo(),
                     NewGuild_NewGuildWarp.request r => SignUp(r),
                     NewManor_GetManorFightStatus.request => WarStatus(),
@@ -195,6 +288,12 @@ namespace GameServer
                     Other_GetManorFightNewspaperManorList.request => PaperManors(),
                     Other_GetManorFightNewspaperDateList.request r => PaperDates(r),
                     Other_GetManorFightNewspaper.request r => Paper(r),
+                    RandomPkRec_GetRandomPkInfo.request => MeleeInfo(),
+                    RandomPkRec_JoinorLeaveRandomPk.request r => JoinMelee(r),
+                    RandomPkRec_GetRandomPkRoleStatus.request => MeleeStatus(),
+                    RandomPkRec_GetRandomPkNewspaperDateList.request => MeleeDates(),
+                    RandomPkRec_RandomPkPaper.request r => MeleePaper(r),
+                    RandomPkRec_GetRandomPkVideos.request r => MeleeVideos(r),
                     _ => null,
                 },
             };
@@ -425,6 +524,15 @@ namespace GameServer
                     };
             }
 
+            // The holding guild's leader makes one of the manor's gifts (the item into the bag).
+            bool ManorGift(NewGuild_NewGuildManorGift.request r)
+            {
+                lock (game.guilds)
+                    if (!OnGuild(g => Leads(g) && game.Manors.Any(m => m.Id == r.manorId && m.Holder == g.Id))) return false;
+                role.Give(r.itemId, 1);
+                return true;
+            }
+
             // Each manor's next war for the role's guild: 2 when the guild holds the manor or is signed up for
             // it, 3 when it may sign up (join), 1 (peace) for a role without a guild.
             NewGuild_NewGuildWarInfo.response WarInfo()
@@ -459,6 +567,16 @@ namespace GameServer
                 MoveTo(manor.Map, manor.X, manor.Y);
                 PushWarStatus(manor);
                 return null;
+            }
+
+            // A fight of this connection's role against another role (a war's or the melee's): when it is over,
+            // ended is told who won and the damage each dealt (this role's first).
+            public void Duel(RoleState other, Action<RoleState, long, long> ended)
+            {
+                Fight fight = StartFight(2, role, other);
+                Fighter one = fight.Fighters[2], two = fight.Fighters[22];
+                long hpOne = one.Attr.hp, hpTwo = two.Attr.hp;
+                fight.Ended = side => ended(side == 0 ? role : other, hpTwo - two.Attr.hp, hpOne - one.Attr.hp);
             }
 
             // The role on another map and cell, as a warp puts it there.
@@ -552,6 +670,106 @@ namespace GameServer
                 lock (game.guilds)
                     return game.Manors.FirstOrDefault(m => m.Id == r.manorId)?.Papers.FirstOrDefault(p => p.beginDate == r.beginDate)
                         ?? new Other_GetManorFightNewspaper.response { isOK = false, manorId = r.manorId, beginDate = r.beginDate };
+            }
+
+            // The melee (under its lock): open between its begin and its end.
+            RandomPkRec_GetRandomPkInfo.response MeleeInfo()
+            {
+                MeleeState m = game.Melee;
+                if (m == null) return new RandomPkRec_GetRandomPkInfo.response { isBegin = false, nameList = new List<string>() };
+                lock (m)
+                    return new RandomPkRec_GetRandomPkInfo.response
+                    {
+                        isBegin = Now() >= m.Begin && Now() < m.Over, nameList = m.Joined.Select(j => j.roleName).ToList(), beginDate = m.Begin, overDate = m.Over,
+                    };
+            }
+
+            // Joining (action 1) while it is open takes the role to the melee's map, where its rounds pair the
+            // joined roles; leaving (0) takes it off the list. Either is pushed (RandomPkSendStatus 1 or 0).
+            RandomPkRec_JoinorLeaveRandomPk.response JoinMelee(RandomPkRec_JoinorLeaveRandomPk.request r)
+            {
+                MeleeState m = game.Melee;
+                if (m == null) return new RandomPkRec_JoinorLeaveRandomPk.response { isOK = false, action = r.action };
+                bool ok;
+                lock (m)
+                {
+                    bool joined = m.Joined.Any(j => j.rid == player.rid);
+                    ok = (r.action == 1 ? !joined && Now() >= m.Begin && Now() < m.Over : joined);
+                    if (ok && r.action == 1)
+                    {
+                        m.Joined.Add(new RandomPkRec_RandomPkPaper.response.roleFightInfo { rid = player.rid, roleName = player.name, roleGuildName = player.guildName ?? "" });
+                        if (m.Rounds == null)
+                        {
+                            m.NextRound = Now() + m.Turn;
+                            m.Rounds = new System.Threading.Timer(_ => game.MeleeRound(), null, m.Turn * 1000, m.Turn * 1000);
+                        }
+                    }
+                    else if (ok) m.Joined.RemoveAll(j => j.rid == player.rid);
+                }
+                if (ok && r.action == 1) MoveTo(m.Map, m.X, m.Y);
+                if (ok) Push<Protocol.RandomPkRec_RandomPkSendStatus>(new RandomPkRec_RandomPkSendStatus.request { status = r.action });
+                return new RandomPkRec_JoinorLeaveRandomPk.response { isOK = ok, action = r.action };
+            }
+
+            RandomPkRec_GetRandomPkRoleStatus.response MeleeStatus()
+            {
+                MeleeState m = game.Melee;
+                if (m == null) return new RandomPkRec_GetRandomPkRoleStatus.response { status = 0, leftTime = 0 };
+                lock (m)
+                    return new RandomPkRec_GetRandomPkRoleStatus.response { status = m.Joined.Any(j => j.rid == player.rid) ? 1 : 0, leftTime = Math.Max(0, m.NextRound - Now()) };
+            }
+
+            // The melee's newspaper: from its begin, once someone joined.
+            RandomPkRec_GetRandomPkNewspaperDateList.response MeleeDates()
+            {
+                MeleeState m = game.Melee;
+                var dates = new List<RandomPkRec_GetRandomPkNewspaperDateList.response.timesInfo>();
+                if (m != null)
+                    lock (m)
+                        if (m.Joined.Count > 0)
+                        {
+                            DateTime day = DateTimeOffset.FromUnixTimeSeconds(m.Begin).LocalDateTime;
+                            dates.Add(new RandomPkRec_GetRandomPkNewspaperDateList.response.timesInfo { year = day.Year, month = day.Month, day = day.Day, beginDate = m.Begin });
+                        }
+                return new RandomPkRec_GetRandomPkNewspaperDateList.response { timeList = dates };
+            }
+
+            // The melee's fights as replays (Battle.cs keeps them): its day, then that day's fights.
+            RandomPkRec_GetRandomPkVideos.response MeleeVideos(RandomPkRec_GetRandomPkVideos.request r)
+            {
+                MeleeState m = game.Melee;
+                var answer = new RandomPkRec_GetRandomPkVideos.response
+                {
+                    isGetTimeList = r.isGetTimeList, year = r.year, month = r.month, day = r.day, timeList = new List<RandomPkRec_GetRandomPkVideos.response.timesInfo>(),
+                    videosInfos = new List<RandomPkRec_GetRandomPkVideos.response.videosInfo>(),
+                };
+                if (m == null) return answer;
+                DateTime day = DateTimeOffset.FromUnixTimeSeconds(m.Begin).LocalDateTime;
+                lock (m)
+                {
+                    if (m.Videos.Count > 0) answer.timeList.Add(new RandomPkRec_GetRandomPkVideos.response.timesInfo { year = day.Year, month = day.Month, day = day.Day });
+                    if (!r.isGetTimeList && r.year == day.Year && r.month == day.Month && r.day == day.Day) answer.videosInfos.AddRange(m.Videos);
+                }
+                return answer;
+            }
+
+            // Its roles by won fights, then damage; the first is its MVP.
+            RandomPkRec_RandomPkPaper.response MeleePaper(RandomPkRec_RandomPkPaper.request r)
+            {
+                MeleeState m = game.Melee;
+                var paper = new RandomPkRec_RandomPkPaper.response { roleFightInfoList = new List<RandomPkRec_RandomPkPaper.response.roleFightInfo>(), mvpInfo = new RandomPkRec_RandomPkPaper.response.MvpInfo() };
+                if (m == null || r.beginDate != m.Begin) return paper;
+                lock (m) paper.roleFightInfoList = m.Joined.OrderByDescending(j => j.roleWinNum).ThenByDescending(j => j.damage).ToList();
+                paper.myRanNum = paper.roleFightInfoList.FindIndex(j => j.rid == player.rid) + 1;
+                if (paper.roleFightInfoList.FirstOrDefault() is RandomPkRec_RandomPkPaper.response.roleFightInfo best)
+                {
+                    RoleAttr mvp = RoleOf(best.rid).Attr;
+                    paper.mvpInfo = new RandomPkRec_RandomPkPaper.response.MvpInfo
+                    {
+                        mvpName = best.roleName, mvpGuildName = best.roleGuildName, mvpWinNum = best.roleWinNum, mvpDamage = best.damage, mvpImageId = mvp.imageId, mvpRideImageId = mvp.ridePetImage,
+                    };
+                }
+                return paper;
             }
 
             Email_NewEmailInfo.response MailPage(Email_NewEmailInfo.request r)
