@@ -35,6 +35,35 @@ namespace GameServer
     {
         static long Now() => DateTimeOffset.UtcNow.ToUnixTimeSeconds();
 
+        // An account's friends, strangers and blacklist (by uid: the friends' and the new mail's identity), and
+        // the letters between accounts (to a friend, or to a stranger).
+        class MailBox
+        {
+            public readonly HashSet<long> Friends = new HashSet<long>(), Strangers = new HashSet<long>(), Black = new HashSet<long>();
+            // The name and head the account shows its friends (UIChatSet), its role's until changed.
+            public string Name;
+            public long HeadId;
+        }
+
+        class Letter
+        {
+            public long From, To;
+            public bool Stranger;
+            public NewEmailfMsgInfo Msg;
+        }
+
+        readonly Dictionary<long, MailBox> mailBoxes = new Dictionary<long, MailBox>();
+        readonly List<Letter> letters = new List<Letter>();
+        long lastLetter;
+
+        MailBox BoxOf(long uid) => mailBoxes.TryGetValue(uid, out MailBox box) ? box : mailBoxes[uid] = new MailBox();
+
+        // The account's role that speaks for it: the one online, else the last one that was.
+        RoleState Persona(long uid)
+        {
+            lock (roles) return roles.Values.Where(r => r.Attr.uid == uid).OrderByDescending(r => r.Online != null).FirstOrDefault();
+        }
+
         // A guild: its members (rids, the leader first; each member's post is its RoleAttr.manorPost: 1
         // leader, 2 elder, 3 member) and the roles asking to join.
         class GuildState
@@ -265,6 +294,26 @@ namespace GameServer
                     Other_GetRoleMessageTip.request => MessageTip(),
                     Other_GetRoleMessage.request r => RoleMessages(r),
                     Other_HandleRoleMessage.request r => HandleMessage(r),
+                    NewEmail_SendNewFrendRequest.request r => new NewEmail_SendNewFrendRequest.response { isOK = AskFriend(r.targetRid), targetRid = r.targetRid },
+                    Friend_ApplyFriend.request r => new Friend_ApplyFriend.response { result = AskFriend(r.applyRid), applyRid = r.applyRid },
+                    NewEmail_GetNewEmailFriendList.request => FriendList(),
+                    Friend_GetFriendList.request => OldFriendList(),
+                    NewEmail_GetNewEmailFriendInfo.request r => new NewEmail_GetNewEmailFriendInfo.response
+                    {
+                        isOK = true, FriendInfo = new NewEmail_GetNewEmailFriendInfo.response.friendInfo { uid = r.fRid, msgList = Letters(r.fRid, false) },
+                    },
+                    NewEmail_SendNewEmailMsg.request r => SendLetter(r.toRid, r.msg, false),
+                    StrangerEmail_SendStrangerEmailMsg.request r => SendLetter(r.toRid, r.msg, true),
+                    NewEmail_DelFriendByProtocal.request r => new NewEmail_DelFriendByProtocal.response { isOK = Unfriend(r.fuid), fuid = r.fuid },
+                    NewEmail_GetNewBlackList.request => BlackList(),
+                    NewEmail_NewBlackListManage.request r => Blacklist(r),
+                    NewEmail_GetRoleInfoListByUid.request r => RolesOf(r.tuid),
+                    StrangerEmail_CreateStangerChat.request r => StrangerChat(r.toRid),
+                    StrangerEmail_GetStangerList.request => StrangerList(),
+                    StrangerEmail_GetStangerMessageInfo.request r => new StrangerEmail_GetStangerMessageInfo.response { isOK = true, suid = r.suid, msgList = Letters(r.suid, true) },
+                    StrangerEmail_DelStanger.request r => new StrangerEmail_DelStanger.response { isOK = DropStranger(r.suid), suid = r.suid },
+                    NewEmail_ChangeNewFriendRoleInfo.request r => ChangeMailName(r),
+                    NewEmail_GetNewSystemThingsList.request => new NewEmail_GetNewSystemThingsList.response { isOK = true, page = 1, maxPage = 1, msgInfoList = new List<NewEmail_GetNewSystemThingsList.response.SystemThingInfo>() },
                     NewGuild_NewGuildList.request r => GuildList(r),
                     NewGuild_NewCreateGuild.request r => CreateGuild(r),
                     NewGuild_NewGuildJoinGuild.request r => JoinGuild(r),
@@ -346,6 +395,198 @@ namespace GameServer
                 }
                 message.handled?.Invoke(r.result);
                 return new Other_HandleRoleMessage.response { isOK = message.info != null };
+            }
+
+            // Friends (under the mail boxes' lock). A friend request (a role's card, a stranger's row or a guild
+            // member's menu) is left for the other role (a friend message); agreeing makes the two accounts
+            // friends, each told of the other's role (Friend_FriendInfo).
+            bool AskFriend(long rid)
+            {
+                RoleState other = RoleOf(rid);
+                if (other == role || other.Attr.uid == player.uid) return false;
+                lock (game.mailBoxes)
+                    if (game.BoxOf(player.uid).Friends.Contains(other.Attr.uid) || game.BoxOf(other.Attr.uid).Black.Contains(player.uid)) return false;
+                RoleState me = role;
+                other.LeaveMessage(4, player, agreed =>
+                {
+                    if (!agreed) return;
+                    lock (game.mailBoxes)
+                    {
+                        game.BoxOf(me.Attr.uid).Friends.Add(other.Attr.uid);
+                        game.BoxOf(other.Attr.uid).Friends.Add(me.Attr.uid);
+                        game.BoxOf(me.Attr.uid).Strangers.Remove(other.Attr.uid);
+                        game.BoxOf(other.Attr.uid).Strangers.Remove(me.Attr.uid);
+                    }
+                    me.Online?.Push<Protocol.Friend_FriendInfo>(new Friend_FriendInfo.request { friendInfos = new Dictionary<long, RoleAttr> { [other.Attr.rid] = other.Attr } });
+                    other.Online?.Push<Protocol.Friend_FriendInfo>(new Friend_FriendInfo.request { friendInfos = new Dictionary<long, RoleAttr> { [me.Attr.rid] = me.Attr } });
+                });
+                return true;
+            }
+
+            long Unread(long from, bool stranger) => game.letters.Count(l => l.From == from && l.To == player.uid && l.Stranger == stranger && !l.Msg.readFlg);
+
+            NewEmail_GetNewEmailFriendList.response FriendList()
+            {
+                var list = new Dictionary<long, NewEmail_GetNewEmailFriendList.response.friendInfo> { [0] = new NewEmail_GetNewEmailFriendList.response.friendInfo { uid = 0, isSystem = true, unReadMsgNum = 0 } };
+                lock (game.mailBoxes)
+                    foreach (long uid in game.BoxOf(player.uid).Friends)
+                        if (game.Persona(uid) is RoleState f)
+                        {
+                            var (name, headId) = MailName(uid, f);
+                            list[uid] = new NewEmail_GetNewEmailFriendList.response.friendInfo { uid = uid, name = name, headId = headId, isOnline = f.Online != null, unReadMsgNum = Unread(uid, false) };
+                        }
+                return new NewEmail_GetNewEmailFriendList.response { isOK = true, friendList = list };
+            }
+
+            Friend_GetFriendList.response OldFriendList()
+            {
+                var list = new Dictionary<long, Friend_GetFriendList.response.friendInfo>();
+                lock (game.mailBoxes)
+                    foreach (long uid in game.BoxOf(player.uid).Friends)
+                        if (game.Persona(uid) is RoleState f)
+                            list[f.Attr.rid] = new Friend_GetFriendList.response.friendInfo { rid = f.Attr.rid, name = f.Attr.name, level = f.Attr.level, headId = f.Attr.headId, isOnLine = f.Online != null };
+                return new Friend_GetFriendList.response { friendInfoList = list };
+            }
+
+            // The letters between the role's account and another (a friend's or a stranger's), those to the role now read.
+            Dictionary<long, NewEmailfMsgInfo> Letters(long uid, bool stranger)
+            {
+                lock (game.mailBoxes)
+                {
+                    var between = game.letters.Where(l => l.Stranger == stranger && (l.From == uid && l.To == player.uid || l.From == player.uid && l.To == uid)).ToList();
+                    foreach (Letter l in between.Where(l => l.To == player.uid)) l.Msg.readFlg = true;
+                    return between.ToDictionary(l => l.Msg.msgUniqueIndex, l => l.Msg);
+                }
+            }
+
+            // A letter to a friend (or a stranger, who becomes one of the other's strangers): the sender gets it
+            // back (NewEmail_SendNewEmailMsgIsOk, or the stranger answer), the other's roles online get it pushed.
+            SprotoTypeBase SendLetter(long to, string msg, bool stranger)
+            {
+                Letter letter = null;
+                lock (game.mailBoxes)
+                {
+                    MailBox mine = game.BoxOf(player.uid), theirs = game.BoxOf(to);
+                    if (!string.IsNullOrEmpty(msg) && (stranger || mine.Friends.Contains(to)) && !theirs.Black.Contains(player.uid))
+                    {
+                        letter = new Letter
+                        {
+                            From = player.uid, To = to, Stranger = stranger,
+                            Msg = new NewEmailfMsgInfo { msg = msg, date = Now(), senderRid = player.uid, msgUniqueIndex = ++game.lastLetter, readFlg = false },
+                        };
+                        game.letters.Add(letter);
+                        if (stranger)
+                        {
+                            mine.Strangers.Add(to);
+                            if (!theirs.Friends.Contains(player.uid)) theirs.Strangers.Add(player.uid);
+                        }
+                    }
+                }
+                if (letter != null)
+                {
+                    List<RoleState> readers;
+                    lock (game.roles) readers = game.roles.Values.Where(r => r.Attr.uid == to && r.Online != null).ToList();
+                    foreach (RoleState r in readers)
+                        if (stranger)
+                            r.Online.Push<Protocol.StrangerEmail_SendStrangerEmailMsgToRole>(new StrangerEmail_SendStrangerEmailMsgToRole.request
+                            {
+                                senderRid = player.uid, reciveRid = to, msg = msg, date = letter.Msg.date, msgUniqueIndex = letter.Msg.msgUniqueIndex, senderHeadId = player.headId, senderName = player.name,
+                            });
+                        else
+                            r.Online.Push<Protocol.NewEmail_SendNewEmailMsgToClient>(new NewEmail_SendNewEmailMsgToClient.request
+                            {
+                                senderRid = player.uid, reciveRid = to, msg = msg, date = letter.Msg.date, msgUniqueIndex = letter.Msg.msgUniqueIndex, senderHeadId = player.headId, senderName = player.name,
+                            });
+                }
+                if (stranger) return new StrangerEmail_SendStrangerEmailMsg.response { isOK = letter != null, NewEmailfMsgInfo = letter?.Msg, leftCount = 99 };
+                Push<Protocol.NewEmail_SendNewEmailMsgIsOk>(new NewEmail_SendNewEmailMsgIsOk.request { isOK = letter != null, NewEmailfMsgInfo = letter?.Msg });
+                return new NewEmail_SendNewEmailMsg.response();
+            }
+
+            NewEmail_ChangeNewFriendRoleInfo.response ChangeMailName(NewEmail_ChangeNewFriendRoleInfo.request r)
+            {
+                lock (game.mailBoxes)
+                {
+                    MailBox box = game.BoxOf(player.uid);
+                    box.Name = r.name;
+                    box.HeadId = r.headId;
+                }
+                return new NewEmail_ChangeNewFriendRoleInfo.response { isOK = true, name = r.name, headId = r.headId };
+            }
+
+            // The name and head an account shows its friends.
+            (string name, long headId) MailName(long uid, RoleState persona)
+            {
+                MailBox box = game.BoxOf(uid);
+                return box.Name != null ? (box.Name, box.HeadId) : (persona.Attr.name, persona.Attr.headId);
+            }
+
+            bool Unfriend(long uid)
+            {
+                lock (game.mailBoxes) return game.BoxOf(player.uid).Friends.Remove(uid) | game.BoxOf(uid).Friends.Remove(player.uid);
+            }
+
+            NewEmail_GetNewBlackList.response BlackList()
+            {
+                var list = new Dictionary<long, NewEmail_GetNewBlackList.response.friendInfo>();
+                lock (game.mailBoxes)
+                    foreach (long uid in game.BoxOf(player.uid).Black)
+                        if (game.Persona(uid) is RoleState b)
+                            list[uid] = new NewEmail_GetNewBlackList.response.friendInfo { uid = uid, name = b.Attr.name, headId = b.Attr.headId, isOnline = b.Online != null };
+                return new NewEmail_GetNewBlackList.response { isOK = true, blackList = list };
+            }
+
+            // Putting on (acion 1) or taking off (2) the blacklist: a role's card names the role (its account
+            // is meant), the blacklist's rows the account. The role's client is told (Role_SendBlackList).
+            NewEmail_NewBlackListManage.response Blacklist(NewEmail_NewBlackListManage.request r)
+            {
+                RoleState named;
+                lock (game.roles) named = game.roles.GetValueOrDefault(r.buid);
+                long uid = named?.Attr.uid ?? r.buid;
+                RoleState persona = named ?? game.Persona(uid);
+                bool ok;
+                lock (game.mailBoxes) ok = uid != player.uid && (r.acion == 1 ? game.BoxOf(player.uid).Black.Add(uid) : game.BoxOf(player.uid).Black.Remove(uid));
+                if (ok && persona != null)
+                    Push<Protocol.Role_SendBlackList>(new Role_SendBlackList.request { blackone = new BlackListData { rid = persona.Attr.rid, headId = r.acion == 1 ? persona.Attr.headId : -1 } });
+                return new NewEmail_NewBlackListManage.response { isOK = ok, buid = r.buid, acion = r.acion };
+            }
+
+            NewEmail_GetRoleInfoListByUid.response RolesOf(long uid)
+            {
+                List<RoleState> of;
+                lock (game.roles) of = game.roles.Values.Where(r => r.Attr.uid == uid).ToList();
+                return new NewEmail_GetRoleInfoListByUid.response
+                {
+                    isOK = true, tuid = uid,
+                    roleList = of.ToDictionary(r => r.Attr.rid, r => new NewEmail_GetRoleInfoListByUid.response.friendInfo
+                    {
+                        rid = r.Attr.rid, name = r.Attr.name, headId = r.Attr.headId, level = r.Attr.level, trans = r.Attr.trans, isOnline = r.Online != null,
+                    }),
+                };
+            }
+
+            // A chat with a stranger (a role named by its rid): its account among the role's strangers.
+            StrangerEmail_CreateStangerChat.response StrangerChat(long rid)
+            {
+                RoleState other = RoleOf(rid);
+                if (other == role) return new StrangerEmail_CreateStangerChat.response { isOK = false };
+                lock (game.mailBoxes) game.BoxOf(player.uid).Strangers.Add(other.Attr.uid);
+                return new StrangerEmail_CreateStangerChat.response { isOK = true, strangerUid = other.Attr.uid, strangerName = other.Attr.name, isOnline = other.Online != null };
+            }
+
+            StrangerEmail_GetStangerList.response StrangerList()
+            {
+                var list = new Dictionary<long, StrangerEmail_GetStangerList.response.friendInfo>();
+                lock (game.mailBoxes)
+                    foreach (long uid in game.BoxOf(player.uid).Strangers)
+                        if (game.Persona(uid) is RoleState s)
+                            list[uid] = new StrangerEmail_GetStangerList.response.friendInfo { uid = uid, rid = s.Attr.rid, name = s.Attr.name, isOnline = s.Online != null, unReadMsgNum = Unread(uid, true) };
+                return new StrangerEmail_GetStangerList.response { isOK = true, friendList = list };
+            }
+
+            bool DropStranger(long uid)
+            {
+                lock (game.mailBoxes) return game.BoxOf(player.uid).Strangers.Remove(uid);
             }
 
             // Guilds: the role's own guild (null when it has none), read or changed under the guilds' lock.
