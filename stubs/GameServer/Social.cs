@@ -83,6 +83,7 @@ namespace GameServer
         class ManorState
         {
             public long Id, Mode, Delay, Map, X, Y, Holder, HoldTime, War, WarEnd;
+            public System.Threading.Timer Timer;
             public readonly List<long> Signed = new List<long>();
             public readonly List<Other_GetManorFightNewspaper.response> Papers = new List<Other_GetManorFightNewspaper.response>();
         }
@@ -90,12 +91,13 @@ namespace GameServer
         List<ManorState> manors;
 
         // The melee of the settings ("melee = seconds from the server's start to its begin | its length |
-        // seconds a round | map | x | y"): the roles that joined, and each one's won fights and damage.
+        // seconds a round | map | x | y"): the roles in it, and each one that joined its won fights and damage.
         class MeleeState
         {
             public long Begin, Over, Turn, Map, X, Y, NextRound;
             public System.Threading.Timer Rounds;
-            public readonly List<RandomPkRec_RandomPkPaper.response.roleFightInfo> Joined = new List<RandomPkRec_RandomPkPaper.response.roleFightInfo>();
+            public readonly List<long> Joined = new List<long>();
+            public readonly List<RandomPkRec_RandomPkPaper.response.roleFightInfo> Records = new List<RandomPkRec_RandomPkPaper.response.roleFightInfo>();
             public readonly List<RandomPkRec_GetRandomPkVideos.response.videosInfo> Videos = new List<RandomPkRec_GetRandomPkVideos.response.videosInfo>();
         }
 
@@ -112,10 +114,10 @@ namespace GameServer
             lock (m)
             {
                 m.NextRound = Now() + m.Turn;
-                lock (roles) idle = m.Joined.Select(j => roles.GetValueOrDefault(j.rid)).Where(r => r?.Online != null && r.Attr.map == m.Map).ToList();
+                lock (roles) idle = m.Joined.Select(rid => roles.GetValueOrDefault(rid)).Where(r => r?.Online != null && r.Attr.map == m.Map).ToList();
             }
             foreach (RoleState r in idle) r.Online?.Push<Protocol.RandomPkRec_SendRandomPkLeftTurnTime>(new RandomPkRec_SendRandomPkLeftTurnTime.request { leftTime = m.Turn });
-            idle = idle.Where(r => r.Fight == null).OrderBy(_ => Random.Shared.Next()).ToList();
+            idle = idle.Where(r => r.Fight == null).ToList();
             for (int i = 0; i + 1 < idle.Count; i += 2)
             {
                 RoleState one = idle[i], two = idle[i + 1];
@@ -133,7 +135,7 @@ namespace GameServer
                         });
                         foreach (var (who, damage) in new[] { (one, damageOne), (two, damageTwo) })
                         {
-                            RandomPkRec_RandomPkPaper.response.roleFightInfo info = m.Joined.FirstOrDefault(j => j.rid == who.Attr.rid);
+                            RandomPkRec_RandomPkPaper.response.roleFightInfo info = m.Records.FirstOrDefault(j => j.rid == who.Attr.rid);
                             if (info == null) continue;
                             info.damage += damage;
                             if (who == winner) info.roleWinNum++;
@@ -802,7 +804,7 @@ namespace GameServer
                     if (manor.War == 0)
                     {
                         manor.War = Now() + manor.Delay;
-                        new System.Threading.Timer(_ => game.StartWar(manor), null, manor.Delay * 1000, System.Threading.Timeout.Infinite);
+                        manor.Timer = new System.Threading.Timer(_ => game.StartWar(manor), null, manor.Delay * 1000, System.Threading.Timeout.Infinite);
                     }
                 }
                 MoveTo(manor.Map, manor.X, manor.Y);
@@ -921,12 +923,12 @@ namespace GameServer
                 lock (m)
                     return new RandomPkRec_GetRandomPkInfo.response
                     {
-                        isBegin = Now() >= m.Begin && Now() < m.Over, nameList = m.Joined.Select(j => j.roleName).ToList(), beginDate = m.Begin, overDate = m.Over,
+                        isBegin = Now() >= m.Begin && Now() < m.Over, nameList = m.Joined.Select(rid => m.Records.First(j => j.rid == rid).roleName).ToList(), beginDate = m.Begin, overDate = m.Over,
                     };
             }
 
             // Joining (action 1) while it is open takes the role to the melee's map, where its rounds pair the
-            // joined roles; leaving (0) takes it off the list. Either is pushed (RandomPkSendStatus 1 or 0).
+            // joined roles; leaving (0) takes it out (its fights stay in the newspaper). Either is pushed (RandomPkSendStatus 1 or 0).
             RandomPkRec_JoinorLeaveRandomPk.response JoinMelee(RandomPkRec_JoinorLeaveRandomPk.request r)
             {
                 MeleeState m = game.Melee;
@@ -934,18 +936,20 @@ namespace GameServer
                 bool ok;
                 lock (m)
                 {
-                    bool joined = m.Joined.Any(j => j.rid == player.rid);
+                    bool joined = m.Joined.Contains(player.rid);
                     ok = (r.action == 1 ? !joined && Now() >= m.Begin && Now() < m.Over : joined);
                     if (ok && r.action == 1)
                     {
-                        m.Joined.Add(new RandomPkRec_RandomPkPaper.response.roleFightInfo { rid = player.rid, roleName = player.name, roleGuildName = player.guildName ?? "" });
+                        m.Joined.Add(player.rid);
+                        if (!m.Records.Any(j => j.rid == player.rid))
+                            m.Records.Add(new RandomPkRec_RandomPkPaper.response.roleFightInfo { rid = player.rid, roleName = player.name, roleGuildName = player.guildName ?? "" });
                         if (m.Rounds == null)
                         {
                             m.NextRound = Now() + m.Turn;
                             m.Rounds = new System.Threading.Timer(_ => game.MeleeRound(), null, m.Turn * 1000, m.Turn * 1000);
                         }
                     }
-                    else if (ok) m.Joined.RemoveAll(j => j.rid == player.rid);
+                    else if (ok) m.Joined.Remove(player.rid);
                 }
                 if (ok && r.action == 1) MoveTo(m.Map, m.X, m.Y);
                 if (ok) Push<Protocol.RandomPkRec_RandomPkSendStatus>(new RandomPkRec_RandomPkSendStatus.request { status = r.action });
@@ -957,7 +961,7 @@ namespace GameServer
                 MeleeState m = game.Melee;
                 if (m == null) return new RandomPkRec_GetRandomPkRoleStatus.response { status = 0, leftTime = 0 };
                 lock (m)
-                    return new RandomPkRec_GetRandomPkRoleStatus.response { status = m.Joined.Any(j => j.rid == player.rid) ? 1 : 0, leftTime = Math.Max(0, m.NextRound - Now()) };
+                    return new RandomPkRec_GetRandomPkRoleStatus.response { status = m.Joined.Contains(player.rid) ? 1 : 0, leftTime = Math.Max(0, m.NextRound - Now()) };
             }
 
             // The melee's newspaper: from its begin, once someone joined.
@@ -967,7 +971,7 @@ namespace GameServer
                 var dates = new List<RandomPkRec_GetRandomPkNewspaperDateList.response.timesInfo>();
                 if (m != null)
                     lock (m)
-                        if (m.Joined.Count > 0)
+                        if (m.Records.Count > 0)
                         {
                             DateTime day = DateTimeOffset.FromUnixTimeSeconds(m.Begin).LocalDateTime;
                             dates.Add(new RandomPkRec_GetRandomPkNewspaperDateList.response.timesInfo { year = day.Year, month = day.Month, day = day.Day, beginDate = m.Begin });
@@ -1000,7 +1004,7 @@ namespace GameServer
                 MeleeState m = game.Melee;
                 var paper = new RandomPkRec_RandomPkPaper.response { roleFightInfoList = new List<RandomPkRec_RandomPkPaper.response.roleFightInfo>(), mvpInfo = new RandomPkRec_RandomPkPaper.response.MvpInfo() };
                 if (m == null || r.beginDate != m.Begin) return paper;
-                lock (m) paper.roleFightInfoList = m.Joined.OrderByDescending(j => j.roleWinNum).ThenByDescending(j => j.damage).ToList();
+                lock (m) paper.roleFightInfoList = m.Records.OrderByDescending(j => j.roleWinNum).ThenByDescending(j => j.damage).ToList();
                 paper.myRanNum = paper.roleFightInfoList.FindIndex(j => j.rid == player.rid) + 1;
                 if (paper.roleFightInfoList.FirstOrDefault() is RandomPkRec_RandomPkPaper.response.roleFightInfo best)
                 {

@@ -1,0 +1,266 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Sproto;
+using SprotoType;
+using UnityEngine;
+using UnityEngine.StandIn;
+using UnityPlayer;
+using Xunit;
+using static GameStartTests;
+using static WorldTests;
+
+// The world the social tests share: Hero (rid 501) of player1 in this process and Mage (rid 502) of
+// player2 in a second client, both standing on (10, 10) of map 1.
+public class TwoPlayers : IDisposable
+{
+    public readonly GameServer.Server Server = World("account\tplayer2\tsecret2\t556\nrole\tplayer2\tgame1\t502\tMage\t2\t0\t0\t0\t0\t0\t100001\n");
+    internal readonly SecondClient Second;
+    readonly List<SprotoTypeBase> received = new List<SprotoTypeBase>();
+    readonly Action<int, SprotoTypeBase> watch;
+
+    public TwoPlayers()
+    {
+        watch = (uid, request) => { lock (received) received.Add(request); };
+        GameServer.Game.Received += watch;
+        try { Second = new SecondClient("player2", "secret2", "Mage"); }
+        catch { Dispose(); throw; }
+    }
+
+    // How many requests of the kind the game server has had (from either client).
+    public int Sent<T>(Func<T, bool> which = null)
+    {
+        lock (received) return received.OfType<T>().Count(r => which == null || which(r));
+    }
+
+    public void Dispose()
+    {
+        GameServer.Game.Received -= watch;
+        Second?.Dispose();
+        Stop(Server);
+    }
+}
+
+// Mail, friends and role messages, guilds (jobs 21 to 23) as the two hosts play them.
+[Collection("Engine")]
+public class SocialTests : IClassFixture<TwoPlayers>
+{
+    readonly TwoPlayers world;
+    readonly SecondClient second;
+    public SocialTests(TwoPlayers world) { this.world = world; second = world.Second; }
+
+    static string Text(long id) => LanguageUtil.GetLanguageMsgByID(id);
+
+    // Job 22: UIMail lists the settings' mail, unread; read, it is no longer (the unread tip goes);
+    // taking its attachment puts its two gift boxes (item 20001) into the bag.
+    [Fact]
+    public void TheSettingsMailIsListedReadAndItsAttachmentTakenIntoTheBag()
+    {
+        Click("UIChatPanel/btnEmail");
+        Shown("UIMail/mails/reuseLayout/cellClone0/_name", "Welcome");
+        Shown("UIMail/tips", Text(71146));
+        Click("UIMail/mails/reuseLayout/cellClone0/btn");
+        Shown("openMailCtrl/info", "Welcome to the world, here is a gift.");
+        Until(() => world.Sent<Email_ReadEmail.request>() > 0);
+        Click("UIMail/btnClose");
+        Click("UIChatPanel/btnEmail");
+        Shown("UIMail/tips", Text(71145));
+        Click("UIMail/mails/reuseLayout/cellClone0/btn");
+        Click("UIMail/open/openMailCtrl/btnGet");
+        Until(() => world.Sent<Email_NewEmailInfo.request>(r => r.HasExtra) > 0);
+        Click("UIMail/btnClose");
+        Click("UIFunctions/funcTF/btnBag");
+        Shown("boxCtrl/box/reuseLayout/20001/itemCtrl/txtNum", "2");
+        Click("UIBagPanel/btnClose");
+    }
+
+    // Jobs 21 and 22: Mage asks Hero to be friends from Hero's card; Hero's role messages show the
+    // request and agreeing makes them friends: each lists the other, a letter of each shows on both
+    // sides; Hero deletes Mage (gone when the list is opened again), puts it on the blacklist from its
+    // card (listed there) and takes it off again.
+    [Fact]
+    public void AFriendRequestAgreedMakesFriendsWhoseLettersShowOnBothSides()
+    {
+        second.Do("tap 683 384");
+        second.Click("UIRoleSelector/roles/reuseLayout/cellClone0/thumbCtrl/btn");
+        second.Click("UIRoleInfo/btnFriend");
+        second.Do("click UIRoleSelector/Mask");
+        Click("UIChatPanel/btnMessage");
+        Click("UIMessage/tabs/toggles2");
+        Shown("UIMessage/family/list/familyLayout/cellClone0/info", Text(71151));
+        Click("UIMessage/family/list/familyLayout/cellClone0/btnAgree");
+        Click("UIMessage/btnClose");
+
+        const string Friend = "UINewMail/fObj/list/reuseLayout/cellClone0/";
+        Click("UIChatPanel/btnNewEmail");
+        Shown(Friend + "txtName", "Mage");
+        Click(Friend + "btn");
+        Device.Type("UINewMail/rightCtrl/HaoYouCtrl/input", "hello Mage");
+        Click("rightCtrl/HaoYouCtrl/btnSend");
+        Shown("HaoYouCtrl/msgs/reuseLayout/cellClone0/rightGo/txtContent", "hello Mage");
+        second.Click("UIChatPanel/btnNewEmail");
+        second.Click(Friend + "btn");
+        second.Shown("txtContent", "hello Mage");
+        second.Do("type UINewMail/rightCtrl/HaoYouCtrl/input hi Hero");
+        second.Click("rightCtrl/HaoYouCtrl/btnSend");
+        second.Shown("txtContent", "hi Hero");
+        Shown("HaoYouCtrl/msgs/reuseLayout/cellClone1/leftGo/txtContent", "hi Hero");
+        second.Do("click UINewMail/btnClose");
+
+        int lists = world.Sent<NewEmail_GetNewEmailFriendList.request>();
+        Click(Friend + "btnDel");
+        Click("UIConfirmMsgBox/mBtnYes");
+        Until(() => world.Sent<NewEmail_GetNewEmailFriendList.request>() > lists);
+        Click("UINewMail/btnClose");
+        Click("UIChatPanel/btnNewEmail");
+        Until(() => world.Sent<NewEmail_GetNewEmailFriendList.request>() > lists + 1);
+        for (int i = 0; i < 30; i++) Player.Tick();
+        Assert.Null(Player.Roots.SelectMany(r => r.GetComponentsInChildren<Transform>()).FirstOrDefault(t => t.name == "cellClone0" && t.parent.name == "reuseLayout" && t.parent.parent.parent.name == "fObj"));
+        Click("UINewMail/btnClose");
+
+        TapCell(10, 10);
+        Click("UIRoleSelector/roles/reuseLayout/cellClone0/thumbCtrl/btn");
+        Shown("UIRoleInfo/txtName", "Mage");
+        Click("UIRoleInfo/btnBlacklist");
+        Click("UIRoleSelector/Mask");
+        Click("UIChatPanel/btnNewEmail");
+        Click("UINewMail/btnBlack");
+        Shown("UIGoodFriendBlackList/list/reuseLayout/cellClone0/txtName", "Mage");
+        Click("UIGoodFriendBlackList/list/reuseLayout/cellClone0/btnRemove");
+        Until(() => world.Sent<NewEmail_NewBlackListManage.request>(r => r.acion == 2) > 0);
+        Click("UIGoodFriendBlackList/btnClose");
+        Click("UINewMail/btnClose");
+    }
+
+    // Job 23: a guild name of one character is refused by the create screen; "Heroes" is created and
+    // listed; Mage asks to join it, Hero approves in the apply list, both see both members, and Mage
+    // leaves (back to the guild list); Hero's leaving disbands it.
+    [Fact]
+    public void AGuildCreatedIsJoinedOnTheLeadersApprovalAndLeft()
+    {
+        Click("UIFunctions/funcTF/btnFamly");
+        Click("UIFamily/butcreate");
+        Click("UICreateFamily/btnAdd");
+        Click("UIFamlyBadge/btnCreate");
+        Device.Type("UICreateFamily/InputName", "A");
+        Device.Type("UICreateFamily/InputTenet", "Hello");
+        Click("UICreateFamily/butok");
+        Shown("UIRollTipMsgBox/row0/imgs0/text", Text(70449));
+        Device.Type("UICreateFamily/InputName", "Heroes");
+        Click("UICreateFamily/butok");
+        Click("UIConfirmMsgBox/mBtnYes");
+        Shown("affairsCtrl/familyName", "Heroes");
+
+        second.Click("UIFunctions/funcTF/btnFamly");
+        second.Shown("symbols0", "Heroes");
+        second.Click("UIFamily/guilds/reuseLayout/cellClone0/btn");
+        second.Click("UIFamily/butadd");
+        second.Shown("text", Text(70439));
+        Click("UIFamilyPanel/affairsCtrl/apply");
+        Shown("UIFamilyApply/applicants/reuseLayout/cellClone0/itemCtrl/symbols1", "Mage");
+        Click("UIFamilyApply/applicants/reuseLayout/cellClone0/consent");
+        Click("UIFamilyApply/btnClose");
+        Shown("baseCtrl/members/reuseLayout/cellClone1/symbols1", "Mage");
+        second.Do("click UIFamily/btnClose");
+        second.Click("UIFunctions/funcTF/btnFamly");
+        second.Shown("familyName", "Heroes");
+        second.Shown("symbols1", "Hero");
+        second.Shown("exitText", Text(70441));
+        second.Click("UIFamilyPanel/affairsCtrl/exit");
+        second.Click("UIConfirmMsgBox/mBtnYes");
+        second.Shown("text", Text(71134));
+        second.Shown("butcreate");
+        second.Do("click UIFamily/btnClose");
+
+        Click("UIFamilyPanel/affairsCtrl/exit");
+        Click("UIConfirmMsgBox/mBtnYes");
+        Shown("UIFamily/butcreate");
+        Click("UIFamily/btnClose");
+    }
+}
+
+// Manor wars and the melee (jobs 24, 25), which take the roles to map 2.
+[Collection("Engine")]
+public class SocialWarTests : IClassFixture<TwoPlayers>
+{
+    readonly SecondClient second;
+    public SocialWarTests(TwoPlayers world) => second = world.Second;
+
+    static string Text(long id) => LanguageUtil.GetLanguageMsgByID(id);
+
+    // Job 24: in its guild Hero sees the settings' manors, joins the war of the first (to its war map,
+    // where UIClanWars counts down and UIClanWarsNum lists the guild); the war (8 s on) has no other
+    // guild, so Hero's holds the manor, and the newspaper that then shows tells so.
+    [Fact]
+    public void AGuildSignedUpForAManorWarWinsItAndTheNewspaperTellsSo()
+    {
+        Click("UIFunctions/funcTF/btnFamly");
+        Click("UIFamily/butcreate");
+        Click("UICreateFamily/btnAdd");
+        Click("UIFamlyBadge/btnCreate");
+        Device.Type("UICreateFamily/InputName", "Lords");
+        Device.Type("UICreateFamily/InputTenet", "Hold");
+        Click("UICreateFamily/butok");
+        Click("UIConfirmMsgBox/mBtnYes");
+        Click("UIFamilyPanel/tabs/tab2/toggle");
+        Shown("manorCtrl/manors/reuseLayout/cellClone0/manorName", Text(20001));
+        Shown("manorCtrl/manors/reuseLayout/cellClone1/manorName", Text(20002));
+        Click("UIFamilyPanel/tabs/tab1/toggle");
+        Click("clanWarsCtrl/wars/reuseLayout/cellClone0/join");
+        Shown("mapPanelCtrl/txtMapPos", "2:5,5");
+        Shown("UIClanWars/txtTitle", Text(71215));
+        Click("UIClanWars/btn");
+        Shown("UIClanWarsNum/guilds/reuseLayout/cellClone0/txtFamilyName", "Lords");
+        Click("UIClanWarsNum/btnClose");
+
+        Click("UIFunctions/funcTF/zhanBao");
+        Shown("UINewspaper/ManorName", Text(20001));
+        Shown("UINewspaper/rightCtrl/txtOccupyFamilyName", "Lords");
+        Shown("UINewspaper/roles/reuseLayout/cellClone0/texts1", "Hero");
+        Click("UINewspaper/brnClose");
+        Click("UIFunctions/funcTF/btnFamly");
+        Click("UIFamilyPanel/tabs/tab2/toggle");
+        Shown("manorCtrl/manors/reuseLayout/cellClone0/familyName", "Lords");
+        Click("UIFamilyPanel/tabs/tab0/toggle");
+        Click("UIFamilyPanel/affairsCtrl/exit");
+        Click("UIConfirmMsgBox/mBtnYes");
+        Click("UIFamily/btnClose");
+    }
+
+    // Job 25: Hero joins the melee (listed in Mage's melee screen, taken to its map), then Mage; its round
+    // pairs them: Hero attacks (30 attack less 10 defence), Mage flees, and back on the melee's map
+    // (UIMeleeTime) both leave it; its newspaper lists Hero first with one won fight and 20 damage.
+    [Fact]
+    public void TheMeleeListsItsRolesPairsThemAndItsNewspaperTellsTheResults()
+    {
+        Click("UIFunctions/funcTF/luanDou");
+        Click("UIMelee/JoinCtrl/btnStart");
+        Shown("mapPanelCtrl/txtMapPos", "2:7,5");
+        second.Click("UIFunctions/funcTF/luanDou");
+        second.Shown("txtName", "Hero");
+        second.Click("UIMelee/JoinCtrl/btnStart");
+        second.Shown("txtMapPos", "2:7,5");
+
+        Shown("UIBattleHome/battleCmdCtrl/atkToggle");
+        Until(() => BattleScene.Instance.initFinishFlag);
+        second.Shown("atkToggle");
+        Click("atkToggle/bg");
+        Vector3 at = SingletonMono<CameraMgr>.Instance.ObjCamera.WorldToScreenPoint(BattleScene.Instance.m_battleRoleGo[22].transform.position);
+        Device.Tap(at.x, at.y);
+        second.Do("click escapeToggle/bg");
+        Shown("UIMeleeTime/btnTxt", Text(70527));
+        Click("UIMeleeTime/btn");
+        second.Shown("btnTxt", Text(70527));
+        second.Click("UIMeleeTime/btn");
+        Shown("UIMeleeTime/btnTxt", Text(70531));
+
+        Click("UIFunctions/funcTF/luanDou");
+        Click("UIMelee/tabs/toggles1");
+        Shown("NewspaperCtrl/roles/reuseLayout/cellClone0/texts1", "Hero");
+        Shown("NewspaperCtrl/roles/reuseLayout/cellClone0/texts3", "1");
+        Shown("NewspaperCtrl/roles/reuseLayout/cellClone0/texts4", "20");
+        Shown("NewspaperCtrl/roles/reuseLayout/cellClone1/texts1", "Mage");
+        Shown("NewspaperCtrl/txtName", "Hero");
+        Click("UIMelee/btnClose");
+    }
+}
