@@ -132,6 +132,28 @@ public class SocialTests : IClassFixture<TwoPlayers>
         Click("UINewMail/btnClose");
     }
 
+    // Job 24 from the manor steward (NPC 20001 at (8, 8)): its menu row shows the manors (UINpcManorLog),
+    // a manor's look button its war time of Config.manorFight (UIFamilyTime). Hero walks back to (10, 10).
+    [Fact]
+    public void TheManorStewardShowsTheManorsAndTheirWarTime()
+    {
+        Transform camera = SingletonMono<CameraMgr>.Instance.ObjCamera.transform;
+        Until(() => AOIHandler.Instance.m_OtherRoleScriptMaps.ContainsKey(20001) && Vector2.Distance(camera.position, Singleton<MainLogic>.Instance.m_MainRoleGo.transform.position) < 0.001f);
+        Vector3 npc = SingletonMono<CameraMgr>.Instance.ObjCamera.WorldToScreenPoint(Singleton<MapLogic>.Instance.MapToWorld(8, 8) + new Vector3(0, 0.23f));
+        Device.Tap(npc.x, npc.y);
+        Click("funcLayout/20001");
+        Shown("UINpcManorLog/manors/reuseLayout/cellClone0/txtName", Text(20001));
+        Shown("UINpcManorLog/manors/reuseLayout/cellClone1/txtName", Text(20002));
+        Click("UINpcManorLog/manors/reuseLayout/cellClone0/btnLook");
+        Shown("UIFamilyTime/txtName", Text(20001));
+        Shown("UIFamilyTime/Layout/timeItemCtrl(Clone)/week", Text(70548));
+        Shown("UIFamilyTime/Layout/timeItemCtrl(Clone)/dataTime", "20:00");
+        Click("UIFamilyTime/Mask");
+        Click("UINpcManorLog/btnClose");
+        TapCell(10, 10);
+        Until(() => Role.Instance.roleAttr.nowPos.x == 10 && Role.Instance.roleAttr.nowPos.y == 10);
+    }
+
     // Job 23: a guild name of one character is refused by the create screen; "Heroes" is created and
     // listed; Mage asks to join it, Hero approves in the apply list, both see both members, and Mage
     // leaves (back to the guild list); Hero's leaving disbands it.
