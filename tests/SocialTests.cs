@@ -76,7 +76,7 @@ public class SocialTests : IClassFixture<TwoPlayers>
 
     // Jobs 21 and 22: Mage asks Hero to be friends from Hero's card; Hero's role messages show the
     // request and agreeing makes them friends: each lists the other, a letter of each shows on both
-    // sides; Hero deletes Mage (gone when the list is opened again), puts it on the blacklist from its
+    // sides, and a drug sent with a letter goes to Mage's bag (six); Hero deletes Mage (gone when the list is opened again), puts it on the blacklist from its
     // card (listed there) and takes it off again.
     [Fact]
     public void AFriendRequestAgreedMakesFriendsWhoseLettersShowOnBothSides()
@@ -105,7 +105,25 @@ public class SocialTests : IClassFixture<TwoPlayers>
         second.Click("rightCtrl/HaoYouCtrl/btnSend");
         second.Shown("txtContent", "hi Hero");
         Shown("HaoYouCtrl/msgs/reuseLayout/cellClone1/leftGo/txtContent", "hi Hero");
+
+        // A letter with one of Hero's five drugs (its first bag cell): Mage takes it into its bag.
+        Click("rightCtrl/HaoYouCtrl/btnFuJian");
+        Click("UIMailEnclosure/bag/reuseBag/cellClone0/btn");
+        Click("UIMailEnclosure/btnPut");
+        Device.Type("UIMailEnclosure/inputField", "a gift");
+        Click("UIMailEnclosure/btn");
+        Click("UIConfirmMsgBox/mBtn");
+        Shown("HaoYouCtrl/msgs/reuseLayout/cellClone2/rightGo/fuJIan/txtEvent", "a gift");
+        second.Click("rightCtrl/HaoYouCtrl/btnAllFuJian");
+        second.Click("UIGetMailFujian/items/reuseItem/cellClone0/itemCtrl/btnBg");
+        second.Do("click UIItemDetails/Mask");
+        second.Click("UIGetMailFujian/btn");
+        Until(() => world.Sent<NewEmail_GetNewFrendThings.request>() > 0);
+        second.Do("click UIGetMailFujian/btnClose");
         second.Do("click UINewMail/btnClose");
+        second.Click("UIFunctions/funcTF/btnBag");
+        second.Shown("txtNum", "6");
+        second.Do("click UIBagPanel/btnClose");
 
         int lists = world.Sent<NewEmail_GetNewEmailFriendList.request>();
         Click(Friend + "btnDel");

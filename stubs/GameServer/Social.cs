@@ -50,6 +50,9 @@ namespace GameServer
             public long From, To;
             public bool Stranger;
             public NewEmailfMsgInfo Msg;
+            // The items and pets sent with it, by their uniqueIndex, until the other takes them.
+            public readonly Dictionary<long, ItemInfo> Items = new Dictionary<long, ItemInfo>();
+            public readonly Dictionary<long, PetInfo> Pets = new Dictionary<long, PetInfo>();
         }
 
         readonly Dictionary<long, MailBox> mailBoxes = new Dictionary<long, MailBox>();
@@ -304,7 +307,10 @@ namespace GameServer
                     {
                         isOK = true, FriendInfo = new NewEmail_GetNewEmailFriendInfo.response.friendInfo { uid = r.fRid, msgList = Letters(r.fRid, false) },
                     },
-                    NewEmail_SendNewEmailMsg.request r => SendLetter(r.toRid, r.msg, false),
+                    NewEmail_SendNewEmailMsg.request r => SendLetter(r.toRid, r.msg, false, r.itemIndexList, r.petIndexList),
+                    NewEmail_GetNewFrendThingsInfo.request r => ThingsOf(r),
+                    NewEmail_GetNewFrendThingsListByRid.request r => LettersWithThings(r.fRid),
+                    NewEmail_GetNewFrendThings.request r => TakeThing(r),
                     StrangerEmail_SendStrangerEmailMsg.request r => SendLetter(r.toRid, r.msg, true),
                     NewEmail_DelFriendByProtocal.request r => new NewEmail_DelFriendByProtocal.response { isOK = Unfriend(r.fuid), fuid = r.fuid },
                     NewEmail_GetNewBlackList.request => BlackList(),
@@ -461,21 +467,42 @@ namespace GameServer
                 }
             }
 
-            // A letter to a friend (or a stranger, who becomes one of the other's strangers): the sender gets it
-            // back (NewEmail_SendNewEmailMsgIsOk, or the stranger answer), the other's roles online get it pushed.
-            SprotoTypeBase SendLetter(long to, string msg, bool stranger)
+            // A letter to a friend (or a stranger, who becomes one of the other's strangers), with the items and
+            // pets it carries to a friend taken from the sender: the sender gets it back (NewEmail_SendNewEmailMsgIsOk,
+            // or the stranger answer), the other's roles online get it pushed.
+            SprotoTypeBase SendLetter(long to, string msg, bool stranger, Dictionary<long, thingIndexInfo> items = null, List<long> pets = null)
             {
                 Letter letter = null;
                 lock (game.mailBoxes)
                 {
                     MailBox mine = game.BoxOf(player.uid), theirs = game.BoxOf(to);
-                    if (!string.IsNullOrEmpty(msg) && (stranger || mine.Friends.Contains(to)) && !theirs.Black.Contains(player.uid))
+                    bool things = !stranger && (items?.Count > 0 || pets?.Count > 0);
+                    if ((things || !string.IsNullOrEmpty(msg)) && (stranger || mine.Friends.Contains(to)) && !theirs.Black.Contains(player.uid))
                     {
                         letter = new Letter
                         {
                             From = player.uid, To = to, Stranger = stranger,
-                            Msg = new NewEmailfMsgInfo { msg = msg, date = Now(), senderRid = player.uid, msgUniqueIndex = ++game.lastLetter, readFlg = false },
+                            Msg = new NewEmailfMsgInfo { msg = msg ?? "", date = Now(), senderRid = player.uid, msgUniqueIndex = ++game.lastLetter, readFlg = false },
                         };
+                        foreach (thingIndexInfo thing in items?.Values ?? Enumerable.Empty<thingIndexInfo>())
+                        {
+                            ItemInfo held;
+                            lock (role.Items) held = role.Items.GetValueOrDefault(thing.index);
+                            if (held != null && thing.num > 0 && role.Take(held.itemId, thing.num))
+                                letter.Items[++game.lastLetter] = new ItemInfo { itemIndex = game.lastLetter, uniqueIndex = game.lastLetter, itemId = held.itemId, overlay = thing.num, itemStorge = 0 };
+                        }
+                        foreach (long index in pets ?? new List<long>())
+                        {
+                            PetInfo pet;
+                            lock (role.Pets) if (role.Pets.Remove(index, out pet)) role.PushPets(new PetInfo { petIndex = index, petId = -1 });
+                            if (pet != null) letter.Pets[pet.uniqueIndex = ++game.lastLetter] = pet;
+                        }
+                        if (letter.Items.Count + letter.Pets.Count > 0)
+                        {
+                            letter.Msg.hasThing = true;
+                            letter.Msg.thingDate = Now() + 7 * 86400;
+                            letter.Msg.thingIsEmpty = false;
+                        }
                         game.letters.Add(letter);
                         if (stranger)
                         {
@@ -492,17 +519,77 @@ namespace GameServer
                         if (stranger)
                             r.Online.Push<Protocol.StrangerEmail_SendStrangerEmailMsgToRole>(new StrangerEmail_SendStrangerEmailMsgToRole.request
                             {
-                                senderRid = player.uid, reciveRid = to, msg = msg, date = letter.Msg.date, msgUniqueIndex = letter.Msg.msgUniqueIndex, senderHeadId = player.headId, senderName = player.name,
+                                senderRid = player.uid, reciveRid = to, msg = letter.Msg.msg, date = letter.Msg.date, msgUniqueIndex = letter.Msg.msgUniqueIndex, senderHeadId = player.headId, senderName = player.name,
                             });
                         else
                             r.Online.Push<Protocol.NewEmail_SendNewEmailMsgToClient>(new NewEmail_SendNewEmailMsgToClient.request
                             {
-                                senderRid = player.uid, reciveRid = to, msg = msg, date = letter.Msg.date, msgUniqueIndex = letter.Msg.msgUniqueIndex, senderHeadId = player.headId, senderName = player.name,
+                                senderRid = player.uid, reciveRid = to, msg = letter.Msg.msg, date = letter.Msg.date, msgUniqueIndex = letter.Msg.msgUniqueIndex, senderHeadId = player.headId, senderName = player.name,
+                                hasThing = letter.Msg.hasThing, thingDate = letter.Msg.thingDate,
                             });
                 }
                 if (stranger) return new StrangerEmail_SendStrangerEmailMsg.response { isOK = letter != null, NewEmailfMsgInfo = letter?.Msg, leftCount = 99 };
                 Push<Protocol.NewEmail_SendNewEmailMsgIsOk>(new NewEmail_SendNewEmailMsgIsOk.request { isOK = letter != null, NewEmailfMsgInfo = letter?.Msg });
                 return new NewEmail_SendNewEmailMsg.response();
+            }
+
+            // The letter between the role's account and a friend's, by its index.
+            Letter LetterOf(long uid, long index) =>
+                game.letters.FirstOrDefault(l => !l.Stranger && l.Msg.msgUniqueIndex == index && (l.From == uid && l.To == player.uid || l.From == player.uid && l.To == uid));
+
+            NewEmail_GetNewFrendThingsInfo.response ThingsOf(NewEmail_GetNewFrendThingsInfo.request r)
+            {
+                lock (game.mailBoxes)
+                {
+                    Letter letter = LetterOf(r.fRid, r.msgUniqueIndex);
+                    if (letter == null) return new NewEmail_GetNewFrendThingsInfo.response { isOK = false, fRid = r.fRid };
+                    return new NewEmail_GetNewFrendThingsInfo.response
+                    {
+                        isOK = true, fRid = r.fRid, thingDate = letter.Msg.thingDate, itemInfoList = new Dictionary<long, ItemInfo>(letter.Items), petInfoList = new Dictionary<long, PetInfo>(letter.Pets),
+                    };
+                }
+            }
+
+            NewEmail_GetNewFrendThingsListByRid.response LettersWithThings(long uid)
+            {
+                lock (game.mailBoxes)
+                    return new NewEmail_GetNewFrendThingsListByRid.response
+                    {
+                        isOK = true, fRid = uid,
+                        msgInfoList = game.letters.Where(l => !l.Stranger && l.From == uid && l.To == player.uid && l.Msg.hasThing).ToDictionary(l => l.Msg.msgUniqueIndex, l => l.Msg),
+                    };
+            }
+
+            // The receiver takes one of a letter's items (into its bag) or pets (into its pets).
+            NewEmail_GetNewFrendThings.response TakeThing(NewEmail_GetNewFrendThings.request r)
+            {
+                ItemInfo item = null;
+                PetInfo pet = null;
+                Letter letter;
+                lock (game.mailBoxes)
+                {
+                    letter = LetterOf(r.fRid, r.msgUniqueIndex);
+                    if (letter != null && letter.To == player.uid)
+                    {
+                        letter.Items.Remove(r.itemUniqueIndex, out item);
+                        letter.Pets.Remove(r.petUniqueIndex, out pet);
+                        letter.Msg.thingIsEmpty = letter.Items.Count + letter.Pets.Count == 0;
+                    }
+                }
+                if (item != null) role.Give(item.itemId, item.overlay);
+                if (pet != null)
+                {
+                    lock (role.Pets)
+                    {
+                        pet.petIndex = role.Pets.Count == 0 ? 1 : role.Pets.Keys.Max() + 1;
+                        role.Pets[pet.petIndex] = pet;
+                    }
+                    role.PushPets(pet);
+                }
+                return new NewEmail_GetNewFrendThings.response
+                {
+                    isOK = item != null || pet != null, fRid = r.fRid, msgUniqueIndex = r.msgUniqueIndex, hasThing = letter != null && !letter.Msg.thingIsEmpty,
+                };
             }
 
             NewEmail_ChangeNewFriendRoleInfo.response ChangeMailName(NewEmail_ChangeNewFriendRoleInfo.request r)
