@@ -150,14 +150,14 @@ public class SocialTests : IClassFixture<TwoPlayers>
         Click("UINewMail/btnClose");
     }
 
-    // Job 24 from the manor steward (NPC 20001 at (10, 8)): its menu row shows the manors (UINpcManorLog),
+    // Job 24 from the manor steward (NPC 20001 at (6, 12)): its menu row shows the manors (UINpcManorLog),
     // a manor's look button its war time of Config.manorFight (UIFamilyTime). Hero walks back to (10, 10).
     [Fact]
     public void TheManorStewardShowsTheManorsAndTheirWarTime()
     {
         Transform camera = SingletonMono<CameraMgr>.Instance.ObjCamera.transform;
         Until(() => AOIHandler.Instance.m_OtherRoleScriptMaps.ContainsKey(20001) && Vector2.Distance(camera.position, Singleton<MainLogic>.Instance.m_MainRoleGo.transform.position) < 0.001f);
-        Vector3 npc = SingletonMono<CameraMgr>.Instance.ObjCamera.WorldToScreenPoint(Singleton<MapLogic>.Instance.MapToWorld(10, 8) + new Vector3(0, 0.23f));
+        Vector3 npc = SingletonMono<CameraMgr>.Instance.ObjCamera.WorldToScreenPoint(Singleton<MapLogic>.Instance.MapToWorld(6, 12) + new Vector3(0, 0.23f));
         Device.Tap(npc.x, npc.y);
         Click("funcLayout/20001");
         Shown("UINpcManorLog/manors/reuseLayout/cellClone0/txtName", Text(20001));
