@@ -74,22 +74,33 @@ public class SocialTests : IClassFixture<TwoPlayers>
         Click("UIBagPanel/btnClose");
     }
 
-    // Jobs 21 and 22: Mage asks Hero to be friends from Hero's card; Hero's role messages show the
+    // Mage's card (UIRoleInfo), from a tap on Mage's cell once the camera has come to Hero.
+    static void OpenMagesCard()
+    {
+        Transform camera = SingletonMono<CameraMgr>.Instance.TileCamera.transform;
+        Until(() => AOIHandler.Instance.m_OtherRoleScriptMaps.ContainsKey(502) && Vector2.Distance(camera.position, Singleton<MainLogic>.Instance.m_MainRoleGo.transform.position) < 0.001f);
+        Vector2 mage = AOIHandler.Instance.m_OtherRoleScriptMaps[502].m_curPos;
+        TapCell((int)mage.x, (int)mage.y);
+        Click("UIRoleSelector/roles/reuseLayout/cellClone0/thumbCtrl/btn");
+        Shown("UIRoleInfo/txtName", "Mage");
+    }
+
+    // Jobs 21 and 22: Hero asks Mage to be friends from Mage's card; Mage's role messages show the
     // request and agreeing makes them friends: each lists the other, a letter of each shows on both
-    // sides, and a drug sent with a letter goes to Mage's bag (six); Hero deletes Mage (gone when the list is opened again), puts it on the blacklist from its
-    // card (listed there) and takes it off again.
+    // sides, and a drug sent with a letter goes to Mage's bag (six); Hero deletes Mage (gone when the
+    // list is opened again), puts it on the blacklist from its card (listed there) and takes it off.
     [Fact]
     public void AFriendRequestAgreedMakesFriendsWhoseLettersShowOnBothSides()
     {
-        second.Do("tap 683 384");
-        second.Click("UIRoleSelector/roles/reuseLayout/cellClone0/thumbCtrl/btn");
-        second.Click("UIRoleInfo/btnFriend");
-        second.Do("click UIRoleSelector/Mask");
-        Click("UIChatPanel/btnMessage");
-        Click("UIMessage/tabs/toggles2");
-        Shown("UIMessage/family/list/familyLayout/cellClone0/info", Text(71151));
-        Click("UIMessage/family/list/familyLayout/cellClone0/btnAgree");
-        Click("UIMessage/btnClose");
+        OpenMagesCard();
+        Click("UIRoleInfo/btnFriend");
+        Click("UIRoleSelector/Mask");
+        second.Click("UIChatPanel/btnMessage");
+        second.Click("UIMessage/tabs/toggles2");
+        second.Shown("info", Text(71151));
+        second.Click("UIMessage/family/list/familyLayout/cellClone0/btnAgree");
+        second.Shown("noInfo");
+        second.Do("click UIMessage/btnClose");
 
         const string Friend = "UINewMail/fObj/list/reuseLayout/cellClone0/";
         Click("UIChatPanel/btnNewEmail");
@@ -136,9 +147,7 @@ public class SocialTests : IClassFixture<TwoPlayers>
         Assert.Null(Player.Roots.SelectMany(r => r.GetComponentsInChildren<Transform>()).FirstOrDefault(t => t.name == "cellClone0" && t.parent.name == "reuseLayout" && t.parent.parent.parent.name == "fObj"));
         Click("UINewMail/btnClose");
 
-        TapCell(10, 10);
-        Click("UIRoleSelector/roles/reuseLayout/cellClone0/thumbCtrl/btn");
-        Shown("UIRoleInfo/txtName", "Mage");
+        OpenMagesCard();
         Click("UIRoleInfo/btnBlacklist");
         Click("UIRoleSelector/Mask");
         Click("UIChatPanel/btnNewEmail");
@@ -151,7 +160,7 @@ public class SocialTests : IClassFixture<TwoPlayers>
     }
 
     // Job 24 from the manor steward (NPC 20001 at (6, 12)): its menu row shows the manors (UINpcManorLog),
-    // a manor's look button its war time of Config.manorFight (UIFamilyTime). Hero walks back to (10, 10).
+    // a manor's look button its war time of Config.manorFight (UIFamilyTime).
     [Fact]
     public void TheManorStewardShowsTheManorsAndTheirWarTime()
     {
@@ -168,8 +177,6 @@ public class SocialTests : IClassFixture<TwoPlayers>
         Shown("UIFamilyTime/Layout/timeItemCtrl(Clone)/dataTime", "20:00");
         Click("UIFamilyTime/Mask");
         Click("UINpcManorLog/btnClose");
-        TapCell(10, 10);
-        Until(() => Role.Instance.roleAttr.nowPos.x == 10 && Role.Instance.roleAttr.nowPos.y == 10);
     }
 
     // Job 23: a guild name of one character is refused by the create screen; "Heroes" is created and

@@ -124,6 +124,7 @@ namespace GameServer
             for (int i = 0; i + 1 < idle.Count; i += 2)
             {
                 RoleState one = idle[i], two = idle[i + 1];
+                if (two.Online == null) continue;
                 one.Online?.Duel(two, (winner, damageOne, damageTwo) =>
                 {
                     Other_GetVideos.response.videosInfo video;
@@ -175,23 +176,36 @@ namespace GameServer
                 waiting.Remove(two);
             }
             int left = pairs.Count;
+            // One fight over (or not fought: a role gone meanwhile): the war ends with the last.
+            void Over()
+            {
+                if (System.Threading.Interlocked.Decrement(ref left) == 0) EndWar(manor, paper, fighters);
+            }
             if (left == 0) EndWar(manor, paper, fighters);
             foreach (var (one, two) in pairs)
-                one.Online.Duel(two, (winner, damageOne, damageTwo) =>
+            {
+                Connection on = one.Online;
+                if (on == null) { Over(); continue; }
+                on.Duel(two, (winner, damageOne, damageTwo) =>
                 {
                     lock (paper)
-                    {
                         foreach (var (who, damage) in new[] { (one, damageOne), (two, damageTwo) })
                         {
                             Other_GetManorFightNewspaper.response.roleFightInfo info = paper.roleFightInfoList.First(i => i.rid == who.Attr.rid);
                             info.damage += damage;
                             if (who == winner) info.roleWinNum++;
                         }
-                        if (--left > 0) return;
-                    }
-                    EndWar(manor, paper, fighters);
+                    Over();
                 });
+            }
         }
+
+        // A timer's work on its own thread, its failure told as the connections' are (not ending the server).
+        static System.Threading.Timer StartTimer(Action work, long first, long period) => new System.Threading.Timer(_ =>
+        {
+            try { work(); }
+            catch (Exception e) { Console.Error.WriteLine("game timer: " + e); }
+        }, null, first, period);
 
         void EndWar(ManorState manor, Other_GetManorFightNewspaper.response paper, List<RoleState> fighters)
         {
@@ -891,7 +905,7 @@ namespace GameServer
                     if (manor.War == 0)
                     {
                         manor.War = Now() + manor.Delay;
-                        manor.Timer = new System.Threading.Timer(_ => game.StartWar(manor), null, manor.Delay * 1000, System.Threading.Timeout.Infinite);
+                        manor.Timer = StartTimer(() => game.StartWar(manor), manor.Delay * 1000, System.Threading.Timeout.Infinite);
                     }
                 }
                 MoveTo(manor.Map, manor.X, manor.Y);
@@ -1033,7 +1047,7 @@ namespace GameServer
                         if (m.Rounds == null)
                         {
                             m.NextRound = Now() + m.Turn;
-                            m.Rounds = new System.Threading.Timer(_ => game.MeleeRound(), null, m.Turn * 1000, m.Turn * 1000);
+                            m.Rounds = StartTimer(game.MeleeRound, m.Turn * 1000, m.Turn * 1000);
                         }
                     }
                     else if (ok) m.Joined.Remove(player.rid);
