@@ -87,8 +87,9 @@ public class SocialTests : IClassFixture<TwoPlayers>
 
     // Jobs 21 and 22: Hero asks Mage to be friends from Mage's card; Mage's role messages show the
     // request and agreeing makes them friends: each lists the other, a letter of each shows on both
-    // sides, and a drug sent with a letter goes to Mage's bag (six); Hero deletes Mage (gone when the
-    // list is opened again), puts it on the blacklist from its card (listed there) and takes it off.
+    // sides, and an item sent with a letter goes from Hero's bag to Mage's; Hero deletes Mage (gone
+    // when the list is opened again), puts it on the blacklist from its card (listed there) and takes
+    // it off.
     [Fact]
     public void AFriendRequestAgreedMakesFriendsWhoseLettersShowOnBothSides()
     {
@@ -117,7 +118,10 @@ public class SocialTests : IClassFixture<TwoPlayers>
         second.Shown("txtContent", "hi Hero");
         Shown("HaoYouCtrl/msgs/reuseLayout/cellClone1/leftGo/txtContent", "hi Hero");
 
-        // A letter with one of Hero's five drugs (its first bag cell): Mage takes it into its bag.
+        // A letter with one of the items of Hero's first bag cell: Mage (given the same items) takes it
+        // into its bag, which then holds one more of them.
+        ItemInfo first = Role.Instance.itemInfos.Values.First(i => i.itemStorge == 0 && i.itemPos == 1);
+        long held = first.overlay;
         Click("rightCtrl/HaoYouCtrl/btnFuJian");
         Click("UIMailEnclosure/bag/reuseBag/cellClone0/btn");
         Click("UIMailEnclosure/btnPut");
@@ -133,7 +137,8 @@ public class SocialTests : IClassFixture<TwoPlayers>
         second.Do("click UIGetMailFujian/btnClose");
         second.Do("click UINewMail/btnClose");
         second.Click("UIFunctions/funcTF/btnBag");
-        second.Shown("txtNum", "6");
+        second.Shown("txtNum", (held + 1).ToString());
+        Until(() => Role.Instance.itemInfos.Values.Where(i => i.itemId == first.itemId && i.itemStorge == 0).Sum(i => i.overlay) == held - 1);
         second.Do("click UIBagPanel/btnClose");
 
         int lists = world.Sent<NewEmail_GetNewEmailFriendList.request>();
