@@ -146,4 +146,21 @@ public class RechargeTests : IClassFixture<RechargeWorld>
         Shown("zhiDownCtrl/txt1", "Hero");
         Click("UIBillboard/btnClose");
     }
+
+    // The melee MVP ranking: once Hero joined the settings' melee (taken to its map), its period is in
+    // the dropdown and Hero its MVP (no fight yet: one MVP, no damage), Hero's own place beside it.
+    [Fact]
+    public void TheMeleeTabListsTheMeleesMvp()
+    {
+        Click("UIFunctions/funcTF/luanDou");
+        Click("UIMelee/JoinCtrl/btnStart");
+        Shown("mapPanelCtrl/txtMapPos", "2:7,5");
+        Click("UIFunctions/funcTF/btnRank");
+        Click("UIBillboard/tabs/toggles2");
+        Shown("luanDouDownCtrl/dropDown/txtContent", "第一期");
+        Shown("luanDouDownCtrl/rank/reuseLayout/cellClone0/symbols0", "Hero");
+        Shown("luanDouDownCtrl/rank/reuseLayout/cellClone0/symbols1", "1");
+        Shown("luanDouDownCtrl/txtTop", "Hero  1");
+        Click("UIBillboard/btnClose");
+    }
 }

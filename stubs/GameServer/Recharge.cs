@@ -21,7 +21,9 @@
 // Recharge ranking: the week's period (Monday to Monday) and the roles by what they recharged in it.
 // Pet ranking: NewRank_NewRankUploadPet puts a copy of one of the role's pets on the ranking of its
 // image (a pet already there is replaced), NewRank_GetNewRankInfo lists a ranking by the pets' score,
-// Rank_GetRankDetailInfo answers a listed pet.
+// Rank_GetRankDetailInfo answers a listed pet. Melee MVPs: the period of the settings' melee (Social.cs)
+// once a role joined it, "begin-over", and its MVP, the role with the most won fights and damage (as
+// its newspaper has it), once MVP in the period.
 // Buffs: a new role's buffs are the settings' lines "buff = RoleBuff id | seconds it lasts (-1: for
 // good)" (RoleAttr.newRolebuffs).
 using System;
@@ -196,6 +198,24 @@ namespace GameServer
                         };
                     case RechargeRankProtocl_GetRechargeRankInfo.request rank:
                         return new RechargeRankProtocl_GetRechargeRankInfo.response { isOK = true, list = RechargeRank(rank.overDate - 7 * 86400, rank.overDate) };
+                    case NewRank_GetRandPkMvpRankDateInfo.request:
+                        var periods = new List<string>();
+                        if (game.Melee is MeleeState held) lock (held) if (held.Records.Count > 0) periods.Add(held.Begin + "-" + held.Over);
+                        return new NewRank_GetRandPkMvpRankDateInfo.response { dateList = periods };
+                    case NewRank_GetRandPkMvpRankInfo.request mvps:
+                        var mvpList = new List<NewRank_GetRandPkMvpRankInfo.response.getRandPkMvpRankInfo>();
+                        if (game.Melee is MeleeState melee && mvps.dateStr == melee.Begin + "-" + melee.Over)
+                            lock (melee)
+                                if (melee.Records.OrderByDescending(j => j.roleWinNum).ThenByDescending(j => j.damage).FirstOrDefault() is RandomPkRec_RandomPkPaper.response.roleFightInfo best)
+                                {
+                                    RoleAttr mvp;
+                                    lock (game.roles) mvp = game.roles[best.rid].Attr;
+                                    mvpList.Add(new NewRank_GetRandPkMvpRankInfo.response.getRandPkMvpRankInfo
+                                    {
+                                        rid = best.rid, name = best.roleName, guildName = best.roleGuildName ?? "", mvpTimes = 1, allDamge = best.damage, imageId = mvp.imageId, ridePetImage = mvp.ridePetImage,
+                                    });
+                                }
+                        return new NewRank_GetRandPkMvpRankInfo.response { rankList = mvpList };
                     case NewRank_NewRankUploadPet.request upload:
                         PetInfo pet;
                         lock (role.Pets) role.Pets.TryGetValue(upload.petIndex, out pet);
