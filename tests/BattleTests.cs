@@ -17,6 +17,7 @@ public sealed class BattleWorld : IDisposable
 {
     public readonly GameServer.Server Server = World("account\tplayer2\tsecret2\t556\nrole\tplayer2\tgame1\t502\tRival\t1\t0\t0\t0\t0\t0\t100000\n");
     public readonly List<SprotoTypeBase> Received = new List<SprotoTypeBase>();
+    public bool Caught;
     public BattleWorld() => GameServer.Game.Received += (uid, request) => { lock (Received) Received.Add(request); };
     public void Dispose() => Stop(Server);
 }
@@ -128,6 +129,95 @@ public class BattleTests : IClassFixture<BattleWorld>
 
         Click("escapeToggle/bg");
         Shown("UIHome/btnBumpEnemy");
+    }
+
+    // Catches the encounter's monster once for the tests of this file (captureToggle, a tap on it): it
+    // leaves the battle, which is won, and joins Hero's pets. The client offers a capture below 5 pets:
+    // three of Hero's seven go to the pet depot first (behind the month card, which this gives).
+    void Catch()
+    {
+        if (world.Caught) return;
+        world.Caught = true;
+        world.Server.Game.SetMonthCard(501, DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 3600);
+        try
+        {
+            Until(() => RoleLogic.Instance.isHaveMonthCard());
+            Click("UIFunctions/funcTF/btnRide");
+            Click("UIPetPanel/tabs/tabWarehouse/toggle");
+            foreach (long pet in new[] { 18002, 18003, 18007 })
+            {
+                Click("UIPetPanel/baseCtrl/" + pet + "/btn");
+                Click("petWarehouseCtrl/deposit");
+                Until(() => !Role.Instance.petInfos.Values.Any(p => p.petId == pet));
+            }
+            ClosePets();
+        }
+        finally
+        {
+            world.Server.Game.SetMonthCard(501, 0);
+        }
+        Encounter();
+        Click("captureToggle/bg");
+        Shown("UIBattleCmdSelectPrompt");
+        TapFighter(22);
+        Shown("UIHome/btnBumpEnemy");
+    }
+
+    static void ClosePets()
+    {
+        Click("UIPetPanel/btnClose");
+        Until(() => SingletonMono<GameUIManager>.Instance.GetUI<UIWuKaiScreen>() == null);
+    }
+
+    // The monster caught is a pet of its Monster row (青皮狼) at its level.
+    [Fact]
+    public void ACapturedMonsterLeavesTheBattleAndBecomesANewPet()
+    {
+        Catch();
+        Click("UIFunctions/funcTF/btnRide");
+        Click("UIPetPanel/baseCtrl/16001/btn");
+        Shown("petBasePetCtrl/_name", "青皮狼");
+        Shown("UIPetPanel/baseCtrl/16001/leavel", "1");
+        ClosePets();
+    }
+
+    // Sets the caught pet to fight or rest in the pet panel (btnPlayed, btnAwait).
+    static void PetStatus(string button, long status)
+    {
+        Click("UIFunctions/funcTF/btnRide");
+        Click("UIPetPanel/baseCtrl/16001/btn");
+        Click("petBasePetCtrl/" + button);
+        Until(() => Role.Instance.petInfos.Values.Any(p => p.petId == 16001 && p.status == status));
+        ClosePets();
+    }
+
+    // The caught pet (40 hp, attack 14, defence 6) set to fight stands beside Hero (number 7, Hero's 2 +
+    // 5); while Hero defends, the pet's attack (picked from its own list) takes 14 - 6 = 8 of the
+    // monster's 40 hp. (The settings' pets have images below 100000, which the client never plays.)
+    [Fact]
+    public void APetSetToFightFightsBesideTheRoleAndItsAttackHurtsTheMonster()
+    {
+        Catch();
+        PetStatus("btnPlayed", 2);
+        try
+        {
+            Encounter();
+            TapFighter(7);
+            Shown("UIBattleRoleInfo/root/txtHp", "HP：40/40");
+            Click("UIBattleRoleInfo/Mask");
+            Click("defenseToggle/bg");
+            Click("UIBattleSelectSkll/scrollRect/content/skillItemCtrl(Clone)/shrinkage");
+            Click("UIBattleSelectSkll/btnSelect");
+            Shown("UIBattleCmdSelectPrompt");
+            TapFighter(22);
+            TapUntilShown(22, "HP：32/40");
+            Click("escapeToggle/bg");
+            Shown("UIHome/btnBumpEnemy");
+        }
+        finally
+        {
+            PetStatus("btnAwait", 1);
+        }
     }
 
     // Rival (the second client, also on 1:10,10) on Hero's card: its btnPk asks it, and once it

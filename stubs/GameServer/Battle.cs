@@ -5,16 +5,19 @@
 //    one onto its own cell that comes with the button) starts a battle against the "monster =" lines
 //    of settings.txt where the role stands (the walk is not taken, as no walk of a role in a battle
 //    or watching one is).
-//  - A battle pushes Battle_BattleInit, Battle_BattleRoleInfo (each role at number 2 or 22, the monsters
-//    from 22 on) and Battle_BattleCmdBegin to each role in it. Battle_BattleRoleCmd is kept (the role's
-//    readyStatus pushed) until every living role has sent one, then the turn is played: each role's
-//    command in turn, then each monster attacks the first living role. An attack hurts by the attacker's
-//    physicalAttack less the target's physicalDefense (at least 1; half on a defending target), a skill
-//    ("skill =" lines) costs its mp and hurts by its power in percent of the attack, an item ("heal ="
-//    lines) is taken from the bag and heals its target (shown as its SkillBattle row), an escape ends
-//    the battle for that side. Battle_BattleCmdSeq (with the fighters' new hp and mp as
-//    Battle_BattleRoleInfo) goes to the roles and watchers; once every role has sent
-//    Battle_BattlePlayOver, the next Battle_BattleCmdBegin follows, or Battle_BattleEnd (1 won, 2 lost,
+//  - A battle pushes Battle_BattleInit, Battle_BattleRoleInfo (each role at number 2 or 22, its pet set to
+//    fight (Pets.cs, status 2) at the role's number + 5, the monsters from 22 on) and Battle_BattleCmdBegin
+//    (the role's and its pet's commands while each lives) to each role in it. Battle_BattleRoleCmd (a
+//    pet's: roleType PET) is kept (its readyStatus pushed) until every living role and pet has sent one,
+//    then the turn is played: each role's command in turn, its pet's, then each monster attacks the first
+//    living fighter of the other side. An attack hurts by the attacker's physicalAttack less the
+//    target's physicalDefense (at least 1; half on a defending target), a skill ("skill =" lines) costs
+//    its mp and hurts by its power in percent of the attack, an item ("heal =" lines) is taken from the
+//    bag and heals its target (shown as its SkillBattle row), a capture takes a monster out of the battle
+//    into the role's pets (a new pet of its Monster row, Pet_PetInfo; below 5 pets, as the client offers
+//    it), an escape ends the battle for that side (the role and its pet). Battle_BattleCmdSeq (with the
+//    fighters' new hp and mp as Battle_BattleRoleInfo) goes to the roles and watchers; once every role
+//    has sent Battle_BattlePlayOver, the next Battle_BattleCmdBegin follows, or Battle_BattleEnd (1 won, 2 lost,
 //    3 escaped) when a side has fallen or fled. A role's status is 1 while it fights (pushed to it and
 //    to the others on its map that are not fighting: its card's btnWatch); one that logs out flees.
 //  - PvP: Battle_BattleCreatePvP pushes Battle_BattlePvPRequest to the target; its
@@ -59,6 +62,9 @@ namespace GameServer
             public long Pos, Attack, Defence;
             public RoleAttr Attr;
             public RoleState Role;
+            // A role's pet: its master's fighter.
+            public Fighter Master;
+            public RoleState Owner => Role ?? Master?.Role;
             public Battle_BattleRoleCmd.request Cmd;
             public bool Defending, Fled;
             public bool Alive => Attr.hp > 0 && !Fled;
@@ -76,6 +82,7 @@ namespace GameServer
             // Told the side that won (0 the side of number 2, 1 the other) once the battle is over.
             public Action<long> Ended;
             public IEnumerable<Fighter> Roles => Fighters.Values.Where(f => f.Role != null);
+            public Fighter PetOf(Fighter f) => Fighters.Values.FirstOrDefault(p => p.Master == f);
         }
 
         partial class Connection
@@ -92,6 +99,7 @@ namespace GameServer
                 {
                     Fighter me = fight.Roles.First(f => f.Role == role);
                     me.Fled = true;
+                    if (fight.PetOf(me) != null) fight.PetOf(me).Fled = true;
                     End(fight, role, 3);
                     fight.Playing.Remove(me.Attr.rid);
                     if (fight.Winner == null) fight.Winner = 1 - me.Side;
@@ -177,8 +185,8 @@ namespace GameServer
             Fight StartFight(long type, RoleState one, RoleState two, IEnumerable<string> monsters = null)
             {
                 var fight = new Fight { Index = Interlocked.Increment(ref game.battles), Type = type };
-                fight.Fighters[2] = RoleFighter(2, one);
-                if (two != null) fight.Fighters[22] = RoleFighter(22, two);
+                PetFighter(fight, fight.Fighters[2] = RoleFighter(2, one));
+                if (two != null) PetFighter(fight, fight.Fighters[22] = RoleFighter(22, two));
                 else
                 {
                     long pos = 22;
@@ -200,9 +208,23 @@ namespace GameServer
                         f.Role.Fight = fight;
                         Status(f.Role, 1);
                         Begin(fight, f.Role.Online, false);
-                        f.Role.Online?.Push<Protocol.Battle_BattleCmdBegin>(CmdBegin(fight));
+                        f.Role.Online?.Push<Protocol.Battle_BattleCmdBegin>(CmdBegin(fight, f));
                     }
                 return fight;
+            }
+
+            // The role's pet set to fight (status 2, Pets.cs) beside it, at its number + 5 where the client
+            // looks for a role's pet (its rid, roleType PET, named by its Monster row as sroleId).
+            static void PetFighter(Fight fight, Fighter master)
+            {
+                PetInfo p;
+                lock (master.Role.Pets) p = master.Role.Pets.Values.FirstOrDefault(x => x.status == 2);
+                if (p != null)
+                    fight.Fighters[master.Pos + 5] = new Fighter
+                    {
+                        Pos = master.Pos + 5, Master = master, Attack = p.physicalAttack, Defence = p.physicalDefense,
+                        Attr = new RoleAttr { rid = master.Attr.rid, roleType = (long)RoleType.PET, sroleId = p.petId, imageId = p.imageId, level = p.level, hp = p.hp, hpMax = p.hpMax, mp = p.mp, mpMax = p.mpMax, skills = p.skills },
+                    };
             }
 
             Fighter RoleFighter(long pos, RoleState r)
@@ -226,8 +248,9 @@ namespace GameServer
 
             static long Now => DateTimeOffset.UtcNow.ToUnixTimeSeconds();
 
-            static Battle_BattleCmdBegin.request CmdBegin(Fight fight) =>
-                new Battle_BattleCmdBegin.request { canRoleSend = true, canPetSend = false, cmdTimeOut = Now + 30, turn = fight.Turn };
+            // A turn's command panel for the role's fighter: its own command while it lives, its pet's while that lives.
+            static Battle_BattleCmdBegin.request CmdBegin(Fight fight, Fighter f) =>
+                new Battle_BattleCmdBegin.request { canRoleSend = f.Alive, canPetSend = fight.PetOf(f)?.Alive == true, cmdTimeOut = Now + 30, turn = fight.Turn };
 
             // The fighters (but those that fled) as the client reads them: all of each at the start, its hp and
             // mp after a turn.
@@ -237,7 +260,7 @@ namespace GameServer
                 foreach (Fighter f in fight.Fighters.Values.Where(f => all || !f.Fled))
                 {
                     RoleAttr a = all ? f.Attr : new RoleAttr { hp = f.Attr.hp, hpMax = f.Attr.hpMax, mp = f.Attr.mp, mpMax = f.Attr.mpMax };
-                    infos[f.Pos] = new BattleRoleInfo { rolePos = f.Pos, roleAttr = a, readyStatus = 0, canSendCmd = f.Role != null };
+                    infos[f.Pos] = new BattleRoleInfo { rolePos = f.Pos, roleAttr = a, readyStatus = 0, canSendCmd = f.Owner != null };
                     if (all && f.Attr.skills != null) infos[f.Pos].roleSkills = f.Attr.skills;
                 }
                 return new Battle_BattleRoleInfo.request { battleRoleInfo = infos };
@@ -253,14 +276,15 @@ namespace GameServer
             {
                 lock (fight)
                 {
-                    Fighter me = fight.Roles.FirstOrDefault(f => f.Role == role);
-                    if (me == null || !me.Alive || fight.Playing.Count > 0 || cmd.roleType != (long)RoleType.ROLE) return;
+                    // The role's command or its pet's (a command of roleType PET, sent after the role's).
+                    Fighter me = fight.Fighters.Values.FirstOrDefault(f => f.Owner == role && f.Attr.roleType == cmd.roleType);
+                    if (me == null || !me.Alive || fight.Playing.Count > 0) return;
                     me.Cmd = cmd;
                     ToAll(fight, c => c.Push<Protocol.Battle_BattleRoleInfo>(new Battle_BattleRoleInfo.request
                     {
                         battleRoleInfo = new Dictionary<long, BattleRoleInfo> { [me.Pos] = new BattleRoleInfo { rolePos = me.Pos, readyStatus = 1 } },
                     }));
-                    if (fight.Roles.All(f => !f.Alive || f.Cmd != null)) Play(fight);
+                    if (fight.Fighters.Values.All(f => f.Owner == null || !f.Alive || f.Cmd != null)) Play(fight);
                 }
             }
 
@@ -329,8 +353,16 @@ namespace GameServer
                         info.healItemId = item.itemId;
                         seq.damageInfos.Add(new Seq.BattleSeqDamage { defenseDamages = new List<Seq.BattleDamageInfo> { new Seq.BattleDamageInfo { battleNo = target.Pos, heal = healed } } });
                         return seq;
+                    // A monster caught leaves the battle and joins the role's pets (at most 5, as the client asks).
+                    case BattleCmd.CAPTURE when target != null && target.Alive && target.Owner == null && f.Role != null && f.Role.Pets.Count < 5:
+                        target.Fled = true;
+                        info.skillType = (long)BattleCmd.CAPTURE;
+                        seq.damageInfos.Add(new Seq.BattleSeqDamage { defenseDamages = new List<Seq.BattleDamageInfo> { new Seq.BattleDamageInfo { battleNo = target.Pos } } });
+                        f.Role.PushPets(NewPet(f.Role, target.Attr.sroleId, target.Attr.level, target.Attr.hpMax, target.Attack, target.Defence, 0));
+                        return seq;
                     case BattleCmd.ESCAPE:
                         f.Fled = true;
+                        if (fight.PetOf(f) != null) fight.PetOf(f).Fled = true;
                         info.skillType = (long)BattleCmd.ESCAPE;
                         info.escapeFlag = true;
                         return seq;
@@ -357,7 +389,7 @@ namespace GameServer
             {
                 if (fight.Winner == null)
                 {
-                    foreach (Fighter f in fight.Roles) f.Role.Online?.Push<Protocol.Battle_BattleCmdBegin>(CmdBegin(fight));
+                    foreach (Fighter f in fight.Roles) f.Role.Online?.Push<Protocol.Battle_BattleCmdBegin>(CmdBegin(fight, f));
                     return;
                 }
                 foreach (Fighter f in fight.Roles.Where(f => !f.Fled)) End(fight, f.Role, f.Side == fight.Winner ? 1 : 2);

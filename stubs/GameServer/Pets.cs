@@ -112,7 +112,8 @@ namespace GameServer
                 Answer = PetAnswer,
             };
 
-            // A pet of that monster at the first free pet index, as its Monster row makes it.
+            // A pet of that monster at the first free pet index, as its Monster row makes it (no growth or
+            // elements where the row has none: a monster caught in battle).
             static PetInfo NewPet(RoleState role, long petId, long level, long hpMax, long attack, long defense, long agile)
             {
                 Data.MonsterDefine monster = Configs.GetMonsterByID(petId);
@@ -124,9 +125,9 @@ namespace GameServer
                     {
                         petIndex = index, petId = petId, imageId = monster.imageId, level = level, exp = 0, trans = 0, status = 1,
                         hp = hpMax, hpMax = hpMax, mp = 0, mpMax = 0, physicalAttack = attack, physicalDefense = defense, agile = agile,
-                        earth = monster.property.earth, water = monster.property.water, fire = monster.property.fire, wind = monster.property.wind,
+                        earth = monster.property?.earth ?? 0, water = monster.property?.water ?? 0, fire = monster.property?.fire ?? 0, wind = monster.property?.wind ?? 0,
                         skills = monster.skills.Select(s => new SkillInfo { skillId = s.skillId, skillLevel = s.skillLevel, skillType = 0 }).ToList(),
-                        vitArg = monster.growArg.vitArg, atkArg = monster.growArg.atkArg, defArg = monster.growArg.defArg, dexArg = monster.growArg.dexArg,
+                        vitArg = monster.growArg?.vitArg ?? 0, atkArg = monster.growArg?.atkArg ?? 0, defArg = monster.growArg?.defArg ?? 0, dexArg = monster.growArg?.dexArg ?? 0,
                         initInfo = new PetInitInfo { level = level, hp = hpMax, mp = 0, physicalAttack = attack, physicalDefense = defense, agile = agile },
                         petStar = 1, score = hpMax / 4 + attack + defense + agile, allegiance = 100, bind = 0, petLock = 0, reheatTimes = 0,
                         saveInfo = Enumerable.Range(0, 3).Select(i => new PetInfo.saveDetailInfo { level = 0 }).ToList(),

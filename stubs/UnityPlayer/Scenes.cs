@@ -58,7 +58,8 @@ namespace UnityPlayer
                 "    Canvas: RectTransform, Canvas");
             // m_chatGo: the chat bubble copied for a role, its text in a child.
             frame.roleUIMgr = Player.Prefab("RoleUIMgr", "  RoleUIMgr: RectTransform, Canvas, RoleUIMgr", "    m_chatGo", "      txt: TextMeshProUGUI");
-            frame.battleUIMgr = Player.Prefab("BattleUIMgr", "  BattleUIMgr: RectTransform, BattleUIMgr(m_Canvas=@Canvas)", "    Canvas: Canvas");
+            // m_chat: a fighter's speech bubble (a capture's tip), its text in a child.
+            frame.battleUIMgr = Player.Prefab("BattleUIMgr", "  BattleUIMgr: RectTransform, BattleUIMgr(m_Canvas=@Canvas)", "    Canvas: Canvas", "    m_chat", "      txt: TextMeshProUGUI");
         }
 
         // Scenes 1 and 2: the cameras CameraMgr finds by name, and the event system. The cameras that
