@@ -5,8 +5,8 @@
 // config tables (Configs below). At every login the role's pets are pushed as Pet_PetInfo, and its
 // partners ("partner = partner id | level" lines: recruited) as Partner_PartnerInfo. It answers, each
 // change pushed back (Pet_PetInfo, Item_ItemInfo, Role_RoleInfo, Partner_PartnerInfo):
-//  - Pet_PetChangeStatus (rest, fight, ride: one pet a status; the ridden pet's image the role's
-//    ridePetImage), Role_NomalHandle type 14 (riding a look an item's arg names);
+//  - Pet_PetChangeStatus (rest, fight, ride: one pet a status; the ridden pet's Monster row's
+//    ridePetImage the role's), Role_NomalHandle type 14 (riding a look an item's arg names);
 //  - Pet_petUpStar (Config upStarExp's item and money for the next star's exp; at its needExp the
 //    star and its UpStar growth), Pet_newPetReHeating (Huilu cost; results rolled, one kept),
 //    Pet_NewPetStudySkill (an NPC's npcArgs price) and Pet_ForgetPetSkill, Pet_SaveInfo (copies),
@@ -146,7 +146,7 @@ namespace GameServer
                     switch (request)
                     {
                         // Rest (1), fight (2) or ride (3): the pet that held the status before rests;
-                        // the ridden pet's image is the role's ridePetImage (0: on foot).
+                        // the ridden pet's Monster row's ridePetImage is the role's (0: on foot).
                         case Pet_PetChangeStatus.request change when role.Pets.TryGetValue(change.petIndex, out PetInfo pet):
                             var changed = new List<PetInfo> { pet };
                             foreach (PetInfo other in role.Pets.Values.Where(p => p != pet && p.status == change.status && change.status != 1))
@@ -156,7 +156,7 @@ namespace GameServer
                             }
                             pet.status = change.status;
                             role.PushPets(changed.ToArray());
-                            long ride = role.Pets.Values.FirstOrDefault(p => p.status == 3)?.imageId ?? 0;
+                            long ride = role.Pets.Values.Where(p => p.status == 3).Select(p => Configs.GetMonsterByID(p.petId).ridePetImage).FirstOrDefault();
                             if (ride != player.ridePetImage)
                             {
                                 player.ridePetImage = ride;
