@@ -175,6 +175,7 @@ namespace GameServer
                 return null;
             }
 
+            // The state the server keeps of that role (null: none), for any group's requests.
             RoleState Other(long rid)
             {
                 lock (game.roles) return game.roles.GetValueOrDefault(rid);
@@ -241,16 +242,14 @@ namespace GameServer
             // Battle_BattleInit and the fighters to a role in the battle or a watcher.
             static void Begin(Fight fight, Connection to, bool watch)
             {
-                var scene = new BattleSceneInfo { battleIndex = fight.Index, turn = fight.Turn, mode = 3, battleType = fight.Type, isWatch = watch, cmdTimeOut = Now + 30, playTimeOut = 30 };
+                var scene = new BattleSceneInfo { battleIndex = fight.Index, turn = fight.Turn, mode = 3, battleType = fight.Type, isWatch = watch, cmdTimeOut = Now() + 30, playTimeOut = 30 };
                 to?.Push<Protocol.Battle_BattleInit>(new Battle_BattleInit.request { battleScene = scene });
                 to?.Push<Protocol.Battle_BattleRoleInfo>(new Battle_BattleRoleInfo.request { battleRoleInfo = RoleInfo(fight, true).battleRoleInfo });
             }
 
-            static long Now => DateTimeOffset.UtcNow.ToUnixTimeSeconds();
-
             // A turn's command panel for the role's fighter: its own command while it lives, its pet's while that lives.
             static Battle_BattleCmdBegin.request CmdBegin(Fight fight, Fighter f) =>
-                new Battle_BattleCmdBegin.request { canRoleSend = f.Alive, canPetSend = fight.PetOf(f)?.Alive == true, cmdTimeOut = Now + 30, turn = fight.Turn };
+                new Battle_BattleCmdBegin.request { canRoleSend = f.Alive, canPetSend = fight.PetOf(f)?.Alive == true, cmdTimeOut = Now() + 30, turn = fight.Turn };
 
             // The fighters (but those that fled) as the client reads them: all of each at the start, its hp and
             // mp after a turn.
@@ -305,7 +304,7 @@ namespace GameServer
                 }
                 foreach (Fighter f in fight.Fighters.Values) f.Cmd = null;
                 fight.Turn++;
-                var played = new Seq { battleSeq = seqs, battleScene = new BattleSceneInfo { turn = fight.Turn, battleIndex = fight.Index, cmdTimeOut = Now + 30 }, playTimeOut = 30 };
+                var played = new Seq { battleSeq = seqs, battleScene = new BattleSceneInfo { turn = fight.Turn, battleIndex = fight.Index, cmdTimeOut = Now() + 30 }, playTimeOut = 30 };
                 Battle_BattleRoleInfo.request after = RoleInfo(fight, false);
                 fight.Video.seqList.Add(played);
                 fight.Video.battleVideoTurnRoleInfo.Add(after.battleRoleInfo.Values.ToList());
@@ -426,7 +425,7 @@ namespace GameServer
                 string Name(Fighter f) => f.Role != null ? f.Attr.name : Configs.GetMonsterByID(f.Attr.sroleId)?.nameCn ?? "";
                 var info = new Other_GetVideos.response.videosInfo
                 {
-                    fname = "video" + fight.Index + "_" + Now + ".txt", time = Now, turn = fight.Turn - 1, isPve = fight.Type == 1,
+                    fname = "video" + fight.Index + "_" + Now() + ".txt", time = Now(), turn = fight.Turn - 1, isPve = fight.Type == 1,
                     leftRoleName = Name(left), leftRoleImage = left.Attr.imageId, leftRoleNum = fight.Fighters.Values.Count(f => f.Side == 0),
                     rightRoleName = Name(right), rightRoleImage = right.Attr.imageId, rightRoleNum = fight.Fighters.Values.Count(f => f.Side == 1),
                     isLeftWin = fight.Winner == 0,

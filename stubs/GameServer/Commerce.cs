@@ -232,8 +232,8 @@ namespace GameServer
                     goods = game.goods.FirstOrDefault(g => g.Index == buy.uniqueIndex && g.SellerRid == buy.sellerRid && g.BuyerRid == 0);
                     if (goods == null || !role.Pay(goods.Currency, goods.Price)) return new Other_NewShopBuyGood.response { buyOk = false };
                     goods.BuyerRid = player.rid;
-                    lock (game.roles) game.roles.TryGetValue(goods.SellerRid, out seller);
-                    long time = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+                    seller = Other(goods.SellerRid);
+                    long time = Now();
                     long kind = goods.Pet != null ? 2 : 0;
                     game.records.Add(new Deal { Rid = player.rid, Type = 1 + kind, Time = time, Goods = goods, Other = seller?.Attr });
                     game.records.Add(new Deal { Rid = goods.SellerRid, Type = 2 + kind, Time = time, Goods = goods, Other = player });
@@ -256,7 +256,7 @@ namespace GameServer
             }
 
             // finishTime minutes from now, or the day's end for 0.
-            static long Deadline(long minutes) => minutes > 0 ? Now + minutes * 60 : new DateTimeOffset(DateTime.Today.AddDays(1)).ToUnixTimeSeconds();
+            static long Deadline(long minutes) => minutes > 0 ? Now() + minutes * 60 : new DateTimeOffset(DateTime.Today.AddDays(1)).ToUnixTimeSeconds();
 
             SprotoTypeBase Publish(NewRoleWTask_UploadWtaskMarket.request publish)
             {
@@ -267,7 +267,7 @@ namespace GameServer
                 lock (game.bounties)
                 {
                     ok = stage != null && publish.realPrice > 0 && rate >= 0 && rate < rates.Count
-                        && !game.bounties.Any(b => b.Publisher == player.rid && b.Stage == stage[0] && !b.Withdrawn && (!b.Done || Day(b.DoneDate) == Day(Now)))
+                        && !game.bounties.Any(b => b.Publisher == player.rid && b.Stage == stage[0] && !b.Withdrawn && (!b.Done || Day(b.DoneDate) == Day(Now())))
                         && role.Pay(publish.rewardCurrency, publish.realPrice);
                     if (ok)
                     {
@@ -287,7 +287,7 @@ namespace GameServer
             {
                 List<Bounty> open;
                 lock (game.bounties)
-                    open = game.bounties.Where(b => b.Status == 0 && !b.Done && !b.Withdrawn && b.SelfDate > Now && (board.rewardCurrency == 0 || b.Currency == board.rewardCurrency)).ToList();
+                    open = game.bounties.Where(b => b.Status == 0 && !b.Done && !b.Withdrawn && b.SelfDate > Now() && (board.rewardCurrency == 0 || b.Currency == board.rewardCurrency)).ToList();
                 open = board.sortType switch
                 {
                     1 => open.OrderByDescending(b => b.Reward).ToList(),
@@ -322,7 +322,7 @@ namespace GameServer
 
             bool Take(Bounty b)
             {
-                if (b.Status != 0 || b.Done || b.Withdrawn || b.SelfDate <= Now || !role.Pay(b.Currency, b.Margin)) return false;
+                if (b.Status != 0 || b.Done || b.Withdrawn || b.SelfDate <= Now() || !role.Pay(b.Currency, b.Margin)) return false;
                 b.Status = 1;
                 b.Taker = player.rid;
                 b.OverDate = Deadline(b.FinishTime);
@@ -331,13 +331,13 @@ namespace GameServer
 
             bool Finish(Bounty b)
             {
-                if (b.Status != 1 || b.Done || b.Taker != player.rid || b.OverDate <= Now) return false;
+                if (b.Status != 1 || b.Done || b.Taker != player.rid || b.OverDate <= Now()) return false;
                 lock (role.Items)
                     if (b.Needs.Any(n => role.Items.Values.Where(i => i.itemId == n.id && i.itemStorge == 0).Sum(i => i.overlay) < n.num)) return false;
                 foreach (newWtTaskInfothingInfo need in b.Needs) role.Take(need.id, need.num);
                 role.Pay(b.Currency, -(b.Reward + b.Margin));
                 b.Done = true;
-                b.DoneDate = Now;
+                b.DoneDate = Now();
                 b.LastGet = b.Reward + b.Margin;
                 return true;
             }
@@ -364,7 +364,7 @@ namespace GameServer
                 if (b.Status != 0 || b.Done || b.Withdrawn || b.Publisher != player.rid) return false;
                 role.Pay(b.Currency, -b.Price);
                 b.Withdrawn = true;
-                b.SelfDate = Now;
+                b.SelfDate = Now();
                 return true;
             }
 

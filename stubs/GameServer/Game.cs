@@ -79,6 +79,9 @@ namespace GameServer
 
         public void Stop() => listener.Stop();
 
+        // The server's clock in unix seconds.
+        static long Now() => DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+
         void Serve(TcpClient client)
         {
             using (client)

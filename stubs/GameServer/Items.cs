@@ -278,10 +278,6 @@ namespace GameServer
                 }
             }
 
-            // The RoleAttr field of a currency code (Data.currencyEnum: 1 denar, 2 gold, 3 stone, 8 lockDenar).
-            static System.Reflection.PropertyInfo Money(long code) =>
-                typeof(RoleAttr).GetProperty(code switch { 1 => "denar", 2 => "gold", 3 => "stone", 8 => "lockDenar", _ => "none" });
-
             // Takes each (item, count) from the bag and each (currency code, amount) from the role's
             // money, all or none; the money left is pushed.
             bool TakeAll(IEnumerable<(long item, long num)> needs, IEnumerable<(long code, long amount)> money = null)
@@ -291,7 +287,7 @@ namespace GameServer
                 {
                     var list = needs.Where(n => n.num > 0).GroupBy(n => n.item).Select(g => (item: g.Key, num: g.Sum(n => n.num))).ToList();
                     if (list.Any(n => role.Items.Values.Where(i => i.itemId == n.item && i.itemStorge == 0).Sum(i => i.overlay) < n.num)
-                        || pay.Any(m => Money(m.code) == null || (long)Money(m.code).GetValue(player) < m.amount))
+                        || pay.Any(m => RoleState.Currency(m.code) == null || (long)RoleState.Currency(m.code).GetValue(player) < m.amount))
                         return false;
                     foreach (var (item, num) in list) role.Take(item, num);
                 }
@@ -299,8 +295,8 @@ namespace GameServer
                 var paid = new RoleAttr { rid = player.rid };
                 foreach (var (code, amount) in pay)
                 {
-                    Money(code).SetValue(player, (long)Money(code).GetValue(player) - amount);
-                    Money(code).SetValue(paid, Money(code).GetValue(player));
+                    RoleState.Currency(code).SetValue(player, (long)RoleState.Currency(code).GetValue(player) - amount);
+                    RoleState.Currency(code).SetValue(paid, RoleState.Currency(code).GetValue(player));
                 }
                 Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = paid });
                 return true;

@@ -535,22 +535,14 @@ namespace GameServer
                 row == null ? null : star == 2 ? row.upStarArg2 : star == 3 ? row.upStarArg3 : star == 4 ? row.upStarArg4 : star == 5 ? row.upStarArg5 : null;
 
             // A currency of the config tables (activityrequirecurrencyEnumA: 1 denar, 2 gold, 3 stone,
-            // 8 lockDenar; 0 none) and the role's amount of it.
-            static readonly Dictionary<long, string> moneyFields = new Dictionary<long, string> { [1] = "denar", [2] = "gold", [3] = "stone", [8] = "lockDenar" };
-
+            // 8 lockDenar; 0 none; RoleState.Currency): whether the role holds the amount of it.
             bool CanPay(long currency, long value) =>
-                value <= 0 || moneyFields.TryGetValue(currency, out string field) && (long)typeof(RoleAttr).GetProperty(field).GetValue(player) >= value;
+                value <= 0 || RoleState.Currency(currency) is System.Reflection.PropertyInfo field && (long)field.GetValue(player) >= value;
 
             // Takes the amount off the role (after CanPay) and pushes the new amount.
             void Pay(long currency, long value)
             {
-                if (value <= 0 || !moneyFields.TryGetValue(currency, out string field)) return;
-                var property = typeof(RoleAttr).GetProperty(field);
-                long left = (long)property.GetValue(player) - value;
-                property.SetValue(player, left);
-                var changed = new RoleAttr { rid = player.rid };
-                property.SetValue(changed, left);
-                Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = changed });
+                if (value > 0) role.Pay(currency, value);
             }
         }
     }

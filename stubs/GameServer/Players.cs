@@ -46,8 +46,7 @@ namespace GameServer
                     }
                     if (request is Role_GetRoleDetail.request detail)
                     {
-                        RoleState shown;
-                        lock (game.roles) game.roles.TryGetValue(detail.showRid, out shown);
+                        RoleState shown = Other(detail.showRid);
                         return shown == null ? new Role_GetRoleDetail.response() : new Role_GetRoleDetail.response { roleAttr = shown.Attr };
                     }
                     if (player == null) return null;

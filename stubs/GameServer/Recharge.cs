@@ -325,20 +325,11 @@ namespace GameServer
                     .ToList();
             }
 
-            // A reward: its currency (PilyerCurrenyTpye) added to the role's and pushed, or its item into the bag.
+            // A reward: its currency (PilyerCurrenyTpye, the codes of RoleState.Currency) added to the role's and pushed, or its item into the bag.
             void Give(long currencyType, long value, long itemId, long num)
             {
                 if (itemId > 0) role.Give(itemId, Math.Max(1, num));
-                var changed = new RoleAttr { rid = player.rid };
-                switch ((PilyerCurrenyTpye)currencyType)
-                {
-                    case PilyerCurrenyTpye.EPCT_DENAR: changed.denar = player.denar += value; break;
-                    case PilyerCurrenyTpye.EPCT_GOLD: changed.gold = player.gold += value; break;
-                    case PilyerCurrenyTpye.EPCT_STONE: changed.stone = player.stone += value; break;
-                    case PilyerCurrenyTpye.EPCT_LOCK_DENAR: changed.lockDenar = player.lockDenar += value; break;
-                    default: return;
-                }
-                PushAttr(changed);
+                role.Pay(currencyType, -value);
             }
 
             void PushAttr(RoleAttr changed) => Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = changed });

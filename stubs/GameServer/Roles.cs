@@ -66,8 +66,7 @@ namespace GameServer
                 var infos = new Dictionary<long, RoleSwitchInfo>();
                 foreach (Accounts.Role account in game.accounts.FindRoles(uid, node))
                 {
-                    RoleState state;
-                    lock (game.roles) game.roles.TryGetValue(account.Rid, out state);
+                    RoleState state = Other(account.Rid);
                     var info = new RoleSwitchInfo { rid = account.Rid, name = account.Name, headId = account.HeadId, level = 1, pos = infos.Count, roleSkills = new List<SkillInfo>(), isAuto = 0, autoCmd = 1 };
                     if (state != null)
                     {
@@ -111,7 +110,7 @@ namespace GameServer
             {
                 RoleState target = null;
                 if (game.accounts.FindRole(uid, manage.changeRid) != null)
-                    lock (game.roles) game.roles.TryGetValue(manage.changeRid, out target);
+                    target = Other(manage.changeRid);
                 bool ok = target?.Online != null && (manage.action == 1 || manage.action == 2 && (manage.changeCmdType != 3
                     || target.Attr.skills.Any(s => s.skillId == manage.changeSkillId && s.skillLevel == manage.changeSkillLevel)));
                 if (!ok) return new Role_SwitchRoleMange.response { isOK = false };
@@ -210,7 +209,7 @@ namespace GameServer
                 string[] skill = game.settings["healSkill"].Select(RoleState.Fields)
                     .FirstOrDefault(s => long.Parse(s[0]) == heal.skillId && long.Parse(s[1]) == heal.skillLevel);
                 RoleState target = role;
-                if (heal.targetRid != player.rid) lock (game.roles) game.roles.TryGetValue(heal.targetRid, out target);
+                if (heal.targetRid != player.rid) target = Other(heal.targetRid);
                 if (skill == null || heal.targetRidPetIndex != 0 || target == null || target != role && (player.teamIndex == 0 || target.Attr.teamIndex != player.teamIndex)
                     || !player.skills.Any(s => s.skillId == heal.skillId && s.skillLevel == heal.skillLevel)) return false;
                 lock (role)

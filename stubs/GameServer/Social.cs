@@ -33,8 +33,6 @@ namespace GameServer
 {
     public partial class Game
     {
-        static long Now() => DateTimeOffset.UtcNow.ToUnixTimeSeconds();
-
         // An account's friends, strangers and blacklist (by uid: the friends' and the new mail's identity), and
         // the letters between accounts (to a friend, or to a stranger).
         class MailBox

@@ -166,7 +166,7 @@ namespace GameServer
                     role.Drawn = Enumerable.Range(0, (int)times).Select(_ => slots[Random.Shared.Next(slots.Length)])
                         .Select(l => new LotteryRewardInfo { targetId = l.ID, itemId = l.Item[0].itemId, itemNum = long.TryParse(l.Item[0].itemNumStr, out long n) ? n : 1 }).ToList();
                     player.lotteryAllTimes += times;
-                    role.Draws.Add(new Lottery_LotteryInfoGet.response.rewardListInfo { date = DateTimeOffset.UtcNow.ToUnixTimeSeconds(), times = times, itemList = role.Drawn });
+                    role.Draws.Add(new Lottery_LotteryInfoGet.response.rewardListInfo { date = Now(), times = times, itemList = role.Drawn });
                     Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = new RoleAttr { rid = player.rid, lotteryAllTimes = player.lotteryAllTimes } });
                     return new Lottery_LotteryBegin.response { isOK = true, times = times, lotteryReward = role.Drawn, goodluckyRule = 0 };
                 }
@@ -190,7 +190,7 @@ namespace GameServer
                     }
                     long die = Random.Shared.Next(1, 7);
                     bool right = (die >= 4) == (action == 2);
-                    role.Bets.Add(new Lottery_LotteryInfoGet.response.resultListInfo { date = DateTimeOffset.UtcNow.ToUnixTimeSeconds(), result = die, isCorrect = right });
+                    role.Bets.Add(new Lottery_LotteryInfoGet.response.resultListInfo { date = Now(), result = die, isCorrect = right });
                     role.Drawn = right ? role.Drawn.Select(p => new LotteryRewardInfo { targetId = p.targetId, itemId = p.itemId, itemNum = p.itemNum * 2 }).ToList() : new List<LotteryRewardInfo>();
                     return new Lottery_LotteryBigOrSmall.response { isOK = true, action = action, result = die, isCorrect = right, lotteryReward = role.Drawn };
                 }
