@@ -6,6 +6,7 @@ using UnityEngine.StandIn;
 using UnityPlayer;
 using Xunit;
 using static GameStartTests;
+using static WorldTests;
 
 // The world the commerce tests share: the account player1's role Hero (rid 501) in the world, and
 // on a second client (started when a test first needs it) player2's role Bob (rid 502), each with
@@ -248,11 +249,5 @@ public class CommerceTests : IClassFixture<CommerceWorld>
         Shown("ShangLogCtrl/tasks/reuseLayout/cellClone0/txtZT", "<color=#0AF000>" + LanguageUtil.GetLanguageMsgByID(40000000042) + "</color>");
         Shown("ShangLogCtrl/tasks/reuseLayout/cellClone0/txtAll", "<sprite name=lockDenar>-20");
         Click("UIXuanShang/btnClose");
-    }
-
-    static void Until(Func<bool> done)
-    {
-        for (var clock = Stopwatch.StartNew(); !done(); Player.Tick())
-            if (clock.Elapsed.TotalSeconds > 30) throw new Xunit.Sdk.XunitException("timed out");
     }
 }

@@ -6,6 +6,7 @@ using UnityEngine.StandIn;
 using UnityPlayer;
 using Xunit;
 using static GameStartTests;
+using static WorldTests;
 
 // The world the tests of this file share: the role Hero (rid 501) of player1 in the world, with the
 // settings' bag (20 cells, hp 60 of 100, gold 5000): drugs 17001 x5 (30 hp each), ore 17003 x20, an
@@ -49,12 +50,6 @@ public class ItemsTests : IClassFixture<BagWorld>
     static string PathOf(Transform t) => t.parent == null ? t.name : PathOf(t.parent) + "/" + t.name;
 
     static int Held(long itemId) => Singleton<Role>.Instance.itemInfos.Values.Where(i => i.itemId == itemId && i.itemStorge == 0).Sum(i => (int)i.overlay);
-
-    static void Until(Func<bool> done)
-    {
-        for (var clock = System.Diagnostics.Stopwatch.StartNew(); !done(); Player.Tick())
-            if (clock.Elapsed.TotalSeconds > 30) throw new Xunit.Sdk.XunitException("timed out");
-    }
 
     // Job 12: the bag lists the settings' items with their counts (and names, shown by btnShowName);
     // the drug's details name it, and using it leaves one fewer and 30 more hp (on the Base tab).

@@ -1,10 +1,10 @@
 using System;
-using System.Diagnostics;
 using System.Linq;
 using UnityEngine.StandIn;
 using UnityPlayer;
 using Xunit;
 using static GameStartTests;
+using static WorldTests;
 
 // Pets, mounts and partners, the pet atlas and collection (jobs 15, 16, 17) as the host plays them,
 // in one world entry (the role Hero with the pets, partners and materials of the stand-in's
@@ -18,12 +18,6 @@ public sealed class PetsWorld : IDisposable
 [Collection("Engine")]
 public class PetsTests : IClassFixture<PetsWorld>
 {
-    static void Until(Func<bool> done)
-    {
-        for (var clock = Stopwatch.StartNew(); !done(); Player.Tick())
-            if (clock.Elapsed.TotalSeconds > 30) throw new Xunit.Sdk.XunitException("timed out");
-    }
-
     static string Tip(long id) => LanguageUtil.GetLanguageMsgByID(id);
 
     static bool Showing(string end, string text) => Player.Roots.SelectMany(r => r.GetComponentsInChildren<TMPro.TMP_Text>())
