@@ -589,15 +589,7 @@ namespace GameServer
                     }
                 }
                 if (item != null) role.Give(item.itemId, item.overlay);
-                if (pet != null)
-                {
-                    lock (role.Pets)
-                    {
-                        pet.petIndex = role.Pets.Count == 0 ? 1 : role.Pets.Keys.Max() + 1;
-                        role.Pets[pet.petIndex] = pet;
-                    }
-                    role.PushPets(pet);
-                }
+                if (pet != null) GivePet(role, pet);
                 return new NewEmail_GetNewFrendThings.response
                 {
                     isOK = item != null || pet != null, fRid = r.fRid, msgUniqueIndex = r.msgUniqueIndex, hasThing = letter != null && !letter.Msg.thingIsEmpty,
