@@ -61,7 +61,7 @@ public class TasksTests : IClassFixture<TasksWorld>, IDisposable
 
     // Taps the NPC standing on the map (its cell, seen through the object camera once it rests on
     // the role).
-    static void TapNpc(long rid)
+    internal static void TapNpc(long rid)
     {
         Transform camera = SingletonMono<CameraMgr>.Instance.ObjCamera.transform, role = Singleton<MainLogic>.Instance.m_MainRoleGo.transform;
         Until(() => SingletonTemplate<AOIHandler>.Instance.m_OtherRoleScriptMaps.ContainsKey(rid) && !Role.Instance.isTransfering && Vector2.Distance(camera.position, role.position) < 0.001f);

@@ -23,8 +23,9 @@
 // Each role's state (RoleState.cs) is kept from its first login while the server runs. The groups of
 // jobs answer in files of their own (Group below; each file's header says what it answers): each
 // seeds its part of a role when the role's state is made, pushes that part after Role_RoleInfo at
-// every login, is told of the role's warp and logout, and a request that the code here does not
-// answer goes to each group in turn until one answers.
+// every login (the roles on its map once the login is answered), is told of the role's warp and
+// logout, and a request that the code here does not answer goes to each group in turn until one
+// answers.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -103,6 +104,9 @@ namespace GameServer
         {
             public Action<RoleState> Seed = role => { };
             public Action Entered = () => { };
+            // After the answer to Role_RoleLogin, on which the client enters the world: the role is on its
+            // map, and the roles there are pushed to it (the client shows them from then on).
+            public Action OnMap = () => { };
             public Func<SprotoTypeBase, SprotoTypeBase> Answer = request => null;
             // After Role_RoleWarp put the role on another map (the map it left).
             public Action<long> Warped = fromMap => { };
@@ -121,6 +125,8 @@ namespace GameServer
             byte[] key;
             RoleAttr player;
             RoleState role;
+            // What is pushed once the answers to the request in hand have gone out.
+            Action answered;
 
             public Connection(Game game, Stream stream)
             {
@@ -165,6 +171,8 @@ namespace GameServer
                         if (info.Response != null) answers.Add(new MessageContent { networkMessage = info.Response(answer) });
                     }
                     if (gate.Response != null && answers.Count > 0) Send(gate.Response(new GateMessage.response { content = answers }));
+                    answered?.Invoke();
+                    answered = null;
                 }
             }
 
@@ -210,6 +218,7 @@ namespace GameServer
                         lock (role.Items) if (role.Items.Count > 0) role.PushItems(role.Items.Values.ToArray());
                         foreach (Group group in groups) group.Entered();
                         Push<Protocol.Role_LoginComplete>(new Role_LoginComplete.request());
+                        answered = () => { foreach (Group group in groups) group.OnMap(); };
                     }
                     return new Role_RoleLogin.response { ipMaxFlg = false };
                 }

@@ -1,6 +1,6 @@
 // Part of the game server stand-in (Game.cs): other players on the map (job 19). Each role in the
 // world is pushed (Role_RoleInfoList) to the other online roles on its map, and they to it: at its
-// login and after its warp (to the roles of the map it reached; those of the map it left get it
+// login's answer and after its warp (to the roles of the map it reached; those of the map it left get it
 // deleted, aoiDelete with aoiDelMap), its walk (Role_RoleWalk: the role's targetPos and nowPos become
 // the walk's last cell, pushed as its targetPos and dir) and its logout (deleted). Role_GetRoleDetail
 // answers the asked role's RoleAttr as its state holds it (no roleAttr for an unknown rid).
@@ -29,7 +29,7 @@ namespace GameServer
         {
             Group Players() => new Group
             {
-                Entered = () => Arrived(),
+                OnMap = () => Arrived(),
                 Warped = fromMap => { Gone(fromMap); Arrived(); },
                 Left = () => { Gone(player.map); lock (game.roles) if (role.Team != null) game.Out(role, TeamNotify.MEMBER_LEAVE); },
                 Answer = request =>

@@ -1,7 +1,7 @@
 // Part of the game server stand-in (Game.cs): NPC talk, quests and daily tasks, activities and dungeons, sign-in, lottery (jobs 8, 30 to 33).
 // NPCs: each settings line "npc = npc id | map | x | y [| image id]" puts that NPC (its rid the
 // client's Npc row ID, roleType 5) on the map; the NPCs of the role's map are pushed as
-// Role_RoleInfoList at each login and after each warp.
+// Role_RoleInfoList after the answer to each login and after each warp.
 // Quests: the settings' "task = task id | end npc | item id | count | reward item id | count | next
 // task id" lines are the tasks the NPCs give. Npc_NpcInteract naming a task the role does not hold
 // accepts it (Task_TaskInfo, status 1); naming one it holds, at its end NPC with the item in the bag,
@@ -74,9 +74,9 @@ namespace GameServer
                     // The day's activity points (the client compares them at every Role_RoleInfo).
                     role.Attr.active = new RoleAttr.ActiveInfo { day = 0, times = 0, extra = new List<long>() };
                 },
+                OnMap = () => PushNpcs(),
                 Entered = () =>
                 {
-                    PushNpcs();
                     lock (role.Tasks) if (role.Tasks.Count > 0) Push<Protocol.Task_TaskInfo>(new Task_TaskInfo.request { taskInfo = new Dictionary<long, TaskInfo>(role.Tasks) });
                 },
                 Warped = fromMap => PushNpcs(),
