@@ -23,8 +23,9 @@ public sealed class BattleWorld : IDisposable
 }
 
 // Encounters and battles as the host plays them. The settings' monster (Monster row 16001, 40 hp,
-// attack 14, defence 6) meets the role (60 of 100 hp, 50 mp, attack 30, defence 10): an attack takes
-// 30 - 6 = 24 of its hp, its attack 14 - 10 = 4 of the role's.
+// attack 14, defence 6) meets the role (100 hp at most, 50 mp, attack 30, defence 10; it starts each
+// battle with the hp and mp the one before left): an attack takes 30 - 6 = 24 of its hp, its attack
+// 14 - 10 = 4 of the role's.
 [Collection("Engine")]
 public class BattleTests : IClassFixture<BattleWorld>
 {
@@ -69,6 +70,7 @@ public class BattleTests : IClassFixture<BattleWorld>
     [Fact]
     public void AWalkInTheLoopMeetsTheMonsterThatFallsToTwoAttacksAndTheWorldIsBack()
     {
+        long hp = Role.Instance.roleAttr.hp;
         Encounter();
         // No command is armed: the tap on the monster picks no target and shows the fighter instead.
         int sent = Commands;
@@ -86,7 +88,7 @@ public class BattleTests : IClassFixture<BattleWorld>
         Shown("UIBattleRoleInfo/root/txtHp", "HP：16/40");
         Click("UIBattleRoleInfo/Mask");
         TapFighter(2);
-        Shown("UIBattleRoleInfo/root/txtHp", "HP：56/100");
+        Shown("UIBattleRoleInfo/root/txtHp", $"HP：{hp - 4}/100");
 
         Attack(22);
         Shown("UIHome/btnBumpEnemy");
@@ -96,6 +98,7 @@ public class BattleTests : IClassFixture<BattleWorld>
     [Fact]
     public void ASkillCostsItsMpAnItemLeavesTheBagOneFewerAndAnEscapeEndsTheBattle()
     {
+        long hp = Role.Instance.roleAttr.hp, mp = Role.Instance.roleAttr.mp;
         Encounter();
         Click("skillToggle/bg");
         Click("UIBattleSelectSkll/scrollRect/content/skillItemCtrl(Clone)/shrinkage");
@@ -105,7 +108,7 @@ public class BattleTests : IClassFixture<BattleWorld>
         // The next turn opens the skill list again (the last command).
         Click("UIBattleSelectSkll/btnClose");
         TapFighter(2);
-        Shown("UIBattleRoleInfo/root/txtMp", "MP：40/50");
+        Shown("UIBattleRoleInfo/root/txtMp", $"MP：{mp - 10}/50");
         Click("UIBattleRoleInfo/Mask");
         TapFighter(22);
         Shown("UIBattleRoleInfo/root/txtHp", "HP：1/40");
@@ -121,7 +124,9 @@ public class BattleTests : IClassFixture<BattleWorld>
         Shown("UIBattleCmdSelectPrompt");
         Click("UIBattleCmdSelectPrompt/btnClose");
         TapFighter(2);
-        Shown("UIBattleRoleInfo/root/txtHp", "HP：82/100");
+        // The drug's 30 (up to 100) after the monster's 4, and its 4 again.
+        hp = Math.Min(100, hp - 4 + 30) - 4;
+        Shown("UIBattleRoleInfo/root/txtHp", $"HP：{hp}/100");
         Click("UIBattleRoleInfo/Mask");
         Click("bagToggle/bg");
         Shown(drug + "/txtNum", "2");
@@ -129,6 +134,12 @@ public class BattleTests : IClassFixture<BattleWorld>
 
         Click("escapeToggle/bg");
         Shown("UIHome/btnBumpEnemy");
+        // The character sheet shows the hp and mp that the battle left.
+        Click("UIHome/btnHead");
+        Shown("roleBaseInfoCtrl/txtHp", $"{hp}/100");
+        Shown("roleBaseInfoCtrl/txtMp", $"{mp - 10}/50");
+        Click("UINewRole/btnClose");
+        Until(() => SingletonMono<GameUIManager>.Instance.GetUI<UIWuKaiScreen>() == null);
     }
 
     // Catches the encounter's monster once for the tests of this file (captureToggle, a tap on it): it
@@ -232,18 +243,19 @@ public class BattleTests : IClassFixture<BattleWorld>
             second.Click("UIConfirmMsgBox/mBtn");
             Shown("UIBattleHome/battleCmdCtrl/atkToggle");
             Until(() => BattleScene.Instance.initFinishFlag);
+            long hero = BattleScene.Instance.m_roleInfos[2].roleAttr.hp, rival = BattleScene.Instance.m_roleInfos[22].roleAttr.hp;
             second.Click("atkToggle/bg");
             second.Do("tap 885 142");
             Attack(22);
             // Each side took 30 - 10.
             Click("UIBattleCmdSelectPrompt/btnClose");
             TapFighter(2);
-            Shown("UIBattleRoleInfo/root/txtHp", "HP：40/100");
+            Shown("UIBattleRoleInfo/root/txtHp", $"HP：{hero - 20}/100");
             Click("UIBattleRoleInfo/Mask");
             second.Shown("UIBattleCmdSelectPrompt");
             second.Do("click UIBattleCmdSelectPrompt/btnClose");
             second.Do("tap 346 432");
-            second.Shown("txtHp", "HP：40/100");
+            second.Shown("txtHp", $"HP：{rival - 20}/100");
             second.Do("click UIBattleRoleInfo/Mask");
 
             // Hero flees while Rival defends: Rival has won, both are back in the world.

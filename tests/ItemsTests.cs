@@ -9,7 +9,7 @@ using static GameStartTests;
 using static WorldTests;
 
 // The world the tests of this file share: the role Hero (rid 501) of player1 in the world, with the
-// settings' bag (20 cells, hp 60 of 100, gold 5000): drugs 17001 x5 (30 hp each), ore 17003 x20, an
+// settings' bag (25 open cells, hp 60 of 100, gold 5000): drugs 17001 x5 (30 hp each), ore 17003 x20, an
 // axe 17004, gems 17005 x2, drills 17006 x3, and ore x5 in its trading warehouse. Each test leaves
 // the home screen as it found it and counts relative to what it finds. Its pets (the Pets group's
 // settings): 18001 火狐, 18002 石龟.
@@ -51,6 +51,19 @@ public class ItemsTests : IClassFixture<BagWorld>
 
     static int Held(long itemId) => Singleton<Role>.Instance.itemInfos.Values.Where(i => i.itemId == itemId && i.itemStorge == 0).Sum(i => (int)i.overlay);
 
+    // The bag's stacks (each in a cell of its own).
+    static int Stacks => Singleton<Role>.Instance.itemInfos.Values.Count(i => i.itemStorge == 0);
+
+    // Splits a stack of an item without scripts (UIItemDetails' left button, 拆分), one fewer than the
+    // stack holds off it.
+    static void Split(long itemId)
+    {
+        Click(Box + itemId + "/btn");
+        Click("UIItemDetails/bottomCtrl/btnLeft");
+        Click("UITradingInput/subtract");
+        Click("UITradingInput/btnOk");
+    }
+
     // Job 12: the bag lists the settings' items with their counts (and names, shown by btnShowName);
     // the drug's details name it, and using it leaves one fewer and 30 more hp (on the Base tab).
     [Fact]
@@ -72,10 +85,12 @@ public class ItemsTests : IClassFixture<BagWorld>
         CloseBag();
     }
 
-    // A split stack makes two (the stand-in's new stack); a locked item is not discarded (the code's
-    // tip), an unlocked one is.
+    // A split stack makes two (the stand-in's new stack), but not once the bag's open cells are full
+    // (filled by splits of other items, deleted again after): the split is refused (the code's tip)
+    // and no item goes into a locked cell. A locked item is not discarded (the code's tip), an
+    // unlocked one is.
     [Fact]
-    public void ASplitStackMakesTwoAndALockedItemIsNotDiscarded()
+    public void ASplitStackMakesTwoButNotInAFullBagAndALockedItemIsNotDiscarded()
     {
         OpenBag();
         int drills = Held(17006);
@@ -87,6 +102,24 @@ public class ItemsTests : IClassFixture<BagWorld>
         Click("UITradingInput/btnOk");
         Until(() => Player.Roots.SelectMany(r => r.GetComponentsInChildren<Transform>()).Count(t => t.name == "17006" && t.gameObject.activeInHierarchy) == 2);
         Shown(Box + "17006/itemCtrl/txtNum", "1");
+
+        long cells = Singleton<Role>.Instance.roleAttr.bagNum;
+        long[] fillers = { 16001, 71863, 22003, 21002, 1546, 22004 };
+        int filled = 0;
+        for (int stacks; (stacks = Stacks) < cells; filled++)
+        {
+            Split(fillers[filled]);
+            Until(() => Stacks == stacks + 1);
+        }
+        Split(fillers[filled]);
+        Shown("UIRollTipMsgBox/row0/imgs0/text", LanguageUtil.GetLanguageMsgByID(70649));
+        Assert.Equal(cells, Stacks);
+        Assert.DoesNotContain(Singleton<Role>.Instance.itemInfos.Values, i => i.itemStorge == 0 && i.itemPos > cells);
+        Click("boxCtrl/btnDelMgr");
+        foreach (long filler in fillers.Take(filled)) Click(Box + filler + "/btn");
+        Click("boxCtrl/btnDel");
+        Click("UIConfirmMsgBox/mBtn");
+        Until(() => Stacks == cells - filled);
 
         Click(Box + "17006/btn");
         Click("UIItemDetails/togLock");

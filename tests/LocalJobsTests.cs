@@ -88,7 +88,8 @@ public class LocalJobsTests : IDisposable
     }
 
     // The assistant's number pad appends each digit and holds the field's maximum (1000 here); OK
-    // puts the number in the field and sends it as the role's mana threshold.
+    // puts the number in the field and sends it as the role's mana threshold, which the game server
+    // keeps: UIModifier reopened shows it.
     [Fact]
     public void AssistantsNumberPadAppendsDigitsUpToTheFieldsMaximum()
     {
@@ -105,6 +106,12 @@ public class LocalJobsTests : IDisposable
             Click("UIJiSuanQi/txtOk");
             Assert.Equal(1000, Sent<WaiGua_FastBattleSettingMpSkillChange.request>(r => r.HasMpRoleMpRolePer).mpRoleMpRolePer);
             Assert.Equal("1000", Shown("buMoCtrl/txtRWRenWu").GetComponent<TMP_InputField>().text);
+            Click("UIModifier/btnClose");
+            WorldTests.Until(() => SingletonMono<GameUIManager>.Instance.GetUI<UIModifierScreen>() == null);
+            Click("btnAssA");
+            TMP_InputField kept = Shown("buMoCtrl/txtRWRenWu").GetComponent<TMP_InputField>();
+            WorldTests.Until(() => kept.text != "");
+            Assert.Equal("1000", kept.text);
         }
         finally
         {

@@ -33,7 +33,7 @@ public class PetsTests : IClassFixture<PetsWorld>
         {
             foreach (Type screen in new[] { typeof(UIConfirmMsgBoxScreen), typeof(UIPetRiseScreen), typeof(UIPetMeltedScreen), typeof(UILearningSkillsScreen),
                 typeof(UICommonSkillPanelScreen), typeof(UIDelSkillScreen), typeof(UIPetSynthesisScreen), typeof(UIPetPanelScreen), typeof(UIWuKaiScreen),
-                typeof(UITeamScreen), typeof(UIShouJiBiChuTiJiaoScreen), typeof(UIShouJiScreen) })
+                typeof(UITeamScreen), typeof(UIShouJiBiChuTiJiaoScreen), typeof(UIShouJiScreen), typeof(UIRideInfoScreen), typeof(UIBagPanelScreen) })
                 if (GameUIManager.Instance.GetUI(screen) is ScreenBase open) GameUIManager.Instance.CloseUI(open);
             for (int i = 0; i < 5; i++) Player.Tick();
         }
@@ -99,7 +99,8 @@ public class PetsTests : IClassFixture<PetsWorld>
     }
 
     // Melting takes the Huilu row's material and rolls a result; the result kept is the pet's new
-    // attributes and one melting more. Without the material the game server refuses (70654).
+    // attributes, its score (power) from them and one melting more. Without the material the game
+    // server refuses (70654).
     [Fact]
     public void AMeltingKeptIsThePetsAndWithoutItsMaterialTheServerRefuses()
     {
@@ -110,9 +111,11 @@ public class PetsTests : IClassFixture<PetsWorld>
             Click("petBasePetCtrl/petMelted");
             Click("UIPetMelted/btn1");
             Click("UIConfirmMsgBox/mBtn");
-            string hp = Shown("UIPetMelted/results/reuseLayout/cellClone0/symbols10").GetComponent<TMPro.TMP_Text>().text;
+            // The result's hp, attack, defence and agility.
+            long[] kept = Enumerable.Range(0, 4).Select(i => long.Parse(Shown("UIPetMelted/results/reuseLayout/cellClone0/symbols1" + i).GetComponent<TMPro.TMP_Text>().text)).ToArray();
             Click("UIPetMelted/results/reuseLayout/cellClone0/0");
-            Shown("UIPetPanel/boxCtrl/hpText", hp + "/" + hp);
+            Shown("UIPetPanel/boxCtrl/hpText", kept[0] + "/" + kept[0]);
+            Shown("UIPetPanel/boxCtrl/power", (kept[0] / 4 + kept[1] + kept[2] + kept[3]).ToString());
             Shown("UIPetPanel/boxCtrl/melt", "1");
             Click("petBasePetCtrl/petMelted");
             Click("UIPetMelted/btn1");
@@ -124,7 +127,8 @@ public class PetsTests : IClassFixture<PetsWorld>
     }
 
     // A pet set to ride is the rider's mount (ridePetImage, its head marked), set to rest it is
-    // not; the partner tab shows the recruited partner, set to fight it is marked so.
+    // not; the ride card of the bag (火狐坐骑, UIRideInfo's 坐骑) mounts the role on its look; the
+    // partner tab shows the recruited partner, set to fight it is marked so.
     [Fact]
     public void APetRiddenMountsTheRoleAndAPartnerSetToFightIsMarked()
     {
@@ -139,6 +143,12 @@ public class PetsTests : IClassFixture<PetsWorld>
             Shown("UIPetPanel/baseCtrl/18001/await");
             Until(() => Role.Instance.roleAttr.ridePetImage == 0);
             Click("UIPetPanel/btnClose");
+            Click("UIFunctions/funcTF/btnBag");
+            Click("boxCtrl/box/reuseLayout/18206/btn");
+            Click("UIRideInfo/bottomCtrl/btnLeft");
+            Until(() => Role.Instance.roleAttr.ridePetImage == 18001);
+            Click("UIBagPanel/btnClose");
+            Until(() => GameUIManager.Instance.GetUI<UIWuKaiScreen>() == null);
 
             Click("UIFunctions/funcTF/btnTeam");
             Click("UITeam/tabs/tabFriend");

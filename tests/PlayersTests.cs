@@ -17,9 +17,10 @@ using static WorldTests;
 // second is seen by the first, which taps it where it went; a chat head opens UIRoleInfo through
 // Role_GetRoleDetail; and the second's logout takes its role off the first's map.
 // Teams, with the same two: Hero makes one, Mage asks to join from Hero's card and Hero agrees in its
-// role messages; both clients show both in UITeam and the HUD's team panel, Mage follows Hero's walk,
-// and Mage's leave empties its team and takes it off Hero's; its request again, from the team finder,
-// refused by Hero shows the refusal.
+// role messages; both clients show both in UITeam and the HUD's team panel, Hero's UIBuJi (the
+// sheet's healing skill) each member's hp and mp, Mage follows Hero's walk, and Mage's leave empties
+// its team and takes it off Hero's; its request again, from the team finder, refused by Hero shows
+// the refusal.
 [Collection("Engine")]
 public class PlayersTests
 {
@@ -110,6 +111,13 @@ public class PlayersTests
                 Click("UIFunctions/funcTF/btnTeam");
                 Shown("createTeamCtrl/members/reuseLayout/cellClone1/txtName", "Mage");
                 Click("UITeam/btnClose");
+                Click("UIHome/btnHead");
+                Click("UINewRole/tabs/tabSkill/toggle");
+                Click("skillCtrl/skills/reuseLayout/cellClone1/btn");
+                Shown("UIBuJi/roles/reuseRole/cellClone1/txtHp", "60/100");
+                Shown("UIBuJi/roles/reuseRole/cellClone1/txtMp", "50/50");
+                Click("UIBuJi/btnClose");
+                Click("UINewRole/btnClose");
                 second.Do("click taskPanelCtrl/btnTeam");
                 second.Shown("ImgLeader");
                 second.Click("UIFunctions/funcTF/btnTeam");

@@ -18,8 +18,10 @@
 //    it), an escape ends the battle for that side (the role and its pet). Battle_BattleCmdSeq (with the
 //    fighters' new hp and mp as Battle_BattleRoleInfo) goes to the roles and watchers; once every role
 //    has sent Battle_BattlePlayOver, the next Battle_BattleCmdBegin follows, or Battle_BattleEnd (1 won, 2 lost,
-//    3 escaped) when a side has fallen or fled. A role's status is 1 while it fights (pushed to it and
-//    to the others on its map that are not fighting: its card's btnWatch); one that logs out flees.
+//    3 escaped) when a side has fallen or fled, after the hp (at least 1) and mp the battle left each role
+//    and its pet, which they keep (Role_RoleInfo, Pet_PetInfo). A role's status is 1 while it fights
+//    (pushed to it and to the others on its map that are not fighting: its card's btnWatch); one that
+//    logs out flees.
 //  - PvP: Battle_BattleCreatePvP pushes Battle_BattlePvPRequest to the target; its
 //    Battle_BattlePvPResponse starts a battle of the two roles.
 //  - Battle_BattleWatch of a role in a battle pushes that battle to the watcher (Battle_BattleInit with
@@ -62,8 +64,9 @@ namespace GameServer
             public long Pos, Attack, Defence;
             public RoleAttr Attr;
             public RoleState Role;
-            // A role's pet: its master's fighter.
+            // A role's pet: its master's fighter and the pet.
             public Fighter Master;
+            public PetInfo Pet;
             public RoleState Owner => Role ?? Master?.Role;
             public Battle_BattleRoleCmd.request Cmd;
             public bool Defending, Fled;
@@ -223,7 +226,7 @@ namespace GameServer
                 if (p != null)
                     fight.Fighters[master.Pos + 5] = new Fighter
                     {
-                        Pos = master.Pos + 5, Master = master, Attack = p.physicalAttack, Defence = p.physicalDefense,
+                        Pos = master.Pos + 5, Master = master, Pet = p, Attack = p.physicalAttack, Defence = p.physicalDefense,
                         Attr = new RoleAttr { rid = master.Attr.rid, roleType = (long)RoleType.PET, sroleId = p.petId, imageId = p.imageId, level = p.level, hp = p.hp, hpMax = p.hpMax, mp = p.mp, mpMax = p.mpMax, skills = p.skills },
                     };
             }
@@ -402,6 +405,15 @@ namespace GameServer
             {
                 if (r.Fight != fight) return;
                 r.Fight = null;
+                // The hp (at least 1) and mp that the battle left are the role's and its pet's.
+                Fighter me = fight.Roles.First(f => f.Role == r), pet = fight.PetOf(me);
+                (r.Attr.hp, r.Attr.mp) = (Math.Max(1, me.Attr.hp), me.Attr.mp);
+                r.Online?.Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = new RoleAttr { rid = r.Attr.rid, hp = r.Attr.hp, mp = r.Attr.mp } });
+                if (pet != null)
+                {
+                    (pet.Pet.hp, pet.Pet.mp) = (Math.Max(1, pet.Attr.hp), pet.Attr.mp);
+                    r.PushPets(pet.Pet);
+                }
                 r.Online?.Push<Protocol.Battle_BattleEnd>(new Battle_BattleEnd.request { win = win });
                 Status(r, 0);
             }

@@ -2,9 +2,12 @@
 // A role's items are RoleState.Items (by itemIndex; itemStorge 0 the bag at itemPos 1 to bagNum, 41-50
 // an equipment slot); what a request changes is pushed back as Item_ItemInfo (overlay 0: gone), a
 // changed RoleAttr field as Role_RoleInfo. Item rows come from the game's config tables (Game.Configs).
+// An item the bag's open cells can't take is not given (RoleState.Fits): a split, a crafting, an
+// exchange, a gem taken out or the trading warehouse's item asked for then is refused.
 //  - Item_ItemUse of a bag item: itemNum of it used up with the script asked for, which must be one of
-//    the item's scripts; script 17001 (a drug) adds its arg[0] hp each, up to hpMax. Fewer than
-//    itemNum in the stack: nothing used, the tip "not enough items" (Other_SystemTip 4003).
+//    the item's scripts; script 17001 (a drug) adds its arg[0] hp each, up to hpMax; script 1021 (a
+//    ride's card) makes its arg[0] the look the role rides (ridePetImage). Fewer than itemNum in the
+//    stack: nothing used, the tip "not enough items" (Other_SystemTip 4003).
 //  - Other_ItemBreak: breakNum of a stack split off into a new stack (isOK false when the stack holds
 //    breakNum or fewer); Item_batchDelItem: the listed items discarded (isOK false, nothing discarded,
 //    when one is locked or not in the bag); Item_ItemLock: the item locked or unlocked (isLock);
@@ -161,13 +164,18 @@ namespace GameServer
                     player.hp = Math.Min(player.hpMax, player.hp + long.Parse(row.arg[0]) * use.itemNum);
                     Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = new RoleAttr { rid = player.rid, hp = player.hp } });
                 }
+                if (use.itemScriptId == 1021)
+                {
+                    player.ridePetImage = long.Parse(row.arg[0]);
+                    Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = new RoleAttr { rid = player.rid, ridePetImage = player.ridePetImage } });
+                }
                 return new Item_ItemUse.response();
             }
 
             SprotoTypeBase Split(Other_ItemBreak.request split)
             {
                 ItemInfo item = role.InBag(split.itemIndex);
-                bool ok = item != null && split.breakNum > 0 && split.breakNum < item.overlay;
+                bool ok = item != null && split.breakNum > 0 && split.breakNum < item.overlay && role.FreeCells() > 0;
                 if (ok)
                     lock (role.Items)
                     {
@@ -256,7 +264,7 @@ namespace GameServer
             SprotoTypeBase Combine(Item_ItemBook.request book)
             {
                 Data.ItemBookDefine row = Configs.GetItemBookByID(book.ID);
-                bool ok = row != null && row.isMain == 0 && book.extra == 0 && TakeAll(row.needItem.Select(n => (n.itemId, (long)n.itemNum)));
+                bool ok = row != null && row.isMain == 0 && book.extra == 0 && role.Fits(row.itemId, 1) && TakeAll(row.needItem.Select(n => (n.itemId, (long)n.itemNum)));
                 if (ok) role.Give(row.itemId, 1);
                 return new Item_ItemBook.response { success = ok, itemId = row?.itemId ?? 0 };
             }
@@ -306,7 +314,7 @@ namespace GameServer
             bool Exchange(long id)
             {
                 Data.ExchangeItemDefine row = Configs.GetExchangeItemByID(id);
-                if (row == null || row.requireInfos.Any(r => r.petId > 0)
+                if (row == null || row.requireInfos.Any(r => r.petId > 0) || !role.Fits(row.targetId, 1)
                     || !TakeAll(row.requireInfos.Select(r => (r.itemId, (long)r.itemNum)), row.requireInfos.Select(r => ((long)r.currencyType, (long)r.currencyValue))))
                     return false;
                 role.Give(row.targetId, 1);
@@ -322,7 +330,7 @@ namespace GameServer
                     {
                         var slots = new[] { (row.aList, make.aItemIndex), (row.bList, make.bItemIndex), (row.cList, make.cItemIndex) }.Where(s => s.Item1.Count > 0).ToList();
                         List<ItemInfo> placed = slots.Select(s => role.InBag(s.Item2)).ToList();
-                        ok = placed.All(i => i != null) && slots.Zip(placed).All(p => p.First.Item1.Any(a => a.itemId == p.Second.itemId))
+                        ok = placed.All(i => i != null) && slots.Zip(placed).All(p => p.First.Item1.Any(a => a.itemId == p.Second.itemId)) && role.Fits(make.targetId, 1)
                             && TakeAll(placed.Select(i => (i.itemId, 1L)).Concat(row.extraNeed.Select(e => ((long)e.itemId, (long)e.itemNum))),
                                 row.extraNeed.Select(e => ((long)e.currencyType, (long)e.currencyValue)));
                     }
@@ -394,6 +402,7 @@ namespace GameServer
                 {
                     if (take.type != 1 || take.index < 1 || take.index > role.TradeSave.Count) return false;
                     item = role.TradeSave[(int)take.index - 1];
+                    if (!role.Fits(item.itemId, item.overlay)) return false;
                     role.TradeSave.RemoveAt((int)take.index - 1);
                     player.tradeDepotFlg = role.TradeSave.Count > 0;
                 }
@@ -516,7 +525,7 @@ namespace GameServer
             {
                 lock (role.Items)
                 {
-                    if (!role.Items.TryGetValue(remove.itemIndex, out ItemInfo equip) || remove.gemPos < 1 || remove.gemPos > equip.inslaySave.Count)
+                    if (!role.Items.TryGetValue(remove.itemIndex, out ItemInfo equip) || remove.gemPos < 1 || remove.gemPos > equip.inslaySave.Count || !role.Fits(equip.inslaySave[(int)remove.gemPos - 1].itemId, 1))
                         return new Item_RemoveGem.response { itemIndex = remove.itemIndex };
                     ItemInfo gem = equip.inslaySave[(int)remove.gemPos - 1];
                     equip.inslaySave.RemoveAt((int)remove.gemPos - 1);

@@ -129,11 +129,12 @@ namespace GameServer
                         skills = monster.skills.Select(s => new SkillInfo { skillId = s.skillId, skillLevel = s.skillLevel, skillType = 0 }).ToList(),
                         vitArg = monster.growArg?.vitArg ?? 0, atkArg = monster.growArg?.atkArg ?? 0, defArg = monster.growArg?.defArg ?? 0, dexArg = monster.growArg?.dexArg ?? 0,
                         initInfo = new PetInitInfo { level = level, hp = hpMax, mp = 0, physicalAttack = attack, physicalDefense = defense, agile = agile },
-                        petStar = 1, score = hpMax / 4 + attack + defense + agile, allegiance = 100, bind = 0, petLock = 0, reheatTimes = 0,
+                        petStar = 1, allegiance = 100, bind = 0, petLock = 0, reheatTimes = 0,
                         saveInfo = Enumerable.Range(0, 3).Select(i => new PetInfo.saveDetailInfo { level = 0 }).ToList(),
                         petNewZfSave = new Dictionary<long, ItemInfo>(), zfSave = new List<ItemInfo>(), levelUpLimit = new List<long>(),
                         isFusionEgg = false, fusionEatCount = 0, fusionEatList = new List<long> { 0, 0, 0, 0 }, fusionNextEatTime = 0,
                     };
+                    pet.score = Score(pet);
                     role.Pets[index] = pet;
                     return pet;
                 }
@@ -218,6 +219,7 @@ namespace GameServer
                                 role.Melted.Remove(pet.petIndex);
                                 (pet.vitArg, pet.atkArg, pet.defArg, pet.dexArg) = (kept.vitArg, kept.atkArg, kept.defArg, kept.dexArg);
                                 (pet.hp, pet.hpMax, pet.physicalAttack, pet.physicalDefense, pet.agile) = (kept.hp, kept.hp, kept.physicalAttack, kept.physicalDefense, kept.agile);
+                                pet.score = Score(pet);
                                 pet.reheatTimes++;
                                 role.PushPets(pet);
                                 answer.isOK = true;
@@ -309,14 +311,14 @@ namespace GameServer
                             petRandAttrGetRecordInfo wash = washes[(int)set.recordIndex - 1];
                             role.Washed.Remove(set.petIndex);
                             (pet.hp, pet.hpMax, pet.physicalAttack, pet.physicalDefense, pet.agile) = (wash.hp, wash.hp, wash.gj, wash.fy, wash.mj);
-                            pet.score = pet.hpMax / 4 + pet.physicalAttack + pet.physicalDefense + pet.agile;
+                            pet.score = Score(pet);
                             role.PushPets(pet);
                             return new NewPet_petRandAttrSet.response { isOK = true, petIndex = pet.petIndex, recordIndex = set.recordIndex };
                         }
 
                         // A blessing gem from the bag set on the pet (one of each kind): what it adds
                         // (its fixes) to the pet's attributes; taking it off (the unloadPetZfSave
-                        // price) puts it back in the bag and takes that off.
+                        // price; refused when the bag has no room) puts it back in the bag and takes that off.
                         case NewPet_UsePetNewZf.request bless when role.Pets.TryGetValue(bless.petIndex, out PetInfo pet):
                         {
                             ItemInfo gem;
@@ -333,7 +335,7 @@ namespace GameServer
                         case NewPet_DelPetNewZf.request unbless when role.Pets.TryGetValue(unbless.petIndex, out PetInfo pet) && pet.petNewZfSave.TryGetValue(unbless.uniqueIndex, out ItemInfo gem):
                         {
                             Data.familyBattleReward price = Configs.GetConfig().unloadPetZfSave;
-                            if (price != null && !CanPay(price.currencyType, price.currencyValue)) return new NewPet_DelPetNewZf.response { isOK = false };
+                            if (price != null && !CanPay(price.currencyType, price.currencyValue) || !role.Fits(gem.itemId, 1)) return new NewPet_DelPetNewZf.response { isOK = false };
                             if (price != null) Pay(price.currencyType, price.currencyValue);
                             pet.petNewZfSave.Remove(gem.itemIndex);
                             Bless(pet, gem, -1);
@@ -511,6 +513,7 @@ namespace GameServer
                 pet.physicalAttack += sign * gem.physicalAttackFix;
                 pet.physicalDefense += sign * gem.physicalDefenseFix;
                 pet.agile += sign * gem.agileFix;
+                pet.score = Score(pet);
                 pet.petNewZfSave = pet.petNewZfSave;
                 role.PushPets(pet);
             }
@@ -530,6 +533,9 @@ namespace GameServer
                 (item.itemgems, item.skillSave, item.inslaySave, item.itemUpPvPAttr, item.itemUpPvEAttr) = (new List<long>(), new List<ItemSkillInfo>(), new List<ItemInfo>(), new List<long>(), new List<long>());
 
             static readonly Random random = new Random();
+
+            // A pet's score (its power in the pet panel, the ranking's score) from its attributes.
+            static long Score(PetInfo pet) => pet.hpMax / 4 + pet.physicalAttack + pet.physicalDefense + pet.agile;
 
             static Data.stargrowArg StarGrowth(Data.UpStarDefine row, long star) =>
                 row == null ? null : star == 2 ? row.upStarArg2 : star == 3 ? row.upStarArg3 : star == 4 ? row.upStarArg4 : star == 5 ? row.upStarArg5 : null;

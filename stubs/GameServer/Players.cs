@@ -11,8 +11,8 @@
 // team, refusing tells the other (Team_TeamNotify). Team_TeamLeave takes the role out (the next member
 // leads when it led), and so does its logout; Team_TeamKick takes the leader's kicked member out,
 // Team_TeamDismiss the leader's whole team; Team_TransferLeader makes a member the leader. Each change
-// pushes to every member concerned Team_TeamInfo (the members by teamPos) and the Team_TeamNotify the
-// client shows, and each member's teamIndex, teamStatus (1 leader, 2 member), teamPos (1 the leader)
+// pushes to every member concerned Team_TeamInfo (the members by teamPos, with their hp and mp) and the
+// Team_TeamNotify the client shows, and each member's teamIndex, teamStatus (1 leader, 2 member), teamPos (1 the leader)
 // and teamRids (the members in order) as Role_RoleInfo to itself and Role_RoleInfoList to the other
 // online roles of its map (its team mark; a member follows the one before it). NewRole_GetFarTeam lists
 // the teams whose leader stands on the map of a "farteam = transfer id | map" settings line, a page of them.
@@ -218,7 +218,8 @@ namespace GameServer
                 infos[i + 1] = new TeamInfo
                 {
                     teamPos = i + 1,
-                    roleAttr = new RoleAttr { rid = a.rid, name = a.name, level = a.level, trans = a.trans, headId = a.headId, imageId = a.imageId, teamIndex = a.teamIndex, teamStatus = a.teamStatus, teamPos = a.teamPos },
+                    roleAttr = new RoleAttr { rid = a.rid, name = a.name, level = a.level, trans = a.trans, headId = a.headId, imageId = a.imageId, teamIndex = a.teamIndex, teamStatus = a.teamStatus, teamPos = a.teamPos,
+                        hp = a.hp, hpMax = a.hpMax, mp = a.mp, mpMax = a.mpMax },
                 };
             }
             foreach (RoleState m in left)

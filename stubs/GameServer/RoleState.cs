@@ -34,11 +34,17 @@ namespace GameServer
 
             // Puts num of the item into the bag, onto its stacks there up to the stack size of its Item row
             // (one an item without a row), the rest in new stacks at the first free positions, and pushes
-            // them (Item_ItemInfo); returns the last stack it filled.
+            // them (Item_ItemInfo); returns the last stack it filled. When the bag's open cells can't take
+            // them all, none: the client's tip for a full bag (Other_SystemTip 70892), null.
             public ItemInfo Give(long itemId, long num)
             {
                 lock (Items)
                 {
+                    if (!Fits(itemId, num))
+                    {
+                        Online?.Push<Protocol.Other_SystemTip>(new Other_SystemTip.request { lanID = 70892 });
+                        return null;
+                    }
                     long max = StackSize(itemId);
                     var changed = new List<ItemInfo>();
                     foreach (ItemInfo item in Items.Values.Where(i => i.itemId == itemId && i.itemStorge == 0 && i.overlay < max).ToList())
@@ -56,6 +62,24 @@ namespace GameServer
                 }
             }
 
+            // Whether the bag's stacks of the item and its free cells take num more of it.
+            public bool Fits(long itemId, long num)
+            {
+                lock (Items)
+                {
+                    long max = StackSize(itemId), room = 0;
+                    foreach (ItemInfo item in Items.Values.Where(i => i.itemId == itemId && i.itemStorge == 0))
+                        if ((room += max - item.overlay) >= num) return true;
+                    return num <= room || (num - room - 1) / max + 1 <= FreeCells();
+                }
+            }
+
+            // How many of the bag's open cells (1 to bagNum) hold nothing, as the client counts them.
+            public long FreeCells()
+            {
+                lock (Items) return Attr.bagNum - Items.Values.Count(i => i.itemStorge == 0);
+            }
+
             // How many of the item one bag cell holds: its Item row's overlay, else no limit.
             public static long StackSize(long itemId)
             {
@@ -63,7 +87,7 @@ namespace GameServer
                 return row == null || row.overlay <= 0 ? long.MaxValue : row.overlay;
             }
 
-            // A new stack of the item in the bag's first free position (not pushed).
+            // A new stack of the item in the bag's first free position (one the caller found free; not pushed).
             public ItemInfo NewStack(long itemId, long num)
             {
                 long pos = 1;

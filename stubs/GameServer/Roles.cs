@@ -12,6 +12,14 @@
 // elements and Role_NomalHandle type 49 the look, each for its price ("sheetCost" lines) in the
 // currency asked; NewRole_HealBySkill heals with a healSkill line's skill for its mp; and
 // WaiGua_AutoRolePointSet keeps the role's auto point plan, mode and all-roles flag.
+// The assistant (UIModifier, job 38): each field a setting request holds is kept under its name in the
+// role's RoleAttr setting (battleSetting: the quick battle's commands and hp, mp and revive rules;
+// catchPetSetting; wgNomalSetting: the pets, exp items and healing), WaiGua_FastBattleHandle's flag as
+// fastBattleFlg and WaiGua_AutoEatOffLineItem's as autoEatOffLineItem, each pushed as Role_RoleInfo
+// (which UIModifier reads) before the answer. Its talk lines (WaiGua_AddAutoTalkToWorldInfo: a line
+// added and its flags, then ChangeIndex swaps two, OpenOrClose turns one on or off, DelWorldInfo takes
+// one out; positions from 1) are kept and answered by WaiGua_GetAutoTalkToWorldInfo; the pets the auto
+// capture threw away (none here: nothing catches by itself) by WaiGua_CatchPetSettingDelInfo.
 using System.Collections.Generic;
 using System.Linq;
 using Sproto;
@@ -25,6 +33,8 @@ namespace GameServer
         {
             // Its auto setting as UISwitchRole shows it (isAuto, autoCmd, autoCmdArg, autoCmdArgEx).
             public RoleSwitchInfo Auto;
+            // The assistant's talk lines and their settings, as WaiGua_GetAutoTalkToWorldInfo answers them.
+            public WaiGua_GetAutoTalkToWorldInfo.response Talk;
         }
 
         partial class Connection
@@ -42,6 +52,19 @@ namespace GameServer
                     Role_NomalHandle.request fast when fast.type == 12 && player != null => FastTeam(fast),
                     NewRole_HealBySkill.request heal when player != null => new NewRole_HealBySkill.response { isOK = Heal(heal) },
                     WaiGua_AutoRolePointSet.request auto when player != null => new WaiGua_AutoRolePointSet.response { isOK = AutoPoints(auto) },
+                    WaiGua_FastBattleSettingChange.request or WaiGua_FastBattleSettingHpChange.request or WaiGua_FastBattleSettingMpChange.request
+                        or WaiGua_FastBattleSettingMpSkillChange.request or WaiGua_FastBattleSettingReviveSkillChange.request when player != null => Keep(request, "battleSetting"),
+                    WaiGua_CatchPetSetting.request when player != null => Keep(request, "catchPetSetting"),
+                    WaiGua_NomalSettingHandlePet.request or WaiGua_NomalSettingEatExpItem.request or WaiGua_NomalSettingHandleHeal.request when player != null => Keep(request, "wgNomalSetting"),
+                    WaiGua_FastBattleHandle.request fast when player != null =>
+                        Kept(new RoleAttr { rid = player.rid, fastBattleFlg = player.fastBattleFlg = fast.flg }, new WaiGua_FastBattleHandle.response { flg = fast.flg }),
+                    WaiGua_AutoEatOffLineItem.request eat when player != null =>
+                        Kept(new RoleAttr { rid = player.rid, autoEatOffLineItem = player.autoEatOffLineItem = eat.flg }, new WaiGua_AutoEatOffLineItem.response { isOK = true }),
+                    WaiGua_GetAutoTalkToWorldInfo.request when player != null => role.Talk,
+                    WaiGua_AddAutoTalkToWorldInfo.request or WaiGua_AutoTalkToWorldInfoChangeIndex.request or WaiGua_AutoTalkToWorldInfoOpenOrClose.request
+                        or WaiGua_AutoTalkToDelWorldInfo.request when player != null => Talk(request),
+                    WaiGua_CatchPetSettingDelInfo.request thrown when player != null =>
+                        new WaiGua_CatchPetSettingDelInfo.response { isOK = true, petId = thrown.petId, bigIndex = 0, list = new List<WaiGua_CatchPetSettingDelInfo.response.CatchPetDelInfo>() },
                     _ => null,
                 },
             };
@@ -56,6 +79,7 @@ namespace GameServer
                 state.Attr.skills = game.settings["skill"].Concat(game.settings["healSkill"]).Select(RoleState.Fields)
                     .Select(s => new SkillInfo { skillId = long.Parse(s[0]), skillLevel = long.Parse(s[1]) }).ToList();
                 state.Auto = new RoleSwitchInfo { isAuto = 0, autoCmd = 1 };
+                state.Talk = new WaiGua_GetAutoTalkToWorldInfo.response { isOK = true, list = new List<AutoTalkInfo>(), talkFlg = false, colorTalkFlg = false, delayTime = 0 };
             }
 
             // The account's roles on this role's server by rid, and its slots there.
@@ -241,6 +265,68 @@ namespace GameServer
                 }
                 Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = changed });
                 return true;
+            }
+
+            // An assistant's setting request: the fields it holds set on the role's RoleAttr setting of
+            // that name (made when it has none), which is pushed; answered isOK where the answer has it.
+            SprotoTypeBase Keep(SprotoTypeBase request, string setting)
+            {
+                var field = typeof(RoleAttr).GetProperty(setting);
+                var changed = new RoleAttr { rid = player.rid };
+                lock (role)
+                {
+                    object kept = field.GetValue(player) ?? System.Activator.CreateInstance(field.PropertyType);
+                    foreach (var held in request.GetType().GetProperties().Where(p => request.GetType().GetProperty("Has" + char.ToUpper(p.Name[0]) + p.Name.Substring(1))?.GetValue(request) is true))
+                    {
+                        object value = held.GetValue(request);
+                        // The pets the assistant changes to: the same fields in RoleAttr's own type.
+                        if (value is Dictionary<long, WaiGua_NomalSettingHandlePet.request.autoChangeFightPetSetInfo> pets)
+                            value = pets.ToDictionary(p => p.Key, p => new RoleAttr.autoChangeFightPetSetInfo { petIndex = p.Value.petIndex, level = p.Value.level });
+                        kept.GetType().GetProperty(held.Name).SetValue(kept, value);
+                    }
+                    field.SetValue(player, kept);
+                    field.SetValue(changed, kept);
+                }
+                var answer = (SprotoTypeBase)System.Activator.CreateInstance(request.GetType().DeclaringType.GetNestedType("response"));
+                answer.GetType().GetProperty("isOK")?.SetValue(answer, true);
+                return Kept(changed, answer);
+            }
+
+            // The role's changed setting pushed (Role_RoleInfo), then the answer.
+            SprotoTypeBase Kept(RoleAttr changed, SprotoTypeBase answer)
+            {
+                Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = changed });
+                return answer;
+            }
+
+            // The assistant's talk lines: one added (and the flags and interval sent), two swapped, one
+            // turned on or off, one taken out (positions from 1; one that is not there changes nothing).
+            SprotoTypeBase Talk(SprotoTypeBase request)
+            {
+                WaiGua_GetAutoTalkToWorldInfo.response talk = role.Talk;
+                List<AutoTalkInfo> lines = talk.list;
+                bool At(long index) => index >= 1 && index <= lines.Count;
+                lock (role)
+                    switch (request)
+                    {
+                        case WaiGua_AddAutoTalkToWorldInfo.request add:
+                            if (add.HasAutoTalkInfo) lines.Add(add.autoTalkInfo);
+                            if (add.HasTalkFlg) talk.talkFlg = add.talkFlg;
+                            if (add.HasColorTalkFlg) talk.colorTalkFlg = add.colorTalkFlg;
+                            if (add.HasDelayTime) talk.delayTime = add.delayTime;
+                            return new WaiGua_AddAutoTalkToWorldInfo.response();
+                        case WaiGua_AutoTalkToWorldInfoChangeIndex.request swap:
+                            if (At(swap.beginIndex) && At(swap.toIndex))
+                                (lines[(int)swap.beginIndex - 1], lines[(int)swap.toIndex - 1]) = (lines[(int)swap.toIndex - 1], lines[(int)swap.beginIndex - 1]);
+                            return new WaiGua_AutoTalkToWorldInfoChangeIndex.response();
+                        case WaiGua_AutoTalkToWorldInfoOpenOrClose.request turn:
+                            if (At(turn.index)) lines[(int)turn.index - 1].flg = !lines[(int)turn.index - 1].flg;
+                            return new WaiGua_AutoTalkToWorldInfoOpenOrClose.response();
+                        case WaiGua_AutoTalkToDelWorldInfo.request del:
+                            if (At(del.index)) lines.RemoveAt((int)del.index - 1);
+                            return new WaiGua_AutoTalkToDelWorldInfo.response();
+                    }
+                return null;
             }
         }
     }

@@ -2,9 +2,9 @@
 // Mail: a new role gets a mail for each settings line "mail = title | text | sender | item id | count"
 // (the item part optional), expiring 30 days on. Email_NewEmailInfo answers a page of the role's mails
 // (MailsAPage a page, allPage at least 1, allNum its unread mails); with extra it first gives the
-// attachments of that mail (-1: of every mail) into the bag (RoleState.Give) and marks them taken, with
-// isDelete it first deletes that mail (-9999: every mail). Email_ReadEmail marks the mail read. At
-// login Email_EmailInfo pushes the role's mails.
+// attachments of that mail (-1: of every mail) into the bag (RoleState.Give) and marks them taken (those
+// the bag can't take stay), with isDelete it first deletes that mail (-9999: every mail).
+// Email_ReadEmail marks the mail read. At login Email_EmailInfo pushes the role's mails.
 // Role messages: a request one role leaves for another (RoleState.LeaveMessage: guild, PvP, team, friend,
 // trade) is pushed to it as Other_SendRoleMessageToClient; Other_GetRoleMessageTip answers which kinds
 // the role holds, Other_GetRoleMessage those of one kind (for targetRid, else the role itself), and
@@ -1116,7 +1116,7 @@ namespace GameServer
                         foreach (EmailInfo mail in role.Mails.Where(m => r.extra == -1 || m.emailIndex == r.extra))
                             foreach (EmailAttach attach in mail.emailAttach.Where(a => !a.attachFlag))
                             {
-                                if (attach.HasItemId) role.Give(attach.itemId, attach.itemNum);
+                                if (attach.HasItemId && role.Give(attach.itemId, attach.itemNum) == null) continue;
                                 attach.attachFlag = true;
                                 mail.emailReadFlag = true;
                             }
