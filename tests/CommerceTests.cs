@@ -111,7 +111,8 @@ public class CommerceTests : IClassFixture<CommerceWorld>
     // Hero puts one of item 21002 up on his stall for 10 lockDenar; on the second client Bob opens
     // the exchange, finds it under the tab's first goods type, buys it and pays 10 lockDenar (100 to
     // 90); Hero's stall shows it sold, taking it down pays him the 10, and his records of the day
-    // show the sale.
+    // show the sale. Hero's pet 石龟 put up the same way is found by Bob under the pet tab's group
+    // 火山之地 and bought for 10 (90 to 80): the pet is Bob's.
     [Fact]
     public void AnItemPutUpOnAStallIsBoughtByTheOtherRoleAndItsPricePaidToTheSeller()
     {
@@ -149,6 +150,23 @@ public class CommerceTests : IClassFixture<CommerceWorld>
         Assert.EndsWith(LanguageUtil.GetLanguageMsgByID(71290) + "</color>", Text("UIRecord/records/reuseLayout/cellClone0/txtData"));
         Shown("UIRecord/records/reuseLayout/cellClone0/setCurrecy/txt", "<sprite name=lockDenar>10");
         Click("UIRecord/btnClose");
+
+        Click("UIBourse/tabs/tog2");
+        Click("bourseStallCtrl/kinds/togPet");
+        Click("bourseAddedPetCtrl/bag/bagLayout/cellClone1/btn");
+        Click("bourseAddedPetCtrl/taxes/content1");
+        Click("bourseAddedPetCtrl/btnSell");
+        Click("UIConfirmMsgBox/mBtn");
+        Shown("stalls/reuseLayout/cellClone0/CommonPetCtrl");
+        bob.Click("TopCenter/Object/topFunctions/btnJys");
+        bob.Click("bourseBuyCtrl/tabs/reuseLayout/cellClone1/toggle");
+        bob.Click("bourseRightCtrl/groups/reuseLayout/cellClone1/btn");
+        bob.Click("bourseCategoryCtrl/types/reuseLayout/cellClone0/btn");
+        bob.Click("bourseGoodsCtrl/goods/reuseLayout/cellClone0/buy");
+        bob.Click("UIConfirmMsgBox/mBtn");
+        bob.Shown("text", LanguageUtil.GetLanguageMsgByID(10000190, StringUtil.GetPetColor("石龟", "#20FCF9")));
+        bob.Shown("txt", "<sprite name=lockDenar>80");
+        bob.Click("UIBourse/btnClose");
         Click("UIBourse/btnClose");
     }
 

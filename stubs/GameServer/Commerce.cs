@@ -12,7 +12,7 @@
 //    down (the item back) or, once sold, pays its price to the seller; Other_MyPetShopGoods the same
 //    for a pet (petIndex); Other_GetNewShopBoothGoodType the item (or, groupType 2, pet) ids on sale
 //    in a ShopBoothName row (groupIndex 0: all, else those of its group's idList; petImage 0 or that
-//    pet) for the price type (0: any currency); Other_GetNewShopBoothGoodInfo the listings of one id;
+//    PetData group's pets) for the price type (0: any currency); Other_GetNewShopBoothGoodInfo the listings of one id;
 //    Other_NewShopBuyGood moves the price from the buyer (buyOk false when short) and the goods to
 //    the buyer, marks the listing sold, records the deal for both (types 1 bought, 2 sold; pets 3, 4)
 //    and pushes Other_NewShopSendRedTip to the seller;
@@ -199,7 +199,7 @@ namespace GameServer
                 string[] ids = booth != null && types.groupIndex > 0 && types.groupIndex <= booth.showGroupInfo.Count
                     ? booth.showGroupInfo[(int)types.groupIndex - 1].idList.Split(',').Select(id => id.Trim()).ToArray() : null;
                 List<long> items = booth == null ? new List<long>() : OnSale(booth.groupType, types.priceType).Select(g => g.ItemId)
-                    .Where(id => (ids == null || ids.Contains(id.ToString())) && (types.petImage == 0 || id == types.petImage)).Distinct().OrderBy(id => id).ToList();
+                    .Where(id => (ids == null || ids.Contains(id.ToString())) && (types.petImage == 0 || Configs.GetPetDataByID((int)types.petImage)?.PetId.Contains(id) == true)).Distinct().OrderBy(id => id).ToList();
                 var (page, pages) = Page(items, types.page, 8);
                 return new Other_GetNewShopBoothGoodType.response
                 {
