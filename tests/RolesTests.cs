@@ -103,6 +103,35 @@ public class RolesTests : IClassFixture<RolesWorld>
         Click("UISwitchRole/btnClose");
     }
 
+    // An auto point plan set in UIZiDongJiaDian (strength moved up before vitality) and kept is shown
+    // again once UIModifier is closed and opened again (its panels, the MM pet's watch slot too, built
+    // anew).
+    [Fact]
+    public void TheAutoPointPlanIsShownAgainWhenTheAssistantIsReopened()
+    {
+        const string Cell = "UIZiDongJiaDian/attrs/reuseLayout/cellClone";
+        string strength = "1:" + LanguageUtil.GetLanguageMsgByID(70038);
+        Action open = () =>
+        {
+            Click("UIHome/btnAssA");
+            Shown("UIModifier/leftCtrl/roles/reuseLayout/cellClone0/imgSelect");
+            Click("UIModifier/rightCtrl/tog4");
+            Click("rightBianJieCtrl/tog2/toggle");
+            Click("jiaDianCtrl/btnSet");
+        };
+        open();
+        Click(Cell + "1/btn");
+        Click("UIZiDongJiaDian/btnUp");
+        Shown(Cell + "0/txtName", strength);
+        Click("UIZiDongJiaDian/btnOK");
+        Click("UIModifier/btnClose");
+
+        open();
+        Shown(Cell + "0/txtName", strength);
+        Click("UIZiDongJiaDian/btnClose");
+        Click("UIModifier/btnClose");
+    }
+
     // An element reset paid in gold comes back from the stand-in onto the sheet's element bars; a
     // heal costs the skill's mp, as UIBuJi then shows; a look paid in diamonds, which the role has
     // none of, is refused by the code.
