@@ -1019,7 +1019,8 @@ namespace GameServer
             }
 
             // Joining (action 1) while it is open takes the role to the melee's map, where its rounds pair the
-            // joined roles; leaving (0) takes it out (its fights stay in the newspaper). Either is pushed (RandomPkSendStatus 1 or 0).
+            // joined roles; leaving (2, ERandomPkLeaveType.Accept) takes it out (its fights stay in the newspaper);
+            // Refuse (3) changes nothing. Either change is pushed (RandomPkSendStatus 1 or 0).
             RandomPkRec_JoinorLeaveRandomPk.response JoinMelee(RandomPkRec_JoinorLeaveRandomPk.request r)
             {
                 MeleeState m = game.Melee;
@@ -1028,7 +1029,7 @@ namespace GameServer
                 lock (m)
                 {
                     bool joined = m.Joined.Contains(player.rid);
-                    ok = (r.action == 1 ? !joined && Now() >= m.Begin && Now() < m.Over : joined);
+                    ok = (r.action == 1 ? !joined && Now() >= m.Begin && Now() < m.Over : r.action == 2 && joined);
                     if (ok && r.action == 1)
                     {
                         m.Joined.Add(player.rid);
@@ -1043,7 +1044,7 @@ namespace GameServer
                     else if (ok) m.Joined.Remove(player.rid);
                 }
                 if (ok && r.action == 1) MoveTo(m.Map, m.X, m.Y);
-                if (ok) Push<Protocol.RandomPkRec_RandomPkSendStatus>(new RandomPkRec_RandomPkSendStatus.request { status = r.action });
+                if (ok) Push<Protocol.RandomPkRec_RandomPkSendStatus>(new RandomPkRec_RandomPkSendStatus.request { status = r.action == 1 ? 1 : 0 });
                 return new RandomPkRec_JoinorLeaveRandomPk.response { isOK = ok, action = r.action };
             }
 
