@@ -50,10 +50,12 @@ sealed class SecondClient : IDisposable
         process.StandardInput.Flush();
     }
 
-    // The screen's line of the active object named `name` (showing `text`), printed again until it
-    // shows (30 s at most).
-    internal string Shown(string name, string text = null)
+    // The screen's line of the active object at the end of `path` (a name or a path's end, as the
+    // host's click finds it; each line's parents by its indent), showing `text`, printed again until
+    // it shows (30 s at most).
+    internal string Shown(string path, string text = null)
     {
+        string[] names = path.Split('/');
         for (var clock = Stopwatch.StartNew(); clock.Elapsed.TotalSeconds < 30;)
         {
             int from;
@@ -62,19 +64,26 @@ sealed class SecondClient : IDisposable
             Thread.Sleep(300);
             lock (lines)
             {
-                string line = lines.Skip(from).FirstOrDefault(l => l.TrimStart().StartsWith(name + " ") || l.Trim() == name
-                    ? text == null || l.Contains("\"" + text + "\"") : false);
-                if (line != null) return line;
+                var branch = new List<string>();
+                foreach (string l in lines.Skip(from))
+                {
+                    int depth = (l.Length - l.TrimStart().Length) / 2;
+                    while (branch.Count <= depth) branch.Add("");
+                    branch[depth] = l.Trim();
+                    if (depth + 1 >= names.Length && (text == null || l.Contains("\"" + text + "\""))
+                        && names.Select((n, i) => branch[depth + 1 - names.Length + i]).Zip(names, (b, n) => b == n || b.StartsWith(n + " ")).All(m => m))
+                        return l;
+                }
             }
             if (process.HasExited) break;
         }
-        throw new Xunit.Sdk.XunitException("not on the second client's screen: " + name + " " + text);
+        throw new Xunit.Sdk.XunitException("not on the second client's screen: " + path + " " + text);
     }
 
-    // Clicks the object once its name (a path's last part) is on the screen.
+    // Clicks the object once it is on the screen.
     internal void Click(string path)
     {
-        Shown(path.Substring(path.LastIndexOf('/') + 1));
+        Shown(path);
         Do("click " + path);
     }
 
