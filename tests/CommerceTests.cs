@@ -110,8 +110,8 @@ public class CommerceTests : IClassFixture<CommerceWorld>
 
     // Hero puts one of item 21002 up on his stall for 10 lockDenar; on the second client Bob opens
     // the exchange, finds it under the tab's first goods type, buys it and pays 10 lockDenar (100 to
-    // 90); Hero's stall shows it sold, taking it down pays him the 10, and his records of the day
-    // show the sale.
+    // 90); Hero's stall shows it sold, taking it down pays him the 10 less the 5 % tax shown (9), and
+    // his records of the day show the sale.
     [Fact]
     public void AnItemPutUpOnAStallIsBoughtByTheOtherRoleAndItsPricePaidToTheSeller()
     {
@@ -140,7 +140,7 @@ public class CommerceTests : IClassFixture<CommerceWorld>
         Click("bourseStallCtrl/kinds/togItem");
         Click("stalls/reuseLayout/cellClone0/btnGet");
         Click("UIConfirmMsgBox/mBtnYes");
-        Shown("UIBourse/currecies1/txt", "<sprite name=lockDenar>" + (money + 10));
+        Shown("UIBourse/currecies1/txt", "<sprite name=lockDenar>" + (money + 9));
 
         Click("UIBourse/tabs/tog3");
         Click("bourseRecordCtrl/kinds/togItem");
@@ -214,7 +214,8 @@ public class CommerceTests : IClassFixture<CommerceWorld>
     // Hero publishes his first daily task stage (the items it asks for) on the bounty board for 20
     // lockDenar; the square shows it to Bob (the second client) with its reward, the price less the
     // fee (18); Bob takes it, hands its items in from his own tasks and gets the reward and his margin
-    // back (22), which his log shows done, as Hero's log shows his task done and paid (-20).
+    // back (22), which his log shows done, as Hero's log shows his task done and paid (-20); Hero's
+    // daily tasks show the stage done (1/2, its page marked), not to be handed in again.
     [Fact]
     public void ATaskPublishedOnTheBoardIsTakenAndFinishedByTheOtherRoleAndBothLogsShowIt()
     {
@@ -249,5 +250,12 @@ public class CommerceTests : IClassFixture<CommerceWorld>
         Shown("ShangLogCtrl/tasks/reuseLayout/cellClone0/txtZT", "<color=#0AF000>" + LanguageUtil.GetLanguageMsgByID(40000000042) + "</color>");
         Shown("ShangLogCtrl/tasks/reuseLayout/cellClone0/txtAll", "<sprite name=lockDenar>-20");
         Click("UIXuanShang/btnClose");
+
+        Click("UIFunctions/funcTF/btnMeiriRw");
+        Shown("wuRightCtrl/txtJDu", "1/2");
+        Click("wuLeftCtrl/btnLeft");
+        Shown("wuLeftCtrl/txtPage", "1/2");
+        Shown("wuRightCtrl/imgWC");
+        Click("UIMeiRiRenWu/btnClose");
     }
 }

@@ -147,7 +147,8 @@ public class TasksTests : IClassFixture<TasksWorld>, IDisposable
     }
 
     // The sign-in tab: the first day's cell signs in and gets its reward, the day shows signed, and
-    // the next day's cell the same day gets the code's refusal.
+    // the next day's cell the same day gets the code's refusal; with the game server's clock on to the
+    // same day of a later month, the next day's sign-in (as the cell sends it) is taken.
     [Fact]
     public void SigningInMarksTheDayAndGivesItsRewardAndASecondSignInTheSameDayIsRefused()
     {
@@ -161,6 +162,17 @@ public class TasksTests : IClassFixture<TasksWorld>, IDisposable
         Shown("Signin/days/reuse/cellClone1/txtTitle", "今日已签到");
         Click("Signin/days/reuse/cellClone1/btn");
         Tip("今天已经签到过了");
+        DateTime today = DateTimeOffset.UtcNow.ToOffset(TimeSpan.FromHours(8)).Date;
+        int months = 1;
+        while (today.AddMonths(months).Day != today.Day) months++;
+        GameServer.Game.Later = (long)(today.AddMonths(months) - today).TotalSeconds;
+        try
+        {
+            ClientSendProtocolMsg.SendRoleEveryDayReward(2);
+            Shown("Signin/txtSigninDay", "累计签到2天");
+            Tip(Got("金疮药", 2));
+        }
+        finally { GameServer.Game.Later = 0; }
         Click("UIActivity/btnClose");
     }
 
@@ -185,7 +197,8 @@ public class TasksTests : IClassFixture<TasksWorld>, IDisposable
 
     // The dungeon NPC opens UIFuBen (its MowangFuben row: name, party size, a cell per floor, a
     // reward's UIMoWangInfo); its button enters the dungeon: the game server's fight against the
-    // dungeon's monster starts, and two attacks win it back to the world.
+    // dungeon's monster starts, and two attacks win it back to the world with the first floor's
+    // reward (its kind 药品: two 金疮药) in the bag.
     [Fact]
     public void TheDungeonNpcOpensUIFuBenAndItsButtonStartsTheDungeonsFight()
     {
@@ -196,6 +209,7 @@ public class TasksTests : IClassFixture<TasksWorld>, IDisposable
         Click("floors/reuseLayout/cellClone0/trans/itemCtrl(Clone)/btn");
         Shown("UIMoWangInfo/txtName", "药品");
         Click("UIMoWangInfo/Mask");
+        int had = Singleton<ItemLogic>.Instance.GetItemCount(22002);
         Click("UIFuBen/btn");
         Sent<Npc_NpcInteract.request>(r => r.npcId == 22002 && r.npcArg.scriptId == 22020);
         Shown("UIBattleHome/battleCmdCtrl/atkToggle");
@@ -209,6 +223,7 @@ public class TasksTests : IClassFixture<TasksWorld>, IDisposable
             if (attack == 0) Click("UIBattleCmdSelectPrompt/btnClose");
         }
         Until(() => SingletonTemplate<StateMachine>.Instance.CurrentState is Gaming);
+        Until(() => Singleton<ItemLogic>.Instance.GetItemCount(22002) == had + 2);
     }
 
     // The lottery: ten draws with three tickets get the code's refusal; one draw takes a ticket, and

@@ -9,8 +9,9 @@
 //  - The exchange (the goods up for sale, kept for all roles while the server runs; its pages hold 8
 //    goods types and 6 listings): Other_MyItemShopGoods action 1 answers the role's listings, 2 puts
 //    itemNum of the bag's itemIndex up at price in currency (isUploadOk), 3 takes listing itemIndex
-//    down (the item back) or, once sold, pays its price to the seller; Other_MyPetShopGoods the same
-//    for a pet (petIndex); Other_GetNewShopBoothGoodType the item (or, groupType 2, pet) ids on sale
+//    down (the item back) or, once sold, pays its price to the seller less the tax (the Config
+//    newShopTax percent of its currency, rounded up, as the put-up screen shows it);
+//    Other_MyPetShopGoods the same for a pet (petIndex); Other_GetNewShopBoothGoodType the item (or, groupType 2, pet) ids on sale
 //    in a ShopBoothName row (groupIndex 0: all, else those of its group's idList; petImage 0 or that
 //    pet) for the price type (0: any currency); Other_GetNewShopBoothGoodInfo the listings of one id;
 //    Other_NewShopBuyGood moves the price from the buyer (buyOk false when short) and the goods to
@@ -38,7 +39,9 @@
 //    NewRoleWTask_GetWtaskMarketInfo answers a page (beginIndex to lastIndex, from 1) of the tasks
 //    on the board in rewardCurrency (0: any; sortType 1/2 reward down/up, 3/4 time), allIndex their
 //    count; NewRoleWTask_GetWtaskMarket takes one, holding the margin from the taker; FinishMarketWtask
-//    takes the items asked for from the taker and pays the reward and the margin back;
+//    takes the items asked for from the taker and pays the reward and the margin back, and the stage
+//    is done for its publisher (its daily tasks, Tasks.cs, show a stage on the board or taken as
+//    such, OnBoard, and hand neither in);
 //    GiveUpMarketWtask gives it up (the margin stays held); the publisher's GetGiveUpMarketWtask gets
 //    that margin and puts the task back on the board, RestoreMarketWtask takes it off, the price
 //    back. GetMyHelpWtask answers the role's tasks on the board or taken, GetMyDoWtask those it has
@@ -152,17 +155,21 @@ namespace GameServer
                     if (down != null)
                     {
                         game.goods.Remove(down);
-                        if (down.BuyerRid != 0) role.Pay(down.Currency, -down.Price);
+                        if (down.BuyerRid != 0) role.Pay(down.Currency, -(down.Price - Tax(down)));
                         else if (down.Pet != null) GivePet(role, down.Pet);
                         else role.Give(down.ItemId, down.Num);
                     }
                     return (game.goods.Where(g => g.SellerRid == player.rid && (g.Pet != null) == pets).Select(g => new newshopGoodList
                     {
                         uniqueIndex = g.Index, overTime = g.OverTime, currency = g.Currency, price = g.Price, type = g.ItemId, itemNum = g.Num,
-                        buyerRid = g.BuyerRid, isBuyed = g.BuyerRid != 0, getLastValue = g.BuyerRid != 0 ? g.Price : 0,
+                        buyerRid = g.BuyerRid, isBuyed = g.BuyerRid != 0, getLastValue = g.BuyerRid != 0 ? g.Price - Tax(g) : 0,
                     }).ToList(), ok);
                 }
             }
+
+            // The tax on a listing's price: the newShopTax percent of its currency (in the put-up screen's
+            // order: denar, lockDenar, gold, stone), rounded up.
+            static long Tax(Goods g) => (g.Price * Configs.GetConfig().newShopTax[g.Currency switch { 1 => 0, 8 => 1, 2 => 2, _ => 3 }] + 99) / 100;
 
             // Takes the role's pet out of its pets (pushed as gone); false when it has none of that index.
             static bool TakePet(RoleState from, long petIndex)
@@ -309,6 +316,13 @@ namespace GameServer
                 lock (game.bounties) return game.bounties.Where(which).Select(b => b.Info()).ToList();
             }
 
+            // Whether the role's daily task stage is on the board or taken from it (not to be locked
+            // under the role's Tasks: Finish locks the publisher's under the board's lock).
+            bool OnBoard(long stage)
+            {
+                lock (game.bounties) return game.bounties.Any(b => b.Publisher == player.rid && b.Stage == stage && !b.Done && !b.Withdrawn);
+            }
+
             // Applies a step to the board's task of that index (under the board's lock); false when
             // there is none or the step does not apply.
             bool Bounty(long index, Func<Bounty, bool> step)
@@ -339,6 +353,8 @@ namespace GameServer
                 b.Done = true;
                 b.DoneDate = Now();
                 b.LastGet = b.Reward + b.Margin;
+                RoleState publisher = Other(b.Publisher);
+                lock (publisher.Tasks) publisher.DailyDone.Add(b.Stage);
                 return true;
             }
 

@@ -79,8 +79,9 @@ namespace GameServer
 
         public void Stop() => listener.Stop();
 
-        // The server's clock in unix seconds.
-        static long Now() => DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+        // The server's clock in unix seconds, Later seconds on (only a test sets it, to play a later date).
+        public static long Later;
+        static long Now() => DateTimeOffset.UtcNow.ToUnixTimeSeconds() + Later;
 
         void Serve(TcpClient client)
         {

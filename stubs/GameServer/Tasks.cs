@@ -14,17 +14,21 @@
 // item id | count | gold" lines (in turn) as the role's randTaskId (randTaskType 1, items), IN takes
 // its item from the bag, gives its reward and counts it (randTaskTimes); each answers the role's
 // entrust state, first pushed in Role_RoleInfo (with the gold).
-// Sign-in (Role_EveryDayReward): day n (the day after the last signed, not twice on one day, UTC+8)
-// gives that day's reward of the client's Activity row 5 and counts it in everyDayReward; day -1 opens
-// the chest of extra days (signed at least that often, once): "signinBox = days | item id | count";
-// day -2 starts the count again; everyDayReward is pushed in Role_RoleInfo.
+// Sign-in (Role_EveryDayReward): day n (the day after the last signed, not twice on one date, UTC+8;
+// everyDayReward.day is that date's day of the month, as the client compares it) gives that day's
+// reward of the client's Activity row 5 and counts it in everyDayReward; day -1 opens the chest of
+// extra days (signed at least that often, once): "signinBox = days | item id | count"; day -2 starts
+// the count again; everyDayReward is pushed in Role_RoleInfo.
 // The daily question (Role_EveryDayQuestion, the same answer lines): ID -1 starts the day's
 // questions on the first line, an answer to the question asked counts it (and a right one, its
 // reward) and asks the next line's; questionTimes is pushed in Role_RoleInfo, the response tells the
 // right answer; ID -2 (a new day) starts again.
 // Dungeons: Npc_NpcInteract of the settings' "dungeon = npc id | script id | monster line" (the
 // dungeon NPC's button in UIFuBen) starts a battle (Battle.cs) against that monster ("monster =" line
-// fields: id | image | level | hp | mp | attack | defence).
+// fields: id | image | level | hp | mp | attack | defence). Winning it wins the role's next floor of
+// the dungeon (its MowangFuben row, whose actionNpc names that NPC and script; after the last floor,
+// the first again): each reward kind of that floor's rewardInfo (a MowangFubenSet row, as UIFuBen
+// shows them) gives the items of its lines "dungeonReward = kind | item id | count".
 // Lottery: Lottery_LotteryBegin takes that many tickets (item 71863, as the client checks) and draws
 // that many slots of the client's Lottery rows (ID 1000 on) at random, each giving its row's Item
 // (isOK false, nothing taken, with too few tickets); Lottery_LotteryBigOrSmall with action 3 puts the
@@ -33,8 +37,10 @@
 // Lottery_LotteryDepotGet takes a prize from it to the bag; Lottery_LotteryInfoGet answers the role's
 // bets on the die (type 1) or draws (type 2), newest first.
 // Daily tasks (NewRoleWTask_*): the settings' "wtask = index | item id | count | reward item id |
-// count | gold" lines are the day's stages; GetTaskInfo answers them (the item needed, done or not), and
-// UploadWTask of a stage not done takes its items and gives its reward (isOK false: too few items).
+// count | gold" lines are the day's stages; GetTaskInfo answers them (the item needed, done or not, on
+// the bounty board or not), and UploadWTask of a stage not done and not on the board takes its items
+// and gives its reward (isOK false: too few items). A stage published on the board (Commerce.cs) is
+// done once its taker finishes it.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -51,6 +57,10 @@ namespace GameServer
             public readonly Dictionary<long, TaskInfo> Tasks = new Dictionary<long, TaskInfo>();
             // The daily task stages handed in, by index.
             public readonly HashSet<long> DailyDone = new HashSet<long>();
+            // The floor of each dungeon (MowangFuben ID) the role won last.
+            public readonly Dictionary<long, long> DungeonFloors = new Dictionary<long, long>();
+            // The date (UTC+8) the role last signed in on.
+            public DateTime SignedOn;
             // The lottery's prizes drawn and not yet taken, and its knapsack (by item id).
             public List<LotteryRewardInfo> Drawn = new List<LotteryRewardInfo>();
             public readonly Dictionary<long, LotteryRewardInfo> LotteryDepot = new Dictionary<long, LotteryRewardInfo>();
@@ -146,11 +156,22 @@ namespace GameServer
             string[] DungeonLine(Npc_NpcInteract.request npc) =>
                 game.settings["dungeon"].Select(RoleState.Fields).FirstOrDefault(f => f[0] == npc.npcId.ToString() && f[1] == npc.npcArg?.scriptId.ToString());
 
-            // The dungeon's fight, unless the role is in one.
+            // The dungeon's fight, unless the role is in one; won, the next floor's rewards.
             SprotoTypeBase EnterDungeon(string[] dungeon)
             {
-                if (role.Fight == null) StartFight(1, role, null, new[] { string.Join(" | ", dungeon.Skip(2)) });
+                if (role.Fight == null)
+                    StartFight(1, role, null, new[] { string.Join(" | ", dungeon.Skip(2)) }).Ended = side => { if (side == 0) DungeonWon(long.Parse(dungeon[0]), long.Parse(dungeon[1])); };
                 return new Npc_NpcInteract.response();
+            }
+
+            void DungeonWon(long npcId, long scriptId)
+            {
+                Data.MowangFubenDefine row = Configs.MowangFuben.FirstOrDefault(m => m.actionNpc.npcId == npcId && m.actionNpc.npcScId == scriptId);
+                if (row == null || row.rewardInfo.Count == 0) return;
+                long floor;
+                lock (role.Tasks) role.DungeonFloors[row.ID] = floor = role.DungeonFloors.GetValueOrDefault(row.ID) % row.rewardInfo.Max(r => r.floor) + 1;
+                foreach (Data.mowangFubenInfo kind in row.rewardInfo.Where(r => r.floor == floor))
+                    foreach (long[] reward in Lines("dungeonReward").Where(l => l[0] == kind.itemType)) role.Give(reward[1], reward[2]);
             }
 
             // The lottery's ticket (the client draws only with it in the bag).
@@ -227,13 +248,14 @@ namespace GameServer
             // The day's stages of the daily tasks.
             SprotoTypeBase DailyTasks()
             {
+                HashSet<long> onBoard = Lines("wtask").Select(l => l[0]).Where(OnBoard).ToHashSet();
                 lock (role.Tasks)
                     return new NewRoleWTask_GetTaskInfo.response
                     {
                         isOK = true,
                         wtList = Lines("wtask").ToDictionary(l => l[0], l => new newWtTaskInfo
                         {
-                            uniqueIndex = l[0], isDone = role.DailyDone.Contains(l[0]), isMarketing = false,
+                            uniqueIndex = l[0], isDone = role.DailyDone.Contains(l[0]), isMarketing = onBoard.Contains(l[0]),
                             needList = new List<newWtTaskInfothingInfo> { new newWtTaskInfothingInfo { type = 1, id = l[1], num = l[2], trans = 0, level = 0 } },
                         }),
                     };
@@ -243,6 +265,7 @@ namespace GameServer
             bool HandDailyIn(long index)
             {
                 long[] line = Lines("wtask").FirstOrDefault(l => l[0] == index);
+                if (OnBoard(index)) return false;
                 lock (role.Tasks)
                 {
                     if (line == null || role.DailyDone.Contains(index) || !role.Take(line[1], line[2])) return false;
@@ -258,14 +281,15 @@ namespace GameServer
             SprotoTypeBase SignIn(long day, long extra)
             {
                 RoleAttr.everyDayRewardInfo signed = player.everyDayReward;
-                long today = DateTimeOffset.UtcNow.ToOffset(TimeSpan.FromHours(8)).Day;
+                DateTime today = DayOf(Now());
                 lock (role.Tasks)
                 {
                     long[] reward = null;
-                    if (day > 0 && day == signed.times + 1 && signed.day != today)
+                    if (day > 0 && day == signed.times + 1 && role.SignedOn != today)
                     {
                         signed.times = day;
-                        signed.day = today;
+                        signed.day = today.Day;
+                        role.SignedOn = today;
                         Data.activityrequireInfo given = Configs.GetActivityByID(5)?.reward.ElementAtOrDefault((int)day - 1);
                         if (given?.itemId > 0) reward = new[] { day, given.itemId, given.itemNum };
                     }
