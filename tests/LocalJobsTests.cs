@@ -110,8 +110,7 @@ public class LocalJobsTests : IDisposable
             WorldTests.Until(() => SingletonMono<GameUIManager>.Instance.GetUI<UIModifierScreen>() == null);
             Click("btnAssA");
             TMP_InputField kept = Shown("buMoCtrl/txtRWRenWu").GetComponent<TMP_InputField>();
-            WorldTests.Until(() => kept.text != "");
-            Assert.Equal("1000", kept.text);
+            WorldTests.Until(() => kept.text == "1000");
         }
         finally
         {
