@@ -87,7 +87,8 @@ public class ItemsTests : IClassFixture<BagWorld>
 
     // A split stack makes two (the stand-in's new stack), but not once the bag's open cells are full
     // (filled by splits of other items, deleted again after): the split is refused (the code's tip)
-    // and no item goes into a locked cell. A locked item is not discarded (the code's tip), an
+    // and no item goes into a locked cell; a mall purchase (its row 21001) is refused too (the tip
+    // of a full bag) and costs nothing. A locked item is not discarded (the code's tip), an
     // unlocked one is.
     [Fact]
     public void ASplitStackMakesTwoButNotInAFullBagAndALockedItemIsNotDiscarded()
@@ -115,6 +116,11 @@ public class ItemsTests : IClassFixture<BagWorld>
         Shown("UIRollTipMsgBox/row0/imgs0/text", LanguageUtil.GetLanguageMsgByID(70649));
         Assert.Equal(cells, Stacks);
         Assert.DoesNotContain(Singleton<Role>.Instance.itemInfos.Values, i => i.itemStorge == 0 && i.itemPos > cells);
+        long lockDenar = Singleton<Role>.Instance.roleAttr.lockDenar;
+        ClientSendProtocolMsg.SendBuyShopMallItem(21001, 1);
+        Shown("UIRollTipMsgBox/row0/imgs0/text", LanguageUtil.GetLanguageMsgByID(70892));
+        Assert.Equal(lockDenar, Singleton<Role>.Instance.roleAttr.lockDenar);
+        Assert.Equal(0, Held(21001));
         Click("boxCtrl/btnDelMgr");
         foreach (long filler in fillers.Take(filled)) Click(Box + filler + "/btn");
         Click("boxCtrl/btnDel");

@@ -3,18 +3,18 @@
 // (1 denar, 2 gold, 3 stone, 8 lockDenar); a change is pushed as Role_RoleInfo, items through
 // RoleState.Give/Take.
 //  - ShopMall_BuyShopMallItem: itemNum times the ShopMall row's price off the currency of its group,
-//    the item into the bag; result false, nothing moved, when the money is short.
+//    the item into the bag; result false, nothing moved, when the money is short or the bag full.
 //  - Npc_NpcInteract with the shop script (scriptId 300000): itemBuyCount of the NPC's npcArgs row
 //    itemShopIndex (from 1) for its price in its currency, the same way.
 //  - The exchange (the goods up for sale, kept for all roles while the server runs; its pages hold 8
 //    goods types and 6 listings): Other_MyItemShopGoods action 1 answers the role's listings, 2 puts
 //    itemNum of the bag's itemIndex up at price in currency (isUploadOk), 3 takes listing itemIndex
-//    down (the item back) or, once sold, pays its price to the seller less the tax (the Config
+//    down (the item back, not while the bag is full) or, once sold, pays its price to the seller less the tax (the Config
 //    newShopTax percent of its currency, rounded up, as the put-up screen shows it);
 //    Other_MyPetShopGoods the same for a pet (petIndex); Other_GetNewShopBoothGoodType the item (or, groupType 2, pet) ids on sale
 //    in a ShopBoothName row (groupIndex 0: all, else those of its group's idList; petImage 0 or that
 //    PetData group's pets) for the price type (0: any currency); Other_GetNewShopBoothGoodInfo the listings of one id;
-//    Other_NewShopBuyGood moves the price from the buyer (buyOk false when short) and the goods to
+//    Other_NewShopBuyGood moves the price from the buyer (buyOk false when short or the bag full) and the goods to
 //    the buyer, marks the listing sold, records the deal for both (types 1 bought, 2 sold; pets 3, 4)
 //    and pushes Other_NewShopSendRedTip to the seller;
 //    Other_GetNewShopGoodByIndex a listing's item or pet; Other_NewShopGetRecordDate the days of the
@@ -25,7 +25,8 @@
 //    TradeUploadThing puts count of a bag item (type 1, by itemIndex) or a pet (type 2, by
 //    petIndex) up, count 0 takes it back, answered with the role's goods up and pushed to the other
 //    (TradeChangeThing); TradeSure is told to the other (TradeSureSend), and once both agree the goods
-//    change hands (TradeHandleing 1, the bags and pets pushed, TradeHandleing 2); TradeStop, or the
+//    change hands (TradeHandleing 1, the bags and pets pushed, TradeHandleing 2; a bag that can't take
+//    what comes to it moves nothing: the full-bag tip and TradeHandleing 2); TradeStop, or the
 //    logout of either, ends it with nothing moved (TradeStopSend to the other); TradeGetItemInfo and
 //    TradeGetPetInfo answer one of the other's goods.
 //  - The bounty board (its tasks kept for all roles while the server runs): a task is one of the
@@ -102,7 +103,7 @@ namespace GameServer
             SprotoTypeBase BuyMall(ShopMall_BuyShopMallItem.request buy)
             {
                 Data.ShopMallDefine row = Configs.GetShopMallByID(buy.shopMallId);
-                bool ok = row != null && buy.itemNum > 0 && role.Pay(row.group, row.priceDefaultInit * buy.itemNum);
+                bool ok = row != null && buy.itemNum > 0 && role.Room((row.goodsId, buy.itemNum)) && role.Pay(row.group, row.priceDefaultInit * buy.itemNum);
                 if (ok) role.Give(row.goodsId, buy.itemNum);
                 return new ShopMall_BuyShopMallItem.response { result = ok };
             }
@@ -111,7 +112,7 @@ namespace GameServer
             {
                 var args = Configs.GetNpcByID(npc.npcId)?.npcArgs;
                 Data.npcArgs row = args != null && npc.npcArg.itemShopIndex >= 1 && npc.npcArg.itemShopIndex <= args.Count ? args[(int)npc.npcArg.itemShopIndex - 1] : null;
-                if (row != null && npc.npcArg.itemBuyCount > 0 && role.Pay((long)row.currency, row.price * npc.npcArg.itemBuyCount))
+                if (row != null && npc.npcArg.itemBuyCount > 0 && role.Room((row.itemId, npc.npcArg.itemBuyCount)) && role.Pay((long)row.currency, row.price * npc.npcArg.itemBuyCount))
                     role.Give(row.itemId, npc.npcArg.itemBuyCount);
                 return new Npc_NpcInteract.response();
             }
@@ -152,7 +153,7 @@ namespace GameServer
                         ok = true;
                     }
                     Goods down = action == 3 ? game.goods.FirstOrDefault(g => g.SellerRid == player.rid && g.Index == index && (g.Pet != null) == pets) : null;
-                    if (down != null)
+                    if (down != null && (down.BuyerRid != 0 || down.Pet != null || role.Room((down.ItemId, down.Num))))
                     {
                         game.goods.Remove(down);
                         if (down.BuyerRid != 0) role.Pay(down.Currency, -(down.Price - Tax(down)));
@@ -237,7 +238,7 @@ namespace GameServer
                 lock (game.goods)
                 {
                     goods = game.goods.FirstOrDefault(g => g.Index == buy.uniqueIndex && g.SellerRid == buy.sellerRid && g.BuyerRid == 0);
-                    if (goods == null || !role.Pay(goods.Currency, goods.Price)) return new Other_NewShopBuyGood.response { buyOk = false };
+                    if (goods == null || goods.Pet == null && !role.Room((goods.ItemId, goods.Num)) || !role.Pay(goods.Currency, goods.Price)) return new Other_NewShopBuyGood.response { buyOk = false };
                     goods.BuyerRid = player.rid;
                     seller = Other(goods.SellerRid);
                     long time = Now();
@@ -464,9 +465,10 @@ namespace GameServer
                     game.trades.Remove(player.rid);
                     game.trades.Remove(other.Attr.rid);
                 }
-                foreach (RoleState side in trade.Sides)
+                bool room = trade.Sides.Select((side, i) => side.Room(trade.Items[1 - i].Values.Select(t => (t.id, t.count)).ToArray())).ToArray().All(r => r);
+                if (room) foreach (RoleState side in trade.Sides)
                     side.Online?.Push<Protocol.RoleTrade_TradeHandleing>(new RoleTrade_TradeHandleing.request { stauts = 1, targetName = trade.Other(side).Attr.name });
-                for (int from = 0; from < 2; from++)
+                for (int from = 0; room && from < 2; from++)
                 {
                     RoleState giver = trade.Sides[from], taker = trade.Sides[1 - from];
                     foreach (RoleTradeUploadInfo item in trade.Items[from].Values)

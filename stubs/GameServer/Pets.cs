@@ -471,7 +471,7 @@ namespace GameServer
                         {
                             long points = role.Collected.TryGetValue(take.type, out var pets) ? pets.Values.Sum(p => p.score) : 0;
                             List<Data.PetDataInfo> reward = Configs.PetData.FirstOrDefault(g => g.ID == take.type)?.allCollectInfo.Where(r => r.scId == take.scId).ToList();
-                            bool ok = reward != null && reward.Count > 0 && points >= reward[0].point && !role.CollectRewards.ContainsKey(take.type);
+                            bool ok = reward != null && reward.Count > 0 && points >= reward[0].point && !role.CollectRewards.ContainsKey(take.type) && role.Room(reward.Select(r => (r.itemId, (long)r.itemNum)).ToArray());
                             if (ok)
                             {
                                 role.CollectRewards[take.type] = take.scId;

@@ -17,7 +17,8 @@
 // the day's tiers' (ReChargeEveryDay rows reached by the day's total: ReCharge_rechargeEveryGetReward,
 // action 1 asks, 2 claims), the VIP level's (Role_Vip) and, while both cards last, their gift
 // (Config.yearMonthCardExtra: NewRole_MonthJiCardExtraGift, type 1 asks, 2 claims; status 1 to claim,
-// 2 claimed, 3 not both cards). Each change is pushed as Role_RoleInfo.
+// 2 claimed, 3 not both cards). Each change is pushed as Role_RoleInfo. A purchase or claim whose items
+// the bag can't take is refused first (nothing paid or claimed; the full-bag tip, RoleState.Room).
 // Recharge ranking: the week's period (Monday to Monday) and the roles by what they recharged in it.
 // Pet ranking: NewRank_NewRankUploadPet puts a copy of one of the role's pets on the ranking of its
 // image (a pet already there is replaced), NewRank_GetNewRankInfo lists a ranking by the pets' score,
@@ -144,7 +145,7 @@ namespace GameServer
                     case ReCharge_GetFirstReChargeReward.request:
                         if (player.firstReChargeReward) SystemTip(23023);
                         else if (player.rechargeDenar == 0 && player.monthCardTime == 0 && player.jiCardTime == 0) SystemTip(23026);
-                        else
+                        else if (Room(Configs.GetConfig().firstRechargeItem, r => r.itemId, r => r.itemNum))
                         {
                             foreach (Data.familyBattleReward reward in Configs.GetConfig().firstRechargeItem) Give(reward.currencyType, reward.currencyValue, reward.itemId, reward.itemNum);
                             player.firstReChargeReward = true;
@@ -155,7 +156,7 @@ namespace GameServer
                     case NewRole_MonthJiCardExtraGift.request gift:
                         long now = Now();
                         bool both = player.monthCardTime > now && player.jiCardTime > now;
-                        if (gift.type == 2 && both && role.CardsGiftDay != DayOf(now))
+                        if (gift.type == 2 && both && role.CardsGiftDay != DayOf(now) && Room(Configs.GetConfig().yearMonthCardExtra, r => r.itemId, r => r.itemNum))
                         {
                             foreach (Data.familyBattleReward reward in Configs.GetConfig().yearMonthCardExtra) Give(reward.currencyType, reward.currencyValue, reward.itemId, reward.itemNum);
                             role.CardsGiftDay = DayOf(now);
@@ -166,7 +167,7 @@ namespace GameServer
                         Data.VipDefine level = Configs.GetVipByID(player.vip.level);
                         if (level == null) SystemTip(23022);
                         else if (player.vip.date == DayOf(Now()).Day) SystemTip(23023);
-                        else
+                        else if (Room(level.reward, r => r.itemId, r => r.itemNum))
                         {
                             foreach (Data.viprequireInfo reward in level.reward) Give(0, 0, reward.itemId, reward.itemNum);
                             player.vip.date = DayOf(Now()).Day;
@@ -176,14 +177,14 @@ namespace GameServer
                         return new Role_Vip.response();
                     case ReCharge_GetAddChargeReward.request tier:
                         Data.ReChargeDefine reached = Configs.ReCharge.Find(r => r.ID == tier.getId && r.needRechargeDenar <= player.rechargeDenar && !player.addRechargeGetList.Contains(r.ID));
-                        if (reached == null) return new ReCharge_GetAddChargeReward.response { isOK = false };
+                        if (reached == null || !Room(reached.items, r => r.itemId, r => r.num)) return new ReCharge_GetAddChargeReward.response { isOK = false };
                         foreach (Data.ReChargeReward reward in reached.items) Give(reward.currencyType, reward.currencyValue, reward.itemId, reward.num);
                         player.addRechargeGetList.Add(reached.ID);
                         PushAttr(new RoleAttr { rid = player.rid, addRechargeGetList = player.addRechargeGetList });
                         return new ReCharge_GetAddChargeReward.response { isOK = true };
                     case ReCharge_rechargeEveryGetReward.request day:
                         long today = Today();
-                        if (day.action == 2 && Configs.ReChargeEveryDay.Find(r => r.ID == day.Id && r.ID <= today && !role.DayTiersGot.Contains(r.ID)) is Data.ReChargeEveryDayDefine dayTier)
+                        if (day.action == 2 && Configs.ReChargeEveryDay.Find(r => r.ID == day.Id && r.ID <= today && !role.DayTiersGot.Contains(r.ID)) is Data.ReChargeEveryDayDefine dayTier && Room(dayTier.items, r => r.itemId, r => r.num))
                         {
                             foreach (Data.ReChargeEReward reward in dayTier.items) Give(reward.currencyType, reward.currencyValue, reward.itemId, reward.num);
                             role.DayTiersGot.Add(dayTier.ID);
@@ -260,6 +261,7 @@ namespace GameServer
                     SystemTip(71263);
                     return false;
                 }
+                if (!Room(row.reward, r => r.itemId, r => r.itemNum)) return false;
                 long now = Now();
                 player.cashPoint -= price;
                 player.rechargeDenar += price;
@@ -292,7 +294,7 @@ namespace GameServer
                 long now = Now();
                 if (until <= now) SystemTip(23025);
                 else if (lastGot != 0 && DayOf(lastGot) == DayOf(now)) SystemTip(23023);
-                else
+                else if (Room(rewards, r => r.itemId, r => r.itemNum))
                 {
                     foreach (Data.cardReward reward in rewards) Give(reward.currencyType, reward.currencyValue, reward.itemId, reward.itemNum);
                     var changed = new RoleAttr { rid = player.rid };
@@ -331,6 +333,10 @@ namespace GameServer
                 if (itemId > 0) role.Give(itemId, Math.Max(1, num));
                 role.Pay(currencyType, -value);
             }
+
+            // Whether the bag takes the rewards' items as Give gives them; when not, the full-bag tip.
+            bool Room<T>(IEnumerable<T> rewards, Func<T, long> itemId, Func<T, long> num) =>
+                role.Room(rewards.Where(r => itemId(r) > 0).Select(r => (itemId(r), Math.Max(1, num(r)))).ToArray());
 
             void PushAttr(RoleAttr changed) => Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = changed });
 

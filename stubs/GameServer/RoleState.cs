@@ -40,11 +40,7 @@ namespace GameServer
             {
                 lock (Items)
                 {
-                    if (!Fits(itemId, num))
-                    {
-                        Online?.Push<Protocol.Other_SystemTip>(new Other_SystemTip.request { lanID = 70892 });
-                        return null;
-                    }
+                    if (!Room((itemId, num))) return null;
                     long max = StackSize(itemId);
                     var changed = new List<ItemInfo>();
                     foreach (ItemInfo item in Items.Values.Where(i => i.itemId == itemId && i.itemStorge == 0 && i.overlay < max).ToList())
@@ -63,15 +59,32 @@ namespace GameServer
             }
 
             // Whether the bag's stacks of the item and its free cells take num more of it.
-            public bool Fits(long itemId, long num)
+            public bool Fits(long itemId, long num) => Fits((itemId, num));
+
+            // Whether the bag's stacks and its free cells take all the items (item id, count) together.
+            public bool Fits(params (long itemId, long num)[] items)
             {
                 lock (Items)
                 {
-                    long max = StackSize(itemId), room = 0;
-                    foreach (ItemInfo item in Items.Values.Where(i => i.itemId == itemId && i.itemStorge == 0))
-                        if ((room += max - item.overlay) >= num) return true;
-                    return num <= room || (num - room - 1) / max + 1 <= FreeCells();
+                    long cells = 0;
+                    foreach (IGrouping<long, long> item in items.GroupBy(i => i.itemId, i => i.num))
+                    {
+                        long max = StackSize(item.Key), num = item.Sum();
+                        foreach (ItemInfo stack in Items.Values.Where(i => i.itemId == item.Key && i.itemStorge == 0))
+                            num -= System.Math.Min(num, max - stack.overlay);
+                        if (num > 0) cells += (num - 1) / max + 1;
+                    }
+                    return cells == 0 || cells <= FreeCells();
                 }
+            }
+
+            // Fits, else the client's tip for a full bag (Other_SystemTip 70892): for a request that
+            // gives items to refuse before it takes anything.
+            public bool Room(params (long itemId, long num)[] items)
+            {
+                if (Fits(items)) return true;
+                Online?.Push<Protocol.Other_SystemTip>(new Other_SystemTip.request { lanID = 70892 });
+                return false;
             }
 
             // How many of the bag's open cells (1 to bagNum) hold nothing, as the client counts them.

@@ -581,7 +581,7 @@ namespace GameServer
                 lock (game.mailBoxes)
                 {
                     letter = LetterOf(r.fRid, r.msgUniqueIndex);
-                    if (letter != null && letter.To == player.uid)
+                    if (letter != null && letter.To == player.uid && (!letter.Items.TryGetValue(r.itemUniqueIndex, out item) || role.Room((item.itemId, item.overlay))))
                     {
                         letter.Items.Remove(r.itemUniqueIndex, out item);
                         letter.Pets.Remove(r.petUniqueIndex, out pet);
@@ -863,8 +863,7 @@ namespace GameServer
             {
                 lock (game.guilds)
                     if (!OnGuild(g => Leads(g) && game.Manors.Any(m => m.Id == r.manorId && m.Holder == g.Id))) return false;
-                role.Give(r.itemId, 1);
-                return true;
+                return role.Give(r.itemId, 1) != null;
             }
 
             // Each manor's next war for the role's guild: 2 when the guild holds the manor or is signed up for

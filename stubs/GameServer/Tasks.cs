@@ -41,6 +41,8 @@
 // the bounty board or not), and UploadWTask of a stage not done and not on the board takes its items
 // and gives its reward (isOK false: too few items). A stage published on the board (Commerce.cs) is
 // done once its taker finishes it.
+// A reward that the bag can't take (RoleState.Room) refuses its request first, nothing taken or
+// counted, with the full-bag tip; a dungeon's, given after its fight, is lost as Give drops it.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -139,9 +141,8 @@ namespace GameServer
                 {
                     if (type == 2 && player.randTaskId.Count == 0 && lines.Length > 0)
                         player.randTaskId = new List<long> { lines[player.randTaskTimes % lines.Length][0] };
-                    else if (type == 0 && player.randTaskId.Count > 0 && role.Take(player.randTaskId[0], 1))
+                    else if (type == 0 && player.randTaskId.Count > 0 && lines.First(l => l[0] == player.randTaskId[0]) is long[] line && role.Room((line[1], line[2])) && role.Take(line[0], 1))
                     {
-                        long[] line = lines.First(l => l[0] == player.randTaskId[0]);
                         role.Give(line[1], line[2]);
                         player.gold += line[3];
                         player.randTaskTimes++;
@@ -237,7 +238,7 @@ namespace GameServer
             {
                 lock (role.Tasks)
                 {
-                    if (num < 1 || !role.LotteryDepot.TryGetValue(itemId, out LotteryRewardInfo kept) || kept.itemNum < num) return new Lottery_LotteryDepotGet.response { isOK = false };
+                    if (num < 1 || !role.LotteryDepot.TryGetValue(itemId, out LotteryRewardInfo kept) || kept.itemNum < num || !role.Room((itemId, num))) return new Lottery_LotteryDepotGet.response { isOK = false };
                     kept.itemNum -= num;
                     if (kept.itemNum == 0) role.LotteryDepot.Remove(itemId);
                 }
@@ -268,7 +269,7 @@ namespace GameServer
                 if (OnBoard(index)) return false;
                 lock (role.Tasks)
                 {
-                    if (line == null || role.DailyDone.Contains(index) || !role.Take(line[1], line[2])) return false;
+                    if (line == null || role.DailyDone.Contains(index) || !role.Room((line[3], line[4])) || !role.Take(line[1], line[2])) return false;
                     role.DailyDone.Add(index);
                 }
                 role.Give(line[3], line[4]);
@@ -284,19 +285,19 @@ namespace GameServer
                 DateTime today = DayOf(Now());
                 lock (role.Tasks)
                 {
-                    long[] reward = null;
-                    if (day > 0 && day == signed.times + 1 && role.SignedOn != today)
+                    Data.activityrequireInfo given = Configs.GetActivityByID(5)?.reward.ElementAtOrDefault((int)day - 1);
+                    long[] reward = null, box = Lines("signinBox").FirstOrDefault(l => l[0] == extra);
+                    if (day > 0 && day == signed.times + 1 && role.SignedOn != today && (!(given?.itemId > 0) || role.Room((given.itemId, given.itemNum))))
                     {
                         signed.times = day;
                         signed.day = today.Day;
                         role.SignedOn = today;
-                        Data.activityrequireInfo given = Configs.GetActivityByID(5)?.reward.ElementAtOrDefault((int)day - 1);
                         if (given?.itemId > 0) reward = new[] { day, given.itemId, given.itemNum };
                     }
-                    else if (day == -1 && signed.times >= extra && !signed.extra.Contains(extra))
+                    else if (day == -1 && signed.times >= extra && !signed.extra.Contains(extra) && (box == null || role.Room((box[1], box[2]))))
                     {
                         signed.extra.Add(extra);
-                        reward = Lines("signinBox").FirstOrDefault(l => l[0] == extra);
+                        reward = box;
                     }
                     else if (day == -2)
                     {
@@ -328,6 +329,7 @@ namespace GameServer
                     else if (id == asked.no)
                     {
                         long[] line = lines.First(l => l[0] == id);
+                        if (line[1] == answer && !role.Room((line[2], line[3]))) return response;
                         response.result = line[1];
                         response.isRight = line[1] == answer;
                         if (response.isRight)
@@ -361,7 +363,7 @@ namespace GameServer
                 {
                     if (!role.Tasks.ContainsKey(taskId))
                         changed[taskId] = role.Tasks[taskId] = new TaskInfo { taskId = taskId, taskStatus = 1, taskSchedule = 0 };
-                    else if (line[1] == npcId && (line[2] == 0 || role.Take(line[2], line[3])))
+                    else if (line[1] == npcId && (line[4] <= 0 || role.Room((line[4], line[5]))) && (line[2] == 0 || role.Take(line[2], line[3])))
                     {
                         role.Tasks.Remove(taskId);
                         changed[taskId] = new TaskInfo { taskId = taskId, taskStatus = 2, taskSchedule = 0 };
