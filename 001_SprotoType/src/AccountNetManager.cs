@@ -613,7 +613,6 @@ public class AccountNetManager:SingletonTemplate<AccountNetManager>
            {
                if (result)
                {
-                   SendRoleLoginGameFlg = false;
                    Singleton<ThreadPoolMgr>.Instance.GetGameMessageThread(rid);
                    m_GameScoketDriver.m_ConnectState = SocketDriver.E_ConnectState.PacketGame;
                    Debug.LogError("SendRoleLoginGame GetGameSocketDriver ok:" + rid);
@@ -621,6 +620,7 @@ public class AccountNetManager:SingletonTemplate<AccountNetManager>
                    SingletonTemplate<TaskQueue>.Instance.PushTask(new MainThreadTask(
                        delegate ()
                        {
+                           SendRoleLoginGameFlg = false;
                            if (onLoginGameComplate != null)
                            {
                                onLoginGameComplate(true);
