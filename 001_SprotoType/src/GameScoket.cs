@@ -105,7 +105,6 @@ public class GameScoket
 
                     Debug.Log("callback:" + args.SocketError);
                     callback(null, args);
-                    ReSetSocket();
                     break;
                 }
             }
