@@ -18,9 +18,9 @@ using static WorldTests;
 // Role_GetRoleDetail; and the second's logout takes its role off the first's map.
 // Teams, with the same two: Hero makes one, Mage asks to join from Hero's card and Hero agrees in its
 // role messages; both clients show both in UITeam and the HUD's team panel, Hero's UIBuJi (the
-// sheet's healing skill) each member's hp and mp, Mage follows Hero's walk, and Mage's leave empties
-// its team and takes it off Hero's; its request again, from the team finder, refused by Hero shows
-// the refusal.
+// sheet's healing skill) each member's hp and mp, also after Hero heals Mage, Mage follows Hero's
+// walk, and Mage's leave empties its team and takes it off Hero's; its request again, from the team
+// finder, refused by Hero shows the refusal.
 [Collection("Engine")]
 public class PlayersTests
 {
@@ -116,6 +116,9 @@ public class PlayersTests
                 Click("skillCtrl/skills/reuseLayout/cellClone1/btn");
                 Shown("UIBuJi/roles/reuseRole/cellClone1/txtHp", "60/100");
                 Shown("UIBuJi/roles/reuseRole/cellClone1/txtMp", "50/50");
+                Click("UIBuJi/roles/reuseRole/cellClone1/btn");
+                Shown("UIBuJi/roles/reuseRole/cellClone1/txtHp", "90/100");
+                Shown("UIBuJi/roles/reuseRole/cellClone0/txtMp", "40/50");
                 Click("UIBuJi/btnClose");
                 Click("UINewRole/btnClose");
                 second.Do("click taskPanelCtrl/btnTeam");

@@ -409,6 +409,7 @@ namespace GameServer
                 Fighter me = fight.Roles.First(f => f.Role == r), pet = fight.PetOf(me);
                 (r.Attr.hp, r.Attr.mp) = (Math.Max(1, me.Attr.hp), me.Attr.mp);
                 r.Online?.Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = new RoleAttr { rid = r.Attr.rid, hp = r.Attr.hp, mp = r.Attr.mp } });
+                game.TeamHp(r);
                 if (pet != null)
                 {
                     (pet.Pet.hp, pet.Pet.mp) = (Math.Max(1, pet.Attr.hp), pet.Attr.mp);

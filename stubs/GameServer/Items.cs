@@ -163,6 +163,7 @@ namespace GameServer
                 {
                     player.hp = Math.Min(player.hpMax, player.hp + long.Parse(row.arg[0]) * use.itemNum);
                     Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = new RoleAttr { rid = player.rid, hp = player.hp } });
+                    game.TeamHp(role);
                 }
                 if (use.itemScriptId == 1021)
                 {

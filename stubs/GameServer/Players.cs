@@ -11,8 +11,9 @@
 // team, refusing tells the other (Team_TeamNotify). Team_TeamLeave takes the role out (the next member
 // leads when it led), and so does its logout; Team_TeamKick takes the leader's kicked member out,
 // Team_TeamDismiss the leader's whole team; Team_TransferLeader makes a member the leader. Each change
-// pushes to every member concerned Team_TeamInfo (the members by teamPos, with their hp and mp) and the
-// Team_TeamNotify the client shows, and each member's teamIndex, teamStatus (1 leader, 2 member), teamPos (1 the leader)
+// pushes to every member concerned Team_TeamInfo (the members by teamPos, with their hp and mp; a
+// member's hp and mp again when a battle, a drug or a heal changes them) and the Team_TeamNotify the
+// client shows, and each member's teamIndex, teamStatus (1 leader, 2 member), teamPos (1 the leader)
 // and teamRids (the members in order) as Role_RoleInfo to itself and Role_RoleInfoList to the other
 // online roles of its map (its team mark; a member follows the one before it). NewRole_GetFarTeam lists
 // the teams whose leader stands on the map of a "farteam = transfer id | map" settings line, a page of them.
@@ -237,6 +238,17 @@ namespace GameServer
                 foreach (RoleState r in roles.Values.Where(r => r != m && r.Online != null && r.Attr.map == m.Attr.map))
                     r.Online.Push<Protocol.Role_RoleInfoList>(new Role_RoleInfoList.request { roleAttr = new List<RoleAttr> { shown } });
             }
+        }
+
+        // A member's hp and mp as they now are to its team (Team_TeamInfo with syncFlag: the client takes
+        // them into its members, which UIBuJi shows).
+        void TeamHp(RoleState member)
+        {
+            RoleAttr a = member.Attr;
+            var info = new TeamInfo { teamPos = a.teamPos, roleAttr = new RoleAttr { rid = a.rid, hp = a.hp, hpMax = a.hpMax, mp = a.mp, mpMax = a.mpMax } };
+            lock (roles)
+                foreach (RoleState m in member.Team?.Members ?? new List<RoleState>())
+                    m.Online?.Push<Protocol.Team_TeamInfo>(new Team_TeamInfo.request { syncFlag = true, teamMembers = new Dictionary<long, TeamInfo> { [a.teamPos] = info } });
         }
 
         // A team notice (Team_TeamNotify) about the role to each of these roles.

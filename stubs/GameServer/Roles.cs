@@ -244,6 +244,8 @@ namespace GameServer
                 lock (target) target.Attr.hp = System.Math.Min(target.Attr.hpMax, target.Attr.hp + long.Parse(skill[3]));
                 Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = new RoleAttr { rid = player.rid, mp = player.mp, hp = player.hp } });
                 if (target != role) target.Online?.Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = new RoleAttr { rid = target.Attr.rid, hp = target.Attr.hp } });
+                game.TeamHp(role);
+                if (target != role) game.TeamHp(target);
                 return true;
             }
 
