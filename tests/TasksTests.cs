@@ -148,7 +148,7 @@ public class TasksTests : IClassFixture<TasksWorld>, IDisposable
 
     // The sign-in tab: the first day's cell signs in and gets its reward, the day shows signed, and
     // the next day's cell the same day gets the code's refusal; with the game server's clock on to the
-    // same day of a later month, the next day's sign-in (as the cell sends it) is taken.
+    // same day of a later month, the next day's cell, after a new login, signs in.
     [Fact]
     public void SigningInMarksTheDayAndGivesItsRewardAndASecondSignInTheSameDayIsRefused()
     {
@@ -162,13 +162,22 @@ public class TasksTests : IClassFixture<TasksWorld>, IDisposable
         Shown("Signin/days/reuse/cellClone1/txtTitle", "今日已签到");
         Click("Signin/days/reuse/cellClone1/btn");
         Tip("今天已经签到过了");
+        Click("UIActivity/btnClose");
         DateTime today = DateTimeOffset.UtcNow.ToOffset(TimeSpan.FromHours(8)).Date;
         int months = 1;
         while (today.AddMonths(months).Day != today.Day) months++;
         GameServer.Game.Later = (long)(today.AddMonths(months) - today).TotalSeconds;
         try
         {
-            ClientSendProtocolMsg.SendRoleEveryDayReward(2);
+            Click("UIFunctions/funcTF/btnSetting");
+            Click("UISetting/roleInfoCtrl/btnLoginOut");
+            Click("UIConfirmMsgBox/mBtn");
+            Click("NewLogin/btnLogin");
+            Click("SvrPanel/roles/mRoleInfoList/cellClone0/mBtn");
+            Shown("userBaseInfoCtrl/txtName", "Hero");
+            Click("TopCenter/Object/topFunctions/btnActivity");
+            Click("UIActivity/tabs/togSignin");
+            Click("Signin/days/reuse/cellClone1/btn");
             Shown("Signin/txtSigninDay", "累计签到2天");
             Tip(Got("金疮药", 2));
         }

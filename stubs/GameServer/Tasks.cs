@@ -15,10 +15,10 @@
 // its item from the bag, gives its reward and counts it (randTaskTimes); each answers the role's
 // entrust state, first pushed in Role_RoleInfo (with the gold).
 // Sign-in (Role_EveryDayReward): day n (the day after the last signed, not twice on one date, UTC+8;
-// everyDayReward.day is that date's day of the month, as the client compares it) gives that day's
-// reward of the client's Activity row 5 and counts it in everyDayReward; day -1 opens the chest of
-// extra days (signed at least that often, once): "signinBox = days | item id | count"; day -2 starts
-// the count again; everyDayReward is pushed in Role_RoleInfo.
+// everyDayReward.day is that date's day of the month, as the client compares it, and 0 from a login on
+// another date on) gives that day's reward of the client's Activity row 5 and counts it in
+// everyDayReward; day -1 opens the chest of extra days (signed at least that often, once): "signinBox
+// = days | item id | count"; day -2 starts the count again; everyDayReward is pushed in Role_RoleInfo.
 // The daily question (Role_EveryDayQuestion, the same answer lines): ID -1 starts the day's
 // questions on the first line, an answer to the question asked counts it (and a right one, its
 // reward) and asks the next line's; questionTimes is pushed in Role_RoleInfo, the response tells the
@@ -90,6 +90,13 @@ namespace GameServer
                 Entered = () =>
                 {
                     lock (role.Tasks) if (role.Tasks.Count > 0) Push<Protocol.Task_TaskInfo>(new Task_TaskInfo.request { taskInfo = new Dictionary<long, TaskInfo>(role.Tasks) });
+                    // The client takes a sign-in day equal to today's day of the month for today's.
+                    lock (role.Tasks)
+                        if (player.everyDayReward.day != 0 && role.SignedOn != DayOf(Now()))
+                        {
+                            player.everyDayReward.day = 0;
+                            Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = new RoleAttr { rid = player.rid, everyDayReward = player.everyDayReward } });
+                        }
                 },
                 Warped = fromMap => PushNpcs(),
                 Answer = request => request switch
