@@ -13,7 +13,8 @@
 //     and Role_LoginComplete,
 //     then answers ipMaxFlg false; Role_RoleWarp from a warp cell of settings.txt pushes
 //     Role_RoleInfo with the role on the warp's target map and cell (isWarp), then answers isOK
-//     (false for any other cell); NewEmail_GetNewFriendRoleInfo answers the name and head of the
+//     (false for any other cell); Transfer_TransferTo (the map transfer, UIMapTransfer) puts the role on
+//     the point of its Transfer row in the client's config tables the same way; NewEmail_GetNewFriendRoleInfo answers the name and head of the
 //     role asked for (of any account); System_Heart answers the server time (Unix seconds); Chat_SendMsg of a
 //     logged-in role is pushed as Chat_PushMsg (that role, the channel, text and target it sent) to
 //     the target and the sender for a private message (channel 7), else to every logged-in role of
@@ -235,6 +236,12 @@ namespace GameServer
                         foreach (Group group in groups) group.Warped(warp.map);
                     }
                     return new Role_RoleWarp.response { isOK = to != null };
+                }
+                if (request is Transfer_TransferTo.request transfer && player != null)
+                {
+                    Data.transferPoint to = Configs.GetTransferByID((int)transfer.point)?.point;
+                    if (to?.map > 0) MoveTo(to.map, to.x, to.y);
+                    return new Transfer_TransferTo.response();
                 }
                 if (request is NewEmail_GetNewFriendRoleInfo.request friend)
                 {
