@@ -256,11 +256,13 @@ namespace GameServer
             {
                 Goods goods;
                 lock (game.goods) goods = game.goods.FirstOrDefault(g => g.Index == one.uniqueIndex);
-                return goods == null ? new Other_GetNewShopGoodByIndex.response { type = one.type } : new Other_GetNewShopGoodByIndex.response
-                {
-                    type = one.type, currency = goods.Currency, price = goods.Price, petInfo = goods.Pet,
-                    itemInfo = goods.Pet != null ? null : new ItemInfo { itemIndex = goods.Index, itemId = goods.ItemId, overlay = goods.Num, skillSave = new List<ItemSkillInfo>() },
-                };
+                var answer = new Other_GetNewShopGoodByIndex.response { type = one.type };
+                if (goods == null) return answer;
+                (answer.currency, answer.price) = (goods.Currency, goods.Price);
+                // A pet's card reads its petInfo, an item's its itemInfo (the other field left out).
+                if (goods.Pet != null) answer.petInfo = goods.Pet;
+                else answer.itemInfo = new ItemInfo { itemIndex = goods.Index, itemId = goods.ItemId, overlay = goods.Num, skillSave = new List<ItemSkillInfo>() };
+                return answer;
             }
 
             // finishTime minutes from now, or the day's end for 0.
