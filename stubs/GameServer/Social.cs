@@ -20,6 +20,8 @@
 // after the first sign-up: the roles of its guilds on its map fight (Battle.cs) two by two, the guild with
 // the most won fights holds the manor and the war's newspaper (Other_GetManorFightNewspaper*) is told to
 // every online role (Other_SendManorFightNewspaper). Other_getFamilyBattleInfo lists the war's guilds.
+// UIFamilyVideo: Other_GetManorFightGuildInfoList and Other_GetManorFightBattleList answer the war going on
+// (its guilds, its fights), Other_GetManorFightVideos a manor's wars' fights by date (their replays).
 // Melee (RandomPkRec_*): the settings' "melee =" line; joining while it is open takes the role to its
 // map, where each round pairs the joined roles standing there for a fight; its newspaper counts each
 // one's won fights and damage, its reruns are those fights' replays.
@@ -87,6 +89,9 @@ namespace GameServer
             public System.Threading.Timer Timer;
             public readonly List<long> Signed = new List<long>();
             public readonly List<Other_GetManorFightNewspaper.response> Papers = new List<Other_GetManorFightNewspaper.response>();
+            // The fights of its war going on, and the replays of its wars' fights (Battle.cs keeps them).
+            public readonly List<(RoleState one, RoleState two)> Fighting = new List<(RoleState, RoleState)>();
+            public readonly List<Other_GetManorFightVideos.response.videosInfo> Videos = new List<Other_GetManorFightVideos.response.videosInfo>();
         }
 
         List<ManorState> manors;
@@ -184,8 +189,21 @@ namespace GameServer
             {
                 Connection on = one.Online;
                 if (on == null) { Over(); continue; }
+                lock (guilds) manor.Fighting.Add((one, two));
                 on.Duel(two, (winner, damageOne, damageTwo) =>
                 {
+                    Other_GetVideos.response.videosInfo video;
+                    lock (videos) video = videos[^1].info;
+                    lock (guilds)
+                    {
+                        manor.Fighting.Remove((one, two));
+                        manor.Videos.Add(new Other_GetManorFightVideos.response.videosInfo
+                        {
+                            fname = video.fname, time = video.time, turn = video.turn, isLeftWin = video.isLeftWin, leftRoleName = one.Attr.name, leftRoleImage = one.Attr.imageId,
+                            leftRoleNum = 1, leftRoleGuildName = one.Attr.guildName ?? "", rightRoleName = two.Attr.name, rightRoleImage = two.Attr.imageId, rightRoleNum = 1,
+                            rightRoleGuildName = two.Attr.guildName ?? "",
+                        });
+                    }
                     lock (paper)
                         foreach (var (who, damage) in new[] { (one, damageOne), (two, damageTwo) })
                         {
@@ -357,6 +375,9 @@ namespace GameServer
                     Other_GetManorFightNewspaperManorList.request => PaperManors(),
                     Other_GetManorFightNewspaperDateList.request r => PaperDates(r),
                     Other_GetManorFightNewspaper.request r => Paper(r),
+                    Other_GetManorFightGuildInfoList.request => FightGuilds(),
+                    Other_GetManorFightBattleList.request => Fights(),
+                    Other_GetManorFightVideos.request r => FightVideos(r),
                     RandomPkRec_GetRandomPkInfo.request => MeleeInfo(),
                     RandomPkRec_JoinorLeaveRandomPk.request r => JoinMelee(r),
                     RandomPkRec_GetRandomPkRoleStatus.request => MeleeStatus(),
@@ -1003,6 +1024,57 @@ namespace GameServer
                 lock (game.guilds)
                     return game.Manors.FirstOrDefault(m => m.Id == r.manorId)?.Papers.FirstOrDefault(p => p.beginDate == r.beginDate)
                         ?? new Other_GetManorFightNewspaper.response { isOK = false, manorId = r.manorId, beginDate = r.beginDate };
+            }
+
+            // The war going on (UIFamilyVideo's live tab): its manor, start and mode, and its guilds with their
+            // members on its map and those of them still fighting.
+            Other_GetManorFightGuildInfoList.response FightGuilds()
+            {
+                lock (game.guilds)
+                {
+                    ManorState m = game.Manors.FirstOrDefault(x => x.WarEnd > Now());
+                    var answer = new Other_GetManorFightGuildInfoList.response { manorId = m?.Id ?? 0, GuildInfo = new Dictionary<long, Other_GetManorFightGuildInfoList.response.guildInfo>() };
+                    if (m == null) return answer;
+                    (answer.beginDate, answer.vsMode) = (m.War, m.Mode);
+                    foreach (GuildState g in m.Signed.Prepend(m.Holder).Select(id => game.guilds.FirstOrDefault(x => x.Id == id)).Where(g => g != null))
+                        answer.GuildInfo[g.Id] = new Other_GetManorFightGuildInfoList.response.guildInfo
+                        {
+                            guildId = g.Id, guildName = g.Name, guildAllRoleNum = g.Members.Count(rid => RoleOf(rid).Online != null && RoleOf(rid).Attr.map == m.Map),
+                            guildLeftRoleNum = m.Fighting.Count(f => f.one.Attr.guildId == g.Id) + m.Fighting.Count(f => f.two.Attr.guildId == g.Id),
+                        };
+                    return answer;
+                }
+            }
+
+            // The fights of the wars going on (its btn watches the left role's, Battle_BattleWatch).
+            Other_GetManorFightBattleList.response Fights()
+            {
+                lock (game.guilds)
+                    return new Other_GetManorFightBattleList.response
+                    {
+                        videosInfos = game.Manors.SelectMany(m => m.Fighting).Select(f => new Other_GetManorFightBattleList.response.videosInfo
+                        {
+                            leftRoleName = f.one.Attr.name, leftRoleImage = f.one.Attr.imageId, leftRoleRideImage = f.one.Attr.ridePetImage, leftRoleNum = 1, leftRoleGuildName = f.one.Attr.guildName ?? "",
+                            leftRoleRid = f.one.Attr.rid, leftRoleGuildId = f.one.Attr.guildId, rightRoleName = f.two.Attr.name, rightRoleImage = f.two.Attr.imageId,
+                            rightRoleRideImage = f.two.Attr.ridePetImage, rightRoleNum = 1, rightRoleGuildName = f.two.Attr.guildName ?? "", rightRoleRid = f.two.Attr.rid, rightRoleGuildId = f.two.Attr.guildId,
+                        }).ToList(),
+                    };
+            }
+
+            // A manor's wars' fights (UIFamilyVideo's rerun tab): the dates they were fought on, or those of one date.
+            Other_GetManorFightVideos.response FightVideos(Other_GetManorFightVideos.request r)
+            {
+                static DateTime Day(Other_GetManorFightVideos.response.videosInfo v) => DateTimeOffset.FromUnixTimeSeconds(v.time).LocalDateTime.Date;
+                lock (game.guilds)
+                {
+                    List<Other_GetManorFightVideos.response.videosInfo> all = game.Manors.FirstOrDefault(m => m.Id == r.manorId)?.Videos ?? new List<Other_GetManorFightVideos.response.videosInfo>();
+                    return new Other_GetManorFightVideos.response
+                    {
+                        getTimeList = r.isGetTimeList, manorId = r.manorId, year = r.year, month = r.month, day = r.day,
+                        timeList = all.Select(Day).Distinct().Select(d => new Other_GetManorFightVideos.response.timesInfo { year = d.Year, month = d.Month, day = d.Day }).ToList(),
+                        videosInfos = r.isGetTimeList ? new List<Other_GetManorFightVideos.response.videosInfo>() : all.Where(v => Day(v) == new DateTime((int)r.year, (int)r.month, (int)r.day)).ToList(),
+                    };
+                }
             }
 
             // The melee (under its lock): open between its begin and its end.
