@@ -112,7 +112,7 @@ public class CommerceTests : IClassFixture<CommerceWorld>
     // the exchange, finds it under the tab's first goods type, buys it and pays 10 lockDenar (100 to
     // 90); Hero's stall shows it sold, taking it down pays him the 10 less the 5 % tax shown (9), and
     // his records of the day show the sale. Hero's pet 石龟 put up the same way is found by Bob under
-    // the pet tab's group 火山之地 and bought for 10 (90 to 80): the pet is Bob's.
+    // the pet tab's group 火山之地, its card (UIBoursePetInfo) shown, and bought for 10 (90 to 80): the pet is Bob's.
     [Fact]
     public void AnItemPutUpOnAStallIsBoughtByTheOtherRoleAndItsPricePaidToTheSeller()
     {
@@ -162,6 +162,9 @@ public class CommerceTests : IClassFixture<CommerceWorld>
         bob.Click("bourseBuyCtrl/tabs/reuseLayout/cellClone1/toggle");
         bob.Click("bourseRightCtrl/groups/reuseLayout/cellClone1/btn");
         bob.Click("bourseCategoryCtrl/types/reuseLayout/cellClone0/btn");
+        bob.Click("bourseGoodsCtrl/goods/reuseLayout/cellClone0/btn");
+        bob.Shown("UIBoursePetInfo/_name", "石龟");
+        bob.Click("UIBoursePetInfo/Mask");
         bob.Click("bourseGoodsCtrl/goods/reuseLayout/cellClone0/buy");
         bob.Click("UIConfirmMsgBox/mBtn");
         bob.Shown("text", LanguageUtil.GetLanguageMsgByID(10000190, StringUtil.GetPetColor("石龟", "#20FCF9")));

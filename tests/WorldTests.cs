@@ -11,7 +11,8 @@ using static GameStartTests;
 // on (10, 10). A tap on (10, 14), behind the wall, sends Role_RoleWalk with the A* path, and the
 // role walks it cell by cell around the wall. A tap on the wall does not move it. A tap on the warp
 // cell (15, 10) walks there and sends Role_RoleWarp. The server's answer puts the role on (5, 5) of
-// map 2, and the client loads that map.
+// map 2, and the client loads that map. The map transfer (UIMapTransfer, Transfer_TransferTo) takes
+// it back to (10, 10) of map 1, whose NPCs show again, and to (5, 5) of map 2.
 [Collection("Engine")]
 public class WorldTests
 {
@@ -67,6 +68,14 @@ public class WorldTests
             Shown("mapPanelCtrl/txtMapName", LanguageUtil.GetLanguageMsgByID(90002));
             Shown("mapPanelCtrl/txtMapPos", "2:5,5");
             Assert.Equal((2, 10, 10), (Singleton<MapLogic>.Instance.m_CurMapInfo.mapId, Singleton<MapLogic>.Instance.m_CurMapInfo.width, Singleton<MapLogic>.Instance.m_CurMapInfo.height));
+
+            Click("mapPanelCtrl/btnOpen");
+            Click("UIMapTransfer/points/reuseLayout/cellClone0/90001");
+            Shown("mapPanelCtrl/txtMapPos", "1:10,10");
+            Until(() => AOIHandler.Instance.m_OtherRoleScriptMaps.ContainsKey(22001));
+            Click("mapPanelCtrl/btnOpen");
+            Click("UIMapTransfer/points/reuseLayout/cellClone1/90002");
+            Shown("mapPanelCtrl/txtMapPos", "2:5,5");
         }
         finally
         {
