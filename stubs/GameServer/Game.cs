@@ -134,7 +134,7 @@ namespace GameServer
                 this.game = game;
                 this.stream = stream;
                 push = rpc.Attach(Protocol.Instance);
-                groups = new[] { Battle(), Items(), Pets(), Players(), Roles(), Social(), Commerce(), Tasks(), Recharge() };
+                groups = new[] { Battle(), Items(), Pets(), Players(), Roles(), Social(), Commerce(), Tasks(), Recharge(), Services() };
             }
 
             public void Run()
