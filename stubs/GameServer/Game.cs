@@ -14,7 +14,7 @@
 //     then answers ipMaxFlg false; Role_RoleWarp from a warp cell of settings.txt pushes
 //     Role_RoleInfo with the role on the warp's target map and cell (isWarp), then answers isOK
 //     (false for any other cell); NewEmail_GetNewFriendRoleInfo answers the name and head of the
-//     role asked for (of any account); System_Heart answers the server time (Unix seconds); Chat_SendMsg of a
+//     role asked for (of any account; the mail name and head UIChatSet saved); System_Heart answers the server time (Unix seconds); Chat_SendMsg of a
 //     logged-in role is pushed as Chat_PushMsg (that role, the channel, text and target it sent) to
 //     the target and the sender for a private message (channel 7), else to every logged-in role of
 //     this server, the sender too; any other request with a response type gets an empty response.
@@ -239,8 +239,9 @@ namespace GameServer
                 if (request is NewEmail_GetNewFriendRoleInfo.request friend)
                 {
                     Accounts.Role role = game.accounts.FindRole(friend.tarGetRid);
-                    return role == null ? new NewEmail_GetNewFriendRoleInfo.response { isOK = false }
-                        : new NewEmail_GetNewFriendRoleInfo.response { isOK = true, tarGetRid = role.Rid, name = role.Name, headId = role.HeadId };
+                    if (role == null) return new NewEmail_GetNewFriendRoleInfo.response { isOK = false };
+                    var (name, headId) = MailName(role);
+                    return new NewEmail_GetNewFriendRoleInfo.response { isOK = true, tarGetRid = role.Rid, name = name, headId = headId };
                 }
                 if (request is System_Heart.request heart)
                     return new System_Heart.response { clientTime = heart.clientTime, serverTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds() };

@@ -614,6 +614,14 @@ namespace GameServer
                 return box.Name != null ? (box.Name, box.HeadId) : (persona.Attr.name, persona.Attr.headId);
             }
 
+            // The name and head a role shows in its own mail screens (UINewMail, UIChatSet), as MailName.
+            (string name, long headId) MailName(Accounts.Role role)
+            {
+                RoleState state;
+                lock (game.roles) game.roles.TryGetValue(role.Rid, out state);
+                lock (game.mailBoxes) return state == null ? (role.Name, role.HeadId) : MailName(state.Attr.uid, state);
+            }
+
             bool Unfriend(long uid)
             {
                 lock (game.mailBoxes) return game.BoxOf(player.uid).Friends.Remove(uid) | game.BoxOf(uid).Friends.Remove(player.uid);
