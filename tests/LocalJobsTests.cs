@@ -119,9 +119,10 @@ public class LocalJobsTests : IDisposable
     }
 
     // More -> announcements: a tab per Notice row, the first one open; a tab shows its notice.
-    // More -> gift code: the code typed goes out as Role_NomalHandle type 10.
+    // More -> gift code: the code typed goes out as Role_NomalHandle type 10; a settings' code gives its
+    // items once (a second use nothing), a wrong code nothing.
     [Fact]
-    public void MoreMenuShowsEachNoticeAndSendsAGiftCode()
+    public void MoreMenuShowsEachNoticeAndRedeemsAGiftCodeOnce()
     {
         var server = World();
         try
@@ -138,9 +139,18 @@ public class LocalJobsTests : IDisposable
             Click("UIAnnouncement/btnClose");
             Click("UIConvenient/exchange");
             Shown("UICDKEY/input");
-            Device.Type("UICDKEY/input", "GIFT2024");
-            Click("UICDKEY/exchange");
+            var bag = Singleton<ItemLogic>.Instance;
+            int had = bag.GetItemCount(21001);
+            foreach (string code in new[] { "GIFT37", "GIFT37", "GIFT2024" })
+            {
+                Device.Type("UICDKEY/input", code);
+                Click("UICDKEY/exchange");
+            }
+            // The requests have no session (no answer): what the first two gave comes before the third is received.
             Assert.Equal(10, Sent<Role_NomalHandle.request>(r => r.str == "GIFT2024").type);
+            WorldTests.Until(() => bag.GetItemCount(21001) == had + 2);
+            for (var clock = Stopwatch.StartNew(); clock.Elapsed.TotalSeconds < 1;) Player.Tick();
+            Assert.Equal((had + 2, 1), (bag.GetItemCount(21001), bag.GetItemCount(22005)));
         }
         finally
         {
