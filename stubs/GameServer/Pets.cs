@@ -112,8 +112,8 @@ namespace GameServer
                 Answer = PetAnswer,
             };
 
-            // A pet of that monster at the first free pet index, as its Monster row makes it (no growth or
-            // elements where the row has none: a monster caught in battle).
+            // A pet of that monster at the first free pet index (and a new uniqueIndex of the role's), as its
+            // Monster row makes it (no growth or elements where the row has none: a monster caught in battle).
             static PetInfo NewPet(RoleState role, long petId, long level, long hpMax, long attack, long defense, long agile)
             {
                 Data.MonsterDefine monster = Configs.GetMonsterByID(petId);
@@ -123,7 +123,7 @@ namespace GameServer
                     while (role.Pets.ContainsKey(index)) index++;
                     var pet = new PetInfo
                     {
-                        petIndex = index, petId = petId, imageId = monster.imageId, level = level, exp = 0, trans = 0, status = 1,
+                        petIndex = index, uniqueIndex = role.NextIndex(), petId = petId, imageId = monster.imageId, level = level, exp = 0, trans = 0, status = 1,
                         hp = hpMax, hpMax = hpMax, mp = 0, mpMax = 0, physicalAttack = attack, physicalDefense = defense, agile = agile,
                         earth = monster.property?.earth ?? 0, water = monster.property?.water ?? 0, fire = monster.property?.fire ?? 0, wind = monster.property?.wind ?? 0,
                         skills = monster.skills.Select(s => new SkillInfo { skillId = s.skillId, skillLevel = s.skillLevel, skillType = 0 }).ToList(),

@@ -3,9 +3,10 @@
 // skills from the settings' skill and healSkill lines; its auto setting starts off, attacking.
 // Several roles: Role_SwitchRoleGetInfo answers the account's roles on the asking role's server, each
 // with its level, team and battle state, skills and auto setting (pos: its place among them), with as
-// many slots as the settings' server line allows; Role_SwitchRoleMange of a logged-in role of the
-// account turns its auto flag over (action 1) or sets its auto command (action 2: 1 attack, 2 defend,
-// 9 escape, 3 a skill of its own) and answers its new info, else isOK false; Role_NomalHandle type 12
+// many slots as the settings' server line allows, and its fighting pet (status 2: its index, skills and
+// auto command); Role_SwitchRoleMange of a logged-in role of the account turns its auto flag over
+// (action 1) or sets its auto command (action 2: 1 attack, 2 defend, 9 escape, 3 a skill of its own) or
+// its fighting pet's (action 3, a skill of the pet's) and answers its new info, else isOK false; Role_NomalHandle type 12
 // (UIFastTeam) makes a team (Players.cs's) of logged-in roles of the account in none.
 // The sheet (each change pushed as Role_RoleInfo): Role_RoleAddBasePoint puts free points onto the base
 // attributes (and what the settings' point lines say each raises); Role_changeRoleAttribute sets the
@@ -15,8 +16,9 @@
 // The assistant (UIModifier, job 38): each field a setting request holds is kept under its name in the
 // role's RoleAttr setting (battleSetting: the quick battle's commands and hp, mp and revive rules;
 // catchPetSetting; wgNomalSetting: the pets, exp items and healing), WaiGua_FastBattleHandle's flag as
-// fastBattleFlg and WaiGua_AutoEatOffLineItem's as autoEatOffLineItem, each pushed as Role_RoleInfo
-// (which UIModifier reads) before the answer. Its talk lines (WaiGua_AddAutoTalkToWorldInfo: a line
+// fastBattleFlg, WaiGua_AutoEatOffLineItem's as autoEatOffLineItem and NewRole_ChangeTalkColor's chat
+// colour (1 to the count of Config's chatColors) as talkColor, each pushed as Role_RoleInfo (which
+// UIModifier reads) before the answer. Its talk lines (WaiGua_AddAutoTalkToWorldInfo: a line
 // added and its flags, then ChangeIndex swaps two, OpenOrClose turns one on or off, DelWorldInfo takes
 // one out; positions from 1) are kept and answered by WaiGua_GetAutoTalkToWorldInfo; the pets the auto
 // capture threw away (none here: nothing catches by itself) by WaiGua_CatchPetSettingDelInfo.
@@ -60,6 +62,8 @@ namespace GameServer
                         Kept(new RoleAttr { rid = player.rid, fastBattleFlg = player.fastBattleFlg = fast.flg }, new WaiGua_FastBattleHandle.response { flg = fast.flg }),
                     WaiGua_AutoEatOffLineItem.request eat when player != null =>
                         Kept(new RoleAttr { rid = player.rid, autoEatOffLineItem = player.autoEatOffLineItem = eat.flg }, new WaiGua_AutoEatOffLineItem.response { isOK = true }),
+                    NewRole_ChangeTalkColor.request color when player != null && color.index >= 1 && color.index <= Configs.GetConfig().chatColors.Count =>
+                        Kept(new RoleAttr { rid = player.rid, talkColor = player.talkColor = color.index }, new NewRole_ChangeTalkColor.response { isOK = true }),
                     WaiGua_GetAutoTalkToWorldInfo.request when player != null => role.Talk,
                     WaiGua_AddAutoTalkToWorldInfo.request or WaiGua_AutoTalkToWorldInfoChangeIndex.request or WaiGua_AutoTalkToWorldInfoOpenOrClose.request
                         or WaiGua_AutoTalkToDelWorldInfo.request when player != null => Talk(request),
@@ -103,6 +107,16 @@ namespace GameServer
                         info.autoCmd = state.Auto.autoCmd;
                         if (state.Auto.HasAutoCmdArg) info.autoCmdArg = state.Auto.autoCmdArg;
                         if (state.Auto.HasAutoCmdArgEx) info.autoCmdArgEx = state.Auto.autoCmdArgEx;
+                        PetInfo fighting;
+                        lock (state.Pets) fighting = state.Pets.Values.FirstOrDefault(p => p.status == 2);
+                        if (fighting != null)
+                        {
+                            info.petIndex = fighting.petIndex;
+                            info.petSkills = fighting.skills;
+                            info.petAutoCmdType = state.Auto.petAutoCmdType;
+                            info.petAutoCmdArg = state.Auto.petAutoCmdArg ?? "0";
+                            info.petAutoCmdArgEx = state.Auto.petAutoCmdArgEx ?? "0";
+                        }
                     }
                     infos[account.Rid] = info;
                 }
@@ -135,18 +149,18 @@ namespace GameServer
                 RoleState target = null;
                 if (game.accounts.FindRole(uid, manage.changeRid) != null)
                     target = Other(manage.changeRid);
-                bool ok = target?.Online != null && (manage.action == 1 || manage.action == 2 && (manage.changeCmdType != 3
-                    || target.Attr.skills.Any(s => s.skillId == manage.changeSkillId && s.skillLevel == manage.changeSkillLevel)));
+                PetInfo fighting = null;
+                if (target != null) lock (target.Pets) fighting = target.Pets.Values.FirstOrDefault(p => p.status == 2);
+                var skills = manage.action == 3 ? fighting?.skills : target?.Attr.skills;
+                bool ok = target?.Online != null && (manage.action == 1 || manage.action is 2 or 3 && skills != null && (manage.changeCmdType != 3
+                    || skills.Any(s => s.skillId == manage.changeSkillId && s.skillLevel == manage.changeSkillLevel)));
                 if (!ok) return new Role_SwitchRoleMange.response { isOK = false };
+                string arg = manage.changeCmdType == 3 ? manage.changeSkillId.ToString() : "0", argEx = manage.changeCmdType == 3 ? manage.changeSkillLevel.ToString() : "0";
                 lock (target)
                 {
                     if (manage.action == 1) target.Auto.isAuto = 1 - target.Auto.isAuto;
-                    else
-                    {
-                        target.Auto.autoCmd = manage.changeCmdType;
-                        target.Auto.autoCmdArg = manage.changeCmdType == 3 ? manage.changeSkillId.ToString() : "0";
-                        target.Auto.autoCmdArgEx = manage.changeCmdType == 3 ? manage.changeSkillLevel.ToString() : "0";
-                    }
+                    else if (manage.action == 2) (target.Auto.autoCmd, target.Auto.autoCmdArg, target.Auto.autoCmdArgEx) = (manage.changeCmdType, arg, argEx);
+                    else (target.Auto.petAutoCmdType, target.Auto.petAutoCmdArg, target.Auto.petAutoCmdArgEx) = (manage.changeCmdType, arg, argEx);
                 }
                 RoleSwitchInfo info = SwitchInfos(out _)[manage.changeRid];
                 return new Role_SwitchRoleMange.response { isOK = true, action = manage.action, changeRid = manage.changeRid, cmdInfo = new Dictionary<long, RoleSwitchInfo> { [info.rid] = info } };
