@@ -100,11 +100,15 @@ namespace UnityPlayer
             else Console.WriteLine("no input field: " + target);
         }
 
-        // The active object with that path, else the first one with that name or path end (NewUIRegister/accon).
+        // The active object with that path, else the first one with that name or path end (NewUIRegister/accon);
+        // "<target>#n" the n-th of them from 0, where several share it (the rows a screen cloned).
         static GameObject Find(string target)
         {
             var shown = Shown().ToList();
-            var go = shown.FirstOrDefault(s => s.path == target).go ?? shown.FirstOrDefault(s => s.go.name == target || s.path.EndsWith("/" + target)).go;
+            int hash = target.LastIndexOf('#');
+            if (hash <= 0 || !int.TryParse(target.Substring(hash + 1), out int n)) n = 0;
+            else target = target.Substring(0, hash);
+            var go = shown.Where(s => s.path == target).Concat(shown.Where(s => s.go.name == target || s.path.EndsWith("/" + target))).ElementAtOrDefault(n).go;
             if (go == null) Console.WriteLine("not on the screen: " + target);
             return go;
         }

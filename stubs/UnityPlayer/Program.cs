@@ -3,7 +3,7 @@
 // keyboard through commands on standard input, one a line, and for the browser (Device.cs):
 //   screen                   print the UI tree: active objects, their texts, buttons and input fields
 //   click <name or path>     click the object (a button), named by its name, its path (Canvas/Test/btnMove)
-//                            or the end of its path (Test/btnMove)
+//                            or the end of its path (Test/btnMove); <path>#n the n-th object from 0 that it names
 //   type <name or path> <text>   type the text into the input field and end the edit
 //   tap <x> <y>              press and release the left mouse button at screen point (x, y), in pixels
 //                            from the bottom left (Screen.width x Screen.height), one frame each
