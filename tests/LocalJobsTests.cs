@@ -88,8 +88,10 @@ public class LocalJobsTests : IDisposable
     }
 
     // The assistant's number pad appends each digit and holds the field's maximum (1000 here); OK
-    // puts the number in the field and sends it as the role's mana threshold, which the game server
-    // keeps: UIModifier reopened shows it.
+    // puts the number in the field and sends it as the role's mana threshold; an entry picked in a
+    // dropdown's list (UIXiaLa: the role's first action, its skill 烈风斩) shows in the dropdown and goes
+    // out as a skill command, and the target picker's choice (a random enemy) as its target rule. The
+    // game server keeps them: UIModifier reopened shows them.
     [Fact]
     public void AssistantsNumberPadAppendsDigitsUpToTheFieldsMaximum()
     {
@@ -106,11 +108,23 @@ public class LocalJobsTests : IDisposable
             Click("UIJiSuanQi/txtOk");
             Assert.Equal(1000, Sent<WaiGua_FastBattleSettingMpSkillChange.request>(r => r.HasMpRoleMpRolePer).mpRoleMpRolePer);
             Assert.Equal("1000", Shown("buMoCtrl/txtRWRenWu").GetComponent<TMP_InputField>().text);
+            Click("renWuCtrl/dropDownShouci/btn");
+            Shown("UIXiaLa/scrollRect/content/itemCtrl(Clone)/txt", "烈风斩");
+            Device.Click("UIXiaLa/scrollRect/content/itemCtrl(Clone)/btn#3");
+            Shown("renWuCtrl/dropDownShouci/txtContent", "烈风斩");
+            Sent<WaiGua_FastBattleSettingChange.request>(r => r.HasFirstRoleCmd && r.firstRoleCmd == 3);
+            Click("renWuCtrl/shouciDuixiang");
+            Click("UIModifierduixiang/btnDR");
+            Click("UIModifierduixiang/btnOk");
+            Sent<WaiGua_FastBattleSettingChange.request>(r => r.HasFirstRoleCmdArgTargetRule && r.firstRoleCmdArgTargetRule == (long)CmdArgTargetRule.RANDOM_ENEMY);
             Click("UIModifier/btnClose");
             WorldTests.Until(() => SingletonMono<GameUIManager>.Instance.GetUI<UIModifierScreen>() == null);
             Click("btnAssA");
             TMP_InputField kept = Shown("buMoCtrl/txtRWRenWu").GetComponent<TMP_InputField>();
             WorldTests.Until(() => kept.text == "1000");
+            Shown("renWuCtrl/dropDownShouci/txtContent", "烈风斩");
+            Click("renWuCtrl/shouciDuixiang");
+            Shown("UIModifierduixiang/imgDR");
         }
         finally
         {
