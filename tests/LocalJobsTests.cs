@@ -108,6 +108,8 @@ public class LocalJobsTests : IDisposable
             Click("UIJiSuanQi/txtOk");
             Assert.Equal(1000, Sent<WaiGua_FastBattleSettingMpSkillChange.request>(r => r.HasMpRoleMpRolePer).mpRoleMpRolePer);
             Assert.Equal("1000", Shown("buMoCtrl/txtRWRenWu").GetComponent<TMP_InputField>().text);
+            // The role panel builds its dropdowns from the switch info's answer; their first pick goes out.
+            Sent<WaiGua_FastBattleSettingChange.request>(r => true);
             Click("renWuCtrl/dropDownShouci/btn");
             Shown("UIXiaLa/scrollRect/content/itemCtrl(Clone)/txt", "烈风斩");
             Device.Click("UIXiaLa/scrollRect/content/itemCtrl(Clone)/btn#3");
