@@ -40,7 +40,7 @@ public class PetsTests : IClassFixture<PetsWorld>
     }
 
     // btnRide opens the pet panel: a head per pet of the settings (its level), the first chosen,
-    // its name from its Monster row and its attributes from the settings.
+    // its name from its Monster row and its attributes from the settings; a pet renamed.
     [Fact]
     public void ThePetPanelListsTheRolesPetsWithTheirNamesLevelsAndAttributes()
     {
@@ -56,6 +56,14 @@ public class PetsTests : IClassFixture<PetsWorld>
             Click("UIPetPanel/baseCtrl/18002/btn");
             Shown("petBasePetCtrl/_name", "石龟");
             Shown("UIPetPanel/boxCtrl/txtDef", "65 + (<color=#fcff01>0</color>)");
+            // Renamed (UIInputMsgBox), the pet pushed back under its new name.
+            Click("UIPetPanel/baseCtrl/18003/btn");
+            Click("petBasePetCtrl/btnName");
+            Shown("UIInputMsgBox/m_Input");
+            Device.Type("UIInputMsgBox/m_Input", "疾风");
+            Click("UIInputMsgBox/btnOk");
+            Shown("petBasePetCtrl/_name", "疾风");
+            Shown("UIRollTipMsgBox/row0/imgs0/text", LanguageUtil.GetLanguageMsgByID(10000392, "风鹰", "疾风"));
             Click("UIPetPanel/btnClose");
         });
     }

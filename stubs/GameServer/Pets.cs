@@ -9,8 +9,9 @@
 //    ridePetImage the role's), Role_NomalHandle type 14 (riding a look an item's arg names);
 //  - Pet_petUpStar (Config upStarExp's item and money for the next star's exp; at its needExp the
 //    star and its UpStar growth), Pet_newPetReHeating (Huilu cost; results rolled, one kept),
-//    Pet_NewPetStudySkill (an NPC's npcArgs price) and Pet_ForgetPetSkill, Pet_SaveInfo (copies),
-//    NewPet_petRandAttrCale/GetRecord/Set (a wash within PetAttrRand's ranges, for its cost),
+//    Pet_NewPetStudySkill (an NPC's npcArgs price) and Pet_ForgetPetSkill, Pet_ChangePetName,
+//    Pet_SaveInfo (copies), NewPet_petRandAttrCale/GetRecord/Set (a wash within PetAttrRand's
+//    ranges, for its cost),
 //    NewPet_UsePetNewZf/DelPetNewZf (blessing gems), Other_eatMMItem (MM items to the growth),
 //    NewPet_MMWatchSceneFly/FlyOver (the MM visit's place), NewPet_AddEggGrow (an egg's feeds; it
 //    hatches at Config eggEatCount);
@@ -242,6 +243,12 @@ namespace GameServer
                             }
                             return new Pet_NewPetStudySkill.response { isOK = ok };
                         }
+
+                        // A new name (empty: the Monster row's again).
+                        case Pet_ChangePetName.request rename when role.Pets.TryGetValue(rename.petIndex, out PetInfo pet):
+                            pet.name = rename.petName ?? "";
+                            role.PushPets(pet);
+                            return new Pet_ChangePetName.response();
 
                         // Forgetting the pet's skill at a position (1 the first), sent in skillId.
                         case Pet_ForgetPetSkill.request forget when role.Pets.TryGetValue(forget.petIndex, out PetInfo pet):
