@@ -11,7 +11,7 @@
 //    star and its UpStar growth), Pet_newPetReHeating (Huilu cost; results rolled, one kept),
 //    Pet_NewPetStudySkill (an NPC's npcArgs price) and Pet_ForgetPetSkill, Pet_ChangePetName,
 //    Pet_SaveInfo (copies), NewPet_petRandAttrCale/GetRecord/Set (a wash within PetAttrRand's
-//    ranges, for its cost),
+//    ranges, for its cost; the records: the washes not yet set, none before one),
 //    NewPet_UsePetNewZf/DelPetNewZf (blessing gems), Other_eatMMItem (MM items to the growth),
 //    NewPet_MMWatchSceneFly/FlyOver (the MM visit's place), NewPet_AddEggGrow (an egg's feeds; it
 //    hatches at Config eggEatCount);
@@ -310,8 +310,8 @@ namespace GameServer
                             }
                             return new NewPet_petRandAttrCale.response { isOK = ok, petIndex = pet.petIndex };
                         }
-                        case NewPet_petRandAttrGetRecord.request records when role.Washed.TryGetValue(records.petIndex, out var washes):
-                            return new NewPet_petRandAttrGetRecord.response { isOK = true, petAttrRandRecord = washes.ToList() };
+                        case NewPet_petRandAttrGetRecord.request records:
+                            return new NewPet_petRandAttrGetRecord.response { isOK = true, petAttrRandRecord = role.Washed.GetValueOrDefault(records.petIndex)?.ToList() ?? new List<petRandAttrGetRecordInfo>() };
                         case NewPet_petRandAttrSet.request set when role.Pets.TryGetValue(set.petIndex, out PetInfo pet)
                             && role.Washed.TryGetValue(set.petIndex, out var washes) && set.recordIndex >= 1 && set.recordIndex <= washes.Count:
                         {
