@@ -17,7 +17,8 @@
 //    hatches at Config eggEatCount);
 //  - Item_Compose of an ExchangeItem row naming pets (two pets make one), NewPet_GetPartnerInfo and
 //    Partner_ChangePartnerStatus, the collection's PetCollect_GetPetCollectList, UploadPetCollect,
-//    GetPetCollectRewardList, GetPetCollectReward, GetPetPhotoList and UploadPetPhotoFromCollect.
+//    GetPetCollectRewardList, GetPetCollectReward, GetPetPhotoList, UploadPetPhotoFromCollect and
+//    UploadPetPhotoFromBag (an empty album slot's pet).
 // A request it cannot apply (too little material or money, no such row) is answered isOK false.
 using System;
 using System.Collections.Generic;
@@ -502,6 +503,18 @@ namespace GameServer
                                     water = pet.water, fire = pet.fire, wind = pet.wind, score = pet.score, reheatTimes = pet.reheatTimes, level = pet.level, trans = pet.trans, pos = pos, uploadType = 1,
                                 };
                             return new PetCollect_UploadPetPhotoFromCollect.response { isOK = ok, petId = photo.petId };
+                        }
+                        // A bag pet's picture put in an empty position (1-16) of the album; the pet stays.
+                        case PetCollect_UploadPetPhotoFromBag.request photo when role.Pets.TryGetValue(photo.petIndex, out PetInfo pet):
+                        {
+                            bool ok = photo.pos >= 1 && photo.pos <= 16 && !role.Album.ContainsKey(photo.pos);
+                            if (ok)
+                                role.Album[photo.pos] = new photoPetInfo
+                                {
+                                    petId = pet.petId, hpMax = pet.hpMax, physicalAttack = pet.physicalAttack, physicalDefense = pet.physicalDefense, agile = pet.agile, earth = pet.earth,
+                                    water = pet.water, fire = pet.fire, wind = pet.wind, score = pet.score, reheatTimes = pet.reheatTimes, level = pet.level, trans = pet.trans, pos = photo.pos,
+                                };
+                            return new PetCollect_UploadPetPhotoFromBag.response { isOK = ok, petIndex = photo.petIndex, pos = photo.pos };
                         }
                     }
                 return null;
