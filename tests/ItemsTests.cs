@@ -237,7 +237,7 @@ public class ItemsTests : IClassFixture<BagWorld>
     // Job 14 through the NPCs: the merchant exchanges 5 ore for the amulet (UIDuiHuan), the master
     // makes the steel ingot from an ore placed in its slot and 3 more (UICaiLiaoHeCheng), the smith's
     // dialog rows craft refined iron from 4 ore (UINpcCommonCombin) and the helm from the ingot
-    // (UIItemCombin).
+    // (UIItemCombin), whose 献祭宠物 tab sacrifices 沙鼠 for a 兽魂 (its KillPet row).
     [Fact]
     public void TheNpcsExchangeSynthesiseAndCraftForTheirMaterials()
     {
@@ -280,6 +280,12 @@ public class ItemsTests : IClassFixture<BagWorld>
         Click("UIItemCombin/rightCtrl/itemRightInfoCtrl/btn");
         Shown("UIItemCombinEffect/synthesis_OK");
         Until(() => Held(17010) == 1 && Held(17009) == 0);
+        Click("UIItemCombin/leftCtrl/togPet");
+        Click("rightRightPetCtrl/bag/bagLayout/cellClone0/btn");
+        Shown("UISacrificePet/petCtrl/txtName", "沙鼠");
+        Click("UISacrificePet/putIn");
+        Click("rightDownitemPetCtrl/sacrifice");
+        Until(() => Held(18207) == 1 && !Singleton<Role>.Instance.petInfos.Values.Any(p => p.petId == 18006));
         Click("UIItemCombin/btnClose");
     }
 

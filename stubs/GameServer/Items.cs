@@ -42,6 +42,10 @@
 //    ItemMakeForNew row (targetId: the item it makes): one of each bag item placed in a slot (its
 //    itemId in that slot's list), its extraNeed items and money taken, the item given (isOK and
 //    isSuccess false, nothing taken, when a slot is empty or wrong or the role lacks something).
+//  - Other_NewItemMake (UIItemCombin's 精炼) of a NewItemMake row: the two bag items placed (the first
+//    of its aList, the second of its lists), its luck stones and needInfo taken, its item given;
+//    Other_KillPet (献祭宠物) of a KillPet row: the role's pets listed (its killInfo pets, resting,
+//    unlocked) taken, its item given, the targetNum of each; isOK false, nothing taken, otherwise.
 //  - ItemHandle_itemEquipOn: a bag item of an equipment kind into its slot (41 weapon, 42 shield, 43
 //    helm, 44 armour, 45 shoes, 46 belt, 47 glove, 48 necklace, 49 ring, 50 amulet), what was there
 //    back to the bag; ItemHandle_itemEquipOff: an equipped item back to the bag's first free position.
@@ -103,6 +107,8 @@ namespace GameServer
                     Item_NewExchangeItem.request exchange => new Item_NewExchangeItem.response { result = Exchange(exchange.ID) ? 1 : 3 },
                     Item_Compose.request compose when Configs.GetExchangeItemByID(compose.ID)?.requireInfos.Any(r => r.petId > 0) != true => new Item_Compose.response { isOK = Exchange(compose.ID), ID = compose.ID },
                     ItemHandle_NewItemForNewHandle.request make => Make(make),
+                    Other_NewItemMake.request refine => new Other_NewItemMake.response { isOK = Refine(refine), success = true },
+                    Other_KillPet.request sacrifice => new Other_KillPet.response { isOK = Sacrifice(sacrifice) },
                     Item_itemUpAndRand.request up when up.action == 1 => new Item_itemUpAndRand.response { success = Enhance(up.itemIndex) },
                     Pet_GetPetDepotByPage.request get => new Pet_GetPetDepotByPage.response { page = get.page, isAll = get.isAll, petDepotInfo = PetDepotPage(false, get.page) },
                     Pet_GetPetPublicDepotByPage.request get => new Pet_GetPetPublicDepotByPage.response { page = get.page, petDepotInfo = PetDepotPage(true, get.page) },
@@ -337,6 +343,45 @@ namespace GameServer
                     }
                 if (ok) role.Give(make.targetId, 1);
                 return new ItemHandle_NewItemForNewHandle.response { isOK = ok, isSuccess = ok, targetId = make.targetId };
+            }
+
+            // A refining (UIItemCombin's 精炼) of a NewItemMake row (targetId: the item it makes): the
+            // bag item in the first slot of its aList, the one in the second (another) of its lists,
+            // stoneNum of its luckStone, its needInfo items and money taken, the item given.
+            bool Refine(Other_NewItemMake.request refine)
+            {
+                Data.NewItemMakeDefine row = Configs.GetNewItemMakeByID((int)refine.targetId);
+                bool ok = false;
+                lock (role.Items)
+                    if (row != null)
+                    {
+                        ItemInfo a = role.InBag(refine.itemIndexA), b = role.InBag(refine.itemIndexB);
+                        ok = a != null && b != null && a != b && row.aList.Contains(a.itemId) && row.aList.Concat(row.bList).Concat(row.cList).Contains(b.itemId)
+                            && role.Fits(row.ID, 1) && TakeAll(new[] { (a.itemId, 1L), (b.itemId, 1L), (row.luckStone.itemId, refine.stoneNum) }.Concat(row.needInfo.Select(n => (n.itemId, (long)n.itemNum))),
+                                row.needInfo.Select(n => ((long)n.currencyType, (long)n.currencyValue)));
+                    }
+                if (ok) role.Give(row.ID, 1);
+                return ok;
+            }
+
+            // A pet sacrifice (UIItemCombin's 献祭宠物) of a KillPet row (targetId: the item it gives):
+            // the role's pets listed (resting, unlocked, each one of the row's killInfo pets with its
+            // score) leave it, and the item comes, the targetNum of each pet's row (its highest point met).
+            bool Sacrifice(Other_KillPet.request sacrifice)
+            {
+                Data.KillPetDefine row = Configs.GetKillPetByID(sacrifice.targetId);
+                lock (role.Pets)
+                {
+                    List<PetInfo> pets = (sacrifice.petIndexList ?? new List<killPetIndexList>()).Select(p => p.isFromDepot ? null : role.Pets.GetValueOrDefault(p.index)).ToList();
+                    List<Data.KillPetInfo> rows = pets.Select(p => p == null || p.status != 1 || p.petLock != 0 || row == null ? null
+                        : row.killInfo.Where(k => k.petId == p.petId && p.score >= k.point).OrderByDescending(k => k.point).FirstOrDefault()).ToList();
+                    long num = rows.Sum(k => k?.targetNum ?? 0);
+                    if (pets.Count == 0 || rows.Contains(null) || pets.Distinct().Count() < pets.Count || !role.Room((row.ID, num))) return false;
+                    foreach (PetInfo pet in pets) role.Pets.Remove(pet.petIndex);
+                    role.PushPets(pets.Select(p => new PetInfo { petIndex = p.petIndex, petId = -1 }).ToArray());
+                    role.Give(row.ID, num);
+                    return true;
+                }
             }
 
             // The role's private pet depot or its account's public one (locked while used).
