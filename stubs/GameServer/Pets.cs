@@ -9,14 +9,16 @@
 //    ridePetImage the role's), Role_NomalHandle type 14 (riding a look an item's arg names);
 //  - Pet_petUpStar (Config upStarExp's item and money for the next star's exp; at its needExp the
 //    star and its UpStar growth), Pet_newPetReHeating (Huilu cost; results rolled, one kept),
-//    Pet_NewPetStudySkill (an NPC's npcArgs price) and Pet_ForgetPetSkill, Pet_SaveInfo (copies),
-//    NewPet_petRandAttrCale/GetRecord/Set (a wash within PetAttrRand's ranges, for its cost),
+//    Pet_NewPetStudySkill (an NPC's npcArgs price) and Pet_ForgetPetSkill, Pet_ChangePetName,
+//    Pet_SaveInfo (copies), NewPet_petRandAttrCale/GetRecord/Set (a wash within PetAttrRand's
+//    ranges, for its cost; the records: the washes not yet set, none before one),
 //    NewPet_UsePetNewZf/DelPetNewZf (blessing gems), Other_eatMMItem (MM items to the growth),
 //    NewPet_MMWatchSceneFly/FlyOver (the MM visit's place), NewPet_AddEggGrow (an egg's feeds; it
 //    hatches at Config eggEatCount);
 //  - Item_Compose of an ExchangeItem row naming pets (two pets make one), NewPet_GetPartnerInfo and
 //    Partner_ChangePartnerStatus, the collection's PetCollect_GetPetCollectList, UploadPetCollect,
-//    GetPetCollectRewardList, GetPetCollectReward, GetPetPhotoList and UploadPetPhotoFromCollect.
+//    GetPetCollectRewardList, GetPetCollectReward, GetPetPhotoList, UploadPetPhotoFromCollect and
+//    UploadPetPhotoFromBag (an empty album slot's pet).
 // A request it cannot apply (too little material or money, no such row) is answered isOK false.
 using System;
 using System.Collections.Generic;
@@ -243,6 +245,12 @@ namespace GameServer
                             return new Pet_NewPetStudySkill.response { isOK = ok };
                         }
 
+                        // A new name (empty: the Monster row's again).
+                        case Pet_ChangePetName.request rename when role.Pets.TryGetValue(rename.petIndex, out PetInfo pet):
+                            pet.name = rename.petName ?? "";
+                            role.PushPets(pet);
+                            return new Pet_ChangePetName.response();
+
                         // Forgetting the pet's skill at a position (1 the first), sent in skillId.
                         case Pet_ForgetPetSkill.request forget when role.Pets.TryGetValue(forget.petIndex, out PetInfo pet):
                             if (forget.skillId >= 1 && forget.skillId <= pet.skills.Count)
@@ -303,8 +311,8 @@ namespace GameServer
                             }
                             return new NewPet_petRandAttrCale.response { isOK = ok, petIndex = pet.petIndex };
                         }
-                        case NewPet_petRandAttrGetRecord.request records when role.Washed.TryGetValue(records.petIndex, out var washes):
-                            return new NewPet_petRandAttrGetRecord.response { isOK = true, petAttrRandRecord = washes.ToList() };
+                        case NewPet_petRandAttrGetRecord.request records:
+                            return new NewPet_petRandAttrGetRecord.response { isOK = true, petAttrRandRecord = role.Washed.GetValueOrDefault(records.petIndex)?.ToList() ?? new List<petRandAttrGetRecordInfo>() };
                         case NewPet_petRandAttrSet.request set when role.Pets.TryGetValue(set.petIndex, out PetInfo pet)
                             && role.Washed.TryGetValue(set.petIndex, out var washes) && set.recordIndex >= 1 && set.recordIndex <= washes.Count:
                         {
@@ -495,6 +503,18 @@ namespace GameServer
                                     water = pet.water, fire = pet.fire, wind = pet.wind, score = pet.score, reheatTimes = pet.reheatTimes, level = pet.level, trans = pet.trans, pos = pos, uploadType = 1,
                                 };
                             return new PetCollect_UploadPetPhotoFromCollect.response { isOK = ok, petId = photo.petId };
+                        }
+                        // A bag pet's picture put in an empty position (1-16) of the album; the pet stays.
+                        case PetCollect_UploadPetPhotoFromBag.request photo when role.Pets.TryGetValue(photo.petIndex, out PetInfo pet):
+                        {
+                            bool ok = photo.pos >= 1 && photo.pos <= 16 && !role.Album.ContainsKey(photo.pos);
+                            if (ok)
+                                role.Album[photo.pos] = new photoPetInfo
+                                {
+                                    petId = pet.petId, hpMax = pet.hpMax, physicalAttack = pet.physicalAttack, physicalDefense = pet.physicalDefense, agile = pet.agile, earth = pet.earth,
+                                    water = pet.water, fire = pet.fire, wind = pet.wind, score = pet.score, reheatTimes = pet.reheatTimes, level = pet.level, trans = pet.trans, pos = photo.pos,
+                                };
+                            return new PetCollect_UploadPetPhotoFromBag.response { isOK = ok, petIndex = photo.petIndex, pos = photo.pos };
                         }
                     }
                 return null;
