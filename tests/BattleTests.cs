@@ -12,10 +12,11 @@ using Xunit;
 using static GameStartTests;
 using static WorldTests;
 
-// The world the tests of this file share: the role Hero (rid 501) of player1 in the world.
+// The world the tests of this file share: the role Hero (rid 501) of player1 in the world, of the fourth
+// portrait (image 100060; its animation tables are the blank ones that every role image gets).
 public sealed class BattleWorld : IDisposable
 {
-    public readonly GameServer.Server Server = World("account\tplayer2\tsecret2\t556\nrole\tplayer2\tgame1\t502\tRival\t1\t0\t0\t0\t0\t0\t100000\n");
+    public readonly GameServer.Server Server = World("account\tplayer2\tsecret2\t556\nrole\tplayer2\tgame1\t502\tRival\t1\t0\t0\t0\t0\t0\t100000\n", 100060);
     public readonly List<SprotoTypeBase> Received = new List<SprotoTypeBase>();
     public bool Caught;
     public BattleWorld() => GameServer.Game.Received += (uid, request) => { lock (Received) Received.Add(request); };

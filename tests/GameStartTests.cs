@@ -67,12 +67,12 @@ public class GameStartTests
         }
     }
 
-    // Boots with the account player1 whose role Hero (rid 501) is on game1 (and the accounts.txt
-    // lines of `more`: a second player's), logs in and enters the world with that role: UIHome shows
-    // its name.
-    internal static GameServer.Server World(string more = "")
+    // Boots with the account player1 whose role Hero (rid 501, of that image) is on game1 (and the
+    // accounts.txt lines of `more`: a second player's), logs in and enters the world with that role:
+    // UIHome shows its name.
+    internal static GameServer.Server World(string more = "", int image = 100000)
     {
-        var server = Boot("account\tplayer1\tsecret1\t555\nrole\tplayer1\tgame1\t501\tHero\t1\t0\t0\t0\t0\t0\t100000\n" + more);
+        var server = Boot("account\tplayer1\tsecret1\t555\nrole\tplayer1\tgame1\t501\tHero\t1\t0\t0\t0\t0\t0\t" + image + "\n" + more);
         try
         {
             Device.Type("NewLogin/accon", "player1");

@@ -3,6 +3,9 @@
 //   Configs/NNN_Table.txt  -> configs.assetbundle, TextAsset "Configs.txt" (Tables.cs)
 //   Bundles/<name>.txt     -> <name>.assetbundle, the entries of a bundle in the engine stand-in's
 //                             format (stubs/UnityEngine/AssetBundle.cs) after its first line
+//   Bundles/chardata100000.txt -> also chardata<id>.assetbundle for each image of
+//                             RoleDefine.m_RoleMetamoList (a portrait and colour, or a look): the one
+//                             blank animation table serves them all
 //   Maps/<id>.txt          -> mapdata_<id>.assetbundle, TextAsset "<id>.txt": the map editor's binary
 //                             as MapLogic.ReadMapInfo reads it (40 header bytes, u16 BE width and
 //                             height, then the tile ids and the building ids, u16 BE, row by row);
@@ -31,6 +34,9 @@ namespace DataExport
             Write(Path.Combine(output, "configs.assetbundle"), Encoding.UTF8.GetBytes("TextAsset Configs.txt " + configs.Length + "\n"), configs, new[] { (byte)'\n' });
             foreach (string source in Directory.GetFiles(Path.Combine(game, "Bundles"), "*.txt"))
                 Write(Path.Combine(output, Path.GetFileNameWithoutExtension(source) + ".assetbundle"), File.ReadAllBytes(source));
+            byte[] chardata = File.ReadAllBytes(Path.Combine(game, "Bundles", "chardata100000.txt"));
+            foreach (int id in RoleDefine.m_RoleMetamoList)
+                Write(Path.Combine(output, "chardata" + id + ".assetbundle"), chardata);
             foreach (string source in Directory.GetFiles(Path.Combine(game, "Maps"), "*.txt"))
             {
                 string id = Path.GetFileNameWithoutExtension(source);
