@@ -269,7 +269,7 @@ public class BattleTests : IClassFixture<BattleWorld>
     }
 
     // Hero watches Rival's battle from Rival's card (btnWatch, as Rival fights) and sees its turns;
-    // the battle is then among the replays that the storyteller's UIVideo lists, and its btnOpen
+    // Rival's client is back in the world after it, though Hero walked during it. The battle is then among the replays that the storyteller's UIVideo lists, and its btnOpen
     // downloads and plays it to its end.
     [Fact]
     public void AWatchedBattleShowsItsTurnsAndItsReplayPlaysToItsEnd()
@@ -283,6 +283,9 @@ public class BattleTests : IClassFixture<BattleWorld>
             second.Shown("atkToggle");
             second.Click("funcCtrl/btnUnLoopBattle");
             Until(() => Role.Instance.otherRoles[502].roleAttr.status == 1);
+            // Hero walks while Rival fights (Rival's client turns Hero's role, hidden in its battle).
+            RoleAttr.RolePos at = Role.Instance.roleAttr.nowPos;
+            TapCell(at.x == 10 ? 11 : 10, (int)at.y);
             OnRivalsCard("btnWatch");
             Shown("UIBattleHome/watchFuncCtrl/btnExit");
             Until(() => BattleScene.Instance.initFinishFlag);
@@ -296,6 +299,7 @@ public class BattleTests : IClassFixture<BattleWorld>
             second.Shown("UIBattleCmdSelectPrompt");
             second.Do("tap 346 432");
             Shown("UIHome/userBaseInfoCtrl/txtName", "Hero");
+            second.Shown("btnBumpEnemy");
 
             TapStoryteller();
             Click("UINPCDialog/funcLayout/16001");
