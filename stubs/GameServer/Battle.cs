@@ -420,13 +420,14 @@ namespace GameServer
             }
 
             // The role's status (1 in a battle, which the others on its map see on its card), pushed to it and
-            // to the others there that are in the world (not in a battle themselves).
+            // to the others there that are in the world (not in a battle themselves); its end of fight (0) to
+            // all of them, so that one still fighting shows it done when it is back.
             void Status(RoleState r, long status)
             {
                 r.Attr.status = status;
                 r.Online?.Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = new RoleAttr { rid = r.Attr.rid, status = status } });
                 Connection[] others;
-                lock (game.roles) others = game.roles.Values.Where(o => o != r && o.Online != null && o.Fight == null && o.Attr.map == r.Attr.map).Select(o => o.Online).ToArray();
+                lock (game.roles) others = game.roles.Values.Where(o => o != r && o.Online != null && (o.Fight == null || status == 0) && o.Attr.map == r.Attr.map).Select(o => o.Online).ToArray();
                 foreach (Connection other in others)
                     other.Push<Protocol.Role_RoleInfoList>(new Role_RoleInfoList.request { roleAttr = new List<RoleAttr> { new RoleAttr { rid = r.Attr.rid, status = status } } });
             }
