@@ -283,9 +283,12 @@ public class BattleTests : IClassFixture<BattleWorld>
             second.Shown("atkToggle");
             second.Click("funcCtrl/btnUnLoopBattle");
             Until(() => Role.Instance.otherRoles[502].roleAttr.status == 1);
-            // Hero walks while Rival fights (Rival's client turns Hero's role, hidden in its battle).
+            // Hero walks a cell while Rival fights (Rival's client turns Hero's role, hidden in its battle);
+            // the tap on Rival's card walks it back.
             RoleAttr.RolePos at = Role.Instance.roleAttr.nowPos;
-            TapCell(at.x == 10 ? 11 : 10, (int)at.y);
+            long x = at.x == 10 ? 11 : 10;
+            TapCell((int)x, (int)at.y);
+            Until(() => Role.Instance.roleAttr.nowPos.x == x && !Singleton<MainLogic>.Instance.m_MainRoleScript.isRoleMoving());
             OnRivalsCard("btnWatch");
             Shown("UIBattleHome/watchFuncCtrl/btnExit");
             Until(() => BattleScene.Instance.initFinishFlag);
