@@ -12,10 +12,11 @@ using Xunit;
 using static GameStartTests;
 using static WorldTests;
 
-// The world the tests of this file share: the role Hero (rid 501) of player1 in the world.
+// The world the tests of this file share: the role Hero (rid 501) of player1 in the world, of the fourth
+// portrait (image 100060; its animation tables are the blank ones that every role image gets).
 public sealed class BattleWorld : IDisposable
 {
-    public readonly GameServer.Server Server = World("account\tplayer2\tsecret2\t556\nrole\tplayer2\tgame1\t502\tRival\t1\t0\t0\t0\t0\t0\t100000\n");
+    public readonly GameServer.Server Server = World("account\tplayer2\tsecret2\t556\nrole\tplayer2\tgame1\t502\tRival\t1\t0\t0\t0\t0\t0\t100000\n", 100060);
     public readonly List<SprotoTypeBase> Received = new List<SprotoTypeBase>();
     public bool Caught;
     public BattleWorld() => GameServer.Game.Received += (uid, request) => { lock (Received) Received.Add(request); };
@@ -268,7 +269,7 @@ public class BattleTests : IClassFixture<BattleWorld>
     }
 
     // Hero watches Rival's battle from Rival's card (btnWatch, as Rival fights) and sees its turns;
-    // the battle is then among the replays that the storyteller's UIVideo lists, and its btnOpen
+    // Rival's client is back in the world after it, though Hero walked during it. The battle is then among the replays that the storyteller's UIVideo lists, and its btnOpen
     // downloads and plays it to its end.
     [Fact]
     public void AWatchedBattleShowsItsTurnsAndItsReplayPlaysToItsEnd()
@@ -282,6 +283,12 @@ public class BattleTests : IClassFixture<BattleWorld>
             second.Shown("atkToggle");
             second.Click("funcCtrl/btnUnLoopBattle");
             Until(() => Role.Instance.otherRoles[502].roleAttr.status == 1);
+            // Hero walks a cell while Rival fights (Rival's client turns Hero's role, hidden in its battle);
+            // the tap on Rival's card walks it back.
+            RoleAttr.RolePos at = Role.Instance.roleAttr.nowPos;
+            long x = at.x == 10 ? 11 : 10;
+            TapCell((int)x, (int)at.y);
+            Until(() => Role.Instance.roleAttr.nowPos.x == x && !Singleton<MainLogic>.Instance.m_MainRoleScript.isRoleMoving());
             OnRivalsCard("btnWatch");
             Shown("UIBattleHome/watchFuncCtrl/btnExit");
             Until(() => BattleScene.Instance.initFinishFlag);
@@ -295,6 +302,7 @@ public class BattleTests : IClassFixture<BattleWorld>
             second.Shown("UIBattleCmdSelectPrompt");
             second.Do("tap 346 432");
             Shown("UIHome/userBaseInfoCtrl/txtName", "Hero");
+            second.Shown("btnBumpEnemy");
 
             TapStoryteller();
             Click("UINPCDialog/funcLayout/16001");
