@@ -119,6 +119,12 @@ public class LocalJobsTests : IDisposable
             Click("UIModifierduixiang/btnDR");
             Click("UIModifierduixiang/btnOk");
             Sent<WaiGua_FastBattleSettingChange.request>(r => r.HasFirstRoleCmdArgTargetRule && r.firstRoleCmdArgTargetRule == (long)CmdArgTargetRule.RANDOM_ENEMY);
+            // The auto capture's species (PetData's CatchInfo): the second of 火山之地's.
+            Click("rightAtcCtrl/tog3/toggle");
+            Click("dropDownXiao/btn");
+            Shown("UIXiaLa/scrollRect7/content7/itemCtrl7(Clone)/txt", "石龟");
+            Device.Click("UIXiaLa/scrollRect7/content7/itemCtrl7(Clone)/btn#1");
+            Sent<WaiGua_CatchPetSetting.request>(r => r.HasPetId && r.petId == 18002);
             Click("UIModifier/btnClose");
             WorldTests.Until(() => SingletonMono<GameUIManager>.Instance.GetUI<UIModifierScreen>() == null);
             Click("btnAssA");
@@ -127,6 +133,8 @@ public class LocalJobsTests : IDisposable
             Shown("renWuCtrl/dropDownShouci/txtContent", "烈风斩");
             Click("renWuCtrl/shouciDuixiang");
             Shown("UIModifierduixiang/imgDR");
+            Click("rightAtcCtrl/tog3/toggle");
+            Shown("dropDownXiao/txtContent", "石龟");
         }
         finally
         {
