@@ -221,8 +221,7 @@ namespace GameServer
             // looks for a role's pet (its rid, roleType PET, named by its Monster row as sroleId).
             static void PetFighter(Fight fight, Fighter master)
             {
-                PetInfo p;
-                lock (master.Role.Pets) p = master.Role.Pets.Values.FirstOrDefault(x => x.status == 2);
+                PetInfo p = master.Role.FightingPet();
                 if (p != null)
                     fight.Fighters[master.Pos + 5] = new Fighter
                     {

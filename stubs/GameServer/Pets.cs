@@ -36,6 +36,12 @@ namespace GameServer
         {
             // The role's pets by petIndex.
             public readonly SortedDictionary<long, PetInfo> Pets = new SortedDictionary<long, PetInfo>();
+
+            // The pet set to fight beside the role (status 2), if any.
+            public PetInfo FightingPet()
+            {
+                lock (Pets) return Pets.Values.FirstOrDefault(p => p.status == 2);
+            }
             // The results of a pet's last melting, one to be kept; a pet's washes (their attributes).
             public readonly Dictionary<long, List<PetInitReHeatInfo>> Melted = new Dictionary<long, List<PetInitReHeatInfo>>();
             public readonly Dictionary<long, List<petRandAttrGetRecordInfo>> Washed = new Dictionary<long, List<petRandAttrGetRecordInfo>>();

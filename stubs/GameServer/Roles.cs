@@ -107,8 +107,7 @@ namespace GameServer
                         info.autoCmd = state.Auto.autoCmd;
                         if (state.Auto.HasAutoCmdArg) info.autoCmdArg = state.Auto.autoCmdArg;
                         if (state.Auto.HasAutoCmdArgEx) info.autoCmdArgEx = state.Auto.autoCmdArgEx;
-                        PetInfo fighting;
-                        lock (state.Pets) fighting = state.Pets.Values.FirstOrDefault(p => p.status == 2);
+                        PetInfo fighting = state.FightingPet();
                         if (fighting != null)
                         {
                             info.petIndex = fighting.petIndex;
@@ -149,9 +148,7 @@ namespace GameServer
                 RoleState target = null;
                 if (game.accounts.FindRole(uid, manage.changeRid) != null)
                     target = Other(manage.changeRid);
-                PetInfo fighting = null;
-                if (target != null) lock (target.Pets) fighting = target.Pets.Values.FirstOrDefault(p => p.status == 2);
-                var skills = manage.action == 3 ? fighting?.skills : target?.Attr.skills;
+                var skills = manage.action == 3 ? target?.FightingPet()?.skills : target?.Attr.skills;
                 bool ok = target?.Online != null && (manage.action == 1 || manage.action is 2 or 3 && skills != null && (manage.changeCmdType != 3
                     || skills.Any(s => s.skillId == manage.changeSkillId && s.skillLevel == manage.changeSkillLevel)));
                 if (!ok) return new Role_SwitchRoleMange.response { isOK = false };
