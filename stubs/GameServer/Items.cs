@@ -6,8 +6,12 @@
 // exchange, a gem taken out or the trading warehouse's item asked for then is refused.
 //  - Item_ItemUse of a bag item: itemNum of it used up with the script asked for, which must be one of
 //    the item's scripts; script 17001 (a drug) adds its arg[0] hp each, up to hpMax; script 1021 (a
-//    ride's card) makes its arg[0] the look the role rides (ridePetImage). Fewer than itemNum in the
-//    stack: nothing used, the tip "not enough items" (Other_SystemTip 4003).
+//    ride's card) makes its arg[0] the look the role rides (ridePetImage); scripts 1076 and 1072 act on a
+//    pet (Pets.cs: PetItem), nothing used without it. Fewer than itemNum in the stack: nothing used,
+//    the tip "not enough items" (Other_SystemTip 4003).
+//  - Other_SelectItemUpEquip (UISelectQiangHua, script 1084): the item at selectIndex of the item's arg
+//    after its first entry (1 the first; 0, nothing picked, refused) given at the +level arg[0] names
+//    (itemUpLevel), the item used up.
 //  - Other_ItemBreak: breakNum of a stack split off into a new stack (isOK false when the stack holds
 //    breakNum or fewer); Item_batchDelItem: the listed items discarded (isOK false, nothing discarded,
 //    when one is locked or not in the bag); Item_ItemLock: the item locked or unlocked (isLock);
@@ -109,6 +113,7 @@ namespace GameServer
                     ItemHandle_NewItemForNewHandle.request make => Make(make),
                     Other_NewItemMake.request refine => new Other_NewItemMake.response { isOK = Refine(refine), success = true },
                     Other_KillPet.request sacrifice => new Other_KillPet.response { isOK = Sacrifice(sacrifice) },
+                    Other_SelectItemUpEquip.request pick => new Other_SelectItemUpEquip.response { isOK = PickUpEquip(pick) },
                     Item_itemUpAndRand.request up when up.action == 1 => new Item_itemUpAndRand.response { success = Enhance(up.itemIndex) },
                     Pet_GetPetDepotByPage.request get => new Pet_GetPetDepotByPage.response { page = get.page, isAll = get.isAll, petDepotInfo = PetDepotPage(false, get.page) },
                     Pet_GetPetPublicDepotByPage.request get => new Pet_GetPetPublicDepotByPage.response { page = get.page, petDepotInfo = PetDepotPage(true, get.page) },
@@ -155,6 +160,8 @@ namespace GameServer
                         return new Item_ItemUse.response();
                     }
                 }
+                Action onPet = null;
+                if ((use.itemScriptId == 1076 || use.itemScriptId == 1072) && (onPet = PetItem(use, row)) == null) return new Item_ItemUse.response();
                 if (!role.TakeFrom(item, use.itemNum))
                 {
                     Push<Protocol.Other_SystemTip>(new Other_SystemTip.request { lanID = 4003 });
@@ -176,7 +183,21 @@ namespace GameServer
                     player.ridePetImage = long.Parse(row.arg[0]);
                     Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = new RoleAttr { rid = player.rid, ridePetImage = player.ridePetImage } });
                 }
+                onPet?.Invoke();
                 return new Item_ItemUse.response();
+            }
+
+            bool PickUpEquip(Other_SelectItemUpEquip.request pick)
+            {
+                ItemInfo voucher = role.InBag(pick.itemIndex);
+                Data.ItemDefine row = voucher == null ? null : Configs.GetItemByID(voucher.itemId);
+                if (row == null || !row.scripts.Contains(1084) || pick.selectIndex < 1 || pick.selectIndex >= row.arg.Count) return false;
+                long itemId = long.Parse(row.arg[(int)pick.selectIndex]);
+                if (!role.Room((itemId, 1)) || !role.TakeFrom(voucher, 1)) return false;
+                ItemInfo given = role.Give(itemId, 1);
+                given.itemUpLevel = long.Parse(row.arg[0]);
+                role.PushItems(given);
+                return true;
             }
 
             SprotoTypeBase Split(Other_ItemBreak.request split)

@@ -7,6 +7,10 @@
 // change pushed back (Pet_PetInfo, Item_ItemInfo, Role_RoleInfo, Partner_PartnerInfo):
 //  - Pet_PetChangeStatus (rest, fight, ride: one pet a status; the ridden pet's Monster row's
 //    ridePetImage the role's), Role_NomalHandle type 14 (riding a look an item's arg names);
+//  - the items whose use opens a screen (script 1070, 1077; 1076 and 1072 through Item_ItemUse, Items.cs):
+//    Role_NomalHandle type 13 (a pick-one chest's entry given, the chest used up), Other_GetPetSkillFromItem
+//    (a pet's skill into the item the extractor's arg names, the extractor used up), a pet's elements
+//    changed (1076) and the MM's growths raised (1072);
 //  - Pet_petUpStar (Config upStarExp's item and money for the next star's exp; at its needExp the
 //    star and its UpStar growth), Pet_newPetReHeating (Huilu cost; results rolled, one kept),
 //    Pet_NewPetStudySkill (an NPC's npcArgs price) and Pet_ForgetPetSkill, Pet_ChangePetName,
@@ -433,6 +437,47 @@ namespace GameServer
                             Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = new RoleAttr { rid = player.rid, ridePetImage = player.ridePetImage } });
                             return new Role_NomalHandle.response { type = mount.type };
                         }
+                        // A pick-one chest (UISelectPet, script 1070: extra the entry's number in the item's
+                        // arg, str the item's index): the entry "item-item id-count" that many of the item,
+                        // any other "kind-monster id-star" a new pet at that star (level 1, one level of its
+                        // Monster row's growth); the chest used up.
+                        case Role_NomalHandle.request pick when pick.type == 13:
+                        {
+                            ItemInfo chest = role.InBag(long.TryParse(pick.str, out long index) ? index : 0);
+                            Data.ItemDefine row = chest == null ? null : Configs.GetItemByID(chest.itemId, new Data.ItemDefine());
+                            string[] entry = row == null || !row.scripts.Contains(1070) || pick.extra < 1 || pick.extra > row.arg.Count ? null : row.arg[(int)pick.extra - 1].Split('-');
+                            if (entry == null || entry[0] == "item" && !role.Room((long.Parse(entry[1]), long.Parse(entry[2]))) || !role.TakeFrom(chest, 1))
+                                return new Role_NomalHandle.response { type = pick.type };
+                            if (entry[0] == "item") role.Give(long.Parse(entry[1]), long.Parse(entry[2]));
+                            else
+                            {
+                                Data.growArg grow = Configs.GetMonsterByID(long.Parse(entry[1])).growArg;
+                                PetInfo pet = NewPet(role, long.Parse(entry[1]), 1, grow?.vitArg ?? 0, grow?.atkArg ?? 0, grow?.defArg ?? 0, grow?.dexArg ?? 0);
+                                pet.petStar = long.Parse(entry[2]);
+                                role.PushPets(pet);
+                            }
+                            return new Role_NomalHandle.response { type = pick.type };
+                        }
+                        // A pet's skill extracted (UIExtractSkills, script 1077: skillBattleId the skill's id
+                        // * 1000 + its level): the skill leaves the pet and is held (skillSave) by the item
+                        // the extractor's arg names, given; the extractor used up.
+                        case Other_GetPetSkillFromItem.request extract:
+                        {
+                            ItemInfo item = role.InBag(extract.itemIndex);
+                            Data.ItemDefine row = item == null ? null : Configs.GetItemByID(item.itemId, new Data.ItemDefine());
+                            SkillInfo skill = role.Pets.TryGetValue(extract.petIndex, out PetInfo pet) ? pet.skills.FirstOrDefault(k => k.skillId * 1000 + k.skillLevel == extract.skillBattleId) : null;
+                            bool ok = row != null && skill != null && row.scripts.Contains(1077) && row.arg.Count > 0 && role.Room((long.Parse(row.arg[0]), 1)) && role.TakeFrom(item, 1);
+                            if (ok)
+                            {
+                                pet.skills.Remove(skill);
+                                pet.skills = pet.skills;
+                                role.PushPets(pet);
+                                ItemInfo held = role.Give(long.Parse(row.arg[0]), 1);
+                                held.skillSave = new List<ItemSkillInfo> { new ItemSkillInfo { skillId = skill.skillId, skillLevel = skill.skillLevel } };
+                                role.PushItems(held);
+                            }
+                            return new Other_GetPetSkillFromItem.response { isOK = ok };
+                        }
                         case Partner_ChangePartnerStatus.request change when role.Partners.TryGetValue(change.partnerId, out PartnerInfo partner):
                             partner.isBattle = change.isBattle;
                             PushPartners(partner);
@@ -524,6 +569,41 @@ namespace GameServer
                         }
                     }
                 return null;
+            }
+
+            // What a pet item does once Item_ItemUse (Items.cs) used it up; null, nothing used, when it
+            // has no pet to act on. 1076 (UIPropertyConvert, data[0] the pet's index; a pet of a Monster
+            // row its arg names): the pet gets the elements of one of the arg's rows, at random among
+            // those that differ from its own. 1072 (UICustomMM, data the four values): they are added to
+            // the growths of the role's MM (a pet of Config eatSpriteStonePet), where UIFeedMM's stones go
+            // (vitArg, atkArg, defArg, dexArg), each up to the 50 that UIFeedMM shows as its top.
+            Action PetItem(Item_ItemUse.request use, Data.ItemDefine row)
+            {
+                lock (role.Pets)
+                {
+                    if (use.itemScriptId == 1076)
+                    {
+                        if (!(use.data?.Count > 0 && long.TryParse(use.data[0], out long index) && role.Pets.TryGetValue(index, out PetInfo pet) && row.arg.Contains(pet.petId.ToString())))
+                            return null;
+                        List<Data.property> offered = row.arg.Select(id => Configs.GetMonsterByID(long.Parse(id))?.property)
+                            .Where(p => p != null && (p.earth, p.water, p.fire, p.wind) != (pet.earth, pet.water, pet.fire, pet.wind)).ToList();
+                        if (offered.Count == 0) return null;
+                        Data.property picked = offered[random.Next(offered.Count)];
+                        return () =>
+                        {
+                            (pet.earth, pet.water, pet.fire, pet.wind) = (picked.earth, picked.water, picked.fire, picked.wind);
+                            role.PushPets(pet);
+                        };
+                    }
+                    PetInfo mm = role.Pets.Values.FirstOrDefault(p => Configs.GetConfig().eatSpriteStonePet.Contains((int)p.petId));
+                    long[] add = use.data?.Count == 4 && use.data.All(v => long.TryParse(v, out _)) ? use.data.Select(long.Parse).ToArray() : null;
+                    if (mm == null || add == null) return null;
+                    return () =>
+                    {
+                        (mm.vitArg, mm.atkArg, mm.defArg, mm.dexArg) = (Math.Min(50, mm.vitArg + add[0]), Math.Min(50, mm.atkArg + add[1]), Math.Min(50, mm.defArg + add[2]), Math.Min(50, mm.dexArg + add[3]));
+                        role.PushPets(mm);
+                    };
+                }
             }
 
             void PushPartners(params PartnerInfo[] partners)
