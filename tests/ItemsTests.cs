@@ -9,10 +9,10 @@ using static GameStartTests;
 using static WorldTests;
 
 // The world the tests of this file share: the role Hero (rid 501) of player1 in the world, with the
-// settings' bag (25 open cells, hp 60 of 100, gold 5000): drugs 17001 x5 (30 hp each), ore 17003 x20, an
-// axe 17004, gems 17005 x2, drills 17006 x3, and ore x5 in its trading warehouse. Each test leaves
-// the home screen as it found it and counts relative to what it finds. Its pets (the Pets group's
-// settings): 18001 火狐, 18002 石龟.
+// settings' bag (30 open cells, hp 60 of 100, gold 5000): drugs 17001 x5 (30 hp each), ore 17003 x20, an
+// axe 17004, gems 17005 x2, drills 17006 x3, the items whose use opens a screen (24201-24204, 24206),
+// and ore x5 in its trading warehouse. Each test leaves the home screen as it found it and counts
+// relative to what it finds. Its pets (the Pets group's settings): 18001 火狐, 18002 石龟.
 public sealed class BagWorld : IDisposable
 {
     public readonly GameServer.Server Server = World();
@@ -341,6 +341,36 @@ public class ItemsTests : IClassFixture<BagWorld>
         Click("rightRightCtrl/btnDisboard");
         Until(() => Held(17005) == gems);
         SingletonMono<GameUIManager>.Instance.CloseUI<UIItemEquipScreen>();
+        CloseBag();
+    }
+
+    // Items whose use opens a screen (issue 44): the pick-one chest's pet picked in UISelectPet
+    // joins the role (the next screen lists it) and the chest is used up; the skill extractor takes
+    // that pet's skill, picked in UIExtractSkills, into a 技能石 whose details name it, and is used up.
+    [Fact]
+    public void AChestsPetPickedJoinsAndItsSkillExtractedIsHeldByAStone()
+    {
+        OpenBag();
+        Click(Box + "24201/btn");
+        Click("UIItemDetails/bottomCtrl/btnLeft");
+        Shown("UISelectPet/picks/reuseLayout/cellClone0/_name", "岩鼠王");
+        Click("UISelectPet/picks/reuseLayout/cellClone0/btn");
+        Click("UISelectPet/btnGet");
+        Until(() => !Showing(Box + "24201"));
+
+        Click(Box + "24204/btn");
+        Click("UIItemDetails/bottomCtrl/btnLeft");
+        Shown("UIExtractSkills/petName", "火狐");
+        Click("UIExtractSkills/pets/reuseLayout/" + Shown("petCtrl/txtName", "岩鼠王").transform.parent.parent.name + "/btn");
+        Shown("UIExtractSkills/petName", "岩鼠王");
+        Shown("scrollRect/content/skillItemCtrl(Clone)/txtContent", "撕咬");
+        Click("scrollRect/content/skillItemCtrl(Clone)/shrinkage");
+        Click("UIExtractSkills/btnOk");
+        Until(() => !Showing(Box + "24204"));
+        Click(Box + "24205/btn");
+        Shown("UIItemDetails/txtContent", "封存着萃取的技能【撕咬】");
+        Assert.Empty(Singleton<Role>.Instance.petInfos.Values.First(p => p.petId == 18008).skills);
+        SingletonMono<GameUIManager>.Instance.CloseUI<UIItemDetailsScreen>();
         CloseBag();
     }
 }
