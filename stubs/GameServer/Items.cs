@@ -37,15 +37,23 @@
 //    success false, nothing taken, when the role has too little or the item is at its top level.
 //  - Item_NewExchangeItem (UIDuiHuan; result 1 done, 3 the role lacks something) and Item_Compose
 //    (UINpcCommonCombin; isOK) of an ExchangeItem row: its requireInfos (items, money; a row naming
-//    pets is the pets' synthesis, Pets.cs)
-//    taken, its targetId given. ItemHandle_NewItemForNewHandle (UICaiLiaoHeCheng) of an
+//    pets is the pets' synthesis, Pets.cs) and the boosters sent (useAddRateInfo: each a petRateInfo
+//    item, its itemNum) taken, its targetId given on a roll under its rate (tenths of a percent) and
+//    the boosters' addRate; a failed roll gives nothing (result 0, isOK false).
+//    ItemHandle_NewItemForNewHandle (UICaiLiaoHeCheng) of an
 //    ItemMakeForNew row (targetId: the item it makes): one of each bag item placed in a slot (its
 //    itemId in that slot's list), its extraNeed items and money taken, the item given (isOK and
-//    isSuccess false, nothing taken, when a slot is empty or wrong or the role lacks something).
+//    isSuccess false, nothing taken, when a slot is empty or wrong or the role lacks something);
+//    useRateItemNum of its addRate item taken too, and the item given on a roll under okRate and
+//    their rate (percent); a failed roll gives nothing (isOK true, isSuccess false).
+//    The rolls are Game.Roll's (a test's own call may set it).
 //  - Other_NewItemMake (UIItemCombin's 精炼) of a NewItemMake row: the two bag items placed (the first
 //    of its aList, the second of its lists), its luck stones and needInfo taken, its item given;
 //    Other_KillPet (献祭宠物) of a KillPet row: the role's pets listed (its killInfo pets, resting,
 //    unlocked) taken, its item given, the targetNum of each; isOK false, nothing taken, otherwise.
+//    Other_KillItem (献祭道具) of a KillItem row: the count asked of each bag item listed (unlocked, one
+//    of its killInfo items) taken, its item given, killInfo's targetNum for each one; isOK false,
+//    nothing taken, otherwise.
 //  - ItemHandle_itemEquipOn: a bag item of an equipment kind into its slot (41 weapon, 42 shield, 43
 //    helm, 44 armour, 45 shoes, 46 belt, 47 glove, 48 necklace, 49 ring, 50 amulet), what was there
 //    back to the bag; ItemHandle_itemEquipOff: an equipped item back to the bag's first free position.
@@ -63,6 +71,10 @@ namespace GameServer
         readonly Dictionary<int, List<ItemInfo>> publicDepots = new Dictionary<int, List<ItemInfo>>();
         // Each account's public pet depot, by uid: the pets by their cell from 1.
         readonly Dictionary<int, SortedDictionary<long, PetInfo>> publicPetDepots = new Dictionary<int, SortedDictionary<long, PetInfo>>();
+
+        // The roll of a synthesis's and an exchange's odds: a number from 0 to n - 1 (a test's own call
+        // may set it).
+        public Func<int, int> Roll = n => Random.Shared.Next(n);
 
         // A test's own call: the role's month card runs until that time (Unix seconds); pushed to its
         // client when it is online.
@@ -104,11 +116,12 @@ namespace GameServer
                     ItemHandle_itemEquipOn.request on => new ItemHandle_itemEquipOn.response { isOK = EquipOn(on.itemIndex) },
                     ItemHandle_itemEquipOff.request off => new ItemHandle_itemEquipOff.response { isOK = EquipOff(off.itemIndex) },
                     Item_ItemBook.request book => Combine(book),
-                    Item_NewExchangeItem.request exchange => new Item_NewExchangeItem.response { result = Exchange(exchange.ID) ? 1 : 3 },
-                    Item_Compose.request compose when Configs.GetExchangeItemByID(compose.ID)?.requireInfos.Any(r => r.petId > 0) != true => new Item_Compose.response { isOK = Exchange(compose.ID), ID = compose.ID },
+                    Item_NewExchangeItem.request exchange => new Item_NewExchangeItem.response { result = Exchange(exchange.ID, exchange.useAddRateInfo) },
+                    Item_Compose.request compose when Configs.GetExchangeItemByID(compose.ID)?.requireInfos.Any(r => r.petId > 0) != true => new Item_Compose.response { isOK = Exchange(compose.ID) == 1, ID = compose.ID },
                     ItemHandle_NewItemForNewHandle.request make => Make(make),
                     Other_NewItemMake.request refine => new Other_NewItemMake.response { isOK = Refine(refine), success = true },
                     Other_KillPet.request sacrifice => new Other_KillPet.response { isOK = Sacrifice(sacrifice) },
+                    Other_KillItem.request sacrifice => new Other_KillItem.response { isOK = SacrificeItems(sacrifice) },
                     Item_itemUpAndRand.request up when up.action == 1 => new Item_itemUpAndRand.response { success = Enhance(up.itemIndex) },
                     Pet_GetPetDepotByPage.request get => new Pet_GetPetDepotByPage.response { page = get.page, isAll = get.isAll, petDepotInfo = PetDepotPage(false, get.page) },
                     Pet_GetPetPublicDepotByPage.request get => new Pet_GetPetPublicDepotByPage.response { page = get.page, petDepotInfo = PetDepotPage(true, get.page) },
@@ -317,32 +330,38 @@ namespace GameServer
                 return true;
             }
 
-            // The ExchangeItem row's target for its item and money requirements (pets are not offered here).
-            bool Exchange(long id)
+            // The ExchangeItem row's target for its item and money requirements and the boosters sent
+            // (each of its petRateInfo; pets are not offered here), on a roll under its rate and their
+            // addRate: 1 given, 0 the roll failed (what it took is spent), 3 the role lacks something.
+            long Exchange(long id, List<Item_NewExchangeItem.request.UseAddRateInfo> boosters = null)
             {
                 Data.ExchangeItemDefine row = Configs.GetExchangeItemByID(id);
-                if (row == null || row.requireInfos.Any(r => r.petId > 0) || !role.Fits(row.targetId, 1)
-                    || !TakeAll(row.requireInfos.Select(r => (r.itemId, (long)r.itemNum)), row.requireInfos.Select(r => ((long)r.currencyType, (long)r.currencyValue))))
-                    return false;
+                List<Data.requireInfo> used = (boosters ?? new List<Item_NewExchangeItem.request.UseAddRateInfo>()).Select(b => row?.petRateInfo.FirstOrDefault(r => r.itemId == b.itemId)).ToList();
+                if (row == null || used.Contains(null) || row.requireInfos.Any(r => r.petId > 0) || !role.Fits(row.targetId, 1)
+                    || !TakeAll(row.requireInfos.Concat(used).Select(r => (r.itemId, (long)r.itemNum)), row.requireInfos.Select(r => ((long)r.currencyType, (long)r.currencyValue))))
+                    return 3;
+                if (game.Roll(1000) >= row.rate + used.Sum(r => r.addRate)) return 0;
                 role.Give(row.targetId, 1);
-                return true;
+                return 1;
             }
 
             SprotoTypeBase Make(ItemHandle_NewItemForNewHandle.request make)
             {
                 Data.ItemMakeForNewDefine row = Configs.GetItemMakeForNewByID((int)make.targetId);
-                bool ok = false;
+                bool ok = false, success = false;
                 lock (role.Items)
                     if (row != null)
                     {
                         var slots = new[] { (row.aList, make.aItemIndex), (row.bList, make.bItemIndex), (row.cList, make.cItemIndex) }.Where(s => s.Item1.Count > 0).ToList();
                         List<ItemInfo> placed = slots.Select(s => role.InBag(s.Item2)).ToList();
+                        long boosters = row.addRate.itemId > 0 ? make.useRateItemNum : 0;
                         ok = placed.All(i => i != null) && slots.Zip(placed).All(p => p.First.Item1.Any(a => a.itemId == p.Second.itemId)) && role.Fits(make.targetId, 1)
-                            && TakeAll(placed.Select(i => (i.itemId, 1L)).Concat(row.extraNeed.Select(e => ((long)e.itemId, (long)e.itemNum))),
+                            && TakeAll(placed.Select(i => (i.itemId, 1L)).Concat(row.extraNeed.Select(e => ((long)e.itemId, (long)e.itemNum))).Append(((long)row.addRate.itemId, boosters)),
                                 row.extraNeed.Select(e => ((long)e.currencyType, (long)e.currencyValue)));
+                        success = ok && game.Roll(100) < row.okRate + boosters * row.addRate.rate;
                     }
-                if (ok) role.Give(make.targetId, 1);
-                return new ItemHandle_NewItemForNewHandle.response { isOK = ok, isSuccess = ok, targetId = make.targetId };
+                if (success) role.Give(make.targetId, 1);
+                return new ItemHandle_NewItemForNewHandle.response { isOK = ok, isSuccess = success, targetId = make.targetId };
             }
 
             // A refining (UIItemCombin's 精炼) of a NewItemMake row (targetId: the item it makes): the
@@ -379,6 +398,25 @@ namespace GameServer
                     if (pets.Count == 0 || rows.Contains(null) || pets.Distinct().Count() < pets.Count || !role.Room((row.ID, num))) return false;
                     foreach (PetInfo pet in pets) role.Pets.Remove(pet.petIndex);
                     role.PushPets(pets.Select(p => new PetInfo { petIndex = p.petIndex, petId = -1 }).ToArray());
+                    role.Give(row.ID, num);
+                    return true;
+                }
+            }
+
+            // An item sacrifice (UIItemCombin's 献祭道具) of a KillItem row (targetId: the item it gives):
+            // the count asked of each bag item listed (unlocked, one of the row's killInfo items) leaves
+            // the bag, and the item comes, the killInfo's targetNum for each one.
+            bool SacrificeItems(Other_KillItem.request sacrifice)
+            {
+                Data.KillItemDefine row = Configs.GetKillItemByID(sacrifice.targetId);
+                lock (role.Items)
+                {
+                    var items = (sacrifice.itemIndexList ?? new List<killIndexList>()).Select(k => (item: role.InBag(k.index), k.count)).ToList();
+                    List<Data.KillItemInfo> rows = items.Select(i => i.item == null || i.item.itemLock || i.count <= 0 || i.count > i.item.overlay || row == null ? null
+                        : row.killInfo.FirstOrDefault(k => k.itemId == i.item.itemId)).ToList();
+                    long num = rows.Zip(items, (k, i) => (k?.targetNum ?? 0) * i.count).Sum();
+                    if (items.Count == 0 || rows.Contains(null) || items.Select(i => i.item).Distinct().Count() < items.Count || !role.Room((row.ID, num))) return false;
+                    foreach (var (item, count) in items) role.TakeFrom(item, count);
                     role.Give(row.ID, num);
                     return true;
                 }
