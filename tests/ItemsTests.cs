@@ -10,9 +10,9 @@ using static WorldTests;
 
 // The world the tests of this file share: the role Hero (rid 501) of player1 in the world, with the
 // settings' bag (25 open cells, hp 60 of 100, gold 5000): drugs 17001 x5 (30 hp each), ore 17003 x20, an
-// axe 17004, gems 17005 x2, drills 17006 x3, and ore x5 in its trading warehouse. Each test leaves
-// the home screen as it found it and counts relative to what it finds. Its pets (the Pets group's
-// settings): 18001 火狐, 18002 石龟.
+// axe 17004, gems 17005 x2, drills 17006 x3, boosters 24102 x5, and ore x5 in its trading warehouse.
+// Each test leaves the home screen as it found it and counts relative to what it finds. Its pets (the
+// Pets group's settings): 18001 火狐, 18002 石龟.
 public sealed class BagWorld : IDisposable
 {
     public readonly GameServer.Server Server = World();
@@ -234,14 +234,26 @@ public class ItemsTests : IClassFixture<BagWorld>
         Device.Tap(at.x, at.y);
     }
 
+    // Puts the bag's first ore into UICaiLiaoHeCheng's first slot.
+    static void PutOre()
+    {
+        Click("UICaiLiaoHeCheng/slots/desReuseLayout/cellClone0/btn");
+        Click("UISelectItemMsgBox/items/reuseLayout/cellClone0/btn");
+        Click("UISelectItemMsgBox/btnOk");
+        Shown("UICaiLiaoHeCheng/slots/desReuseLayout/cellClone0/txtNum", "1/1");
+    }
+
     // Job 14 through the NPCs: the merchant exchanges 5 ore for the amulet (UIDuiHuan), the master
-    // makes the steel ingot from an ore placed in its slot and 3 more (UICaiLiaoHeCheng), the smith's
-    // dialog rows craft refined iron from 4 ore (UINpcCommonCombin) and the helm from the ingot
-    // (UIItemCombin), whose 献祭宠物 tab sacrifices 沙鼠 for a 兽魂 (its KillPet row).
+    // makes the steel ingot from an ore placed in its slot and 3 more (UICaiLiaoHeCheng), and refined
+    // iron of an ore at 50% (a roll of 60 fails: the ore is spent, nothing made) or with a 幸运符 put in
+    // its booster slot at 75% (the same roll succeeds, the booster spent), the smith's dialog rows craft
+    // refined iron from 4 ore (UINpcCommonCombin) and the helm from the ingot (UIItemCombin), whose
+    // 献祭宠物 tab sacrifices 沙鼠 for a 兽魂 (its KillPet row) and 献祭道具 an ore for refined iron (its
+    // KillItem row, which UICybernet lists).
     [Fact]
     public void TheNpcsExchangeSynthesiseAndCraftForTheirMaterials()
     {
-        int ore = Held(17003);
+        int ore = Held(17003), boosters = Held(24102), iron = Held(17007);
         TapNpc(17001);
         Shown("UIDuiHuan/rows/itemReuseLayout/cellClone0/txtName", "护身符");
         Shown("UIDuiHuan/needs/desReuseLayout/cellClone0/txtNum", "<color=#36ff00>" + ore + "</color>/5");
@@ -253,14 +265,36 @@ public class ItemsTests : IClassFixture<BagWorld>
         TapNpc(17002);
         Shown("UICaiLiaoHeCheng/rows/itemReuseLayout/cellClone0/txtName", "钢锭");
         Shown("UICaiLiaoHeCheng/slots/desReuseLayout/cellClone0/txtNum", "0/1");
-        Click("UICaiLiaoHeCheng/slots/desReuseLayout/cellClone0/btn");
-        Click("UISelectItemMsgBox/items/reuseLayout/cellClone0/btn");
-        Click("UISelectItemMsgBox/btnOk");
-        Shown("UICaiLiaoHeCheng/slots/desReuseLayout/cellClone0/txtNum", "1/1");
+        PutOre();
         Click("UICaiLiaoHeCheng/btnCombin");
         Shown("UIGetItem/txt", "钢锭");
         Assert.Equal(ore - 9, Held(17003));
         Click("UIGetItem/btn");
+        Func<int, int> roll = world.Server.Game.Roll;
+        world.Server.Game.Roll = n => n * 6 / 10;
+        try
+        {
+            Click("UICaiLiaoHeCheng/rows/itemReuseLayout/cellClone1/togSelect");
+            Shown("UICaiLiaoHeCheng/txtCg", "成功率：50%");
+            PutOre();
+            Click("UICaiLiaoHeCheng/btnCombin");
+            Shown("UIItemCombinEffect/synthesis_NO");
+            Until(() => Held(17003) == ore - 10 && !Showing("UIItemCombinEffect"));
+            Click("TransCG/caiLiaoHeChengCgCtrl/btn");
+            Click("UICaiLiaoFangRu/btnRight");
+            Shown("UICaiLiaoFangRu/txtCgL", "75%");
+            Click("UICaiLiaoFangRu/btnOK");
+            Shown("UICaiLiaoHeCheng/txtCg", "成功率：75%");
+            PutOre();
+            Click("UICaiLiaoHeCheng/btnCombin");
+            Shown("UIGetItem/txt", "精铁");
+            Until(() => Held(17007) == iron + 1 && Held(24102) == boosters - 1 && Held(17003) == ore - 11);
+            Click("UIGetItem/btn");
+        }
+        finally
+        {
+            world.Server.Game.Roll = roll;
+        }
         Click("UICaiLiaoHeCheng/btnClose");
 
         TapNpc(17003);
@@ -268,7 +302,7 @@ public class ItemsTests : IClassFixture<BagWorld>
         Shown("UINpcCommonCombin/rows/itemReuseLayout/cellClone0/txtName", "精铁");
         Shown("UINpcCommonCombin/needs/desReuseLayout/cellClone0/txtNum");
         Click("UINpcCommonCombin/btnCombin");
-        Until(() => Held(17003) == ore - 13);
+        Until(() => Held(17003) == ore - 15);
         Until(() => Held(17007) >= 1);
         Click("UINpcCommonCombin/btnClose");
 
@@ -286,6 +320,19 @@ public class ItemsTests : IClassFixture<BagWorld>
         Click("UISacrificePet/putIn");
         Click("rightDownitemPetCtrl/sacrifice");
         Until(() => Held(18207) == 1 && !Singleton<Role>.Instance.petInfos.Values.Any(p => p.petId == 18006));
+        Click("UIItemCombin/leftCtrl/togItem");
+        (ore, iron) = (Held(17003), Held(17007));
+        long cell = Singleton<Role>.Instance.itemInfos.Values.First(i => i.itemId == 17003 && i.itemStorge == 0).itemPos - 1;
+        Click("rightRightItemPetItemCtrl/pets/reuseLayout/cellClone" + cell + "/btn");
+        Click("UITradingInput/input");
+        Click("UIInputNumberPopup/btnList1");
+        Click("UIInputNumberPopup/btnEnter");
+        Click("UITradingInput/btnOk");
+        Click("rightDownitemPetCtrl/sacrifice");
+        Until(() => Held(17007) == iron + 1 && Held(17003) == ore - 1);
+        Click("rightItemPetPanelCtrl/manual");
+        Shown("UICybernet/items/reuseLayout/cellClone0/itemCtrl/txtName", "铁矿石");
+        Click("UICybernet/btnClose");
         Click("UIItemCombin/btnClose");
     }
 
