@@ -15,7 +15,8 @@
 //    NewPet_UsePetNewZf/DelPetNewZf (blessing gems), Other_eatMMItem (MM items to the growth),
 //    NewPet_MMWatchSceneFly/FlyOver (the MM visit's place), NewPet_AddEggGrow (an egg's feeds; it
 //    hatches at Config eggEatCount);
-//  - Item_Compose of an ExchangeItem row naming pets (two pets make one), NewPet_GetPartnerInfo and
+//  - NewPet_CatchPetByBook (a catch from the atlas: its PetData CatchInfo's cans taken, the pet given),
+//    Item_Compose of an ExchangeItem row naming pets (two pets make one), NewPet_GetPartnerInfo and
 //    Partner_ChangePartnerStatus, the collection's PetCollect_GetPetCollectList, UploadPetCollect,
 //    GetPetCollectRewardList, GetPetCollectReward, GetPetPhotoList, UploadPetPhotoFromCollect and
 //    UploadPetPhotoFromBag (an empty album slot's pet).
@@ -454,6 +455,24 @@ namespace GameServer
                             PetInfo made = NewPet(role, row.targetId, 1, (long)used.Average(p => p.hpMax), (long)used.Average(p => p.physicalAttack), (long)used.Average(p => p.physicalDefense), (long)used.Average(p => p.agile));
                             role.PushPets(made);
                             return new Item_Compose.response { isOK = true, ID = compose.ID };
+                        }
+
+                        // A catch from the atlas (UIPetMapInfoScreen's btnArrest, UINeedConfirmMsgBox): the
+                        // CatchInfo entry of the pet's PetData group, its itemNum of its item off the bag (and
+                        // its currency), and the pet joins the role at level 1, its Monster row's growth its
+                        // attributes; without them nothing, the tip "not enough items" (Other_SystemTip 4003).
+                        case NewPet_CatchPetByBook.request book:
+                        {
+                            Data.PetDataInfo entry = Configs.PetData.SelectMany(g => g.CatchInfo).FirstOrDefault(c => c.petId == book.petId && c.itemId > 0);
+                            bool ok = entry != null && CanPay((long)entry.currencyType, entry.currencyValue) && role.Take(entry.itemId, entry.itemNum);
+                            if (ok)
+                            {
+                                Pay((long)entry.currencyType, entry.currencyValue);
+                                Data.growArg grow = Configs.GetMonsterByID(book.petId).growArg;
+                                role.PushPets(NewPet(role, book.petId, 1, grow.vitArg, grow.atkArg, grow.defArg, grow.dexArg));
+                            }
+                            else Push<Protocol.Other_SystemTip>(new Other_SystemTip.request { lanID = 4003 });
+                            return new NewPet_CatchPetByBook.response { isOK = ok };
                         }
 
                         // The collection (UIShouJi): the pets handed in by group, a bag pet handed in
