@@ -6,6 +6,9 @@
 //    the item into the bag; result false, nothing moved, when the money is short or the bag full.
 //  - Npc_NpcInteract with the shop script (scriptId 300000): itemBuyCount of the NPC's npcArgs row
 //    itemShopIndex (from 1) for its price in its currency, the same way.
+//  - Item_oneKeyBuyItem (the pet can's buy, issue 42): itemNum of the item for its OneKeyBuy row's Info
+//    price (each currency, stone, gold, denar, lockdenar) times itemNum; isOK false, nothing moved, when
+//    the role has no such row, too little money or a full bag.
 //  - The exchange (the goods up for sale, kept for all roles while the server runs; its pages hold 8
 //    goods types and 6 listings): Other_MyItemShopGoods action 1 answers the role's listings, 2 puts
 //    itemNum of the bag's itemIndex up at price in currency (isUploadOk), 3 takes listing itemIndex
@@ -68,6 +71,7 @@ namespace GameServer
                 {
                     ShopMall_BuyShopMallItem.request buy when player != null => BuyMall(buy),
                     Npc_NpcInteract.request npc when player != null && npc.npcArg?.scriptId == 300000 => BuyNpcShop(npc),
+                    Item_oneKeyBuyItem.request buy when player != null => BuyOneKey(buy),
                     Other_MyItemShopGoods.request stall when player != null => Stall(stall),
                     Other_MyPetShopGoods.request petStall when player != null => PetStall(petStall),
                     Other_GetNewShopBoothGoodType.request types when player != null => GoodTypes(types),
@@ -115,6 +119,18 @@ namespace GameServer
                 if (row != null && npc.npcArg.itemBuyCount > 0 && role.Room((row.itemId, npc.npcArg.itemBuyCount)) && role.Pay((long)row.currency, row.price * npc.npcArg.itemBuyCount))
                     role.Give(row.itemId, npc.npcArg.itemBuyCount);
                 return new Npc_NpcInteract.response();
+            }
+
+            SprotoTypeBase BuyOneKey(Item_oneKeyBuyItem.request buy)
+            {
+                var price = Configs.GetOneKeyBuyByID(buy.itemId)?.Info.SelectMany(i => new[] { (3L, i.stone), (2L, i.gold), (1L, i.denar), (8L, i.lockdenar) }).Where(p => p.Item2 > 0).ToList();
+                bool ok = price != null && buy.itemNum > 0 && price.All(p => CanPay(p.Item1, p.Item2 * buy.itemNum)) && role.Room((buy.itemId, buy.itemNum));
+                if (ok)
+                {
+                    foreach (var (currency, amount) in price) role.Pay(currency, amount * buy.itemNum);
+                    role.Give(buy.itemId, buy.itemNum);
+                }
+                return new Item_oneKeyBuyItem.response { isOK = ok };
             }
 
             SprotoTypeBase Stall(Other_MyItemShopGoods.request stall)
