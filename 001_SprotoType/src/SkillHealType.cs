@@ -1,4 +1,5 @@
 public enum SkillHealType
 {
-    REVIVE,
+    // A SkillBattle row's healRule; 0 is a row without one.
+    REVIVE = 1,
 }
