@@ -3,7 +3,8 @@
 // (not interactable: [button off]), [input "text"] for an input field, and "text" for a Text or TMP
 // text; then the controls that OnGUI drew ("OnGUI [button] "text"", "OnGUI [field label] "text"").
 // A click is a pointer press, release and click on the object, passed up to its parents as in
-// Unity's event system; typing goes to the object's InputField or TMP_InputField. An OnGUI button
+// Unity's event system; typing goes to the object's InputField or TMP_InputField (an exception its
+// listeners throw logged, as the event system does). An OnGUI button
 // (by its text) or text field (by the label before it) drawn over the screen takes them first. A
 // tap is the mouse at a screen point: the left button goes down for a frame, then up for a frame.
 // The browser: a URL the game opens (Application.OpenURL) is fetched and printed with its page
@@ -95,9 +96,13 @@ namespace UnityPlayer
             if (go == null) return;
             var input = go.GetComponent<InputField>();
             var tmpInput = go.GetComponent<TMP_InputField>();
-            if (input != null) input.TypeText(typed);
-            else if (tmpInput != null) tmpInput.TypeText(typed);
-            else Console.WriteLine("no input field: " + target);
+            try
+            {
+                if (input != null) input.TypeText(typed);
+                else if (tmpInput != null) tmpInput.TypeText(typed);
+                else Console.WriteLine("no input field: " + target);
+            }
+            catch (Exception e) { Debug.LogException(e); }
         }
 
         // The active object with that path, else the first one with that name or path end (NewUIRegister/accon);
