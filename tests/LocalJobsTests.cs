@@ -91,7 +91,9 @@ public class LocalJobsTests : IDisposable
     // puts the number in the field and sends it as the role's mana threshold; an entry picked in a
     // dropdown's list (UIXiaLa: the role's first action, its skill 烈风斩) shows in the dropdown and goes
     // out as a skill command, and the target picker's choice (a random enemy) as its target rule. The
-    // game server keeps them: UIModifier reopened shows them.
+    // game server keeps them: UIModifier reopened shows them. The heal lists hold 治愈术, the revive
+    // list no attack skill; a pet's switch level takes digits only, and a listener's exception (a
+    // number past int) leaves the game going. btnAddGuantou buys a can for 2000 of the role's gold.
     [Fact]
     public void AssistantsNumberPadAppendsDigitsUpToTheFieldsMaximum()
     {
@@ -119,12 +121,25 @@ public class LocalJobsTests : IDisposable
             Click("UIModifierduixiang/btnDR");
             Click("UIModifierduixiang/btnOk");
             Sent<WaiGua_FastBattleSettingChange.request>(r => r.HasFirstRoleCmdArgTargetRule && r.firstRoleCmdArgTargetRule == (long)CmdArgTargetRule.RANDOM_ENEMY);
+            Shown("buXueCtrl/dropDownJinLing/txtContent", "治愈术");
+            Shown("fuHuoCtrl/dropDownJL/txtContent", LanguageUtil.GetLanguageMsgByID(40000000009));
+            Click("rightAtcCtrl/tog2/toggle");
+            Shown("shiCtrl/dropDownJL/txtContent", "治愈术");
+            Click("shiCtrl/setZhuanHuan");
+            Shown("cellClone1/txtZhuanHuan");
+            Device.Type("cellClone0/txtZhuanHuan", "a30b");
+            Device.Type("cellClone1/txtZhuanHuan", "99999999999");
+            Assert.Equal("30", Shown("cellClone0/txtZhuanHuan").GetComponent<TMP_InputField>().text);
+            Click("UIZhuanHuanZhanCong/btnClose");
             // The auto capture's species (PetData's CatchInfo): the second of 火山之地's.
             Click("rightAtcCtrl/tog3/toggle");
             Click("dropDownXiao/btn");
             Shown("UIXiaLa/scrollRect7/content7/itemCtrl7(Clone)/txt", "石龟");
             Device.Click("UIXiaLa/scrollRect7/content7/itemCtrl7(Clone)/btn#1");
             Sent<WaiGua_CatchPetSetting.request>(r => r.HasPetId && r.petId == 18002);
+            Click("btnAddGuantou");
+            Shown("txtGuantou", "1");
+            Shown("UICurrency/list3/txtNum", "3,000");
             Click("UIModifier/btnClose");
             WorldTests.Until(() => SingletonMono<GameUIManager>.Instance.GetUI<UIModifierScreen>() == null);
             Click("btnAssA");

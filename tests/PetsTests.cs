@@ -31,7 +31,7 @@ public class PetsTests : IClassFixture<PetsWorld>
         try { test(); }
         finally
         {
-            foreach (Type screen in new[] { typeof(UIConfirmMsgBoxScreen), typeof(UIPetRiseScreen), typeof(UIPetMeltedScreen), typeof(UILearningSkillsScreen),
+            foreach (Type screen in new[] { typeof(UIConfirmMsgBoxScreen), typeof(UINeedConfirmMsgBoxScreen), typeof(UIPetRiseScreen), typeof(UIPetMeltedScreen), typeof(UILearningSkillsScreen),
                 typeof(UICommonSkillPanelScreen), typeof(UIDelSkillScreen), typeof(UIPetSynthesisScreen), typeof(UIPetPanelScreen), typeof(UIWuKaiScreen),
                 typeof(UITeamScreen), typeof(UIShouJiBiChuTiJiaoScreen), typeof(UIShouJiScreen), typeof(UIRideInfoScreen), typeof(UIBagPanelScreen) })
                 if (GameUIManager.Instance.GetUI(screen) is ScreenBase open) GameUIManager.Instance.CloseUI(open);
@@ -170,9 +170,10 @@ public class PetsTests : IClassFixture<PetsWorld>
         });
     }
 
-    // The atlas lists the PetData groups and their pets; the synthesis of the group's made pet
-    // takes the two pets it needs and the new one joins the panel. A pet handed in to the
-    // collection shows in the collection's grid with its score.
+    // The atlas lists the PetData groups and their pets; a pet caught there for a can joins the
+    // panel at level 1; the synthesis of the group's made pet takes the two pets it needs and the
+    // new one joins the panel. A pet handed in to the collection shows in the collection's grid
+    // with its score.
     [Fact]
     public void TheAtlasSynthesisMakesAPetAndAPetHandedInShowsInTheCollection()
     {
@@ -182,6 +183,17 @@ public class PetsTests : IClassFixture<PetsWorld>
             Click("UIPetPanel/tabs/tabManual/toggle");
             Shown("petMapCtrl/groups/foldReuseLayout/cellClone1/_name", "灵兽之森");
             Click("petMapCtrl/groups/foldReuseLayout/cellClone0/btn");
+            // A catch of 火狐: refused without the can, which the box's btnBuy buys; then it takes the can.
+            int pets = Role.Instance.petInfos.Count;
+            Click("petMapCtrl/groups/foldReuseLayout/0_0/btn");
+            Click("petMapInfoCtrl/btnArrest");
+            Click("UINeedConfirmMsgBox/btnOk");
+            Click("UINeedConfirmMsgBox/btnBuy");
+            Shown("UINeedConfirmMsgBox/txtNum", "<color=#36ff00>1</color>/1");
+            Assert.Equal(pets, Role.Instance.petInfos.Count);
+            Click("UINeedConfirmMsgBox/btnOk");
+            Shown("UINeedConfirmMsgBox/txtNum", "<color=#ff0000>0</color>/1");
+            Click("UINeedConfirmMsgBox/btnClose");
             Click("petMapCtrl/groups/foldReuseLayout/0_3/btn");
             Shown("petMapInfoCtrl/nameObj/_name", "岩鼠王");
                 Click("petMapInfoCtrl/btnSynthesis");
@@ -189,6 +201,7 @@ public class PetsTests : IClassFixture<PetsWorld>
             Click("UIConfirmMsgBox/mBtn");
             Click("UIPetPanel/tabs/tabPet/toggle");
             Shown("UIPetPanel/baseCtrl/18008/leavel", "1");
+            Shown("UIPetPanel/baseCtrl/18001/leavel", "1");
             Assert.DoesNotContain(Role.Instance.petInfos.Values, p => p.petId == 18006 || p.petId == 18007);
             Click("UIPetPanel/btnClose");
 
