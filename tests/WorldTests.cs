@@ -12,7 +12,8 @@ using static GameStartTests;
 // role walks it cell by cell around the wall. A tap on the wall does not move it. A tap on the warp
 // cell (15, 10) walks there and sends Role_RoleWarp. The server's answer puts the role on (5, 5) of
 // map 2, and the client loads that map. The map transfer (UIMapTransfer, Transfer_TransferTo) takes
-// it back to (10, 10) of map 1, whose NPCs show again, and to (5, 5) of map 2.
+// it back to (10, 10) of map 1, whose NPCs show again, and to (5, 5) of map 2, from where the row of
+// a task taken from 老村长 on map 1 takes the role to him.
 [Collection("Engine")]
 public class WorldTests
 {
@@ -73,9 +74,19 @@ public class WorldTests
             Click("UIMapTransfer/points/reuseLayout/cellClone0/90001");
             Shown("mapPanelCtrl/txtMapPos", "1:10,10");
             Until(() => AOIHandler.Instance.m_OtherRoleScriptMaps.ContainsKey(22001));
+            TasksTests.TapNpc(22001);
+            Click("funcLayout/22010");
+            Click("funcLayout/0");
             Click("mapPanelCtrl/btnOpen");
             Click("UIMapTransfer/points/reuseLayout/cellClone1/90002");
             Shown("mapPanelCtrl/txtMapPos", "2:5,5");
+
+            // The task row's NPC is on map 1: Task_RequestNavigate puts the role on its route's first cell
+            // there, and the walk goes on beside the NPC, whose talk opens.
+            Until(() => !Role.Instance.isTransfering);
+            Click("taskPanelTaskCtrl/2200001");
+            Shown("mapPanelCtrl/txtMapPos", "1:11,10");
+            Shown("UINPCDialog/txtName", "老村长");
         }
         finally
         {

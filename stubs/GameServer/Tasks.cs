@@ -23,6 +23,8 @@
 // questions on the first line, an answer to the question asked counts it (and a right one, its
 // reward) and asks the next line's; questionTimes is pushed in Role_RoleInfo, the response tells the
 // right answer; ID -2 (a new day) starts again.
+// A task's navigation to another map (Task_RequestNavigate, a map of the client's MapName rows): the role
+// is put on the cell asked as the map transfer puts it (isOK; the client then goes on with its walk).
 // Dungeons: Npc_NpcInteract of the settings' "dungeon = npc id | script id | monster line" (the
 // dungeon NPC's button in UIFuBen) starts a battle (Battle.cs) against that monster ("monster =" line
 // fields: id | image | level | hp | mp | attack | defence). Winning it wins the role's next floor of
@@ -112,6 +114,7 @@ namespace GameServer
                     Lottery_LotteryDepotInfo.request => Depot(),
                     Lottery_LotteryDepotGet.request get => DepotGet(get.itemId, get.itemNum),
                     Lottery_LotteryInfoGet.request log => LotteryLog(log.type, log.firstIndex, log.lastIndex),
+                    Task_RequestNavigate.request go => Navigate(go.map, go.x, go.y),
                     NewRoleWTask_GetTaskInfo.request => DailyTasks(),
                     NewRoleWTask_UploadWTask.request upload => new NewRoleWTask_UploadWTask.response { isOK = HandDailyIn(upload.uniqueIndex) },
                     _ => null,
@@ -158,6 +161,14 @@ namespace GameServer
                     Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = new RoleAttr { rid = player.rid, gold = player.gold, randTaskTimes = player.randTaskTimes, randTaskId = player.randTaskId, randTaskType = player.randTaskType } });
                     return new Role_RandTask.response { type = type, randTaskTimes = player.randTaskTimes, randTaskId = player.randTaskId, randTaskType = player.randTaskType };
                 }
+            }
+
+            // The role on the navigation's cell of another map.
+            SprotoTypeBase Navigate(long map, long x, long y)
+            {
+                bool ok = Configs.GetMapNameByID((int)map) != null;
+                if (ok) MoveTo(map, x, y);
+                return new Task_RequestNavigate.response { isOK = ok };
             }
 
             // The settings' dungeon line of the NPC and script asked, or null.
