@@ -40,9 +40,9 @@ public class PetsTests : IClassFixture<PetsWorld>
     }
 
     // btnRide opens the pet panel: a head per pet of the settings (its level), the first chosen,
-    // its name from its Monster row and its attributes from the settings; a pet renamed.
+    // its name from its Monster row and its attributes from the settings; a pet renamed, one released.
     [Fact]
-    public void ThePetPanelListsTheRolesPetsWithTheirNamesLevelsAndAttributes()
+    public void ThePetPanelListsTheRolesPetsWithTheirNamesLevelsAndAttributesAndOneReleasedLeavesIt()
     {
         Home(() =>
         {
@@ -64,6 +64,12 @@ public class PetsTests : IClassFixture<PetsWorld>
             Click("UIInputMsgBox/btnOk");
             Shown("petBasePetCtrl/_name", "疾风");
             Shown("UIRollTipMsgBox/row0/imgs0/text", LanguageUtil.GetLanguageMsgByID(10000392, "风鹰", "疾风"));
+            // Released (Pet_DropPet, after UIConfirmMsgBox), the pet's head is empty.
+            Click("UIPetPanel/baseCtrl/18005/btn");
+            Click("petBasePetCtrl/btnDel");
+            Shown("UIConfirmMsgBox/mTxtContent", string.Format(Tip(10000184), DataManager.Instance.GetPetNameById(18005)));
+            Click("UIConfirmMsgBox/mBtn");
+            Shown("UIPetPanel/baseCtrl/18005/noPet");
             Click("UIPetPanel/btnClose");
         });
     }

@@ -252,8 +252,8 @@ public class UIShouJiMyTiJiaoScreen : ScreenBase
     /// <param name="isAll"></param>
     private void OngetPetDepot(long rid, Dictionary<long, PetDepotInfo> PetDepotInfo, bool isAll)
     {
-        // Only full replies for this role's rid are taken; all others are ignored.
-        if (rid == role.roleAttr.rid && isAll)
+        // Only page replies (isAll false, as this screen asks) for this role's rid are taken.
+        if (rid == role.roleAttr.rid && !isAll)
         {
             allInfo = PetDepotInfo;
             m_Ctrl.reuseBichu.Rebuild();

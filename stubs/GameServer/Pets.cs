@@ -6,19 +6,21 @@
 // partners ("partner = partner id | level" lines: recruited) as Partner_PartnerInfo. It answers, each
 // change pushed back (Pet_PetInfo, Item_ItemInfo, Role_RoleInfo, Partner_PartnerInfo):
 //  - Pet_PetChangeStatus (rest, fight, ride: one pet a status; the ridden pet's Monster row's
-//    ridePetImage the role's), Role_NomalHandle type 14 (riding a look an item's arg names);
+//    ridePetImage the role's), Role_NomalHandle type 14 (riding a look an item's arg names), Pet_DropPet
+//    (a release: the pet gone);
 //  - Pet_petUpStar (Config upStarExp's item and money for the next star's exp; at its needExp the
 //    star and its UpStar growth), Pet_newPetReHeating (Huilu cost; results rolled, one kept),
 //    Pet_NewPetStudySkill (an NPC's npcArgs price) and Pet_ForgetPetSkill, Pet_ChangePetName,
 //    Pet_SaveInfo (copies), NewPet_petRandAttrCale/GetRecord/Set (a wash within PetAttrRand's
-//    ranges, for its cost; the records: the washes not yet set, none before one),
+//    ranges, for its cost; the records: the washes not yet set, none before one; one set for that cost again),
 //    NewPet_UsePetNewZf/DelPetNewZf (blessing gems), Other_eatMMItem (MM items to the growth),
 //    NewPet_MMWatchSceneFly/FlyOver (the MM visit's place), NewPet_AddEggGrow (an egg's feeds; it
 //    hatches at Config eggEatCount);
 //  - Item_Compose of an ExchangeItem row naming pets (two pets make one), NewPet_GetPartnerInfo and
 //    Partner_ChangePartnerStatus, the collection's PetCollect_GetPetCollectList, UploadPetCollect,
 //    GetPetCollectRewardList, GetPetCollectReward, GetPetPhotoList, UploadPetPhotoFromCollect and
-//    UploadPetPhotoFromBag (an empty album slot's pet).
+//    UploadPetPhotoFromBag / UploadPetPhotoFromDepot (an empty album slot's pet, of the role's or its
+//    pet depot's, by uniqueIndex).
 // A request it cannot apply (too little material or money, no such row) is answered isOK false.
 using System;
 using System.Collections.Generic;
@@ -173,6 +175,17 @@ namespace GameServer
                             }
                             return new Pet_PetChangeStatus.response();
 
+                        // A release: the pet leaves the role (pushed as gone); a ridden one leaves it on foot.
+                        case Pet_DropPet.request drop when role.Pets.TryGetValue(drop.petIndex, out PetInfo pet):
+                            role.Pets.Remove(pet.petIndex);
+                            role.PushPets(new PetInfo { petIndex = pet.petIndex, petId = -1 });
+                            if (pet.status == 3 && player.ridePetImage != 0)
+                            {
+                                player.ridePetImage = 0;
+                                Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = new RoleAttr { rid = player.rid, ridePetImage = 0 } });
+                            }
+                            return new Pet_DropPet.response();
+
                         // A rise: the item and currency of the next star's upStarExp row off the role,
                         // its exp to the pet; at the row's needExp the pet has that star (and that
                         // star's growth of its UpStar row).
@@ -302,15 +315,9 @@ namespace GameServer
                         {
                             Data.PetAttrRandDefine row = Configs.PetAttrRand.FirstOrDefault(r => r.ID == pet.imageId);
                             Data.PetAttrRandInfo ranges = row == null ? null : pet.trans == 1 ? row.randInfo1 : pet.trans == 2 ? row.randInfo2 : null;
-                            bool ok = ranges != null && row.PetAttrRandRequire.All(r => r.itemId <= 0 || role.Items.Values.Where(i => i.itemId == r.itemId && i.itemStorge == 0).Sum(i => i.overlay) >= r.itemNum)
-                                && row.PetAttrRandRequire.All(r => CanPay((long)r.currencyType, r.currencyValue));
+                            bool ok = ranges != null && PayWash(row);
                             if (ok)
                             {
-                                foreach (Data.PetAttrRandInfo cost in row.PetAttrRandRequire)
-                                {
-                                    if (cost.itemId > 0) role.Take(cost.itemId, cost.itemNum);
-                                    Pay((long)cost.currencyType, cost.currencyValue);
-                                }
                                 long Roll(string range) { long[] r = range.Split('-').Select(long.Parse).ToArray(); return r[0] + random.Next((int)(r[1] - r[0] + 1)); }
                                 if (!role.Washed.TryGetValue(pet.petIndex, out var washes)) role.Washed[pet.petIndex] = washes = new List<petRandAttrGetRecordInfo>();
                                 washes.Add(new petRandAttrGetRecordInfo { hp = Roll(ranges.hp), gj = Roll(ranges.gj), fy = Roll(ranges.fy), mj = Roll(ranges.mj) });
@@ -319,9 +326,11 @@ namespace GameServer
                         }
                         case NewPet_petRandAttrGetRecord.request records:
                             return new NewPet_petRandAttrGetRecord.response { isOK = true, petAttrRandRecord = role.Washed.GetValueOrDefault(records.petIndex)?.ToList() ?? new List<petRandAttrGetRecordInfo>() };
+                        // Setting a wash costs what one costs (UIXiSuiSave shows and checks it).
                         case NewPet_petRandAttrSet.request set when role.Pets.TryGetValue(set.petIndex, out PetInfo pet)
                             && role.Washed.TryGetValue(set.petIndex, out var washes) && set.recordIndex >= 1 && set.recordIndex <= washes.Count:
                         {
+                            if (!PayWash(Configs.PetAttrRand.FirstOrDefault(r => r.ID == pet.imageId))) return new NewPet_petRandAttrSet.response { isOK = false, petIndex = pet.petIndex, recordIndex = set.recordIndex };
                             petRandAttrGetRecordInfo wash = washes[(int)set.recordIndex - 1];
                             role.Washed.Remove(set.petIndex);
                             (pet.hp, pet.hpMax, pet.physicalAttack, pet.physicalDefense, pet.agile) = (wash.hp, wash.hp, wash.gj, wash.fy, wash.mj);
@@ -512,18 +521,42 @@ namespace GameServer
                         }
                         // A bag pet's picture put in an empty position (1-16) of the album; the pet stays.
                         case PetCollect_UploadPetPhotoFromBag.request photo when role.Pets.TryGetValue(photo.petIndex, out PetInfo pet):
+                            return new PetCollect_UploadPetPhotoFromBag.response { isOK = Photograph(pet, photo.pos), petIndex = photo.petIndex, pos = photo.pos };
+                        // The same of a pet of the role's pet depot, named by its uniqueIndex; it stays there.
+                        case PetCollect_UploadPetPhotoFromDepot.request photo:
                         {
-                            bool ok = photo.pos >= 1 && photo.pos <= 16 && !role.Album.ContainsKey(photo.pos);
-                            if (ok)
-                                role.Album[photo.pos] = new photoPetInfo
-                                {
-                                    petId = pet.petId, hpMax = pet.hpMax, physicalAttack = pet.physicalAttack, physicalDefense = pet.physicalDefense, agile = pet.agile, earth = pet.earth,
-                                    water = pet.water, fire = pet.fire, wind = pet.wind, score = pet.score, reheatTimes = pet.reheatTimes, level = pet.level, trans = pet.trans, pos = photo.pos,
-                                };
-                            return new PetCollect_UploadPetPhotoFromBag.response { isOK = ok, petIndex = photo.petIndex, pos = photo.pos };
+                            PetInfo pet = role.PetDepot.Values.FirstOrDefault(p => p.uniqueIndex == photo.uniqueIndex);
+                            return new PetCollect_UploadPetPhotoFromDepot.response { isOK = pet != null && Photograph(pet, photo.pos), uniqueIndex = photo.uniqueIndex, pos = photo.pos };
                         }
                     }
                 return null;
+            }
+
+            // A wash's cost (its PetAttrRand row's items and money) off the role; false, nothing taken, when it
+            // holds too little.
+            bool PayWash(Data.PetAttrRandDefine row)
+            {
+                bool ok = row != null && row.PetAttrRandRequire.All(r => r.itemId <= 0 || role.Items.Values.Where(i => i.itemId == r.itemId && i.itemStorge == 0).Sum(i => i.overlay) >= r.itemNum)
+                    && row.PetAttrRandRequire.All(r => CanPay((long)r.currencyType, r.currencyValue));
+                if (ok)
+                    foreach (Data.PetAttrRandInfo cost in row.PetAttrRandRequire)
+                    {
+                        if (cost.itemId > 0) role.Take(cost.itemId, cost.itemNum);
+                        Pay((long)cost.currencyType, cost.currencyValue);
+                    }
+                return ok;
+            }
+
+            // The pet's picture in an empty position (1-16) of the album; false when there is none.
+            bool Photograph(PetInfo pet, long pos)
+            {
+                if (pos < 1 || pos > 16 || role.Album.ContainsKey(pos)) return false;
+                role.Album[pos] = new photoPetInfo
+                {
+                    petId = pet.petId, hpMax = pet.hpMax, physicalAttack = pet.physicalAttack, physicalDefense = pet.physicalDefense, agile = pet.agile, earth = pet.earth,
+                    water = pet.water, fire = pet.fire, wind = pet.wind, score = pet.score, reheatTimes = pet.reheatTimes, level = pet.level, trans = pet.trans, pos = pos,
+                };
+                return true;
             }
 
             void PushPartners(params PartnerInfo[] partners)
