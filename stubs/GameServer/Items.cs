@@ -12,7 +12,8 @@
 //    breakNum or fewer); Item_batchDelItem: the listed items discarded (isOK false, nothing discarded,
 //    when one is locked or not in the bag); Item_ItemLock: the item locked or unlocked (isLock);
 //    Item_ItemChangePos: the item moved to targetPos of the bag, the item there to its old position,
-//    or merged onto it (isMerge, same item).
+//    or merged onto it (isMerge, same item); Item_UnlockBag: the bag's next locked cells (Config's
+//    unlockBag tier, from initItemPlace up to maxItemPlace) for their price in denar (bagNum pushed).
 //  - The item depots (20 cells a page, itemDepotPlace pages private, pItemDepotPlace public; the
 //    public one is the account's, shared by its roles; the new and the old depot screens show the
 //    same two): ItemHandle_GetNewItemDepotInfo / Item_GetItemDepotByPage / Item_GetItemPublicDepotByPage
@@ -21,7 +22,9 @@
 //    back to the bag's first free position (isOK false when the bag or depot is full);
 //    ItemHandle_SortItemToNewDepot swaps two cells of a page; Item_PublicDepotSafeFlg: the public
 //    depot is open. The month card that the client asks for first is RoleAttr.monthCardTime, which
-//    no setting gives: only a test's call to SetMonthCard does.
+//    no setting gives: only a test's call to SetMonthCard does. Item_NewItemDepotUnlock and
+//    Pet_NewPetDepotUnlock: a page more of one (Config's max*DepotPlace, its unlock*DepotPrice in
+//    denar; ErrorTip 1 too little denar, 2 no page more).
 //  - The pet depots (the old one of UIPetPanel's tabWarehouse; 20 a page, petDepotPlace pages private,
 //    pPetDepotPlace public, the account's): Pet_GetPetDepotByPage / Pet_GetPetPublicDepotByPage answer
 //    a page; Pet_NewPetDepotSave moves one of the role's pets (RoleState.Pets) into it (pushed as gone,
@@ -45,7 +48,8 @@
 //  - Other_NewItemMake (UIItemCombin's 精炼) of a NewItemMake row: the two bag items placed (the first
 //    of its aList, the second of its lists), its luck stones and needInfo taken, its item given;
 //    Other_KillPet (献祭宠物) of a KillPet row: the role's pets listed (its killInfo pets, resting,
-//    unlocked) taken, its item given, the targetNum of each; isOK false, nothing taken, otherwise.
+//    unlocked; of its pet depot by uniqueIndex) taken, its item given, the targetNum of each; isOK
+//    false, nothing taken, otherwise.
 //  - ItemHandle_itemEquipOn: a bag item of an equipment kind into its slot (41 weapon, 42 shield, 43
 //    helm, 44 armour, 45 shoes, 46 belt, 47 glove, 48 necklace, 49 ring, 50 amulet), what was there
 //    back to the bag; ItemHandle_itemEquipOff: an equipped item back to the bag's first free position.
@@ -133,6 +137,9 @@ namespace GameServer
                         : new ItemHandle_GetItemToNewDepot.response { isOK = false, page = take.page, isPublic = take.isPublic, uniqueIndex = take.uniqueIndex },
                     Item_NewItemDepotGet.request take => new Item_NewItemDepotGet.response { isOK = TakeOut(take.isPublic, take.itemIndex) != null, isPublic = take.isPublic },
                     ItemHandle_SortItemToNewDepot.request sort => new ItemHandle_SortItemToNewDepot.response { isOK = SortDepot(sort), page = sort.page, isPublic = sort.isPublic },
+                    Item_UnlockBag.request => UnlockBag(),
+                    Item_NewItemDepotUnlock.request unlock => UnlockItemDepot(unlock.isPublic),
+                    Pet_NewPetDepotUnlock.request unlock => UnlockPetDepot(unlock.isPublic),
                     Item_InslayGem.request inslay => Inslay(inslay),
                     Item_RemoveGem.request remove => RemoveGem(remove),
                     _ => null,
@@ -365,20 +372,24 @@ namespace GameServer
             }
 
             // A pet sacrifice (UIItemCombin's 献祭宠物) of a KillPet row (targetId: the item it gives):
-            // the role's pets listed (resting, unlocked, each one of the row's killInfo pets with its
-            // score) leave it, and the item comes, the targetNum of each pet's row (its highest point met).
+            // the role's pets listed (by petIndex, or by uniqueIndex from its private pet depot; resting,
+            // unlocked, each one of the row's killInfo pets with its score) leave it, and the item comes,
+            // the targetNum of each pet's row (its highest point met).
             bool Sacrifice(Other_KillPet.request sacrifice)
             {
                 Data.KillPetDefine row = Configs.GetKillPetByID(sacrifice.targetId);
                 lock (role.Pets)
                 {
-                    List<PetInfo> pets = (sacrifice.petIndexList ?? new List<killPetIndexList>()).Select(p => p.isFromDepot ? null : role.Pets.GetValueOrDefault(p.index)).ToList();
+                    List<PetInfo> pets = (sacrifice.petIndexList ?? new List<killPetIndexList>())
+                        .Select(p => p.isFromDepot ? role.PetDepot.Values.FirstOrDefault(d => d.uniqueIndex == p.index) : role.Pets.GetValueOrDefault(p.index)).ToList();
                     List<Data.KillPetInfo> rows = pets.Select(p => p == null || p.status != 1 || p.petLock != 0 || row == null ? null
                         : row.killInfo.Where(k => k.petId == p.petId && p.score >= k.point).OrderByDescending(k => k.point).FirstOrDefault()).ToList();
                     long num = rows.Sum(k => k?.targetNum ?? 0);
                     if (pets.Count == 0 || rows.Contains(null) || pets.Distinct().Count() < pets.Count || !role.Room((row.ID, num))) return false;
-                    foreach (PetInfo pet in pets) role.Pets.Remove(pet.petIndex);
-                    role.PushPets(pets.Select(p => new PetInfo { petIndex = p.petIndex, petId = -1 }).ToArray());
+                    foreach (long cell in role.PetDepot.Where(d => pets.Contains(d.Value)).Select(d => d.Key).ToList()) role.PetDepot.Remove(cell);
+                    List<PetInfo> bag = pets.Where(p => role.Pets.GetValueOrDefault(p.petIndex) == p).ToList();
+                    foreach (PetInfo pet in bag) role.Pets.Remove(pet.petIndex);
+                    if (bag.Count > 0) role.PushPets(bag.Select(p => new PetInfo { petIndex = p.petIndex, petId = -1 }).ToArray());
                     role.Give(row.ID, num);
                     return true;
                 }
@@ -548,6 +559,51 @@ namespace GameServer
                     item.itemPos = to;
                     return true;
                 }
+            }
+
+            // The bag's next locked cells: the first of Config's unlockBag tiers not yet bought (counted down
+            // from bagNum to initItemPlace, as the client counts), for its price in denar, up to maxItemPlace.
+            SprotoTypeBase UnlockBag()
+            {
+                Data.ConfigDefine config = Configs.GetConfig();
+                long left = player.bagNum;
+                Data.unlockPlaceBag tier = config.unlockBag.FirstOrDefault(t => (left -= t.num) < config.initItemPlace);
+                if (player.bagNum < config.maxItemPlace && tier != null && role.Pay(1, tier.price))
+                {
+                    player.bagNum = Math.Min(player.bagNum + tier.num, config.maxItemPlace);
+                    Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = new RoleAttr { rid = player.rid, bagNum = player.bagNum } });
+                }
+                return new Item_UnlockBag.response();
+            }
+
+            SprotoTypeBase UnlockItemDepot(bool isPublic)
+            {
+                Data.ConfigDefine config = Configs.GetConfig();
+                long tip = isPublic ? UnlockDepot("pItemDepotPlace", config.P_maxItemDepotPlace, config.P_unlockItemDepotPrice) : UnlockDepot("itemDepotPlace", config.maxItemDepotPlace, config.unlockItemDepotPrice);
+                return tip > 0 ? new Item_NewItemDepotUnlock.response { ErrorTip = tip }
+                    : new Item_NewItemDepotUnlock.response { isPublic = isPublic, allPage = isPublic ? player.pItemDepotPlace : player.itemDepotPlace };
+            }
+
+            SprotoTypeBase UnlockPetDepot(bool isPublic)
+            {
+                Data.ConfigDefine config = Configs.GetConfig();
+                long tip = isPublic ? UnlockDepot("pPetDepotPlace", config.P_maxPetDepotPlace, config.P_unlockPetDepotPrice) : UnlockDepot("petDepotPlace", config.maxPetDepotPlace, config.unlockPetDepotPrice);
+                return new Pet_NewPetDepotUnlock.response { isOK = tip == 0, ErrorTip = tip, isPublic = isPublic, allPage = isPublic ? player.pPetDepotPlace : player.petDepotPlace };
+            }
+
+            // One page more of a depot (the RoleAttr field counting its pages), up to max, for its price in
+            // denar: 0, or the refusal's ErrorTip (1 too little denar, 2 no page more).
+            long UnlockDepot(string pages, long max, long price)
+            {
+                System.Reflection.PropertyInfo field = typeof(RoleAttr).GetProperty(pages);
+                long now = (long)field.GetValue(player);
+                if (now >= max) return 2;
+                if (!role.Pay(1, price)) return 1;
+                field.SetValue(player, now + 1);
+                var changed = new RoleAttr { rid = player.rid };
+                field.SetValue(changed, now + 1);
+                Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = changed });
+                return 0;
             }
 
             // The gem (a bag item) into the next open socket of the equipment (one of inslayNum); no rid
