@@ -15,7 +15,8 @@
 // when the guild takes all), its members and their posts, tenet, badge, leaving (the leader's disbands);
 // a member's guildId, guildName and manorPost are pushed (Role_RoleInfo) as they change.
 // Manors: the settings' "manor =" lines. NewGuild_NewGuildManorInfo answers their holders,
-// NewGuild_NewGuildWarInfo each one's next war for the role's guild, NewGuild_NewGuildWarp signs the guild
+// NewGuild_NewGuildWarInfo each one's next war for the role's guild (both the war a sign-up set, else the
+// next of the manor's times in Config manorFight), NewGuild_NewGuildWarp signs the guild
 // up and takes the role to the war map (NewManor_SendManorFightStatus there); the war starts its seconds
 // after the first sign-up: the roles of its guilds on its map fight (Battle.cs) two by two, the guild with
 // the most won fights holds the manor and the war's newspaper (Other_GetManorFightNewspaper*) is told to
@@ -880,11 +881,24 @@ namespace GameServer
                             RoleAttr leader = holder == null ? null : RoleOf(holder.Members[0]).Attr;
                             return (key: (long)i, info: new NewGuildManorListInfo
                             {
-                                manorId = m.Id, mode = m.Mode, holdTime = m.HoldTime, nextFightTime = m.War, fmName = holder?.Name ?? "", leaderName = leader?.name ?? "",
+                                manorId = m.Id, mode = m.Mode, holdTime = m.HoldTime, nextFightTime = NextWar(m), fmName = holder?.Name ?? "", leaderName = leader?.name ?? "",
                                 leaderImageId = leader?.imageId ?? 0, leaderRideImageId = leader?.ridePetImage ?? 0,
                             });
                         }).ToDictionary(m => m.key, m => m.info),
                     };
+            }
+
+            // A manor's next war: the one a sign-up set, else the next of its Config manorFight times (week day
+            // 1 Monday to 7 Sunday, hour, minute; UTC+8, as the client shows them), 0 with none.
+            static long NextWar(ManorState m)
+            {
+                if (m.War > 0) return m.War;
+                DateTimeOffset now = DateTimeOffset.FromUnixTimeSeconds(Now()).ToOffset(TimeSpan.FromHours(8));
+                return Configs.GetConfig().manorFight.Where(f => f.manorId == m.Id).Select(f =>
+                {
+                    DateTimeOffset at = new DateTimeOffset(now.Date, now.Offset).AddDays((f.week % 7 - (int)now.DayOfWeek + 7) % 7).AddHours(f.hour).AddMinutes(f.min);
+                    return (at <= now ? at.AddDays(7) : at).ToUnixTimeSeconds();
+                }).DefaultIfEmpty(0).Min();
             }
 
             // The holding guild's leader makes one of the manor's gifts (the item into the bag).
@@ -904,7 +918,7 @@ namespace GameServer
                     {
                         warList = game.Manors.Select((m, i) => (key: (long)i, info: new NewGuildWarListInfo
                         {
-                            manorId = m.Id, fightTime = m.War, mode = m.Mode,
+                            manorId = m.Id, fightTime = NextWar(m), mode = m.Mode,
                             status = player.guildId == 0 ? 1 : m.Holder == player.guildId || m.Signed.Contains(player.guildId) ? 2 : 3,
                         })).ToDictionary(m => m.key, m => m.info),
                     };
