@@ -15,7 +15,9 @@ public class VoiceManager : SingletonMono<VoiceManager>
 
     public override void Init()
     {
-
+        audioRoot = Path.Combine(Application.persistentDataPath, "voice");
+        Directory.CreateDirectory(audioRoot);
+        IsInitOk = VoiceSdk.Init(OnRecordFileComplete, SpeechComplete);
     }
 
     public void ChangeLanguage(string content)
@@ -50,7 +52,10 @@ public class VoiceManager : SingletonMono<VoiceManager>
     {
         Debug.Log("OnRecordFileComplete code " + code);
         Debug.Log("OnRecordFileComplete filepath " + filepath);
-
+        if (code == 0)
+        {
+            VoiceSdk.SpeechToText(filepath, LanguageConvert());
+        }
     }
 
     /// <summary>
@@ -74,7 +79,8 @@ public class VoiceManager : SingletonMono<VoiceManager>
 
     void SpeechComplete(int code, string fileid, string filepath, string result)
     {
-
+        LastVoice = VoiceWarehouse.Instance.AddVoice(fileid, Role.Instance.roleAttr.rid, fileid, result, filepath);
+        EventManager.OnVoiceComplete.BroadcastMessage(result);
     }
     public void SetVolume(float value)
     {
@@ -158,6 +164,7 @@ public class VoiceManager : SingletonMono<VoiceManager>
         string path = CreateFilePath(Role.Instance.roleAttr.rid);
         // Music stays paused while recording; StopRecording resumes it.
         GameMusicMgr.Instance.Pause();
+        VoiceSdk.StartRecording(path);
         EventManager.OnVoiceRecording.BroadcastMessage();
     }
 
@@ -169,6 +176,7 @@ public class VoiceManager : SingletonMono<VoiceManager>
             return;
         }
         GameMusicMgr.Instance.Resume();
+        VoiceSdk.StopRecording();
     }
 
     public int GetMicLevel()
