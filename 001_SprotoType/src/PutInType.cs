@@ -2,5 +2,5 @@ public enum PutInType
 {
     Select,
     MultiSelect,
-    Radio,
+    Radio = Select,
 }

@@ -13,6 +13,7 @@
 //    Pet_SaveInfo (copies), NewPet_petRandAttrCale/GetRecord/Set (a wash within PetAttrRand's
 //    ranges, for its cost; the records: the washes not yet set, none before one),
 //    NewPet_UsePetNewZf/DelPetNewZf (blessing gems), Other_eatMMItem (MM items to the growth),
+//    Other_ExChangeMMItem (element gems 19625-19628 swapped one for one for the MM items),
 //    NewPet_MMWatchSceneFly/FlyOver (the MM visit's place), NewPet_AddEggGrow (an egg's feeds; it
 //    hatches at Config eggEatCount);
 //  - Item_Compose of an ExchangeItem row naming pets (two pets make one), NewPet_GetPartnerInfo and
@@ -99,17 +100,12 @@ namespace GameServer
                     }
                     foreach (long[] line in game.settings["partner"].Select(v => RoleState.Fields(v).Select(long.Parse).ToArray()))
                         role.Partners[line[0]] = new PartnerInfo { partnerId = line[0], partnerLevel = line[1], isBattle = false };
-                    // What a blessing gem (types 601-604) or an MM item (UIFeedMM's 19629-19632) adds
-                    // to a pet: its Item row's maxima.
                     lock (role.Items)
                         foreach (ItemInfo item in role.Items.Values)
                         {
                             Data.ItemDefine row = Configs.GetItemByID(item.itemId, new Data.ItemDefine());
                             if (row.type >= 601 && row.type <= 604 || item.itemId >= 19629 && item.itemId <= 19632)
-                                {
-                                (item.hpMaxFix, item.physicalAttackFix, item.physicalDefenseFix, item.agileFix) = (row.hpMax, row.physicalAttackMax, row.physicalDefenseMax, row.agileMax);
-                                Lists(item);
-                            }
+                                Fixes(item);
                         }
                 },
                 Entered = () =>
@@ -378,6 +374,30 @@ namespace GameServer
                             return new Other_eatMMItem.response { isOK = ok };
                         }
 
+                        // The spirit stone swap (UISwapSpiritStone): the element gems asked (earth, water,
+                        // fire, wind: 19625-19628) off the bag, one MM item 19629-19632 of the same place
+                        // for each (a bag cell each, with its fixes).
+                        case Other_ExChangeMMItem.request swap:
+                        {
+                            long[] nums = { swap.earthNum, swap.warterNum, swap.fireNum, swap.windNum };
+                            var stones = new List<ItemInfo>();
+                            lock (role.Items)
+                            {
+                                bool ok = nums.All(n => n >= 0) && nums.Sum() > 0 && Enumerable.Range(0, 4).All(i => role.Items.Values.Where(g => g.itemId == 19625 + i && g.itemStorge == 0).Sum(g => g.overlay) >= nums[i])
+                                    && role.Room(Enumerable.Range(0, 4).Select(i => (19629L + i, nums[i])).ToArray());
+                                if (!ok) return new Other_ExChangeMMItem.response { isOK = false };
+                                for (int i = 0; i < 4; i++)
+                                    if (nums[i] > 0)
+                                    {
+                                        role.Take(19625 + i, nums[i]);
+                                        for (long n = 0; n < nums[i]; n++) stones.Add(role.NewStack(19629 + i, 1));
+                                    }
+                            }
+                            stones.ForEach(Fixes);
+                            role.PushItems(stones.ToArray());
+                            return new Other_ExChangeMMItem.response { isOK = true };
+                        }
+
                         // An MM pet at its level cap visits its MMWatch place: the role flies there
                         // (pushed as on a warp) and back where it stood when the visit ends.
                         case NewPet_MMWatchSceneFly.request fly when role.Pets.TryGetValue(fly.petIndex, out PetInfo pet):
@@ -551,6 +571,15 @@ namespace GameServer
                 if (map != player.map) (moved.map, moved.isWarp) = (map, true);
                 (player.map, player.nowPos, player.targetPos) = (map, pos, pos);
                 Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = moved });
+            }
+
+            // What a blessing gem (types 601-604) or an MM item (UIFeedMM's 19629-19632) adds to a pet:
+            // its Item row's maxima.
+            static void Fixes(ItemInfo item)
+            {
+                Data.ItemDefine row = Configs.GetItemByID(item.itemId, new Data.ItemDefine());
+                (item.hpMaxFix, item.physicalAttackFix, item.physicalDefenseFix, item.agileFix) = (row.hpMax, row.physicalAttackMax, row.physicalDefenseMax, row.agileMax);
+                Lists(item);
             }
 
             // The lists of a gem the client reads (its sockets, skills, upgrades) empty, as a game

@@ -7,7 +7,9 @@
 // accepts it (Task_TaskInfo, status 1); naming one it holds, at its end NPC with the item in the bag,
 // hands it in: the item is taken, the reward given, the task pushed done (status 2) and the next one
 // accepted, or, for the last of its group (task id / 100000), the group added to finishTasks
-// (Role_RoleInfo). The role's tasks are pushed at each login.
+// (Role_RoleInfo). The role's tasks are pushed at each login. A pet quest (its Task row's type 13)
+// is handed in with the pet chosen in UIPutInPet (petIndex): a resting one of the kind the row asks
+// (waitPet or a condition's petId), which leaves the role (Pet_PetInfo).
 // An NPC's question: Npc_NpcInteract with the answer chosen (answerId, result) gives the reward of the
 // settings' line "answer = answer id | right result | reward item id | count" when it is the right one.
 // The daily entrust (Role_RandTask): JOIN gives the next of the settings' "entrust = item id | reward
@@ -101,7 +103,7 @@ namespace GameServer
                 Warped = fromMap => PushNpcs(),
                 Answer = request => request switch
                 {
-                    Npc_NpcInteract.request npc when npc.npcArg?.taskId > 0 => TaskInteract(npc.npcId, npc.npcArg.taskId),
+                    Npc_NpcInteract.request npc when npc.npcArg?.taskId > 0 => TaskInteract(npc.npcId, npc.npcArg.taskId, npc.npcArg.petIndex),
                     Npc_NpcInteract.request npc when npc.npcArg?.answerId > 0 => Answered(npc.npcArg.answerId, npc.npcArg.result),
                     Npc_NpcInteract.request npc when DungeonLine(npc) is string[] dungeon => EnterDungeon(dungeon),
                     Role_RandTask.request entrust => Entrust(entrust.type),
@@ -360,18 +362,26 @@ namespace GameServer
                 return new Npc_NpcInteract.response();
             }
 
-            // Accepts the task, or hands it in at its end NPC.
-            SprotoTypeBase TaskInteract(long npcId, long taskId)
+            // Accepts the task, or hands it in at its end NPC (a pet quest with the pet of petIndex).
+            SprotoTypeBase TaskInteract(long npcId, long taskId, long petIndex)
             {
                 long[] line = TaskLine(taskId);
                 if (line == null) return new Npc_NpcInteract.response();
+                Data.TaskDefine row = Configs.GetTaskByID(taskId);
+                PetInfo pet = row?.type == 13 ? role.Pets.GetValueOrDefault(petIndex) : null;
+                bool petGiven = row?.type != 13 || pet?.status == 1 && (row.waitPet?.petId == pet.petId || row.condition.Any(c => c.petId == pet.petId));
                 var changed = new Dictionary<long, TaskInfo>();
                 lock (role.Tasks)
                 {
                     if (!role.Tasks.ContainsKey(taskId))
                         changed[taskId] = role.Tasks[taskId] = new TaskInfo { taskId = taskId, taskStatus = 1, taskSchedule = 0 };
-                    else if (line[1] == npcId && (line[4] <= 0 || role.Room((line[4], line[5]))) && (line[2] == 0 || role.Take(line[2], line[3])))
+                    else if (line[1] == npcId && petGiven && (line[4] <= 0 || role.Room((line[4], line[5]))) && (line[2] == 0 || role.Take(line[2], line[3])))
                     {
+                        if (pet != null)
+                        {
+                            lock (role.Pets) role.Pets.Remove(pet.petIndex);
+                            role.PushPets(new PetInfo { petIndex = pet.petIndex, petId = -1 });
+                        }
                         role.Tasks.Remove(taskId);
                         changed[taskId] = new TaskInfo { taskId = taskId, taskStatus = 2, taskSchedule = 0 };
                         if (line[4] > 0) role.Give(line[4], line[5]);
