@@ -13,7 +13,7 @@ using Xunit;
 using static GameStartTests;
 
 // The world that the tests of TasksTests share: player1's role Hero (rid 501) on map 1 at (10, 10),
-// the game server's NPC 22001 at (12, 10).
+// the game server's NPC 22001 at (12, 10) and 小牧童 (24501) at (13, 12).
 public class TasksWorld : IDisposable
 {
     public readonly GameServer.Server Server = World();
@@ -130,6 +130,21 @@ public class TasksTests : IClassFixture<TasksWorld>, IDisposable
         Click("UITaskDetails/tabComplate/toggle");
         Shown("taskReuseLayout/cellClone0/txtTitle", "收集狼牙");
         Click("UITaskDetails/btnClose");
+
+        // A pet quest (type 13): 小牧童 asks for a 岩蜥, whose hand-in opens UIPutInPet on the role's
+        // resting pets; the one picked leaves the role and the task is done.
+        TapNpc(24501);
+        Shown("UINPCDialog/txtContent", "我想养一只岩蜥，你能帮我找一只来吗？\n");
+        Click("funcLayout/0");
+        Shown("taskPanelTaskCtrl/24500001/txtTitle", "寻找岩蜥");
+        TapNpc(24501);
+        Click("funcLayout/1");
+        ClickObject(Shown("UIPutInPet/pets/reuseLayout/cellClone6/_name", "岩蜥").transform.parent.Find("btn").gameObject);
+        Click("UIPutInPet/putIn");
+        Sent<Npc_NpcInteract.request>(r => r.npcArg.taskId == 24500001 && r.npcArg.petIndex == 7);
+        Tip(Got("金疮药", 2));
+        Until(() => !Role.Instance.petInfos.Values.Any(p => p.petId == 18007) && !Role.Instance.taskInfos.ContainsKey(24500001));
+        Assert.Null(GameObject.Find("24500001"));
     }
 
     // The activity hub opens on the daily entrust with its progress; the entrust taken asks an item

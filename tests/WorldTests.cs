@@ -12,7 +12,8 @@ using static GameStartTests;
 // role walks it cell by cell around the wall. A tap on the wall does not move it. A tap on the warp
 // cell (15, 10) walks there and sends Role_RoleWarp. The server's answer puts the role on (5, 5) of
 // map 2, and the client loads that map. The map transfer (UIMapTransfer, Transfer_TransferTo) takes
-// it back to (10, 10) of map 1, whose NPCs show again, and to (5, 5) of map 2.
+// it back to (10, 10) of map 1, whose NPCs show again, and to (5, 5) of map 2, whose warp cell (5, 8)
+// takes it back to (10, 10) of map 1.
 [Collection("Engine")]
 public class WorldTests
 {
@@ -76,6 +77,10 @@ public class WorldTests
             Click("mapPanelCtrl/btnOpen");
             Click("UIMapTransfer/points/reuseLayout/cellClone1/90002");
             Shown("mapPanelCtrl/txtMapPos", "2:5,5");
+            Until(() => !Role.Instance.isTransfering && Vector2.Distance(camera.position, role.position) < 0.001f);
+            TapCell(5, 8);
+            Shown("mapPanelCtrl/txtMapName", LanguageUtil.GetLanguageMsgByID(90001));
+            Shown("mapPanelCtrl/txtMapPos", "1:10,10");
         }
         finally
         {
