@@ -11,9 +11,9 @@ using static GameStartTests;
 // on (10, 10). A tap on (10, 14), behind the wall, sends Role_RoleWalk with the A* path, and the
 // role walks it cell by cell around the wall. A tap on the wall does not move it. A tap on the warp
 // cell (15, 10) walks there and sends Role_RoleWarp. The server's answer puts the role on (5, 5) of
-// map 2, and the client loads that map. The map transfer (UIMapTransfer, Transfer_TransferTo) takes
-// it back to (10, 10) of map 1, whose NPCs show again, and to (5, 5) of map 2, from where the row of
-// a task taken from 老村长 on map 1 takes the role to him.
+// map 2, and the client loads that map. Map 2's warp cell (5, 8) takes it back to (10, 10) of map 1,
+// whose NPCs show again, and the map transfer (UIMapTransfer, Transfer_TransferTo) to (5, 5) of map
+// 2, from where the row of a task taken from 老村长 on map 1 takes the role to him.
 [Collection("Engine")]
 public class WorldTests
 {
@@ -70,8 +70,9 @@ public class WorldTests
             Shown("mapPanelCtrl/txtMapPos", "2:5,5");
             Assert.Equal((2, 10, 10), (Singleton<MapLogic>.Instance.m_CurMapInfo.mapId, Singleton<MapLogic>.Instance.m_CurMapInfo.width, Singleton<MapLogic>.Instance.m_CurMapInfo.height));
 
-            Click("mapPanelCtrl/btnOpen");
-            Click("UIMapTransfer/points/reuseLayout/cellClone0/90001");
+            Until(() => !Role.Instance.isTransfering && Vector2.Distance(camera.position, role.position) < 0.001f);
+            TapCell(5, 8);
+            Shown("mapPanelCtrl/txtMapName", LanguageUtil.GetLanguageMsgByID(90001));
             Shown("mapPanelCtrl/txtMapPos", "1:10,10");
             Until(() => AOIHandler.Instance.m_OtherRoleScriptMaps.ContainsKey(22001));
             TasksTests.TapNpc(22001);
