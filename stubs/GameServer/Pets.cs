@@ -68,6 +68,15 @@ namespace GameServer
             // Pet_PetInfo with these pets as they are now (petId -1: gone) to the role's client.
             public void PushPets(params PetInfo[] pets) =>
                 Online?.Push<Protocol.Pet_PetInfo>(new Pet_PetInfo.request { petInfo = pets.ToDictionary(p => p.petIndex) });
+
+            // Takes the pet at that index from the role, pushed as gone; null when there is none.
+            public PetInfo TakePet(long index)
+            {
+                PetInfo pet;
+                lock (Pets) if (!Pets.Remove(index, out pet)) return null;
+                PushPets(new PetInfo { petIndex = index, petId = -1 });
+                return pet;
+            }
         }
 
         // The config tables the client ships (its configs.assetbundle, as stubs/DataExport writes it),
@@ -122,6 +131,14 @@ namespace GameServer
                 },
                 Answer = PetAnswer,
             };
+
+            // A level-1 pet of that monster, its attributes one level of its Monster row's growth (a chest's
+            // pick, a catch from the atlas).
+            static PetInfo LevelOnePet(RoleState role, long petId)
+            {
+                Data.growArg grow = Configs.GetMonsterByID(petId).growArg;
+                return NewPet(role, petId, 1, grow?.vitArg ?? 0, grow?.atkArg ?? 0, grow?.defArg ?? 0, grow?.dexArg ?? 0);
+            }
 
             // A pet of that monster at the first free pet index (and a new uniqueIndex of the role's), as its
             // Monster row makes it (no growth or elements where the row has none: a monster caught in battle).
@@ -178,8 +195,7 @@ namespace GameServer
 
                         // A release: the pet leaves the role (pushed as gone); a ridden one leaves it on foot.
                         case Pet_DropPet.request drop when role.Pets.TryGetValue(drop.petIndex, out PetInfo pet):
-                            role.Pets.Remove(pet.petIndex);
-                            role.PushPets(new PetInfo { petIndex = pet.petIndex, petId = -1 });
+                            role.TakePet(pet.petIndex);
                             if (pet.status == 3 && player.ridePetImage != 0)
                             {
                                 player.ridePetImage = 0;
@@ -481,8 +497,7 @@ namespace GameServer
                             if (entry[0] == "item") role.Give(long.Parse(entry[1]), long.Parse(entry[2]));
                             else
                             {
-                                Data.growArg grow = Configs.GetMonsterByID(long.Parse(entry[1])).growArg;
-                                PetInfo pet = NewPet(role, long.Parse(entry[1]), 1, grow?.vitArg ?? 0, grow?.atkArg ?? 0, grow?.defArg ?? 0, grow?.dexArg ?? 0);
+                                PetInfo pet = LevelOnePet(role, long.Parse(entry[1]));
                                 pet.petStar = long.Parse(entry[2]);
                                 role.PushPets(pet);
                             }
@@ -542,8 +557,7 @@ namespace GameServer
                             if (ok)
                             {
                                 Pay((long)entry.currencyType, entry.currencyValue);
-                                Data.growArg grow = Configs.GetMonsterByID(book.petId).growArg;
-                                role.PushPets(NewPet(role, book.petId, 1, grow.vitArg, grow.atkArg, grow.defArg, grow.dexArg));
+                                role.PushPets(LevelOnePet(role, book.petId));
                             }
                             else Push<Protocol.Other_SystemTip>(new Other_SystemTip.request { lanID = 4003 });
                             return new NewPet_CatchPetByBook.response { isOK = ok };
@@ -566,8 +580,7 @@ namespace GameServer
                                     petId = pet.petId, hpMax = pet.hpMax, physicalAttack = pet.physicalAttack, physicalDefense = pet.physicalDefense, agile = pet.agile,
                                     earth = pet.earth, water = pet.water, fire = pet.fire, wind = pet.wind, score = pet.score, reheatTimes = pet.reheatTimes, level = pet.level, trans = pet.trans,
                                 };
-                                role.Pets.Remove(pet.petIndex);
-                                role.PushPets(new PetInfo { petIndex = pet.petIndex, petId = -1 });
+                                role.TakePet(pet.petIndex);
                             }
                             return new PetCollect_UploadPetCollect.response { isOK = ok, petIndex = upload.petIndex };
                         }

@@ -527,8 +527,7 @@ namespace GameServer
                         }
                         foreach (long index in pets ?? new List<long>())
                         {
-                            PetInfo pet;
-                            lock (role.Pets) if (role.Pets.Remove(index, out pet)) role.PushPets(new PetInfo { petIndex = index, petId = -1 });
+                            PetInfo pet = role.TakePet(index);
                             if (pet != null) letter.Pets[pet.uniqueIndex = ++game.lastLetter] = pet;
                         }
                         if (letter.Items.Count + letter.Pets.Count > 0)

@@ -388,11 +388,7 @@ namespace GameServer
                         changed[taskId] = role.Tasks[taskId] = new TaskInfo { taskId = taskId, taskStatus = 1, taskSchedule = 0 };
                     else if (line[1] == npcId && petGiven && (line[4] <= 0 || role.Room((line[4], line[5]))) && (line[2] == 0 || role.Take(line[2], line[3])))
                     {
-                        if (pet != null)
-                        {
-                            lock (role.Pets) role.Pets.Remove(pet.petIndex);
-                            role.PushPets(new PetInfo { petIndex = pet.petIndex, petId = -1 });
-                        }
+                        if (pet != null) role.TakePet(pet.petIndex);
                         role.Tasks.Remove(taskId);
                         changed[taskId] = new TaskInfo { taskId = taskId, taskStatus = 2, taskSchedule = 0 };
                         if (line[4] > 0) role.Give(line[4], line[5]);
