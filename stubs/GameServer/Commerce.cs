@@ -366,7 +366,7 @@ namespace GameServer
             {
                 if (b.Status != 1 || b.Done || b.Taker != player.rid || b.OverDate <= Now()) return false;
                 lock (role.Items)
-                    if (b.Needs.Any(n => role.Items.Values.Where(i => i.itemId == n.id && i.itemStorge == 0).Sum(i => i.overlay) < n.num)) return false;
+                    if (b.Needs.Any(n => role.Held(n.id) < n.num)) return false;
                 foreach (newWtTaskInfothingInfo need in b.Needs) role.Take(need.id, need.num);
                 role.Pay(b.Currency, -(b.Reward + b.Margin));
                 b.Done = true;

@@ -342,7 +342,7 @@ namespace GameServer
                 lock (role.Items)
                 {
                     var list = needs.Where(n => n.num > 0).GroupBy(n => n.item).Select(g => (item: g.Key, num: g.Sum(n => n.num))).ToList();
-                    if (list.Any(n => role.Items.Values.Where(i => i.itemId == n.item && i.itemStorge == 0).Sum(i => i.overlay) < n.num)
+                    if (list.Any(n => role.Held(n.item) < n.num)
                         || pay.Any(m => RoleState.Currency(m.code) == null || (long)RoleState.Currency(m.code).GetValue(player) < m.amount))
                         return false;
                     foreach (var (item, num) in list) role.Take(item, num);

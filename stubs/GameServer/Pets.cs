@@ -413,7 +413,7 @@ namespace GameServer
                             var stones = new List<ItemInfo>();
                             lock (role.Items)
                             {
-                                bool ok = nums.All(n => n >= 0) && nums.Sum() > 0 && Enumerable.Range(0, 4).All(i => role.Items.Values.Where(g => g.itemId == 19625 + i && g.itemStorge == 0).Sum(g => g.overlay) >= nums[i])
+                                bool ok = nums.All(n => n >= 0) && nums.Sum() > 0 && Enumerable.Range(0, 4).All(i => role.Held(19625 + i) >= nums[i])
                                     && role.Room(Enumerable.Range(0, 4).Select(i => (19629L + i, nums[i])).ToArray());
                                 if (!ok) return new Other_ExChangeMMItem.response { isOK = false };
                                 for (int i = 0; i < 4; i++)
@@ -668,7 +668,7 @@ namespace GameServer
             // holds too little.
             bool PayWash(Data.PetAttrRandDefine row)
             {
-                bool ok = row != null && row.PetAttrRandRequire.All(r => r.itemId <= 0 || role.Items.Values.Where(i => i.itemId == r.itemId && i.itemStorge == 0).Sum(i => i.overlay) >= r.itemNum)
+                bool ok = row != null && row.PetAttrRandRequire.All(r => r.itemId <= 0 || role.Held(r.itemId) >= r.itemNum)
                     && row.PetAttrRandRequire.All(r => CanPay((long)r.currencyType, r.currencyValue));
                 if (ok)
                     foreach (Data.PetAttrRandInfo cost in row.PetAttrRandRequire)

@@ -129,6 +129,12 @@ namespace GameServer
                 lock (Items) return Items.TryGetValue(itemIndex, out ItemInfo item) && item.itemStorge == 0 ? item : null;
             }
 
+            // How many of the item the bag holds.
+            public long Held(long itemId)
+            {
+                lock (Items) return Items.Values.Where(i => i.itemId == itemId && i.itemStorge == 0).Sum(i => i.overlay);
+            }
+
             // Takes num from that stack (gone at 0) and pushes it; false, taking nothing, when it holds fewer.
             public bool TakeFrom(ItemInfo item, long num)
             {
