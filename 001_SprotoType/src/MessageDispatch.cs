@@ -111,6 +111,7 @@ public class MessageDispatch : SingletonMono<MessageDispatch>
         m_msgCallBackMap[typeof(SprotoType.ShopBooth_GoodsSelledNotify.request)] = ClientReceiveProtocolMsg.OnShopBoothGoodsSelledNotifyResponse;
         m_msgCallBackMap[typeof(SprotoType.Guild_UpdateGuildMember.request)] = ClientReceiveProtocolMsg.OnGuildUpdateGuildMemberResponse;
         m_msgCallBackMap[typeof(SprotoType.System_KickConnect.request)] = ClientReceiveProtocolMsg.OnSystemKickConnectResponse;
+        m_msgCallBackMap[typeof(SprotoType.System_CommonNotify.request)] = ClientReceiveProtocolMsg.OnSystemCommonNotifyResponse;
         m_msgCallBackMap[typeof(SprotoType.Item_GetItemDepotByPage.response)] = ClientReceiveProtocolMsg.OnGetItemDepotByPageResponse;
         m_msgCallBackMap[typeof(SprotoType.Item_ItemDepotInfo.request)] = ClientReceiveProtocolMsg.OnItemDepotInfoRequest;
         m_msgCallBackMap[typeof(SprotoType.Item_Compose.response)] = ClientReceiveProtocolMsg.OnItemComposeResponse;
