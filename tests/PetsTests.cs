@@ -177,9 +177,9 @@ public class PetsTests : IClassFixture<PetsWorld>
     }
 
     // The atlas lists the PetData groups and their pets; a pet caught there for a can joins the
-    // panel at level 1; the synthesis of the group's made pet takes the two pets it needs and the
-    // new one joins the panel. A pet handed in to the collection shows in the collection's grid
-    // with its score.
+    // panel at level 1, none past its 8 places; the synthesis of the group's made pet takes the two
+    // pets it needs and the new one joins the panel. A pet handed in to the collection shows in the
+    // collection's grid with its score.
     [Fact]
     public void TheAtlasSynthesisMakesAPetAndAPetHandedInShowsInTheCollection()
     {
@@ -199,6 +199,22 @@ public class PetsTests : IClassFixture<PetsWorld>
             Assert.Equal(pets, Role.Instance.petInfos.Count);
             Click("UINeedConfirmMsgBox/btnOk");
             Shown("UINeedConfirmMsgBox/txtNum", "<color=#ff0000>0</color>/1");
+            Until(() => Role.Instance.petInfos.Count == pets + 1);
+            // Caught to the role's 8th pet place (the panel's test may have released one), a catch
+            // past it is refused (宠物数量已满) and the can kept.
+            while (Role.Instance.petInfos.Count < 8)
+            {
+                int had = Role.Instance.petInfos.Count;
+                Click("UINeedConfirmMsgBox/btnBuy");
+                Click("UINeedConfirmMsgBox/btnOk");
+                Until(() => Role.Instance.petInfos.Count > had);
+            }
+            Click("UINeedConfirmMsgBox/btnBuy");
+            Shown("UINeedConfirmMsgBox/txtNum", "<color=#36ff00>1</color>/1");
+            Click("UINeedConfirmMsgBox/btnOk");
+            Shown("UIRollTipMsgBox/row0/imgs0/text", Tip(10000371));
+            Shown("UINeedConfirmMsgBox/txtNum", "<color=#36ff00>1</color>/1");
+            Assert.Equal(8, Role.Instance.petInfos.Count);
             Click("UINeedConfirmMsgBox/btnClose");
             Click("petMapCtrl/groups/foldReuseLayout/0_3/btn");
             Shown("petMapInfoCtrl/nameObj/_name", "岩鼠王");

@@ -169,7 +169,7 @@ namespace GameServer
                         ok = true;
                     }
                     Goods down = action == 3 ? game.goods.FirstOrDefault(g => g.SellerRid == player.rid && g.Index == index && (g.Pet != null) == pets) : null;
-                    if (down != null && (down.BuyerRid != 0 || down.Pet != null || role.Room((down.ItemId, down.Num))))
+                    if (down != null && (down.BuyerRid != 0 || (down.Pet != null ? role.PetRoom() : role.Room((down.ItemId, down.Num)))))
                     {
                         game.goods.Remove(down);
                         if (down.BuyerRid != 0) role.Pay(down.Currency, -(down.Price - Tax(down)));
@@ -254,7 +254,7 @@ namespace GameServer
                 lock (game.goods)
                 {
                     goods = game.goods.FirstOrDefault(g => g.Index == buy.uniqueIndex && g.SellerRid == buy.sellerRid && g.BuyerRid == 0);
-                    if (goods == null || goods.Pet == null && !role.Room((goods.ItemId, goods.Num)) || !role.Pay(goods.Currency, goods.Price)) return new Other_NewShopBuyGood.response { buyOk = false };
+                    if (goods == null || (goods.Pet == null ? !role.Room((goods.ItemId, goods.Num)) : !role.PetRoom()) || !role.Pay(goods.Currency, goods.Price)) return new Other_NewShopBuyGood.response { buyOk = false };
                     goods.BuyerRid = player.rid;
                     seller = Other(goods.SellerRid);
                     long time = Now();
@@ -483,7 +483,7 @@ namespace GameServer
                     game.trades.Remove(player.rid);
                     game.trades.Remove(other.Attr.rid);
                 }
-                bool room = trade.Sides.Select((side, i) => side.Room(trade.Items[1 - i].Values.Select(t => (t.id, t.count)).ToArray())).ToArray().All(r => r);
+                bool room = trade.Sides.Select((side, i) => side.Room(trade.Items[1 - i].Values.Select(t => (t.id, t.count)).ToArray()) && side.PetRoom(trade.Pets[1 - i].Count - trade.Pets[i].Count)).ToArray().All(r => r);
                 if (room) foreach (RoleState side in trade.Sides)
                     side.Online?.Push<Protocol.RoleTrade_TradeHandleing>(new RoleTrade_TradeHandleing.request { stauts = 1, targetName = trade.Other(side).Attr.name });
                 for (int from = 0; room && from < 2; from++)

@@ -494,7 +494,7 @@ namespace GameServer
                 lock (role.Pets)
                     lock (depot)
                     {
-                        if (!depot.TryGetValue(cell, out PetInfo pet)) return false;
+                        if (!depot.TryGetValue(cell, out PetInfo pet) || !role.PetRoom()) return false;
                         depot.Remove(cell);
                         long index = 1;
                         while (role.Pets.ContainsKey(index)) index++;

@@ -27,7 +27,8 @@
 //    GetPetCollectRewardList, GetPetCollectReward, GetPetPhotoList, UploadPetPhotoFromCollect and
 //    UploadPetPhotoFromBag / UploadPetPhotoFromDepot (an empty album slot's pet, of the role's or its
 //    pet depot's, by uniqueIndex).
-// A request it cannot apply (too little material or money, no such row) is answered isOK false.
+// A request it cannot apply (too little material or money, no such row, no free pet place) is
+// answered isOK false.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -76,6 +77,16 @@ namespace GameServer
                 lock (Pets) if (!Pets.Remove(index, out pet)) return null;
                 PushPets(new PetInfo { petIndex = index, petId = -1 });
                 return pet;
+            }
+
+            // Whether the role's 8 pet places (the pet panel's heads) take num more pets, else the
+            // client's notice of a full pet list (System_CommonNotify PET_FULL, 宠物数量已满): for a
+            // request that gives pets to refuse before it takes anything.
+            public bool PetRoom(long num = 1)
+            {
+                lock (Pets) if (Pets.Count + num <= 8) return true;
+                Online?.Push<Protocol.System_CommonNotify>(new System_CommonNotify.request { notifyType = (long)SystemNotify.PET_FULL });
+                return false;
             }
         }
 
@@ -486,13 +497,13 @@ namespace GameServer
                         // A pick-one chest (UISelectPet, script 1070: extra the entry's number in the item's
                         // arg, str the item's index): the entry "item-item id-count" that many of the item,
                         // any other "kind-monster id-star" a new pet at that star (level 1, one level of its
-                        // Monster row's growth); the chest used up.
+                        // Monster row's growth); the chest used up (kept when the bag or the pet places are full).
                         case Role_NomalHandle.request pick when pick.type == 13:
                         {
                             ItemInfo chest = role.InBag(long.TryParse(pick.str, out long index) ? index : 0);
                             Data.ItemDefine row = chest == null ? null : Configs.GetItemByID(chest.itemId, new Data.ItemDefine());
                             string[] entry = row == null || !row.scripts.Contains(1070) || pick.extra < 1 || pick.extra > row.arg.Count ? null : row.arg[(int)pick.extra - 1].Split('-');
-                            if (entry == null || entry[0] == "item" && !role.Room((long.Parse(entry[1]), long.Parse(entry[2]))) || !role.TakeFrom(chest, 1))
+                            if (entry == null || (entry[0] == "item" ? !role.Room((long.Parse(entry[1]), long.Parse(entry[2]))) : !role.PetRoom()) || !role.TakeFrom(chest, 1))
                                 return new Role_NomalHandle.response { type = pick.type };
                             if (entry[0] == "item") role.Give(long.Parse(entry[1]), long.Parse(entry[2]));
                             else
@@ -549,17 +560,18 @@ namespace GameServer
                         // A catch from the atlas (UIPetMapInfoScreen's btnArrest, UINeedConfirmMsgBox): the
                         // CatchInfo entry of the pet's PetData group, its itemNum of its item off the bag (and
                         // its currency), and the pet joins the role at level 1, its Monster row's growth its
-                        // attributes; without them nothing, the tip "not enough items" (Other_SystemTip 4003).
+                        // attributes; without them nothing, the tip "not enough items" (Other_SystemTip 4003);
+                        // with the role's pet places taken nothing either (PetRoom's notice).
                         case NewPet_CatchPetByBook.request book:
                         {
                             Data.PetDataInfo entry = Configs.PetData.SelectMany(g => g.CatchInfo).FirstOrDefault(c => c.petId == book.petId && c.itemId > 0);
-                            bool ok = entry != null && CanPay((long)entry.currencyType, entry.currencyValue) && role.Take(entry.itemId, entry.itemNum);
+                            bool room = role.PetRoom(), ok = room && entry != null && CanPay((long)entry.currencyType, entry.currencyValue) && role.Take(entry.itemId, entry.itemNum);
                             if (ok)
                             {
                                 Pay((long)entry.currencyType, entry.currencyValue);
                                 role.PushPets(LevelOnePet(role, book.petId));
                             }
-                            else Push<Protocol.Other_SystemTip>(new Other_SystemTip.request { lanID = 4003 });
+                            else if (room) Push<Protocol.Other_SystemTip>(new Other_SystemTip.request { lanID = 4003 });
                             return new NewPet_CatchPetByBook.response { isOK = ok };
                         }
 

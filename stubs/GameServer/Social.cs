@@ -602,7 +602,7 @@ namespace GameServer
                 lock (game.mailBoxes)
                 {
                     letter = LetterOf(r.fRid, r.msgUniqueIndex);
-                    if (letter != null && letter.To == player.uid && (!letter.Items.TryGetValue(r.itemUniqueIndex, out item) || role.Room((item.itemId, item.overlay))))
+                    if (letter != null && letter.To == player.uid && (!letter.Items.TryGetValue(r.itemUniqueIndex, out item) || role.Room((item.itemId, item.overlay))) && (!letter.Pets.ContainsKey(r.petUniqueIndex) || role.PetRoom()))
                     {
                         letter.Items.Remove(r.itemUniqueIndex, out item);
                         letter.Pets.Remove(r.petUniqueIndex, out pet);
