@@ -175,13 +175,30 @@ public class CommerceTests : IClassFixture<CommerceWorld>
 
     // Bob (the second client) asks Hero to trade from Hero's card; Hero agrees and both show
     // UITrading, each naming the other. Hero puts up one of his item 21002 (typed on the count
-    // screen's number pad), Bob his 5 of item 17001; each side's goods show on the other's; once both agree
+    // screen's number pad) and a cheque of 4 gold he made (UICheque, moved in his bag onto the trade's
+    // first page), Bob his 5 of item 17001; each side's goods show on the other's; once both agree
     // the goods change hands, the trade screens close and Hero's chat strip tells what he lost and got.
     // A second trade that Bob closes after Hero put his 17001 up ends on Hero's side with the code's
-    // tip and moves nothing.
+    // tip and moves nothing. Bob's cheque shows its 4 gold and, used, gives them.
     [Fact]
     public void ATradeBetweenTwoClientsSwapsWhatBothPutUpAndAStoppedOneMovesNothing()
     {
+        Click("btnMore");
+        Click("UIConvenient/chenque");
+        Shown("UICheque/trans/itemCtrl(Clone)/btn");
+        Device.Click("UICheque/trans/itemCtrl(Clone)/btn#1");
+        Click("UICheque/input");
+        Click("UIInputNumberPopup/btnList4");
+        Click("UIInputNumberPopup/btnEnter");
+        Click("UICheque/exchange");
+        Click("UICheque/btnClose");
+        Click("UIConvenient/btnClose");
+        Click("UIFunctions/funcTF/btnBag");
+        Click("boxCtrl/btnEditor");
+        Click("reuseLayout/37001/btn");
+        Click("reuseLayout/17004/btn");
+        Click("boxCtrl/btnCancel");
+        Click("UIBagPanel/btnClose");
         SecondClient bob = world.Bob;
         bob.Shown("m_tmpName(Clone)", "Hero");
         Action ask = () =>
@@ -206,6 +223,9 @@ public class CommerceTests : IClassFixture<CommerceWorld>
         Shown("UITradingInput/inputNum", "1");
         Click("UITradingInput/btnOk");
         Shown("UITrading/mine/mySell/cellClone0/commonItemCtrl");
+        Click("UITrading/bag/reuseLayout/cellClone" + (ItemPos(37001) - 1) + "/btn");
+        Click("UITrading/btnSell");
+        Shown("UITrading/mine/mySell/cellClone1/commonItemCtrl");
         bob.Shown("commonItemCtrl");
         bob.Click("UITrading/bag/reuseLayout/cellClone1/btn");
         bob.Click("UITrading/btnSell");
@@ -230,6 +250,12 @@ public class CommerceTests : IClassFixture<CommerceWorld>
         Shown("UIRollTipMsgBox/row0/imgs0/text", LanguageUtil.GetLanguageMsgByID(70711));
         Until(() => SingletonMono<GameUIManager>.Instance.GetUI<UITradingScreen>() == null);
         Assert.Equal(drugs + 5, Singleton<ItemLogic>.Instance.GetItemCount(17001));
+        bob.Click("UIFunctions/funcTF/btnBag");
+        bob.Click("reuseLayout/37001/btn");
+        bob.Shown("UIItemDetails/txtContent", "<sprite name=gold>4");
+        bob.Click("UIItemDetails/bottomCtrl/btnLeft");
+        bob.Shown("UICurrency/list3/txtNum", "5,004");
+        bob.Click("UIBagPanel/btnClose");
     }
 
     // Hero publishes his first daily task stage (the items it asks for) on the bounty board for 20

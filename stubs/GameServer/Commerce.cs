@@ -28,7 +28,8 @@
 //    TradeUploadThing puts count of a bag item (type 1, by itemIndex) or a pet (type 2, by
 //    petIndex) up, count 0 takes it back, answered with the role's goods up and pushed to the other
 //    (TradeChangeThing); TradeSure is told to the other (TradeSureSend), and once both agree the goods
-//    change hands (TradeHandleing 1, the bags and pets pushed, TradeHandleing 2; a bag that can't take
+//    change hands (the items from the stacks put up, with their own values: a cheque's currency and
+//    amount) (TradeHandleing 1, the bags and pets pushed, TradeHandleing 2; a bag that can't take
 //    what comes to it moves nothing: the full-bag tip and TradeHandleing 2); TradeStop, or the
 //    logout of either, ends it with nothing moved (TradeStopSend to the other); TradeGetItemInfo and
 //    TradeGetPetInfo answer one of the other's goods.
@@ -490,7 +491,7 @@ namespace GameServer
                 {
                     RoleState giver = trade.Sides[from], taker = trade.Sides[1 - from];
                     foreach (RoleTradeUploadInfo item in trade.Items[from].Values)
-                        if (giver.Take(item.id, item.count)) taker.Give(item.id, item.count);
+                        if (giver.InBag(item.index) is ItemInfo held && giver.TakeFrom(held, item.count)) taker.Give(held.itemId, item.count, held);
                     foreach (RoleTradeUploadInfo pet in trade.Pets[from].Values)
                     {
                         PetInfo moved;

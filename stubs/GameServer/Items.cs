@@ -6,8 +6,9 @@
 // exchange, a gem taken out or the trading warehouse's item asked for then is refused.
 //  - Item_ItemUse of a bag item: itemNum of it used up with the script asked for, which must be one of
 //    the item's scripts; script 17001 (a drug) adds its arg[0] hp each, up to hpMax; script 1021 (a
-//    ride's card) makes its arg[0] the look the role rides (ridePetImage); scripts 1076 and 1072 act on a
-//    pet (Pets.cs: PetItem), nothing used without it. Fewer than itemNum in the stack: nothing used,
+//    ride's card) makes its arg[0] the look the role rides (ridePetImage); script 24701 (a cheque) gives
+//    its checktValue of its currency checktType; scripts 1076 and 1072 act on a pet (Pets.cs: PetItem),
+//    nothing used without it. Fewer than itemNum in the stack: nothing used,
 //    the tip "not enough items" (Other_SystemTip 4003).
 //  - Other_SelectItemUpEquip (UISelectQiangHua, script 1084): the item at selectIndex of the item's arg
 //    after its first entry (1 the first; 0, nothing picked, refused) given at the +level arg[0] names
@@ -203,6 +204,7 @@ namespace GameServer
                     player.ridePetImage = long.Parse(row.arg[0]);
                     Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = new RoleAttr { rid = player.rid, ridePetImage = player.ridePetImage } });
                 }
+                if (use.itemScriptId == 24701) role.Pay(item.checktType, -item.checktValue);
                 onPet?.Invoke();
                 return new Item_ItemUse.response();
             }

@@ -35,8 +35,9 @@ namespace GameServer
             // Puts num of the item into the bag, onto its stacks there up to the stack size of its Item row
             // (one an item without a row), the rest in new stacks at the first free positions, and pushes
             // them (Item_ItemInfo); returns the last stack it filled. When the bag's open cells can't take
-            // them all, none: the client's tip for a full bag (Other_SystemTip 70892), null.
-            public ItemInfo Give(long itemId, long num)
+            // them all, none: the client's tip for a full bag (Other_SystemTip 70892), null. The new stacks
+            // hold like's own values when it is given (an item moved: a cheque's currency and amount).
+            public ItemInfo Give(long itemId, long num, ItemInfo like = null)
             {
                 lock (Items)
                 {
@@ -52,7 +53,7 @@ namespace GameServer
                         changed.Add(item);
                     }
                     for (long put; num > 0; num -= put)
-                        changed.Add(NewStack(itemId, put = System.Math.Min(num, max)));
+                        changed.Add(NewStack(itemId, put = System.Math.Min(num, max), like));
                     PushItems(changed.ToArray());
                     return changed.LastOrDefault();
                 }
@@ -101,11 +102,11 @@ namespace GameServer
             }
 
             // A new stack of the item in the bag's first free position (one the caller found free; not pushed).
-            public ItemInfo NewStack(long itemId, long num)
+            public ItemInfo NewStack(long itemId, long num, ItemInfo like = null)
             {
                 long pos = 1;
                 while (Items.Values.Any(i => i.itemStorge == 0 && i.itemPos == pos)) pos++;
-                ItemInfo item = NewItem(itemId, num);
+                ItemInfo item = NewItem(itemId, num, like);
                 item.itemStorge = 0;
                 item.itemPos = pos;
                 return Items[item.itemIndex] = item;
@@ -114,13 +115,23 @@ namespace GameServer
             // A new itemIndex of the role's.
             public long NextIndex() => ++lastIndex;
 
-            // A new item of the role's (a new itemIndex), in no place yet.
-            public ItemInfo NewItem(long itemId, long num)
+            // A new item of the role's (a new itemIndex), in no place yet; with like's own values when it is given.
+            public ItemInfo NewItem(long itemId, long num, ItemInfo like = null)
             {
-                var item = new ItemInfo { itemIndex = NextIndex(), itemId = itemId, overlay = num, itemLock = false, inslayNum = 0, inslaySave = new List<ItemInfo>(), skillSave = new List<ItemSkillInfo>(),
+                var item = like != null ? Copy(like) : new ItemInfo { itemLock = false, inslayNum = 0, inslaySave = new List<ItemInfo>(), skillSave = new List<ItemSkillInfo>(),
                     itemUpLevel = 0, itemUpPvPAttr = new List<long>(), itemUpPvEAttr = new List<long>() };
-                item.uniqueIndex = item.itemIndex;
+                item.itemIndex = item.uniqueIndex = NextIndex();
+                item.itemId = itemId;
+                item.overlay = num;
                 return item;
+            }
+
+            // A copy of the item with all its values (a cheque's currency and amount...).
+            public static ItemInfo Copy(ItemInfo item)
+            {
+                var bytes = new Sproto.SprotoStream();
+                item.encode(bytes);
+                return new ItemInfo(bytes.ToArray());
             }
 
             // The role's item of that index in the bag, null if it has none.

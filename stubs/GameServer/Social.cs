@@ -501,8 +501,8 @@ namespace GameServer
                 }
             }
 
-            // A letter to a friend (or a stranger, who becomes one of the other's strangers), with the items and
-            // pets it carries to a friend taken from the sender: the sender gets it back (NewEmail_SendNewEmailMsgIsOk,
+            // A letter to a friend (or a stranger, who becomes one of the other's strangers), with the items (from
+            // the bag stacks sent, with their own values) and pets it carries to a friend taken from the sender: the sender gets it back (NewEmail_SendNewEmailMsgIsOk,
             // or the stranger answer), the other's roles online get it pushed.
             SprotoTypeBase SendLetter(long to, string msg, bool stranger, Dictionary<long, thingIndexInfo> items = null, List<long> pets = null)
             {
@@ -520,10 +520,13 @@ namespace GameServer
                         };
                         foreach (thingIndexInfo thing in items?.Values ?? Enumerable.Empty<thingIndexInfo>())
                         {
-                            ItemInfo held;
-                            lock (role.Items) held = role.Items.GetValueOrDefault(thing.index);
-                            if (held != null && thing.num > 0 && role.Take(held.itemId, thing.num))
-                                letter.Items[++game.lastLetter] = new ItemInfo { itemIndex = game.lastLetter, uniqueIndex = game.lastLetter, itemId = held.itemId, overlay = thing.num, itemStorge = 0 };
+                            ItemInfo held = role.InBag(thing.index);
+                            if (held != null && thing.num > 0 && role.TakeFrom(held, thing.num))
+                            {
+                                ItemInfo sent = letter.Items[++game.lastLetter] = RoleState.Copy(held);
+                                sent.itemIndex = sent.uniqueIndex = game.lastLetter;
+                                sent.overlay = thing.num;
+                            }
                         }
                         foreach (long index in pets ?? new List<long>())
                         {
@@ -609,7 +612,7 @@ namespace GameServer
                         letter.Msg.thingIsEmpty = letter.Items.Count + letter.Pets.Count == 0;
                     }
                 }
-                if (item != null) role.Give(item.itemId, item.overlay);
+                if (item != null) role.Give(item.itemId, item.overlay, item);
                 if (pet != null) GivePet(role, pet);
                 return new NewEmail_GetNewFrendThings.response
                 {
