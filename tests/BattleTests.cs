@@ -135,7 +135,11 @@ public class BattleTests : IClassFixture<BattleWorld>
 
         Click("escapeToggle/bg");
         Shown("UIHome/btnBumpEnemy");
-        // The character sheet shows the hp and mp that the battle left.
+        // A walk in the loop right after it meets the monster again, as the first did.
+        Encounter();
+        Click("escapeToggle/bg");
+        Shown("UIHome/btnBumpEnemy");
+        // The character sheet shows the hp and mp that the battles left.
         Click("UIHome/btnHead");
         Shown("roleBaseInfoCtrl/txtHp", $"{hp}/100");
         Shown("roleBaseInfoCtrl/txtMp", $"{mp - 10}/50");

@@ -54,7 +54,9 @@ namespace GameServer
 
         partial class RoleState
         {
-            public bool Loop, SyncWalk;
+            public bool Loop;
+            // Where the role set out on its last walk (its client may not have left it yet).
+            public RoleAttr.RolePos From;
             public Fight Fight, Watching;
             public long PvpFrom;
         }
@@ -118,8 +120,6 @@ namespace GameServer
                     case Role_LoopBattle.request _:
                     case Role_UnLoopBattle.request _:
                         role.Loop = request is Role_LoopBattle.request;
-                        // The client sends a walk onto its own cell with the loop button.
-                        role.SyncWalk = role.Loop;
                         player.autoEncountFlag = role.Loop;
                         Push<Protocol.Role_LoopBattleFlg>(new Role_LoopBattleFlg.request { isLoop = role.Loop });
                         Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = new RoleAttr { rid = player.rid, autoEncountFlag = role.Loop } });
@@ -129,8 +129,12 @@ namespace GameServer
                         // (not passed on to the others, whose clients hide the world's roles then).
                         return walk;
                     case Role_RoleWalk.request walk when walk.walkPath?.Count > 0:
-                        bool sync = role.SyncWalk;
-                        role.SyncWalk = false;
+                        // The walk onto the cell the role stands on, which the client sends with the loop button,
+                        // meets nothing: the cell its last walk ends on, or the one it set out from, as a walk is
+                        // taken here at once and the client's role may not have left that cell yet.
+                        RoleAttr.RolePos at = Pos(walk.walkPath[0].x, walk.walkPath[0].y);
+                        bool sync = walk.walkPath.Count == 1 && new[] { player.nowPos, role.From }.Any(p => p?.x == at.x && p.y == at.y);
+                        role.From = sync ? at : player.nowPos;
                         if (sync || !role.Loop || !game.settings["monster"].Any()) break;
                         // The role meets the monsters where it stands: the walk is not taken.
                         StartFight(1, role, null);
@@ -218,7 +222,7 @@ namespace GameServer
             }
 
             // The role's pet set to fight (status 2, Pets.cs) beside it, at its number + 5 where the client
-            // looks for a role's pet (its rid, roleType PET, named by its Monster row as sroleId).
+            // looks for a role's pet (its rid, roleType PET, its Monster row as sroleId; its name, or the row's).
             static void PetFighter(Fight fight, Fighter master)
             {
                 PetInfo p = master.Role.FightingPet();
@@ -226,7 +230,7 @@ namespace GameServer
                     fight.Fighters[master.Pos + 5] = new Fighter
                     {
                         Pos = master.Pos + 5, Master = master, Pet = p, Attack = p.physicalAttack, Defence = p.physicalDefense,
-                        Attr = new RoleAttr { rid = master.Attr.rid, roleType = (long)RoleType.PET, sroleId = p.petId, imageId = p.imageId, level = p.level, hp = p.hp, hpMax = p.hpMax, mp = p.mp, mpMax = p.mpMax, skills = p.skills },
+                        Attr = new RoleAttr { rid = master.Attr.rid, roleType = (long)RoleType.PET, sroleId = p.petId, name = string.IsNullOrEmpty(p.name) ? Configs.GetMonsterByID(p.petId)?.nameCn ?? "" : p.name, imageId = p.imageId, level = p.level, hp = p.hp, hpMax = p.hpMax, mp = p.mp, mpMax = p.mpMax, skills = p.skills },
                     };
             }
 
