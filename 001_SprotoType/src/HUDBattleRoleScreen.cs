@@ -88,7 +88,7 @@ public class HUDBattleRoleScreen : SubScreenBase
         }
         else if (m_Param.battleEvent.m_Role.roleAttr.roleType == (long)RoleType.PET)
         {
-         
+            m_Ctrl.m_name.text = m_Param.battleEvent.m_Role.roleAttr.name;
         }
         else if (m_Param.battleEvent.m_Role.roleAttr.roleType == (long)RoleType.PARTNER)
         {
