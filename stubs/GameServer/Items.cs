@@ -547,9 +547,7 @@ namespace GameServer
                 lock (depot)
                     return depot.Where(i => (i.itemPos + 19) / 20 == page).Select(i =>
                     {
-                        var stream = new SprotoStream();
-                        i.encode(stream);
-                        var copy = new ItemInfo(stream.ToArray());
+                        ItemInfo copy = RoleState.Copy(i);
                         copy.itemPos = i.itemPos - 20 * (page - 1);
                         return copy;
                     }).ToList();
