@@ -135,7 +135,10 @@ public class BattleTests : IClassFixture<BattleWorld>
 
         Click("escapeToggle/bg");
         Shown("UIHome/btnBumpEnemy");
-        // A walk in the loop right after it meets the monster again, as the first did.
+        // A walk in the loop right after it (after the world's screens settle, within the 6 s a
+        // player waits) meets the monster again, as the first did.
+        var back = System.Diagnostics.Stopwatch.StartNew();
+        Until(() => back.Elapsed.TotalSeconds > 2);
         Encounter();
         Click("escapeToggle/bg");
         Shown("UIHome/btnBumpEnemy");
