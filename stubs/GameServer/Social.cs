@@ -7,7 +7,7 @@
 // Email_ReadEmail marks the mail read. At login Email_EmailInfo pushes the role's mails.
 // Role messages: a request one role leaves for another (RoleState.LeaveMessage: guild, PvP, team, friend,
 // trade) is pushed to it as Other_SendRoleMessageToClient; Other_GetRoleMessageTip answers which kinds
-// the role holds, Other_GetRoleMessage those of one kind (for targetRid, else the role itself), and
+// each logged-in role of the account holds, Other_GetRoleMessage those of one kind (for targetRid, else the role itself), and
 // Other_HandleRoleMessage takes the message away and does what agreeing or refusing it does.
 // A new role's RoleAttr gets its account's uid (the friends' and mail's identity).
 // Guilds (NewGuild_*): created (a free name), listed by pages, joined by asking (the leader and elders
@@ -395,18 +395,24 @@ namespace GameServer
                 lock (game.roles) return game.roles.TryGetValue(rid, out RoleState state) ? state : role;
             }
 
+            // Each logged-in role of the account (the client's heads index the answer by their rids).
             Other_GetRoleMessageTip.response MessageTip()
             {
-                var tip = new Other_GetRoleMessageTip.response.roleMessageTipInfo { rid = player.rid };
-                lock (role.Messages)
-                {
-                    tip.haveGuild = role.Messages.Any(m => m.info.type == 1);
-                    tip.havePVP = role.Messages.Any(m => m.info.type == 2);
-                    tip.haveTeam = role.Messages.Any(m => m.info.type == 3);
-                    tip.haveFriend = role.Messages.Any(m => m.info.type == 4);
-                    tip.haveTrade = role.Messages.Any(m => m.info.type == 5);
-                }
-                return new Other_GetRoleMessageTip.response { isOK = true, tipInfo = new Dictionary<long, Other_GetRoleMessageTip.response.roleMessageTipInfo> { [player.rid] = tip } };
+                RoleState[] roles;
+                lock (game.roles) roles = game.roles.Values.Where(r => r.Online != null && game.accounts.FindRole(uid, r.Attr.rid) != null).ToArray();
+                var tips = new Dictionary<long, Other_GetRoleMessageTip.response.roleMessageTipInfo>();
+                foreach (RoleState state in roles)
+                    lock (state.Messages)
+                        tips[state.Attr.rid] = new Other_GetRoleMessageTip.response.roleMessageTipInfo
+                        {
+                            rid = state.Attr.rid,
+                            haveGuild = state.Messages.Any(m => m.info.type == 1),
+                            havePVP = state.Messages.Any(m => m.info.type == 2),
+                            haveTeam = state.Messages.Any(m => m.info.type == 3),
+                            haveFriend = state.Messages.Any(m => m.info.type == 4),
+                            haveTrade = state.Messages.Any(m => m.info.type == 5),
+                        };
+                return new Other_GetRoleMessageTip.response { isOK = true, tipInfo = tips };
             }
 
             Other_GetRoleMessage.response RoleMessages(Other_GetRoleMessage.request r)
