@@ -525,7 +525,7 @@ namespace GameServer
                 return trade == null ? null : get(trade);
             }
 
-            static string Day(long time) => DateTimeOffset.FromUnixTimeSeconds(time).ToOffset(TimeSpan.FromHours(8)).ToString("yyyy-MM-dd");
+            static string Day(long time) => DayOf(time).ToString("yyyy-MM-dd");
 
             SprotoTypeBase RecordDays(Other_NewShopGetRecordDate.request days)
             {

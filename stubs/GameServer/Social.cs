@@ -145,6 +145,7 @@ namespace GameServer
                         {
                             RandomPkRec_RandomPkPaper.response.roleFightInfo info = m.Records.FirstOrDefault(j => j.rid == who.Attr.rid);
                             if (info == null) continue;
+                            info.roleGuildName = who.Attr.guildName ?? "";
                             info.damage += damage;
                             if (who == winner) info.roleWinNum++;
                         }
@@ -1043,7 +1044,7 @@ namespace GameServer
                         manorId = r.manorId,
                         timeList = (game.Manors.FirstOrDefault(m => m.Id == r.manorId)?.Papers ?? new List<Other_GetManorFightNewspaper.response>()).Select(p =>
                         {
-                            DateTime day = DateTimeOffset.FromUnixTimeSeconds(p.beginDate).ToOffset(TimeSpan.FromHours(8)).DateTime;
+                            DateTime day = DayOf(p.beginDate);
                             return new Other_GetManorFightNewspaperDateList.response.timesInfo { year = day.Year, month = day.Month, day = day.Day, beginDate = p.beginDate };
                         }).ToList(),
                     };
@@ -1094,7 +1095,7 @@ namespace GameServer
             // A manor's wars' fights (UIFamilyVideo's rerun tab): the dates they were fought on, or those of one date.
             Other_GetManorFightVideos.response FightVideos(Other_GetManorFightVideos.request r)
             {
-                static DateTime Day(Other_GetManorFightVideos.response.videosInfo v) => DateTimeOffset.FromUnixTimeSeconds(v.time).ToOffset(TimeSpan.FromHours(8)).DateTime.Date;
+                static DateTime Day(Other_GetManorFightVideos.response.videosInfo v) => DayOf(v.time);
                 lock (game.guilds)
                 {
                     List<Other_GetManorFightVideos.response.videosInfo> all = game.Manors.FirstOrDefault(m => m.Id == r.manorId)?.Videos ?? new List<Other_GetManorFightVideos.response.videosInfo>();
@@ -1166,7 +1167,7 @@ namespace GameServer
                     lock (m)
                         if (m.Records.Count > 0)
                         {
-                            DateTime day = DateTimeOffset.FromUnixTimeSeconds(m.Begin).ToOffset(TimeSpan.FromHours(8)).DateTime;
+                            DateTime day = DayOf(m.Begin);
                             dates.Add(new RandomPkRec_GetRandomPkNewspaperDateList.response.timesInfo { year = day.Year, month = day.Month, day = day.Day, beginDate = m.Begin });
                         }
                 return new RandomPkRec_GetRandomPkNewspaperDateList.response { timeList = dates };
@@ -1182,7 +1183,7 @@ namespace GameServer
                     videosInfos = new List<RandomPkRec_GetRandomPkVideos.response.videosInfo>(),
                 };
                 if (m == null) return answer;
-                DateTime day = DateTimeOffset.FromUnixTimeSeconds(m.Begin).ToOffset(TimeSpan.FromHours(8)).DateTime;
+                DateTime day = DayOf(m.Begin);
                 lock (m)
                 {
                     if (m.Videos.Count > 0) answer.timeList.Add(new RandomPkRec_GetRandomPkVideos.response.timesInfo { year = day.Year, month = day.Month, day = day.Day });
@@ -1197,12 +1198,7 @@ namespace GameServer
                 MeleeState m = game.Melee;
                 var paper = new RandomPkRec_RandomPkPaper.response { roleFightInfoList = new List<RandomPkRec_RandomPkPaper.response.roleFightInfo>(), mvpInfo = new RandomPkRec_RandomPkPaper.response.MvpInfo() };
                 if (m == null || r.beginDate != m.Begin) return paper;
-                lock (m)
-                {
-                    // A row names the guild its role is in now, not the one it had on joining.
-                    foreach (var j in m.Records) j.roleGuildName = RoleOf(j.rid).Attr.guildName ?? "";
-                    paper.roleFightInfoList = m.Records.OrderByDescending(j => j.roleWinNum).ThenByDescending(j => j.damage).ToList();
-                }
+                lock (m) paper.roleFightInfoList = m.Records.OrderByDescending(j => j.roleWinNum).ThenByDescending(j => j.damage).ToList();
                 paper.myRanNum = paper.roleFightInfoList.FindIndex(j => j.rid == player.rid) + 1;
                 if (paper.roleFightInfoList.FirstOrDefault() is RandomPkRec_RandomPkPaper.response.roleFightInfo best)
                 {
