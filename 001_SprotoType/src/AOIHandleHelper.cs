@@ -25,7 +25,8 @@ public class AOIHandleHelper{
         CallWaiter.CallBackByConditios(new CallWaiter.Conditions(() => {
             return !Singleton<Role>.Instance.isTransfering;
         }),()=> {
-            StartCoroutineUpdateRoleDatas();
+            if (!IsFinish)
+                StartCoroutineUpdateRoleDatas();
         });
     }
 
