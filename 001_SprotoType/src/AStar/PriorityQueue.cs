@@ -112,10 +112,18 @@ namespace AStar
         public void Update(T item)
         {
             int p = InnerList.Count;
-            while (item.Index - 1 >= 0 && OnCompare(item.Index - 1, item.Index) > 0)
-                SwitchElements(item.Index - 1, item.Index);
-            while (item.Index + 1 < p && OnCompare(item.Index + 1, item.Index) < 0)
-                SwitchElements(item.Index + 1, item.Index);
+            while (item.Index > 0 && OnCompare(item.Index, (item.Index - 1) / 2) < 0)
+                SwitchElements(item.Index, (item.Index - 1) / 2);
+            do
+            {
+                int c = 2 * item.Index + 1;
+                if (c + 1 < p && OnCompare(c + 1, c) < 0)
+                    c = c + 1;
+                if (c < p && OnCompare(c, item.Index) < 0)
+                    SwitchElements(c, item.Index);
+                else
+                    break;
+            } while (true);
         }
 
         /// <summary>
