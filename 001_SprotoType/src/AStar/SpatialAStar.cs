@@ -165,6 +165,7 @@ namespace AStar
 
         private OpenCloseMap m_RuntimeGrid;
         private PathNode[,] m_SearchSpace;
+        private TUserContext m_UserContext;
 
         public int Width
         {
@@ -270,6 +271,7 @@ namespace AStar
             m_OpenSet.Clear();
             m_RuntimeGrid.Clear();
             m_OrderedOpenSet.Clear();
+            m_UserContext = inUserContext;
 
             for (int x = 0; x < Width; ++x)
             {
@@ -412,8 +414,8 @@ namespace AStar
 
             if (x > 0 && y > 0)
             {
-                if ((m_SearchSpace[x - 1, y] != null && (m_SearchSpace[x - 1, y].UserContext.IsWalkable() || allCanMove))
-                    || (m_SearchSpace[x, y - 1] != null && (m_SearchSpace[x, y - 1].UserContext.IsWalkable() || allCanMove)))
+                if ((m_SearchSpace[x - 1, y] != null && (m_SearchSpace[x - 1, y].UserContext.IsWalkable(m_UserContext) || allCanMove))
+                    || (m_SearchSpace[x, y - 1] != null && (m_SearchSpace[x, y - 1].UserContext.IsWalkable(m_UserContext) || allCanMove)))
                 {
                     lRet.Add(m_SearchSpace[x - 1, y - 1]);
                 }
@@ -426,8 +428,8 @@ namespace AStar
 
             if (x < Width - 1 && y > 0)
             {
-                if ((m_SearchSpace[x + 1, y] != null && (m_SearchSpace[x + 1, y].UserContext.IsWalkable() || allCanMove))
-                    || (m_SearchSpace[x, y - 1] != null && (m_SearchSpace[x, y - 1].UserContext.IsWalkable() || allCanMove)))
+                if ((m_SearchSpace[x + 1, y] != null && (m_SearchSpace[x + 1, y].UserContext.IsWalkable(m_UserContext) || allCanMove))
+                    || (m_SearchSpace[x, y - 1] != null && (m_SearchSpace[x, y - 1].UserContext.IsWalkable(m_UserContext) || allCanMove)))
                 {
                     lRet.Add(m_SearchSpace[x + 1, y - 1]);
                 }
@@ -444,8 +446,8 @@ namespace AStar
 
             if (x > 0 && y < Height - 1)
             {
-                if ((m_SearchSpace[x - 1, y] != null && (m_SearchSpace[x - 1, y].UserContext.IsWalkable() || allCanMove))
-                    || (m_SearchSpace[x, y + 1] != null && (m_SearchSpace[x, y + 1].UserContext.IsWalkable() || allCanMove)))
+                if ((m_SearchSpace[x - 1, y] != null && (m_SearchSpace[x - 1, y].UserContext.IsWalkable(m_UserContext) || allCanMove))
+                    || (m_SearchSpace[x, y + 1] != null && (m_SearchSpace[x, y + 1].UserContext.IsWalkable(m_UserContext) || allCanMove)))
                 {
                     lRet.Add(m_SearchSpace[x - 1, y + 1]);
                 }
@@ -458,8 +460,8 @@ namespace AStar
 
             if (x < Width - 1 && y < Height - 1)
             {
-                if ((m_SearchSpace[x + 1, y] != null && (m_SearchSpace[x + 1, y].UserContext.IsWalkable() || allCanMove))
-                    || (m_SearchSpace[x, y + 1] != null && (m_SearchSpace[x, y + 1].UserContext.IsWalkable() || allCanMove)))
+                if ((m_SearchSpace[x + 1, y] != null && (m_SearchSpace[x + 1, y].UserContext.IsWalkable(m_UserContext) || allCanMove))
+                    || (m_SearchSpace[x, y + 1] != null && (m_SearchSpace[x, y + 1].UserContext.IsWalkable(m_UserContext) || allCanMove)))
                 {
                     lRet.Add(m_SearchSpace[x + 1, y + 1]);
                 }
