@@ -764,7 +764,7 @@ public class AccountNetManager:SingletonTemplate<AccountNetManager>
                     if (item != null)
                         Singleton<LoginLogic>.Instance.UpdateAreaList(item);
                 }
-                EventManager.OnDeleteRole.BroadcastMessage(Convert.ToInt32(strs[3]));
+                EventManager.OnDeleteRole.BroadcastMessage(Convert.ToInt64(strs[3]));
             }
             else if(result>100)
             {
