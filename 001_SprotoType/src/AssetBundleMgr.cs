@@ -205,6 +205,10 @@ public class AssetBundleMgr
                 // A fresh load cancels any pending delayed unload for this id.
                 _CharAssetBundleInfo.UnLoadTime = 0;
                 LoadCharConfig(imageId);
+                if (cb != null)
+                {
+                    cb.Invoke(true, imageId);
+                }
             }
             else if (cb != null)
             {
