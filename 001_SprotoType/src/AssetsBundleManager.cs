@@ -513,6 +513,10 @@ public class AssetsBundleManager : SingletonTemplate<AssetsBundleManager>
         }
         ulong offset = AssetBundleMgr.offsetValue;
         AssetBundle bundle = AssetBundle.LoadFromFile(Common.GetAssetBundleRealPath(string.Format("{0}.assetbundle", uiAssetsBundleKey.ToLower())),0U,offset);
+        if (bundle == null)
+        {
+            return null;
+        }
         GameObject prefab = bundle.LoadAsset<GameObject>(name);
         // Unload(false) closes the bundle file but keeps the loaded prefab alive. The cached
         // prefab is then the only handle, so nothing else can reload it from this bundle.
@@ -659,9 +663,13 @@ public class AssetsBundleManager : SingletonTemplate<AssetsBundleManager>
         string keystr;
         for (int i = 0; i < WarpToClearAssetList.Count; i++)
         {
-            // Keys are the enum names from ToString, matched case-sensitively. Only entries stored
-            // under exactly those names are released.
+            // Keys are the enum names from ToString, or their lowercase form when the exact name
+            // is not stored.
             keystr = WarpToClearAssetList[i].ToString();
+            if (!assetsDic.ContainsKey(keystr))
+            {
+                keystr = keystr.ToLower();
+            }
             if (assetsDic.ContainsKey(keystr))
             {
                 // Forced unload, then removal, whatever references are still held.
