@@ -31,8 +31,10 @@ public class EffectAruaOrderMgr:MonoBehaviour
         {
             order -= 10;
         }
+        int baseOrder = order;
         for (int i = 0; i < m_list.Count; i++)
         {
+            order = baseOrder;
             if (m_list[i].ControlerNameList != null)
             {
                 for (int j = 0; j < m_list[i].ControlerNameList.Count; j++)
