@@ -97,7 +97,7 @@ public abstract class BaseSkill
     {
         if (scheduler != null)
         {
-            scheduler.StopScheduler();
+            scheduler.StartScheduler();
         }
     }
     
