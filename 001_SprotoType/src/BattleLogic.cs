@@ -407,7 +407,8 @@ public class BattleLogic
 
     public void CreateBattleRole(Role role)
     {
-        enterSceneRoleCount = 0;
+        if (BattleScene.Instance != null && BattleScene.Instance.m_battleRoleGo.Count == 0)
+            enterSceneRoleCount = 0;
         BattleScene _battleScene = BattleScene.Instance;
         // Positions that already have a GameObject are skipped, so a repeated info message creates
         // nothing.
@@ -856,7 +857,7 @@ public class BattleLogic
         List<GameObject> allLive = new List<GameObject>();
         int from, to;
         GetSideBattleRange(side, out from, out to);
-        for (int i = from; i < to; ++i)
+        for (int i = from; i <= to; ++i)
         {
             // Every living number must also have a GameObject, because the indexer throws
             // otherwise.
@@ -996,7 +997,7 @@ public class BattleLogic
             // ANY_ENEMY and the other "any" types that use IsFly include dead fighters that are
             // still present. Only numbers with no entry are left out.
             GetSideBattleRange(FilpSide(battleNo), out from, out to);
-            for (int i = from; i < to; ++i)
+            for (int i = from; i <= to; ++i)
             {
                 if (!IsFly(i)) battleNoList.Add(i);
             }
@@ -1005,7 +1006,7 @@ public class BattleLogic
         if (targetType == BattleTarget.ANY_ENEMY_LIVE)
         {
             GetSideBattleRange(FilpSide(battleNo), out from, out to);
-            for (int i = from; i < to; ++i)
+            for (int i = from; i <= to; ++i)
             {
                 if (!IsDie(i)) battleNoList.Add(i);
             }
@@ -1014,7 +1015,7 @@ public class BattleLogic
         if (targetType == BattleTarget.ANY_SELF)
         {
             GetSideBattleRange(ThisSide(battleNo), out from, out to);
-            for (int i = from; i < to; ++i)
+            for (int i = from; i <= to; ++i)
             {
                 if (!IsFly(i)) battleNoList.Add(i);
             }
@@ -1028,7 +1029,7 @@ public class BattleLogic
         if (targetType == BattleTarget.WITHOUT_SELF)
         {
             GetSideBattleRange(ThisSide(battleNo), out from, out to);
-            for (int i = from; i < to; ++i)
+            for (int i = from; i <= to; ++i)
             {
                 if (i == battleNo)
                     continue;
@@ -1039,7 +1040,7 @@ public class BattleLogic
         if (targetType == BattleTarget.ANY_SELF_LIVE)
         {
             GetSideBattleRange(ThisSide(battleNo), out from, out to);
-            for (int i = from; i < to; ++i)
+            for (int i = from; i <= to; ++i)
             {
                 if (!IsDie(i)) battleNoList.Add(i);
             }
@@ -1048,7 +1049,7 @@ public class BattleLogic
         if (targetType == BattleTarget.ANY_SELF_DIE)
         {
             GetSideBattleRange(ThisSide(battleNo), out from, out to);
-            for (int i = from; i < to; ++i)
+            for (int i = from; i <= to; ++i)
             {
                 // IsDie is also true for absent numbers, so !IsFly limits this to fighters that
                 // are present with hp at or below 0.
@@ -1060,7 +1061,7 @@ public class BattleLogic
         if (targetType == BattleTarget.WITHOUT_SELF_LIVE)
         {
             GetSideBattleRange(ThisSide(battleNo), out from, out to);
-            for (int i = from; i < to; ++i)
+            for (int i = from; i <= to; ++i)
             {
                 if (i == battleNo)
                     continue;
@@ -1070,7 +1071,7 @@ public class BattleLogic
         }
         if (targetType == BattleTarget.ANY_LIVE)
         {
-            for (int i = 0; i < 39; ++i)
+            for (int i = 0; i <= 39; ++i)
             {
                 if (!IsDie(i)) battleNoList.Add(i);
             }
@@ -1078,7 +1079,7 @@ public class BattleLogic
         }
         if (targetType == BattleTarget.ANY_LIVE_NOT_SELF)
         {
-            for (int i = 0; i < 39; ++i)
+            for (int i = 0; i <= 39; ++i)
             {
                 if (battleNo == i)
                     continue;
@@ -1089,7 +1090,7 @@ public class BattleLogic
         if (targetType == BattleTarget.ANY_ENEMY_LIVE_PET)
         {
             GetSideBattleRange(FilpSide(battleNo), out from, out to);
-            for (int i = from; i < to; ++i)
+            for (int i = from; i <= to; ++i)
             {
                 if (!IsDie(i) && GetRoleTypeByBattleNo(i) == RoleType.PET)
                     battleNoList.Add(i);
@@ -1099,7 +1100,7 @@ public class BattleLogic
         if (targetType == BattleTarget.ANY_ENEMY_DIE_PET)
         {
             GetSideBattleRange(FilpSide(battleNo), out from, out to);
-            for (int i = from; i < to; ++i)
+            for (int i = from; i <= to; ++i)
             {
                 if (IsDie(i) && GetRoleTypeByBattleNo(i) == RoleType.PET)
                     battleNoList.Add(i);
@@ -1109,7 +1110,7 @@ public class BattleLogic
         if (targetType == BattleTarget.ANY_SELF_DIE_PET)
         {
             GetSideBattleRange(ThisSide(battleNo), out from, out to);
-            for (int i = from; i < to; ++i)
+            for (int i = from; i <= to; ++i)
             {
                 if (IsDie(i) && GetRoleTypeByBattleNo(i) == RoleType.PET)
                     battleNoList.Add(i);
@@ -1119,7 +1120,7 @@ public class BattleLogic
         if (targetType == BattleTarget.ANY_SELF_PET)
         {
             GetSideBattleRange(ThisSide(battleNo), out from, out to);
-            for (int i = from; i < to; ++i)
+            for (int i = from; i <= to; ++i)
             {
                 if (GetRoleTypeByBattleNo(i) == RoleType.PET)
                 {
@@ -1131,7 +1132,7 @@ public class BattleLogic
         if (targetType == BattleTarget.ANY_ENEMY_PET)
         {
             GetSideBattleRange(FilpSide(battleNo), out from, out to);
-            for (int i = from; i < to; ++i)
+            for (int i = from; i <= to; ++i)
             {
                 if (GetRoleTypeByBattleNo(i) == RoleType.PET)
                 {
