@@ -120,7 +120,7 @@ public class BattleMagicEffect : MonoBehaviour
     Vector3 OffsetImage(int index, RoleAnimaFrameInfo frameInfo)
     {
         if (frameInfo == null)
-            return Vector3.zero;
+            return m_PrivotRolePos;
         Vector3 pos = m_PrivotRolePos;
         pos.x = pos.x + (frameInfo.xoffset / 100f);
         pos.y = pos.y - (frameInfo.yoffset / 100f);

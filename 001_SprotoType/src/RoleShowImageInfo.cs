@@ -284,7 +284,7 @@ public class RoleShowImageInfo
     {
         if (frameInfo == null)
         {
-            return Vector3.zero;
+            return PrivotRolePos;
         }
         if (PrivotRolePos == default(Vector3))
         {
