@@ -58,13 +58,12 @@ public class BattleSceneManager:SingletonTemplate<BattleSceneManager>
         }
             
         var battleRoleGo = SingletonTemplate<BattleScene>.Instance.m_battleRoleGo;
-        // Enemies are taken from positions 19 and below only when the player is above 19;
-        // otherwise the list is empty.
-        if (has)
+        // Enemies are taken from positions 19 and below when the player is above 19;
+        // otherwise they are taken from positions above 19.
         {
             foreach (var it in battleRoleGo)
             {
-                if (it.Key <= 19)
+                if (has ? it.Key <= 19 : it.Key > 19)
                 {
                     BattleObject battleObj = new BattleObject();
                     battleObj.go = it.Value;
@@ -99,9 +98,9 @@ public class BattleSceneManager:SingletonTemplate<BattleSceneManager>
         var battleRoleGo = SingletonTemplate<BattleScene>.Instance.m_battleRoleGo;
         foreach (var it in SingletonTemplate<BattleScene>.Instance.m_roleInfos)
         {
-            // Teammates are the other roles above 19, not the player's own. This is empty unless
-            // the player is above 19, and each key must exist in m_battleRoleGo.
-            if (has && it.Key > 19 && it.Value.roleAttr.rid != Role.curLoginRid)
+            // Teammates are the other roles on the player's side (above 19 when the player is,
+            // otherwise 19 and below), not the player's own. Each key must exist in m_battleRoleGo.
+            if ((has ? it.Key > 19 : it.Key <= 19) && it.Value.roleAttr.rid != Role.curLoginRid)
             {
                 BattleObject battleObj = new BattleObject();
                 battleObj.go = battleRoleGo[it.Key];
