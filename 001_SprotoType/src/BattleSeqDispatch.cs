@@ -121,7 +121,7 @@ public class BattleSeqDispatch : SingletonTemplate<BattleSeqDispatch>
 			_d.m_BeatBackFly = _damageInfo.beatBackFly;
 
 		if (_damageInfo.HasBeatBackFlg)
-			_d.m_BeatBackFlg = _damageInfo.HasBeatBackFlg;
+			_d.m_BeatBackFlg = _damageInfo.beatBackFlg;
 
 		if (_damageInfo.HasBeatBackRideDamge)
 			_d.m_BeatBackRideDamge = _damageInfo.beatBackRideDamge;
