@@ -1076,7 +1076,7 @@ public class BattleSeqEvent : SingletonTemplate<BattleSeqEvent>
                 }
             }
         }
-        if (m_CurAttackSeqInfo.m_AttackDamageInfo.Count <= 0 || skillInfo.groupPhysical)
+        if (m_CurAttackSeqInfo.m_AttackDamageInfo.Count <= 0 || (skillInfo != null && skillInfo.groupPhysical))
         {
             BattleCmd roleBattleCmd = BattleCmd.ATTACK;
             // With an empty queue the default ATTACK falls into the walk-back branch.
@@ -1807,7 +1807,7 @@ public class BattleSeqEvent : SingletonTemplate<BattleSeqEvent>
                                             int attackEffect = 160006;
                                             if (absorbFlag)
                                             {
-                                                effect = 160007;
+                                                attackEffect = 160007;
                                             }
                                             roleBattleEvent.SetSelfEffect(attackEffect, BattleEffectType.FRONT, new Vector3(0, 0.4f), null, null, true, false, RoleImageType.EFFECT);
                                             Debug.Log("INVINCIBLE.m_DefenseBattleNo:" + m_CurAttackSeqInfo.m_AttackDamageInfo[tempNo].m_DefenseDamageInfo.m_DefenseBattleNo);
@@ -2807,6 +2807,7 @@ public class BattleSeqEvent : SingletonTemplate<BattleSeqEvent>
             }
             for (int i = 0; i < m_CurAttackSeqInfo.m_AttackDamageInfo.Count; i++)
             {
+                defenseNo = m_CurAttackSeqInfo.m_AttackDamageInfo[i].m_DefenseDamageInfo.m_DefenseBattleNo;
                 if (BattleScene.Instance.m_battleRoleGo.ContainsKey(defenseNo))
                 {
                     RoleBattleEvent objevent = BattleScene.Instance.m_battleRoleGo[defenseNo].GetComponent<RoleBattleEvent>();
