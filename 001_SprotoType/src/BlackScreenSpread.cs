@@ -71,6 +71,10 @@ public class BlackScreenSpread : MonoBehaviour
 
         if (tweener != null)
         {
+            tweener.OnComplete(() => {
+                tweener.PlayBackwards();
+                closeCb?.Invoke();
+            });
             tweener.Restart();
             return;
         }
