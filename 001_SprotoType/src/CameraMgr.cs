@@ -604,6 +604,13 @@ public class CameraMgr : SingletonMono<CameraMgr>
             transformT.offsetMin = new Vector3(0, 0, 0);
             RawImage rawImage = go.AddComponent<RawImage>();
             rawImage.texture = SingletonMono<CameraMgr>.Instance.ExcessiveRenderTexture;
+
+            GameObject goImg = new GameObject("Img");
+            transformImg = goImg.AddComponent<RectTransform>();
+            transformImg.transform.SetParent(transform, false);
+            transformImg.SetAsFirstSibling();
+            transformImg.sizeDelta = new Vector2(screenX, screenY);
+            goImg.AddComponent<Image>().color = Color.black;
         }
 
         /// <summary>
