@@ -55,7 +55,7 @@ public class ChatDetailsScreen : ChatCellScreen
 
     /// <summary>
     /// Text narrower than txtWidth (208) keeps its own width. Wider text is pinned to 208 so it
-    /// wraps. The size returned is read before the forced rebuild.
+    /// wraps. The size returned is read after the forced rebuild.
     /// </summary>
     public override Vector2 CalculateSize()
     {
@@ -76,7 +76,7 @@ public class ChatDetailsScreen : ChatCellScreen
 
             LayoutRebuilder.ForceRebuildLayoutImmediate(m_Ctrl.rightGo.GetComponent<RectTransform>());
 
-            return initSizeDelta;
+            return m_Ctrl.rightGo.GetComponent<RectTransform>().sizeDelta;
         }
         else
         {
@@ -93,7 +93,7 @@ public class ChatDetailsScreen : ChatCellScreen
 
             LayoutRebuilder.ForceRebuildLayoutImmediate(m_Ctrl.leftGo.GetComponent<RectTransform>());
 
-            return initSizeDelta;
+            return m_Ctrl.leftGo.GetComponent<RectTransform>().sizeDelta;
         }
     }
 }
