@@ -89,12 +89,11 @@ public class ChatLayout: MonoBehaviour
         }
         else
         {
-            // Keeps the existing cells. Sizes are refreshed by list position i, not by the stored
-            // message index.
+            // Keeps the existing cells. Sizes are refreshed by each cell's stored message index.
             cellSizes.Clear();
             for (int i = 0; i < cellScreens.Count; i++)
             {
-                var cellSize = onUpdateCell(cellScreens[i], i);
+                var cellSize = onUpdateCell(cellScreens[i], cellScreens[i].ctrl.index);
                 cellSizes.Add(cellSize);
             }
 			var Show = 0;
@@ -104,11 +103,11 @@ public class ChatLayout: MonoBehaviour
 				
             }
 
-			// Hides by list position: the first CellCount - ShowCount entries are hidden and the
+			// Hides by message index: cells below CellCount - ShowCount are hidden and the
 			// rest are shown.
 			for (int j = 0; j < cellScreens.Count; j++)
 			{
-				if(j<Show)
+				if(cellScreens[j].ctrl.index<Show)
 					cellScreens[j].ctrl.SetActiveEx(false);
                 else
 					cellScreens[j].ctrl.SetActiveEx(true);
@@ -124,6 +123,7 @@ public class ChatLayout: MonoBehaviour
                 StopCoroutine(coroutine);
             }
 
+            nowheight = 0;
             if (gameObject.activeSelf)
                 coroutine = StartCoroutine(ScrollTo1(Vector2.zero));
         }
@@ -180,7 +180,7 @@ public class ChatLayout: MonoBehaviour
 
         var screen = Activator.CreateInstance(cellScreenBase, new object[] { item }) as SubScreenBase;
         screen.Init();
-        // This message index is what OnValueChanged compares against ShowCount.
+        // This message index is what OnValueChanged compares against CellCount - ShowCount.
         screen.ctrl.index = index;
         item.screenBase = screen;
         var size = onUpdateCell(screen, index);
@@ -246,7 +246,7 @@ public class ChatLayout: MonoBehaviour
     }
 
     /// <summary>
-    /// Near the bottom, shows each hidden cell whose index is below ShowCount and broadcasts it.
+    /// Near the bottom, shows each hidden cell among the newest ShowCount and broadcasts it.
     /// </summary>
     void OnValueChanged(Vector2 pos)
     {
@@ -254,7 +254,7 @@ public class ChatLayout: MonoBehaviour
         {
             foreach (var item in cellScreens)
             {
-                if (item.ctrl.gameObject.activeSelf == false&&item.ctrl.index<ShowCount)
+                if (item.ctrl.gameObject.activeSelf == false&&item.ctrl.index>=CellCount-ShowCount)
                 {
                     item.ctrl.SetActiveEx(true);
                     
