@@ -168,7 +168,7 @@ public class ChatLoop : MonoBehaviour
             // The last row is itemDatas[itemAmount] because the list holds itemAmount + 1 rows.
             var lastItem = itemDatas[itemAmount];
             //数据越界不刷新
-            if (lastItem.index == maxDataAmount)
+            if (lastItem.index == maxDataAmount - 1)
             {
                 return;
             }
