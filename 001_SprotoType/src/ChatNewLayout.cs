@@ -74,7 +74,7 @@ public class ChatNewLayout: MonoBehaviour
             cellSizes.Clear();
             for (int i = 0; i < cellScreens.Count; i++)
             {
-                var cellSize = onUpdateCell(cellScreens[i], i);
+                var cellSize = onUpdateCell(cellScreens[i], CellCount - cellScreens.Count + i);
                 cellSizes.Add(cellSize);
             }
         }
@@ -99,9 +99,9 @@ public class ChatNewLayout: MonoBehaviour
             yield return null;
         }
 
-        // Polls each frame until the content is at least height taller than nowheight, then waits
-        // 0.2 s.
-        while (true)
+        // When a cell recorded nowheight, polls each frame until the content is at least height
+        // taller than nowheight, then waits 0.2 s.
+        while (b)
         {
             if (Math.Abs(nowheight) + height <= Math.Abs(this.rectTransform().rect.y))
                 break;
