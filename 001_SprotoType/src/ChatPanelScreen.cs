@@ -338,7 +338,7 @@ public class ChatPanelScreen : ScreenBase
         }
         redPoint.OnAdd();
         
-        if (roleMessageTips.ContainsKey(request.targetRid))
+        if (roleMessageTips != null && roleMessageTips.ContainsKey(request.targetRid))
         {
             roleMessageTipInfo roleMessageTipInfo = roleMessageTips[request.targetRid];
             switch (request.type)
