@@ -65,6 +65,15 @@ public class ChatReuseLayout: MonoBehaviour
             yield break;
         }
 
+        // Waits for a running build or add to finish; a build may already have made this cell.
+        while (!isBuildComplate && chatcellScreens.Count > 0)
+            yield return null;
+        if (chatcellScreens.Count >= CellCount)
+        {
+            complate?.Invoke();
+            yield break;
+        }
+
         isBuildComplate = false;
         int index = CellCount - 1;
         var clone = CreateCell();
