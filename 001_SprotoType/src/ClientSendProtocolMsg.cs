@@ -582,7 +582,7 @@ public class ClientSendProtocolMsg
     public static void SendBattleBattleWatchEnd(long _rid = 0)
     {
         Battle_BattleWatchEnd.request req = new Battle_BattleWatchEnd.request();
-        SendProtocolMsg<Protocol.Battle_BattleWatchEnd>(req);
+        SendProtocolMsg<Protocol.Battle_BattleWatchEnd>(req, false, null, false, _rid);
     }
 
     public static void SendBattleBattleEscapeOver(long _rid = 0)
@@ -1637,7 +1637,7 @@ public class ClientSendProtocolMsg
     public static void ChangePetName(long petIndex, string petName, long rid = 0)
     {
         Pet_ChangePetName.request req = new Pet_ChangePetName.request();
-        req.petIndex = 9999;
+        req.petIndex = petIndex;
         req.petName = petName;
         SendProtocolMsg<Protocol.Pet_ChangePetName>(req, true, null, false, rid);
     }
