@@ -109,6 +109,9 @@ public class Common
     //cg视频要停止的对象
     private static List<GameObject> m_AllCameraGos = new List<GameObject>();
 
+    //cg视频摄像机
+    private static GameObject m_VideoCameraGo = null;
+
     /// <summary>
     /// Cutscene playback hides these objects. Names not found at that moment are skipped and are
     /// not restored later.
@@ -840,8 +843,12 @@ public class Common
         // GameObject.Find only sees active objects, so the cameras are collected before they are
         // hidden. The list is what restores them afterwards.
         InitAllCameraAndAndio();
-        GameObject.Find("VideoCamera").SetActive(true);
-        VideoPlayer videoPlayer = GameObject.Find("VideoCamera").GetComponent<VideoPlayer>();
+        if (m_VideoCameraGo == null)
+        {
+            m_VideoCameraGo = GameObject.Find("VideoCamera");
+        }
+        m_VideoCameraGo.SetActive(true);
+        VideoPlayer videoPlayer = m_VideoCameraGo.GetComponent<VideoPlayer>();
         videoPlayer.url = Application.streamingAssetsPath + "/" + path;
         videoPlayer.Prepare();
         var waitTime = WaitForSecondsCache.GetWaitForSeconds(0.5f);
