@@ -57,8 +57,11 @@ public class CoroutineRunner
     public void StopAllCoroutines()
     {
         Debug.LogError($"清空协程  {Count}");
-        running.Clear();
-        delays.Clear();
+        for (int i = 0; i < running.Count; ++i)
+        {
+            running[i] = null;
+            delays[i] = 0;
+        }
     }
 
     /// <summary>判断协程routine是否运行中</summary>
