@@ -75,15 +75,16 @@ public class CustomImageFX : MonoBehaviour
         // With no main camera Ins stays null and both Switch calls do nothing.
         if (Camera.main == null)
             return;
-        // An existing component is reused; the material and textures load only when the component
-        // is added here.
+        // An existing component is reused; the material loads only when the component is added
+        // here, and the textures load whenever they are missing.
         Ins = Camera.main.gameObject.GetComponent<CustomImageFX>();
         if (Ins == null)
         {
             Ins = Camera.main.gameObject.AddComponent<CustomImageFX>();
             Ins.m = Resources.Load<Material>("Simple");
-            Ins.textures = Resources.LoadAll<Texture>("TransitionMap");
         }
+        if (Ins.textures == null)
+            Ins.textures = Resources.LoadAll<Texture>("TransitionMap");
     }
 
     public static void Switch()
