@@ -1747,12 +1747,14 @@ namespace Data
             ins.npcScId = reader.ReadInt64();
             break;
           }
-          case 131073:
+          case 589829:// attackTime
           {
+            ins.attackTime = reader.ReadStruct<attackCityTime>(attackCityTimeDeserializeHandler);
             break;
           }
-          case 131074:
+          case 589830:// hustNeed
           {
+            ins.hustNeed = reader.ReadStruct<attackCityrequireInfo>(attackCityrequireInfoDeserializeHandler);
             break;
           }
 
