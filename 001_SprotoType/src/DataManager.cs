@@ -542,7 +542,7 @@ public class DataManager : SingletonTemplate<DataManager> {
                     type = EItemItemType.TASK;
                     break;
                 case ItemType.DRUG:           
-                    type = EItemItemType.TASK;
+                    type = EItemItemType.DRUG;
                     break;
                 case ItemType.MATER:   
                     type = EItemItemType.MATER;
