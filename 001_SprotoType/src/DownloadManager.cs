@@ -90,9 +90,9 @@ public class DownloadManager : SingletonTemplate<DownloadManager>
         {
             loader = new Downloader(url, surl, localPath);
             mDownloading.Add(url, loader);
+            mWaitingLoader.Enqueue(loader);
         }
         loader.AddCallBack(callback, progress, roteProgress, exceptionCallback);
-        mWaitingLoader.Enqueue(loader);
     }
 
     public void StopDownload(string url)
@@ -148,6 +148,9 @@ public class DownloadManager : SingletonTemplate<DownloadManager>
             if (IsNetworkReachability())
             {
                 var loader = mWaitingLoader.Dequeue();
+                Downloader current;
+                if (!mDownloading.TryGetValue(loader.Url, out current) || current != loader)
+                    continue;
                 loader.Start(loader.Url);
                 mWorkingLoader.AddLast(loader);
             }
@@ -337,6 +340,10 @@ public class DownloadManager : SingletonTemplate<DownloadManager>
         {
             mFileStream.Close();
             mFileStream.Dispose();
+            if (mRequest.responseCode >= 400)
+            {
+                return;
+            }
             if (File.Exists(mTmpPath))
             {
                 // File.Move throws if mLocalPath already exists.
