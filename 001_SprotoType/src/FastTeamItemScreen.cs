@@ -30,14 +30,15 @@ public class FastTeamItemScreen : SubScreenBase
     public void UpdateItem(RoleSwitchInfo _roleInfo)
     {
         m_Ctrl.imgJob.SetActiveEx(false);
+        bool sameRole = roleInfo == _roleInfo;
         roleInfo = _roleInfo;
         m_Ctrl.txtName.text = roleInfo.name;
         m_Ctrl.txtLv.text = "Lv" + roleInfo.level;
         m_Ctrl.imgIcon.sprite = UITool.GetHeadSprite(roleInfo.headId);
 
         // The job image was hidden above, and this restores it from isSelect, so a cell keeps its
-        // selection when it is filled with another role.
-        SetSelect(isSelect);
+        // selection only while it still shows the same role.
+        SetSelect(isSelect && sameRole);
     }
 
     public void SetSelect(bool b)
