@@ -260,7 +260,7 @@ public class FoldReuseLayout : ReuseLayout
         Vector2 addPos = Vector2.zero;
         for (int i = 0; i < cellCount; i++)
         {
-            if (openCellDic[i])
+            if (i < openCellDic.Length && openCellDic[i])
             {
                 //计算增加叠加大小
                 var rect = GetSubCellSize(subCellCount[i]);
