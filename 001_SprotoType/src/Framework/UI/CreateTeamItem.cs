@@ -68,6 +68,8 @@ namespace Framework.UI
 
 			if (teamInfo != null)
 			{
+				if (uIRoleResult != null)
+					UIRoleAgenter.Instance.HideUIRole(uIRoleResult.m_Module);
 				if (teamInfo.roleAttr.teamStatus == 1)
 				{
 					m_Ctrl.txtMembers.text = LanguageUtil.GetLanguageMsgByID(70297);
