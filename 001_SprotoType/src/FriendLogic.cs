@@ -36,7 +36,7 @@ public class FriendLogic
     {
         SprotoType.Friend_FriendAddApply.request friendApply = _resp as SprotoType.Friend_FriendAddApply.request;
 
-        Friend friend = MultiDataMgr<Friend>.GetEx((long)0);
+        Friend friend = MultiDataMgr<Friend>.GetEx(rid);
         // Clear-all wins over delete, and each flag counts only when its field is present.
         if (friendApply.HasIsCleanAll && friendApply.isCleanAll)
         {
