@@ -22,6 +22,7 @@ public class GameFrame : SingletonMono<GameFrame>
     public string AppVersion { get; private set; }
 
     private float pauseTime;
+    private bool m_AnyKeyLastFrame;
 
     private Scheduler m_Scheduler;
     public override void Init()
@@ -172,10 +173,10 @@ public class GameFrame : SingletonMono<GameFrame>
     private void LateUpdate()
     {
         //分发按键
-        if (Input.anyKey)
+        if (Input.anyKey || m_AnyKeyLastFrame)
         {
-            // Every KeyCode is polled each frame while a key is held. If a key reads both down and
-            // up in the same frame, only down is sent.
+            // Every KeyCode is polled each frame while a key is held and on the frame the last key
+            // is released. If a key reads both down and up in the same frame, only down is sent.
             var _items = Enum.GetValues(typeof(KeyCode));
             foreach (var _Item in _items)
             {
@@ -184,6 +185,7 @@ public class GameFrame : SingletonMono<GameFrame>
                 else if (Input.GetKeyUp((KeyCode)_Item))
                     EventManager.OnKeyUp.BroadcastMessage((KeyCode)_Item);
             }
+            m_AnyKeyLastFrame = Input.anyKey;
         }
 
         //分发鼠标
