@@ -56,7 +56,7 @@ public class GameMusicMgr : SingletonMono<GameMusicMgr>
         if (null != m_AudioListener)
         {
             // Turning the listener off silences every source in the scene, not just this one.
-            m_AudioListener.SetActiveEx(b);
+            m_AudioListener.enabled = b;
             m_MainAudio.Play();
         }
     }
