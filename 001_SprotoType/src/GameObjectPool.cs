@@ -40,7 +40,8 @@ public class GameObjectPool
             1, 0, () =>
                 {
                     daleyPool.Remove(go);
-                    pool.Push(go);
+                    if (!pool.Contains(go))
+                        pool.Push(go);
                     go.SetActive(false);
                     disable?.Invoke(go);
                 }).SetDaley(daley).StartScheduler();
