@@ -35,6 +35,8 @@ public class GameServerProxy
             if (m_ShowTip != true)
             {
                 m_ShowTip = true;
+                ShowDisconnectTip();
+                ReturnLoginScene();
             }
         }
         else if (socketDriver.m_ConnectState != SocketDriver.E_ConnectState.PacketGame)
@@ -53,6 +55,7 @@ public class GameServerProxy
             }
             ClientSendProtocolMsg.SendRoleLogin(0);
             SocketDriver.s_DisConnectCount = 0;
+            m_ShowTip = null;
         }
     }
 }
