@@ -707,7 +707,7 @@ public class GameUIManager : SingletonMono<GameUIManager>
         if (loadingList != null)
         {
             //加载过程释放
-            foreach (ScreenBase screenBase in loadingList.Values)
+            foreach (ScreenBase screenBase in new List<ScreenBase>(loadingList.Values))
             {
                 var coroutine = CoroutineMgr.Instance.StartCoroutine(EWorkType.UI,CloseLoadingUI(screenBase.GetType().Name));
             }
