@@ -194,7 +194,7 @@ public class GuildLogic
         long memRid = castResp.guildMemberInfo.memberRid;
         var guildMemInfo = MultiDataMgr<GuildMemberInfo>.GetEx(0);
         // A job of 0 means the member has left, so the entry is removed instead of patched.
-        if (castResp.guildMemberInfo.memberGuildJob == 0)
+        if (castResp.guildMemberInfo.HasMemberGuildJob && castResp.guildMemberInfo.memberGuildJob == 0)
         {
             guildMemInfo.m_GuildMemberInfos.Remove(memRid);
         }
