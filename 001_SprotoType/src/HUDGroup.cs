@@ -12,6 +12,7 @@ public class HUDGroup
     public HUDEntity CreateHUD(string perfabName, HUDParameter parameter, Transform transform, Vector3 screenPos)
     {
         HUDEntity hudEntity = new HUDEntity(perfabName, parameter);
+        hudEntity.Init();
         hudEntity.BindGameObject(transform, screenPos);
         entities.Add(hudEntity);
         return hudEntity;
@@ -20,6 +21,7 @@ public class HUDGroup
     public HUDEntity CreateHUD(HUDParameter parameter, Transform transform, Vector3 screenPos)
     {
         HUDEntity hudEntity = new HUDEntity("", parameter);
+        hudEntity.Init();
         hudEntity.BindGameObject(transform, screenPos);
         entities.Add(hudEntity);
         return hudEntity;
