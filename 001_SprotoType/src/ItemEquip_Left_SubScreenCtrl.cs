@@ -396,6 +396,7 @@ public class UIItemEquipLeftScreen : SubScreenBase
             // shown.
             if (itemInfo.limitTime>0)
             {
+                m_Ctrl.txtTime.SetActiveEx(true);
                 if (itemInfo.limitTime - SingletonTemplate<TimeUtil>.Instance.UnifiedStandardTimeSeconds > 60)
                 {
                     DateTime dt = TimeUtil.UnixTimeToDateTime(itemInfo.limitTime);
@@ -425,6 +426,9 @@ public class UIItemEquipLeftScreen : SubScreenBase
         else
         {
             m_Ctrl.txtTime.SetActiveEx(false);
+            foreach (var attr in attrScreenList)
+                attr.Destroy();
+            attrScreenList.Clear();
             // Without a live item, each row shows the configured "min~max", or a single value when
             // both bounds are equal.
             List<ItemAttribute> itemList = NetDataManager.Instance.GetItemAttributes(itemDefine);
