@@ -126,7 +126,7 @@ public class UIItemEquipRightScreen : SubScreenBase
         Debug.Log("gemList:" + gemList.Count);
         m_Ctrl.reuseLayout.cellScreenBase = typeof(UIItemGemItemScreen);
         m_Ctrl.reuseLayout.onUpdateCell += OnUpdateGem;
-        m_Ctrl.reuseLayout.cellCount = gemList.Count;
+        m_Ctrl.reuseLayout.cellCount = gemInstallList.Count;
         SetNoGem();
     }
     public void UpdateScreen()
