@@ -139,6 +139,7 @@ public class KuangGongCtrl : MonoBehaviour
     public void OnKuangGongDiu()
     {
         skeletonGraphic.startingAnimation = "push";
+        GameObjectEx.SetActiveEx(animator, true);
         animator.Play("push");
         skeletonGraphic.AnimationState.SetAnimation(0, "push", false);
         diu = true;
