@@ -234,6 +234,7 @@ public class MapAtlasManager : SingletonTemplate<MapAtlasManager>
 
         TextAsset txt = null;
         string bundlePath = string.Format("mapdata_{0}.assetbundle", mapId);
+        ClearMapData();
         AssetBundle ab = null;
         ab = AssetBundle.LoadFromFile(Common.GetAssetBundleRealPath(bundlePath), 0, oBJ_OFFSET_VALUE);
 
