@@ -1329,14 +1329,14 @@ public class MapLogic
         //在寻路图里面通过偏移来设置阻挡格和可行走格
         for (int m = 0; m < xland; m++)
         {
-            // tempblock is reset per column only, so a change made on one row carries into the
-            // later rows of that column.
+            // tempblock is reset for every cell, so a change made on one row stays on that row.
             bool tempblock = is_block;
 
             _x = x + m;
             for (int i = 0; i < yland; i++)
             {
                 _y = y - i;
+                tempblock = is_block;
 
                 if (_x >= 0 && _y >= 0 && _x < m_TilePoint.GetLength(0) && _y < m_TilePoint.GetLength(1))
                 {
