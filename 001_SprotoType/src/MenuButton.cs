@@ -32,6 +32,7 @@ public List<string> contents;
 		foreach(var temp in btns) {
 			GameObject.DestroyImmediate(temp.gameObject);
 		}
+		btns.Clear();
 
 		int index = 0;
 
