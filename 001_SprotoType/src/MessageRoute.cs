@@ -281,10 +281,15 @@ public class MessageRoute
         {
             return;
         }
+        bool outermost = !m_RoutingType.ContainsKey(type);
         m_RoutingType[type] = true;
         foreach (var kv in regDic[type])
         {
             kv.Key(arg);
+        }
+        if (!outermost)
+        {
+            return;
         }
         m_RoutingType.Remove(type);
 
