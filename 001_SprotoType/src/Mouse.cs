@@ -49,7 +49,7 @@ public class Mouse
         Vector3 pos = Vector3.zero;
         if (Input.touchCount == 1 && Input.touches[0].phase == TouchPhase.Ended)
         {
-            pos = camera.ScreenToWorldPoint(Input.GetTouch(1).position);
+            pos = camera.ScreenToWorldPoint(Input.GetTouch(0).position);
         }
         if (Input.GetMouseButtonUp(1))
         {
