@@ -896,11 +896,11 @@ public class NetDataManager : SingletonTemplate<NetDataManager>
             {
                 if (requireInfos[i].vip == Singleton<Role>.Instance.roleAttr.vip.level)
                 {
-                    if (exchangeItemDefine.requireInfos[i].petImage > 0 && exchangeItemDefine.requireInfos[i].petId > 0)
+                    if (requireInfos[i].petImage > 0 && requireInfos[i].petId > 0)
                     {
                         return 0;
                     }
-                    else if (exchangeItemDefine.requireInfos[i].petId > 0 && exchangeItemDefine.requireInfos[i].petImage <= 0)
+                    else if (requireInfos[i].petId > 0 && requireInfos[i].petImage <= 0)
                     {
                         if (!Singleton<PetLogic>.Instance.CheckPetCount(requireInfos[i].petId, requireInfos[i].petNum, requireInfos[i].petLevel, requireInfos[i].petTrans,requireInfos[i].petPoint,requireInfos[i].banTrans))
                         {
@@ -914,16 +914,16 @@ public class NetDataManager : SingletonTemplate<NetDataManager>
                         string content = string.Format(LanguageUtil.GetLanguageMsgByID(30017), Singleton<PetLogic>.Instance.GetPetNameById(requireInfos[i].petId, false), requireInfos[i].petNum);
                         ChatLogic.SendToSubChatTip(ChannelType.SYSTEM, content);
                     }
-                    else if (exchangeItemDefine.requireInfos[i].petId <= 0 && exchangeItemDefine.requireInfos[i].petImage > 0)
+                    else if (requireInfos[i].petId <= 0 && requireInfos[i].petImage > 0)
                     {
-                        if (Singleton<PetLogic>.Instance.GetPetCountByImageId(0, exchangeItemDefine.requireInfos[i].petImage, requireInfos[i].petLevel, requireInfos[i].petTrans, requireInfos[i].petPoint, requireInfos[i].banTrans) >= requireInfos[i].petNum)
+                        if (Singleton<PetLogic>.Instance.GetPetCountByImageId(0, requireInfos[i].petImage, requireInfos[i].petLevel, requireInfos[i].petTrans, requireInfos[i].petPoint, requireInfos[i].banTrans) >= requireInfos[i].petNum)
                         {
                             //超出宠物上限
-                            if (Singleton<PetLogic>.Instance.GetPetCountByImageId(0, exchangeItemDefine.requireInfos[i].petImage, requireInfos[i].petLevel, requireInfos[i].petTrans, requireInfos[i].petPoint, requireInfos[i].banTrans) > requireInfos[i].petNum)
+                            if (Singleton<PetLogic>.Instance.GetPetCountByImageId(0, requireInfos[i].petImage, requireInfos[i].petLevel, requireInfos[i].petTrans, requireInfos[i].petPoint, requireInfos[i].banTrans) > requireInfos[i].petNum)
                             {
                                 return 2;
                             }
-                            string content = string.Format(LanguageUtil.GetLanguageMsgByID(30017), Singleton<PetLogic>.Instance.GetMyPetNameByImage(exchangeItemDefine.requireInfos[i].petImage), requireInfos[i].petNum);
+                            string content = string.Format(LanguageUtil.GetLanguageMsgByID(30017), Singleton<PetLogic>.Instance.GetMyPetNameByImage(requireInfos[i].petImage), requireInfos[i].petNum);
                             ChatLogic.SendToSubChatTip(ChannelType.SYSTEM, content);
                         }
                         else

@@ -265,9 +265,7 @@ public class UIPetSynthesisScreen : ScreenBase
 
         }
 
-        // Only vip entries at the role's level are checked. The pet id or image kind is read from
-        // requireInfos at the same index i, so requireInfos must be at least as long as the vip
-        // list.
+        // Only vip entries at the role's level are checked.
         if (isAward)
         {
             es = item.requireInfosVip;
@@ -276,12 +274,12 @@ public class UIPetSynthesisScreen : ScreenBase
                 if (es[i].vip == m_Param.role.roleAttr.vip.level)
                 {
                     // An entry that names both a pet id and a pet image counts as unmet.
-                    if (item.requireInfos[i].petImage>0&& item.requireInfos[i].petId>0)
+                    if (es[i].petImage>0&& es[i].petId>0)
                     {
                         return 0;
                     }
 
-                    if (item.requireInfos[i].petId > 0 && item.requireInfos[i].petImage <= 0)
+                    if (es[i].petId > 0 && es[i].petImage <= 0)
                     {
                         if (!m_PetLogic.CheckPetCount(es[i].petId, es[i].petNum, es[i].petLevel, es[i].petTrans, es[i].petPoint,es[i].banTrans, m_Param.role.roleAttr.rid))
                             return 0;
@@ -299,19 +297,19 @@ public class UIPetSynthesisScreen : ScreenBase
                     }
 
 
-                    else if (item.requireInfos[i].petId <= 0 && item.requireInfos[i].petImage > 0)
+                    else if (es[i].petId <= 0 && es[i].petImage > 0)
                     {
 
                         // The image count must be at least petNum, and exactly petNum passes. With
                         // petNum 1, a count of 0 returns 0, 1 passes and 2 returns 2.
-                        if (m_PetLogic.GetPetCountByImageId(0, item.requireInfos[i].petImage,es[i].petLevel, es[i].petTrans, es[i].petPoint, es[i].banTrans, m_Param.role.roleAttr.rid) >= es[i].petNum)
+                        if (m_PetLogic.GetPetCountByImageId(0, es[i].petImage,es[i].petLevel, es[i].petTrans, es[i].petPoint, es[i].banTrans, m_Param.role.roleAttr.rid) >= es[i].petNum)
                         {
-                            if (m_PetLogic.GetPetCountByImageId(0, item.requireInfos[i].petImage, es[i].petLevel, es[i].petTrans, es[i].petPoint, es[i].banTrans, m_Param.role.roleAttr.rid) > es[i].petNum)
+                            if (m_PetLogic.GetPetCountByImageId(0, es[i].petImage, es[i].petLevel, es[i].petTrans, es[i].petPoint, es[i].banTrans, m_Param.role.roleAttr.rid) > es[i].petNum)
                             {
                                 return 2;
                             }
                             else
-                            ChatLogic.SendToSubChatTip(ChannelType.SYSTEM, string.Format(LanguageUtil.GetLanguageMsgByID(30017), m_PetLogic.GetMyPetNameByImage(item.requireInfos[i].petImage), es[i].petNum));
+                            ChatLogic.SendToSubChatTip(ChannelType.SYSTEM, string.Format(LanguageUtil.GetLanguageMsgByID(30017), m_PetLogic.GetMyPetNameByImage(es[i].petImage), es[i].petNum));
                         }
                         else
                             return 0;
