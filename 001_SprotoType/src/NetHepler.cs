@@ -143,7 +143,7 @@ public class NetHepler : SingletonTemplate<NetHepler>
                     }
                     else
                     {
-                        isThrough = false;
+                        return false;
                     }
                 }
             }
