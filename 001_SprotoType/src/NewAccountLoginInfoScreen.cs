@@ -182,8 +182,8 @@ public class NewAccountLoginInfoScreen : ScreenBase
             UITool.ShowRollTipMsgBox(LanguageUtil.GetLanguageMsgByID(32630), true);
             return;
         }
-        // The button stays disabled until result 2 arrives or the countdown ends. Result 3 closes
-        // the screen, and other results leave it disabled.
+        // The button stays disabled until the reply arrives. Result 1 then hides it for the
+        // countdown, and result 3 closes the screen.
         m_Ctrl.mBtnChange.enabled = false;
         m_socket = AccountNetManager.Instance.SendGetPhoneLoginCode(OnGetPhoneLoginCodeResult);
 
@@ -193,6 +193,7 @@ public class NewAccountLoginInfoScreen : ScreenBase
     void OnGetPhoneLoginCodeResult(bool b, SprotoType.System_GetLoginPhoneCode.response response)
     {
         Debug.Log(b);
+        m_Ctrl.mBtnChange.enabled = true;
         if (b && response != null)
         {
             // 1: code sent. The countdown hides the resend button.
