@@ -96,7 +96,7 @@ public class NpcAtlasManager : SingletonTemplate<NpcAtlasManager>
         if (sprite == null)
         {
             Debug.LogError("NPC图片丢失：" + imageId);
-            return GetNpcStaticSprite(19999);
+            return imageId == 19999 ? null : GetNpcStaticSprite(19999);
         }
         m_spriteList[imageId] = sprite;
         return sprite;
