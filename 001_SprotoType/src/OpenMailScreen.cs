@@ -145,6 +145,7 @@ public class OpenMailScreen : SubScreenBase
                 // activityrequirecurrencyEnumA numerically.
                 screen.UpdateItemByType((activityrequirecurrencyEnumA)(int)emailAttach.currencyType, (int)emailAttach.currencyNum);
                 commonItemCtrl.SetActiveEx(true);
+                item.transform.GetChild(1).SetActiveEx(false);
             }
 
             item.SetActive(true);
