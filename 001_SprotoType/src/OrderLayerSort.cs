@@ -38,7 +38,11 @@ public class OrderLayerSort : IComparer<ObjInfo>
         {
             if (a.y == b.y)
             {
-                if (a.type >= b.type)
+                if (a.type == b.type)
+                {
+                    return 0;
+                }
+                else if (a.type > b.type)
                 {
                     return 1;
                 }
