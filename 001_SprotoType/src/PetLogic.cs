@@ -705,7 +705,7 @@ public class PetLogic
         }
         else
         {
-            return GetPetNameById(Role.petInfos[petIndex].petId);
+            return Role.petInfos.ContainsKey(petIndex) ? GetPetNameById(Role.petInfos[petIndex].petId) : string.Empty;
         }
     }
 
@@ -1679,7 +1679,7 @@ public class PetLogic
 
         Data.UpStarDefine star = Common.m_Configs.GetUpStarByID(define.imageId);
         // When the pet has an up-star row, star 2 to 5 args replace the base ones, and the offset
-        // is applied again to the args from that point on.
+        // is then applied to those replacement args.
         if (star != null)
         {
             if (petStar == 2)
@@ -1710,10 +1710,13 @@ public class PetLogic
                 defArg = star.upStarArg5.defArg;
                 dexArg = star.upStarArg5.dexArg;
             }
-            vitArg += offset;
-            atkArg += offset;
-            defArg += offset;
-            dexArg += offset;
+            if (petStar >= 2 && petStar <= 5)
+            {
+                vitArg += offset;
+                atkArg += offset;
+                defArg += offset;
+                dexArg += offset;
+            }
         }
 
         return GetPetInitLowMaxValueListByArg(petId, petStar, vitArg, atkArg, defArg, dexArg, getLow);
