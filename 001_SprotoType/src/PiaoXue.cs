@@ -54,6 +54,7 @@ public class PiaoXue : MonoBehaviour
             {
                 img2 = GameObject.Instantiate(img, this.transform);
                 img2.transform.SetParent(this.transform);
+                images.Add(img2);
             }
             // Alpha goes back to 1 because the previous fade left the reused sprite transparent.
             img2.color = new Color(1, 1, 1, 1);
@@ -73,7 +74,7 @@ public class PiaoXue : MonoBehaviour
 
     void OnMove(GameObject game, PiaoXueType xueType,RoleBattleEvent rbe)
     {
-        // rbe is dereferenced in completion handlers, so these motions need a non-null rbe.
+        // Completion handlers reset rbe's type when an rbe is given.
         switch (xueType)
         {
             case PiaoXueType.UpDown:
@@ -115,7 +116,7 @@ public class PiaoXue : MonoBehaviour
                     {
                         game.transform.GetChild(i1).SetActiveEx(false);
                         // In this motion each digit's fade resets rbe's type.
-                        rbe.SetXueType(PiaoXueType.None);
+                        if (rbe != null) rbe.SetXueType(PiaoXueType.None);
                     });
                 }
                 break;
@@ -142,7 +143,7 @@ public class PiaoXue : MonoBehaviour
                 }, 0, 1, 0.5f).SetEase(Ease.Linear));
                 sequence3.OnComplete(() =>
                 {
-                    rbe.SetXueType(PiaoXueType.None);
+                    if (rbe != null) rbe.SetXueType(PiaoXueType.None);
                     game.SetActive(false);
                     if (m_cb != null) m_cb.Invoke();
                 });
@@ -181,7 +182,7 @@ public class PiaoXue : MonoBehaviour
                 sequence4.OnComplete(() =>
                 {
                     game.SetActive(false);
-                    rbe.SetXueType(PiaoXueType.None);
+                    if (rbe != null) rbe.SetXueType(PiaoXueType.None);
                     if (m_cb != null) m_cb.Invoke();
                 });
                 for (int i = 0; i < game.transform.childCount; i++)
