@@ -43,7 +43,7 @@ public class ReChargeLogic
         string email = LocalStore.GetStringValue(LocalName.Buyemail);
         if (payMode <= (int)TradeType.Cash)
         {
-            url = url + "&mobile=" + mobile + "&name=" + name + "&email=" + email + "&ItemName=" + ItemName;
+            url = url + "&mobile=" + Uri.EscapeDataString(mobile ?? "") + "&name=" + Uri.EscapeDataString(name ?? "") + "&email=" + Uri.EscapeDataString(email ?? "") + "&ItemName=" + Uri.EscapeDataString(ItemName ?? "");
         }
         else if (payMode == (int)TradeType.WXSM || payMode == (int)TradeType.AlipayFastPay)
         {
@@ -62,7 +62,7 @@ public class ReChargeLogic
         string email = LocalStore.GetStringValue(LocalName.Buyemail);
         if (payMode <= (int)TradeType.Cash)
         {
-            url = url + "&mobile=" + mobile + "&name=" + name + "&email=" + email + "&ItemName=" + "現金券";
+            url = url + "&mobile=" + Uri.EscapeDataString(mobile ?? "") + "&name=" + Uri.EscapeDataString(name ?? "") + "&email=" + Uri.EscapeDataString(email ?? "") + "&ItemName=" + "現金券";
         }
         else if (payMode == (int)TradeType.WXSM || payMode == (int)TradeType.AlipayFastPay)
         {
