@@ -49,13 +49,14 @@ public class RedPoint
 	public void OnRemove()
 	{
 		pointNum--;
+		bool wasLit = pointNum >= 0;
 		if (pointNum < 0)
 		{
 			pointNum = 0;
 		}
 		if (pointNum == 0)
 		{
-			if (parentPoint != null)
+			if (parentPoint != null && wasLit)
 			{
 				parentPoint.OnRemove();
 			}
@@ -69,13 +70,14 @@ public class RedPoint
 
 	public void OnRemoveAll()
 	{
+		int oldNum = pointNum;
 		pointNum = 0;
 		if ((bool)point)
 		{
 			point.SetActive(false);
-			onResult?.Invoke(false);
 		}
-		if (parentPoint != null)
+		onResult?.Invoke(false);
+		if (parentPoint != null && oldNum > 0)
 		{
 			parentPoint.OnRemove();
 		}
