@@ -227,7 +227,10 @@ public class ReuseLayout : LayoutGroup
             {
                 if (child != null)
                 {
-                    child.screenBase.UnBind();
+                    if (child.screenBase != null)
+                    {
+                        child.screenBase.UnBind();
+                    }
                     recycleList.Push(child);
                     GameObjectEx.SetActiveEx(child, false);
                     child.screenBase = null;
