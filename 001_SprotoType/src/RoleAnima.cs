@@ -474,9 +474,11 @@ public class RoleAnima
         {
             foreach (var iter in m_RoleRideAnimaDic[animaId])
             {
-                // Takes the first entry in enumeration order. Its indexer throws
-                // KeyNotFoundException if imageId is not in that entry.
-                return iter.Value[imageId];
+                // Takes the first entry in enumeration order. Returns null if imageId is not in
+                // that entry.
+                RoleRideAnimaOffsetInfo rideInfo;
+                iter.Value.TryGetValue(imageId, out rideInfo);
+                return rideInfo;
             }
         }
         return null;
