@@ -3167,7 +3167,7 @@ public class RoleBattleEvent : MonoBehaviour
                     }
                 }
 
-                if (!roleNoShake)
+                if (!roleNoShake && skillStatusDef.statusEffect != null)
                 {
                     int statusType;
                     for (int i = 0; i < skillStatusDef.statusEffect.Count; i++)
