@@ -182,6 +182,11 @@ public class RoleCharImageMgr : SingletonTemplate<RoleCharImageMgr>
 						m_DownloadingList.Remove(strFileName);
 					}
 
+				}, ecb: delegate {
+					if (m_DownloadingList.ContainsKey(strFileName))
+					{
+						m_DownloadingList.Remove(strFileName);
+					}
 				});
             }
         }
@@ -622,7 +627,7 @@ public class RoleDefine
 		{ 100050,100725},
 		{ 100045,100725},
 		{ 100040,100725},
-		{ 100720,100720},
+		{ 100720,100725},
 		{ 100725,100725},
 		
 		{ 100060,100735},
