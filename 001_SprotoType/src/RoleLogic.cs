@@ -443,14 +443,14 @@ public class RoleLogic
             {
                 for (long i = beforeLevel; i < afterLevel; ++i)
                 {
-                    Data.ExpDefine expDef = Common.m_Configs.GetExpByID((int)beforeLevel);
+                    Data.ExpDefine expDef = Common.m_Configs.GetExpByID((int)i);
                     if (expDef != null)
                     {    
-                        exp += (expDef.exp - afterExp);
+                        exp += expDef.exp;
 
                         if ((i + 1) >= afterLevel)
                         {
-                            exp += beforeExp;
+                            exp += afterExp - beforeExp;
                         }
                     }
                 }
