@@ -231,7 +231,7 @@ public class RoleNavigate : SingletonTemplate<RoleNavigate>
                     index.Add(i);
                 }
             }
-            for (int i = 0; i < index.Count; i++)
+            for (int i = index.Count - 1; i >= 0; i--)
             {
                 navigateData.RemoveAt(index[i]);
             }
@@ -284,7 +284,7 @@ public class RoleNavigate : SingletonTemplate<RoleNavigate>
             if (Singleton<Role>.Instance.roleAttr.status != 1)
             {
                 ClientSendProtocolMsg.SendItemUse(itemIndex, 1, funcId);
-                SingletonMono<CoroutineMgr>.Instance.StartCoroutine(EWorkType.Geming, Singleton<MainLogic>.Instance.m_MainRoleScript.BeginDigNavigate(navigateData, (int)itemInfo.digTreasure, itemInfo.digTreasureNpcId));
+                coroutine = SingletonMono<CoroutineMgr>.Instance.StartCoroutine(EWorkType.Geming, Singleton<MainLogic>.Instance.m_MainRoleScript.BeginDigNavigate(navigateData, (int)itemInfo.digTreasure, itemInfo.digTreasureNpcId));
             }
         }
     }
