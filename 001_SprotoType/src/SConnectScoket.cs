@@ -232,6 +232,12 @@ public class SConnectScoket
                     var completedAsync = m_socket.ConnectAsync(connectAsyncObj);
                     if (completedAsync)
                         break;
+                    if (connectAsyncObj.SocketError == SocketError.Success)
+                    {
+                        protocolHandler?.Invoke(this, true);
+                        ShutdownConnect();
+                        break;
+                    }
                     ShutdownConnect();
                 }
             }
@@ -271,7 +277,7 @@ public class SConnectScoket
                         break;
                     var connectAsyncObj = new SocketAsyncEventArgs();
                     connectAsyncObj.RemoteEndPoint = endpoint;
-                    connectAsyncObj.Completed += (send, args) =>
+                    EventHandler<SocketAsyncEventArgs> onConnected = (send, args) =>
                     {
                         if (args.SocketError == SocketError.Success)
                         {
@@ -298,8 +304,15 @@ public class SConnectScoket
                                 {
                                     returnMsg = System.Text.Encoding.Default.GetString(returnBuffer);
                                 }
+                                else
+                                {
+                                    System.Threading.Thread.Sleep(100);
+                                    canTimes++;
+                                    if (canTimes >= 10000)
+                                        break;
+                                }
                             }
-                            callback?.Invoke(true, returnMsg);
+                            callback?.Invoke(returnMsg != null, returnMsg);
                         }
                         else
                         {
@@ -307,9 +320,15 @@ public class SConnectScoket
                         }
                         ShutdownConnect();
                     };
+                    connectAsyncObj.Completed += onConnected;
                     var completedAsync = m_socket.ConnectAsync(connectAsyncObj);
                     if (completedAsync)
                         break;
+                    if (connectAsyncObj.SocketError == SocketError.Success)
+                    {
+                        onConnected(m_socket, connectAsyncObj);
+                        break;
+                    }
                     ShutdownConnect();
                 }
             }
@@ -371,6 +390,11 @@ public class SConnectScoket
                 callback?.Invoke(true, packObj as T2);
                 errorEvent?.Invoke(null);
             }
+        }
+        else
+        {
+            callback?.Invoke(false, null);
+            errorEvent?.Invoke(null);
         }
     }
 
@@ -634,7 +658,8 @@ public class SConnectScoket
         canTimes = 0;
         if (m_socket != null)
         {
-            m_socket.Disconnect(false);
+            if (m_socket.Connected)
+                m_socket.Disconnect(false);
             m_socket.Close();
             m_socket.Dispose();
             m_socketBuffer.Clear();
