@@ -146,7 +146,7 @@ public class ShieldRoleManager : SingletonTemplate<ShieldRoleManager>
             }
             
             var normal = go.GetComponent<RoleNormalEvent>();
-            if (IsTeam(normal))
+            if (!normal.m_Role.isMainRole && IsTeam(normal))
             {
                 Shield(normal,isClear);
                 shieldCount++;
