@@ -275,6 +275,10 @@ public class SocketDriver
                 if (e.SocketError == System.Net.Sockets.SocketError.TimedOut)
                 {
                     this.m_socket.ReSetSocket();
+                    if (this.baseProtol != null)
+                    {
+                        this.baseProtol(this, false, callback);
+                    }
                     return;
                 }
                 Debug.Log("baseProtol:" + e.SocketError.ToString());
