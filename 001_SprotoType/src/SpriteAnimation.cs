@@ -131,7 +131,7 @@ public class SpriteAnimationClip
     /// </summary>
     public void NextFrame()
     {
-        if (Time.realtimeSinceStartup - timeCount > frameInterval)
+        if (spriteFrames.Count > 0 && Time.realtimeSinceStartup - timeCount > frameInterval)
         {
             currentFrame = spriteFrames[nextFrameId];
             timeCount = Time.realtimeSinceStartup;
