@@ -101,7 +101,9 @@ public class SpriteFxHelper : SingletonTemplate<SpriteFxHelper>
     /// </summary>
     public bool AddSpriteFx(RoleBattleEvent roleNormalEvent, int fxId)
     {
-        var jsonInfo = JsonUtility.FromJson<SpriteFxJsonInfo>( SingletonTemplate<AssetsBundleManager>.Instance.LoadCharFx((int)fxId).text);
+        var textAsset = SingletonTemplate<AssetsBundleManager>.Instance.LoadCharFx((int)fxId);
+        if(textAsset == null) return false;
+        var jsonInfo = JsonUtility.FromJson<SpriteFxJsonInfo>( textAsset.text);
         if (roleNormalEvent.m_Role.roleAttr.ridePetImage == 0)
         {
             if(!jsonInfo.IsContains(roleNormalEvent.m_Role.roleAttr.rid)) return false;
