@@ -330,6 +330,8 @@ public class NewSwitchRoleItemScreen : SubScreenBase
         }
         else
         {
+            rid = 0;
+            m_Ctrl.rid = rid;
             m_Ctrl.txtName.text = LanguageUtil.GetLanguageMsgByID(10000136);
             m_Ctrl.loginState.SetActive(false);
             m_Ctrl.onLineState.SetActive(false);

@@ -404,6 +404,7 @@ public class SwitchRoleItemScreen : SubScreenBase
         }
         else
         {
+            rid = 0;
             m_Ctrl.txtName.text = LanguageUtil.GetLanguageMsgByID(10000136);
             m_Ctrl.loginState.SetActive(false);
             m_Ctrl.onLineState.SetActive(false);

@@ -276,8 +276,8 @@ public class UIQieHuanRoleItemScreen : SubScreenBase
 
         if (roleSwitchInfo != null)
         {
-            // rid is assigned only when a character is shown. OnClickSwitch treats rid 0 as an
-            // empty slot.
+            // rid is the shown character's, else 0. OnClickSwitch treats rid 0 as an empty
+            // slot.
             rid = roleSwitchInfo.rid;
             m_Ctrl.imgIcon.sprite = UITool.GetHeadSprite(roleSwitchInfo.headId);
             m_Ctrl.txtName.text = roleSwitchInfo.name;
@@ -346,6 +346,10 @@ public class UIQieHuanRoleItemScreen : SubScreenBase
             m_Ctrl.imgShui.fillAmount = _roleSwitchInfo.water / 100.0f;
             m_Ctrl.imgHuo.fillAmount = _roleSwitchInfo.fire / 100.0f;
             m_Ctrl.imgFeng.fillAmount = _roleSwitchInfo.wind / 100.0f;
+        }
+        else
+        {
+            rid = 0;
         }
     }
 
