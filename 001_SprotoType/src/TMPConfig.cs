@@ -81,6 +81,11 @@ public class TMPConfig : MonoBehaviour
         }
         TextMeshPro.color = _textColor;
         TextMeshPro.fontSize = _textSize;
+        material = _material;
+        if (material != null)
+        {
+            TextMeshPro.material = material;
+        }
     }
 
     public void SetConfig(NewTxtConfig _txtConfig)
