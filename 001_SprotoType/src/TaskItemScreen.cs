@@ -163,7 +163,7 @@ public class TaskItemScreen : SubScreenBase
             }
         
 
-        if (data.IsNavigation)
+        if (data != null && data.IsNavigation)
         {
             // The callback ignores result, so navigation starts whichever button closes the box.
             GameUIManager.mInstance.OpenUI<UIConfirmMsgBoxScreen>(new UIConfirmMsgBoxScreenParam(LanguageUtil.GetLanguageMsgByID(70730), result =>
