@@ -208,7 +208,7 @@ public class UIGrey : MonoBehaviour
             {
                 if (var_img != null)
                 {
-                    Destroy(var_img.gameObject);
+                    var_img.material = null;
                 }
             }
         }
