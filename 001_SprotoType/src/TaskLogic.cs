@@ -266,7 +266,7 @@ public class TaskLogic
             if(role.loginOk)
             {
                 TaskDefine taskDef = Common.m_Configs.GetTaskByID(pair.Key);
-                if (1 == pair.Value.taskStatus)
+                if (null != taskDef && 1 == pair.Value.taskStatus)
                 {
                     if (!string.IsNullOrEmpty(taskDef.taskBeginVideo))
                     {
@@ -281,7 +281,7 @@ public class TaskLogic
                     }
                    
                 }
-                if (2 == pair.Value.taskStatus)
+                if (null != taskDef && 2 == pair.Value.taskStatus)
                 {
                     if (!string.IsNullOrEmpty(taskDef.taskEndVideo))
                     {
