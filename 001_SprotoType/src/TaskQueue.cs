@@ -51,6 +51,7 @@ public class TaskLoader : SingletonTemplate<TaskLoader>
             CoroutineMgr.Instance.StopCoroutine(EWorkType.Assets, coroutine);
         }
         actions.Clear();
+        results.Clear();
     }
 }
 
