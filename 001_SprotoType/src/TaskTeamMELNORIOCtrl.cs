@@ -195,6 +195,7 @@ public class TaskTeamMELNORIOCtrl : MonoBehaviour
         showHide = !showHide;
         // Opening overshoots to 10 in 0.5 s, then settles at 0 in 0.2 s; closing overshoots to
         // -254, then rests at -240, so the panel leaves to the left.
+        sequence?.Kill();
         sequence = DOTween.Sequence();
         if (showHide)
         {
