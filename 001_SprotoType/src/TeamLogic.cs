@@ -25,13 +25,16 @@ public class TeamLogic
                 {
                     if (item.Value.HasPartnerInfo && item2.Value.partnerInfo != null)
                     {
-                        if (item.Value.partnerInfo.HasPartnerLevel)
+                        if (item.Key.Equals(item2.Key))
                         {
-                            item2.Value.partnerInfo.partnerLevel = item.Value.partnerInfo.partnerLevel;
-                        }
-                        if (item.Value.partnerInfo.HasIsBattle)
-                        {
-                            item2.Value.partnerInfo.isBattle = item.Value.partnerInfo.isBattle;
+                            if (item.Value.partnerInfo.HasPartnerLevel)
+                            {
+                                item2.Value.partnerInfo.partnerLevel = item.Value.partnerInfo.partnerLevel;
+                            }
+                            if (item.Value.partnerInfo.HasIsBattle)
+                            {
+                                item2.Value.partnerInfo.isBattle = item.Value.partnerInfo.isBattle;
+                            }
                         }
                     }
                     else
