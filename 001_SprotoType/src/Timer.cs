@@ -67,6 +67,8 @@ public class Timer
 
         TimeSpan timeSpan = new TimeSpan();
         timeSpan = endTime - startTime;
+        if (timeSpan < TimeSpan.Zero)
+            timeSpan = TimeSpan.Zero;
 
         DateTime back = System.DateTime.Parse(timeSpan.ToString());
 
