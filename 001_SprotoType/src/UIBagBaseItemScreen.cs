@@ -142,7 +142,10 @@ public class UIBagBaseItemScreen : SubScreenBase
 							scheduler.StopScheduler();
 							scheduler = null;
 						}
-						commonItemScreen.OnClickItem();
+						if (commonItemScreen != null)
+						{
+							commonItemScreen.OnClickItem();
+						}
 						clickCount = 0;
 					});
 				}
