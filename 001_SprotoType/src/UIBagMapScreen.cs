@@ -177,7 +177,10 @@ public class UIBagMapScreen : SubScreenBase
 	private void ItemCompose(Item_Compose.response response)
 	{
 		// Re-broadcasting the current selection refreshes the owned count and details.
-		EventManager.OnSelectBagItem.BroadcastMessage(itemId, itemBookDefine);
+		if (itemBookDefine != null)
+		{
+			EventManager.OnSelectBagItem.BroadcastMessage(itemId, itemBookDefine);
+		}
 	}
 
 	private void OnItemInfo(long rid)
