@@ -212,11 +212,12 @@ public class UIBagPanelScreen : ScreenBase
         else
         {
 
-            // Only Bag, ItemMap and Repository are mapped to tabs here. Any other mode in the
-            // parameter turns all three of these tabs off.
+            // Only Bag, ItemMap, Repository and OldRepository are mapped to tabs here. Any other
+            // mode in the parameter turns all four of these tabs off.
             m_Ctrl.tabBag.isOn = m_Param.mode == EUIBagMode.Bag;
             m_Ctrl.tabMap.isOn = m_Param.mode == EUIBagMode.ItemMap;
             m_Ctrl.tabRepository.isOn = m_Param.mode == EUIBagMode.Repository;
+            m_Ctrl.tabOldfRepository.isOn = m_Param.mode == EUIBagMode.OldRepository;
         }
         // The depot tabs are hidden after the selection above has been applied. A Repository mode
         // passed in the parameter has therefore already raised that tab's listener, and with it
