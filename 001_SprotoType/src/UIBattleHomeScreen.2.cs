@@ -267,6 +267,11 @@ public class UIBattleHomeScreen : ScreenBase
         // Role path: the same panel serves whichever rid was stored in m_rid.
         if (canSendRole && MultiDataMgr<Role>.GetEx(_rid).roleAttr.isAuto == 0)
         {
+            if (cmdScreen == null)
+            {
+                // A watch screen has no command panel: nothing is offered or broadcast.
+                return;
+            }
             cmdScreen.m_rid = _rid;
             m_Ctrl.battleCmdCtrl.SetActiveEx(true);
             EventManager.BattleCmdBegin.BroadcastMessage(true, false);
