@@ -135,6 +135,7 @@ public class UIBattleSelectItemScreen : ScreenBase
         else
         {
             ss.UpdateItem(null, true);
+            itemLists.Remove(ss);
         }
     }
 
