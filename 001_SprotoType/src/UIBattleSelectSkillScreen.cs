@@ -35,7 +35,7 @@ public class UIBattleSelectSkillScreenParam : ScreenParameter
         roleType = type;
         skills = _skills;
         skillLimitInfos = _skillLimitInfos;
-        ShowLastSkill = false;
+        ShowLastSkill = _ShowLastSkill;
         m_rid = _rid;
     }
 }
