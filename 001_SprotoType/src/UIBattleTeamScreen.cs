@@ -23,7 +23,7 @@ public class UIBattleTeamScreen : ScreenBase
     /// True while the list sits on the side used when the panel is in the left half; Adaptive flips
     /// it as the panel crosses x = 0.
     /// </summary>
-    private bool leftRight;//位置关系标记
+    private bool leftRight = true;//位置关系标记
     private Vector2 vector;//物体的宽高
     private float width;//屏幕的宽
     private float height;//屏幕的高
@@ -182,9 +182,9 @@ public class UIBattleTeamScreen : ScreenBase
         {
             _clicEntry = new EventTrigger.Entry();
             _clicEntry.eventID = EventTriggerType.PointerClick;
+            m_Ctrl.trigger.triggers.Add(_clicEntry);
         }
         _clicEntry.callback.AddListener(PointerClick);
-        m_Ctrl.trigger.triggers.Add(_clicEntry);
 
         EventTrigger.Entry _beginEntry = null;
         foreach (var item in m_Ctrl.trigger.triggers)
@@ -198,9 +198,9 @@ public class UIBattleTeamScreen : ScreenBase
         {
             _beginEntry = new EventTrigger.Entry();
             _beginEntry.eventID = EventTriggerType.BeginDrag;
+            m_Ctrl.trigger.triggers.Add(_beginEntry);
         }
         _beginEntry.callback.AddListener(BeginDrag);
-        m_Ctrl.trigger.triggers.Add(_beginEntry);
 
         EventTrigger.Entry _dragEntry = null;
         foreach (var item in m_Ctrl.trigger.triggers)
@@ -214,9 +214,9 @@ public class UIBattleTeamScreen : ScreenBase
         {
             _dragEntry = new EventTrigger.Entry();
             _dragEntry.eventID = EventTriggerType.Drag;
+            m_Ctrl.trigger.triggers.Add(_dragEntry);
         }
         _dragEntry.callback.AddListener(Drag);
-        m_Ctrl.trigger.triggers.Add(_dragEntry);
 
         EventTrigger.Entry _endEntry = null;
         foreach (var item in m_Ctrl.trigger.triggers)
@@ -230,9 +230,9 @@ public class UIBattleTeamScreen : ScreenBase
         {
             _endEntry = new EventTrigger.Entry();
             _endEntry.eventID = EventTriggerType.EndDrag;
+            m_Ctrl.trigger.triggers.Add(_endEntry);
         }
         _endEntry.callback.AddListener(EndDrag);
-        m_Ctrl.trigger.triggers.Add(_endEntry);
     }
 
     /// <summary>
@@ -448,6 +448,10 @@ public class UIBattleTeamScreen : ScreenBase
     public void NewInit()
     {
         onClick = false;
+        if (!leftRight)
+        {
+            m_Ctrl.trans.localPosition = new Vector3(m_Ctrl.trans.localPosition.x + GameObjectEx.rectTransform(m_Ctrl.trans).rect.width + 42, m_Ctrl.trans.localPosition.y, m_Ctrl.trans.localPosition.z);
+        }
         leftRight = true;
         GameObjectEx.SetActiveEx(m_Ctrl.trans, false);
         // The template stays hidden, and InitScreen activates each clone.
