@@ -121,7 +121,7 @@ public class UIBillboardPetScreen : SubScreenBase
         // Slots 0 and 1 are reserved for skills 8000 and 9000.
         InitSkill(8000, 0, true,1);
         InitSkill(9000, 1, true,1);
-        // Slots from 2 up are set only when the pet has skills. For example, 6 slots and 3 skills
+        // Slots from 2 up show the pet's skills and are all hidden when it has none. For example, 6 slots and 3 skills
         // fill slots 2 to 4 and hide slot 5. A 5th skill would not be shown.
         if (m_Param.petInfo.HasSkills)
         {
@@ -135,6 +135,13 @@ public class UIBillboardPetScreen : SubScreenBase
                 {
                     InitSkill(0, i + 2, false,1);
                 }
+            }
+        }
+        else
+        {
+            for (int i = 2; i < m_Ctrl.uICommons.Count; i++)
+            {
+                InitSkill(0, i, false, 1);
             }
         }
     }
