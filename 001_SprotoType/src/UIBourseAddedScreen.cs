@@ -242,9 +242,8 @@ public class UIBourseAddedScreen : SubScreenBase
         sellNum = 1;
         sellMax = (int)itemInfo.overlay;
         SetSellNum();
-        // Goes through whichever field inputIndex last named: price 10 when 1, quantity min(10,
-        // sellMax) when 2.
-        OnInputNumber(10);
+        // Shows the price set above.
+        SetSellPice();
 
         // Ask for recent prices for this item in the current currency. The reply is filtered in
         // NewShopGetItemPriceRecord.
