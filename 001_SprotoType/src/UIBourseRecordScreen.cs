@@ -149,6 +149,7 @@ public class UIBourseRecordScreen : SubScreenBase
             {
                 names.Add(item.Key);
             }
+            OnClickItem = 0;
             CommonDropDownScreenParam param = new CommonDropDownScreenParam(names, OnClickItem, false, "BourseRecord");
             if (dropDownScreen != null)
             {
