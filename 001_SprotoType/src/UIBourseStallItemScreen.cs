@@ -164,6 +164,7 @@ public class UIBourseStallItemScreen : SubScreenBase
     public void UpadataRecord(newshopRecordInfo _goodList, int index = -1, int type = -1)
     {
         Type = type;
+        goods = null;
         goodList = _goodList;
         if (goodList != null)
         {
