@@ -137,6 +137,7 @@ public class UIBuLuoShuiJiRerunScreen : ScreenBase
         // Every highlight is cleared here; the clicked cell turns its own highlight back on after
         // this returns.
         timesInfo = _timesInfo;
+        page = 1;
 
         foreach (var item in m_Ctrl.reuseTime.subScreenList){
 
