@@ -45,6 +45,11 @@ public class UIFamilyVideoRerunItemScreen : SubScreenBase
 
     public void Updata(Other_GetManorFightVideos.response.videosInfo _videosInfo)
     {
+        if (videosInfo != null)
+        {
+            SingletonTemplate<UIRoleAgenter>.Instance.HideUIRole($"{videosInfo.fname}{videosInfo.leftRoleName}");
+            SingletonTemplate<UIRoleAgenter>.Instance.HideUIRole($"{videosInfo.fname}{videosInfo.rightRoleName}");
+        }
         videosInfo = _videosInfo;
 
         // fname serves both as the download suffix and as the local file name that

@@ -89,6 +89,11 @@ public class UINpcVideoItemScreen : SubScreenBase
     /// </summary>
     public void UpdataItem(Other_GetVideos.response.videosInfo _videosInfo,long _npcId)
     {
+        if (videosInfo != null)
+        {
+            SingletonTemplate<UIRoleAgenter>.Instance.HideUIRole(videosInfo.fname + videosInfo.leftRoleName);
+            SingletonTemplate<UIRoleAgenter>.Instance.HideUIRole(videosInfo.fname + videosInfo.rightRoleName);
+        }
         videosInfo = _videosInfo;
         url = videosInfo.fname;
         m_Ctrl.txtTime.text = string.Format("{0}({1})",Timer.ConvertUnixTimeToString(videosInfo.time),
