@@ -16,6 +16,11 @@ public class UIBuffInfoScreen : ScreenBase
     /// </summary>
     private List<newRolebuffs> allBuffs = new List<newRolebuffs>();
 
+    /// <summary>
+    /// Clones created in the fixed container, removed on each init before new ones are made.
+    /// </summary>
+    private List<UIBuffInfoItemCtrl> fourItems = new List<UIBuffInfoItemCtrl>();
+
     public UIBuffInfoScreen(ScreenParameter parameter)
     : base("UIBuffInfo", parameter)
     {
@@ -79,9 +84,18 @@ public class UIBuffInfoScreen : ScreenBase
             if (allBuffs.Count <= 4)//如果buff小于等于4
             {
                 m_Ctrl.more.SetActive(false);
+                foreach (var old in fourItems)
+                {
+                    if (old != null)
+                    {
+                        GameObject.Destroy(old.gameObject);
+                    }
+                }
+                fourItems.Clear();
                 foreach (var info in allBuffs)
                 {
                     UIBuffInfoItemCtrl buff = GameObject.Instantiate(m_Ctrl.buff, m_Ctrl.four.transform);
+                    fourItems.Add(buff);
                     // Reset scale and position after parenting so the clone sits at the slot's
                     // origin.
                     buff.transform.localScale = Vector3.one;
