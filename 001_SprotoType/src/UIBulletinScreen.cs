@@ -65,7 +65,7 @@ public class UIBulletinScreen : ScreenBase
             // -200.
             Vector3 endPos = new Vector3(m_Ctrl.end.transform.localPosition.x- m_Ctrl.txt.preferredWidth, m_Ctrl.end.transform.localPosition.y, m_Ctrl.end.transform.localPosition.z);
 
-            var seq= DOTween.Sequence();
+            var seq= DOTween.Sequence().SetTarget(this);
             // Every message takes 10 seconds, so longer text moves faster.
             seq.Append(m_Ctrl.txt.transform.DOLocalMove(endPos, 10, false));
             seq.AppendCallback(()=> {
@@ -84,6 +84,7 @@ public class UIBulletinScreen : ScreenBase
 
     protected override void OnClose()
     {
+        DOTween.Kill(this);
         base.OnClose();
         allStr.Clear();
     }
