@@ -20,6 +20,7 @@ public class UICaiLiaoHeChengItemScreen : SubScreenBase
     private ScrollCellParameter m_Param = null;
     private ItemMakeForNewDefine exchange;
     private bool isSelected = false;
+    private static ItemMakeForNewDefine selectedExchange = null;
 
     public UICaiLiaoHeChengItemScreen(UISubCtrlBase _ctrl, ScreenParameter parameter) : base(_ctrl, parameter)
     {
@@ -59,6 +60,10 @@ public class UICaiLiaoHeChengItemScreen : SubScreenBase
     private void Selected(bool b)
     {
         isSelected = b;
+        if (b)
+        {
+            selectedExchange = exchange;
+        }
         m_Ctrl.imgSelect.SetActiveEx(isSelected);
     }
 
@@ -78,7 +83,8 @@ public class UICaiLiaoHeChengItemScreen : SubScreenBase
         var commonItemScreen = m_Ctrl.parentScreen.CreateSubScreen<UICommonItemScreen>(m_Ctrl.commonItemCtrl);
         commonItemScreen.UpdateItemById(exchange.ID);
 
-        // isSelected belongs to this cell object and is not reset here.
+        // isSelected follows the recipe shown in this cell, not the cell object.
+        isSelected = exchange == selectedExchange;
         m_Ctrl.imgSelect.SetActiveEx(isSelected);
     }
 }
