@@ -172,9 +172,16 @@ public class UICaiLiaoHeChengPetItemScreen : SubScreenBase
                     // Shown when no card of this kind is available.
                     m_Ctrl.txtQiangHua.text = "+1";
                 }
-                var petId = petInfo.petId;
-                var petDefine = Common.m_Configs.GetPetByID((int)petId);
-                m_Ctrl.petIcon.sprite = UITool.GetSpriteAtlasImg("Monster_sprite", petDefine.imgId);
+                if (petInfo != null)
+                {
+                    var petId = petInfo.petId;
+                    var petDefine = Common.m_Configs.GetPetByID((int)petId);
+                    m_Ctrl.petIcon.sprite = UITool.GetSpriteAtlasImg("Monster_sprite", petDefine.imgId);
+                }
+                else
+                {
+                    m_Ctrl.petIcon.sprite = null;
+                }
             }
             else
             {
