@@ -34,13 +34,13 @@ public class ChatSimpleScreen : SubScreenBase
         m_Ctrl.sprs[5] = SingletonTemplate<UIAtlasManager>.Instance.LoadUISpriteFromAbAssetBundle(SingletonTemplate<UIAtlasManager>.Instance.GetABName("uispr_chatpanel"), "img_biaozhu_rizhi");
     }
     /// <summary>
-    /// sizeDelta is read before the rebuild, so the returned size reflects the previous layout
-    /// pass.
+    /// sizeDelta is read again after the rebuild, so the returned size follows the new text.
     /// </summary>
     public Vector2 CalculateSize()
     {
         Vector2 size = m_Ctrl.rectTransform().sizeDelta;
         LayoutRebuilder.ForceRebuildLayoutImmediate(m_Ctrl.rectTransform());
+        size = m_Ctrl.rectTransform().sizeDelta;
 
         return size;
     }

@@ -186,6 +186,7 @@ public class UIChatDetailsItemScreen : SubScreenBase
             m_Ctrl.rightCtrl.txtContent.rectTransform().sizeDelta = new Vector2(m_Ctrl.rightCtrl.txtContent.rectTransform().sizeDelta.x, lineCount * 20);
             // Rebuild now so the bubble layout follows the new text size within this frame.
             LayoutRebuilder.ForceRebuildLayoutImmediate(m_Ctrl.rightGo.GetComponent<RectTransform>());
+            vecResult = m_Ctrl.rightGo.GetComponent<RectTransform>().sizeDelta;
             return vecResult;
         }
         else
@@ -204,6 +205,7 @@ public class UIChatDetailsItemScreen : SubScreenBase
             lineCount = m_Ctrl.leftCtrl.txtContent.GetTextInfo(m_Ctrl.leftCtrl.txtContent.text).lineCount;
             m_Ctrl.leftCtrl.txtContent.rectTransform().sizeDelta = new Vector2(m_Ctrl.leftCtrl.txtContent.rectTransform().sizeDelta.x, lineCount * 20);
             LayoutRebuilder.ForceRebuildLayoutImmediate(m_Ctrl.leftGo.GetComponent<RectTransform>());
+            vecResult = m_Ctrl.leftGo.GetComponent<RectTransform>().sizeDelta;
             return vecResult;
         }
     }

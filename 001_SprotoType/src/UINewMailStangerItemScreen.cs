@@ -120,6 +120,7 @@ public class UINewMailStangerItemScreen : SubScreenBase
                 m_Ctrl.rightCtrl.txtContent.GetComponent<ContentSizeFitter>().horizontalFit = ContentSizeFitter.FitMode.Unconstrained;
             }
             LayoutRebuilder.ForceRebuildLayoutImmediate(m_Ctrl.rightGo.GetComponent<RectTransform>());
+            size = m_Ctrl.rightGo.GetComponent<RectTransform>().sizeDelta;
             return size;
         }
         else
@@ -135,6 +136,7 @@ public class UINewMailStangerItemScreen : SubScreenBase
                 m_Ctrl.leftCtrl.txtContent.GetComponent<ContentSizeFitter>().horizontalFit = ContentSizeFitter.FitMode.Unconstrained;
             }
             LayoutRebuilder.ForceRebuildLayoutImmediate(m_Ctrl.leftGo.GetComponent<RectTransform>());
+            size = m_Ctrl.leftGo.GetComponent<RectTransform>().sizeDelta;
             return size;
         }
 
