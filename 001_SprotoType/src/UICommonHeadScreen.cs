@@ -46,7 +46,7 @@ public class UICommonHeadScreenParam : ScreenParameter
     {
         roleAttr = _roleAttr;
         rid = roleAttr.rid;
-        id = roleAttr.headId;
+        id = _id;
         name = roleAttr.name;
     }
 }
@@ -139,7 +139,7 @@ public class UICommonHeadScreen : SubScreenBase
                 return;
             }
         }
-        else if (m_Param.rid != 0 && m_Param.rid != Role.curLoginRid)
+        else if (m_Param != null && m_Param.rid != 0 && m_Param.rid != Role.curLoginRid)
         {
             ClientSendProtocolMsg.SendGetRoleDetail(m_Param.rid);
         } 
