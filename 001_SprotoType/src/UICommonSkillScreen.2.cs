@@ -126,6 +126,7 @@ public class UICommonSkillScreen : SubScreenBase
         pos = _pos;
         m_Ctrl._name.gameObject.SetActiveEx(isShowName);
         m_Ctrl.icon.gameObject.SetActiveEx(true);
+        m_Ctrl.btn.onClick.RemoveListener(OnClick);
         m_Ctrl.btn.onClick.AddListener(OnClick);
 
         if (m_Ctrl.imgZhu != null)
