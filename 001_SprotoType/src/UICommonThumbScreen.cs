@@ -95,6 +95,12 @@ public class UICommonThumbScreen : SubScreenBase
     
     private void OtherRoleDetailResponse(MessageRouteArg arg)
     {
+        // Only the thumbnail showing the role in the response handles it.
+        if (m_roleDetailInfo == null || m_roleDetailInfo.role.roleAttr == null || arg.roleInfo == null
+            || m_roleDetailInfo.role.roleAttr.rid != arg.roleInfo.rid)
+        {
+            return;
+        }
         // The response replaces the stored info with a fresh one that has only roleAttr, so any
         // earlier roleNormalEvent is dropped.
         m_roleDetailInfo = new RoleDetailInfo();
