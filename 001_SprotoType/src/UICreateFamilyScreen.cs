@@ -144,6 +144,7 @@ public class UICreateFamilyScreen : ScreenBase
         if (!DataManager.Instance.GetCurrency((ECurrecyType)cardReward.currencyType, cardReward.currencyValue))
         {
             UITool.ShowRollTipMsgBox(LanguageUtil.GetLanguageMsgByID(1009));
+            return;
         }
 
         // The request is sent only on OK. The window closes right after sending, without waiting
