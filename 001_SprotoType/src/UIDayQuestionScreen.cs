@@ -42,9 +42,9 @@ public class UIDayQuestionScreen : SubScreenBase
 
         m_Ctrl.btnNext.onClick.AddListener(() =>
         {
-            // Next acts only after an answer has been picked, and it runs the whole OnInit again.
+            // Next acts only after an answer has been picked, and it sets up the screen again.
             if (!m_isActivity)
-                OnInit();
+                InitScreen();
         });
 
         m_Ctrl.start.onClick.AddListener(() =>
@@ -155,8 +155,10 @@ public class UIDayQuestionScreen : SubScreenBase
     {
         AnswerDefine answer = Common.m_Configs.GetAnswerByID((int)role.roleAttr.questionTimes.no);
 
-        if (answer != null)
-            m_Ctrl.txtContent.text = LanguageUtil.GetLanguageMsgByID(answer.title);
+        if (answer == null)
+            return;
+
+        m_Ctrl.txtContent.text = LanguageUtil.GetLanguageMsgByID(answer.title);
 
         List<int> number = new List<int>();
 
