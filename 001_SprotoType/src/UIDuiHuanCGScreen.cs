@@ -41,6 +41,7 @@ public class UIDuiHuanCGScreen : SubScreenBase
     public void Updata(Data.requireInfo _require)
     {
         require = _require;
+        ok = false;
         m_Ctrl.imgIcon.gameObject.SetActiveEx(false);
         m_Ctrl.imgAdd.gameObject.SetActiveEx(true);
     }
