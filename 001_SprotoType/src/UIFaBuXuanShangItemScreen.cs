@@ -9,7 +9,7 @@ public class UIFaBuXuanShangItemScreen : SubScreenBase
     private newWtTaskInfo newWt;
     private long index;
     /// <summary>
-    /// The tick belongs to this cell, not the task; Updata keeps it when the cell is rebound.
+    /// The tick is held by this cell; Updata clears it when the cell is rebound to another task.
     /// </summary>
     private bool isGou;
 
@@ -39,6 +39,11 @@ public class UIFaBuXuanShangItemScreen : SubScreenBase
 
     public void Updata(newWtTaskInfo _newWt, long _index)
     {
+        if (newWt == null || !Equals(newWt.uniqueIndex, _newWt.uniqueIndex))
+        {
+            isGou = false;
+        }
+
         newWt = _newWt;
         index = _index;
         // index is the position key, so key 2 is shown as the third task in Chinese numerals.
