@@ -88,7 +88,7 @@ public class UIFamilyScreen : ScreenBase
             Zuzhan.transform.GetChild(0).GetComponent<Image>().color = new Color(1, 1, 1, 0);
             // The Animator runs only when the parameter's zhuZhan flag is set.
             // SendManorFightIsOpen toggles it later.
-            Zuzhan.GetComponent<Animator>().enabled = m_Param.zhuZhan;
+            Zuzhan.GetComponent<Animator>().enabled = m_Param != null && m_Param.zhuZhan;
             Zuzhan.SetActive(true);
         }
     }
@@ -185,6 +185,7 @@ public class UIFamilyScreen : ScreenBase
     /// </summary>
     void OnAddFamily()
     {
+        if (info == null) return;
         ClientSendProtocolMsg.SendNewGuildJoinGuild(info.guildId);
     }
     void OnShowCreateFamily()
