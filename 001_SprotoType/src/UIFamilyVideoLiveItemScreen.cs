@@ -32,6 +32,11 @@ public class UIFamilyVideoLiveItemScreen : SubScreenBase
 
     public void Updata(Other_GetManorFightBattleList.response.videosInfo _videosInfo)
     {
+        if (videosInfo != null)
+        {
+            SingletonTemplate<UIRoleAgenter>.Instance.HideUIRole(videosInfo.leftRoleGuildId + videosInfo.leftRoleName);
+            SingletonTemplate<UIRoleAgenter>.Instance.HideUIRole(videosInfo.rightRoleGuildId + videosInfo.rightRoleName);
+        }
         videosInfo = _videosInfo;
         rid = videosInfo.leftRoleRid;
 
