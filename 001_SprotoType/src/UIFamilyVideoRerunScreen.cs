@@ -57,6 +57,7 @@ public class UIFamilyVideoRerunScreen : SubScreenBase
 
             // The "familyVedio" sign tags this dropdown. The click event is shared, so
             // OnClickDropDownItem ignores other signs.
+            OnClickItem = 0;
             CommonDropDownScreenParam param4 = new CommonDropDownScreenParam(groups,OnClickItem,false,"familyVedio");
             if (dropDownScreen != null)
             {
@@ -258,7 +259,7 @@ public class UIFamilyVideoRerunScreen : SubScreenBase
             m_Ctrl.reuseLayout.cellCount = 4;
         }
         else {
-            m_Ctrl.reuseLayout.cellCount = videosInfos.Count - (page-1)*4;
+            m_Ctrl.reuseLayout.cellCount = videosInfos == null ? 0 : videosInfos.Count - (page-1)*4;
         }
         m_Ctrl.reuseLayout.Rebuild(true, false, false);
         ShowPage();
