@@ -193,7 +193,7 @@ public class UIFamilyHelper : SingletonTemplate<UIFamilyHelper>
         for (int i = 0; i < colors.Count; i++)
         {
             int x = i % col;
-            int y = i / row;
+            int y = i / col;
             var color = colors[i];
             texture.SetPixel(x, row - 1 - y, color);
         }

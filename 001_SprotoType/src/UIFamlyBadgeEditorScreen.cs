@@ -208,7 +208,7 @@ public class UIFamlyBadgeEditorScreen : SubScreenBase
         for (int i = 0; i < colorBtns.Count; i++)
         {
             int x = i % col;
-            int y = i / row;
+            int y = i / col;
             Color c= colorBtns[i].GetComponent<Image>().color;
             t.SetPixel(x, row - 1 - y, c);
         }
