@@ -108,6 +108,10 @@ public class UIFastTeamScreen : ScreenBase
         // Builds the leader rid followed by the joined member rids, joined with '-'. For example,
         // rids 11, 12 and 13 give "11-12-13", and a leader alone gives "11". This needs a leader
         // to be chosen first.
+        if (leaderRoleInfo == null)
+        {
+            return;
+        }
         string roleStr = leaderRoleInfo.rid.ToString() + "-";
         foreach (RoleSwitchInfo info in memberJoinRoleInfos)
         {
