@@ -16,6 +16,7 @@ public class UIGetMailFujianItemCtrl : UISubCtrlBase
 public class UIGetMailFujianItemScreen : SubScreenBase
 {
     UIGetMailFujianItemCtrl m_Ctrl;
+    ItemInfo info;
     bool isSelect = false;
     public UIGetMailFujianItemScreen(UISubCtrlBase _ctrl, ScreenParameter parameter) : base(_ctrl, parameter) { }
 
@@ -27,6 +28,10 @@ public class UIGetMailFujianItemScreen : SubScreenBase
 
     public void Updata(ItemInfo itemInfo)
     {
+        // Another item (a reload clears the parent's ticks) starts unticked; the same item, shown
+        // again after a scroll, keeps its tick.
+        if (info != itemInfo) isSelect = false;
+        info = itemInfo;
         // A new UICommonItemScreen is built on every Updata, so its click handler captures the
         // item bound by this call.
         var uiBagItem = new UICommonItemScreen(m_Ctrl.itemCtrl, new UICommonItemScreenParameter(() =>
