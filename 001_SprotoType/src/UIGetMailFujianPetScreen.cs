@@ -28,6 +28,9 @@ public class UIGetMailFujianPetScreen : SubScreenBase
 
     public void Updata(PetInfo _petInfo)
     {
+        // Another pet (a reload clears the parent's ticks) starts unticked; the same pet, shown
+        // again after a scroll, keeps its tick.
+        if (petInfo != _petInfo) isSelect = false;
         petInfo = _petInfo;
         // The handler captures _petInfo, so each tap broadcasts the pet bound by this Updata call.
         // The info and index passed to the callback are not used.
