@@ -278,6 +278,7 @@ public class UIGetMailFujianScreen : ScreenBase
         EventManager.UnRegSprotoEvent<NewEmail_GetNewFrendThings.response>(OnGetNewFrendThings);
         EventManager.OnGetMailPet.RemoveListener(OnGetMailPet);
         EventManager.OnGetMailItem.RemoveListener(OnGetMailItem);
+        EventManager.OnSendmsgUniqueIndex.RemoveListener(OnSendmsgUniqueIndex);
 
         // 释放图集资源
         UIAtlasManager.Instance.RecycleUIAssetBundle(UIAtlasManager.Instance.GetABName(UIAtlasName.uispr_getmailfujian));
