@@ -169,7 +169,7 @@ public class UIHuiLuLeftScreen : SubScreenBase
                 {
                     if (huiluCost.itemId>0 && huiluCost.itemNum>0)
                     {
-                        if (huiluCost.itemNum*select<huiluCost.itemNum)
+                        if (Singleton<ItemLogic>.Instance.GetItemCount(huiluCost.itemId, m_Param.role.roleAttr.rid) < GetHuoBi(select,huiluCost.itemNum))
                         {
                             UITool.ShowRollTipMsgBox(LanguageUtil.GetLanguageMsgByID(70674), true);
                             return;
