@@ -56,6 +56,11 @@ public class UIHuiShouPetItemScreen : SubScreenBase
     /// </summary>
     public void Upodata(NewPet_GetPetRecycleInfo.response.PetRecycleInfo _info)
     {
+        if (isSelect && info != null && !Equals(info.uniqueIndex, _info.uniqueIndex))
+        {
+            EventManager.OnHuiShou.BroadcastMessage(info.uniqueIndex, false);
+            isSelect = false;
+        }
         info = _info;
         m_Ctrl.imgPet.sprite = UITool.GetHeadSprite(info.imageId);
         m_Ctrl.txtName.text = info.name;

@@ -157,6 +157,8 @@ public class UIHuiShouPetScreen : ScreenBase
         }
         else if(m_Ctrl != null)
         {
+            // The rebuilt cells all start unchecked, so the pick goes with them.
+            uniqueIndex = -1;
             m_Ctrl.reuse.cellCount = pets.Count;
             m_Ctrl.reuse.Rebuild(true);
         }
