@@ -40,6 +40,7 @@ public class UIInputMsgBoxScreenParam : ScreenParameter
         Name = name;
         content = _content;
         onConfirm = _onConfirm;
+        onCancel = _onCancel;
         btnOkTxt = _btnOkTxt;
         btnCancelTex = _btnCancelTex;
     }
@@ -87,6 +88,7 @@ public class UIInputMsgBoxScreen : ScreenBase
         // Close and cancel both just close the screen through the base class.
         RegisterScreenClose(m_Ctrl.btnClose);
         RegisterScreenClose(m_Ctrl.btnCancel);
+        m_Ctrl.btnCancel.onClick.AddListener(OnClickCancel);
         m_Ctrl.btnOk.onClick.AddListener(OnClickOk);
     }
 
@@ -96,6 +98,11 @@ public class UIInputMsgBoxScreen : ScreenBase
         // still open. A null onConfirm is skipped.
         m_Param.onConfirm?.Invoke(m_Ctrl.m_Input.text);
         CloseSelf();
+    }
+
+    private void OnClickCancel()
+    {
+        m_Param.onCancel?.Invoke();
     }
     
     private void InitScreen()
