@@ -132,18 +132,18 @@ public class UIItemCombinRightItemScreen : SubScreenBase
         if (combinItemInfo != null)
         {
             SprotoType.PetInfo Pet = itemInfo as SprotoType.PetInfo;
-            if (Pet.bind == 1)
+            if (Pet != null && m_Param.index == selectIndex && Pet.bind == 1)
             {
                 UITool.ShowRollTipMsgBox(LanguageUtil.GetLanguageMsgByID(14005));
                 return;
             }
-            if (Pet.petLock == 1)
+            if (Pet != null && m_Param.index == selectIndex && Pet.petLock == 1)
             {
                 UITool.ShowRollTipMsgBox(LanguageUtil.GetLanguageMsgByID(31068));
                 return;
             }
             // score is the pet's affection and must be at least the recipe's petPoint.
-            if (Pet.score < combinItemInfo.petPoint)
+            if (Pet != null && m_Param.index == selectIndex && Pet.score < combinItemInfo.petPoint)
             {
                 UITool.ShowRollTipMsgBox(LanguageUtil.GetLanguageMsgByID(70607));//宠物亲密度不符合
                 return;
