@@ -139,8 +139,15 @@ public class UIItemCombinRightPetRightItemScreen : SubScreenBase
 		{
 			CommonPetScreen commonPetScreen = new CommonPetScreen(this.m_Ctrl.petCtrl, null);
 			commonPetScreen.PetHeadImage((int)this.info.imageId);
-			// Status 3 lights stage[0] and status 2 lights stage[1]. Other statuses leave the
-			// markers as they were, since this branch never hides them.
+			// Status 3 lights stage[0] and status 2 lights stage[1]. All markers are hidden
+			// first, so other statuses show none.
+			if (this.m_Ctrl.stage != null && this.m_Ctrl.stage.Count > 0)
+			{
+				foreach (GameObject current in this.m_Ctrl.stage)
+				{
+					current.SetActive(false);
+				}
+			}
 			long status = this.info.status;
 			if (status != 2L)
 			{
@@ -194,7 +201,7 @@ public class UIItemCombinRightPetRightItemScreen : SubScreenBase
 	private void OnSacrificeInfo(Dictionary<int, ItemCombinRightDownPet> _petInfos, long petDepotIndex)
 	{
 		this.petInfos = new List<ItemCombinRightDownPet>(_petInfos.Values);
-		this.m_Ctrl.gou.SetActive(this.isHavePet(this.info, this.depotInfo, petDepotIndex));
+		this.m_Ctrl.gou.SetActive(this.isHavePet(this.info, this.depotInfo, this.petDepotIndex));
 	}
 
 	/// <summary>
