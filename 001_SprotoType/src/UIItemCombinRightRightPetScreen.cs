@@ -193,6 +193,8 @@ public class UIItemCombinRightRightPetScreen : SubScreenBase
     {
         
         killPet = _killPet;
+        respotiPetDepotIndex = 0;
+        Role.Instance.curPetDepotPage = 1;
         if (Common.m_Configs.GetConfig().openNewPetDepot)
         {
             ClientSendProtocolMsg.SendGetNewPetDepotInfo(1,false,0);
