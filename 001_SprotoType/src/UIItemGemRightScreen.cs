@@ -26,6 +26,8 @@ public class UIItemGemRightScreen : SubScreenBase
     Role role;
 
     private List<CommonPetCtrl> petCtrls = new List<CommonPetCtrl>();//宠物装备限制
+    private List<GameObject> suitObjs = new List<GameObject>();
+    private List<GameObject> suitAttrObjs = new List<GameObject>();
     private Scheduler Scheduler;
 
     public UIItemGemRightScreen(UISubCtrlBase _ctrl, ScreenParameter parameter)
@@ -319,6 +321,7 @@ public class UIItemGemRightScreen : SubScreenBase
             // hidden.
             if (this.itemInfo.limitTime > 0)
             {
+                m_Ctrl.txtTime.SetActiveEx(true);
                 if((this.itemInfo.limitTime - SingletonTemplate<TimeUtil>.Instance.UnifiedStandardTimeSeconds) > 60)
                 {
                     DateTime datetime = TimeUtil.UnixTimeToDateTime(this.itemInfo.limitTime);
@@ -345,6 +348,11 @@ public class UIItemGemRightScreen : SubScreenBase
         else//背包还未获取到
         {
             m_Ctrl.txtTime.SetActiveEx(false);
+            foreach (var screen in attrScreenList)
+            {
+                screen.Destroy();
+            }
+            attrScreenList.Clear();
             // Without an instance, only the config ranges are shown as "min~max".
             var list = SingletonTemplate<NetDataManager>.Instance.GetItemAttributes(this.itemDefine);
             foreach (var item in list)//基础属性
@@ -429,6 +437,11 @@ public class UIItemGemRightScreen : SubScreenBase
 
     void UpdateSuit()
     {
+        foreach (var obj in suitObjs)
+        {
+            Object.Destroy(obj);
+        }
+        suitObjs.Clear();
         // Visibility follows suitCode before the config lookup, so the titles can show even when
         // GetSuitByID returns null.
         m_Ctrl.goSuit.SetActive(this.itemDefine.suitCode > 0);
@@ -446,6 +459,7 @@ public class UIItemGemRightScreen : SubScreenBase
         {
             var equiInfo = Common.m_Configs.GetItemByID(data);
             var text = Object.Instantiate(m_Ctrl.txtSuit, m_Ctrl.goSuit.transform);
+            suitObjs.Add(text.gameObject);
             text.SetActiveEx(true);
             text.text = SingletonTemplate<DataManager>.Instance.GetItemNameById(equiInfo.ID);
             // Pieces present in the owned-count dictionary are drawn in C6, the rest in C1. NewApp
@@ -464,6 +478,11 @@ public class UIItemGemRightScreen : SubScreenBase
     }
     void UpdateSuitAttr()
     {
+        foreach (var obj in suitAttrObjs)
+        {
+            Object.Destroy(obj);
+        }
+        suitAttrObjs.Clear();
         m_Ctrl.goSuitAttr.SetActive(this.itemDefine.suitCode > 0);
         var suitDefine = Common.m_Configs.GetSuitByID(itemDefine.suitCode);
         if (suitDefine == null)
@@ -477,6 +496,7 @@ public class UIItemGemRightScreen : SubScreenBase
         {
             UIItemEquipSuitAttrItemCtrl ctrl =
                 Object.Instantiate(m_Ctrl.suitAttrItemCtrl, m_Ctrl.goSuitAttr.transform);
+            suitAttrObjs.Add(ctrl.gameObject);
             ctrl.SetActiveEx(true);
             UIItemEquipSuitAttrItemScreen screen = new UIItemEquipSuitAttrItemScreen(ctrl);
             // The number of distinct owned pieces decides which bonuses count as reached.
