@@ -408,7 +408,7 @@ public class UIItemEquipLeftScreen : SubScreenBase
                     // Stored in the Scheduler field so the next UpdateAttr or OnDestroy can stop
                     // it.
                     Scheduler = Scheduler.Get(m_Ctrl, (int)sc, 1.0f, () => {
-                        m_Ctrl.txtTime.text = LanguageUtil.GetLanguageMsgByID(70569, sc);
+                        m_Ctrl.txtTime.text = LanguageUtil.GetLanguageMsgByID(70569, itemInfo.limitTime - SingletonTemplate<TimeUtil>.Instance.UnifiedStandardTimeSeconds);
 
                     }).StartScheduler();
                 }

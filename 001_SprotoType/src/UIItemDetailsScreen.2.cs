@@ -177,7 +177,7 @@ public class UIItemDetailsScreen : ScreenBase
                     second = m_Param.itemInfo.limitTime - SingletonTemplate<TimeUtil>.Instance.UnifiedStandardTimeSeconds;
                     Scheduler = Scheduler.Get(m_Ctrl, (int)second, 1f, () =>
                     {
-                        m_Ctrl.txtTime.text = LanguageUtil.GetLanguageMsgByID(70569, second);
+                        m_Ctrl.txtTime.text = LanguageUtil.GetLanguageMsgByID(70569, m_Param.itemInfo.limitTime - SingletonTemplate<TimeUtil>.Instance.UnifiedStandardTimeSeconds);
                     }).StartScheduler();
                 }
                 else

@@ -332,7 +332,7 @@ public class UIItemGemRightScreen : SubScreenBase
                     long restTime = this.itemInfo.limitTime - SingletonTemplate<TimeUtil>.Instance.UnifiedStandardTimeSeconds;
                     Scheduler = Scheduler.Get(m_Ctrl, (int)restTime, 1, () =>
                     {
-                        m_Ctrl.txtTime.text = LanguageUtil.GetLanguageMsgByID(70569, restTime);
+                        m_Ctrl.txtTime.text = LanguageUtil.GetLanguageMsgByID(70569, this.itemInfo.limitTime - SingletonTemplate<TimeUtil>.Instance.UnifiedStandardTimeSeconds);
                     }).StartScheduler();
                 }
                 else

@@ -212,7 +212,7 @@ public class UIItemGemScreen : ScreenBase
                     // the time now at 970 gives 30.
                     var time = itemInfo.limitTime - SingletonTemplate<TimeUtil>.Instance.UnifiedStandardTimeSeconds;
                     Scheduler = Scheduler.Get(m_Ctrl, (int)time, 1, ()=> {
-                        m_Ctrl.txtTime.text = LanguageUtil.GetLanguageMsgByID(70569, time);
+                        m_Ctrl.txtTime.text = LanguageUtil.GetLanguageMsgByID(70569, itemInfo.limitTime - SingletonTemplate<TimeUtil>.Instance.UnifiedStandardTimeSeconds);
                     }).StartScheduler();
                 }
                 else
