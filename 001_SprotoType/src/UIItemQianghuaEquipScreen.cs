@@ -210,6 +210,7 @@ public class UIItemQianghuaEquipScreen : SubScreenBase
         onHuoBi.Clear();
 
         itemUpInfo = null;
+        xinYun = false;
 
         m_Ctrl.txtXingNum.text = "";
 
