@@ -21,6 +21,10 @@ public class UIItemQianghuaTuJianEquipScreen : SubScreenBase
 
     private List<itemUpInfo> itemUpInfos;
 
+    private ItemUpDefine m_ItemUp;
+
+    private static ItemUpDefine s_SelectedItemUp;
+
     public UIItemQianghuaTuJianEquipScreen(UISubCtrlBase _ctrl, ScreenParameter parameter)
         : base(_ctrl, parameter)
     {
@@ -53,6 +57,7 @@ public class UIItemQianghuaTuJianEquipScreen : SubScreenBase
             }
         }
 
+        s_SelectedItemUp = m_ItemUp;
         OnSelect(true);
 
         EventManager.OnSelectQZhuangBei.BroadcastMessage(itemUpInfos);
@@ -61,13 +66,13 @@ public class UIItemQianghuaTuJianEquipScreen : SubScreenBase
     public void Updata(ItemUpDefine itemUp)
     {
         itemUpInfos = itemUp.upNeedInfo;
+        m_ItemUp = itemUp;
 
         ItemDefine itemDefine = Common.m_Configs.GetItemByID(itemUp.ID);
         m_Ctrl.imgIcon.sprite = UITool.GetItemSprite(itemDefine.imageId);
         m_Ctrl.txtName.text = SingletonTemplate<DataManager>.Instance.GetItemNameById(itemUp.ID);
-        // Reapplies this cell's own isSelect flag. The flag stays with the cell object, not with
-        // the row index.
-        OnSelect(isSelect);
+        // Highlights this cell only when the row it now shows is the selected row.
+        OnSelect(s_SelectedItemUp == itemUp);
     }
 
     public void OnSelect(bool b)
