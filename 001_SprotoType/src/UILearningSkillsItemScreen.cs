@@ -20,6 +20,7 @@ public class UILearningSkillsItemScreen : SubScreenBase
     private ScrollCellParameter m_Param;
     private Data.npcArgs arg;
     private bool isOpen;
+    private static Data.npcArgs s_SelectedArg;
     public UILearningSkillsItemScreen(UISubCtrlBase _ctrl, ScreenParameter parameter) : base(_ctrl, parameter)
     {
     }
@@ -40,6 +41,7 @@ public class UILearningSkillsItemScreen : SubScreenBase
     /// </summary>
     public void OnClick()
     { 
+        s_SelectedArg = arg;
         EventManager.OnClickLearningSkillItem.BroadcastMessage(arg);
         foreach (var screen in m_Param.reuseLayout.subScreenList)
         {
@@ -61,8 +63,8 @@ public class UILearningSkillsItemScreen : SubScreenBase
         //奖励图片
         m_Ctrl.img.sprite = UITool.GetCurrencyImage(arg.skillCostType);
         m_Ctrl.price.text = arg.skillCost.ToString();
-        // Reapplies this cell's own selection flag after new row data is set.
-        Selected(isOpen);
+        // Reapplies the selection mark for the row now shown after new row data is set.
+        Selected(Equals(arg, s_SelectedArg));
     }
 
     public void Selected(bool b)
