@@ -101,7 +101,12 @@ public class UILotteryGiftScreen : SubScreenBase
                 Luckey1 = Scheduler.DaleyScheduler(3.5f, () =>
                  {
                      m_Ctrl.icon.GetComponent<UIGrey>().Apply();
-                     m_Ctrl.bg.gameObject.AddComponent<UIGrey>().Apply();
+                     UIGrey bgGrey = m_Ctrl.bg.GetComponent<UIGrey>();
+                     if (bgGrey == null)
+                     {
+                         bgGrey = m_Ctrl.bg.gameObject.AddComponent<UIGrey>();
+                     }
+                     bgGrey.Apply();
                      if (animator != null)
                      {
                          animator.SetBool("meideng", true);
