@@ -52,6 +52,7 @@ public class UILotterySaiziScreen : ScreenBase
         {
             UITool.ShowRollTipMsgBox(LanguageUtil.GetLanguageMsgByID(71143L), true);
             ClientSendProtocolMsg.SendLotteryBigOrSmall(3);
+            SingletonMono<GameMusicMgr>.Instance.StopUISound(soundId);
             CloseSelf();
         });
 
