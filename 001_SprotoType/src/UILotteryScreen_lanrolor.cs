@@ -225,8 +225,8 @@ public class UILotteryScreen_lanrolor : ScreenBase
     {
         lotteryRewardInfo = response.lotteryReward;
         Debug.Log(objAni);
-        ChouKaLottery chouKaLottery = objAni.GetComponent<ChouKaLottery>();
-        for (int i = 0; i < choukaNum; i++)
+        ChouKaLottery chouKaLottery = objAni != null ? objAni.GetComponent<ChouKaLottery>() : null;
+        for (int i = 0; chouKaLottery != null && i < choukaNum; i++)
         {
             Data.ItemDefine item = Common.m_Configs.GetItemByID(lotteryRewardInfo[i].itemId);
             chouKaLottery.chouKaItems[i].imgIcon.sprite = UITool.GetItemSprite(item.imageId);
