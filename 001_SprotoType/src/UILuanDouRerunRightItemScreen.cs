@@ -37,6 +37,11 @@ public class UILuanDouRerunRightItemScreen : SubScreenBase
 
     public void Updata(NewRandomPkRec_GetRandomPkVideos.response.videosInfo _videosInfo)
     {
+        if (videosInfo != null)
+        {
+            SingletonTemplate<UIRoleAgenter>.Instance.HideUIRole(videosInfo.fname + videosInfo.leftRoleName);
+            SingletonTemplate<UIRoleAgenter>.Instance.HideUIRole(videosInfo.fname + videosInfo.rightRoleName);
+        }
         videosInfo = _videosInfo;
         url = videosInfo.fname;
         
