@@ -10,11 +10,14 @@ public class UILuanDouRerunLeftItemScreen : SubScreenBase
 {
     private UILuanDouRerunLeftItemCtrl m_Ctrl;
     /// <summary>
-    /// Reapplied in Updata so the highlight survives a refresh of this cell.
+    /// Whether this cell is highlighted now; Updata sets it for the date the cell shows.
     /// </summary>
     private bool isSelcct;
     private NewRandomPkRec_GetRandomPkVideos.response.timesInfo timesInfo;
     private UILuanDouRerunScreen meleeRerunScreen;
+    // The date currently selected, shared by all cells of the same list.
+    private static NewRandomPkRec_GetRandomPkVideos.response.timesInfo selectedTimesInfo;
+    private static UILuanDouRerunScreen selectedScreen;
     public UILuanDouRerunLeftItemScreen(UISubCtrlBase _ctrl, ScreenParameter parameter)
             : base(_ctrl, parameter)
     {
@@ -44,12 +47,28 @@ public class UILuanDouRerunLeftItemScreen : SubScreenBase
         timesInfo = _timesInfo;
         // Month and day are shown without zero padding.
         m_Ctrl.txtTime.text = string.Format("{0}-{1}-{2}", timesInfo.year, timesInfo.month, timesInfo.day);
-        OnSelected(isSelcct);
+        // Applies the highlight for the date this cell now shows.
+        OnSelected(selectedScreen == meleeRerunScreen && IsSameDate(selectedTimesInfo, timesInfo));
+    }
+
+    private static bool IsSameDate(NewRandomPkRec_GetRandomPkVideos.response.timesInfo a,
+        NewRandomPkRec_GetRandomPkVideos.response.timesInfo b)
+    {
+        return a != null && b != null && a.year == b.year && a.month == b.month && a.day == b.day;
     }
 
     public void OnSelected(bool b)
     {
         isSelcct = b;
+        if (b)
+        {
+            selectedTimesInfo = timesInfo;
+            selectedScreen = meleeRerunScreen;
+        }
+        else if (selectedScreen == meleeRerunScreen && IsSameDate(selectedTimesInfo, timesInfo))
+        {
+            selectedTimesInfo = null;
+        }
         m_Ctrl.select.SetActiveEx(b);
     }
 }

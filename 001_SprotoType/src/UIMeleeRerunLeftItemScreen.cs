@@ -7,6 +7,9 @@ public class UIMeleeRerunLeftItemScreen : SubScreenBase
     private bool isSelcct;
     private RandomPkRec_GetRandomPkVideos.response.timesInfo timesInfo;
     private UIMeleeRerunScreen meleeRerunScreen;
+    // The date currently selected, shared by all cells of the same list.
+    private static RandomPkRec_GetRandomPkVideos.response.timesInfo selectedTimesInfo;
+    private static UIMeleeRerunScreen selectedScreen;
 
     public UIMeleeRerunLeftItemScreen(UISubCtrlBase _ctrl, ScreenParameter parameter) : base(_ctrl, parameter)
     {
@@ -36,15 +39,29 @@ public class UIMeleeRerunLeftItemScreen : SubScreenBase
         meleeRerunScreen = _meleeRerunScreen;
         timesInfo = _timesInfo;
         m_Ctrl.txtTime.text = string.Format("{0}-{1}-{2}", timesInfo.year, timesInfo.month, timesInfo.day);
-        // Reapplies the flag stored on this cell. The flag belongs to the cell, not to the date it
-        // now shows.
-        OnSelected(isSelcct);
+        // Applies the highlight for the date this cell now shows.
+        OnSelected(selectedScreen == meleeRerunScreen && IsSameDate(selectedTimesInfo, timesInfo));
+    }
+
+    private static bool IsSameDate(RandomPkRec_GetRandomPkVideos.response.timesInfo a,
+        RandomPkRec_GetRandomPkVideos.response.timesInfo b)
+    {
+        return a != null && b != null && a.year == b.year && a.month == b.month && a.day == b.day;
     }
 
 
     public void OnSelected(bool b)
     {
         isSelcct = b;
+        if (b)
+        {
+            selectedTimesInfo = timesInfo;
+            selectedScreen = meleeRerunScreen;
+        }
+        else if (selectedScreen == meleeRerunScreen && IsSameDate(selectedTimesInfo, timesInfo))
+        {
+            selectedTimesInfo = null;
+        }
         GameObjectEx.SetActiveEx(m_Ctrl.select, b);
     }
 }

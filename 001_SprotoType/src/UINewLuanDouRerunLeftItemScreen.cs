@@ -20,6 +20,9 @@ public class UINewLuanDouRerunLeftItemScreen : SubScreenBase
     NewRandomPkRec_GetRandomPkVideos.response.timesInfo timesInfo;
 
     UINewLuanDouRerunScreen meleeRerunScreen;
+    // The date currently selected, shared by all cells of the same list.
+    private static NewRandomPkRec_GetRandomPkVideos.response.timesInfo selectedTimesInfo;
+    private static UINewLuanDouRerunScreen selectedScreen;
     public UINewLuanDouRerunLeftItemScreen(UISubCtrlBase _ctrl, ScreenParameter parameter) : base(_ctrl, parameter)
     {
     }
@@ -48,14 +51,28 @@ public class UINewLuanDouRerunLeftItemScreen : SubScreenBase
 
         timesInfo = _timesInfo;
         m_Ctrl.txtTime.text = string.Format("{0}-{1}-{2}", timesInfo.year, timesInfo.month, timesInfo.day);
-        // Reused cells keep isSelcct from their previous data, and the stored flag is reapplied
-        // here.
-        OnSelected(isSelcct);
+        // Applies the highlight for the date this cell now shows.
+        OnSelected(selectedScreen == meleeRerunScreen && IsSameDate(selectedTimesInfo, timesInfo));
+    }
+
+    private static bool IsSameDate(NewRandomPkRec_GetRandomPkVideos.response.timesInfo a,
+        NewRandomPkRec_GetRandomPkVideos.response.timesInfo b)
+    {
+        return a != null && b != null && a.year == b.year && a.month == b.month && a.day == b.day;
     }
 
     public void OnSelected(bool b)
     {
         isSelcct = b;
+        if (b)
+        {
+            selectedTimesInfo = timesInfo;
+            selectedScreen = meleeRerunScreen;
+        }
+        else if (selectedScreen == meleeRerunScreen && IsSameDate(selectedTimesInfo, timesInfo))
+        {
+            selectedTimesInfo = null;
+        }
         m_Ctrl.select.SetActiveEx(b);
     }
 }
