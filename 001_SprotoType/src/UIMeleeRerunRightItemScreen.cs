@@ -28,6 +28,11 @@ public class UIMeleeRerunRightItemScreen : SubScreenBase
 
     public void Updata(RandomPkRec_GetRandomPkVideos.response.videosInfo _videosInfo)
     {
+        if (videosInfo != null)
+        {
+            SingletonTemplate<UIRoleAgenter>.Instance.HideUIRole(videosInfo.fname + videosInfo.leftRoleName);
+            SingletonTemplate<UIRoleAgenter>.Instance.HideUIRole(videosInfo.fname + videosInfo.rightRoleName);
+        }
         videosInfo = _videosInfo;
         url = videosInfo.fname;
         // The images stay hidden while the role models are assigned and are shown again once both
