@@ -164,7 +164,11 @@ public class UIModifierRightAtcAtcBuMoScreen : SubScreenBase
         {
             // Clamping keeps the value inside the calculator's range, e.g. 1500 becomes 1000 and
             // -5 becomes 0, and the clamped value is written back to the field.
-            int txtJiner = int.Parse(str);
+            long txtJiner;
+            if (!long.TryParse(str, out txtJiner))
+            {
+                txtJiner = txtRWRenWu;
+            }
             if (txtJiner < 0)
             {
                 txtRWRenWu = 0;
@@ -194,7 +198,11 @@ public class UIModifierRightAtcAtcBuMoScreen : SubScreenBase
         });
         m_Ctrl.txtCWRenWu.onEndEdit.AddListener(delegate (string str)
         {
-            int txtJiner = int.Parse(str);
+            long txtJiner;
+            if (!long.TryParse(str, out txtJiner))
+            {
+                txtJiner = txtCWRenWu;
+            }
             if (txtJiner < 0)
             {
                 txtCWRenWu = 0;
@@ -224,7 +232,11 @@ public class UIModifierRightAtcAtcBuMoScreen : SubScreenBase
         });
         m_Ctrl.txtWPRenWu.onEndEdit.AddListener(delegate (string str)
         {
-            int txtJiner = int.Parse(str);
+            long txtJiner;
+            if (!long.TryParse(str, out txtJiner))
+            {
+                txtJiner = txtWPRenWu;
+            }
             if (txtJiner < 0)
             {
                 txtWPRenWu = 0;

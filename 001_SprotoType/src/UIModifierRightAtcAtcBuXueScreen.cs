@@ -163,11 +163,11 @@ public class UIModifierRightAtcAtcBuXueScreen : SubScreenBase
 		});
 		m_Ctrl.txtJLRenWu.onEndEdit.AddListener((str) =>
 		{
-			// Show* appends "%", so it is stripped before parsing. int.Parse throws on text that
-			// is not a whole number, such as empty input. The result is clamped to the
+			// Show* appends "%", so it is stripped before parsing. Text that is not a whole
+			// number, such as empty input, keeps the current value. The result is clamped to the
 			// calculator's range, so "50%" gives 50, "150" gives 99 and "-5" gives 0.
 			str = str.Replace("%", "");
-			int temp = int.Parse(str);
+			if (!long.TryParse(str, out long temp)) temp = jlRenWu;
 			if (temp < 0) jlRenWu = 0;
 			else if (temp > 99) jlRenWu = 99;
 			else jlRenWu = temp;
@@ -188,7 +188,7 @@ public class UIModifierRightAtcAtcBuXueScreen : SubScreenBase
 		m_Ctrl.txtJLCongWu.onEndEdit.AddListener((str) =>
 		{
 			str = str.Replace("%", "");
-			int temp = int.Parse(str);
+			if (!long.TryParse(str, out long temp)) temp = jlCongWu;
 			if (temp < 0) jlCongWu = 0;
 			else if (temp > 99) jlCongWu = 99;
 			else jlCongWu = temp;
@@ -209,7 +209,7 @@ public class UIModifierRightAtcAtcBuXueScreen : SubScreenBase
 		m_Ctrl.txtJLQiCong.onEndEdit.AddListener((str) =>
 		{
 			str = str.Replace("%", "");
-			int temp = int.Parse(str);
+			if (!long.TryParse(str, out long temp)) temp = jlQiCong;
 			if (temp < 0) jlQiCong = 0;
 			else if (temp > 99) jlQiCong = 99;
 			else jlQiCong = temp;
@@ -231,7 +231,7 @@ public class UIModifierRightAtcAtcBuXueScreen : SubScreenBase
 		m_Ctrl.txtCWRenWu.onEndEdit.AddListener((str) =>
 		{
 			str = str.Replace("%", "");
-			int temp = int.Parse(str);
+			if (!long.TryParse(str, out long temp)) temp = cwRenWu;
 			if (temp < 0) cwRenWu = 0;
 			else if (temp > 99) cwRenWu = 99;
 			else cwRenWu = temp;
@@ -252,7 +252,7 @@ public class UIModifierRightAtcAtcBuXueScreen : SubScreenBase
 		m_Ctrl.txtCWCongWu.onEndEdit.AddListener((str) =>
 		{
 			str = str.Replace("%", "");
-			int temp = int.Parse(str);
+			if (!long.TryParse(str, out long temp)) temp = cwCongWu;
 			if (temp < 0) cwCongWu = 0;
 			else if (temp > 99) cwCongWu = 99;
 			else cwCongWu = temp;
@@ -275,7 +275,7 @@ public class UIModifierRightAtcAtcBuXueScreen : SubScreenBase
 			if (!String.IsNullOrEmpty(str))
 			{
 				str = str.Replace("%", "");
-				int temp = int.Parse(str);
+				if (!long.TryParse(str, out long temp)) temp = cwQiCong;
 				if (temp < 0) cwQiCong = 0;
 				else if (temp > 99) cwQiCong = 99;
 				else cwQiCong = temp;
@@ -300,7 +300,7 @@ public class UIModifierRightAtcAtcBuXueScreen : SubScreenBase
 			if (!String.IsNullOrEmpty(str))
 			{
 				str = str.Replace("%", "");
-				int temp = int.Parse(str);
+				if (!long.TryParse(str, out long temp)) temp = wpRenWu;
 				if (temp < 0) wpRenWu = 0;
 				else if (temp > 99) wpRenWu = 99;
 				else wpRenWu = temp;
@@ -324,7 +324,7 @@ public class UIModifierRightAtcAtcBuXueScreen : SubScreenBase
 			if (!String.IsNullOrEmpty(str))
 			{
 				str = str.Replace("%", "");
-				int temp = int.Parse(str);
+				if (!long.TryParse(str, out long temp)) temp = wpCongWu;
 				if (temp < 0) wpCongWu = 0;
 				else if (temp > 99) wpCongWu = 99;
 				else wpCongWu = temp;
@@ -348,7 +348,7 @@ public class UIModifierRightAtcAtcBuXueScreen : SubScreenBase
 			if (!String.IsNullOrEmpty(str))
 			{
 				str = str.Replace("%", "");
-				int temp = int.Parse(str);
+				if (!long.TryParse(str, out long temp)) temp = txtWPQiCong;
 				if (temp < 0) txtWPQiCong = 0;
 				else if (temp > 99) txtWPQiCong = 99;
 				else txtWPQiCong = temp;

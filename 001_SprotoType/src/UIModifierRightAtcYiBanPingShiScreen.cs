@@ -203,7 +203,7 @@ public class UIModifierRightAtcYiBanPingShiScreen : SubScreenBase
                 if (!string.IsNullOrEmpty(str))
                 {
                     str = str.Replace("%", "");
-                    var iTemp = int.Parse(str);
+                    if (!long.TryParse(str, out long iTemp)) iTemp = txtJLRw;
                     if (iTemp < 0)
                     {
                         txtJLRw = 0;
@@ -235,7 +235,7 @@ public class UIModifierRightAtcYiBanPingShiScreen : SubScreenBase
                 if (!string.IsNullOrEmpty(str) && !string.IsNullOrEmpty(str))
                 {
                     str = str.Replace("%", "");
-                    var iTemp = int.Parse(str);
+                    if (!long.TryParse(str, out long iTemp)) iTemp = txtJLCw;
                     if (iTemp < 0)
                     {
                         txtJLCw = 0;
@@ -269,7 +269,7 @@ public class UIModifierRightAtcYiBanPingShiScreen : SubScreenBase
                 if (!string.IsNullOrEmpty(str))
                 {
                     str = str.Replace("%", "");
-                    var iTemp = int.Parse(str);
+                    if (!long.TryParse(str, out long iTemp)) iTemp = txtWpBq;
                     if (iTemp < 0)
                     {
                         txtWpBq = 0;
@@ -304,7 +304,7 @@ public class UIModifierRightAtcYiBanPingShiScreen : SubScreenBase
                 if (!string.IsNullOrEmpty(str))
                 {
                     str = str.Replace("%", "");
-                    var iTemp = int.Parse(str);
+                    if (!long.TryParse(str, out long iTemp)) iTemp = txtMWpBq;
                     if (iTemp < 0)
                     {
                         txtMWpBq = 0;
