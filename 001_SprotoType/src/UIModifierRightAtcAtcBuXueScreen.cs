@@ -582,9 +582,9 @@ public class UIModifierRightAtcAtcBuXueScreen : SubScreenBase
 				
 				if (role.roleAttr.battleSetting != null)
 				{
-					if (skillListCW[i].skillId.ToString() == role.roleAttr.battleSetting.hpRoleCmdArg)
+					if (skillListCW[i].skillId.ToString() == role.roleAttr.battleSetting.hpPetCmdArg)
 					{
-						if (skillListCW[i].skillLevel.ToString() == role.roleAttr.battleSetting.hpRoleCmdArgEx)
+						if (skillListCW[i].skillLevel.ToString() == role.roleAttr.battleSetting.hpPetCmdArgEx)
 						{
 							dropDown = i;
 						}
@@ -649,7 +649,7 @@ public class UIModifierRightAtcAtcBuXueScreen : SubScreenBase
 				var skillInfo = skillListCW[index];
 				if (firstcw)
 				{
-					if (role.roleAttr.battleSetting == null)
+					if (role.roleAttr.battleSetting == null || String.IsNullOrEmpty(role.roleAttr.battleSetting.hpPetCmdArg))
 					{
 						ClientSendProtocolMsg.SendFastBattlePetSettingHpChange(null, skillInfo.skillId.ToString(),skillInfo.skillLevel.ToString(), 0, 0, 0, role.roleAttr.rid);
 					}
@@ -741,8 +741,15 @@ public class UIModifierRightAtcAtcBuXueScreen : SubScreenBase
 		}
 		else
 		{
+			btnJinLing = false;
+			btnCongWu = false;
+			btnWuPing = false;
 			GameObjectEx.SetActiveEx(m_Ctrl.imgJinLing, false);
 			GameObjectEx.SetActiveEx(m_Ctrl.imgCongWu, false);
+			GameObjectEx.SetActiveEx(m_Ctrl.imgWuPing, false);
+			jlRenWu = jlCongWu = jlQiCong = 0;
+			cwRenWu = cwCongWu = cwQiCong = 0;
+			wpRenWu = wpCongWu = txtWPQiCong = 0;
 		}
 		
 		ShowJLRenWu();
