@@ -97,6 +97,7 @@ public class UIModifierRightAtcAtcFuHuoScreen : SubScreenBase
         });
         m_Ctrl.btnWuPing.onClick.AddListener(() =>
         {
+            if (role == null) return;
             btnWuPing = !btnWuPing;
             m_Ctrl.imgWuPing.SetActiveEx(btnWuPing);
 
@@ -106,6 +107,7 @@ public class UIModifierRightAtcAtcFuHuoScreen : SubScreenBase
 
         m_Ctrl.btnDuiXiangJL.onClick.AddListener(() =>
         {
+            if (role == null) return;
             var cmdArg = CmdArgTargetRule.SELF_ROLE;
 
             // Without a saved setting the picker opens on SELF_ROLE.
@@ -133,6 +135,7 @@ public class UIModifierRightAtcAtcFuHuoScreen : SubScreenBase
 
         m_Ctrl.btnWPDuiXiang.onClick.AddListener(() =>
         {
+            if (role == null) return;
             var cmdArg = CmdArgTargetRule.SELF_ROLE;
 
             if (role.roleAttr.battleSetting != null)
