@@ -105,7 +105,7 @@ public class UIModifierRightAtcAtcRenWuScreen : SubScreenBase
             {
 
 
-                var data = skillList[dropDownShouci];
+                var data = dropDownShouci < skillList.Count ? skillList[dropDownShouci] : null;
 
 
                 // Index maps to a command code: 0 → 1, 1 → 2, 2 → 9, and any later index → 3 with
