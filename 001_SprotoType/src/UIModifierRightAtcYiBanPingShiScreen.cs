@@ -159,10 +159,10 @@ public class UIModifierRightAtcYiBanPingShiScreen : SubScreenBase
                 btnJLbuXue = !btnJLbuXue;
                 m_Ctrl.imgJLbuXue.SetActiveEx(btnJLbuXue);
                 // Turning on sends the skill and level currently picked in the dropdown; turning
-                // off sends 0 for both. Argument order for SendNomalSettingHandleHeal, as mapped
+                // off, or on with no skill to pick, sends 0 for both. Argument order for SendNomalSettingHandleHeal, as mapped
                 // in InitScreen: heal flag, skill id, skill level, role percent, pet percent, mana
                 // flag, mana percent, bag-full flag, bag-full count, rid.
-                if (btnJLbuXue)
+                if (btnJLbuXue && skillList.Count > dropDownJinLing)
                 {
                     var skill = skillList[dropDownJinLing];
                     ClientSendProtocolMsg.SendNomalSettingHandleHeal(btnJLbuXue, skill.skillId, skill.skillLevel, 0, 0, null, 0, null, 0, role.roleAttr.rid);
@@ -386,7 +386,8 @@ public class UIModifierRightAtcYiBanPingShiScreen : SubScreenBase
         // petInfos is refilled from the role before the dropdowns are built, because ShowDepot and
         // ShowDepotZC read it.
         petInfos.Clear();
-        petInfos.AddRange(role.petInfos.Values);
+        if (role != null)
+            petInfos.AddRange(role.petInfos.Values);
 
         ShowDepot();
         ShowDepotZC();
@@ -748,7 +749,8 @@ public class UIModifierRightAtcYiBanPingShiScreen : SubScreenBase
             }
         }
         petInfos.Clear();
-        petInfos.AddRange(role.petInfos.Values);
+        if (role != null)
+            petInfos.AddRange(role.petInfos.Values);
         ShowDepot();
         ShowDepotZC();
         if (m_Ctrl.btnJLbuXue != null)
