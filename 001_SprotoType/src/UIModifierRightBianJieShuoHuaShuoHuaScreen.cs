@@ -114,6 +114,7 @@ public class UIModifierRightBianJieShuoHuaShuoHuaScreen : SubScreenBase
         // Leaving sort mode. SetPaiXu also resets each row's IsSelect and shows its buttons again.
         m_Ctrl.btnWC.onClick.AddListener(() => {
             isSelect = false;
+            beginIndex = -1;
             GameObjectEx.SetActiveEx(m_Ctrl.imgSelect, isSelect);
             GameObjectEx.SetActiveEx(m_Ctrl.btnPaiXu, !isSelect);
             GameObjectEx.SetActiveEx(m_Ctrl.btnWC, isSelect);
