@@ -38,6 +38,7 @@ public class UIModifierRightBianJieTeSeJiaDianScreen : SubScreenBase
             {
                 // Hide the other mode's indicator because the server keeps a single mode per role.
                 m_Ctrl.imgTJ.SetActiveEx(false);
+                btnTJ = false;
                 ClientSendProtocolMsg.SendAutoRolePointSet(autoSetPointType: 1, rid: role.roleAttr.rid);
             }
             else
@@ -56,6 +57,7 @@ public class UIModifierRightBianJieTeSeJiaDianScreen : SubScreenBase
             if (btnTJ)
             {
                 m_Ctrl.imgZDY.SetActiveEx(false);
+                btnZDY = false;
                 ClientSendProtocolMsg.SendAutoRolePointSet(autoSetPointType: 2, rid: role.roleAttr.rid);
             }
             else
