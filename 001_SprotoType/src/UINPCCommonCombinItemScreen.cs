@@ -74,7 +74,7 @@ public class UINPCCommonCombinItemScreen : SubScreenBase
         {
             UnityEngine.Debug.Log("exchange.targetId：" + exchange.targetId + "不存在");
         }
-        m_Ctrl.txtName.text = SingletonTemplate<DataManager>.Instance.GetItemNameById(item.ID);
+        m_Ctrl.txtName.text = SingletonTemplate<DataManager>.Instance.GetItemNameById(exchange.targetId);
         m_Ctrl.parentScreen.CreateSubScreen<UICommonItemScreen>(m_Ctrl.commonItemCtrl).UpdateItemById(exchange.targetId);
         // Reapplies the stored flag so a refilled row keeps its highlight state.
         m_Ctrl.imgSelect.SetActiveEx(isSelected);
