@@ -46,4 +46,28 @@ public class AStarTests
             "..#..");
         Assert.Null(astar.Search(new AStarPoint(0, 0), new AStarPoint(4, 4), null));
     }
+
+    // Scattered walls make A* find cheaper routes to cells already queued, which moves them up the
+    // open queue (PriorityQueue.Update); the path found must still be a shortest one: 8 diagonal
+    // and 4 straight steps from corner to corner.
+    [Fact]
+    public void FindsAShortestPathAcrossScatteredWalls()
+    {
+        var astar = Grid(
+            ".......#....#",
+            "..#..........",
+            ".....##......",
+            "........#.#..",
+            ".#.#..#.#...#",
+            ".###.........",
+            "......#..#...",
+            "#.#.#...#....",
+            "..#.....###..");
+        var cells = astar.Search(new AStarPoint(0, 0), new AStarPoint(12, 8), null).ToList();
+
+        double cost = 0;
+        for (int i = 1; i < cells.Count; i++)
+            cost += cells[i].X != cells[i - 1].X && cells[i].Y != cells[i - 1].Y ? System.Math.Sqrt(2) : 1;
+        Assert.Equal(4 + 8 * System.Math.Sqrt(2), cost, 6);
+    }
 }
