@@ -178,4 +178,45 @@ public class GameStartTests
             Stop(server);
         }
     }
+
+    // The update's downloads (DownloadManager, as UIUpdate asks for them): a file that the CDN has
+    // arrives at its local path; one that it lacks (404) is reported failed and leaves no file there,
+    // which a later download would take as finished.
+    [Fact]
+    public void ADownloadTheCdnLacksFailsAndLeavesNoFile()
+    {
+        string root = Directory.CreateTempSubdirectory().FullName, got = Path.Combine(root, "got");
+        Directory.CreateDirectory(Path.Combine(root, "cdn"));
+        File.WriteAllText(Path.Combine(root, "cdn", "app.ver"), "1.0.1");
+        File.WriteAllText(Path.Combine(root, "settings.txt"), "");
+        File.WriteAllText(Path.Combine(root, "accounts.txt"), "");
+        var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+        probe.Start();
+        int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+        var server = new GameServer.Server(root, port);
+        server.Start();
+        try
+        {
+            var downloads = SingletonTemplate<DownloadManager>.Instance;
+            string cdn = "http://127.0.0.1:" + port + "/game/";
+            var done = new System.Collections.Generic.List<string>();
+            var failed = new System.Collections.Generic.List<string>();
+            foreach (string name in new[] { "app.ver", "none.ver" })
+                downloads.Download(cdn + name, done.Add, null, null, failed.Add, Path.Combine(got, name));
+            for (var clock = Stopwatch.StartNew(); done.Count + failed.Count < 2 && clock.Elapsed.TotalSeconds < 10; System.Threading.Thread.Sleep(10))
+            {
+                Player.Tick();
+                downloads.Update();
+            }
+            Assert.Equal(new[] { Path.Combine(got, "app.ver") }, done);
+            Assert.Equal("1.0.1", File.ReadAllText(Path.Combine(got, "app.ver")));
+            Assert.Equal(new[] { cdn + "none.ver" }, failed);
+            Assert.False(File.Exists(Path.Combine(got, "none.ver")));
+        }
+        finally
+        {
+            server.Stop();
+        }
+    }
 }
