@@ -316,3 +316,28 @@ public class SocialWarTests : IClassFixture<TwoPlayers>
         Click("UIMelee/btnClose");
     }
 }
+
+// A member push that carries only the online flag patches that member; a job of 0 sent removes it.
+[Collection("Engine")]
+public class GuildMemberPushTests
+{
+    [Fact]
+    public void APushWithoutAJobPatchesTheMemberAndAJobOf0RemovesIt()
+    {
+        long rid = Role.curLoginRid;
+        Role.curLoginRid = 990501;
+        try
+        {
+            var members = MultiDataMgr<global::GuildMemberInfo>.GetEx(0).m_GuildMemberInfos;
+            members[502] = new SprotoType.GuildMemberInfo { memberRid = 502, memberGuildJob = 3, memberOnline = false };
+            var push = new Guild_UpdateGuildMember.request { guildMemberInfo = new SprotoType.GuildMemberInfo { memberRid = 502, memberOnline = true } };
+            Singleton<GuildLogic>.Instance.OnGuildUpdateGuildMemberResponse(push, 0);
+            Assert.True(members[502].memberOnline);
+            Assert.Equal(3, members[502].memberGuildJob);
+            push.guildMemberInfo.memberGuildJob = 0;
+            Singleton<GuildLogic>.Instance.OnGuildUpdateGuildMemberResponse(push, 0);
+            Assert.False(members.ContainsKey(502));
+        }
+        finally { Role.curLoginRid = rid; }
+    }
+}
