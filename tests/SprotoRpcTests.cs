@@ -98,3 +98,36 @@ public class SprotoRpcTests
         Assert.False(got.nowPos.HasZ);
     }
 }
+
+// A handler that routes its own type again while it is being dispatched, after registering another
+// handler: the outer dispatch ends and the new handler joins after it.
+[Collection("Engine")]
+public class MessageRouteTests
+{
+    [Fact]
+    public void ARouteInsideARouteOfTheSameTypeKeepsTheOuterOneGoing()
+    {
+        int calls = 0, later = 0;
+        MessageRouteCallback added = arg => later++;
+        MessageRouteCallback handler = null;
+        handler = arg =>
+        {
+            if (calls++ > 0) return;
+            MessageRoute.Reg(typeof(MessageRouteTests), added);
+            MessageRoute.Route(typeof(MessageRouteTests), arg);
+        };
+        MessageRoute.Reg(typeof(MessageRouteTests), handler);
+        try
+        {
+            MessageRoute.Route(typeof(MessageRouteTests), new MessageRouteArg());
+            Assert.Equal(2, calls);
+            MessageRoute.Route(typeof(MessageRouteTests), new MessageRouteArg());
+            Assert.Equal(1, later);
+        }
+        finally
+        {
+            MessageRoute.UnReg(typeof(MessageRouteTests), handler);
+            MessageRoute.UnReg(typeof(MessageRouteTests), added);
+        }
+    }
+}
