@@ -51,6 +51,22 @@ public class SocialTests : IClassFixture<TwoPlayers>
 
     static string Text(long id) => LanguageUtil.GetLanguageMsgByID(id);
 
+    // Job 22's badges: "Mail" stays lit while one page has mail, though another page is emptied
+    // (OnRemoveAll, as a page's list comes) and read down again (OnRemove); emptied, it goes out.
+    [Fact]
+    public void TheMailBadgeStaysLitWhileAPageHasMail()
+    {
+        bool lit = false;
+        var mail = new RedPoint(on => lit = on);
+        RedPoint page1 = mail.OnCreatePoint("1", new RedPoint()), page2 = mail.OnCreatePoint("2", new RedPoint());
+        page1.OnAdd();
+        page2.OnRemoveAll();
+        page2.OnRemove();
+        Assert.True(lit);
+        mail.OnRemoveAll();
+        Assert.False(lit);
+    }
+
     // Job 22: UIMail lists the settings' mail, unread; read, it is no longer (the unread tip goes);
     // taking its attachment puts its two gift boxes (item 20001) into the bag.
     [Fact]
