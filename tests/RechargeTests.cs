@@ -118,6 +118,21 @@ public class RechargeTests : IClassFixture<RechargeWorld>
         WorldTests.Until(() => SingletonMono<GameUIManager>.Instance.GetUI<UIBuffInfoScreen>() == null);
     }
 
+    // UIBuffInfo initialised again while it shows (as OpenUI does for an open screen) lists the buff
+    // once, not once per init.
+    [Fact]
+    public void UIBuffInfoInitialisedAgainListsTheBuffOnce()
+    {
+        var ui = SingletonMono<GameUIManager>.Instance;
+        Click("UIBuff/content/23001/btn");
+        WorldTests.Until(() => ui.GetUI<UIBuffInfoScreen>()?.isLoadSuccessed == true);
+        ui.GetUI<UIBuffInfoScreen>().ReInit(null);
+        Player.Tick();
+        Assert.Single(((UIBuffInfoCtrl)ui.GetUI<UIBuffInfoScreen>().ctrl).four.GetComponentsInChildren<UIBuffInfoItemCtrl>());
+        Click("UIBuffInfo/Mask");
+        WorldTests.Until(() => ui.GetUI<UIBuffInfoScreen>() == null);
+    }
+
     // The pet ranking: Hero uploads 火狐 from the ranking's btnSubmit; 火狐's ranking lists it (Hero,
     // its score) and a row's details show the pet. The recharge ranking lists Hero once it recharged.
     [Fact]
