@@ -180,6 +180,56 @@ public class SocialTests : IClassFixture<TwoPlayers>
         Click("UINewMail/btnClose");
     }
 
+    // A letter's two items on worlds of their own: Hero ticks the first and takes it; the list comes
+    // back with the other in that cell, unticked, as the screen's ticked list is empty again.
+    [Collection("Engine")]
+    public class TakenAttachments : IClassFixture<TwoPlayers>
+    {
+        readonly TwoPlayers world;
+        public TakenAttachments(TwoPlayers world) => this.world = world;
+
+        [Fact]
+        public void TheItemLeftAfterATakeShowsUnticked()
+        {
+            const string Friend = "UINewMail/fObj/list/reuseLayout/cellClone0/", Cell = "UIGetMailFujian/items/reuseItem/cellClone0/";
+            SecondClient second = world.Second;
+            OpenMagesCard();
+            Click("UIRoleInfo/btnFriend");
+            Click("UIRoleSelector/Mask");
+            second.Click("UIChatPanel/btnMessage");
+            second.Click("UIMessage/tabs/toggles2");
+            second.Click("UIMessage/family/list/familyLayout/cellClone0/btnAgree");
+            second.Shown("noInfo");
+            second.Do("click UIMessage/btnClose");
+            second.Click("UIChatPanel/btnNewEmail");
+            second.Click(Friend + "btn");
+            second.Click("rightCtrl/HaoYouCtrl/btnFuJian");
+            second.Click("UIMailEnclosure/bag/reuseBag/cellClone0/btn");
+            second.Click("UIMailEnclosure/btnPut");
+            second.Click("UIMailEnclosure/bag/reuseBag/cellClone1/btn");
+            second.Click("UIMailEnclosure/btnPut");
+            second.Do("type UIMailEnclosure/inputField two gifts");
+            second.Click("UIMailEnclosure/btn");
+            second.Click("UIConfirmMsgBox/mBtn");
+            second.Shown("txtEvent", "two gifts");
+
+            Click("UIChatPanel/btnNewEmail");
+            Click(Friend + "btn");
+            Click("rightCtrl/HaoYouCtrl/btnAllFuJian");
+            Shown("UIGetMailFujian/items/reuseItem/cellClone1/itemCtrl");
+            Click(Cell + "itemCtrl/btnBg");
+            Click("UIItemDetails/Mask");
+            Shown(Cell + "imgGou");
+            int lists = world.Sent<NewEmail_GetNewFrendThingsInfo.request>();
+            Click("UIGetMailFujian/btn");
+            Until(() => world.Sent<NewEmail_GetNewFrendThingsInfo.request>() > lists);
+            for (int i = 0; i < 30; i++) Player.Tick();
+            Assert.False(Shown(Cell + "itemCtrl").transform.parent.Find("imgGou").gameObject.activeSelf);
+            Click("UIGetMailFujian/btnClose");
+            Click("UINewMail/btnClose");
+        }
+    }
+
     // Job 24 from the manor steward (NPC 20001 at (6, 12)): its menu row shows the manors (UINpcManorLog),
     // a manor's look button its war time of Config.manorFight (UIFamilyTime).
     [Fact]
