@@ -157,6 +157,28 @@ public class LocalJobsTests : IDisposable
         }
     }
 
+    // The assistant's mana threshold field left empty shows the threshold it held and sends it again.
+    [Fact]
+    public void AssistantsThresholdFieldLeftEmptyKeepsTheThreshold()
+    {
+        var server = World();
+        try
+        {
+            Click("btnAssA");
+            // The panels have the role once its switch info's answer sends their first picks.
+            Sent<WaiGua_FastBattleSettingChange.request>(r => true);
+            var field = Shown("buMoCtrl/txtRWRenWu").GetComponent<TMP_InputField>();
+            string held = field.text;
+            Device.Type("buMoCtrl/txtRWRenWu", "");
+            Assert.Equal(long.Parse(held), Sent<WaiGua_FastBattleSettingMpSkillChange.request>(r => r.HasMpRoleMpRolePer).mpRoleMpRolePer);
+            Assert.Equal(held, field.text);
+        }
+        finally
+        {
+            Stop(server);
+        }
+    }
+
     // More -> announcements: a tab per Notice row, the first one open; a tab shows its notice.
     // More -> gift code: the code typed goes out as Role_NomalHandle type 10; a settings' code gives its
     // items once (a second use nothing), a wrong code nothing.
