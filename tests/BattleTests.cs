@@ -106,8 +106,8 @@ public class BattleTests : IClassFixture<BattleWorld>
         Click("UIBattleSelectSkll/btnSelect");
         Shown("UIBattleCmdSelectPrompt");
         TapFighter(22);
-        // The next turn opens the skill list again (the last command).
-        Click("UIBattleSelectSkll/btnClose");
+        // The next turn picks the last skill again (the last command); closing its prompt leaves the tap to the info.
+        Click("UIBattleCmdSelectPrompt/btnClose");
         TapFighter(2);
         Shown("UIBattleRoleInfo/root/txtMp", $"MP：{mp - 10}/50");
         Click("UIBattleRoleInfo/Mask");
