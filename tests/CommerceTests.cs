@@ -108,6 +108,23 @@ public class CommerceTests : IClassFixture<CommerceWorld>
         Click("UINpcCommonStore/btnClose");
     }
 
+    // On the stall, an item picked after the number pad set another's count starts again at one for 10.
+    [Fact]
+    public void AStallItemPickedAfterTheCountOfAnotherWasTypedStartsAtOneForTen()
+    {
+        Click("TopCenter/Object/topFunctions/btnJys");
+        Click("UIBourse/tabs/tog2");
+        Click("bourseAddedCtrl/bag/reuseLayout/cellClone" + (ItemPos(17001) - 1) + "/btn");
+        Click("bourseAddedCtrl/btnNum");
+        Click("UIInputNumberPopup/btnList2");
+        Click("UIInputNumberPopup/btnEnter");
+        Shown("bourseAddedCtrl/sellNum", "2");
+        Click("bourseAddedCtrl/bag/reuseLayout/cellClone" + (ItemPos(17003) - 1) + "/btn");
+        Shown("bourseAddedCtrl/sellNum", "1");
+        Shown("bourseAddedCtrl/txtsellEnd", "10");
+        Click("UIBourse/btnClose");
+    }
+
     // Hero puts one of item 21002 up on his stall for 10 lockDenar; on the second client Bob opens
     // the exchange, finds it under the tab's first goods type, buys it and pays 10 lockDenar (100 to
     // 90); Hero's stall shows it sold, taking it down pays him the 10 less the 5 % tax shown (9), and
