@@ -61,7 +61,6 @@ public class ChatDetailsScreen : ChatCellScreen
     {
         if (_chatMsgInfo.roleAttr.rid == Role.curLoginRid)
         {
-            var initSizeDelta = m_Ctrl.rightGo.GetComponent<RectTransform>().sizeDelta;
             if (m_Ctrl.rightCtrl.txtContent.preferredWidth < txtWidth)
             {
                 m_Ctrl.rightCtrl.txtContent.GetComponent<ContentSizeFitter>().horizontalFit = ContentSizeFitter.FitMode.PreferredSize;
@@ -80,7 +79,6 @@ public class ChatDetailsScreen : ChatCellScreen
         }
         else
         {
-            var initSizeDelta = m_Ctrl.leftGo.GetComponent<RectTransform>().sizeDelta;
             if (m_Ctrl.leftCtrl.txtContent.preferredWidth < txtWidth)
             {
                 m_Ctrl.leftCtrl.txtContent.GetComponent<ContentSizeFitter>().horizontalFit = ContentSizeFitter.FitMode.PreferredSize;

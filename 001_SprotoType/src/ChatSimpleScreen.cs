@@ -38,11 +38,9 @@ public class ChatSimpleScreen : SubScreenBase
     /// </summary>
     public Vector2 CalculateSize()
     {
-        Vector2 size = m_Ctrl.rectTransform().sizeDelta;
         LayoutRebuilder.ForceRebuildLayoutImmediate(m_Ctrl.rectTransform());
-        size = m_Ctrl.rectTransform().sizeDelta;
 
-        return size;
+        return m_Ctrl.rectTransform().sizeDelta;
     }
     private string GetChatSimpleFinalMsg(ChatMsgInfo chatMsgInfo)
     {

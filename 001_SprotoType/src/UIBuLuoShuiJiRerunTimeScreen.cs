@@ -11,7 +11,6 @@ public class UIBuLuoShuiJiRerunTimeScreen : SubScreenBase
 {
     UIBuLuoShuiJiRerunTimeCtrl m_Ctrl;
 
-    private bool isSelcct = false;
     private NewRandomPkRec_GetRandomPkVideos.response.timesInfo timesInfo;
 
     private UIBuLuoShuiJiRerunScreen meleeRerunScreen;
@@ -62,7 +61,6 @@ public class UIBuLuoShuiJiRerunTimeScreen : SubScreenBase
 
     public void OnSelected(bool b)
     {
-        isSelcct = b;
         if (b)
         {
             selectedTimesInfo = timesInfo;

@@ -169,8 +169,6 @@ public class UIChatDetailsItemScreen : SubScreenBase
         int lineCount = 0;
         if (_chatMsgInfo.roleAttr.rid == Role.curLoginRid)
         {
-            Vector2 vecResult = m_Ctrl.rightGo.GetComponent<RectTransform>().sizeDelta;
-
             // Short text keeps its preferred width. Longer text is pinned to txtWidth with an
             // unconstrained fit, so it wraps there.
             if (m_Ctrl.rightCtrl.txtContent.preferredWidth < txtWidth)
@@ -186,13 +184,10 @@ public class UIChatDetailsItemScreen : SubScreenBase
             m_Ctrl.rightCtrl.txtContent.rectTransform().sizeDelta = new Vector2(m_Ctrl.rightCtrl.txtContent.rectTransform().sizeDelta.x, lineCount * 20);
             // Rebuild now so the bubble layout follows the new text size within this frame.
             LayoutRebuilder.ForceRebuildLayoutImmediate(m_Ctrl.rightGo.GetComponent<RectTransform>());
-            vecResult = m_Ctrl.rightGo.GetComponent<RectTransform>().sizeDelta;
-            return vecResult;
+            return m_Ctrl.rightGo.GetComponent<RectTransform>().sizeDelta;
         }
         else
         {
-            Vector2 vecResult = m_Ctrl.leftGo.GetComponent<RectTransform>().sizeDelta;
-
             if (m_Ctrl.leftCtrl.txtContent.preferredWidth < txtWidth)
             {
                 m_Ctrl.leftCtrl.txtContent.GetComponent<ContentSizeFitter>().horizontalFit = ContentSizeFitter.FitMode.PreferredSize;
@@ -205,8 +200,7 @@ public class UIChatDetailsItemScreen : SubScreenBase
             lineCount = m_Ctrl.leftCtrl.txtContent.GetTextInfo(m_Ctrl.leftCtrl.txtContent.text).lineCount;
             m_Ctrl.leftCtrl.txtContent.rectTransform().sizeDelta = new Vector2(m_Ctrl.leftCtrl.txtContent.rectTransform().sizeDelta.x, lineCount * 20);
             LayoutRebuilder.ForceRebuildLayoutImmediate(m_Ctrl.leftGo.GetComponent<RectTransform>());
-            vecResult = m_Ctrl.leftGo.GetComponent<RectTransform>().sizeDelta;
-            return vecResult;
+            return m_Ctrl.leftGo.GetComponent<RectTransform>().sizeDelta;
         }
     }
 

@@ -17,8 +17,6 @@ public class UIItemQianghuaTuJianEquipScreen : SubScreenBase
 
     private ScrollCellParameter m_Param;
 
-    private bool isSelect;
-
     private List<itemUpInfo> itemUpInfos;
 
     private ItemUpDefine m_ItemUp;
@@ -77,7 +75,6 @@ public class UIItemQianghuaTuJianEquipScreen : SubScreenBase
 
     public void OnSelect(bool b)
     {
-        isSelect = b;
         GameObjectEx.SetActiveEx(m_Ctrl.imgSelect, b);
     }
 }

@@ -19,7 +19,6 @@ public class UILearningSkillsItemScreen : SubScreenBase
     private UILearningSkillsItemCtrl m_Ctrl;
     private ScrollCellParameter m_Param;
     private Data.npcArgs arg;
-    private bool isOpen;
     private static Data.npcArgs s_SelectedArg;
     public UILearningSkillsItemScreen(UISubCtrlBase _ctrl, ScreenParameter parameter) : base(_ctrl, parameter)
     {
@@ -69,7 +68,6 @@ public class UILearningSkillsItemScreen : SubScreenBase
 
     public void Selected(bool b)
     {
-        isOpen = b;
         m_Ctrl.select.SetActive(b);
     }
 }

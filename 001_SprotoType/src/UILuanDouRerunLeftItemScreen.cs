@@ -9,10 +9,6 @@ using UnityEngine.UI;
 public class UILuanDouRerunLeftItemScreen : SubScreenBase
 {
     private UILuanDouRerunLeftItemCtrl m_Ctrl;
-    /// <summary>
-    /// Whether this cell is highlighted now; Updata sets it for the date the cell shows.
-    /// </summary>
-    private bool isSelcct;
     private NewRandomPkRec_GetRandomPkVideos.response.timesInfo timesInfo;
     private UILuanDouRerunScreen meleeRerunScreen;
     // The date currently selected, shared by all cells of the same list.
@@ -59,7 +55,6 @@ public class UILuanDouRerunLeftItemScreen : SubScreenBase
 
     public void OnSelected(bool b)
     {
-        isSelcct = b;
         if (b)
         {
             selectedTimesInfo = timesInfo;

@@ -4,7 +4,6 @@ using UnityEngine;
 public class UIMeleeRerunLeftItemScreen : SubScreenBase
 {
     private UIMeleeRerunLeftItemCtrl m_Ctrl;
-    private bool isSelcct;
     private RandomPkRec_GetRandomPkVideos.response.timesInfo timesInfo;
     private UIMeleeRerunScreen meleeRerunScreen;
     // The date currently selected, shared by all cells of the same list.
@@ -52,7 +51,6 @@ public class UIMeleeRerunLeftItemScreen : SubScreenBase
 
     public void OnSelected(bool b)
     {
-        isSelcct = b;
         if (b)
         {
             selectedTimesInfo = timesInfo;

@@ -16,7 +16,6 @@ public class UINewLuanDouRerunLeftItemCtrl : UISubCtrlBase
 public class UINewLuanDouRerunLeftItemScreen : SubScreenBase
 {
     private UINewLuanDouRerunLeftItemCtrl m_Ctrl;
-    private bool isSelcct;
     NewRandomPkRec_GetRandomPkVideos.response.timesInfo timesInfo;
 
     UINewLuanDouRerunScreen meleeRerunScreen;
@@ -63,7 +62,6 @@ public class UINewLuanDouRerunLeftItemScreen : SubScreenBase
 
     public void OnSelected(bool b)
     {
-        isSelcct = b;
         if (b)
         {
             selectedTimesInfo = timesInfo;

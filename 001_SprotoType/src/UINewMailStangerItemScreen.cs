@@ -109,7 +109,6 @@ public class UINewMailStangerItemScreen : SubScreenBase
         }
         if (msgInfo.senderRid == role.roleAttr.uid)
         {
-            Vector2 size = m_Ctrl.rightGo.GetComponent<RectTransform>().sizeDelta;
             if (m_Ctrl.rightCtrl.txtContent.preferredWidth < txtWidth)
             {
                 m_Ctrl.rightCtrl.txtContent.GetComponent<ContentSizeFitter>().horizontalFit = ContentSizeFitter.FitMode.PreferredSize;
@@ -120,12 +119,10 @@ public class UINewMailStangerItemScreen : SubScreenBase
                 m_Ctrl.rightCtrl.txtContent.GetComponent<ContentSizeFitter>().horizontalFit = ContentSizeFitter.FitMode.Unconstrained;
             }
             LayoutRebuilder.ForceRebuildLayoutImmediate(m_Ctrl.rightGo.GetComponent<RectTransform>());
-            size = m_Ctrl.rightGo.GetComponent<RectTransform>().sizeDelta;
-            return size;
+            return m_Ctrl.rightGo.GetComponent<RectTransform>().sizeDelta;
         }
         else
         {
-            Vector2 size = m_Ctrl.leftGo.GetComponent<RectTransform>().sizeDelta;
             if (m_Ctrl.leftCtrl.txtContent.preferredWidth < txtWidth)
             {
                 m_Ctrl.leftCtrl.txtContent.GetComponent<ContentSizeFitter>().horizontalFit = ContentSizeFitter.FitMode.PreferredSize;
@@ -136,8 +133,7 @@ public class UINewMailStangerItemScreen : SubScreenBase
                 m_Ctrl.leftCtrl.txtContent.GetComponent<ContentSizeFitter>().horizontalFit = ContentSizeFitter.FitMode.Unconstrained;
             }
             LayoutRebuilder.ForceRebuildLayoutImmediate(m_Ctrl.leftGo.GetComponent<RectTransform>());
-            size = m_Ctrl.leftGo.GetComponent<RectTransform>().sizeDelta;
-            return size;
+            return m_Ctrl.leftGo.GetComponent<RectTransform>().sizeDelta;
         }
 
     }
