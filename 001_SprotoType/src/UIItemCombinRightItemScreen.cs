@@ -131,19 +131,20 @@ public class UIItemCombinRightItemScreen : SubScreenBase
     {
         if (combinItemInfo != null)
         {
-            SprotoType.PetInfo Pet = itemInfo as SprotoType.PetInfo;
-            if (Pet != null && m_Param.index == selectIndex && Pet.bind == 1)
+            // Only a pet picked for this slot is checked.
+            SprotoType.PetInfo Pet = m_Param.index == selectIndex ? itemInfo as SprotoType.PetInfo : null;
+            if (Pet != null && Pet.bind == 1)
             {
                 UITool.ShowRollTipMsgBox(LanguageUtil.GetLanguageMsgByID(14005));
                 return;
             }
-            if (Pet != null && m_Param.index == selectIndex && Pet.petLock == 1)
+            if (Pet != null && Pet.petLock == 1)
             {
                 UITool.ShowRollTipMsgBox(LanguageUtil.GetLanguageMsgByID(31068));
                 return;
             }
             // score is the pet's affection and must be at least the recipe's petPoint.
-            if (Pet != null && m_Param.index == selectIndex && Pet.score < combinItemInfo.petPoint)
+            if (Pet != null && Pet.score < combinItemInfo.petPoint)
             {
                 UITool.ShowRollTipMsgBox(LanguageUtil.GetLanguageMsgByID(70607));//宠物亲密度不符合
                 return;
