@@ -34,12 +34,14 @@ public class UINewFaBuXuanShangRWItemScreen : SubScreenBase
 
     Int64 id;
     /// <summary>
-    /// Selection belongs to the cell. Updata does not reset it when the cell is rebound to another
+    /// Selection belongs to the cell's current id. Updata resets it when the cell is rebound to another
     /// id.
     /// </summary>
     bool isSelect = false;
     public void Updata(long _id)
     {
+        if (id != _id)
+            isSelect = false;
         id = _id;
         
         m_Ctrl.imgSelect.SetActiveEx(isSelect);
