@@ -1304,7 +1304,7 @@ public class UINewLotteryScreen : ScreenBase
                     Sequence sequence = DOTween.Sequence();
                     Vector3 vector = new Vector3(m_Ctrl.imgGifts[i].transform.position.x, m_Ctrl.imgGifts[i].transform.position.y + 1.2f, m_Ctrl.imgGifts[i].transform.position.z);
                     sequence.Append(gongCtrls[i].transform.DOMove(vector, 4));
-                    sequence.OnComplete(() =>
+                    if (i == 4) sequence.OnComplete(() =>
                     {
                         OnKuangGongDiu(kuang);
                     });
