@@ -266,7 +266,7 @@ public class UINewMailHaoYouScreen : SubScreenBase {
     /// </summary>
     private void OnGetNewEmailFriendInfo(SprotoType.NewEmail_GetNewEmailFriendInfo.response response) {
         if (response != null) {
-            if (response.FriendInfo == null || response.FriendInfo.uid == 0)
+            if (response.FriendInfo == null || response.FriendInfo.uid == 0 || response.FriendInfo.uid != targetRid)
             {
                 return;
             }
