@@ -201,8 +201,8 @@ public class UINewMailStangerScreen : SubScreenBase
     {
         if(response != null)
         {
-            // A zero suid is ignored.
-            if(response.suid == 0)
+            // A zero suid, or one that is not the open stranger, is ignored.
+            if(response.suid == 0 || response.suid != targetRid)
             {
                 return;
             }
