@@ -21,6 +21,7 @@ public class UINewStonePayLeiJiScreen : SubScreenBase
     private UINewStonePayLeiJiCtrl m_Ctrl;
     private List<ReChargeDefine> ReCharge;
     private Role role = Singleton<Role>.Instance;
+    private Dictionary<SubScreenBase, int> m_CellIndex = new Dictionary<SubScreenBase, int>();
 
 
     public UINewStonePayLeiJiScreen(UISubCtrlBase _ctrl, ScreenParameter parameter) : base(_ctrl, parameter)
@@ -61,19 +62,21 @@ public class UINewStonePayLeiJiScreen : SubScreenBase
 
     private void onUpdateCell(SubScreenBase subScreen, int index)
     {
+        m_CellIndex[subScreen] = index;
         (subScreen as UINewStonePayLeiJiItemScreen).Updata(ReCharge[index],role);
     }
 
     private void OnGetAddChargeReward(ReCharge_GetAddChargeReward.response response)
     {
-        // Only active cells are refreshed. The loop index selects both the cell and its ReCharge
-        // entry.
+        // Only active cells are refreshed. Each cell is redrawn with the ReCharge entry it was
+        // last filled with.
         for (int i = 0; i < m_Ctrl.reuseLayout.subScreenList.Count; i++)
         {
             UINewStonePayLeiJiItemScreen screen = m_Ctrl.reuseLayout.subScreenList[i] as UINewStonePayLeiJiItemScreen;
-            if (screen.ctrl && screen.ctrl.gameObject.activeSelf)
+            int index;
+            if (screen.ctrl && screen.ctrl.gameObject.activeSelf && m_CellIndex.TryGetValue(screen, out index))
             {
-                screen.Updata(ReCharge[i], role);
+                screen.Updata(ReCharge[index], role);
             }
         }
     }
@@ -84,9 +87,10 @@ public class UINewStonePayLeiJiScreen : SubScreenBase
         for (int i = 0; i < m_Ctrl.reuseLayout.subScreenList.Count; i++)
         {
             UINewStonePayLeiJiItemScreen screen = m_Ctrl.reuseLayout.subScreenList[i] as UINewStonePayLeiJiItemScreen;
-            if (screen.ctrl && screen.ctrl.gameObject.activeSelf)
+            int index;
+            if (screen.ctrl && screen.ctrl.gameObject.activeSelf && m_CellIndex.TryGetValue(screen, out index))
             {
-                screen.Updata(ReCharge[i], role);
+                screen.Updata(ReCharge[index], role);
             }
         }
     }

@@ -26,6 +26,7 @@ public class UIStoneTopUpScreen : SubScreenBase
     /// Uses the singleton role until SetRole replaces it.
     /// </summary>
     private Role role = Singleton<Role>.Instance;
+    private Dictionary<SubScreenBase, int> m_CellIndex = new Dictionary<SubScreenBase, int>();
 
     public UIStoneTopUpScreen(UISubCtrlBase _ctrl, ScreenParameter parameter) : base(_ctrl, parameter)
     {
@@ -65,22 +66,24 @@ public class UIStoneTopUpScreen : SubScreenBase
 
     void onUpdateCell(SubScreenBase subScreen, int index)
     {
+        m_CellIndex[subScreen] = index;
         var s = subScreen as UIStoneTopUpItemScreen;
         s.Updata(ReCharge[index], role);
     }
 
     void OnGetAddChargeReward(ReCharge_GetAddChargeReward.response response)
     {
-        // Cell i is refreshed with ReCharge[i], so subScreenList order must match the config
-        // order. Inactive cells are skipped.
+        // Each cell is refreshed with the ReCharge entry it was last filled with. Inactive cells
+        // are skipped.
         for (int i = 0; i < m_Ctrl.reuseLayout.subScreenList.Count; i++)
         {
             UIStoneTopUpItemScreen screen = m_Ctrl.reuseLayout.subScreenList[i] as UIStoneTopUpItemScreen;
+            int index;
 
-            if (screen.ctrl && screen.ctrl.gameObject.activeSelf)
+            if (screen.ctrl && screen.ctrl.gameObject.activeSelf && m_CellIndex.TryGetValue(screen, out index))
             {
                 
-                screen.Updata(ReCharge[i], role);
+                screen.Updata(ReCharge[index], role);
             }
         }
     }
@@ -93,10 +96,11 @@ public class UIStoneTopUpScreen : SubScreenBase
         for (int i = 0; i < m_Ctrl.reuseLayout.subScreenList.Count; i++)
         {
             var screen = m_Ctrl.reuseLayout.subScreenList[i] as UIStoneTopUpItemScreen;
+            int index;
 
-            if (screen.ctrl && screen.ctrl.gameObject.activeSelf)
+            if (screen.ctrl && screen.ctrl.gameObject.activeSelf && m_CellIndex.TryGetValue(screen, out index))
             {
-                screen.Updata(ReCharge[i], role);
+                screen.Updata(ReCharge[index], role);
             }
         }
     }
