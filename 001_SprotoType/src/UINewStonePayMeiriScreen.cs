@@ -26,6 +26,7 @@ public class UINewStonePayMeiriScreen : SubScreenBase
 
     private Role role = Singleton<Role>.Instance;
     private List<long> rechargeEveryDayGetList = new List<long>();
+    private Dictionary<SubScreenBase, int> cellIndex = new Dictionary<SubScreenBase, int>();
 
 
     public UINewStonePayMeiriScreen(UISubCtrlBase _ctrl, ScreenParameter parameter) : base(_ctrl, parameter)
@@ -65,6 +66,7 @@ public class UINewStonePayMeiriScreen : SubScreenBase
 
     private void onUpdateCell(SubScreenBase subScreen, int index)
     {
+        cellIndex[subScreen] = index;
         (subScreen as UINewStonePayMeiriItemScreen).Updata(ReCharge[index], rechargeMoneryEvery, rechargeEveryDayGetList, role);
     }
 
@@ -81,9 +83,10 @@ public class UINewStonePayMeiriScreen : SubScreenBase
         for (int i = 0; i < m_Ctrl.reuseLayout.subScreenList.Count; i++)
         {
             UINewStonePayMeiriItemScreen screen = m_Ctrl.reuseLayout.subScreenList[i] as UINewStonePayMeiriItemScreen;
-            if (screen.ctrl && screen.ctrl.gameObject.activeSelf)
+            int index;
+            if (screen.ctrl && screen.ctrl.gameObject.activeSelf && cellIndex.TryGetValue(screen, out index))
             {
-                screen.Updata(ReCharge[i], rechargeMoneryEvery, rechargeEveryDayGetList, role);
+                screen.Updata(ReCharge[index], rechargeMoneryEvery, rechargeEveryDayGetList, role);
             }
         }
         m_Ctrl.TopUpNum.text = LanguageUtil.GetLanguageMsgByID(71245, rechargeMoneryEvery);
@@ -99,9 +102,10 @@ public class UINewStonePayMeiriScreen : SubScreenBase
         for (int i = 0; i < m_Ctrl.reuseLayout.subScreenList.Count; i++)
         {
             UINewStonePayMeiriItemScreen screen = m_Ctrl.reuseLayout.subScreenList[i] as UINewStonePayMeiriItemScreen;
-            if (screen.ctrl && screen.ctrl.gameObject.activeSelf)
+            int index;
+            if (screen.ctrl && screen.ctrl.gameObject.activeSelf && cellIndex.TryGetValue(screen, out index))
             {
-                screen.Updata(ReCharge[i], rechargeMoneryEvery, rechargeEveryDayGetList, role);
+                screen.Updata(ReCharge[index], rechargeMoneryEvery, rechargeEveryDayGetList, role);
             }
         }
     }

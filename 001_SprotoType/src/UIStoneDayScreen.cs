@@ -28,6 +28,7 @@ public class UIStoneDayScreen : SubScreenBase
     private List<ReChargeEveryDayDefine> ReCharge;
     private long rechargeMoneryEvery = 0;
     private List<long> rechargeEveryDayGetList = new List<long>();
+    private Dictionary<SubScreenBase, int> cellIndex = new Dictionary<SubScreenBase, int>();
 
     public UIStoneDayScreen(UISubCtrlBase _ctrl, ScreenParameter parameter) : base(_ctrl, parameter)
     {
@@ -66,6 +67,7 @@ public class UIStoneDayScreen : SubScreenBase
 
     private void onUpdateCell(SubScreenBase subScreen, int index)
     {
+        cellIndex[subScreen] = index;
         (subScreen as UIStoneDayItemScreen).Updata(ReCharge[index], rechargeMoneryEvery, rechargeEveryDayGetList,role);
     }
 
@@ -79,9 +81,10 @@ public class UIStoneDayScreen : SubScreenBase
         for (int i = 0; i < m_Ctrl.reuseLayout.subScreenList.Count; i++)
         {
             var module = m_Ctrl.reuseLayout.subScreenList[i] as UIStoneDayItemScreen;
-            if (module.ctrl && module.ctrl.gameObject.activeSelf)
+            int index;
+            if (module.ctrl && module.ctrl.gameObject.activeSelf && cellIndex.TryGetValue(module, out index))
             {
-                module.Updata(ReCharge[i], rechargeMoneryEvery, rechargeEveryDayGetList,role);
+                module.Updata(ReCharge[index], rechargeMoneryEvery, rechargeEveryDayGetList,role);
             }
         }
         m_Ctrl.TopUpNum.text = LanguageUtil.GetLanguageMsgByID(71245, rechargeMoneryEvery);
@@ -95,9 +98,10 @@ public class UIStoneDayScreen : SubScreenBase
         for (int i = 0; i < m_Ctrl.reuseLayout.subScreenList.Count; i++)
         {
             var module = m_Ctrl.reuseLayout.subScreenList[i] as UIStoneDayItemScreen;
-            if (module.ctrl && module.ctrl.gameObject.activeSelf)
+            int index;
+            if (module.ctrl && module.ctrl.gameObject.activeSelf && cellIndex.TryGetValue(module, out index))
             {
-                module.Updata(ReCharge[i], rechargeMoneryEvery, rechargeEveryDayGetList, role);
+                module.Updata(ReCharge[index], rechargeMoneryEvery, rechargeEveryDayGetList, role);
             }
         }
     }
