@@ -203,7 +203,7 @@ public class UINewStoreRightScreen : SubScreenBase
     void OnCurrencyChange(long rid)
     {
         // Only a change for the shown role refreshes, and the refresh resets the quantity to 1.
-        if (role.roleAttr.rid == rid)
+        if (role.roleAttr.rid == rid && shop != null)
         {
             UpdateScreen(shop, currecyType);
         }
