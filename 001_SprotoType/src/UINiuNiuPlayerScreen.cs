@@ -303,7 +303,7 @@ public class UINiuNiuPlayerScreen : SubScreenBase
                 realNum.Add(item);
             }
         }
-        if (num12 == 5)
+        if (list[0] > 10)
         {
             m_Ctrl.txtNiu.text = "五花";
             return 11;
