@@ -115,6 +115,8 @@ public class UINiuNiuScreen : ScreenBase
                 // Opens the bet picker with minimum XiaXian and the current balance as the limit.
                 SingletonMono<GameUIManager>.Instance.OpenUI<UITouZhuScreen>(new UITouZhuScreenParameter(1, niuPlayerScreens[5].Myhuobi, XiaXian, (int num) =>
                 {
+                    if (niuType != NiuNiuType.Touzhu)
+                        return;
                     GameObjectEx.SetActiveEx(m_Ctrl.btnTouzhu, false);
                     niuType = NiuNiuType.JiaZhu;
                     niuPlayerScreens[5].OnTouZhu(num);
@@ -270,6 +272,8 @@ public class UINiuNiuScreen : ScreenBase
         {
             if (touzhu != null)
                 touzhu.StopScheduler();
+            GameObjectEx.SetActiveEx(m_Ctrl.btnTouzhu, false);
+            niuType = NiuNiuType.JiaZhu;
             niuPlayerScreens[5].OnTouZhu(XiaXian);
         }
     }
@@ -537,8 +541,8 @@ public class UINiuNiuScreen : ScreenBase
     }
     #endregion
     /// <summary>
-    /// Stops the deal and payout coroutines and the betting countdown so none runs after the screen
-    /// closes.
+    /// Stops the deal and payout coroutines and the betting and reveal countdowns so none runs after
+    /// the screen closes.
     /// </summary>
     protected override void OnClose()
     {
@@ -549,5 +553,7 @@ public class UINiuNiuScreen : ScreenBase
             touzhu.StopScheduler();
         if (jiesuan != null)
             ctrl.StopCoroutine(jiesuan);
+        if (openPai != null)
+            openPai.StopScheduler();
     }
 }
