@@ -258,7 +258,7 @@ public class UIPayNTScreen : ScreenBase
         m_Ctrl.txtHas.text = LanguageUtil.GetLanguageMsgByID(71055L);
 
         var define = Common.m_Configs.GetItemByID(couponInfo.itemId);
-        price = 0 - float.Parse(define.arg[0]);
+        price = input - float.Parse(define.arg[0]);
         m_Ctrl.txtKims.text = LanguageUtil.GetLanguageMsgByID(71056L, StringUtil.CurrecyUnitToString(EWorldCurrency.TWD, float.Parse(define.arg[0])));
         OnClickPay(type);
     }
