@@ -277,5 +277,6 @@ public class UIPayXyunScreen : SubScreenBase
         EventManager.UnRegSprotoEvent<Lottery_LotteryEveryRechargeDate.response>(OnLotteryEveryRechargeDate);
         EventManager.UnRegSprotoEvent<Lottery_LotteryEveryRechargeInfo.response>(OnLotteryEveryRechargeInfo);
         EventManager.UnRegSprotoEvent<Lottery_LotteryEveryRechargeBuy.response>(OnLotteryEveryRechargeBuy);
+        EventManager.OnClickDropDownItem.RemoveListener(OnClickDropDownItem);
     }
 }
