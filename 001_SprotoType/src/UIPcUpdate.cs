@@ -206,6 +206,10 @@ public class UIPcUpdate : MonoBehaviour
             {
                 Debug.Log(e);
             }
+            catch (System.ComponentModel.Win32Exception e)
+            {
+                Debug.Log(e);
+            }
         }
     }
 }
