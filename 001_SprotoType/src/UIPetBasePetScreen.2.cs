@@ -590,7 +590,7 @@ public class UIPetBasePetScreen : SubScreenBase
             var petMonsterCfg =Common.m_Configs.GetMonsterByID(pet.petId);
             var upstarCfg = Common.m_Configs.GetUpStarByID(pet.imageId);
             var huilufeed = Common.m_Configs.GetConfig().banReHeating.Contains((int)Pet.imageId)||pet.isFusionEgg||feedFlag;
-            m_Ctrl.petRise.SetActiveEx(petMonsterCfg.quality <= 0 && pet.petStar < 5 && upstarCfg != null && 
+            m_Ctrl.petRise.SetActiveEx(petMonsterCfg != null && petMonsterCfg.quality <= 0 && pet.petStar < 5 && upstarCfg != null && 
                                        Common.m_Configs.GetConfig().petUpstarNewSystem && SingletonTemplate<DataManager>.Instance.isOpenPetUpStar);
             // These defaults must come before the feedFlag block, which hides refining and saving
             // and shows feeding for pets in eatSpriteStonePet.
