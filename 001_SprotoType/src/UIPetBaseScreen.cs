@@ -75,7 +75,7 @@ public class UIPetBaseScreen : SubScreenBase
     /// Refreshes only when the event concerns the role currently shown.
     /// </summary>
     void OnFiveOpen(long rid) {
-        if (rid == role.roleAttr.rid)
+        if (role != null && rid == role.roleAttr.rid)
         {
             ShowHead();
         }        
