@@ -426,7 +426,7 @@ public class UIPetBoxScreen : SubScreenBase
             {
                 // Level and isShiny come from the skill mapped to this slot; skillType 1 sets
                 // isShiny.
-                if (Pet != null && Pet.skills.Count>(index - 2))
+                if (Pet != null && Pet.skills.Count > skilPoss[index + 1])
                 {
                     skillLevel = (int) Pet.skills[skilPoss[index + 1]].skillLevel;
                     isShiny = Pet.skills[skilPoss[index + 1]].skillType == 1;
