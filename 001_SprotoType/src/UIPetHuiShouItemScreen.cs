@@ -75,12 +75,17 @@ public class UIPetHuiShouItemScreen : SubScreenBase
 
     public void Upodata(NewPet_GetPetRecycleInfo.response.PetRecycleInfo _info)
     {
+        if (isSelect && info != null && !Equals(info.uniqueIndex, _info.uniqueIndex))
+        {
+            EventManager.OnHuiShou.BroadcastMessage(info.uniqueIndex, false);
+            isSelect = false;
+        }
         info = _info;
         m_Ctrl.imgPet.sprite = UITool.GetHeadSprite(info.imageId);
         m_Ctrl.txtName.text = info.name;
         m_Ctrl.txtxLevel.text = LanguageUtil.GetLanguageMsgByID(31007, info.trans, info.level);
-        // The selection flag is kept when new info arrives, and this reapplies it so the check
-        // mark matches the flag.
+        // The selection flag is kept when new info for the same pet arrives; a cell reused for a
+        // different pet clears it and the stored pick above. This reapplies it to the check mark.
         OnSelect(isSelect);
     }
 
