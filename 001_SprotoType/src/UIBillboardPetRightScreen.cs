@@ -159,7 +159,7 @@ public class UIBillboardPetRightScreen : SubScreenBase
                     {
                         if (petInfo != null)
                         {
-                            if (petInfo.skills.Count > index - 2)
+                            if (petInfo.skills.Count > skilPoss[index + 1])
                             {
                                 skillLevel = (int)petInfo.skills[skilPoss[index + 1]].skillLevel;
                             }

@@ -462,7 +462,7 @@ public class UIBoursePetInfoSkillScreen : SubScreenBase
                 // into pet.skills.
                 if (skilPoss.ContainsKey(index + 1))
                 {
-                    if (m_Param.pet != null && m_Param.pet.skills.Count > index - 2)
+                    if (m_Param.pet != null && m_Param.pet.skills.Count > skilPoss[index + 1])
                     {
                         level = (int)m_Param.pet.skills[skilPoss[index + 1]].skillLevel;
                     }

@@ -255,7 +255,7 @@ public class UIPetInfoSkillScreen : SubScreenBase
                 // Cells with no mapped skill show as empty learnable slots.
                 if (skilPoss.ContainsKey(index + 1))
                 {
-                    if (m_Param.pet != null && m_Param.pet.skills.Count > index)
+                    if (m_Param.pet != null && m_Param.pet.skills.Count > skilPoss[index + 1])
                     {
                         level = (int)m_Param.pet.skills[skilPoss[index + 1]].skillLevel;
                     }
@@ -298,7 +298,7 @@ public class UIPetInfoSkillScreen : SubScreenBase
                 {
                     if (skilPoss.ContainsKey(index + 1))
                     {
-                        if (m_Param.pet != null && m_Param.pet.skills.Count > index - 2)
+                        if (m_Param.pet != null && m_Param.pet.skills.Count > skilPoss[index + 1])
                         {
                             level = (int)m_Param.pet.skills[skilPoss[index + 1]].skillLevel;
                         }
