@@ -46,7 +46,7 @@ public class UIPetInscriptionScreen : SubScreenBase
         m_Ctrl = ctrl as UIPetInscriptionCtrl;
         m_Param = param as UIPetInscriptionScreenParameter;
         
-        // Listeners are cleared only here, and each Updata call adds one more.
+        // Listeners are cleared here, and again before each Updata call adds one.
         m_Ctrl.icon.GetComponent<Button>().onClick.RemoveAllListeners();
         m_Ctrl.add.onClick.RemoveAllListeners();
         if (m_Param != null)
@@ -77,6 +77,7 @@ public class UIPetInscriptionScreen : SubScreenBase
 
 				m_Ctrl.add.SetActiveEx(false);
 
+				m_Ctrl.icon.GetComponent<Button>().onClick.RemoveAllListeners();
 				m_Ctrl.icon.GetComponent<Button>().onClick.AddListener(() =>
 				{
 					// The entry is looked up again when clicked, so the details show whatever sits
@@ -89,6 +90,7 @@ public class UIPetInscriptionScreen : SubScreenBase
 				m_Ctrl.icon.SetActiveEx(false);
 
 				m_Ctrl.add.SetActiveEx(true);
+				m_Ctrl.add.onClick.RemoveAllListeners();
 				m_Ctrl.add.onClick.AddListener(() =>
 				{
 					OnCkickAddInscription(pet);
