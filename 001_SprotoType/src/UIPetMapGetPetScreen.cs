@@ -518,11 +518,11 @@ public class UIPetMapGetPetScreen : SubScreenBase
                 if (datas[i].vip == role.roleAttr.vip.level)
                 {
                     // A row that sets both petImage and petId counts as unmet.
-                    if (itemInfo.requireInfos[i].petImage > 0 && itemInfo.requireInfos[i].petId > 0)
+                    if (datas[i].petImage > 0 && datas[i].petId > 0)
                     {
                         return 0;
                     }
-                    if (itemInfo.requireInfos[i].petId > 0 && itemInfo.requireInfos[i].petImage <= 0)
+                    if (datas[i].petId > 0 && datas[i].petImage <= 0)
                     {
                         if (!m_PetLogic.CheckPetCount(datas[i].petId, datas[i].petNum, datas[i].petLevel, datas[i].petTrans, datas[i].petPoint, datas[i].banTrans, role.roleAttr.rid))
                         {
@@ -537,17 +537,17 @@ public class UIPetMapGetPetScreen : SubScreenBase
                         ChatLogic.SendToSubChatTip(ChannelType.SYSTEM, string.Format(LanguageUtil.GetLanguageMsgByID(30017), StringUtil.GetPetNameById(datas[i].petId), datas[i].petNum));
 
                     }
-                    else if (itemInfo.requireInfos[i].petId <= 0 && itemInfo.requireInfos[i].petImage > 0)
+                    else if (datas[i].petId <= 0 && datas[i].petImage > 0)
                     {
                         // Pets matched by image must equal petNum exactly. With petNum 2, owning 1
                         // returns 0, owning 2 passes, and owning 3 returns 2.
-                        if (m_PetLogic.GetPetCountByImageId(0, itemInfo.requireInfos[i].petImage, datas[i].petLevel, datas[i].petTrans, datas[i].petPoint, datas[i].banTrans, role.roleAttr.rid) >= datas[i].petNum)
+                        if (m_PetLogic.GetPetCountByImageId(0, datas[i].petImage, datas[i].petLevel, datas[i].petTrans, datas[i].petPoint, datas[i].banTrans, role.roleAttr.rid) >= datas[i].petNum)
                         {
-                            if (m_PetLogic.GetPetCountByImageId(0, itemInfo.requireInfos[i].petImage, datas[i].petLevel, datas[i].petTrans, datas[i].petPoint, datas[i].banTrans, role.roleAttr.rid) > datas[i].petNum)
+                            if (m_PetLogic.GetPetCountByImageId(0, datas[i].petImage, datas[i].petLevel, datas[i].petTrans, datas[i].petPoint, datas[i].banTrans, role.roleAttr.rid) > datas[i].petNum)
                             {
                                 return 2;
                             }
-                            ChatLogic.SendToSubChatTip(ChannelType.SYSTEM, string.Format(LanguageUtil.GetLanguageMsgByID(30017), m_PetLogic.GetMyPetNameByImage(itemInfo.requireInfos[i].petImage), datas[i].petNum));
+                            ChatLogic.SendToSubChatTip(ChannelType.SYSTEM, string.Format(LanguageUtil.GetLanguageMsgByID(30017), m_PetLogic.GetMyPetNameByImage(datas[i].petImage), datas[i].petNum));
                         }
                         else
                         {
