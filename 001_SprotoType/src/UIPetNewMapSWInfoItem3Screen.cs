@@ -90,24 +90,24 @@ public class UIPetNewMapSWInfoItem3Screen : SubScreenBase
         m_Ctrl.txtMin2s[4].text = ((int)Mathf.Floor(allPotMaxInfo[0] / 4 + allPotMaxInfo[1] + allPotMaxInfo[2] + allPotMaxInfo[3])).ToString();
 
         List<int> allLowAddStatus = petLogic.GetPetFourGrowInfo(monsterDefine.ID, num, true);
-        // The loop starts at 0, so this header stays only when the list is empty.
+        // The loop starts at 1, so this header always stays.
         m_Ctrl.txtMax1s[0].text = "Min";
-        for (int i = 0; i < m_Ctrl.txtMax1s.Count; i++)
+        for (int i = 1; i < m_Ctrl.txtMax1s.Count; i++)
         {
             // Cells beyond the list's length keep their previous text.
-            if (allLowAddStatus.Count > i)
+            if (allLowAddStatus.Count > i - 1)
             {
-                m_Ctrl.txtMax1s[i].text = allLowAddStatus[i].ToString();
+                m_Ctrl.txtMax1s[i].text = allLowAddStatus[i - 1].ToString();
             }
         }
 
         List<int> allHighAddStatus = petLogic.GetPetFourGrowInfo(monsterDefine.ID, num, false);
         m_Ctrl.txtMax2s[0].text = "Max";
-        for (int i = 0; i < m_Ctrl.txtMax2s.Count; i++)
+        for (int i = 1; i < m_Ctrl.txtMax2s.Count; i++)
         {
-            if (allLowAddStatus.Count > i)
+            if (allLowAddStatus.Count > i - 1)
             {
-                m_Ctrl.txtMax2s[i].text = allHighAddStatus[i].ToString();
+                m_Ctrl.txtMax2s[i].text = allHighAddStatus[i - 1].ToString();
             }
         }
     }
