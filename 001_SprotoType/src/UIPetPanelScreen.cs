@@ -72,7 +72,8 @@ public class UIPetPanelScreen : ScreenBase
             // tap. Turning the pet or catalogue tab on still asks NewPetManual whether the old or
             // the new layout is used.
             m_Ctrl.tabPet.isOn = m_Param.mode == EUIPetMode.Pet;
-            m_Ctrl.tabWarehouse.isOn = m_Param.mode == EUIPetMode.Warehouse;
+            m_Ctrl.tabWarehouse.isOn = !openGrids && m_Param.mode == EUIPetMode.Warehouse;
+            m_Ctrl.tabNewWarehouse.isOn = openGrids && m_Param.mode == EUIPetMode.Warehouse;
             m_Ctrl.tabManual.isOn = m_Param.mode == EUIPetMode.Manual;
         }
         else
