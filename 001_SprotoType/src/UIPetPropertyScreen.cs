@@ -232,29 +232,41 @@ public class UIPetPropertyScreen : SubScreenBase
         {
             // Clearing path: every row reads "0", and both rating labels and the total growth
             // value are emptied.
-            m_Ctrl.initial[0].text = "0";
-            m_Ctrl.initial[1].text = "0";
-            m_Ctrl.initial[2].text = "0";
-            m_Ctrl.initial[3].text = "0";
-            m_Ctrl.initial[4].text = "0";
+            if (m_Ctrl.initial[0])
+            {
+                m_Ctrl.initial[0].text = "0";
+                m_Ctrl.initial[1].text = "0";
+                m_Ctrl.initial[2].text = "0";
+                m_Ctrl.initial[3].text = "0";
+                m_Ctrl.initial[4].text = "0";
+            }
 
-            m_Ctrl.now[0].text = "0";
-            m_Ctrl.now[1].text = "0";
-            m_Ctrl.now[2].text = "0";
-            m_Ctrl.now[3].text = "0";
-            m_Ctrl.now[4].text = "0";
+            if (m_Ctrl.now[0])
+            {
+                m_Ctrl.now[0].text = "0";
+                m_Ctrl.now[1].text = "0";
+                m_Ctrl.now[2].text = "0";
+                m_Ctrl.now[3].text = "0";
+                m_Ctrl.now[4].text = "0";
+            }
 
-            m_Ctrl.growth[2].text = "0";
-            m_Ctrl.growth[3].text = "0";
-            m_Ctrl.growth[1].text = "0";
-            m_Ctrl.growth[4].text = "0";
-            m_Ctrl.growth[0].text = "0";
+            if (m_Ctrl.growth[2])
+            {
+                m_Ctrl.growth[2].text = "0";
+                m_Ctrl.growth[3].text = "0";
+                m_Ctrl.growth[1].text = "0";
+                m_Ctrl.growth[4].text = "0";
+                m_Ctrl.growth[0].text = "0";
+            }
 
-            m_Ctrl.forecast[0].text = "0";
-            m_Ctrl.forecast[1].text = "0";
-            m_Ctrl.forecast[2].text = "0";
-            m_Ctrl.forecast[3].text = "0";
-            m_Ctrl.forecast[4].text = "0";
+            if (m_Ctrl.forecast[0])
+            {
+                m_Ctrl.forecast[0].text = "0";
+                m_Ctrl.forecast[1].text = "0";
+                m_Ctrl.forecast[2].text = "0";
+                m_Ctrl.forecast[3].text = "0";
+                m_Ctrl.forecast[4].text = "0";
+            }
             if (m_Ctrl.power)
             {
                 m_Ctrl.power.text = "";
