@@ -141,6 +141,8 @@ public class UIPetRiseScreen : ScreenBase
             long exppp = 0;
             // Hide both cost slots first, so a config row without an item or currency leaves its
             // slot hidden.
+            ItemBool = true;
+            currencyTypeBool = true;
             for (int i = 0; i < m_Ctrl.ItemCtrl.Count;i++) {
                 m_Ctrl.ItemCtrl[i].SetActiveEx(false);
             }
