@@ -59,7 +59,7 @@ public class UIPropertyConvertScreen : ScreenBase
         foreach (var t in m_Param.petId)
         {
             var mst = Common.m_Configs.GetMonsterByID(t);
-            if (isSameSx(mst))
+            if (mst == null || isSameSx(mst))
             {
                 continue;
             }
