@@ -2083,7 +2083,11 @@ public class UIRoleNormalEvent : MonoBehaviour
 
         if (m_AruaGo != null)
         {
-            m_GoManager.PushParticle(m_Role.roleAttr.useAruaId, m_AruaGo);
+            var aruaInfo = Common.m_Configs.GetAruaByID(m_UseAruaId);
+            if (aruaInfo != null)
+            {
+                m_GoManager.PushParticle(aruaInfo.particleId, m_AruaGo);
+            }
             m_AruaGo = null;
         }
         
@@ -2091,6 +2095,7 @@ public class UIRoleNormalEvent : MonoBehaviour
         // them as already applied.
         m_UseAruaId = 0;
         m_itemAruaUseId = 0;
+        m_itemAruaUseIdA = 0;
         m_UseWingId = 0;
         m_UseBornAruaId = 0;
         m_useTileId = 0;
