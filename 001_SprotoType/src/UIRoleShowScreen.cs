@@ -383,7 +383,10 @@ public class UIRoleShowScreen : ScreenBase
         // This runs after InitEvent, so the tab handlers are already attached. Toggle.isOn raises
         // onValueChanged only when the value actually changes. If InitEvent already switched
         // tabBase on, this line fires nothing and builds no second panel.
-        m_Ctrl.tabBase.isOn = true;
+        if (!m_Ctrl.tabSkill.isOn && !m_Ctrl.tabRide.isOn && !m_Ctrl.tabChange.isOn)
+        {
+            m_Ctrl.tabBase.isOn = true;
+        }
         // Opened only when no instance exists, so reopening this screen does not stack a second
         // one.
         if (GameUIManager.Instance.GetUI<UIWuKaiScreen>() == null)
