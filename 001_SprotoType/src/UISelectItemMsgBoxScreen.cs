@@ -121,6 +121,11 @@ public class UISelectItemMsgBoxScreen : ScreenBase
 		else
 		{
 			itemList       = SingletonTemplate<DataManager>.Instance.GetBagAllItem();
+			itemInfos      = new List<ItemInfo>();
+			foreach(var item in itemList)
+			{
+				itemInfos.Add(item.Value.itemInfo);
+			}
 		}
 		InitEvent();
 		InitScreen();
@@ -171,6 +176,7 @@ public class UISelectItemMsgBoxScreen : ScreenBase
 		switch(_mode)
 		{
 			case UISelectItemType.Item:
+				GameObjectEx.SetActiveEx(m_Ctrl.rightEquipCtrl, false);
 				GameObjectEx.SetActiveEx(m_Ctrl.rightItemCtrl, true);
 				if(selecterRightItemScreen == null)
 				{
@@ -179,6 +185,7 @@ public class UISelectItemMsgBoxScreen : ScreenBase
 				selecterRightItemScreen.InitScreen(selectItemInfo);
 				break;
 			case UISelectItemType.Equip:
+				GameObjectEx.SetActiveEx(m_Ctrl.rightItemCtrl, false);
 				GameObjectEx.SetActiveEx(m_Ctrl.rightEquipCtrl, true);
 				if(selecterRightEquipScreen == null)
 				{
@@ -187,6 +194,7 @@ public class UISelectItemMsgBoxScreen : ScreenBase
 				selecterRightEquipScreen.InitScreen(selectItemInfo);
 				break;
 			case UISelectItemType.Other:
+				GameObjectEx.SetActiveEx(m_Ctrl.rightEquipCtrl, false);
 				GameObjectEx.SetActiveEx(m_Ctrl.rightItemCtrl, true);
 				if(selecterRightItemScreen == null)
 				{
