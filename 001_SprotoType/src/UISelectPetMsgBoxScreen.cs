@@ -242,8 +242,8 @@ public class UISelectPetMsgBoxScreen : ScreenBase
     private void OngetPetDepot(long rid, Dictionary<long, PetDepotInfo> PetDepotInfo, bool isAll)
     {
         // Responses for other roles, and partial ones, are ignored. Only the complete depot of the
-        // current login role is shown.
-        if (rid == Role.curLoginRid)
+        // requested role is shown.
+        if (rid == m_Param.role.roleAttr.rid)
         {
             if (isAll)
             {
@@ -255,7 +255,7 @@ public class UISelectPetMsgBoxScreen : ScreenBase
     private void GetNewPetDepotInfo(long rid, NewPet_GetNewPetDepotInfo.response response)
     {
         // The public depot is skipped; only the role's own complete depot is listed.
-        if (rid == Role.curLoginRid && response.isAll == true && response.isPublic == false)
+        if (rid == m_Param.role.roleAttr.rid && response.isAll == true && response.isPublic == false)
         {
             ShowDepot(response.petInfoList);
         }
