@@ -99,8 +99,9 @@ public class UISelectWeiYangScreen : ScreenBase
     void OnUpdate(SubScreenBase subScreen, int index)
     {
         (subScreen as UISelectWeiYangItemScreen).Updata(itemIds[index], index);
-        // Overwritten for every cell drawn, so only a later click sets a real selection.
-        sindex = index;
+        // Overwritten for every cell drawn until a click sets a real selection.
+        if (itemID == 0)
+            sindex = index;
     }
     public long itemID;
     int sindex;
