@@ -31,12 +31,12 @@ public class UISettingGraphicsScreen : SubScreenBase
         {
             Application.targetFrameRate = 30;
             LocalStore.SetIntValue(LocalName.FPS, 30);
-        }, Application.targetFrameRate == 30);
+        }, LocalStore.GetIntValue(LocalName.FPS, 60) == 30);
         InitTog(m_Ctrl.togFPS60, (togBool) =>
         {
             Application.targetFrameRate = 60;
             LocalStore.SetIntValue(LocalName.FPS, 60);
-        }, Application.targetFrameRate == 60);
+        }, LocalStore.GetIntValue(LocalName.FPS, 60) == 60);
 
         // Applies the stored frame rate, 60 when none is stored, each time the page initialises.
         int value = LocalStore.GetIntValue(LocalName.FPS, 60);
@@ -106,8 +106,8 @@ public class UISettingGraphicsScreen : SubScreenBase
     }
     void OnMapSlider(float f)
     {
-        EventManager.OnMapFxChange.BroadcastMessage();
         LocalStore.SetFloatValue(ParamName.Map2dFxLevel, f);
+        EventManager.OnMapFxChange.BroadcastMessage();
     }
 
     /// <summary>
