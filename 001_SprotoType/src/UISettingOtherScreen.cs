@@ -27,6 +27,7 @@ public class UISettingOtherScreen : SubScreenBase
         // write nothing locally.
         OnInitScreen();
         InitEvent();
+        InitFEvent();
     }
 
     void InitFEvent()
@@ -40,7 +41,11 @@ public class UISettingOtherScreen : SubScreenBase
     void RoleInfoResponse(MessageRouteArg arg)
     {
         if (arg.rid != Role.curLoginRid) return;
+        // IsOn raises onValueChanged, so the listeners come off while the toggles refresh, as in
+        // OnInit, and go back on after.
+        foreach (ToggleEx tog in m_Ctrl.GetComponentsInChildren<ToggleEx>(true)) tog.onValueChanged.RemoveAllListeners();
         OnInitScreen();
+        InitEvent();
     }
 
     void InitEvent()
