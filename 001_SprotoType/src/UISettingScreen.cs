@@ -28,6 +28,7 @@ public class UISettingScreen : ScreenBase
     protected override void OnClose()
     {
         SingletonMono<VideoManager>.Instance.PreLoadVideoClip(true ,Video.Video_Fight_Show +(int)RoleManager.Instance.mainRole.roleAttr.camp);
+        EventManager.OnChangeRoleInfoPanel.RemoveListener(OnChangeRoleInfoPanel);
     }
     protected override void OnInit()
     {
@@ -85,7 +86,7 @@ public class UISettingScreen : ScreenBase
         AddToggleEvent(m_Ctrl.togChat, m_Ctrl.chatCtrl.subScrollView);
         AddToggleEvent(m_Ctrl.togGraphics, m_Ctrl.graphicsCtrl.subScrollView);
         AddToggleEvent(m_Ctrl.togOther, m_Ctrl.otherCtrl.subScrollView);
-        // Removed again in OnDestroy.
+        // Removed again in OnClose.
         EventManager.OnChangeRoleInfoPanel.AddEventListener(OnChangeRoleInfoPanel);
     }
 
