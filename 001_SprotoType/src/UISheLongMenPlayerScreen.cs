@@ -206,11 +206,11 @@ public class UISheLongMenPlayerScreen : SubScreenBase
         // for any seat.
         if (isMe && m_Ctrl.paiTran.childCount > 1)
         {
-            ctrl.StartCoroutine(OpenPai());
+            coroutine = ctrl.StartCoroutine(OpenPai());
         }
         if (m_Ctrl.paiTran.childCount == 1)
         {
-            ctrl.StartCoroutine(OpenPai());
+            coroutine = ctrl.StartCoroutine(OpenPai());
         }
     }
 
@@ -326,7 +326,7 @@ public class UISheLongMenPlayerScreen : SubScreenBase
             {
                 ctrl.StopCoroutine(coroutine);
             }
-            ctrl.StartCoroutine(OpenPai());            
+            coroutine = ctrl.StartCoroutine(OpenPai());            
         }
         else
         {
@@ -415,7 +415,7 @@ public class UISheLongMenPlayerScreen : SubScreenBase
         }
         // This must come after getFen and type are set, because the coroutine draws the score from
         // them.
-        ctrl.StartCoroutine(OpenPaiLongMen());
+        longMncoroutine = ctrl.StartCoroutine(OpenPaiLongMen());
     }
 
     /// <summary>
