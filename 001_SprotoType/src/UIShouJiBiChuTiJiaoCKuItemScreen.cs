@@ -50,6 +50,7 @@ public class UIShouJiBiChuTiJiaoCKuItemScreen : SubScreenBase
 
     public void Updata(SprotoType.PetInfo _petDepotInfo, int _index, long _petDepotIndex = 0L)
     {
+        bool keepSelect = isSelect && _petDepotInfo != null && petDepotInfo != null && _petDepotIndex == petDepotIndex;
         petDepotInfo = _petDepotInfo;
 	    index = _index;
 	    petDepotIndex = _petDepotIndex;
@@ -63,8 +64,8 @@ public class UIShouJiBiChuTiJiaoCKuItemScreen : SubScreenBase
 	    {
 		    m_Ctrl.imgIcon.SetActiveEx(false);
         }
-        // Reapplies this cell's own selection flag, which Updata does not reset.
-        OnSelect(isSelect);
+        // Keeps this cell's selection flag only while it still shows the same pet.
+        OnSelect(keepSelect);
     }
 
     private void OnSelect(bool b)
