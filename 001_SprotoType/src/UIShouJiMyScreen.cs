@@ -80,6 +80,12 @@ public class UIShouJiMyScreen : SubScreenBase
         {
             JiaoHuan = false;
             SetJiaohuan();
+            if (select != null)
+            {
+                select.SetActive(false);
+            }
+            photoPet = null;
+            index = -1;
         });
         m_Ctrl.inputField.onEndEdit.AddListener(delegate (string str)
         {
@@ -154,7 +160,7 @@ public class UIShouJiMyScreen : SubScreenBase
             {
                 if (_photoPet != null)
                 {
-                    _select.SetActive(false);
+                    select.SetActive(false);
                     // The first pick was an empty slot, so its stored position is sent as the
                     // source.
                     ClientSendProtocolMsg.SendChangePetPhotoPos(index, _photoPet.pos);
