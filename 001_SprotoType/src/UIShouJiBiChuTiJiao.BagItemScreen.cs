@@ -44,8 +44,7 @@ public class UIShouJiBiChuTiJiaoBagItemScreen : SubScreenBase
     }
 
     /// <summary>
-    /// isSelect is reapplied, so the tick survives when a different pet or null is assigned to the
-    /// cell.
+    /// Selection is cleared, so the tick does not carry over to a different pet or an empty cell.
     /// </summary>
     public void Updata(PetInfo _petInfo)
     {
@@ -69,7 +68,7 @@ public class UIShouJiBiChuTiJiaoBagItemScreen : SubScreenBase
             m_Ctrl.imgIcon.SetActiveEx(false);
             m_Ctrl.txtLevel.text = "";
         }
-        OnSelect(isSelect);
+        OnSelect(false);
     }
 
     private void OnSelect(bool b)

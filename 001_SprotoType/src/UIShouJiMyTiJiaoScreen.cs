@@ -57,8 +57,8 @@ public class UIShouJiMyTiJiaoBagItemScreen : SubScreenBase
             m_Ctrl.imgIcon.SetActiveEx(false);
             m_Ctrl.txtLevel.text = "";
         }
-        // Selection is kept across Updata, so new data does not clear the check mark.
-        OnSelect(isSelect);
+        // Selection is cleared on Updata, so new data does not carry over the check mark.
+        OnSelect(false);
     }
     private void OnSelect(bool b)
     {
@@ -119,8 +119,8 @@ public class UIShouJiMyTiJiaoBiChuItemScreen : SubScreenBase
             m_Ctrl.imgIcon.SetActiveEx(false);
         }
 
-        // Selection is kept across Updata, as in the bag cell.
-        OnSelect(isSelect);
+        // Selection is cleared on Updata, as in the bag cell.
+        OnSelect(false);
     }
     private void OnSelect(bool b)
     {
