@@ -9,6 +9,7 @@ public class UIShouJiPetItemScreen : SubScreenBase
     private UIShouJiPetItemCtrl m_Ctrl;
     private long petId;
     private SprotoType.smallPetInfo smallPetInfo;
+    private UIRoleCameraModule module;
     public UIShouJiPetItemScreen(UISubCtrlBase _ctrl, ScreenParameter parameter) : base(_ctrl, parameter)
     {
 
@@ -32,14 +33,16 @@ public class UIShouJiPetItemScreen : SubScreenBase
 
     public void Updata(long _petId, SprotoType.smallPetInfo _smallPetInfo, Dictionary<long,SprotoType.photoPetInfo> photoPetInfos)
     {
+        // This cell's own model goes, not its old key's: another cell may have taken that key.
+        SingletonTemplate<UIRoleAgenter>.Instance.HideUIRole(module);
         petId = _petId;
         smallPetInfo = _smallPetInfo;
         Data.MonsterDefine monster = Common.m_Configs.GetMonsterByID(petId);
         // Any model already shown under this key is hidden before the new one is rendered into the
         // same RawImage.
         SingletonTemplate<UIRoleAgenter>.Instance.HideUIRole("PetBichu" + petId);
-        SingletonTemplate<UIRoleAgenter>.Instance.ShowUIRoleToRawImage("PetBichu" + petId, m_Ctrl.raw,
-                                                                        monster.imageId, 0, 1, 3);
+        module = SingletonTemplate<UIRoleAgenter>.Instance.ShowUIRoleToRawImage("PetBichu" + petId, m_Ctrl.raw,
+                                                                        monster.imageId, 0, 1, 3).m_Module;
         m_Ctrl.raw.SetActiveEx(true);
         m_Ctrl.txtName.text = SingletonTemplate<DataManager>.Instance.GetPetNameById(_petId);
         // A null info means this pet has no collected entry. It gets zeroed stats, a dark, almost
