@@ -29,7 +29,7 @@ public class UIShouJiPetItemScreen : SubScreenBase
            {
                return;
            }
-           if (photoPetInfo.getStatus == 1)
+           if (photoPetInfo != null && photoPetInfo.getStatus == 1)
            {
                ClientSendProtocolMsg.SendGetPetCollectPhotoReward(id);
            }
@@ -48,6 +48,7 @@ public class UIShouJiPetItemScreen : SubScreenBase
     public void SetFangRu(Dictionary<long, photoPetInfo> photoPetInfos)
     {
         this.photoPetInfos = photoPetInfos;
+        photoPetInfo = null;
         // Status display: 1 shows the mark and the button, 2 shows the mark only, and 0 or no
         // entry shows the button only. An id of 0 only hides the mark.
         if (id != 0)
