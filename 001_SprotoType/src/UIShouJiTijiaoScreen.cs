@@ -174,7 +174,7 @@ public class UIShouJiTijiaoScreen : SubScreenBase
         UIShouJiTijiaoPetItemScreen screen = subScreen as UIShouJiTijiaoPetItemScreen;
         // The same index reads both PetId and collectInfo, so these lists must stay parallel and
         // equally long.
-        if (petDataDefine != null && smallPetInfos.ContainsKey(petDataDefine.PetId[index]))
+        if (petDataDefine != null && smallPetInfos != null && smallPetInfos.ContainsKey(petDataDefine.PetId[index]))
         {
             screen.Updata(petDataDefine.collectInfo[index], smallPetInfos[petDataDefine.PetId[index]]);
         }
