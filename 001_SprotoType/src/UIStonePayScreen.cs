@@ -165,7 +165,7 @@ public class UIStonePayScreen : ScreenBase
     void OnCurrencyChange(long rid)
     {
         if (role.roleAttr.rid == rid)
-            m_Ctrl.balance.text = Role.Instance.roleAttr.cashPoint.ToString();
+            m_Ctrl.balance.text = role.roleAttr.cashPoint.ToString();
     }
 
     /// <summary>
@@ -282,6 +282,8 @@ public class UIStonePayScreen : ScreenBase
             payScreen.SetRole(role);
         if (powerScreen != null)
             powerScreen.SetRole(role);
+        if (dayScreen != null)
+            dayScreen.SetRole(role);
         if (topUpScreen != null)
             topUpScreen.SetRole(role); 
         
