@@ -12,6 +12,8 @@ public class UIStoreItemScreen : SubScreenBase
 
     private bool isSelect;
 
+    private static ShopMallDefine selectedShop;
+
     public ShopMallDefine shop;
     public UIStoreItemScreen(UISubCtrlBase _ctrl, ScreenParameter parameter) : base(_ctrl, parameter)
     {
@@ -44,6 +46,7 @@ public class UIStoreItemScreen : SubScreenBase
             }
         }
 
+        selectedShop = shop;
         SetSelect(true);
     }
 
@@ -62,9 +65,8 @@ public class UIStoreItemScreen : SubScreenBase
         { 
             m_Ctrl.imgBang.SetActiveEx(Common.m_Configs.GetItemByID(shop.goodsId).bind == 1);
         }
-        // Reapplies this cell's own flag. The flag belongs to the cell, not to the shop entry
-        // bound to it.
-        SetSelect(isSelect);
+        // Highlights the cell only when the shop entry bound to it is the selected entry.
+        SetSelect(Equals(selectedShop, shop));
         ctrl.name = shop.goodsId.ToString();
     }
 
