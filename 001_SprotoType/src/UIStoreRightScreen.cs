@@ -188,7 +188,7 @@ public class UIStoreRightScreen : SubScreenBase
     {
         // Only balance changes of the role being shown refresh the panel. A refresh also resets
         // the quantity to 1.
-        if (role.roleAttr.rid == rid)
+        if (role.roleAttr.rid == rid && shop != null)
         {
             UpdateScreen(shop, currecyType);
         }
