@@ -74,7 +74,10 @@ public class UISwitchSelectSkillScreen : ScreenBase
         {
             m_Param.skills.Sort((x, y) => x.skillPos.CompareTo(y.skillPos));
         }
-        skillList.AddRange(m_Param.skills);
+        if (m_Param.skills != null)
+        {
+            skillList.AddRange(m_Param.skills);
+        }
         
         InitScreen();
         m_Ctrl.root.position = m_Param.pos;
