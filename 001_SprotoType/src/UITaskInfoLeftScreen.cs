@@ -369,7 +369,7 @@ public class UITaskInfoLeftScreen : SubScreenBase
         {
             m_Ctrl.txtName.text = "null";
 
-            reward.Clear();
+            reward = new List<taskexinfo>();
             m_Ctrl.reuseGift.cellCount = 0;
             m_Ctrl.reuseGift.Rebuild(true);
 
