@@ -108,6 +108,14 @@ public class UITaskInfoRightScreen : SubScreenBase
             else
             {
                 m_Ctrl.txtName.text = "null";
+                m_Ctrl.objInfo.SetActive(false);
+                m_Ctrl.objTJ.SetActive(false);
+                m_Ctrl.objPet.SetActive(false);
+                m_Ctrl.objItem.SetActive(false);
+                m_Ctrl.objJX.SetActive(true);
+                m_Ctrl.objDai.SetActive(false);
+                m_Ctrl.objWC.SetActive(false);
+                return;
             }
             //设置右边信息
             m_Ctrl.objInfo.SetActive(true);
