@@ -72,7 +72,7 @@ public class UITeamInvitaScreen : ScreenBase
         RegisterFEvent(EventManager.OnSelectItem.Register(OnSelectItem));
         // Friend mode only sends a request. The list arrives later in GetFriendList, so the
         // placeholder shows until then.
-        SetMode(ETeamInvitaMode.Friend);
+        SetMode(m_Param != null ? m_Param.mode : ETeamInvitaMode.Friend);
         m_Ctrl.btnInvita.onClick.AddListener(OnClickInvita);
     }
 
@@ -120,8 +120,8 @@ public class UITeamInvitaScreen : ScreenBase
     {
         m_Ctrl.reuseLayout.cellScreenBase = typeof(UITeamInvitaItemScreen);
         m_Ctrl.reuseLayout.onUpdateCell = OnUpdateItem;
-        // No rows until a list is loaded.
-        m_Ctrl.reuseLayout.cellCount = 0;
+        // Guild rows are already in roleList. Friend rows arrive later in GetFriendList.
+        m_Ctrl.reuseLayout.cellCount = roleList.Count;
         if (m_Param != null)
         {
             m_Ctrl.tabFamly.isOn = m_Param.mode == ETeamInvitaMode.Famly;
@@ -169,11 +169,15 @@ public class UITeamInvitaScreen : ScreenBase
     }
 
     /// <summary>
-    /// Returns false when the role id already belongs to a team member. This needs m_Param and its
-    /// teamInfos to be non-null.
+    /// Returns false when the role id already belongs to a team member. Without m_Param every role
+    /// id counts as invitable; otherwise its teamInfos must be non-null.
     /// </summary>
     private bool isInvita(long rid)
     {
+        if (m_Param == null)
+        {
+            return true;
+        }
         foreach (TeamInfo teamInfo in m_Param.teamInfos)
         {
             if (teamInfo.roleAttr.rid == rid)
