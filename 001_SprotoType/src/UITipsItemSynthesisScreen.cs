@@ -138,7 +138,7 @@ public class UITipsItemSynthesisScreen : ScreenBase
                     // shows and the screen stays open.
                     if(role.roleAttr.stone >= itemBook.okprice.currencyValue)
                     {
-                        ClientSendProtocolMsg.SendItemBook(itemBook.ID, 999, 0);
+                        ClientSendProtocolMsg.SendItemBook(itemBook.ID, 999, role.roleAttr.rid);
                         CloseSelf();
                         return;
                     }
