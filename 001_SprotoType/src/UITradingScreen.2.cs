@@ -449,12 +449,12 @@ public class UITradingScreen : ScreenBase
     void OnClickMySellItem(ItemPet itemPet, bool isMe, GameObject _select)
     {
         // Only one withdraw index is kept at a time, so btnUnSell sends the right kind.
-        if (itemPet.type == 1)
+        if (isMe && itemPet.type == 1)
         {
             m_selectDownPetIndex = 0;
             m_selectDownItemIndex = itemPet.index;
         }
-        else
+        else if (isMe)
         {
             m_selectDownItemIndex = 0;
             m_selectDownPetIndex = itemPet.index;
@@ -484,13 +484,13 @@ public class UITradingScreen : ScreenBase
         }
         else
         {
-            if (m_selectDownItemIndex > 0)
+            if (itemPet.type == 1 && itemPet.index > 0)
             {
-                ClientSendProtocolMsg.SendTradeGetItemInfo(m_selectDownItemIndex);
+                ClientSendProtocolMsg.SendTradeGetItemInfo(itemPet.index);
             }
-            else if (m_selectDownPetIndex > 0)
+            else if (itemPet.type != 1 && itemPet.index > 0)
             {
-                ClientSendProtocolMsg.SendTradeGetPetInfo(m_selectDownPetIndex);
+                ClientSendProtocolMsg.SendTradeGetPetInfo(itemPet.index);
             }
         }
     }
