@@ -67,7 +67,7 @@ public class UITradingWarehouseScreen : ScreenBase
             }
             if (itemInfo != null)
             {
-                int index = 0;
+                int index = -1;
                 for (int i = 0; i < itemInfos.Count; i++)
                 {
                     if (itemInfos[i] == itemInfo)
@@ -76,12 +76,18 @@ public class UITradingWarehouseScreen : ScreenBase
                         break;
                     }
                 }
+                if (index < 0)
+                {
+                    itemInfo = null;
+                    UITool.ShowRollTipMsgBox(LanguageUtil.GetLanguageMsgByID(80033));
+                    return;
+                }
                 ClientSendProtocolMsg.SendGetTradeSaveItemPet(1, index + 1);
             }
 
             else if (petInfo != null)
             {
-                int index = 0;
+                int index = -1;
                 for (int i = 0; i < petInfos.Count; i++)
                 {
                     if (petInfos[i] == petInfo)
@@ -89,6 +95,12 @@ public class UITradingWarehouseScreen : ScreenBase
                         index = i;
                         break;
                     }
+                }
+                if (index < 0)
+                {
+                    petInfo = null;
+                    UITool.ShowRollTipMsgBox(LanguageUtil.GetLanguageMsgByID(80033));
+                    return;
                 }
                 ClientSendProtocolMsg.SendGetTradeSaveItemPet(2, index + 1);
             }
