@@ -180,6 +180,8 @@ public class UIUpdate : MonoBehaviour
                 onLineVersion = strVer;
             }
             string appNowVersion = SingletonMono<GameFrame>.Instance.AppVersion;
+            string onLineVersionRaw = onLineVersion;
+            string appNowVersionRaw = appNowVersion;
 
             if (onLineVersion.IndexOf(".") >= 0)
             {
@@ -193,7 +195,7 @@ public class UIUpdate : MonoBehaviour
             Debug.Log("onLineVersion" + onLineVersion);
             Debug.Log("appNowVersion" + appNowVersion);
 
-            if (Convert.ToInt32(onLineVersion) > Convert.ToInt32(appNowVersion))
+            if (CompareVersion(onLineVersionRaw, appNowVersionRaw) > 0)
             {//服务器版本大于当前版本
 
                 Debug.Log("UpdateApp");
@@ -574,6 +576,23 @@ public class UIUpdate : MonoBehaviour
     }
     #endregion
 
+
+    private static int CompareVersion(string a, string b)
+    {
+        string[] pa = a.Split('.');
+        string[] pb = b.Split('.');
+        int n = Math.Max(pa.Length, pb.Length);
+        for (int i = 0; i < n; i++)
+        {
+            int va = i < pa.Length ? Convert.ToInt32(pa[i]) : 0;
+            int vb = i < pb.Length ? Convert.ToInt32(pb[i]) : 0;
+            if (va != vb)
+            {
+                return va.CompareTo(vb);
+            }
+        }
+        return 0;
+    }
 
     private static bool IsRelativeUpdateName(string name)
     {
