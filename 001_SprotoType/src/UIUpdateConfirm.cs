@@ -37,8 +37,9 @@ public class UIUpdateConfirm : MonoBehaviour
 		m_comfirmWin.SetActive(false);
 		if (m_okAction != null)
 		{
-			m_okAction();
+			Action okAction = m_okAction;
 			m_okAction = null;
+			okAction();
 		}
 	}
 
