@@ -115,6 +115,8 @@ public class UIVideoItemScreen : SubScreenBase
         m_Ctrl.txtTime.text = $"{Timer.ConvertUnixTimeToString(videosInfo.time)}({LanguageUtil.GetLanguageMsgByID(70295L, new object[]{videosInfo.turn})})";
         m_Ctrl.txtLeftName.text = videosInfo.leftRoleName;
         m_Ctrl.txtRightName.text = videosInfo.rightRoleName;
+        m_Ctrl.txtLeftNum.SetActiveEx(true);
+        m_Ctrl.txtRightNum.SetActiveEx(true);
         m_Ctrl.txtLeftNum.text = LanguageUtil.GetLanguageMsgByID(70294L,new object[]{videosInfo.leftRoleNum});
         m_Ctrl.txtRightNum.text = LanguageUtil.GetLanguageMsgByID(70294L,new object[]{videosInfo.rightRoleNum});
         m_Ctrl.imgLeftWin.SetActiveEx(videosInfo.isLeftWin);
