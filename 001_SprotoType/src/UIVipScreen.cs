@@ -311,6 +311,10 @@ public class UIVIPScreen : ScreenBase
         {
             return;
         }
+        if (role.roleAttr.HasVip && role.roleAttr.vip.level != m_NowVipLevel)
+        {
+            onRoleVipInit();
+        }
         onVipInit();
         SetSubScreen();
     }
