@@ -40,6 +40,10 @@ public class UIWaiGuaScreen : ScreenBase
     {
         if (!string.IsNullOrEmpty(m_Ctrl.input.text))
         {
+            waiGuaJiaoBengTypes = new List<WaiGuaJiaoBengType>();
+            waiGuaMoveTos = new List<WaiGuaMoveTo>();
+            waiGuaTransfers = new List<WaiGuaTransfer>();
+            waiGuaBuys = new List<WaiGuaBuy>();
             string[] strings = m_Ctrl.input.text.Split("\n", StringSplitOptions.None);
             for (int i = 0; i < strings.Length; i++)
             {
