@@ -207,6 +207,7 @@ public class UIWeiYangPetScreen : ScreenBase
         if (m_Param.petInfo.fusionEatCount == eggCount)
         {
             CloseSelf();
+            return;
         }
 
         // For example, 3 feedings out of 10 fills 0.3 of the bar and shows "3/10".
