@@ -93,6 +93,8 @@ public class UIXiShuiRightScreen : SubScreenBase
         role = _role;
         petInfo = _petInfo;
         petAttr = _petAttr;
+        info = null;
+        b = false;
         m_Ctrl.txtName.text = _petInfo.name;
         m_Ctrl.txtLevel.text = LanguageUtil.GetLanguageMsgByID(70448, _petInfo.trans, _petInfo.level) ;
         // Hides any model already bound to the XiSuiPet key before binding this pet to it.
@@ -196,6 +198,7 @@ public class UIXiShuiRightScreen : SubScreenBase
         {
             info = _info;
             infoIndex = index;
+            b = false;
         }
     }
 
