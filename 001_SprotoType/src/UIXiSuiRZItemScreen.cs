@@ -8,6 +8,7 @@ public class UIXiSuiRZItemScreen : SubScreenBase
     private ScrollCellParameter m_Param;
     private int index;
     private bool isSelect;
+    private int selectedIndex = -1;
     public UIXiSuiRZItemScreen(UISubCtrlBase _ctrl, ScreenParameter parameter) : base(_ctrl, parameter)
     {
     }
@@ -30,11 +31,13 @@ public class UIXiSuiRZItemScreen : SubScreenBase
         foreach (var subScreen in m_Param.reuseLayout.subScreenList)
         {
             UIXiSuiRZItemScreen screen3 = subScreen as UIXiSuiRZItemScreen;
+            screen3.selectedIndex = index;
             if (screen3!=this)
             {
                 screen3.SetSelect(false);
             }
         }
+        selectedIndex = index;
         SetSelect(true);
     }
 
@@ -45,9 +48,9 @@ public class UIXiSuiRZItemScreen : SubScreenBase
         m_Ctrl.txts[1].text = petRand.gj.ToString();
         m_Ctrl.txts[2].text = petRand.fy.ToString();
         m_Ctrl.txts[3].text = petRand.mj.ToString();
-        // Reapplies the flag this cell object already holds, since the record alone does not carry
-        // it.
-        SetSelect(isSelect);
+        // Applies the flag from the selected record index shared by the cells, since the record
+        // alone does not carry it.
+        SetSelect(index == selectedIndex);
     }
 
     private void SetSelect(bool b)
