@@ -376,5 +376,9 @@ public class UIXiaLaScreen : ScreenBase
         {
             item.Destroy();
         }
+        foreach (var item in itemList3)
+        {
+            item.Destroy();
+        }
     }
 }
