@@ -115,6 +115,7 @@ public class UIXuanShangMyScreen : SubScreenBase
     void SetMode(int num)
     {
         type = num;
+        page = 0;
         m_Ctrl.txts[0].SetActiveEx(num == 1);
         m_Ctrl.txts[1].SetActiveEx(num == 2);
         switch (num)
@@ -143,6 +144,10 @@ public class UIXuanShangMyScreen : SubScreenBase
     /// </summary>
     void SetPage()
     {
+        if (page > maxPage - 1)
+        {
+            page = maxPage - 1;
+        }
         if (page < maxPage - 1)
         {
             m_Ctrl.reuseLayout.cellCount = pageCount;
@@ -198,12 +203,15 @@ public class UIXuanShangMyScreen : SubScreenBase
     {
         // Kept whatever the mode, so roleTasks is current when mode 1 is shown.
         roleTasks = response.list;
-        maxPage = (int)Mathf.Ceil((wtasks.Count + roleTasks.Count) / 5.0f);
-        if (maxPage <= 0)
+        if (type == 1 && wtasks != null)
         {
-            maxPage = 1;
+            maxPage = (int)Mathf.Ceil((wtasks.Count + roleTasks.Count) / 5.0f);
+            if (maxPage <= 0)
+            {
+                maxPage = 1;
+            }
+            SetPage();
         }
-        SetPage();
     }
 
     void OnFinishMarketWtask(SprotoType.NewRoleWTask_FinishMarketWtask.response response)
