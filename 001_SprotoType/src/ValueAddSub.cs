@@ -93,6 +93,10 @@ public class ValueAddSub : MonoBehaviour
             {
                 _num = MAX;
             }
+            else if (_num < minNum)
+            {
+                _num = minNum;
+            }
             num = (int)_num;
             txtNum.text = num.ToString();
             onValueChange?.Invoke(num);
