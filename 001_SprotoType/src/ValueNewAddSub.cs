@@ -110,9 +110,17 @@ public class ValueNewAddSub : MonoBehaviour
             {
                 _num = MAX;
             }
+            if (_num < minNum)
+            {
+                _num = minNum;
+            }
+            int oldAddNum = AddNum;
             AddNum = (int)_num;
             SetText();
-            onValueChange?.Invoke(AddNum);
+            if (AddNum == oldAddNum)
+            {
+                onValueChange?.Invoke(AddNum);
+            }
         }
     }
     public void SetClick(bool b)
