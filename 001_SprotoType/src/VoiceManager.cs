@@ -114,6 +114,7 @@ public class VoiceManager : SingletonMono<VoiceManager>
             // When the file is absent, the record's path is reset to audioRoot combined with the
             // id.
             voiceInfo.path = CreateFilePath(id);
+            return;
         }
 
         IsPlaying = true;
@@ -135,6 +136,10 @@ public class VoiceManager : SingletonMono<VoiceManager>
     }
     public void StopVoice()
     {
+        if (IsPlaying)
+        {
+            GameMusicMgr.Instance.Resume();
+        }
         IsPlaying = false;
         
     }
