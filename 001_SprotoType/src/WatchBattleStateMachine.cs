@@ -158,6 +158,7 @@ public class WatchBattle : IState
         battleData = SingletonTemplate<WatchBattleUtillty>.Instance.LoadData(watchBattleStateData?.path);
         if (battleData == null)
         {
+            EventManager.OnBattleSeqPlayOver.RemoveListener(OnBattleSeqPlayOver);
             SingletonTemplate<StateMachine>.Instance.ChangeState<Gaming>();
             return;
         }
@@ -324,14 +325,18 @@ public class WatchBattle : IState
             }
             scheduler = Scheduler.DaleyScheduler(3.0f, () =>
             {
-                count++;
-                // count advances on every tick, but the entry is dispatched only when no attack
-                // sequence is queued.
+                // count advances and the entry is dispatched only when no attack sequence is
+                // queued; otherwise the tick is scheduled again.
                 if(SingletonTemplate<BattleScene>.Instance.m_BattleAttackSeq.Count == 0)
                 {
+                    count++;
                     updateRoleTurnData();
                     SprotoType.Battle_BattleCmdSeq.request battleCmdSeq = battleData.seqList[count];
                     DoCmdSeq(battleCmdSeq);
+                }
+                else
+                {
+                    OnBattleSeqPlayOver();
                 }
             });
         }
@@ -407,6 +412,11 @@ public class WatchBattle : IState
     public void OnExit(StateEvent data)
     {
         Debug.Log("watchbattle OnExit");
+        // OnEnter left at once without a recording, so there is nothing to end.
+        if (battleData == null)
+        {
+            return;
+        }
 {{
     var message = new SprotoType.Role_NomalHandle.request()
     {
