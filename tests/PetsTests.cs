@@ -247,4 +247,36 @@ public class PetsTests : IClassFixture<PetsWorld>
             Click("UIShouJi/btnClose");
         });
     }
+
+    // The album's swap (btnZhengli) picked on a filled slot and cancelled (btnQuxiao) leaves no pick:
+    // the slot's highlight goes, and the next swap's click on an empty slot picks it, moving nothing.
+    [Fact]
+    public void AnAlbumSwapCancelledLeavesNoPickBehind()
+    {
+        bool moved = false;
+        Action<int, Sproto.SprotoTypeBase> watch = (uid, request) => moved |= request is SprotoType.PetCollect_ChangePetPhotoPos.request;
+        GameServer.Game.Received += watch;
+        UnityEngine.GameObject Select(int cell) => Player.Roots.SelectMany(r => r.GetComponentsInChildren<UIShouJiMyItemCtrl>()).Single(c => c.name == "cellClone" + cell).select.gameObject;
+        try { Home(() =>
+        {
+            Click("UIFunctions/funcTF/btnShouJi");
+            Click("UIShouJi/toggles/toggle3");
+            Click("ShouJiMyCtrl/album/reuseLayout/cellClone0/btn");
+            Click("UIShouJiMyTiJiao/bag/reuseBag/cellClone0/btn");
+            Click("UIShouJiMyTiJiao/btn");
+            Shown("ShouJiMyCtrl/album/reuseLayout/cellClone0/txtName", "火狐");
+            Click("ShouJiMyCtrl/btnZhengli");
+            Click("ShouJiMyCtrl/album/reuseLayout/cellClone0/btn");
+            Shown("ShouJiMyCtrl/album/reuseLayout/cellClone0/select");
+            Click("ShouJiMyCtrl/btnQuxiao");
+            Assert.False(Select(0).activeSelf);
+            Click("ShouJiMyCtrl/btnZhengli");
+            Click("ShouJiMyCtrl/album/reuseLayout/cellClone2/btn");
+            for (int i = 0; i < 20; i++) Player.Tick();
+            Assert.True(Select(2).activeSelf);
+            Assert.False(moved);
+            Click("UIShouJi/btnClose");
+        }); }
+        finally { GameServer.Game.Received -= watch; }
+    }
 }
