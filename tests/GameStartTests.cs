@@ -36,7 +36,7 @@ public class GameStartTests
     // Starts stubs/GameServer on a copy of its root (no accounts, or the given accounts.txt lines) and
     // plays scene Game on a fresh persistentDataPath, through the language choice of a first run to the
     // login screen with its network line chosen.
-    internal static GameServer.Server Boot(string accounts = "")
+    internal static GameServer.Server Boot(string accounts = "", string appVer = null)
     {
         string root = Directory.CreateTempSubdirectory().FullName, stock = Path.Combine(Program.Root, "stubs", "GameServer", "root");
         foreach (string file in Directory.GetFiles(stock, "*", SearchOption.AllDirectories).Where(f => !f.EndsWith("accounts.txt")))
@@ -45,6 +45,7 @@ public class GameStartTests
             File.Copy(file, Path.Combine(root, Path.GetRelativePath(stock, file)));
         }
         File.WriteAllText(Path.Combine(root, "accounts.txt"), accounts);
+        if (appVer != null) File.WriteAllText(Path.Combine(root, "cdn", "Version", "Windows", "app.ver"), appVer);
         var server = new GameServer.Server(root);
         server.Start();
         try
@@ -172,6 +173,22 @@ public class GameStartTests
             Click("NewUIRegister/mBtnReg");
             Shown("UIRollTipMsgBox/row0/imgs0/text", LanguageUtil.GetLanguageMsgByID(32620));
             Assert.NotEqual("player2", Role.account);
+        }
+        finally
+        {
+            Stop(server);
+        }
+    }
+
+    // The CDN's app.ver older than the app's 1.0.0 but with a longer part (0.9.10) is no app update:
+    // the start goes on to the login screen, no updater opened and no quit asked.
+    [Fact]
+    public void AnOlderAppVersionOnTheCdnStartsNoAppUpdate()
+    {
+        var server = Boot(appVer: "0.9.10");
+        try
+        {
+            Assert.False(Player.QuitRequested);
         }
         finally
         {
