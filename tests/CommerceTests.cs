@@ -275,6 +275,33 @@ public class CommerceTests : IClassFixture<CommerceWorld>
         bob.Click("UIBagPanel/btnClose");
     }
 
+    // In a trade, Bob's pet put up and tapped in Hero's otherSell (its card shown) is no withdraw
+    // choice: Hero's btnUnSell then rolls the code's tip (nothing of his chosen), and sends nothing.
+    [Fact]
+    public void TappingTheOthersGoodsLeavesNothingToWithdraw()
+    {
+        SecondClient bob = world.Bob;
+        bob.Shown("m_tmpName(Clone)", "Hero");
+        bob.Do("tap 683 384");
+        bob.Click("UIRoleSelector/roles/reuseLayout/cellClone0/thumbCtrl/btn");
+        bob.Click("UIRoleInfo/btnTrading");
+        Click("UIConfirmMsgBox/mBtnYes");
+        Shown("UITrading/otherName", "Bob");
+        bob.Do("click UIRoleInfo/Mask");
+        bob.Do("click UIRoleSelector/Mask");
+        bob.Click("UITrading/kinds/pet/toggle");
+        bob.Click("UITrading/bag/reuseLayout/cellClone1/btn");
+        bob.Click("UIBoursePetInfo/Mask");
+        bob.Click("UITrading/btnSell");
+        Click("UITrading/others/otherSell/cellClone0/btn");
+        Click("UIBoursePetInfo/Mask");
+        Click("UITrading/btnUnSell");
+        Shown("UIRollTipMsgBox/row0/imgs0/text", LanguageUtil.GetLanguageMsgByID(30736));
+        bob.Click("UITrading/btnClose");
+        bob.Click("UIConfirmMsgBox/mBtnYes");
+        Until(() => SingletonMono<GameUIManager>.Instance.GetUI<UITradingScreen>() == null);
+    }
+
     // Hero publishes his first daily task stage (the items it asks for) on the bounty board for 20
     // lockDenar; the square shows it to Bob (the second client) with its reward, the price less the
     // fee (18); Bob takes it, hands its items in from his own tasks and gets the reward and his margin
