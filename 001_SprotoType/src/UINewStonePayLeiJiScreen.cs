@@ -21,7 +21,6 @@ public class UINewStonePayLeiJiScreen : SubScreenBase
     private UINewStonePayLeiJiCtrl m_Ctrl;
     private List<ReChargeDefine> ReCharge;
     private Role role = Singleton<Role>.Instance;
-    private Dictionary<SubScreenBase, int> m_CellIndex = new Dictionary<SubScreenBase, int>();
 
 
     public UINewStonePayLeiJiScreen(UISubCtrlBase _ctrl, ScreenParameter parameter) : base(_ctrl, parameter)
@@ -62,37 +61,19 @@ public class UINewStonePayLeiJiScreen : SubScreenBase
 
     private void onUpdateCell(SubScreenBase subScreen, int index)
     {
-        m_CellIndex[subScreen] = index;
         (subScreen as UINewStonePayLeiJiItemScreen).Updata(ReCharge[index],role);
     }
 
     private void OnGetAddChargeReward(ReCharge_GetAddChargeReward.response response)
     {
-        // Only active cells are refreshed. Each cell is redrawn with the ReCharge entry it was
-        // last filled with.
-        for (int i = 0; i < m_Ctrl.reuseLayout.subScreenList.Count; i++)
-        {
-            UINewStonePayLeiJiItemScreen screen = m_Ctrl.reuseLayout.subScreenList[i] as UINewStonePayLeiJiItemScreen;
-            int index;
-            if (screen.ctrl && screen.ctrl.gameObject.activeSelf && m_CellIndex.TryGetValue(screen, out index))
-            {
-                screen.Updata(ReCharge[index], role);
-            }
-        }
+        // Only the rows in view are redrawn, each with its own ReCharge entry.
+        m_Ctrl.reuseLayout.Rebuild();
     }
 
     private void RoleInfoResponse(MessageRouteArg arg)
     {
         m_Ctrl.TopUpNum.text = LanguageUtil.GetLanguageMsgByID(71245, role.roleAttr.rechargeDenar);
-        for (int i = 0; i < m_Ctrl.reuseLayout.subScreenList.Count; i++)
-        {
-            UINewStonePayLeiJiItemScreen screen = m_Ctrl.reuseLayout.subScreenList[i] as UINewStonePayLeiJiItemScreen;
-            int index;
-            if (screen.ctrl && screen.ctrl.gameObject.activeSelf && m_CellIndex.TryGetValue(screen, out index))
-            {
-                screen.Updata(ReCharge[index], role);
-            }
-        }
+        m_Ctrl.reuseLayout.Rebuild();
     }
 
     /// <summary>

@@ -26,7 +26,6 @@ public class UINewStonePayMeiriScreen : SubScreenBase
 
     private Role role = Singleton<Role>.Instance;
     private List<long> rechargeEveryDayGetList = new List<long>();
-    private Dictionary<SubScreenBase, int> cellIndex = new Dictionary<SubScreenBase, int>();
 
 
     public UINewStonePayMeiriScreen(UISubCtrlBase _ctrl, ScreenParameter parameter) : base(_ctrl, parameter)
@@ -66,7 +65,6 @@ public class UINewStonePayMeiriScreen : SubScreenBase
 
     private void onUpdateCell(SubScreenBase subScreen, int index)
     {
-        cellIndex[subScreen] = index;
         (subScreen as UINewStonePayMeiriItemScreen).Updata(ReCharge[index], rechargeMoneryEvery, rechargeEveryDayGetList, role);
     }
 
@@ -80,15 +78,7 @@ public class UINewStonePayMeiriScreen : SubScreenBase
         // The rows keep this same list instance. A later response gives them a new one only
         // through Updata.
         rechargeEveryDayGetList = response.rechargeEveryDayGetList;
-        for (int i = 0; i < m_Ctrl.reuseLayout.subScreenList.Count; i++)
-        {
-            UINewStonePayMeiriItemScreen screen = m_Ctrl.reuseLayout.subScreenList[i] as UINewStonePayMeiriItemScreen;
-            int index;
-            if (screen.ctrl && screen.ctrl.gameObject.activeSelf && cellIndex.TryGetValue(screen, out index))
-            {
-                screen.Updata(ReCharge[index], rechargeMoneryEvery, rechargeEveryDayGetList, role);
-            }
-        }
+        m_Ctrl.reuseLayout.Rebuild();
         m_Ctrl.TopUpNum.text = LanguageUtil.GetLanguageMsgByID(71245, rechargeMoneryEvery);
     }
 
@@ -99,15 +89,7 @@ public class UINewStonePayMeiriScreen : SubScreenBase
     private void RoleInfoResponse(MessageRouteArg arg)
     {
         ClientSendProtocolMsg.SendRechargeEveryGetReward(1, 0, role.roleAttr.rid);
-        for (int i = 0; i < m_Ctrl.reuseLayout.subScreenList.Count; i++)
-        {
-            UINewStonePayMeiriItemScreen screen = m_Ctrl.reuseLayout.subScreenList[i] as UINewStonePayMeiriItemScreen;
-            int index;
-            if (screen.ctrl && screen.ctrl.gameObject.activeSelf && cellIndex.TryGetValue(screen, out index))
-            {
-                screen.Updata(ReCharge[index], rechargeMoneryEvery, rechargeEveryDayGetList, role);
-            }
-        }
+        m_Ctrl.reuseLayout.Rebuild();
     }
 
     /// <summary>

@@ -7,8 +7,6 @@ public class UIShouJiBiChuTiJiaoBagItemScreen : SubScreenBase
 
     private PetInfo petInfo;
 
-    private bool isSelect = false;
-
     public UIShouJiBiChuTiJiaoBagItemScreen(UISubCtrlBase _ctrl, ScreenParameter parameter) : base(_ctrl, parameter)
     {
 
@@ -73,7 +71,6 @@ public class UIShouJiBiChuTiJiaoBagItemScreen : SubScreenBase
 
     private void OnSelect(bool b)
     {
-        isSelect = b;
         m_Ctrl.imgGou.SetActiveEx(b);
     }
 }

@@ -20,7 +20,6 @@ public class UIShouJiMyTiJiaoBagItemScreen : SubScreenBase
     private UIShouJiMyTiJiaoBagItemCtrl m_Ctrl;
 
     private SprotoType.PetInfo petInfo;
-    private bool isSelect = false;
     public UIShouJiMyTiJiaoBagItemScreen(UISubCtrlBase _ctrl, ScreenParameter parameter) : base(_ctrl, parameter)
     {
     }
@@ -62,7 +61,6 @@ public class UIShouJiMyTiJiaoBagItemScreen : SubScreenBase
     }
     private void OnSelect(bool b)
     {
-        isSelect = b;
         m_Ctrl.imgGou.SetActiveEx(b);
     }
 }
@@ -82,7 +80,6 @@ public class UIShouJiMyTiJiaoBiChuItemScreen : SubScreenBase
     private SprotoType.PetInfo petDepotInfo;
     private long petDepotIndex;
     private int index;
-    private bool isSelect = false;
     public UIShouJiMyTiJiaoBiChuItemScreen(UISubCtrlBase _ctrl, ScreenParameter parameter) : base(_ctrl, parameter)
     {
     }
@@ -124,7 +121,6 @@ public class UIShouJiMyTiJiaoBiChuItemScreen : SubScreenBase
     }
     private void OnSelect(bool b)
     {
-        isSelect = b;
         m_Ctrl.imgGou.SetActiveEx(b);
     }
 }

@@ -28,7 +28,6 @@ public class UIStoneDayScreen : SubScreenBase
     private List<ReChargeEveryDayDefine> ReCharge;
     private long rechargeMoneryEvery = 0;
     private List<long> rechargeEveryDayGetList = new List<long>();
-    private Dictionary<SubScreenBase, int> cellIndex = new Dictionary<SubScreenBase, int>();
 
     public UIStoneDayScreen(UISubCtrlBase _ctrl, ScreenParameter parameter) : base(_ctrl, parameter)
     {
@@ -67,7 +66,6 @@ public class UIStoneDayScreen : SubScreenBase
 
     private void onUpdateCell(SubScreenBase subScreen, int index)
     {
-        cellIndex[subScreen] = index;
         (subScreen as UIStoneDayItemScreen).Updata(ReCharge[index], rechargeMoneryEvery, rechargeEveryDayGetList,role);
     }
 
@@ -78,15 +76,7 @@ public class UIStoneDayScreen : SubScreenBase
 
         // Only active cells are redrawn here. The rest get the stored values through onUpdateCell
         // when shown.
-        for (int i = 0; i < m_Ctrl.reuseLayout.subScreenList.Count; i++)
-        {
-            var module = m_Ctrl.reuseLayout.subScreenList[i] as UIStoneDayItemScreen;
-            int index;
-            if (module.ctrl && module.ctrl.gameObject.activeSelf && cellIndex.TryGetValue(module, out index))
-            {
-                module.Updata(ReCharge[index], rechargeMoneryEvery, rechargeEveryDayGetList,role);
-            }
-        }
+        m_Ctrl.reuseLayout.Rebuild();
         m_Ctrl.TopUpNum.text = LanguageUtil.GetLanguageMsgByID(71245, rechargeMoneryEvery);
     }
 
@@ -95,15 +85,7 @@ public class UIStoneDayScreen : SubScreenBase
     /// </summary>
     private void RoleInfoResponse(MessageRouteArg arg)
     {
-        for (int i = 0; i < m_Ctrl.reuseLayout.subScreenList.Count; i++)
-        {
-            var module = m_Ctrl.reuseLayout.subScreenList[i] as UIStoneDayItemScreen;
-            int index;
-            if (module.ctrl && module.ctrl.gameObject.activeSelf && cellIndex.TryGetValue(module, out index))
-            {
-                module.Updata(ReCharge[index], rechargeMoneryEvery, rechargeEveryDayGetList, role);
-            }
-        }
+        m_Ctrl.reuseLayout.Rebuild();
     }
 
     public void SetRole(Role _role)

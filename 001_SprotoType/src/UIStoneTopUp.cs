@@ -26,7 +26,6 @@ public class UIStoneTopUpScreen : SubScreenBase
     /// Uses the singleton role until SetRole replaces it.
     /// </summary>
     private Role role = Singleton<Role>.Instance;
-    private Dictionary<SubScreenBase, int> m_CellIndex = new Dictionary<SubScreenBase, int>();
 
     public UIStoneTopUpScreen(UISubCtrlBase _ctrl, ScreenParameter parameter) : base(_ctrl, parameter)
     {
@@ -66,26 +65,14 @@ public class UIStoneTopUpScreen : SubScreenBase
 
     void onUpdateCell(SubScreenBase subScreen, int index)
     {
-        m_CellIndex[subScreen] = index;
         var s = subScreen as UIStoneTopUpItemScreen;
         s.Updata(ReCharge[index], role);
     }
 
     void OnGetAddChargeReward(ReCharge_GetAddChargeReward.response response)
     {
-        // Each cell is refreshed with the ReCharge entry it was last filled with. Inactive cells
-        // are skipped.
-        for (int i = 0; i < m_Ctrl.reuseLayout.subScreenList.Count; i++)
-        {
-            UIStoneTopUpItemScreen screen = m_Ctrl.reuseLayout.subScreenList[i] as UIStoneTopUpItemScreen;
-            int index;
-
-            if (screen.ctrl && screen.ctrl.gameObject.activeSelf && m_CellIndex.TryGetValue(screen, out index))
-            {
-                
-                screen.Updata(ReCharge[index], role);
-            }
-        }
+        // Only the rows in view are redrawn, each with its own ReCharge entry.
+        m_Ctrl.reuseLayout.Rebuild();
     }
 
     private void RoleInfoResponse(MessageRouteArg arg)
@@ -93,16 +80,7 @@ public class UIStoneTopUpScreen : SubScreenBase
         // Role info has arrived, so the total and every visible tier are redrawn.
         m_Ctrl.TopUpNum.text = LanguageUtil.GetLanguageMsgByID(71245, role.roleAttr.rechargeDenar);
 
-        for (int i = 0; i < m_Ctrl.reuseLayout.subScreenList.Count; i++)
-        {
-            var screen = m_Ctrl.reuseLayout.subScreenList[i] as UIStoneTopUpItemScreen;
-            int index;
-
-            if (screen.ctrl && screen.ctrl.gameObject.activeSelf && m_CellIndex.TryGetValue(screen, out index))
-            {
-                screen.Updata(ReCharge[index], role);
-            }
-        }
+        m_Ctrl.reuseLayout.Rebuild();
     }
 
     public void SetRole(Role _role)

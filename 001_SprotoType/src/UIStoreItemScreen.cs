@@ -10,8 +10,6 @@ public class UIStoreItemScreen : SubScreenBase
 
     private ScrollCellParameter m_Param;
 
-    private bool isSelect;
-
     private static ShopMallDefine selectedShop;
 
     public ShopMallDefine shop;
@@ -74,7 +72,6 @@ public class UIStoreItemScreen : SubScreenBase
     public void SetSelect(bool b)
     {
         m_Ctrl.select.SetActiveEx(b);
-        isSelect = b;
     }
 
 

@@ -180,22 +180,11 @@ public class UIUpdate : MonoBehaviour
                 onLineVersion = strVer;
             }
             string appNowVersion = SingletonMono<GameFrame>.Instance.AppVersion;
-            string onLineVersionRaw = onLineVersion;
-            string appNowVersionRaw = appNowVersion;
-
-            if (onLineVersion.IndexOf(".") >= 0)
-            {
-                onLineVersion = onLineVersion.Replace(".", "");
-            }
-            if (appNowVersion.IndexOf(".") >= 0)
-            {
-                appNowVersion = appNowVersion.Replace(".", "");
-            }
 
             Debug.Log("onLineVersion" + onLineVersion);
             Debug.Log("appNowVersion" + appNowVersion);
 
-            if (CompareVersion(onLineVersionRaw, appNowVersionRaw) > 0)
+            if (CompareVersion(onLineVersion, appNowVersion) > 0)
             {//服务器版本大于当前版本
 
                 Debug.Log("UpdateApp");

@@ -7,7 +7,6 @@ public class UIXiSuiRZItemScreen : SubScreenBase
     private UIXiSuiRZItemCtrl m_Ctrl;
     private ScrollCellParameter m_Param;
     private int index;
-    private bool isSelect;
     private int selectedIndex = -1;
     public UIXiSuiRZItemScreen(UISubCtrlBase _ctrl, ScreenParameter parameter) : base(_ctrl, parameter)
     {
@@ -37,7 +36,6 @@ public class UIXiSuiRZItemScreen : SubScreenBase
                 screen3.SetSelect(false);
             }
         }
-        selectedIndex = index;
         SetSelect(true);
     }
 
@@ -56,6 +54,5 @@ public class UIXiSuiRZItemScreen : SubScreenBase
     private void SetSelect(bool b)
     {
         m_Ctrl.imgSelect.SetActiveEx(b);
-        isSelect = b;
     }
 }
