@@ -1,5 +1,4 @@
-// Part of the game server stand-in (Game.cs): encounters, battles (PvE and PvP), watching and replays
-// (jobs 7b, 10, 11).
+// Part of the game server stand-in (Game.cs): encounters, battles (PvE and PvP), watching and replays.
 //  - Role_LoopBattle / Role_UnLoopBattle turn the role's encounter loop on and off: Role_LoopBattleFlg
 //    and Role_RoleInfo with its autoEncountFlag are pushed. While it is on, a Role_RoleWalk (but the
 //    one onto its own cell that comes with the button) starts a battle against the "monster =" lines

@@ -1,4 +1,4 @@
-// Part of the game server stand-in (Game.cs): the mall and NPC shops, the exchange and stalls, trade between players, the bounty board (jobs 26 to 29).
+// Part of the game server stand-in (Game.cs): the mall and NPC shops, the exchange and stalls, trade between players, the bounty board.
 // Prices come from the game's config tables (Game.Configs). Money is the role's RoleAttr currency of a currency code
 // (1 denar, 2 gold, 3 stone, 8 lockDenar); a change is pushed as Role_RoleInfo, items through
 // RoleState.Give/Take.
@@ -6,7 +6,7 @@
 //    the item into the bag; result false, nothing moved, when the money is short or the bag full.
 //  - Npc_NpcInteract with the shop script (scriptId 300000): itemBuyCount of the NPC's npcArgs row
 //    itemShopIndex (from 1) for its price in its currency, the same way.
-//  - Item_oneKeyBuyItem (the pet can's buy, issue 42): itemNum of the item for its OneKeyBuy row's Info
+//  - Item_oneKeyBuyItem (the pet can's buy): itemNum of the item for its OneKeyBuy row's Info
 //    price (each currency, stone, gold, denar, lockdenar) times itemNum; isOK false, nothing moved, when
 //    the role has no such row, too little money or a full bag.
 //  - The exchange (the goods up for sale, kept for all roles while the server runs; its pages hold 8

@@ -1,4 +1,4 @@
-// Part of the game server stand-in (Game.cs): the bag and item use, warehouses, equipment (jobs 12, 13, 14).
+// Part of the game server stand-in (Game.cs): the bag and item use, warehouses, equipment.
 // A role's items are RoleState.Items (by itemIndex; itemStorge 0 the bag at itemPos 1 to bagNum, 41-50
 // an equipment slot); what a request changes is pushed back as Item_ItemInfo (overlay 0: gone), a
 // changed RoleAttr field as Role_RoleInfo. Item rows come from the game's config tables (Game.Configs).

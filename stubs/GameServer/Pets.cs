@@ -1,4 +1,4 @@
-// Part of the game server stand-in (Game.cs): pets, mounts and partners, the pet atlas and collection (jobs 15, 16, 17).
+// Part of the game server stand-in (Game.cs): pets, mounts and partners, the pet atlas and collection.
 // A new role's pets come from the settings' lines "pet = monster id | level | hp max | attack |
 // defense | agile [| rebirths [| level cap [| egg of monster id]]]" (pet indexes 1, 2, ... in their
 // order); the pet's image, elements, growth and skills are those of its Monster row in the client's

@@ -1,10 +1,10 @@
-// Part of the game server stand-in (Game.cs): other players on the map (job 19). Each role in the
+// Part of the game server stand-in (Game.cs): other players on the map. Each role in the
 // world is pushed (Role_RoleInfoList) to the other online roles on its map, and they to it: at its
 // login's answer and after its warp (to the roles of the map it reached; those of the map it left get it
 // deleted, aoiDelete with aoiDelMap), its walk (Role_RoleWalk: the role's targetPos and nowPos become
 // the walk's last cell, pushed as its targetPos and dir) and its logout (deleted). Role_GetRoleDetail
 // answers the asked role's RoleAttr as its state holds it (no roleAttr for an unknown rid).
-// Teams (job 20): a role's team is kept (RoleState.Team: its members in order, the leader first, five at
+// Teams: a role's team is kept (RoleState.Team: its members in order, the leader first, five at
 // most). Team_TeamCreate makes one of the role alone; Team_ApplyJoinTeam and NewRole_JoinFarTeam leave
 // the team's leader a team message (teamType 2), Team_TeamInvite of a leader leaves the invited role one
 // (teamType 1) (Social.cs's role messages): agreeing to it puts the applicant or the invited role in the

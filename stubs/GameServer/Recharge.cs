@@ -1,5 +1,5 @@
 // Part of the game server stand-in (Game.cs): recharge, VIP and month cards, ranking, notifications,
-// buffs and currency (jobs 35, 36, 40).
+// buffs and currency.
 // Recharge: a role's cash points (RoleAttr.cashPoint) are what its paid billing orders bought. The
 // billing here is a stand-in that is never paid: Other_RechargeCashUrl (UIPayNT) and ReCharge_SetPayPalPay
 // / ReCharge_SetPayerMax (UIPayChoose) open an order for the amount asked and answer its payment page,

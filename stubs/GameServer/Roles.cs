@@ -1,4 +1,4 @@
-// Part of the game server stand-in (Game.cs): several roles of an account and the character sheet (jobs 6, 18).
+// Part of the game server stand-in (Game.cs): several roles of an account and the character sheet.
 // A new role gets its elements from the account service's role (earth, water, fire, wind) and its
 // skills from the settings' skill and healSkill lines; its auto setting starts off, attacking.
 // Several roles: Role_SwitchRoleGetInfo answers the account's roles on the asking role's server, each
@@ -13,7 +13,7 @@
 // elements and Role_NomalHandle type 49 the look, each for its price ("sheetCost" lines) in the
 // currency asked; NewRole_HealBySkill heals with a healSkill line's skill for its mp; and
 // WaiGua_AutoRolePointSet keeps the role's auto point plan, mode and all-roles flag.
-// The assistant (UIModifier, job 38): each field a setting request holds is kept under its name in the
+// The assistant (UIModifier): each field a setting request holds is kept under its name in the
 // role's RoleAttr setting (battleSetting: the quick battle's commands and hp, mp and revive rules;
 // catchPetSetting; wgNomalSetting: the pets, exp items and healing), WaiGua_FastBattleHandle's flag as
 // fastBattleFlg, WaiGua_AutoEatOffLineItem's as autoEatOffLineItem and NewRole_ChangeTalkColor's chat

@@ -1,4 +1,4 @@
-// Part of the game server stand-in (Game.cs): the chat's emotes and the More menu's services (issue 37).
+// Part of the game server stand-in (Game.cs): the chat's emotes and the More menu's services.
 // Role_SliceChat (UIBigFace) is pushed as Role_SyncSliceChat (the sender's rid and the emote) to the
 // sender, the other online roles on its map and those of its battle (battleRidList).
 // NewRole_MakeCheck (UICheque) takes checktValue of the currency checktType (1 denar, 2 gold, 3 stone,

@@ -1,4 +1,4 @@
-// Part of the game server stand-in (Game.cs): friends, mail and role messages, guilds, manor wars, melee (jobs 21 to 25).
+// Part of the game server stand-in (Game.cs): friends, mail and role messages, guilds, manor wars, melee.
 // Mail: a new role gets a mail for each settings line "mail = title | text | sender | item id | count"
 // (the item part optional), expiring 30 days on. Email_NewEmailInfo answers a page of the role's mails
 // (MailsAPage a page, allPage at least 1, allNum its unread mails); with extra it first gives the

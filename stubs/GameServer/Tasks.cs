@@ -1,4 +1,4 @@
-// Part of the game server stand-in (Game.cs): NPC talk, quests and daily tasks, activities and dungeons, sign-in, lottery (jobs 8, 30 to 33).
+// Part of the game server stand-in (Game.cs): NPC talk, quests and daily tasks, activities and dungeons, sign-in, lottery.
 // NPCs: each settings line "npc = npc id | map | x | y [| image id]" puts that NPC (its rid the
 // client's Npc row ID, roleType 5) on the map; the NPCs of the role's map are pushed as
 // Role_RoleInfoList after the answer to each login and after each warp.
