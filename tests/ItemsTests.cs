@@ -64,7 +64,7 @@ public class ItemsTests : IClassFixture<BagWorld>
         Click("UITradingInput/btnOk");
     }
 
-    // Job 12: the bag lists the settings' items with their counts (and names, shown by btnShowName);
+    // The bag lists the settings' items with their counts (and names, shown by btnShowName);
     // the drug's details name it, and using it leaves one fewer and 30 more hp (on the Base tab).
     [Fact]
     public void TheBagListsTheItemsAndADrugUsedHealsTheRole()
@@ -142,7 +142,7 @@ public class ItemsTests : IClassFixture<BagWorld>
         CloseBag();
     }
 
-    // Job 13: without a month card the depot tab shows the code's month-card prompt and cancelling
+    // Without a month card the depot tab shows the code's month-card prompt and cancelling
     // returns to the bag; with the card (given by this test) the ore deposited shows in the depot
     // and leaves the bag, and taken out comes back.
     [Fact]
@@ -243,7 +243,7 @@ public class ItemsTests : IClassFixture<BagWorld>
         Shown("UICaiLiaoHeCheng/slots/desReuseLayout/cellClone0/txtNum", "1/1");
     }
 
-    // Job 14 through the NPCs: the merchant exchanges 5 ore for the amulet (UIDuiHuan), the master
+    // Crafting and exchange through the NPCs: the merchant exchanges 5 ore for the amulet (UIDuiHuan), the master
     // makes the steel ingot from an ore placed in its slot and 3 more (UICaiLiaoHeCheng), and refined
     // iron of an ore at 50% (a roll of 60 fails: the ore is spent, nothing made) or with a 幸运符 put in
     // its booster slot at 75% (the same roll succeeds, the booster spent), the smith's dialog rows craft
@@ -336,7 +336,7 @@ public class ItemsTests : IClassFixture<BagWorld>
         Click("UIItemCombin/btnClose");
     }
 
-    // Job 14: enhancing the axe raises it to +1 for 2 ore and 50 gold.
+    // Enhancing the axe raises it to +1 for 2 ore and 50 gold.
     [Fact]
     public void EnhancingRaisesTheLevelForItsMaterialsAndGold()
     {
@@ -391,7 +391,7 @@ public class ItemsTests : IClassFixture<BagWorld>
         CloseBag();
     }
 
-    // Items whose use opens a screen (issue 44): the pick-one chest's pet picked in UISelectPet
+    // Items whose use opens a screen: the pick-one chest's pet picked in UISelectPet
     // joins the role (the next screen lists it) and the chest is used up; the skill extractor takes
     // that pet's skill, picked in UIExtractSkills, into a 技能石 whose details name it, and is used up.
     [Fact]

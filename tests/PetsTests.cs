@@ -6,7 +6,7 @@ using Xunit;
 using static GameStartTests;
 using static WorldTests;
 
-// Pets, mounts and partners, the pet atlas and collection (jobs 15, 16, 17) as the host plays them,
+// Pets, mounts and partners, the pet atlas and collection as the host plays them,
 // in one world entry (the role Hero with the pets, partners and materials of the stand-in's
 // settings). Each test works on pets no other test changes and leaves the home screen as it found it.
 public sealed class PetsWorld : IDisposable

@@ -15,7 +15,7 @@ public sealed class RechargeWorld : IDisposable
     public void Dispose() => Stop(Server);
 }
 
-// Recharge, VIP and month cards, ranking, notifications, buffs and currency (jobs 35, 36, 40) as the
+// Recharge, VIP and month cards, ranking, notifications, buffs and currency as the
 // host plays them; each test leaves the home screen as it found it, and counts on no cash point
 // balance but the one it reads.
 [Collection("Engine")]

@@ -41,7 +41,7 @@ public class TwoPlayers : IDisposable
     }
 }
 
-// Mail, friends and role messages, guilds (jobs 21 to 23) as the two hosts play them.
+// Mail, friends and role messages, guilds as the two hosts play them.
 [Collection("Engine")]
 public class SocialTests : IClassFixture<TwoPlayers>
 {
@@ -51,7 +51,7 @@ public class SocialTests : IClassFixture<TwoPlayers>
 
     static string Text(long id) => LanguageUtil.GetLanguageMsgByID(id);
 
-    // Job 22's badges: "Mail" stays lit while one page has mail, though another page is emptied
+    // The mail's badges: "Mail" stays lit while one page has mail, though another page is emptied
     // (OnRemoveAll, as a page's list comes) and read down again (OnRemove); emptied, it goes out.
     [Fact]
     public void TheMailBadgeStaysLitWhileAPageHasMail()
@@ -67,7 +67,7 @@ public class SocialTests : IClassFixture<TwoPlayers>
         Assert.False(lit);
     }
 
-    // Job 22: UIMail lists the settings' mail, unread; read, it is no longer (the unread tip goes);
+    // UIMail lists the settings' mail, unread; read, it is no longer (the unread tip goes);
     // taking its attachment puts its two gift boxes (item 20001) into the bag.
     [Fact]
     public void TheSettingsMailIsListedReadAndItsAttachmentTakenIntoTheBag()
@@ -101,7 +101,7 @@ public class SocialTests : IClassFixture<TwoPlayers>
         Shown("UIRoleInfo/txtName", "Mage");
     }
 
-    // Jobs 21 and 22: Hero asks Mage to be friends from Mage's card; Mage's role messages show the
+    // Hero asks Mage to be friends from Mage's card; Mage's role messages show the
     // request and agreeing makes them friends: each lists the other, a letter of each shows on both
     // sides, and an item sent with a letter goes from Hero's bag to Mage's; Hero deletes Mage (gone
     // when the list is opened again), puts it on the blacklist from its card (listed there) and takes
@@ -230,7 +230,7 @@ public class SocialTests : IClassFixture<TwoPlayers>
         }
     }
 
-    // Job 24 from the manor steward (NPC 20001 at (6, 12)): its menu row shows the manors (UINpcManorLog),
+    // Manor wars from the manor steward (NPC 20001 at (6, 12)): its menu row shows the manors (UINpcManorLog),
     // a manor's look button its war time of Config.manorFight (UIFamilyTime).
     [Fact]
     public void TheManorStewardShowsTheManorsAndTheirWarTime()
@@ -250,7 +250,7 @@ public class SocialTests : IClassFixture<TwoPlayers>
         Click("UINpcManorLog/btnClose");
     }
 
-    // Job 23: a guild name of one character is refused by the create screen; "Heroes" is created and
+    // A guild name of one character is refused by the create screen; "Heroes" is created and
     // listed; Mage asks to join it, Hero approves in the apply list, both see both members, and Mage
     // leaves (back to the guild list); Hero's leaving disbands it.
     [Fact]
@@ -297,7 +297,7 @@ public class SocialTests : IClassFixture<TwoPlayers>
     }
 }
 
-// Manor wars and the melee (jobs 24, 25), which take the roles to map 2.
+// Manor wars and the melee, which take the roles to map 2.
 [Collection("Engine")]
 public class SocialWarTests : IClassFixture<TwoPlayers>
 {
@@ -306,7 +306,7 @@ public class SocialWarTests : IClassFixture<TwoPlayers>
 
     static string Text(long id) => LanguageUtil.GetLanguageMsgByID(id);
 
-    // Job 24: in its guild Hero sees the settings' manors, joins the war of the first (to its war map,
+    // In its guild Hero sees the settings' manors, joins the war of the first (to its war map,
     // where UIClanWars counts down and UIClanWarsNum lists the guild); the war (8 s on) has no other
     // guild, so Hero's holds the manor, and the newspaper that then shows tells so.
     [Fact]
@@ -345,7 +345,7 @@ public class SocialWarTests : IClassFixture<TwoPlayers>
         Click("UIFamily/btnClose");
     }
 
-    // Job 25: Hero joins the melee (listed in Mage's melee screen, taken to its map), then Mage; its round
+    // Hero joins the melee (listed in Mage's melee screen, taken to its map), then Mage; its round
     // pairs them: Hero attacks (30 attack less 10 defence), Mage flees, and back on the melee's map
     // (UIMeleeTime) both leave it; its newspaper lists Hero first with one won fight and 20 damage.
     [Fact]
