@@ -6,7 +6,7 @@ using System.Linq;
 using System.Text;
 using System.Threading;
 
-// A second player for the jobs between two players: the host (stubs/UnityPlayer) in a process of its
+// A second player for what two players do together: the host (stubs/UnityPlayer) in a process of its
 // own, playing scene Game with Servers=false so that it joins the servers the test booted, driven by
 // the host's commands on its standard input; the screen it prints comes back on its standard output.
 sealed class SecondClient : IDisposable

@@ -12,16 +12,16 @@ using UnityPlayer;
 using Xunit;
 using static GameStartTests;
 
-// The jobs that run mostly without the game server's content, each opened in the world the way a
+// The features that run mostly without the game server's content, each opened in the world the way a
 // player does: the card table of the top bar, the assistant's number pad, the More menu's
 // announcements and gift code, and the GM menu of the debug panel.
 [Collection("Engine")]
-public class LocalJobsTests : IDisposable
+public class ClientSideTests : IDisposable
 {
     readonly ConcurrentQueue<SprotoTypeBase> sent = new ConcurrentQueue<SprotoTypeBase>();
     readonly Action<int, SprotoTypeBase> watch;
 
-    public LocalJobsTests()
+    public ClientSideTests()
     {
         watch = (uid, request) => sent.Enqueue(request);
         GameServer.Game.Received += watch;
