@@ -79,15 +79,15 @@ public class CommonPetInfoScreen : ScreenBase
         CommonPetScreen commonPetScreen = new CommonPetScreen(m_Ctrl.petCtrl,null);
         commonPetScreen.UpdatePet(m_Param.petID,0,0,true,"");
         m_Ctrl.type.text =
-            LanguageUtil.GetLanguageMsgByID(70882, GetPetID(m_Param.petID));
+            LanguageUtil.GetLanguageMsgByID(70882, GetPetGroupName(m_Param.petID));
     }
 
 
     /// <summary>
-    /// Despite the name, this returns the localized group name of the first PetData entry whose
-    /// PetId list contains id, or an empty string when none does.
+    /// Returns the localized group name of the first PetData entry whose PetId list contains id,
+    /// or an empty string when none does.
     /// </summary>
-    private string GetPetID(int id)
+    private string GetPetGroupName(int id)
     {
         foreach (PetDataDefine dataDefine in Common.m_Configs.PetData)
         {
