@@ -125,9 +125,9 @@ public class UIHuiShouPetScreen : ScreenBase
         (subScreen as UIHuiShouPetItemScreen).Upodata(pets[index]);
     }
 
-    void GetHuiShouPet(int one, int two)
+    void GetHuiShouPet(int beginIndex, int lastIndex)
     {
-        ClientSendProtocolMsg.SendGetPetRecycleInfo(one, two);
+        ClientSendProtocolMsg.SendGetPetRecycleInfo(beginIndex, lastIndex);
     }
 
     void OnGetPetRecycleInfo(NewPet_GetPetRecycleInfo.response response)

@@ -95,7 +95,7 @@ public class UIPetHuiShouScreen : SubScreenBase
         (subScreen as UIPetHuiShouItemScreen).Upodata(pets[index]);
     }
 
-    public void GetHuiShouPet(int one, int two)
+    public void GetHuiShouPet(int beginIndex, int lastIndex)
     {
     }
 
