@@ -702,15 +702,15 @@ public class CameraMgr : SingletonMono<CameraMgr>
     }
 
     /// <summary>
-    /// f adds trauma, f1 sets the maximum angle per axis, and f2 sets the noise frequency. These
-    /// overwrite the inspector values for all later shakes.
+    /// stress adds trauma. maxAngle (per axis) and noiseFrequency overwrite the inspector values
+    /// for all later shakes.
     /// </summary>
-    void OnShuiJiZhenDong(float f, float f1, float f2)//////////////////玩家自己被攻击时候的震动
+    void OnShuiJiZhenDong(float stress, float maxAngle, float noiseFrequency)//////////////////玩家自己被攻击时候的震动
     {
         
-        maximumAngularShake = Vector3.one * f1;
-        frequency = f2;
-        InduceStress(f);
+        maximumAngularShake = Vector3.one * maxAngle;
+        frequency = noiseFrequency;
+        InduceStress(stress);
     }
     Vector3 trans1; //地图相机原始位置
     Vector3 trans2; //现在的位置
