@@ -170,9 +170,9 @@ public class UIPetAdmScreen : SubScreenBase
     {
         ClientSendProtocolMsg.SendHandlePet(petIndex, 3, num, role.roleAttr.rid);
     }
-    void OnClickItemDetailsFunc(long num1, long num2, long num3,int num4)
+    void OnClickItemDetailsFunc(long itemId, long funcId, long itemIndex,int num)
     {
-        ClientSendProtocolMsg.SendHandlePet(petIndex, 4, num3, role.roleAttr.rid);
+        ClientSendProtocolMsg.SendHandlePet(petIndex, 4, itemIndex, role.roleAttr.rid);
     }
     /// <summary>
     /// Redraws the current pet so views that depend on role are refreshed.
