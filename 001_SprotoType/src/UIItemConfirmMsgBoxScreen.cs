@@ -20,23 +20,23 @@ public class UIItemConfirmMsgBoxCtrl : UICtrlBase
 }
 
 /// <summary>
-/// str1 and str2 are language message ids for the two button labels, looked up in InitScreen.
+/// btnName1Id and btnName2Id are language message ids for the two button labels, looked up in InitScreen.
 /// </summary>
 public class UIItemConfirmMsgBoxParam : ScreenParameter
 {
 	public long itemId;
 	public int num;
 	public Action<EResult> result;
-    public long str1;
-    public long str2;
+    public long btnName1Id;
+    public long btnName2Id;
 
-    public UIItemConfirmMsgBoxParam(long _itemId, int _num = 1, Action<EResult> _result = null , long str1 = 200000101,long str2 = 20000000009)
+    public UIItemConfirmMsgBoxParam(long _itemId, int _num = 1, Action<EResult> _result = null , long btnName1Id = 200000101,long btnName2Id = 20000000009)
     {
 		this.itemId = _itemId;
 		this.num = _num;
 		this.result = _result;
-        this.str1 = str1;
-        this.str2 = str2;
+        this.btnName1Id = btnName1Id;
+        this.btnName2Id = btnName2Id;
 	}
 }
 
@@ -109,8 +109,8 @@ public class UIItemConfirmMsgBoxScreen : ScreenBase
 		m_Ctrl.txtName.text = SingletonTemplate<DataManager>.Instance.GetItemNameById(item.ID);
 		// Labels come from the language ids, which default to the values in the parameter
 		// constructor.
-		m_Ctrl.btnName1.text = LanguageUtil.GetLanguageMsgByID(m_Param.str1);
-		m_Ctrl.btnName2.text = LanguageUtil.GetLanguageMsgByID(m_Param.str2);
+		m_Ctrl.btnName1.text = LanguageUtil.GetLanguageMsgByID(m_Param.btnName1Id);
+		m_Ctrl.btnName2.text = LanguageUtil.GetLanguageMsgByID(m_Param.btnName2Id);
 	}
 
     protected override void OnClose()
