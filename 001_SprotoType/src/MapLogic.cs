@@ -1643,15 +1643,14 @@ public class MapLogic
         }
         else
         {
-            // isFight is true when no battle background is configured. Map objects then stay
-            // visible during battle.
-            bool isFight = m_CurMapInfo.fightBg == 0;//若没有配置战斗背景，则地图不隐藏
+            // With no battle background configured, map objects stay visible during battle.
+            bool noFightBg = m_CurMapInfo.fightBg == 0;//若没有配置战斗背景，则地图不隐藏
 
             foreach (var _loadBuilding in m_BuildingGameObject)
             {
                  foreach (var inner in _loadBuilding.Value)
                 {
-                    inner.Value.gameObject.SetActive(isFight);
+                    inner.Value.gameObject.SetActive(noFightBg);
                 }
             }
 
@@ -1659,11 +1658,11 @@ public class MapLogic
             {
                 foreach (var _j in _loadTile.Value)
                 {
-                    _j.Value.gameObject.SetActive(isFight);
+                    _j.Value.gameObject.SetActive(noFightBg);
                 }
             }
 
-            if (!isFight)
+            if (!noFightBg)
             {
                 // The battle's own map id is used when positive; otherwise the configured fightBg
                 // is shown.
