@@ -300,7 +300,7 @@ public class UICaiLiaoHeChengScreen : ScreenBase {
             var pet = item as UICaiLiaoHeChengPetItemScreen;
             if (pet!=caiLiaoHeChengPetItem)
             {
-                pet.IsOk(caiLiaoHeChengPetItem.TijaioIndex);
+                pet.ClearIfHolding(caiLiaoHeChengPetItem.TijaioIndex);
             }
         }
 

@@ -238,7 +238,7 @@ public class UICaiLiaoHeChengPetItemScreen : SubScreenBase
     /// Empties the slot only if it holds the given bag index. Setting TijaioIndex to -1 means a
     /// repeated call with the same index does nothing. Type 3 slots are never reset here.
     /// </summary>
-    public void IsOk(long _TijaioIndex)
+    public void ClearIfHolding(long _TijaioIndex)
     {
         if (TijaioIndex == _TijaioIndex)
         {
