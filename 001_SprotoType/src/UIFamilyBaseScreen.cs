@@ -179,7 +179,7 @@ public class UIFamilyBaseScreen : SubScreenBase
 	/// Returns the position of the member with the same rid, or -1 when it is absent or the list is
 	/// empty.
 	/// </summary>
-	private int IsHave(SprotoType.NewGuildMemberInfo info)
+	private int IndexOfMember(SprotoType.NewGuildMemberInfo info)
 	{
 		if (newGuilds != null && newGuilds.Count > 0)
 		{
