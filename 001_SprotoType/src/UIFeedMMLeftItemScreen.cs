@@ -45,7 +45,7 @@ public class UIFeedMMLeftItemScreen : SubScreenBase
         _ItemScreen.UpdateItemById(id);
         // isHave reflects the bag at this call only. The left screen calls Updata again on each
         // item-info event for the logged-in role.
-        isHave = GetItemNum(id);
+        isHave = HasItem(id);
         // Owned items get yellow message 71268, others white 70692.
         m_Ctrl.txtBtn.text = string.Format("<color=#{0}>{1}</color>", isHave ? "ffe400" : "ffffff"
             ,isHave? LanguageUtil.GetLanguageMsgByID(71268): LanguageUtil.GetLanguageMsgByID(70692));
@@ -55,7 +55,7 @@ public class UIFeedMMLeftItemScreen : SubScreenBase
     /// <summary>
     /// True if any bag entry has this id, whatever its count. An empty bag gives false.
     /// </summary>
-    private bool GetItemNum(int id)
+    private bool HasItem(int id)
     {
         var items = SingletonTemplate<DataManager>.Instance.GetBagAllItem(itemStorge: ItemStorge.BAG);
         foreach (var item in items)
