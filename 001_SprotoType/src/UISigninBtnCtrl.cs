@@ -12,7 +12,7 @@ public class UISigninBtnCtrl : MonoBehaviour
     public UnityEvent onValueChanged;
 
     private Button btn;
-    private bool b;
+    private bool unclaimed;
 
     private void Awake()
     {
@@ -25,18 +25,18 @@ public class UISigninBtnCtrl : MonoBehaviour
         btn.onClick.RemoveAllListeners();
         btn.onClick.AddListener(() =>
         {
-            if (b)
+            if (unclaimed)
             {
                 onValueChanged?.Invoke();
             }
         });
     }
 
-    public void SetBool(bool _b)
+    public void SetBool(bool received)
     {
-        // b is inverted: true means unclaimed, which is the only state where a click goes through.
-        b = !_b;
-        imgNot.SetActiveEx(!_b);
-        imgOk.SetActiveEx(_b);
+        // A click goes through only while the chest is unclaimed.
+        unclaimed = !received;
+        imgNot.SetActiveEx(!received);
+        imgOk.SetActiveEx(received);
     }
 }
