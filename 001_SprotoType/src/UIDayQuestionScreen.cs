@@ -207,14 +207,13 @@ public class UIDayQuestionScreen : SubScreenBase
         }
     }
 
-    private void OnClickBtn(int index, Image img1, Image img2)
+    private void OnClickBtn(int index, Image wrongMark, Image rightMark)
     {
         if (m_isActivity)
         {
-            // img2 is kept as the right mark and img1 as the wrong one. The server reply decides
-            // which one shows.
-            okImg = img2;
-            noImg = img1;
+            // The server reply decides which mark shows.
+            okImg = rightMark;
+            noImg = wrongMark;
             m_isActivity = false;
             // Kept so the reply can be matched by questionNo. Replies for any other question are
             // ignored.
