@@ -37,7 +37,7 @@ public class UIDuiHuanFangRuScreen : ScreenBase
 {
     private UIDuiHuanFangRuCtrl m_Ctrl;
     private UIDuiHuanFangRuScreenParameter m_Param;
-    private bool b;
+    private bool hasEnough;
     public UIDuiHuanFangRuScreen(ScreenParameter parameter) : base("UIDuiHuanFangRu", parameter) { }
 
     protected override void OnLoadSuccessed()
@@ -70,22 +70,22 @@ public class UIDuiHuanFangRuScreen : ScreenBase
         // and green otherwise, such as 5/5.
         if (numm < m_Param.num)
         {
-            // b is fixed when the dialog opens, and the count is not checked again when OK is
+            // hasEnough is fixed when the dialog opens, and the count is not checked again when OK is
             // pressed.
-            b = false;
+            hasEnough = false;
             m_Ctrl.txtNum.text = string.Format("<color=#ff0000>{0}/{1}</color>", numm, m_Param.num);
         }
         else
         {
-            b = true;
+            hasEnough = true;
             m_Ctrl.txtNum.text = string.Format("<color=#36ff00>{0}/{1}</color>", numm, m_Param.num);
         }
 
-        // OK always closes the dialog, but runs the action only when b is true. action may be
+        // OK always closes the dialog, but runs the action only when hasEnough is true. action may be
         // null.
         m_Ctrl.btnOk.onClick.AddListener(() =>
         {
-            if (b)
+            if (hasEnough)
             {
                 m_Param.action?.Invoke();
             }
