@@ -219,12 +219,12 @@ public class UIMMSeeScreen : ScreenBase
     }
 
     /// <summary>
-    /// b is true for the companion's bubble and false for the player's. Text narrower than txtWidth
+    /// forMM is true for the companion's bubble and false for the player's. Text narrower than txtWidth
     /// (350) keeps its preferred width. Wider text is pinned at 350 wide so it wraps.
     /// </summary>
-    private void CalculateSize(bool b)
+    private void CalculateSize(bool forMM)
     {
-        if (b)
+        if (forMM)
         {
             if (m_Ctrl.txtMM.preferredWidth < txtWidth)
             {
