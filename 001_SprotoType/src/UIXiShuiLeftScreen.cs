@@ -68,10 +68,10 @@ public class UIXiShuiLeftScreen : SubScreenBase
     /// Set only when this screen's roll reply arrives. Record broadcasts that were not preceded by
     /// one are ignored.
     /// </summary>
-    private bool b;
+    private bool awaitingRecord;
     void OnpetRandAttrCale(NewPet_petRandAttrCale.response response)
     {
-        b = true;
+        awaitingRecord = true;
         ClientSendProtocolMsg.SendpetRandAttrGetRecord(response.petIndex, role.roleAttr.rid);
     }
     petRandAttrGetRecordInfo info;
@@ -80,7 +80,7 @@ public class UIXiShuiLeftScreen : SubScreenBase
     /// </summary>
     public void OnpetRandAttrGetRecord(petRandAttrGetRecordInfo _info)
     {
-        if (b)
+        if (awaitingRecord)
         {
             info = _info;
             // Uses the stored petInfo. The rolled values are compared with the base stats shown
@@ -92,7 +92,7 @@ public class UIXiShuiLeftScreen : SubScreenBase
             itemScreens[2].OnUpdata(aa[2], info.fy, bb[2]);
             itemScreens[3].OnUpdata(aa[3], info.mj, bb[3]);
         }
-        b = false;
+        awaitingRecord = false;
     }
     /// <summary>
     /// 获取当前值

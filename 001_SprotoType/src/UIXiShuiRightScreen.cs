@@ -45,7 +45,7 @@ public class UIXiShuiRightScreen : SubScreenBase
     /// <summary>
     /// Set when this screen sends a roll request, so that the record reply is kept.
     /// </summary>
-    private bool b;
+    private bool awaitingRecord;
 
     private void InitEvent()
     {
@@ -63,7 +63,7 @@ public class UIXiShuiRightScreen : SubScreenBase
                 if (i == 0)//判断消耗是否满足
                 {
                     // Set before sending, so the record that follows the reply is accepted.
-                    b = true;
+                    awaitingRecord = true;
                     ClientSendProtocolMsg.SendpetRandAttrCale(petInfo.petIndex, role.roleAttr.rid);
                 }
                 else if (i == 1)
@@ -94,7 +94,7 @@ public class UIXiShuiRightScreen : SubScreenBase
         petInfo = _petInfo;
         petAttr = _petAttr;
         info = null;
-        b = false;
+        awaitingRecord = false;
         m_Ctrl.txtName.text = _petInfo.name;
         m_Ctrl.txtLevel.text = LanguageUtil.GetLanguageMsgByID(70448, _petInfo.trans, _petInfo.level) ;
         // Hides any model already bound to the XiSuiPet key before binding this pet to it.
@@ -194,11 +194,11 @@ public class UIXiShuiRightScreen : SubScreenBase
     /// <param name="_info"></param>
     public void OnpetRandAttrGetRecord(petRandAttrGetRecordInfo _info, int index)
     {
-        if (b)
+        if (awaitingRecord)
         {
             info = _info;
             infoIndex = index;
-            b = false;
+            awaitingRecord = false;
         }
     }
 
