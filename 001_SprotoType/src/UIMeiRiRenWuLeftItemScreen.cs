@@ -14,10 +14,9 @@ public class UIMeiRiRenWuLeftItemScreen : SubScreenBase
 
     long itemId, needNum, trans, level, type;
     /// <summary>
-    /// Field b is set by SetNum and SetPetLevel. UpdateItem's parameter b shadows it and holds the
-    /// stage's isDone.
+    /// Set by SetNum and SetPetLevel when the requirement is met.
     /// </summary>
-    bool b;
+    bool hasEnough;
 
     public UIMeiRiRenWuLeftItemScreen(UISubCtrlBase _ctrl, ScreenParameter parameter) : base(_ctrl, parameter)
     {
@@ -32,7 +31,7 @@ public class UIMeiRiRenWuLeftItemScreen : SubScreenBase
     /// <summary>
     /// 更新信息
     /// </summary>
-    public void UpdateItem(newWtTaskInfothingInfo newWtTask, bool b)
+    public void UpdateItem(newWtTaskInfothingInfo newWtTask, bool isDone)
     {
         itemId = newWtTask.id;
         needNum = newWtTask.num;
@@ -58,8 +57,8 @@ public class UIMeiRiRenWuLeftItemScreen : SubScreenBase
                     GameUIManager.Instance.OpenUI<UITipsItemSynthesisScreen>(new UITipsItemSynthesisScreenParameter((int)itemId, true, null));
                 });
                 m_Ctrl.btnItem.SetActiveEx(true);
-                // This uses the parameter b: a finished stage hides the tap button.
-                m_Ctrl.btnItem.SetActiveEx(!b);
+                // A finished stage hides the tap button.
+                m_Ctrl.btnItem.SetActiveEx(!isDone);
             }
         }
         else if (type == 2)
@@ -80,7 +79,7 @@ public class UIMeiRiRenWuLeftItemScreen : SubScreenBase
                     GameUIManager.Instance.OpenUI<UIPetPanelScreen>(new UIPetPanelScreenParam(EUIPetMode.Manual, (int)itemId));
                 });
                 m_Ctrl.btnPet.SetActiveEx(true);
-                m_Ctrl.btnPet.SetActiveEx(!b);
+                m_Ctrl.btnPet.SetActiveEx(!isDone);
             }
         }
     }
@@ -98,12 +97,12 @@ public class UIMeiRiRenWuLeftItemScreen : SubScreenBase
         if (a < needNum)
         {
             m_Ctrl.txtNum.text = string.Format("<color=#ff0000>{0}</color>/{1}", a, needNum);
-            b = false;
+            hasEnough = false;
         }
         else
         {
             m_Ctrl.txtNum.text = string.Format("<color=#36ff00>{0}</color>/{1}", a, needNum);
-            b = true;
+            hasEnough = true;
         }
     }
     /// <summary>
@@ -111,9 +110,9 @@ public class UIMeiRiRenWuLeftItemScreen : SubScreenBase
     /// </summary>
     private void SetPetLevel()
     {
-        // b becomes true only for a pet with the same petId, the same trans and at least the
+        // hasEnough becomes true only for a pet with the same petId, the same trans and at least the
         // required level.
-        b = false;
+        hasEnough = false;
         m_Ctrl.txtNum.text = LanguageUtil.GetLanguageMsgByID(31007, new object[] { trans, level });
         Role m_Role = Singleton<Role>.Instance;
         // With no pets the label stays red.
@@ -124,12 +123,12 @@ public class UIMeiRiRenWuLeftItemScreen : SubScreenBase
                 if(item.Value.petId == itemId && item.Value.trans == trans && item.Value.level >= level)
                 {
                     m_Ctrl.txtNum.color = Color.green;
-                    b = true;
+                    hasEnough = true;
                     break;
                 }
             }
         }
-        if (!b)
+        if (!hasEnough)
         {
             m_Ctrl.txtNum.color = Color.red;
         }
