@@ -29,7 +29,7 @@ public class ChatLayout: MonoBehaviour
     public const int MaxCellCount = 200;
     public const float height = 60;
     float nowheight;
-    bool b;
+    bool heightRecorded;
     Coroutine coroutine;
     int ShowCount = 50;
 
@@ -51,7 +51,7 @@ public class ChatLayout: MonoBehaviour
 
     public void ReBuild(bool isRefush = true, bool isBottom = true)
     {
-        b = false;
+        heightRecorded = false;
         if (isRefush)
         {
             foreach (var item in cellScreens)
@@ -142,7 +142,7 @@ public class ChatLayout: MonoBehaviour
     /// </summary>
     public IEnumerator ScrollTo1(Vector2 pos)
     {
-        if (!b)
+        if (!heightRecorded)
         {
             yield return null;
         }
@@ -194,7 +194,7 @@ public class ChatLayout: MonoBehaviour
         if (index == cellScreens.Count - 1)
         {
             nowheight = this.rectTransform().rect.y;
-            b = true;
+            heightRecorded = true;
         }
 
         return screen;

@@ -25,7 +25,7 @@ public class ChatNewLayout: MonoBehaviour
     public const int MaxCellCount = 50;
     public const float height = 60;
     float nowheight;
-    bool b;
+    bool heightRecorded;
     Coroutine coroutine;
 
     void Awake()
@@ -44,7 +44,7 @@ public class ChatNewLayout: MonoBehaviour
 
     public void ReBuild(bool isRefush = true, bool isBottom = true)
     {
-        b = false;
+        heightRecorded = false;
         if (isRefush)
         {
             foreach (var item in cellScreens)
@@ -94,14 +94,14 @@ public class ChatNewLayout: MonoBehaviour
 
     public IEnumerator ScrollTo1(Vector2 pos)
     {
-        if (!b)
+        if (!heightRecorded)
         {
             yield return null;
         }
 
         // When a cell recorded nowheight, polls each frame until the content is at least height
         // taller than nowheight, then waits 0.2 s.
-        while (b)
+        while (heightRecorded)
         {
             if (Math.Abs(nowheight) + height <= Math.Abs(this.rectTransform().rect.y))
                 break;
@@ -133,7 +133,7 @@ public class ChatNewLayout: MonoBehaviour
         if (index == cellScreens.Count - 1)
         {
             nowheight = this.rectTransform().rect.y;
-            b = true;
+            heightRecorded = true;
         }
     }
 
