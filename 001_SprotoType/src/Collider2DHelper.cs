@@ -7,7 +7,7 @@ public class Collider2DHelper : MonoBehaviour
 
     public float colliderArea;
     RoleNormalEvent roleNormalEvent;
-    bool b;
+    bool doubleArea;
     /// <summary>
     /// The doubled hit area applies only when a RoleNormalEvent with roleType 5 is present.
     /// </summary>
@@ -18,7 +18,7 @@ public class Collider2DHelper : MonoBehaviour
         {
             if (roleNormalEvent.m_Role.roleAttr.roleType == 5)
             {
-                b = true;
+                doubleArea = true;
             }
         }
     }
@@ -33,7 +33,7 @@ public class Collider2DHelper : MonoBehaviour
         {
             var area = spriteRenderer.sprite.bounds.size.x * spriteRenderer.sprite.bounds.size.y;
     
-            if (b)
+            if (doubleArea)
             {
                 // For example, a 1x2 sprite gives a collider size of 2x4, but colliderArea stores
                 // 4.
