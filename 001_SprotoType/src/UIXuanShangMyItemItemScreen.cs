@@ -16,7 +16,7 @@ public class UIXuanShangMyItemItemScreen : SubScreenBase
 {
     UIXuanShangMyItemItemCtrl m_Ctrl;
     SprotoType.newWtTaskInfothingInfo newWt;
-    bool b;
+    bool hasEnough;
     public UIXuanShangMyItemItemScreen(UISubCtrlBase _ctrl, ScreenParameter parameter) : base(_ctrl, parameter)
     {
     }
@@ -49,13 +49,13 @@ public class UIXuanShangMyItemItemScreen : SubScreenBase
         if (count < needNum)
         {
             m_Ctrl.txtNum.text = string.Format("<color=#ff0000>{0}</color>/{1}", count, needNum);
-            b = false;
+            hasEnough = false;
         }
         else
         {
             m_Ctrl.txtNum.text = string.Format("<color=#36ff00>{0}</color>/{1}", count, needNum);
 
-            b = true;
+            hasEnough = true;
         }
     }
 
