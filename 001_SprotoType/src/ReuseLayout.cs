@@ -76,7 +76,7 @@ public class ReuseLayout : LayoutGroup
     /// Cell size as set before any rescale. SetVize scales from it, so repeated rebuilds do not
     /// compound the factor.
     /// </summary>
-    private Vector2 v2; 
+    private Vector2 originalCellSize; 
     public override void CalculateLayoutInputVertical()
     {
     }
@@ -108,7 +108,7 @@ public class ReuseLayout : LayoutGroup
         maskSize = scrollRect.GetComponent<RectTransform>().rect.size;
         contentSize = base.rectTransform.rect.size;
         initOk = true;
-        v2 = cellSize;
+        originalCellSize = cellSize;
     }
 
     public void ScrollTo(Vector2 pos)
@@ -196,13 +196,13 @@ public class ReuseLayout : LayoutGroup
             }
             else if (SetVize)
             {
-                if (adverb != Vector2.zero && v2 != Vector2.zero)
+                if (adverb != Vector2.zero && originalCellSize != Vector2.zero)
                 {
                     var KuanGao = GameObjectEx.rectTransform(transform.parent).rect;
 
                     // Scales the original cell size by parent size over reference size, e.g.
-                    // parent 1080 wide, adverb.x 540 and v2.x 100 give a width of 200.
-                    Vector2 vpply = new Vector2(KuanGao.width / adverb.x * v2.x, KuanGao.height / adverb.y * v2.y);
+                    // parent 1080 wide, adverb.x 540 and originalCellSize.x 100 give a width of 200.
+                    Vector2 vpply = new Vector2(KuanGao.width / adverb.x * originalCellSize.x, KuanGao.height / adverb.y * originalCellSize.y);
 
                     cellSize = vpply;
                 }
