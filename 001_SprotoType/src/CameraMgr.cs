@@ -463,7 +463,7 @@ public class CameraMgr : SingletonMono<CameraMgr>
         private Vector2 deviation;
         private int w = 8;
         private int h = 8;
-        private string n = "";
+        private string tileName = "";
 
         public ExcessiveEntryData() : base("ExcessiveEntryData")
         {
@@ -478,26 +478,26 @@ public class CameraMgr : SingletonMono<CameraMgr>
                 double y = screenY / 2f - (j + 0.5) * (screenY / (float) h); //y坐标
                 for (int i = 0; i < w; i++)
                 {
-                    n = string.Format("{0}_{1}", i, j);
+                    tileName = string.Format("{0}_{1}", i, j);
                     double x = -screenX / 2 + (i + 0.5) * (screenX / (float) w);
-                    positions.Add(n, new Vector2((float) x, (float) y));
+                    positions.Add(tileName, new Vector2((float) x, (float) y));
                     double startX = (splitX * i);
                     // splitX is used for both UV axes, which matches the grid only while w equals
                     // h. Row 0 starts at v = 0.875, the top of the texture.
                     double startY = 1 - splitX * (j + 1);
-                    Rects.Add(n, new Rect((float) startX, (float) startY, splitX, splitX));
+                    Rects.Add(tileName, new Rect((float) startX, (float) startY, splitX, splitX));
 
-                    GameObject go = new GameObject(n);
+                    GameObject go = new GameObject(tileName);
                     RectTransform rectTransform = go.AddComponent<RectTransform>();
                     rectTransform.transform.SetParent(transform, false);
-                    rectTransform.transform.localPosition = positions[n];
+                    rectTransform.transform.localPosition = positions[tileName];
                     rectTransform.sizeDelta = new Vector2(screenX / w, screenY / h);
                     RawImage rawImage = go.AddComponent<RawImage>();
 
                     rawImage.texture = SingletonMono<CameraMgr>.Instance.ExcessiveRenderTexture;
-                    rawImage.uvRect = Rects[n];
+                    rawImage.uvRect = Rects[tileName];
 
-                    GameObjects.Add(n, rawImage);
+                    GameObjects.Add(tileName, rawImage);
                 }
             }
         }
@@ -531,11 +531,11 @@ public class CameraMgr : SingletonMono<CameraMgr>
             {
                 for (int i = 0; i < w; i++)
                 {
-                    this.n = string.Format("{0}_{1}", i, n);
-                    rawImage = GameObjects[this.n];
+                    this.tileName = string.Format("{0}_{1}", i, n);
+                    rawImage = GameObjects[this.tileName];
                     rawImage.texture = texture2D;
-                    rawImage.transform.localPosition = positions[this.n];
-                    rawImage.transform.DOLocalMove(positions[this.n] - deviation,
+                    rawImage.transform.localPosition = positions[this.tileName];
+                    rawImage.transform.DOLocalMove(positions[this.tileName] - deviation,
                         1.5f * (0.3f + UnityEngine.Random.Range(0.0f, 0.7f)));
                 }
 
@@ -554,13 +554,13 @@ public class CameraMgr : SingletonMono<CameraMgr>
                 yield return WaitForSecondsCache.GetWaitForSeconds(UnityEngine.Random.Range(0.02f, 0.05f));
                 for (int i = 0; i < w; i++)
                 {
-                    this.n = string.Format("{0}_{1}", i, n);
-                    rawImage = GameObjects[this.n];
+                    this.tileName = string.Format("{0}_{1}", i, n);
+                    rawImage = GameObjects[this.tileName];
                     rawImage.texture = SingletonMono<CameraMgr>.Instance.ExcessiveRenderTexture;
                     // Tiles restart one screen height above their place and slide down, top row
                     // first.
-                    rawImage.transform.localPosition = positions[this.n] + deviation;
-                    rawImage.transform.DOLocalMove(positions[this.n],
+                    rawImage.transform.localPosition = positions[this.tileName] + deviation;
+                    rawImage.transform.DOLocalMove(positions[this.tileName],
                         1.5f * (0.3f + UnityEngine.Random.Range(0.0f, 0.7f)));
                 }
 
