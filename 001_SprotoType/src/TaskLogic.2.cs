@@ -248,7 +248,7 @@ public class UIActivityDayEntrustScreen : SubScreenBase
     private long itemId;
     private long petId;
     private long petLevel;
-    public bool b;
+    public bool hasEnough;
     public UIActivityDayEntrustScreen(UISubCtrlBase _ctrl, ScreenParameter parameter) : base(_ctrl, parameter)
     {
     }
@@ -275,18 +275,18 @@ public class UIActivityDayEntrustScreen : SubScreenBase
 
     private void SetNum()
     {
-        // The requirement is always one item, and b becomes true from a count of 1. Example: with
-        // 0 owned, the text is a red "0/1" and b is false.
+        // The requirement is always one item, and hasEnough becomes true from a count of 1. Example: with
+        // 0 owned, the text is a red "0/1" and hasEnough is false.
         int g = Singleton<ItemLogic>.Instance.GetItemCount(itemId);
         if (g < 1)
         {
             m_Ctrl.txtNum.text = string.Format("<color=#ff0000>{0}</color>/{1}", g, 1);
-            b = false;
+            hasEnough = false;
         }
         else
         {
             m_Ctrl.txtNum.text = string.Format("<color=#36ff00>{0}</color>/{1}", g, 1);
-            b = true;
+            hasEnough = true;
         }
     }
 

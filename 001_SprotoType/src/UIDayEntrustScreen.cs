@@ -212,10 +212,10 @@ public class UIDayEntrustScreen : SubScreenBase
         if (randTaskType == (long)EDayEntrust.ITEM)
         {
             isOk = true;
-            // Join needs every cell to report b. An empty cell list passes.
+            // Join needs every cell to report hasEnough. An empty cell list passes.
             foreach (var screen in m_Ctrl.Content.subScreenList)
             {
-                if (!(screen as UIActivityDayEntrustScreen).b)
+                if (!(screen as UIActivityDayEntrustScreen).hasEnough)
                 {
                     isOk = false;
                     break;
