@@ -162,7 +162,7 @@ public class UIFamilyPanelScreen : ScreenBase
     protected override void OnInit()
     {
         base.OnInit();
-        // param must be a UIFamilyPanelScreenParameter, otherwise m_Param is null. m_Param.b is
+        // param must be a UIFamilyPanelScreenParameter, otherwise m_Param is null. m_Param.tishi is
         // read when the Affairs sub-panel is first built.
         m_Param = param as UIFamilyPanelScreenParameter;
         InitEvent();
@@ -216,9 +216,9 @@ public class UIFamilyPanelScreen : ScreenBase
                 {
                     //家族任务
                     affairsScreen = CreateSubScreen<UIFamilyAffairsScreen>(m_Ctrl.affairsCtrl);
-                    // m_Param.b is passed only once, when the affairs panel is first created.
+                    // m_Param.tishi is passed only once, when the affairs panel is first created.
                     // Later visits do not pass it again.
-                    affairsScreen.SetTishi(m_Param.b);
+                    affairsScreen.SetTishi(m_Param.tishi);
                 }
                 break;
             case UIFamilyPanelType.ClanWars:

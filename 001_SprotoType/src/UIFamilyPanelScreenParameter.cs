@@ -1,11 +1,11 @@
 /// <summary>
-/// Screen parameter carrying one flag, b, given to the constructor.
+/// Screen parameter carrying one flag, tishi: whether the affairs panel shows its hint mark.
 /// </summary>
 public class UIFamilyPanelScreenParameter : ScreenParameter
 {
-	public bool b;
-	public UIFamilyPanelScreenParameter(bool _b)
+	public bool tishi;
+	public UIFamilyPanelScreenParameter(bool _tishi)
 	{
-		b = _b;
+		tishi = _tishi;
 	}
 }
