@@ -39,7 +39,7 @@ public class Preload : IState
         SingletonMono<GameUIManager>.Instance.OpenUI<UIVersionUpdaterScreen>(new UIVersionUpdaterScreenParam("")); //关键提示， 没有资源可能导致屏幕不居中，但后面会顶层打开
 
         // GetUI may return null, so the ?. skips the progress update instead of throwing.
-        SingletonMono<GameUIManager>.Instance.GetUI<UIVersionUpdaterScreen>()?.SetDownloadInfo(0.5f, LanguageUtil.GetLanguageMsgByID((long)LangugeConfigID.ShengJiMsg006)); //enter msg - 正在安装和更新数据
+        SingletonMono<GameUIManager>.Instance.GetUI<UIVersionUpdaterScreen>()?.SetDownloadInfo(0.5f, LanguageUtil.GetLanguageMsgByID(LangugeConfigID.ShengJiMsg006)); //enter msg - 正在安装和更新数据
 
         // Yielding a frame lets the updater screen draw the progress just set.
         yield return null;
@@ -48,12 +48,12 @@ public class Preload : IState
 
         setPcId();
 
-        SingletonMono<GameUIManager>.Instance.GetUI<UIVersionUpdaterScreen>()?.SetDownloadInfo(0.2f, LanguageUtil.GetLanguageMsgByID((long)LangugeConfigID.ShengJiMsg007)); //enter msg - 正在安装和更新数据
+        SingletonMono<GameUIManager>.Instance.GetUI<UIVersionUpdaterScreen>()?.SetDownloadInfo(0.2f, LanguageUtil.GetLanguageMsgByID(LangugeConfigID.ShengJiMsg007)); //enter msg - 正在安装和更新数据
 
 
         InitGame();
 
-        SingletonMono<GameUIManager>.Instance.GetUI<UIVersionUpdaterScreen>()?.SetDownloadInfo(0.7f, LanguageUtil.GetLanguageMsgByID((long)LangugeConfigID.ShengJiMsg008)); //enter msg - 正在安装和更新数据
+        SingletonMono<GameUIManager>.Instance.GetUI<UIVersionUpdaterScreen>()?.SetDownloadInfo(0.7f, LanguageUtil.GetLanguageMsgByID(LangugeConfigID.ShengJiMsg008)); //enter msg - 正在安装和更新数据
 
         yield return null;
 
@@ -264,7 +264,7 @@ public class Preload : IState
     /// </summary>
     private void Compalte()
     {
-        SingletonMono<GameUIManager>.Instance.GetUI<UIVersionUpdaterScreen>()?.SetDownloadInfo(1, LanguageUtil.GetLanguageMsgByID((long)LangugeConfigID.ShengJiMsg009)); //enter msg - 正在安装和更新数据
+        SingletonMono<GameUIManager>.Instance.GetUI<UIVersionUpdaterScreen>()?.SetDownloadInfo(1, LanguageUtil.GetLanguageMsgByID(LangugeConfigID.ShengJiMsg009)); //enter msg - 正在安装和更新数据
 
         SingletonMono<MessageDispatch>.CreateInstance();
         SingletonTemplate<NetHepler>.CreateInstance();

@@ -101,7 +101,7 @@ public class SpriteFxHelper : SingletonTemplate<SpriteFxHelper>
     /// </summary>
     public bool AddSpriteFx(RoleBattleEvent roleNormalEvent, int fxId)
     {
-        var textAsset = SingletonTemplate<AssetsBundleManager>.Instance.LoadCharFx((int)fxId);
+        var textAsset = SingletonTemplate<AssetsBundleManager>.Instance.LoadCharFx(fxId);
         if(textAsset == null) return false;
         var jsonInfo = JsonUtility.FromJson<SpriteFxJsonInfo>( textAsset.text);
         if (roleNormalEvent.m_Role.roleAttr.ridePetImage == 0)
