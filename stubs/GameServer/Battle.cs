@@ -247,7 +247,7 @@ namespace GameServer
             // Battle_BattleInit and the fighters to a role in the battle or a watcher.
             static void Begin(Fight fight, Connection to, bool watch)
             {
-                var scene = new BattleSceneInfo { battleIndex = fight.Index, turn = fight.Turn, mode = 3, battleType = fight.Type, isWatch = watch, cmdTimeOut = Now() + 30, playTimeOut = 30 };
+                var scene = new BattleSceneInfo { battleIndex = fight.Index, turn = fight.Turn, mode = (long)BattleMode.CMD, battleType = fight.Type, isWatch = watch, cmdTimeOut = Now() + 30, playTimeOut = 30 };
                 to?.Push<Protocol.Battle_BattleInit>(new Battle_BattleInit.request { battleScene = scene });
                 to?.Push<Protocol.Battle_BattleRoleInfo>(new Battle_BattleRoleInfo.request { battleRoleInfo = RoleInfo(fight, true).battleRoleInfo });
             }
@@ -286,7 +286,7 @@ namespace GameServer
                     me.Cmd = cmd;
                     ToAll(fight, c => c.Push<Protocol.Battle_BattleRoleInfo>(new Battle_BattleRoleInfo.request
                     {
-                        battleRoleInfo = new Dictionary<long, BattleRoleInfo> { [me.Pos] = new BattleRoleInfo { rolePos = me.Pos, readyStatus = 1 } },
+                        battleRoleInfo = new Dictionary<long, BattleRoleInfo> { [me.Pos] = new BattleRoleInfo { rolePos = me.Pos, readyStatus = (long)BattleRoleAction.BATTLEREADYOK } },
                     }));
                     if (fight.Fighters.Values.All(f => f.Owner == null || !f.Alive || f.Cmd != null)) Play(fight);
                 }
@@ -378,7 +378,7 @@ namespace GameServer
             {
                 damage = Math.Max(1, target.Defending ? damage / 2 : damage);
                 target.Attr.hp = Math.Max(0, target.Attr.hp - damage);
-                long flag = (target.Attr.hp == 0 ? 2 : 0) | (target.Defending ? 256 : 0);
+                long flag = (long)((target.Attr.hp == 0 ? BattleFlag.DIE : 0) | (target.Defending ? BattleFlag.DEFENSE : 0));
                 return new Seq.BattleSeqDamage { defenseDamages = new List<Seq.BattleDamageInfo> { new Seq.BattleDamageInfo { battleNo = target.Pos, damage = damage, flag = flag } } };
             }
 

@@ -454,7 +454,7 @@ namespace GameServer
                 {
                     Dictionary<long, RoleTradeUploadInfo> goods = put.type == 2 ? trade.Pets[side] : trade.Items[side];
                     if (put.count <= 0) goods.Remove(put.index);
-                    else if (put.type == 1 && role.Items.TryGetValue(put.index, out ItemInfo item) && item.itemStorge == 0 && put.count <= item.overlay)
+                    else if (put.type == 1 && role.Items.TryGetValue(put.index, out ItemInfo item) && item.itemStorge == (long)ItemStorge.BAG && put.count <= item.overlay)
                         goods[put.index] = new RoleTradeUploadInfo { id = item.itemId, count = put.count, index = put.index, level = 0, trans = 0 };
                     else if (put.type == 2 && role.Pets.TryGetValue(put.index, out PetInfo pet))
                         goods[put.index] = new RoleTradeUploadInfo { id = pet.petId, count = 1, index = put.index, level = pet.level, trans = pet.trans };

@@ -266,7 +266,7 @@ namespace GameServer
                 {
                     ItemInfo item = role.InBag(move.itemIndex);
                     if (item == null || move.targetPos < 1 || move.targetPos > player.bagNum) return false;
-                    ItemInfo there = role.Items.Values.FirstOrDefault(i => i.itemStorge == 0 && i.itemPos == move.targetPos && i != item);
+                    ItemInfo there = role.Items.Values.FirstOrDefault(i => i.itemStorge == (long)ItemStorge.BAG && i.itemPos == move.targetPos && i != item);
                     if (move.isMerge)
                     {
                         if (there == null || there.itemId != item.itemId) return false;
@@ -300,7 +300,7 @@ namespace GameServer
                     ItemInfo worn = role.Items.Values.FirstOrDefault(i => i.itemStorge == slot);
                     if (worn != null)
                     {
-                        worn.itemStorge = 0;
+                        worn.itemStorge = (long)ItemStorge.BAG;
                         worn.itemPos = item.itemPos;
                     }
                     item.itemStorge = slot;
@@ -585,11 +585,11 @@ namespace GameServer
                     {
                         ItemInfo item = depot.FirstOrDefault(i => i.uniqueIndex == uniqueIndex);
                         long pos = 1;
-                        while (role.Items.Values.Any(i => i.itemStorge == 0 && i.itemPos == pos)) pos++;
+                        while (role.Items.Values.Any(i => i.itemStorge == (long)ItemStorge.BAG && i.itemPos == pos)) pos++;
                         if (item == null || pos > player.bagNum) return null;
                         depot.Remove(item);
                         if (isPublic) item.itemIndex = role.NextIndex();
-                        item.itemStorge = 0;
+                        item.itemStorge = (long)ItemStorge.BAG;
                         item.itemPos = pos;
                         role.Items[item.itemIndex] = item;
                         role.PushItems(item);
@@ -672,7 +672,7 @@ namespace GameServer
                 lock (role.Items)
                 {
                     ItemInfo gem = role.InBag(inslay.gemItemIndex);
-                    if (!role.Items.TryGetValue(inslay.itemIndex, out ItemInfo equip) || gem == null || Configs.GetItemByID(gem.itemId)?.type != 22
+                    if (!role.Items.TryGetValue(inslay.itemIndex, out ItemInfo equip) || gem == null || Configs.GetItemByID(gem.itemId)?.type != (int)ItemType.GEM
                         || equip.inslaySave.Count >= equip.inslayNum || !role.TakeFrom(gem, 1))
                         return new Item_InslayGem.response { itemIndex = inslay.itemIndex };
                     equip.inslaySave.Add(role.NewItem(gem.itemId, 1));
@@ -700,11 +700,11 @@ namespace GameServer
             {
                 lock (role.Items)
                 {
-                    if (!role.Items.TryGetValue(itemIndex, out ItemInfo item) || item.itemStorge < 41 || item.itemStorge > 50) return false;
+                    if (!role.Items.TryGetValue(itemIndex, out ItemInfo item) || item.itemStorge < (long)ItemStorge.WEAPON || item.itemStorge > (long)ItemStorge.AMULET) return false;
                     long pos = 1;
-                    while (role.Items.Values.Any(i => i.itemStorge == 0 && i.itemPos == pos)) pos++;
+                    while (role.Items.Values.Any(i => i.itemStorge == (long)ItemStorge.BAG && i.itemPos == pos)) pos++;
                     if (pos > player.bagNum) return false;
-                    item.itemStorge = 0;
+                    item.itemStorge = (long)ItemStorge.BAG;
                     item.itemPos = pos;
                     role.PushItems(item);
                     return true;

@@ -131,7 +131,7 @@ namespace GameServer
                         foreach (ItemInfo item in role.Items.Values)
                         {
                             Data.ItemDefine row = Configs.GetItemByID(item.itemId, new Data.ItemDefine());
-                            if (row.type >= 601 && row.type <= 604 || item.itemId >= 19629 && item.itemId <= 19632)
+                            if (row.type >= (int)ItemType.PETZFDI && row.type <= (int)ItemType.PETZFFENG || item.itemId >= 19629 && item.itemId <= 19632)
                                 Fixes(item);
                         }
                 },
@@ -375,7 +375,7 @@ namespace GameServer
                             ItemInfo gem;
                             lock (role.Items) role.Items.TryGetValue(bless.itemIndex, out gem);
                             long kind = gem == null ? 0 : Configs.GetItemByID(gem.itemId, new Data.ItemDefine()).type;
-                            bool ok = kind >= 601 && kind <= 604 && pet.petNewZfSave.Values.All(g => Configs.GetItemByID(g.itemId).type != kind) && role.Take(gem.itemId, 1);
+                            bool ok = kind >= (int)ItemType.PETZFDI && kind <= (int)ItemType.PETZFFENG && pet.petNewZfSave.Values.All(g => Configs.GetItemByID(g.itemId).type != kind) && role.Take(gem.itemId, 1);
                             if (ok)
                             {
                                 pet.petNewZfSave[gem.itemIndex] = new ItemInfo { itemIndex = gem.itemIndex, itemId = gem.itemId, overlay = 1, hpMaxFix = gem.hpMaxFix, physicalAttackFix = gem.physicalAttackFix, physicalDefenseFix = gem.physicalDefenseFix, agileFix = gem.agileFix };

@@ -44,7 +44,7 @@ namespace GameServer
                     if (!Room((itemId, num))) return null;
                     long max = StackSize(itemId);
                     var changed = new List<ItemInfo>();
-                    foreach (ItemInfo item in Items.Values.Where(i => i.itemId == itemId && i.itemStorge == 0 && i.overlay < max).ToList())
+                    foreach (ItemInfo item in Items.Values.Where(i => i.itemId == itemId && i.itemStorge == (long)ItemStorge.BAG && i.overlay < max).ToList())
                     {
                         if (num == 0) break;
                         long put = System.Math.Min(num, max - item.overlay);
@@ -71,7 +71,7 @@ namespace GameServer
                     foreach (IGrouping<long, long> item in items.GroupBy(i => i.itemId, i => i.num))
                     {
                         long max = StackSize(item.Key), num = item.Sum();
-                        foreach (ItemInfo stack in Items.Values.Where(i => i.itemId == item.Key && i.itemStorge == 0))
+                        foreach (ItemInfo stack in Items.Values.Where(i => i.itemId == item.Key && i.itemStorge == (long)ItemStorge.BAG))
                             num -= System.Math.Min(num, max - stack.overlay);
                         if (num > 0) cells += (num - 1) / max + 1;
                     }
@@ -91,7 +91,7 @@ namespace GameServer
             // How many of the bag's open cells (1 to bagNum) hold nothing, as the client counts them.
             public long FreeCells()
             {
-                lock (Items) return Attr.bagNum - Items.Values.Count(i => i.itemStorge == 0);
+                lock (Items) return Attr.bagNum - Items.Values.Count(i => i.itemStorge == (long)ItemStorge.BAG);
             }
 
             // How many of the item one bag cell holds: its Item row's overlay, else no limit.
@@ -105,9 +105,9 @@ namespace GameServer
             public ItemInfo NewStack(long itemId, long num, ItemInfo like = null)
             {
                 long pos = 1;
-                while (Items.Values.Any(i => i.itemStorge == 0 && i.itemPos == pos)) pos++;
+                while (Items.Values.Any(i => i.itemStorge == (long)ItemStorge.BAG && i.itemPos == pos)) pos++;
                 ItemInfo item = NewItem(itemId, num, like);
-                item.itemStorge = 0;
+                item.itemStorge = (long)ItemStorge.BAG;
                 item.itemPos = pos;
                 return Items[item.itemIndex] = item;
             }
@@ -137,13 +137,13 @@ namespace GameServer
             // The role's item of that index in the bag, null if it has none.
             public ItemInfo InBag(long itemIndex)
             {
-                lock (Items) return Items.TryGetValue(itemIndex, out ItemInfo item) && item.itemStorge == 0 ? item : null;
+                lock (Items) return Items.TryGetValue(itemIndex, out ItemInfo item) && item.itemStorge == (long)ItemStorge.BAG ? item : null;
             }
 
             // How many of the item the bag holds.
             public long Held(long itemId)
             {
-                lock (Items) return Items.Values.Where(i => i.itemId == itemId && i.itemStorge == 0).Sum(i => i.overlay);
+                lock (Items) return Items.Values.Where(i => i.itemId == itemId && i.itemStorge == (long)ItemStorge.BAG).Sum(i => i.overlay);
             }
 
             // Takes num from that stack (gone at 0) and pushes it; false, taking nothing, when it holds fewer.
@@ -165,7 +165,7 @@ namespace GameServer
             {
                 lock (Items)
                 {
-                    List<ItemInfo> stacks = Items.Values.Where(i => i.itemId == itemId && i.itemStorge == 0).ToList();
+                    List<ItemInfo> stacks = Items.Values.Where(i => i.itemId == itemId && i.itemStorge == (long)ItemStorge.BAG).ToList();
                     if (stacks.Sum(i => i.overlay) < num) return false;
                     var changed = new List<ItemInfo>();
                     foreach (ItemInfo item in stacks)

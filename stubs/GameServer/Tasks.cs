@@ -129,7 +129,7 @@ namespace GameServer
                 List<RoleAttr> npcs = game.settings["npc"].Select(RoleState.Fields).Where(f => long.Parse(f[1]) == player.map)
                     .Select(f => new RoleAttr
                     {
-                        rid = long.Parse(f[0]), roleType = 5, map = long.Parse(f[1]), imageId = f.Length > 4 ? long.Parse(f[4]) : NpcImage,
+                        rid = long.Parse(f[0]), roleType = (long)RoleType.NPC, map = long.Parse(f[1]), imageId = f.Length > 4 ? long.Parse(f[4]) : NpcImage,
                         nowPos = new RoleAttr.RolePos { x = long.Parse(f[2]), y = long.Parse(f[3]), z = 0 },
                         targetPos = new RoleAttr.RolePos { x = long.Parse(f[2]), y = long.Parse(f[3]), z = 0 },
                     }).ToList();
