@@ -108,9 +108,9 @@ namespace UnityEngine.StandIn
             var type = v.GetType();
             bool deep = type.Assembly == engine ? !(v is Delegate) : IsSerializable(type);
             if (type.IsValueType || depth >= 10 || !deep) return v;
-            var o2 = type.GetConstructor(Type.EmptyTypes) != null ? Activator.CreateInstance(type) : RuntimeHelpers.GetUninitializedObject(type);
-            CopyFields(v, o2, map, depth + 1);
-            return o2;
+            var clone = type.GetConstructor(Type.EmptyTypes) != null ? Activator.CreateInstance(type) : RuntimeHelpers.GetUninitializedObject(type);
+            CopyFields(v, clone, map, depth + 1);
+            return clone;
         }
     }
 }
