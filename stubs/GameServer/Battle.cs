@@ -213,7 +213,7 @@ namespace GameServer
                     foreach (Fighter f in fight.Roles)
                     {
                         f.Role.Fight = fight;
-                        Status(f.Role, 1);
+                        Status(f.Role, (long)RoleStatus.OUT_BATTLE);
                         Begin(fight, f.Role.Online, false);
                         f.Role.Online?.Push<Protocol.Battle_BattleCmdBegin>(CmdBegin(fight, f));
                     }
@@ -418,7 +418,7 @@ namespace GameServer
                     r.PushPets(pet.Pet);
                 }
                 r.Online?.Push<Protocol.Battle_BattleEnd>(new Battle_BattleEnd.request { win = win });
-                Status(r, 0);
+                Status(r, (long)RoleStatus.ROLE_STATUS_IDLE);
             }
 
             // The role's status (1 in a battle, which the others on its map see on its card), pushed to it and
@@ -429,7 +429,7 @@ namespace GameServer
                 r.Attr.status = status;
                 r.Online?.Push<Protocol.Role_RoleInfo>(new Role_RoleInfo.request { roleAttr = new RoleAttr { rid = r.Attr.rid, status = status } });
                 Connection[] others;
-                lock (game.roles) others = game.roles.Values.Where(o => o != r && o.Online != null && (o.Fight == null || status == 0) && o.Attr.map == r.Attr.map).Select(o => o.Online).ToArray();
+                lock (game.roles) others = game.roles.Values.Where(o => o != r && o.Online != null && (o.Fight == null || status == (long)RoleStatus.ROLE_STATUS_IDLE) && o.Attr.map == r.Attr.map).Select(o => o.Online).ToArray();
                 foreach (Connection other in others)
                     other.Push<Protocol.Role_RoleInfoList>(new Role_RoleInfoList.request { roleAttr = new List<RoleAttr> { new RoleAttr { rid = r.Attr.rid, status = status } } });
             }

@@ -49,7 +49,7 @@ namespace GameServer
             // The pet set to fight beside the role (status 2), if any.
             public PetInfo FightingPet()
             {
-                lock (Pets) return Pets.Values.FirstOrDefault(p => p.status == 2);
+                lock (Pets) return Pets.Values.FirstOrDefault(p => p.status == (long)PetStatus.BATTLE);
             }
             // The results of a pet's last melting, one to be kept; a pet's washes (their attributes).
             public readonly Dictionary<long, List<PetInitReHeatInfo>> Melted = new Dictionary<long, List<PetInitReHeatInfo>>();

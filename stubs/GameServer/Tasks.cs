@@ -379,20 +379,20 @@ namespace GameServer
                 long[] line = TaskLine(taskId);
                 if (line == null) return new Npc_NpcInteract.response();
                 Data.TaskDefine row = Configs.GetTaskByID(taskId);
-                PetInfo pet = row?.type == 13 ? role.Pets.GetValueOrDefault(petIndex) : null;
-                bool petGiven = row?.type != 13 || pet?.status == 1 && (row.waitPet?.petId == pet.petId || row.condition.Any(c => c.petId == pet.petId));
+                PetInfo pet = row?.type == (int)TaskType.PutInPet ? role.Pets.GetValueOrDefault(petIndex) : null;
+                bool petGiven = row?.type != (int)TaskType.PutInPet || pet?.status == 1 && (row.waitPet?.petId == pet.petId || row.condition.Any(c => c.petId == pet.petId));
                 var changed = new Dictionary<long, TaskInfo>();
                 lock (role.Tasks)
                 {
                     if (!role.Tasks.ContainsKey(taskId))
-                        changed[taskId] = role.Tasks[taskId] = new TaskInfo { taskId = taskId, taskStatus = 1, taskSchedule = 0 };
+                        changed[taskId] = role.Tasks[taskId] = new TaskInfo { taskId = taskId, taskStatus = (long)TaskStatus.ACCEPT, taskSchedule = 0 };
                     else if (line[1] == npcId && petGiven && (line[4] <= 0 || role.Room((line[4], line[5]))) && (line[2] == 0 || role.Take(line[2], line[3])))
                     {
                         if (pet != null) role.TakePet(pet.petIndex);
                         role.Tasks.Remove(taskId);
-                        changed[taskId] = new TaskInfo { taskId = taskId, taskStatus = 2, taskSchedule = 0 };
+                        changed[taskId] = new TaskInfo { taskId = taskId, taskStatus = (long)TaskStatus.FINISH, taskSchedule = 0 };
                         if (line[4] > 0) role.Give(line[4], line[5]);
-                        if (line[6] > 0) changed[line[6]] = role.Tasks[line[6]] = new TaskInfo { taskId = line[6], taskStatus = 1, taskSchedule = 0 };
+                        if (line[6] > 0) changed[line[6]] = role.Tasks[line[6]] = new TaskInfo { taskId = line[6], taskStatus = (long)TaskStatus.ACCEPT, taskSchedule = 0 };
                         else
                         {
                             player.finishTasks.Add(taskId / 100000);
