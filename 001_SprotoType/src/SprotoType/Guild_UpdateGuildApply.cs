@@ -74,13 +74,13 @@ namespace SprotoType
 
             protected override void decode()
             {
-                int num;
+                int tag;
 
                 // read_tag returns -1 once the buffer is used up. Tags with no case are skipped,
                 // so an unknown tag does not stop decoding.
-                while (-1 != (num = this.deserialize.read_tag()))
+                while (-1 != (tag = this.deserialize.read_tag()))
                 {
-                    switch (num)
+                    switch (tag)
                     {
                         case 0:
                             this.opType = this.deserialize.read_integer();

@@ -47,13 +47,13 @@ namespace SprotoType
 
             protected override void decode()
             {
-                int num;
+                int tag;
 
                 // Runs until read_tag reports -1 at the end of the data. Any tag other than 0 is
                 // skipped.
-                while (-1 != (num = this.deserialize.read_tag()))
+                while (-1 != (tag = this.deserialize.read_tag()))
                 {
-                    switch (num)
+                    switch (tag)
                     {
                         case 0:
                             this.guildEventInfo = this.deserialize.read_obj<GuildEventInfo>();

@@ -49,11 +49,11 @@ namespace SprotoType
 
             protected override void decode()
             {
-                int num;
+                int tag;
 
-                while (-1 != (num = this.deserialize.read_tag()))
+                while (-1 != (tag = this.deserialize.read_tag()))
                 {
-                    switch (num)
+                    switch (tag)
                     {
                         case 0:
                             this.guildMemberInfo = this.deserialize.read_obj<GuildMemberInfo>();

@@ -26,13 +26,13 @@ namespace SprotoType
 
             protected override void decode()
             {
-                int num;
+                int tag;
 
-                while (-1 != (num = this.deserialize.read_tag()))
+                while (-1 != (tag = this.deserialize.read_tag()))
                 {
                     // Every tag counts as unknown here. Each one is skipped, so a body that does
                     // contain fields still decodes.
-                    switch (num)
+                    switch (tag)
                     {
                         default:
                             this.deserialize.read_unknow_data();
@@ -67,11 +67,11 @@ namespace SprotoType
             /// </summary>
             protected override void decode()
             {
-                int num;
+                int tag;
 
-                while (-1 != (num = this.deserialize.read_tag()))
+                while (-1 != (tag = this.deserialize.read_tag()))
                 {
-                    switch (num)
+                    switch (tag)
                     {
                         default:
                             this.deserialize.read_unknow_data();

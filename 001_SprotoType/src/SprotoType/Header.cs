@@ -94,13 +94,13 @@ namespace SprotoType
 
         protected override void decode()
         {
-            int num;
+            int tag;
 
             // Fields may arrive in any subset. Those missing keep their defaults and their Has*
             // stays false.
-            while (-1 != (num = this.deserialize.read_tag()))
+            while (-1 != (tag = this.deserialize.read_tag()))
             {
-                switch (num)
+                switch (tag)
                 {
                     case 0:
                         this.uid = this.deserialize.read_integer();

@@ -68,11 +68,11 @@ namespace SprotoType
         /// </summary>
         protected override void decode()
         {
-            int num;
+            int tag;
 
-            while (-1 != (num = this.deserialize.read_tag()))
+            while (-1 != (tag = this.deserialize.read_tag()))
             {
-                switch (num)
+                switch (tag)
                 {
                     case 0:
                         this.itemDepotIndex = this.deserialize.read_integer();

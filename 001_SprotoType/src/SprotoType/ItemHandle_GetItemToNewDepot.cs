@@ -103,11 +103,11 @@ namespace SprotoType
             /// </summary>
             protected override void decode()
             {
-                int num;
+                int tag;
 
-                while (-1 != (num = this.deserialize.read_tag()))
+                while (-1 != (tag = this.deserialize.read_tag()))
                 {
-                    switch (num)
+                    switch (tag)
                     {
                         case 0:
                             this.page = this.deserialize.read_integer();
@@ -287,13 +287,13 @@ namespace SprotoType
 
             protected override void decode()
             {
-                int num;
+                int tag;
 
                 // Fields absent from the response leave their getters at default values. Check the
                 // Has* flags before trusting page or uniqueIndex.
-                while (-1 != (num = this.deserialize.read_tag()))
+                while (-1 != (tag = this.deserialize.read_tag()))
                 {
-                    switch (num)
+                    switch (tag)
                     {
                         case 0:
                             this.isOK = this.deserialize.read_boolean();

@@ -77,11 +77,11 @@ namespace SprotoType
 
             protected override void decode()
             {
-                int num;
+                int tag;
 
-                while (-1 != (num = this.deserialize.read_tag()))
+                while (-1 != (tag = this.deserialize.read_tag()))
                 {
-                    switch (num)
+                    switch (tag)
                     {
                         case 0:
                             this.page = this.deserialize.read_integer();
@@ -232,11 +232,11 @@ namespace SprotoType
             /// </summary>
             protected override void decode()
             {
-                int num;
+                int tag;
 
-                while (-1 != (num = this.deserialize.read_tag()))
+                while (-1 != (tag = this.deserialize.read_tag()))
                 {
-                    switch (num)
+                    switch (tag)
                     {
                         case 0:
                             this.isOK = this.deserialize.read_boolean();

@@ -153,13 +153,13 @@ namespace SprotoType
 
             protected override void decode()
             {
-                int num;
+                int tag;
 
                 // Missing tags leave their fields at 0 with Has* false, so callers can tell an
                 // absent index from index 0.
-                while (-1 != (num = this.deserialize.read_tag()))
+                while (-1 != (tag = this.deserialize.read_tag()))
                 {
-                    switch (num)
+                    switch (tag)
                     {
                         case 0:
                             this.aItemIndex = this.deserialize.read_integer();
@@ -307,13 +307,13 @@ namespace SprotoType
 
             protected override void decode()
             {
-                int num;
+                int tag;
 
                 // Unknown tags are skipped, so the three known fields still decode when other tags
                 // are present.
-                while (-1 != (num = this.deserialize.read_tag()))
+                while (-1 != (tag = this.deserialize.read_tag()))
                 {
-                    switch (num)
+                    switch (tag)
                     {
                         case 0:
                             this.isOK = this.deserialize.read_boolean();

@@ -99,13 +99,13 @@ namespace SprotoType
 
             protected override void decode()
             {
-                int num;
+                int tag;
 
                 // Each field decoded goes through its setter, so its presence bit is set and
                 // re-encoding keeps it.
-                while (-1 != (num = this.deserialize.read_tag()))
+                while (-1 != (tag = this.deserialize.read_tag()))
                 {
-                    switch (num)
+                    switch (tag)
                     {
                         case 0:
                             this.page = this.deserialize.read_integer();
@@ -259,12 +259,12 @@ namespace SprotoType
 
             protected override void decode()
             {
-                int num;
+                int tag;
 
                 // read_tag returns -1 when the buffer ends. Any tag above 3 is skipped.
-                while (-1 != (num = this.deserialize.read_tag()))
+                while (-1 != (tag = this.deserialize.read_tag()))
                 {
-                    switch (num)
+                    switch (tag)
                     {
                         case 0:
                             this.isOK = this.deserialize.read_boolean();
