@@ -42,13 +42,13 @@ public class AttackAction : BattleAction
 
         // Captured at Play, so the return leg goes back to where this attack began.
         var ori = battleObject.go.transform.position;
-        var t1 = battleObject.go.transform.DOMove(actionParam.target, actionParam.duration).OnComplete(PlayActionAnimation);
+        var moveToTarget = battleObject.go.transform.DOMove(actionParam.target, actionParam.duration).OnComplete(PlayActionAnimation);
         // Holds 1 s at the target before returning. The total is 2 × duration + 1 s; with a
         // duration of 1 that is 3 s.
-        var t2 =
+        var moveBack =
             battleObject.go.transform.DOMove(ori, actionParam.duration).SetDelay(1f).OnStart(Back);
 
-        sequence.Append(t1).Append(t2).OnComplete(End);
+        sequence.Append(moveToTarget).Append(moveBack).OnComplete(End);
         sequence.Play();
     }
 

@@ -24,11 +24,11 @@ public class AttackInjuredAction: BattleAction, BattlePassiveEvent
         sequence = DOTween.Sequence();
 
         var ori = battleObject.go.transform.position;
-        var t1 = battleObject.go.transform.DOMove(actionParam.target, actionParam.duration).OnComplete(PlayActionAnimation);
-        var t2 =
+        var moveToTarget = battleObject.go.transform.DOMove(actionParam.target, actionParam.duration).OnComplete(PlayActionAnimation);
+        var moveBack =
             battleObject.go.transform.DOMove(ori, actionParam.duration).SetDelay(1f).OnStart(Back);
 
-        sequence.Append(t1).Append(t2).OnComplete(End);
+        sequence.Append(moveToTarget).Append(moveBack).OnComplete(End);
         sequence.Play();
     }
 

@@ -94,8 +94,8 @@ public class BattleSelectSkillItemScreen : SubScreenBase
                 }
                 else
                 {
-                    string num = skillBattleDef.costNum.min.ToString() + "-" + skillBattleDef.costNum.max.ToString();
-                    m_Ctrl.txtHp.text = string.Format(LanguageUtil.GetLanguageMsgByID(31330), num);
+                    string costRange = skillBattleDef.costNum.min.ToString() + "-" + skillBattleDef.costNum.max.ToString();
+                    m_Ctrl.txtHp.text = string.Format(LanguageUtil.GetLanguageMsgByID(31330), costRange);
                 }
             }
             else
@@ -123,8 +123,8 @@ public class BattleSelectSkillItemScreen : SubScreenBase
                 }
                 else
                 {
-                    string num = (skillBattleDef.costNum.min / 10).ToString() + "%-" + (skillBattleDef.costNum.max / 10).ToString() + "%";
-                    m_Ctrl.txtHp.text = string.Format(LanguageUtil.GetLanguageMsgByID(31330), num);
+                    string costRange = (skillBattleDef.costNum.min / 10).ToString() + "%-" + (skillBattleDef.costNum.max / 10).ToString() + "%";
+                    m_Ctrl.txtHp.text = string.Format(LanguageUtil.GetLanguageMsgByID(31330), costRange);
                 }
             }
             else
@@ -151,8 +151,8 @@ public class BattleSelectSkillItemScreen : SubScreenBase
                 }
                 else
                 {
-                    string num = skillBattleDef.costNum.min.ToString() + "-" + skillBattleDef.costNum.max.ToString();
-                    m_Ctrl.txtMp.text = string.Format(LanguageUtil.GetLanguageMsgByID(31334), num);
+                    string costRange = skillBattleDef.costNum.min.ToString() + "-" + skillBattleDef.costNum.max.ToString();
+                    m_Ctrl.txtMp.text = string.Format(LanguageUtil.GetLanguageMsgByID(31334), costRange);
                 }
             }
             else
@@ -181,8 +181,8 @@ public class BattleSelectSkillItemScreen : SubScreenBase
                 }
                 else
                 {
-                    string num = (skillBattleDef.costNum.min / 10).ToString() + "%-" + (skillBattleDef.costNum.max / 10).ToString() + "%";
-                    m_Ctrl.txtMp.text = string.Format(LanguageUtil.GetLanguageMsgByID(31334), num);
+                    string costRange = (skillBattleDef.costNum.min / 10).ToString() + "%-" + (skillBattleDef.costNum.max / 10).ToString() + "%";
+                    m_Ctrl.txtMp.text = string.Format(LanguageUtil.GetLanguageMsgByID(31334), costRange);
                 }
             }
             else

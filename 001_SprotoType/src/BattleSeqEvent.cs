@@ -1002,7 +1002,7 @@ public class BattleSeqEvent : SingletonTemplate<BattleSeqEvent>
                     return;
                 }
             }
-            bool flag = IsExistFlagByDamageInfo(BattleFlag.ROLE_DIE, defenseNo, damgeInfo);
+            bool isDie = IsExistFlagByDamageInfo(BattleFlag.ROLE_DIE, defenseNo, damgeInfo);
             defenseRoleBattleEvent.MoveBack((GameObject rgo, bool ff) =>
             {
                 if (ff)
@@ -1018,7 +1018,7 @@ public class BattleSeqEvent : SingletonTemplate<BattleSeqEvent>
                     NextSeq();
                     Debug.Log("NextSeq m_isLastRemote");
                 }
-            }, flag, 1.5f);
+            }, isDie, 1.5f);
         }
         else
         {
@@ -1414,7 +1414,7 @@ public class BattleSeqEvent : SingletonTemplate<BattleSeqEvent>
         long stealRideHpValue = 0;
         bool stealCritValue = false;
         bool hadHealFlag = false; //有治疗效果
-        bool attackBackReflexFlag, flag, addBuff;
+        bool attackBackReflexFlag, reflexDieFlag, addBuff;
         long damgeValue = 0;
         long reflexDamge = 0;
         long healValue = 0;
@@ -1447,7 +1447,7 @@ public class BattleSeqEvent : SingletonTemplate<BattleSeqEvent>
                 spRecover = m_CurAttackSeqInfo.m_AttackDamageInfo[i].m_DefenseDamageInfo.m_SpRecover;
                 attackBackReflexFlag = (m_CurAttackSeqInfo.m_AttackDamageInfo[i].m_DefenseDamageInfo.m_NewFlag.Contains((long)BattleFlag.RABSORB_FLY) ||
                                         (m_CurAttackSeqInfo.m_AttackDamageInfo[i].m_DefenseDamageInfo.m_Flag & (long)BattleFlag.RABSORB_FLY) > 0) ? true : false;
-                flag = (m_CurAttackSeqInfo.m_AttackDamageInfo[i].m_DefenseDamageInfo.m_NewFlag.Contains((long)BattleFlag.RABSORB_DIE) ||
+                reflexDieFlag = (m_CurAttackSeqInfo.m_AttackDamageInfo[i].m_DefenseDamageInfo.m_NewFlag.Contains((long)BattleFlag.RABSORB_DIE) ||
                         (m_CurAttackSeqInfo.m_AttackDamageInfo[i].m_DefenseDamageInfo.m_Flag & (long)BattleFlag.RABSORB_DIE) > 0) ? true : false;
 
                 //骑手吸收
@@ -1533,7 +1533,7 @@ public class BattleSeqEvent : SingletonTemplate<BattleSeqEvent>
                     {
                         defenseEvent.SetOverDie();
                     }
-                    else if (flag)
+                    else if (reflexDieFlag)
                     {
                         defenseEvent.SetOverFly();
                     }
@@ -2643,11 +2643,11 @@ public class BattleSeqEvent : SingletonTemplate<BattleSeqEvent>
         }
     }
 
-    private void ShowHp(bool flag)
+    private void ShowHp(bool show)
     {
         foreach (KeyValuePair<long, GameObject> kv in BattleScene.Instance.m_battleRoleGo)
         {
-            kv.Value.GetComponent<RoleBattleEvent>().ShowHp(flag);
+            kv.Value.GetComponent<RoleBattleEvent>().ShowHp(show);
         }
     }
     /// <summary>
@@ -2833,7 +2833,7 @@ public class BattleSeqEvent : SingletonTemplate<BattleSeqEvent>
                         // (4,2,0), the peak is at (2,2,0).
                         Vector3 midPos = (beginPos + endPos) / 2f;
                         ++midPos.y;
-                        Vector3[] array = new Vector3[]{beginPos, midPos, endPos};
+                        Vector3[] arcPoints = new Vector3[]{beginPos, midPos, endPos};
                         bool moveFallFlag;
                         if (!m_CurAttackSeqInfo.m_AttackDamageInfo[i].m_DefenseDamageInfo.m_NewFlag.Contains((long)BattleFlag.RABSORB_DIE))
                         {
@@ -2855,7 +2855,7 @@ public class BattleSeqEvent : SingletonTemplate<BattleSeqEvent>
                         {
                             m_CurAttackSeqInfo.m_AttackDamageInfo[i].m_DefenseDamageInfo.m_isLastRemote = true;
                         }
-                        goP.GetComponent<ProjectileMoveScript>().Init(array, PlayRemotePhysicalEffectOver, m_CurAttackSeqInfo.m_AttackDamageInfo[i].m_DefenseDamageInfo, 0.65f);
+                        goP.GetComponent<ProjectileMoveScript>().Init(arcPoints, PlayRemotePhysicalEffectOver, m_CurAttackSeqInfo.m_AttackDamageInfo[i].m_DefenseDamageInfo, 0.65f);
                         yield return ws;
                     }
                 }

@@ -715,10 +715,10 @@ public class CameraMgr : SingletonMono<CameraMgr>
     Vector3 trans1; //地图相机原始位置
     Vector3 trans2; //现在的位置
 
-    void OnFangXianZhengDong(Vector3 vector1, Vector3 vector2)
+    void OnFangXianZhengDong(Vector3 fromPos, Vector3 toPos)
     {
 
-        var dirAngle = GetAngle(vector1, vector2);
+        var dirAngle = GetAngle(fromPos, toPos);
         // The offset is applied to MapBgCamera relative to TileCamera's position.
         trans1 = TileCamera.transform.localPosition;
         ZFH(dirAngle);

@@ -633,11 +633,11 @@ public class ChatDetailsPanelScreen : ScreenBase
         EventManager.OnChatCount.BroadcastMessage(msgInfos.Count);
     }
 
-    void OnChatCount(int num)
+    void OnChatCount(int count)
     {
         // A count of -1 marks everything read. The list is cleared, every cell is reactivated and
         // the world list scrolls back to the start.
-        if (num == -1)
+        if (count == -1)
         {
             msgInfos.Clear();
             foreach (var item in m_Ctrl.world.chatLayout.cellScreens)

@@ -505,11 +505,11 @@ public class ChatPanelScreen : ScreenBase
         EventManager.OnChatCount.BroadcastMessage(chatMsgInfos.Count);
     }
 
-    void OnChatCount(int num)
+    void OnChatCount(int count)
     {
         // -1 is the reset signal: clear the received list, show every cell again and scroll back
         // to the origin. Other counts do nothing here.
-        if (num == -1)
+        if (count == -1)
         {
             chatMsgInfos.Clear();
             foreach (var chatCellScreen in m_Ctrl.chatLayout.cellScreens)

@@ -608,8 +608,7 @@ public class ClientReceiveProtocolMsg
         // isOK is never read in that case.
         if(response.HasErrorTip)
         {
-            long num = response.errorTip;
-            switch (num)
+            switch (response.errorTip)
             {
                 case 1:
                     UITool.ShowRollTipMsgBox(LanguageUtil.GetLanguageMsgByID(4013), true);
@@ -2471,8 +2470,8 @@ public class ClientReceiveProtocolMsg
 
         // The red point shows only when num is present and positive. A missing num or a count of
         // zero clears it, so every notice sets the red-point state rather than only turning it on.
-        var flag = response.HasNum && response.num > 0;
-        EventManager.OnRedPointFamily.BroadcastMessage(flag);
+        var hasApplicants = response.HasNum && response.num > 0;
+        EventManager.OnRedPointFamily.BroadcastMessage(hasApplicants);
 
         return null;
     }
@@ -2486,8 +2485,8 @@ public class ClientReceiveProtocolMsg
 
         // The open flag is true only for a present, positive manorId. Zero or a missing id reports
         // the manor fight as closed.
-        var flag = response.HasManorId && response.manorId > 0;
-        EventManager.SendManorFightIsOpen.BroadcastMessage(flag);
+        var isOpen = response.HasManorId && response.manorId > 0;
+        EventManager.SendManorFightIsOpen.BroadcastMessage(isOpen);
 
         return null;
     }

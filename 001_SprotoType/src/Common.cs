@@ -879,11 +879,11 @@ public class Common
         }
     }
 
-    private static void ShowAllCameraAndAudio(bool flag = false)
+    private static void ShowAllCameraAndAudio(bool active = false)
     {
         for (int i = 0; i < m_AllCameraGos.Count; i++)
         {
-            m_AllCameraGos[i].SetActive(flag);
+            m_AllCameraGos[i].SetActive(active);
         }
     }
 
@@ -1079,7 +1079,7 @@ public class Common
 
     public static long GetNumberInt(string str)
     {
-        long num = 0;
+        long result = 0;
         if (str != null && str != string.Empty)
         {
             // Keeps only digits and dots, so signs are lost and the result is never negative.
@@ -1088,11 +1088,11 @@ public class Common
             str = Regex.Replace(str, @"[^\d.\d]", "");
             if (Regex.IsMatch(str, @"^[+-]?\d*[.]?\d*$"))
             {
-                Int64.TryParse(str, out num);
+                Int64.TryParse(str, out result);
             }
         }
 
-        return num;
+        return result;
     }
 
     public static bool isTaiwanServer()

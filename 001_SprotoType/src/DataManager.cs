@@ -785,11 +785,11 @@ public class DataManager : SingletonTemplate<DataManager> {
     public List<ExchangeItemManageDefine> GetExchangeItemManageByGroup(int mainId,int groupId)
     {
         List<ExchangeItemManageDefine> list = new List<ExchangeItemManageDefine>();
-        foreach(var list1 in Common.m_Configs.ExchangeItemManage)
+        foreach(var exchangeDefine in Common.m_Configs.ExchangeItemManage)
         {
-            if (list1.mainGroupId == mainId && list1.firstGroupId == groupId)
+            if (exchangeDefine.mainGroupId == mainId && exchangeDefine.firstGroupId == groupId)
             {
-                list.Add(list1);
+                list.Add(exchangeDefine);
             }
         }
         return list;
@@ -1248,14 +1248,14 @@ public class DataManager : SingletonTemplate<DataManager> {
                 stringBuilder.Append("[" + SingletonTemplate<DataManager>.Instance.GetSkillName(item.skill[i].skillId, item.skill[i].skillLevel) + "] ");
             }
         }
-        string value2 = stringBuilder.ToString();
+        string description = stringBuilder.ToString();
         // An item with no description, stats or skills gets default message 70510 instead of an
         // empty string.
-        if (string.IsNullOrEmpty(value2))
+        if (string.IsNullOrEmpty(description))
         {
-            value2 = LanguageUtil.GetLanguageMsgByID(70510);
+            description = LanguageUtil.GetLanguageMsgByID(70510);
         }
-        return value2;
+        return description;
     }
 
     public string GetItemDesByInfo(ItemInfo _itemInfo, bool hasDescription = true)
@@ -2411,7 +2411,7 @@ public class DataManager : SingletonTemplate<DataManager> {
     {
         if (copylist == null)
             yield break;
-        int num = 0;
+        int copiedCount = 0;
         int allcout = copylist.Count;
         foreach(var info in copylist)
         {
@@ -2425,10 +2425,10 @@ public class DataManager : SingletonTemplate<DataManager> {
                     File.Delete(old);
                 }
                 File.Copy(info.Key.FullName, old);
-                num++;
-                // num counts copied files only, so when entries are skipped the last log line can
+                copiedCount++;
+                // copiedCount counts copied files only, so when entries are skipped the last log line can
                 // stop below allcout, for example "3/5".
-                Debug.Log("复制进度：" + num +"/"+allcout);
+                Debug.Log("复制进度：" + copiedCount +"/"+allcout);
                 yield return null;
             }
         }

@@ -60,10 +60,10 @@ public class FastTeamItemScreen : SubScreenBase
             {
                 foreach (var v in m_Param.reuseLayout.subScreenList)
                 {
-                    FastTeamItemScreen v2 = v as FastTeamItemScreen;
-                    if (v2 != this)
+                    FastTeamItemScreen otherItem = v as FastTeamItemScreen;
+                    if (otherItem != this)
                     {
-                        v2.SetSelect(false);
+                        otherItem.SetSelect(false);
                     }
                 }
             }

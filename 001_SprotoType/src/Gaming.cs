@@ -111,8 +111,8 @@ public class Gaming : IState
             bool findFlag = false;
             foreach (var g in a.Value)
             {
-                Vector2 v2 = new Vector2(a.Key, g.Key);
-                if (Mathf.Abs(worldPos.x - v2.x) <= 0.5f && Mathf.Abs(worldPos.y - v2.y) <= 0.5f)
+                Vector2 tilePos = new Vector2(a.Key, g.Key);
+                if (Mathf.Abs(worldPos.x - tilePos.x) <= 0.5f && Mathf.Abs(worldPos.y - tilePos.y) <= 0.5f)
                 {
                     go.Add(g.Value.gameObject);
                     findFlag = true;
@@ -196,8 +196,8 @@ public class Gaming : IState
             bool findFlag = false;
             foreach (var g in a.Value)
             {
-                Vector2 v2 = new Vector2(a.Key, g.Key);
-                if (Mathf.Abs(worldPos.x - v2.x) <= 0.5f && Mathf.Abs(worldPos.y - v2.y) <= 0.5f)
+                Vector2 tilePos = new Vector2(a.Key, g.Key);
+                if (Mathf.Abs(worldPos.x - tilePos.x) <= 0.5f && Mathf.Abs(worldPos.y - tilePos.y) <= 0.5f)
                 {
                     go.Add(g.Value.gameObject);
                     findFlag = true;

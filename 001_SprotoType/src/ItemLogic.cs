@@ -723,20 +723,20 @@ public class ItemLogic
         foreach (var kv in role.itemInfos)
         {
             var item = Common.m_Configs.GetItemByID((int) kv.Value.itemId);
-            var flag = false;
+            var scriptFound = false;
             long spId = 0;
             if (item != null && item.scripts != null)
                 for (var i = 0; i < item.scripts.Count; i++)
                     if (item.type == 20)
                         if (item.scripts[i] == 1003 || item.scripts[i] == 1004 || item.scripts[i] == 1024)
                         {
-                            flag = true;
+                            scriptFound = true;
                             spId = item.scripts[i];
                             break;
                         }
 
             // The key is checked again so that an entry missing from itemInfos is never sent.
-            if (flag && role.itemInfos.ContainsKey(kv.Key))
+            if (scriptFound && role.itemInfos.ContainsKey(kv.Key))
                 ClientSendProtocolMsg.SendItemUse(kv.Key, role.itemInfos[kv.Key].overlay, spId, rid);
         }
     }
@@ -753,20 +753,20 @@ public class ItemLogic
         foreach (var kv in role.itemInfos)
         {
             var item = Common.m_Configs.GetItemByID((int) kv.Value.itemId);
-            var flag = false;
+            var scriptFound = false;
             if (item.scripts != null)
                 for (var i = 0; i < item.scripts.Count; i++)
                     if (item.type == 20)
                         if (item.scripts[i] == 1003 || item.scripts[i] == 1004 || item.scripts[i] == 1024)
                         {
-                            flag = true;
+                            scriptFound = true;
                             var spId = item.scripts[i];
                             break;
                         }
 
             // Type 20 items without one of those scripts are sent with script id 1000, again for
             // the whole stack.
-            if (!flag && item.type == 20)
+            if (!scriptFound && item.type == 20)
                 ClientSendProtocolMsg.SendItemUse(kv.Key, role.itemInfos[kv.Key].overlay, 1000, rid);
         }
     }
@@ -774,20 +774,20 @@ public class ItemLogic
     public int getItemDepotPageFromIndex(int index, bool isPublic)
     {
         var page = 1;
-        var num = 0;
+        var perPage = 0;
         if (isPublic)
-            num = Common.m_Configs.GetConfig().P_perItemDepotNum;
+            perPage = Common.m_Configs.GetConfig().P_perItemDepotNum;
         else
-            num = Common.m_Configs.GetConfig().perItemDepotNum;
+            perPage = Common.m_Configs.GetConfig().perItemDepotNum;
 
-        // Indexes are paged as 1-based, num per page. With num = 20, index 1..20 gives page 1,
+        // Indexes are paged as 1-based, perPage to a page. With perPage = 20, index 1..20 gives page 1,
         // index 40 gives page 2 and index 45 gives 2 + 1 = page 3.
-        var indexFloat = (float) index / num;
-        // A quotient of exactly 1 or less stays on page 1, so index == num never moves to page 2.
+        var indexFloat = (float) index / perPage;
+        // A quotient of exactly 1 or less stays on page 1, so index == perPage never moves to page 2.
         if (indexFloat > 1)
         {
             page = (int) indexFloat;
-            if (index % num > 0)
+            if (index % perPage > 0)
                 page++;
         }
 

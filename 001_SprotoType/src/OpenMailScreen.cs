@@ -187,16 +187,16 @@ public class OpenMailScreen : SubScreenBase
     /// </summary>
     private bool CheckAttachNoGet()
     {
-        bool flag = false;
+        bool hasUnclaimed = false;
         for (int i = 0; i < m_Param.emailInfo.emailAttach.Count; i++)
         {
             if (!m_Param.emailInfo.emailAttach[i].attachFlag)
             {
-                flag = true;
+                hasUnclaimed = true;
                 break;
             }
         }
-        return flag;
+        return hasUnclaimed;
     }
     protected override void OnDestroy()
     {

@@ -508,7 +508,7 @@ public class PetLogic
     //获得宠物数量
     public int GetPetCountByImageId(int petId,int petImage,int petLevel = 0,int petTrans = 0,int petPoint = 0,int banTrans = 0,long rid = 0)
     {
-        int num = 0;
+        int count = 0;
         int imageId = petImage;
         //宠物的ID转换成imageId;
         Role Role = MultiDataMgr<Role>.GetEx(rid);
@@ -531,14 +531,14 @@ public class PetLogic
                         {
                             if (banTrans == 0 || (item.Value.trans != banTrans && banTrans != 0))
                             {
-                                num++;
+                                count++;
                             }
                         }
                     }
                 }
             }
         }
-        return num;
+        return count;
     }
     
     //依据宠物形象id获得拥有的宠物名 没有宠物记录的话默认返回空
@@ -563,7 +563,7 @@ public class PetLogic
     {
         // Unlike the other counters, this also requires reheatTimes to match. With the default of
         // 0, only pets never reheated are counted.
-        int num = 0;
+        int count = 0;
         Role Role = MultiDataMgr<Role>.GetEx(rid);
         foreach (var item in Role.petInfos)
         {
@@ -580,7 +580,7 @@ public class PetLogic
                                 //洗点次数需要相等
                                 if (item.Value.reheatTimes == reheatTimes)
                                 {
-                                    num++;
+                                    count++;
                                 }
                             }
                         }
@@ -589,7 +589,7 @@ public class PetLogic
             }
         }
 
-        return num;
+        return count;
     }
 
     public int GetPetDNACount(List<long> petIds, long petLevel = 0, long petTrans = 0, long petPoint = 0, int banTrans = 0)
@@ -606,7 +606,7 @@ public class PetLogic
     //依照形象来获取宠物数量
     public int GetPetCountByImage(long petImage = 0, long petLevel = 0, long petTrans = 0, long petPoint = 0, int banTrans = 0)
     {
-        int num = 0;
+        int count = 0;
         // Always reads the singleton role, whatever role other counters were given.
         foreach (var item in Singleton<Role>.Instance.petInfos)
         {
@@ -621,14 +621,14 @@ public class PetLogic
                         {
                             if (banTrans == 0 || (item.Value.trans != banTrans && banTrans != 0))
                             {
-                                num++;
+                                count++;
                             }
                         }
                     }
                 }
             }
         }
-        return num;
+        return count;
     }
 
     //依据参数一宠物类型 参数二 拥有宠物数量 参数三 宠物等级 参数四 宠物转生 参数五 宠物最低资质 参数6 禁止转生的阶数
@@ -636,14 +636,13 @@ public class PetLogic
     {
         // Counts with banTrans 0 and reheatTimes 0, so no trans is excluded and only pets never
         // reheated qualify.
-        int num = GetPetCount(petId,petLevel, petTrans, petPoint,0,0,rid);
-        return num >= petCount;
+        return GetPetCount(petId,petLevel, petTrans, petPoint,0,0,rid) >= petCount;
     }
 
     //依据参数一宠物类型 参数二 宠物等级 参数三 宠物转生 参数四 宠物资质  参数5 禁止转生的阶数  返回宠物数量 
     public int CheckSamePetNum(long petId, long petLevel = 0, long petTrans = 0, long petPoint = 0,int banTrans = 0,long rid = 0)
     {
-        int num = 0;
+        int count = 0;
         Role Role = MultiDataMgr<Role>.GetEx(rid);
         // Uses the same filters as GetPetCount but without the reheat match, so reheated pets also
         // count.
@@ -659,14 +658,14 @@ public class PetLogic
                         {
                             if (banTrans == 0 || (item.Value.trans != banTrans && banTrans != 0))
                             {
-                                num++;
+                                count++;
                             }
                         }
                     }
                 }
             }
         }
-        return num;
+        return count;
     }
 
     //依照宠物id来获得宠物名
@@ -907,29 +906,29 @@ public class PetLogic
                 }   
             }
             // The 150 cap is applied after the rank is chosen, so the rank still sees the uncapped
-            // total. num3 and num4 see the capped one.
+            // total. pointsToShare and shareDivisor see the capped one.
             nPointTotal = nPointTotal > 150 ? 150 : nPointTotal;    //把值限制在150以内
-            // num1 is a fixed constant, 1.5^5 * 1.3 ≈ 9.87, and does not depend on the pet.
-            float num1 = 150;
-            num1 /= 100;
-            num1 = num1 * num1 * num1 * num1 * num1;
-            num1 = num1 * 1.3f;
-            // num2 = 10 - 1.2 * rank, which runs from 8.8 at rank 1 down to 2.8 at rank 6. A worse
-            // rank therefore gives a larger 30 / num2 term.
-            float num2 = 5 - rank * 1.2f + 5;
-            // Only 30 is divided by num2. For example, with a total of 88 at rank 4: 9.87 + 88 +
+            // baseBonus is a fixed constant, 1.5^5 * 1.3 ≈ 9.87, and does not depend on the pet.
+            float baseBonus = 150;
+            baseBonus /= 100;
+            baseBonus = baseBonus * baseBonus * baseBonus * baseBonus * baseBonus;
+            baseBonus = baseBonus * 1.3f;
+            // rankDivisor = 10 - 1.2 * rank, which runs from 8.8 at rank 1 down to 2.8 at rank 6. A worse
+            // rank therefore gives a larger 30 / rankDivisor term.
+            float rankDivisor = 5 - rank * 1.2f + 5;
+            // Only 30 is divided by rankDivisor. For example, with a total of 88 at rank 4: 9.87 + 88 +
             // 30 / 5.2 ≈ 103.64.
-            float num3 = num1 + nPointTotal + 30 / num2;
-            // For example, a total of 88 gives num4 = 150 + 88 * 4 = 502.
-            float num4 = 150 + nPointTotal * 4;
-            num3 = num3 > 150 ? 150 : num3;             //最高是150
-            // Each stat's share is num3 * (50 + 4 * adjusted arg) / num4, floored, plus overAdd.
+            float pointsToShare = baseBonus + nPointTotal + 30 / rankDivisor;
+            // For example, a total of 88 gives shareDivisor = 150 + 88 * 4 = 502.
+            float shareDivisor = 150 + nPointTotal * 4;
+            pointsToShare = pointsToShare > 150 ? 150 : pointsToShare;             //最高是150
+            // Each stat's share is pointsToShare * (50 + 4 * adjusted arg) / shareDivisor, floored, plus overAdd.
             // For example, with args of 20 and overAdd 2: floor(103.64 * 138 / 502) + 2 = 28 + 2 =
             // 30.
-            int point4Atk = (int)Mathf.Floor(num3 * (50 + (atkArg + overAdd) * 4) / num4) + overAdd;
-            int point4Vit = (int)Mathf.Floor(num3 * (50 + (vitArg + overAdd) * 4) / num4) + overAdd;
-            int point4Def = (int)Mathf.Floor(num3 * (50 + (defArg + overAdd) * 4) / num4) + overAdd;
-            int point4Dex = (int)Mathf.Floor(num3 * (50 + (dexArg + overAdd) * 4) / num4) + overAdd;
+            int point4Atk = (int)Mathf.Floor(pointsToShare * (50 + (atkArg + overAdd) * 4) / shareDivisor) + overAdd;
+            int point4Vit = (int)Mathf.Floor(pointsToShare * (50 + (vitArg + overAdd) * 4) / shareDivisor) + overAdd;
+            int point4Def = (int)Mathf.Floor(pointsToShare * (50 + (defArg + overAdd) * 4) / shareDivisor) + overAdd;
+            int point4Dex = (int)Mathf.Floor(pointsToShare * (50 + (dexArg + overAdd) * 4) / shareDivisor) + overAdd;
 
             int nPointAdd = point4Atk + point4Vit + point4Def + point4Dex; //修正后的总点数
 

@@ -26,7 +26,7 @@ public class PiaoXue : MonoBehaviour
         // Completion handlers read m_cb when they fire. A later call replaces the callback for
         // sequences still pending too.
         m_cb = cb;
-        var num = _num.ToString();
+        var digits = _num.ToString();
         float allLength = 0;
         string bundlePath = SingletonTemplate<UIAtlasManager>.Instance.GetABName("uispr_attack");
         string imgName = "attack_";
@@ -41,31 +41,31 @@ public class PiaoXue : MonoBehaviour
             imgName = "treat_";
         }
       
-        for (int i = 0; i < num.Length; i++)
+        for (int i = 0; i < digits.Length; i++)
         {
-            SpriteRenderer img2;
+            SpriteRenderer digitSprite;
             // Children already in images are reused for the leading digits. Extra digits get new
             // instances under this transform.
             if (images.Count > i)
             {
-                img2 = images[i];
+                digitSprite = images[i];
             }
             else
             {
-                img2 = GameObject.Instantiate(img, this.transform);
-                img2.transform.SetParent(this.transform);
-                images.Add(img2);
+                digitSprite = GameObject.Instantiate(img, this.transform);
+                digitSprite.transform.SetParent(this.transform);
+                images.Add(digitSprite);
             }
             // Alpha goes back to 1 because the previous fade left the reused sprite transparent.
-            img2.color = new Color(1, 1, 1, 1);
-            img2.sprite = SingletonTemplate<UIAtlasManager>.Instance.LoadUISpriteFromAbAssetBundle(bundlePath, imgName + num[i]);
+            digitSprite.color = new Color(1, 1, 1, 1);
+            digitSprite.sprite = SingletonTemplate<UIAtlasManager>.Instance.LoadUISpriteFromAbAssetBundle(bundlePath, imgName + digits[i]);
             // Scale is set before bounds are read, since bounds include scale.
-            img2.transform.localScale = new Vector3(1.2f, 1.2f, 1);//这里改宽度大小
+            digitSprite.transform.localScale = new Vector3(1.2f, 1.2f, 1);//这里改宽度大小
             // Digits are laid left to right, each centred at the running width plus half its own.
             // Widths of 0.3 give x = 0.15, 0.45 and 0.75, with a total of 0.9.
-            img2.transform.localPosition = new Vector3(allLength + img2.bounds.size.x / 2, 0, 0);
-            allLength += img2.bounds.size.x;// 可修改
-            img2.gameObject.SetActive(true);
+            digitSprite.transform.localPosition = new Vector3(allLength + digitSprite.bounds.size.x / 2, 0, 0);
+            allLength += digitSprite.bounds.size.x;// 可修改
+            digitSprite.gameObject.SetActive(true);
         }
         // Shifting left by half the total width centres the number on the given point.
         this.transform.position = new Vector3(vector3.x - allLength / 2, vector3.y, vector3.z);
@@ -107,14 +107,14 @@ public class PiaoXue : MonoBehaviour
                 // the 1.7 s motion.
                 for (int i = 0; i < game.transform.childCount; i++)
                 {
-                    Sequence sequence2 = DOTween.Sequence();
-                    sequences.Add(sequence2);
-                    var i1 = i;
-                    sequence2.Append(game.transform.GetChild(i1).GetComponent<SpriteRenderer>().DOColor(new Color(1, 1, 1, 1), 1.2f));
-                    sequence2.Append(game.transform.GetChild(i1).GetComponent<SpriteRenderer>().DOColor(new Color(1, 1, 1, 0), 0.5f));
-                    sequence2.OnComplete(() =>
+                    Sequence fadeSequence = DOTween.Sequence();
+                    sequences.Add(fadeSequence);
+                    var childIndex = i;
+                    fadeSequence.Append(game.transform.GetChild(childIndex).GetComponent<SpriteRenderer>().DOColor(new Color(1, 1, 1, 1), 1.2f));
+                    fadeSequence.Append(game.transform.GetChild(childIndex).GetComponent<SpriteRenderer>().DOColor(new Color(1, 1, 1, 0), 0.5f));
+                    fadeSequence.OnComplete(() =>
                     {
-                        game.transform.GetChild(i1).SetActiveEx(false);
+                        game.transform.GetChild(childIndex).SetActiveEx(false);
                         // In this motion each digit's fade resets rbe's type.
                         if (rbe != null) rbe.SetXueType(PiaoXueType.None);
                     });
@@ -149,14 +149,14 @@ public class PiaoXue : MonoBehaviour
                 });
                 for (int i = 0; i < game.transform.childCount; i++)
                 {
-                    Sequence sequence2 = DOTween.Sequence();
-                    sequences.Add(sequence2);
-                    var i1 = i;
-                    sequence2.Append(game.transform.GetChild(i1).GetComponent<SpriteRenderer>().DOColor(new Color(1, 1, 1, 1), 1.2f));
-                    sequence2.Append(game.transform.GetChild(i1).GetComponent<SpriteRenderer>().DOColor(new Color(1, 1, 1, 0), 0.5f));
-                    sequence2.OnComplete(() =>
+                    Sequence fadeSequence = DOTween.Sequence();
+                    sequences.Add(fadeSequence);
+                    var childIndex = i;
+                    fadeSequence.Append(game.transform.GetChild(childIndex).GetComponent<SpriteRenderer>().DOColor(new Color(1, 1, 1, 1), 1.2f));
+                    fadeSequence.Append(game.transform.GetChild(childIndex).GetComponent<SpriteRenderer>().DOColor(new Color(1, 1, 1, 0), 0.5f));
+                    fadeSequence.OnComplete(() =>
                     {
-                        game.transform.GetChild(i1).SetActiveEx(false);
+                        game.transform.GetChild(childIndex).SetActiveEx(false);
                     });
                 }
                 break;
@@ -187,14 +187,14 @@ public class PiaoXue : MonoBehaviour
                 });
                 for (int i = 0; i < game.transform.childCount; i++)
                 {
-                    Sequence sequence2 = DOTween.Sequence();
-                    sequences.Add(sequence2);
-                    var i1 = i;
-                    sequence2.Append(game.transform.GetChild(i1).GetComponent<SpriteRenderer>().DOColor(new Color(1, 1, 1, 1), 1.2f));
-                    sequence2.Append(game.transform.GetChild(i1).GetComponent<SpriteRenderer>().DOColor(new Color(1, 1, 1, 0), 0.5f));
-                    sequence2.OnComplete(() =>
+                    Sequence fadeSequence = DOTween.Sequence();
+                    sequences.Add(fadeSequence);
+                    var childIndex = i;
+                    fadeSequence.Append(game.transform.GetChild(childIndex).GetComponent<SpriteRenderer>().DOColor(new Color(1, 1, 1, 1), 1.2f));
+                    fadeSequence.Append(game.transform.GetChild(childIndex).GetComponent<SpriteRenderer>().DOColor(new Color(1, 1, 1, 0), 0.5f));
+                    fadeSequence.OnComplete(() =>
                     {
-                        game.transform.GetChild(i1).SetActiveEx(false);
+                        game.transform.GetChild(childIndex).SetActiveEx(false);
                     });
                 }
                 break;

@@ -47,8 +47,8 @@ public class Sound
     {
         System.Random ran = new System.Random();
         // Next(1, 100) yields 1 to 99, so 5 is picked with chance 50/99.
-        int num = ran.Next(1, 100); //生成1~99的随机数
-        if (num <= 50)
+        int roll = ran.Next(1, 100); //生成1~99的随机数
+        if (roll <= 50)
         {
             return 5;
         }

@@ -144,13 +144,13 @@ public class StringUtil
     {
         if (value >= 100000000)
         {
-            float num = (float)value / 100000000;
-            return LanguageUtil.GetLanguageMsgByID(71023,num);
+            float inHundredMillions = (float)value / 100000000;
+            return LanguageUtil.GetLanguageMsgByID(71023,inHundredMillions);
         }
         else if (value >= 10000)
         {
-            float num = (float)value / 10000;
-            return LanguageUtil.GetLanguageMsgByID(71024,num);
+            float inTenThousands = (float)value / 10000;
+            return LanguageUtil.GetLanguageMsgByID(71024,inTenThousands);
         }
         return value.ToString();
     }

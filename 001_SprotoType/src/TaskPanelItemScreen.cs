@@ -258,16 +258,16 @@ public partial class TaskPanelItemScreen : SubScreenBase
                     {
                         item.petNum = 1;
                     }
-                    int num = Singleton<PetLogic>.Instance.GetPetCountByImageId(item.petId, item.petImage, item.petLevel, item.petTrans, item.petPoint, 0, 0L);
-                    if (num >= item.petNum)
+                    int ownedCount = Singleton<PetLogic>.Instance.GetPetCountByImageId(item.petId, item.petImage, item.petLevel, item.petTrans, item.petPoint, 0, 0L);
+                    if (ownedCount >= item.petNum)
                     {
                         break;
                     }
                     // Owning the pet at any level or trans, but not meeting the requirement, gives
                     // a tip with the needed trans and level. Owning none opens the pet panel for
                     // that pet.
-                    int num2 = Singleton<PetLogic>.Instance.GetPetCountByImageId(item.petId, item.petImage, 1, 0, 0, 0, 0L);
-                    if (num2 > 0)
+                    int anyLevelCount = Singleton<PetLogic>.Instance.GetPetCountByImageId(item.petId, item.petImage, 1, 0, 0, 0, 0L);
+                    if (anyLevelCount > 0)
                     {
                         UITool.ShowRollTipMsgBox(string.Format(LanguageUtil.GetLanguageMsgByID(31955), item.petTrans, item.petLevel));
                         return;
@@ -285,13 +285,13 @@ public partial class TaskPanelItemScreen : SubScreenBase
                     // HasPet result: 1 means met, so go on to navigation; 2 means no listed pet is
                     // owned, so open the pet panel on the DNA's priority entry; 0 means the tip
                     // was already shown.
-                    int num3 = HasPet(item, monsterDNAByID);
-                    if (num3 == 2)
+                    int hasPetResult = HasPet(item, monsterDNAByID);
+                    if (hasPetResult == 2)
                     {
                         SingletonMono<GameUIManager>.Instance.OpenUI<UIPetPanelScreen>(new UIPetPanelScreenParam(EUIPetMode.Manual, (int)monsterDNAByID.petID[monsterDNAByID.priority]));
                         return;
                     }
-                    if (num3 == 1)
+                    if (hasPetResult == 1)
                     {
                         break;
                     }
@@ -323,8 +323,8 @@ public partial class TaskPanelItemScreen : SubScreenBase
     {
         foreach (long item in petData.petID)
         {
-            int num = Singleton<PetLogic>.Instance.GetPetCountByImageId((int)item, 0, taskNeed.petLevel, taskNeed.petTrans, taskNeed.petPoint, 0, 0L);
-            if (num >= taskNeed.petNum)
+            int ownedCount = Singleton<PetLogic>.Instance.GetPetCountByImageId((int)item, 0, taskNeed.petLevel, taskNeed.petTrans, taskNeed.petPoint, 0, 0L);
+            if (ownedCount >= taskNeed.petNum)
             {
                 return 1;
             }
@@ -386,12 +386,12 @@ public partial class TaskPanelItemScreen : SubScreenBase
                 {
                     item.petNum = 1;
                 }
-                int num = Singleton<PetLogic>.Instance.GetPetCountByImageId(item.petId, item.petImage, item.petLevel, item.petTrans, item.petPoint, 0, 0L);
-                if (num > item.petNum)
+                int ownedCount = Singleton<PetLogic>.Instance.GetPetCountByImageId(item.petId, item.petImage, item.petLevel, item.petTrans, item.petPoint, 0, 0L);
+                if (ownedCount > item.petNum)
                 {
-                    num = item.petNum;
+                    ownedCount = item.petNum;
                 }
-                stringBuilder.AppendFormat("#[milkwhite]{0}#[orange]{1}/{2}", Singleton<PetLogic>.Instance.GetPetNameById(item.petId), num, item.petNum);
+                stringBuilder.AppendFormat("#[milkwhite]{0}#[orange]{1}/{2}", Singleton<PetLogic>.Instance.GetPetNameById(item.petId), ownedCount, item.petNum);
                 if (item.petLevel > 0)
                 {
                     stringBuilder.AppendFormat("(Lv.{0})", item.petLevel);
@@ -404,8 +404,8 @@ public partial class TaskPanelItemScreen : SubScreenBase
             }
             if (item.monsterId > 0)
             {
-                int num2 = (int)m_TaskInfo.taskSchedule;
-                stringBuilder.AppendFormat("#[milkwhite]{0}#[orange]{1}/{2}#r", Singleton<PetLogic>.Instance.GetPetNameById(item.monsterId), num2, item.monsterNum);
+                int progress = (int)m_TaskInfo.taskSchedule;
+                stringBuilder.AppendFormat("#[milkwhite]{0}#[orange]{1}/{2}#r", Singleton<PetLogic>.Instance.GetPetNameById(item.monsterId), progress, item.monsterNum);
             }
             if (item.roleLevel > 0)
             {
@@ -414,14 +414,14 @@ public partial class TaskPanelItemScreen : SubScreenBase
         }
         if (taskByID.waitItem != null && taskByID.waitItem.Count > 0)
         {
-            foreach (waitInfo item2 in taskByID.waitItem)
+            foreach (waitInfo neededItem in taskByID.waitItem)
             {
-                int itemCount2 = Singleton<ItemLogic>.Instance.GetItemCount(item2.itemId);
-                if (itemCount2 > item2.itemNum)
+                int heldCount = Singleton<ItemLogic>.Instance.GetItemCount(neededItem.itemId);
+                if (heldCount > neededItem.itemNum)
                 {
-                    itemCount2 = item2.itemNum;
+                    heldCount = neededItem.itemNum;
                 }
-                stringBuilder.AppendFormat("#[milkwhite]{0}#[orange]{1}/{2}#r", Singleton<ItemLogic>.Instance.GetItemName(item2.itemId), itemCount2, item2.itemNum);
+                stringBuilder.AppendFormat("#[milkwhite]{0}#[orange]{1}/{2}#r", Singleton<ItemLogic>.Instance.GetItemName(neededItem.itemId), heldCount, neededItem.itemNum);
             }
         }
         if (taskByID.waitPet != null && taskByID.waitPet.petId > 0)

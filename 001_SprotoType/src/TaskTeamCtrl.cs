@@ -229,11 +229,11 @@ public class TaskTeamCtrl : MonoBehaviour
         }
     }
     
-    private void SetMode(int num)
+    private void SetMode(int newMode)
     {
-        mode = num;
-        TaskObj.SetActive(num == 1);
-        TeamObj.SetActive(num == 2);
+        mode = newMode;
+        TaskObj.SetActive(newMode == 1);
+        TeamObj.SetActive(newMode == 2);
     }
     
     private void OnClickCreate()

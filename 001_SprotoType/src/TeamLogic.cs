@@ -21,19 +21,19 @@ public class TeamLogic
             foreach (var item in request.teamMembers)
             {
              
-                foreach (var item2 in role.teamInfos)
+                foreach (var cached in role.teamInfos)
                 {
-                    if (item.Value.HasPartnerInfo && item2.Value.partnerInfo != null)
+                    if (item.Value.HasPartnerInfo && cached.Value.partnerInfo != null)
                     {
-                        if (item.Key.Equals(item2.Key))
+                        if (item.Key.Equals(cached.Key))
                         {
                             if (item.Value.partnerInfo.HasPartnerLevel)
                             {
-                                item2.Value.partnerInfo.partnerLevel = item.Value.partnerInfo.partnerLevel;
+                                cached.Value.partnerInfo.partnerLevel = item.Value.partnerInfo.partnerLevel;
                             }
                             if (item.Value.partnerInfo.HasIsBattle)
                             {
-                                item2.Value.partnerInfo.isBattle = item.Value.partnerInfo.isBattle;
+                                cached.Value.partnerInfo.isBattle = item.Value.partnerInfo.isBattle;
                             }
                         }
                     }
@@ -41,49 +41,49 @@ public class TeamLogic
                     {
                         // Role entries are matched by rid; unmatched incoming members are not
                         // added to the cache here.
-                        if (item.Value.roleAttr.rid == item2.Value.roleAttr.rid)
+                        if (item.Value.roleAttr.rid == cached.Value.roleAttr.rid)
                         {
                             if (item.Value.roleAttr.HasHp)
                             {
-                                item2.Value.roleAttr.hp = item.Value.roleAttr.hp;
+                                cached.Value.roleAttr.hp = item.Value.roleAttr.hp;
                             }
                             if (item.Value.roleAttr.HasHpMax)
                             {
-                                item2.Value.roleAttr.hpMax = item.Value.roleAttr.hpMax;
+                                cached.Value.roleAttr.hpMax = item.Value.roleAttr.hpMax;
                             }
                             if (item.Value.roleAttr.HasImageId)
                             {
-                                item2.Value.roleAttr.imageId = item.Value.roleAttr.imageId;
+                                cached.Value.roleAttr.imageId = item.Value.roleAttr.imageId;
                             }
                             if (item.Value.roleAttr.HasLevel)
                             {
-                                item2.Value.roleAttr.level = item.Value.roleAttr.level;
+                                cached.Value.roleAttr.level = item.Value.roleAttr.level;
                             }
                             if (item.Value.roleAttr.HasTrans)
                             {
-                                item2.Value.roleAttr.trans = item.Value.roleAttr.trans;
+                                cached.Value.roleAttr.trans = item.Value.roleAttr.trans;
                             }
                             if (item.Value.roleAttr.HasTeamStatus)
                             {
-                                item2.Value.roleAttr.teamStatus = item.Value.roleAttr.teamStatus;
+                                cached.Value.roleAttr.teamStatus = item.Value.roleAttr.teamStatus;
                             }
 
                             if (item.Value.roleAttr.HasBattlePetImage)
                             {
-                                item2.Value.roleAttr.battlePetImage = item.Value.roleAttr.battlePetImage;
+                                cached.Value.roleAttr.battlePetImage = item.Value.roleAttr.battlePetImage;
                             }
 
                             if (item.Value.roleAttr.HasRidePetImage)
                             {
-                                item2.Value.roleAttr.ridePetImage = item.Value.roleAttr.ridePetImage;
+                                cached.Value.roleAttr.ridePetImage = item.Value.roleAttr.ridePetImage;
                             }
                             if (item.Value.roleAttr.HasMp)
                             {
-                                item2.Value.roleAttr.mp = item.Value.roleAttr.mp;
+                                cached.Value.roleAttr.mp = item.Value.roleAttr.mp;
                             }
                             if (item.Value.roleAttr.HasMpMax)
                             {
-                                item2.Value.roleAttr.mpMax = item.Value.roleAttr.mpMax;
+                                cached.Value.roleAttr.mpMax = item.Value.roleAttr.mpMax;
                             }
                         }
                     }
