@@ -1688,30 +1688,30 @@ public class DataManager : SingletonTemplate<DataManager> {
         if (itemDef != null)
         {
             //不是空的 显示不一样的数据
-            String out1 = "";
+            String description = "";
             string language = LocalStore.GetStringValue(LocalName.Language, 0);
             if (language == "scn")
             {
-                out1 = itemDef.descriptionCn.Replace("\\n", "\n");
+                description = itemDef.descriptionCn.Replace("\\n", "\n");
             }
             else if (language == "tcn")
             {
-                out1 = itemDef.descriptionTn.Replace("\\n", "\n");
+                description = itemDef.descriptionTn.Replace("\\n", "\n");
             }
             else
             {
-                out1 = "当前语言没设置";
+                description = "当前语言没设置";
             }
 
             //如果描述为空!随机取微笑语句
 
-            if(string.IsNullOrEmpty(out1))
+            if(string.IsNullOrEmpty(description))
             {
                 // An empty description in the current language falls back to message 70510.
-                out1 = LanguageUtil.GetLanguageMsgByID(70510);
+                description = LanguageUtil.GetLanguageMsgByID(70510);
             }
 
-            return out1;
+            return description;
         }
 
         return itemId + "道具不存在";
@@ -2621,8 +2621,8 @@ public class DataManager : SingletonTemplate<DataManager> {
     public bool GetXiSuiShow(PetInfo petInfo)
     {
        // The whole feature is off unless the "PetXSOpen" row exists with showFlg set.
-       UiManagerDefine def1 = Common.m_Configs.GetUiManagerByID("PetXSOpen");
-        if(def1 != null && def1.showFlg)
+       UiManagerDefine openDefine = Common.m_Configs.GetUiManagerByID("PetXSOpen");
+        if(openDefine != null && openDefine.showFlg)
         {
             PetAttrRandDefine def = Common.m_Configs.GetPetAttrRandByID(petInfo.imageId);
             if(def == null)

@@ -36,10 +36,10 @@ public class RedPointManager : SingletonMono<RedPointManager>
 		// attached anywhere.
 		if (URL != null && !string.IsNullOrEmpty(URL))
 		{
-			RedPoint redPoint2 = GetRedPoint(URL);
-			if (redPoint2 != null)
+			RedPoint parentPoint = GetRedPoint(URL);
+			if (parentPoint != null)
 			{
-				redPoint2.OnCreatePoint(name, redPoint);
+				parentPoint.OnCreatePoint(name, redPoint);
 			}
 		}
 		else
