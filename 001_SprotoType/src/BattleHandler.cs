@@ -301,7 +301,7 @@ public class BattleHandler : SingletonTemplate<BattleHandler>
 				// player's side, or its roleType is 4.
 				if (pvpShowEnemyRoleInfo || 
 					(Singleton<BattleLogic>.Instance.ThisSide(battleNo) ==
-					Singleton<BattleLogic>.Instance.ThisSide((int)myrid)) ||
+					Singleton<BattleLogic>.Instance.ThisSide(myrid)) ||
 					(SingletonTemplate<BattleScene>.Instance.m_roleInfos[battleNo].roleAttr.roleType == 4) 
 					) {
 					SingletonMono<GameUIManager>.Instance.OpenUI<UIBattleRoleInfoScreen>(

@@ -1395,7 +1395,7 @@ public class BattleLogic
                     // A map without a fight background is skipped, and the next fighter's map is
                     // tried.
                     if (_map != null && _map.fightBg > 0)
-                        return (int)_map.fightBg;
+                        return _map.fightBg;
                 }
             }
         }
@@ -1403,7 +1403,7 @@ public class BattleLogic
         {
             MapNameDefine _map = Common.m_Configs.GetMapNameByID(BattleScene.Instance.m_battleMap);
             if (_map != null && _map.fightBg > 0)
-                return (int)_map.fightBg;
+                return _map.fightBg;
         }
 
         return 0;

@@ -199,7 +199,7 @@ public class BattleMagicEffect : MonoBehaviour
         {
             m_MagicEffectSprite.sprite = sprite;
             m_MagicEffectSprite.size = sprite.bounds.size;
-            RoleAnimaFrameInfo roleAnimaFrameInfo = m_RoleAnima.GetRoleOffsetAndSound((int)m_MagicEffectId, (int)frameId);
+            RoleAnimaFrameInfo roleAnimaFrameInfo = m_RoleAnima.GetRoleOffsetAndSound((int)m_MagicEffectId, frameId);
             transform.position = OffsetImage(m_MagicEffectFrameIndex, roleAnimaFrameInfo);
             if (roleAnimaFrameInfo != null && roleAnimaFrameInfo.soundNo > 0)
                 Sound.PlayBattleSound(roleAnimaFrameInfo.soundNo);

@@ -2361,7 +2361,7 @@ public class BattleSeqEvent : SingletonTemplate<BattleSeqEvent>
         }
         if (m_CurAttackSeqInfo.m_SkillInfo.skillType == (int)SkillType.PHYSICAL)
         {
-            long skillId = (long)m_CurAttackSeqInfo.m_SkillInfo.skillId * 1000 + m_CurAttackSeqInfo.m_SkillInfo.skillLevel;
+            long skillId = m_CurAttackSeqInfo.m_SkillInfo.skillId * 1000 + m_CurAttackSeqInfo.m_SkillInfo.skillLevel;
             Data.SkillBattleDefine skillBattleDefine = Common.m_Configs.GetSkillBattleByID(skillId);
             // Attackers run in reverse list order, and only index 0 gets the arrival callback.
             for (int i = m_CurAttackSeqInfo.m_AttackBattleNos.Count - 1; i >= 0; i--)
@@ -2385,7 +2385,7 @@ public class BattleSeqEvent : SingletonTemplate<BattleSeqEvent>
         }
         else if (m_CurAttackSeqInfo.m_SkillInfo.skillType == (int)BattleCmd.MAGIC)
         {
-            long skillId = (long)m_CurAttackSeqInfo.m_SkillInfo.skillId * 1000 + m_CurAttackSeqInfo.m_SkillInfo.skillLevel;
+            long skillId = m_CurAttackSeqInfo.m_SkillInfo.skillId * 1000 + m_CurAttackSeqInfo.m_SkillInfo.skillLevel;
             Data.SkillBattleDefine skillBattleDefine = Common.m_Configs.GetSkillBattleByID(skillId);
             if (skillBattleDefine == null)
             {

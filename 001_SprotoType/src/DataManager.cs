@@ -217,7 +217,7 @@ public class DataManager : SingletonTemplate<DataManager> {
         bool hasGuardZhu = false;
         // When manorRide contains 9999, owning a listed manor is not enough, and the role must
         // also have manorPost equal to 1.
-        if(rideDef.manorRide.Contains((int)9999))
+        if(rideDef.manorRide.Contains(9999))
         {
             hasGuardZhu = true;
         }

@@ -995,7 +995,7 @@ public class GameMainHandler : SingletonTemplate<GameMainHandler>
                 // only, and anything else does nothing.
                 if (linkSet.rid > 0 && linkSet.index != -1)
                 {
-                    ClientSendProtocolMsg.SendGetRoleItemInfo(linkSet.rid, (int)linkSet.index);
+                    ClientSendProtocolMsg.SendGetRoleItemInfo(linkSet.rid, linkSet.index);
                 }
                 else if (linkSet.id > 0)
                 {
@@ -1017,7 +1017,7 @@ public class GameMainHandler : SingletonTemplate<GameMainHandler>
                 // OnGetPetInfoResponse.
                 if (linkSet.rid > 0 && linkSet.index != -1)
                 {
-                    ClientSendProtocolMsg.SendGetRolePetInfo(linkSet.rid, (int)linkSet.index);
+                    ClientSendProtocolMsg.SendGetRolePetInfo(linkSet.rid, linkSet.index);
                 }
                 else if (linkSet.id > 0)
                 {

@@ -212,7 +212,7 @@ public class GoManager
             // cached per id, so only the first pop of an id touches the bundle.
             m_PaticleDic[particleId] = m_AssetBundleMgr.GetAssetBundle((AssetBundleEnum)(10000 + particleId)).LoadAsset<GameObject>(string.Format("Particle_{0}.prefab", particleId));
         }
-        var go = GameObject.Instantiate(m_PaticleDic[particleId]) as GameObject;
+        var go = GameObject.Instantiate(m_PaticleDic[particleId]);
         // Every instance is tracked so ReleaseParticle can destroy them all at once.
         testlist.Add(go);
         return go;
@@ -271,7 +271,7 @@ public class GoManager
     */
     public GameObject getBattleMagicEffectGo()
     {
-        GameObject temp = GameObject.Instantiate(m_AssetBundleMgr.GetPrefabAssetBundle(AssetBundleEnum.BATTLE_MAGIC_EFFECT)) as GameObject;
+        GameObject temp = GameObject.Instantiate(m_AssetBundleMgr.GetPrefabAssetBundle(AssetBundleEnum.BATTLE_MAGIC_EFFECT));
         m_BattleMagicEffecGoList.Add(temp);
         return temp;
     }
@@ -323,7 +323,7 @@ public class GoManager
 	/// </summary>
 	public GameObject getBattleAruaEffectGo()
     {
-        GameObject temp = GameObject.Instantiate(m_AssetBundleMgr.GetPrefabAssetBundle(AssetBundleEnum.ROLE_BATTLE_ARUA_EFFECT)) as GameObject;
+        GameObject temp = GameObject.Instantiate(m_AssetBundleMgr.GetPrefabAssetBundle(AssetBundleEnum.ROLE_BATTLE_ARUA_EFFECT));
         m_BattleAruaEffecGoList.Add(temp);
         return temp;
     }
@@ -373,7 +373,7 @@ public class GoManager
 	*/
     public GameObject getBattleBuffEffectGo()
     {
-        GameObject temp = GameObject.Instantiate(m_AssetBundleMgr.GetPrefabAssetBundle(AssetBundleEnum.ROLE_BATTLE_BUFF_EFFECT)) as GameObject;
+        GameObject temp = GameObject.Instantiate(m_AssetBundleMgr.GetPrefabAssetBundle(AssetBundleEnum.ROLE_BATTLE_BUFF_EFFECT));
         m_BattleBuffEffecGoList.Add(temp);
         return temp;
     }
@@ -423,7 +423,7 @@ public class GoManager
 	/// </summary>
 	public GameObject getRoleNomalGo(long rid)
     {
-        GameObject temp = GameObject.Instantiate(m_AssetBundleMgr.GetPrefabAssetBundle(AssetBundleEnum.ROLE_NORMAL_PREFAB)) as GameObject;
+        GameObject temp = GameObject.Instantiate(m_AssetBundleMgr.GetPrefabAssetBundle(AssetBundleEnum.ROLE_NORMAL_PREFAB));
         // A second call with the same rid replaces the entry; the earlier object stays in the
         // scene but can no longer be cleared through this map.
         m_roleNomalGoList[rid] = temp;
@@ -459,7 +459,7 @@ public class GoManager
     /// </summary>
     public GameObject getUiRoleNomalGo()
     {
-        GameObject temp = GameObject.Instantiate(m_AssetBundleMgr.GetPrefabAssetBundle(AssetBundleEnum.UI_ROLE_NORMAL_PREFAB)) as GameObject;
+        GameObject temp = GameObject.Instantiate(m_AssetBundleMgr.GetPrefabAssetBundle(AssetBundleEnum.UI_ROLE_NORMAL_PREFAB));
         m_uiRoleNomalGoList.Add(temp);
         return temp;
     }
@@ -483,7 +483,7 @@ public class GoManager
     /// </summary>
     public GameObject getEnchantmentEffectGo()
     {
-        GameObject temp = GameObject.Instantiate(m_AssetBundleMgr.GetPrefabAssetBundle(AssetBundleEnum.EnchantmentEffect)) as GameObject;
+        GameObject temp = GameObject.Instantiate(m_AssetBundleMgr.GetPrefabAssetBundle(AssetBundleEnum.EnchantmentEffect));
         m_EnchantmentEffectGo.Add(temp);
         return temp;
     }

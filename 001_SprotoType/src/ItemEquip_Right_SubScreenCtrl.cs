@@ -86,7 +86,7 @@ public class UIItemEquipRightScreen : SubScreenBase
         m_Ctrl.getGem.onClick.AddListener(() =>
         {
             // Reuses an open bag panel or opens one in ItemMap mode, then closes the equip screen.
-            UIBagPanelScreen ui = SingletonMono<GameUIManager>.Instance.GetUI<UIBagPanelScreen>() as UIBagPanelScreen;
+            UIBagPanelScreen ui = SingletonMono<GameUIManager>.Instance.GetUI<UIBagPanelScreen>();
             if (ui != null)
             {
                 ui.SetMode();

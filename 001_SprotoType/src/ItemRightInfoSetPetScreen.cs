@@ -32,7 +32,7 @@ public class ItemRightInfoSetPetScreen : SubScreenBase
             // Clicking an icon opens the pet info screen for the id passed to the callback.
             CommonPetScreen screen = new CommonPetScreen(item, new CommonPetScreenParameter((id) =>
             {
-                SingletonMono<GameUIManager>.Instance.OpenUI<CommonPetInfoScreen>(new CommonPetInfoScreenParameter((int)id));
+                SingletonMono<GameUIManager>.Instance.OpenUI<CommonPetInfoScreen>(new CommonPetInfoScreenParameter(id));
             }));
             screen.Init();
             screen.UpdatePet(limitInfos[i].petId, 0, 0, true);

@@ -72,7 +72,7 @@ public class NewLoginScreen : ScreenBase
 		{
 			m_Ctrl.huanPi.images[0].image.sprite = SingletonTemplate<MapBgAtlasManager>.Instance.GetMapBgSprite(uiManager.abname);
 
-			if ((int)uiManager.EAssetsType > 0)
+			if (uiManager.EAssetsType > 0)
 			{
 				abName += uiManager.EAssetsType.ToString();
 			}

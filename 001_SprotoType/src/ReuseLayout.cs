@@ -460,7 +460,7 @@ public class ReuseLayout : LayoutGroup
 
     public UISubCtrlBase CreateCell(int index)
     {
-        GameObject child = GameObject.Instantiate(cell.gameObject, transform) as GameObject;
+        GameObject child = GameObject.Instantiate(cell.gameObject, transform);
         child.GetComponent<RectTransform>().sizeDelta = cellSize;
         child.SetActive(true);
         UISubCtrlBase go = child.GetComponent<UISubCtrlBase>();

@@ -653,7 +653,7 @@ public class RoleBattleEvent : MonoBehaviour
         {
             // A failed sprite load switches the role to a fixed fallback image id before
             // redrawing.
-            m_Role.roleAttr.imageId = (int)100000;
+            m_Role.roleAttr.imageId = 100000;
         }
 
         ChangeImage();

@@ -303,7 +303,7 @@ public class RoleLogic
 
         arg.questionResult = (int)req.result;
         arg.questionNo = (int)req.no;
-        arg.questionRight = (bool)req.isRight;
+        arg.questionRight = req.isRight;
 
         return arg;
     }

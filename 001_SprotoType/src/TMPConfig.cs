@@ -90,7 +90,7 @@ public class TMPConfig : MonoBehaviour
 
     public void SetConfig(NewTxtConfig _txtConfig)
     {
-        SetConfig(_txtConfig.textColor, (int)_txtConfig.textSize, _txtConfig.material);
+        SetConfig(_txtConfig.textColor, _txtConfig.textSize, _txtConfig.material);
     }
 
     /// <summary>

@@ -500,7 +500,7 @@ public class UIActivityPetScreen : SubScreenBase
                 // One request method carries different codes: 1 when the screen opens, 3 here with
                 // the chosen pet index, and 4 from btnGet. Every reply is handled in
                 // OnGetRankResponse.
-                ClientSendProtocolMsg.SendNewGetActivityRank(3, (long)_petIndex);
+                ClientSendProtocolMsg.SendNewGetActivityRank(3, _petIndex);
             }, new List<long> { actDef.need[0].petId }, 20000000008));//选择宠物列表
         });
         m_Ctrl.btnGet.onClick.AddListener(() =>
