@@ -90,8 +90,7 @@ public class AndroidFileLoader : SingletonTemplate<AndroidFileLoader>
     // 同步检查文件是否存在
     public bool CheckFileExistsSync(string filePath)
     {
-        bool exists = System.IO.File.Exists(filePath);
-        return exists;
+        return System.IO.File.Exists(filePath);
     }
 
     // 同步加载文件数据
@@ -99,8 +98,7 @@ public class AndroidFileLoader : SingletonTemplate<AndroidFileLoader>
     {
         try
         {
-            byte[] data = System.IO.File.ReadAllBytes(filePath);
-            return data;
+            return System.IO.File.ReadAllBytes(filePath);
         }
         catch (System.Exception e)
         {

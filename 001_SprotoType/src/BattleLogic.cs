@@ -542,8 +542,7 @@ public class BattleLogic
     public MessageRouteArg OnBattleWatchInterruptRequest(SprotoTypeBase _req, long rid)
     {
         if (Role.curLoginRid != rid) return null;
-        MessageRouteArg _messageRoute = new MessageRouteArg();
-        return _messageRoute;
+        return new MessageRouteArg();
     }
 
     public MessageRouteArg OnBattleWatchCountRequest(SprotoTypeBase _req, long rid)

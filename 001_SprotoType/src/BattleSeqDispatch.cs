@@ -33,9 +33,7 @@ public class BattleSeqDispatch : SingletonTemplate<BattleSeqDispatch>
 	SprotoType.Battle_BattleCmdSeq.request.BattleSequence UnPackPassiveOne(SprotoType.Battle_BattleCmdSeq.request.BattlePassiveSeq _passiveSeq)
 	{
 		SprotoPack m_SprotoPack = new SprotoPack();
-		var _binary = _passiveSeq.passiveSkillBinary;
-
-		return _binary;
+		return _passiveSeq.passiveSkillBinary;
 	}
 	BattleScene.DamgeInfo SetDamageInfo(SprotoType.Battle_BattleCmdSeq.request.BattleDamageInfo _damageInfo)
 	{

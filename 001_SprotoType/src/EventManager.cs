@@ -34,9 +34,7 @@ public class EventManager
         // branch.
         if (sprotoEventList.ContainsKey(typeof(ST)))
         {
-            var _resease = sprotoEventList[typeof(ST)];
-            var _event = (FEvent<ST>)_resease;
-            return _event;
+            return (FEvent<ST>)sprotoEventList[typeof(ST)];
         }
         else
         {

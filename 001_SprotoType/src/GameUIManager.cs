@@ -635,8 +635,7 @@ public class GameUIManager : SingletonMono<GameUIManager>
         if (uiRoot.childCount > 0)
         {
             // After SetPriority the last sibling is the screen with the highest order.
-            var screenBase = uiRoot.GetChild(uiRoot.childCount - 1).GetComponent<UICtrlBase>().screenBase;
-            return screenBase;
+            return uiRoot.GetChild(uiRoot.childCount - 1).GetComponent<UICtrlBase>().screenBase;
         }
         return null;
     }
@@ -814,8 +813,7 @@ public class GameUIManager : SingletonMono<GameUIManager>
         var otherCameraPos = other.WorldToViewportPoint(wPos);
         // The viewport z is the distance from the other camera, and it is reused as the depth in
         // front of uiCamera.
-        var targetPos = uiCamera.ViewportToWorldPoint(otherCameraPos);
-        return targetPos;
+        return uiCamera.ViewportToWorldPoint(otherCameraPos);
     }
 
     public CanvasGroup uiCanvasGroup

@@ -78,8 +78,7 @@ public class NewLoginScreen : ScreenBase
 			}
 		}
 
-		string abName1 = SingletonTemplate<UIAtlasManager>.Instance.GetABName(abName);
-		return abName1;
+		return SingletonTemplate<UIAtlasManager>.Instance.GetABName(abName);
 	}
 
 	private void OnHuanPi()

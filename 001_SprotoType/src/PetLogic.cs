@@ -674,9 +674,7 @@ public class PetLogic
         MonsterDefine define = Common.m_Configs.GetMonsterByID(petId);
         if (define == null)
             return string.Empty;
-        string petName = SingletonTemplate<DataManager>.Instance.GetPetNameById(define.ID);
-
-        return petName;
+        return SingletonTemplate<DataManager>.Instance.GetPetNameById(define.ID);
     }
 
     //获得所有宠物中正在骑乘的宠物信息（最多就一只）

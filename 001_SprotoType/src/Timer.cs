@@ -72,8 +72,7 @@ public class Timer
 
         DateTime back = System.DateTime.Parse(timeSpan.ToString());
 
-        string time = back.ToString("HH:mm:ss");
-        return time;
+        return back.ToString("HH:mm:ss");
     }
 
     public static void runAfter(GameObject go, float interval, TweenCallback cb)
