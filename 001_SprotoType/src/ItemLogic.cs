@@ -727,7 +727,7 @@ public class ItemLogic
             long spId = 0;
             if (item != null && item.scripts != null)
                 for (var i = 0; i < item.scripts.Count; i++)
-                    if (item.type == 20)
+                    if (item.type == (int)ItemType.DRUG)
                         if (item.scripts[i] == 1003 || item.scripts[i] == 1004 || item.scripts[i] == 1024)
                         {
                             scriptFound = true;
@@ -756,7 +756,7 @@ public class ItemLogic
             var scriptFound = false;
             if (item.scripts != null)
                 for (var i = 0; i < item.scripts.Count; i++)
-                    if (item.type == 20)
+                    if (item.type == (int)ItemType.DRUG)
                         if (item.scripts[i] == 1003 || item.scripts[i] == 1004 || item.scripts[i] == 1024)
                         {
                             scriptFound = true;
@@ -766,7 +766,7 @@ public class ItemLogic
 
             // Type 20 items without one of those scripts are sent with script id 1000, again for
             // the whole stack.
-            if (!scriptFound && item.type == 20)
+            if (!scriptFound && item.type == (int)ItemType.DRUG)
                 ClientSendProtocolMsg.SendItemUse(kv.Key, role.itemInfos[kv.Key].overlay, 1000, rid);
         }
     }
