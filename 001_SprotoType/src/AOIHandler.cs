@@ -1215,7 +1215,7 @@ public class AOIHandler : SingletonTemplate<AOIHandler>
         // teamIndex. A viewer with teamIndex 0 sees none of them.
         if (role.roleAttr.HasHideMode && role.roleAttr.hideMode == 1)
         {
-            if (roleInfo.roleAttr.roleType == 1)
+            if (roleInfo.roleAttr.roleType == (int)RoleType.ROLE)
             {
                 //是否有队伍
                 if (role.roleAttr.teamIndex == 0)
@@ -1266,7 +1266,7 @@ public class AOIHandler : SingletonTemplate<AOIHandler>
     private void setNpcWall(Role role)
     {
         // Negative coordinates are skipped, and CheckPointValid guards the tile array access.
-        if (role.roleAttr.roleType == 5 && role.roleAttr.nowPos.x >= 0 && role.roleAttr.nowPos.y >= 0)
+        if (role.roleAttr.roleType == (int)RoleType.NPC && role.roleAttr.nowPos.x >= 0 && role.roleAttr.nowPos.y >= 0)
         {
             if (MapLogic.Instance.CheckPointValid((int)role.roleAttr.nowPos.x, (int)role.roleAttr.nowPos.y))
             {
@@ -1361,7 +1361,7 @@ public class AOIHandler : SingletonTemplate<AOIHandler>
                 }
                 else
                 {
-                    if (m_OtherRoleScriptMaps[role.Key].m_Role.roleAttr.roleType != 5)
+                    if (m_OtherRoleScriptMaps[role.Key].m_Role.roleAttr.roleType != (int)RoleType.NPC)
                     {
                         // Positions are reset only for non-type-5 roles. Type 5 roles stay where
                         // they are and keep their wall tiles.

@@ -302,7 +302,7 @@ public class BattleHandler : SingletonTemplate<BattleHandler>
 				if (pvpShowEnemyRoleInfo || 
 					(Singleton<BattleLogic>.Instance.ThisSide(battleNo) ==
 					Singleton<BattleLogic>.Instance.ThisSide(myrid)) ||
-					(SingletonTemplate<BattleScene>.Instance.m_roleInfos[battleNo].roleAttr.roleType == 4) 
+					(SingletonTemplate<BattleScene>.Instance.m_roleInfos[battleNo].roleAttr.roleType == (int)RoleType.MONSTER) 
 					) {
 					SingletonMono<GameUIManager>.Instance.OpenUI<UIBattleRoleInfoScreen>(
 						new UIBattleRoleInfoScreenParam(battleNo),true);

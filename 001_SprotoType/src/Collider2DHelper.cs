@@ -16,7 +16,7 @@ public class Collider2DHelper : MonoBehaviour
         roleNormalEvent = transform.GetComponent<RoleNormalEvent>();
         if (roleNormalEvent != null)
         {
-            if (roleNormalEvent.m_Role.roleAttr.roleType == 5)
+            if (roleNormalEvent.m_Role.roleAttr.roleType == (int)RoleType.NPC)
             {
                 doubleArea = true;
             }

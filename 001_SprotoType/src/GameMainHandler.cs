@@ -759,7 +759,7 @@ public class GameMainHandler : SingletonTemplate<GameMainHandler>
         {
             return;
         }
-        if (roleNormalEvent.m_Role.roleAttr.roleType == 5)
+        if (roleNormalEvent.m_Role.roleAttr.roleType == (int)RoleType.NPC)
         {
             List<Data.MowangFubenDefine> mowang = Common.m_Configs.MowangFuben;
             if (mowang != null && mowang.Count > 0)
@@ -802,14 +802,14 @@ public class GameMainHandler : SingletonTemplate<GameMainHandler>
                 SingletonMono<GameUIManager>.Instance.OpenUI<UINPCDialogScreen>(new UINPCDialogScreenParam(roleNormalEvent.m_Role.roleAttr));
             }
         }
-        else if (roleNormalEvent.m_Role.roleAttr.roleType == 1)
+        else if (roleNormalEvent.m_Role.roleAttr.roleType == (int)RoleType.ROLE)
         {
             var role = new RoleDetailInfo();
             role.role = roleNormalEvent.m_Role;
             role.roleNormalEvent = roleNormalEvent;
             SingletonMono<GameUIManager>.Instance.OpenUI<UIRoleSelectorScreen>("UIRoleSelector", new UIRoleSelectorParam(new List<RoleDetailInfo>() {role}));
         }
-        else if (roleNormalEvent.m_Role.roleAttr.roleType == 99)
+        else if (roleNormalEvent.m_Role.roleAttr.roleType == (int)RoleType.UIROLE)
         {
             // dir steps through 0 to 7 and wraps: e.g. 7 becomes 8, which is reset to 0 before
             // ChangeDir.

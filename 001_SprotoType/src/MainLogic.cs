@@ -159,7 +159,7 @@ public class MainLogic
         {
             foreach (var item in m_OtherRoleScriptMaps.Values)
             {
-                if (item.m_Role.roleAttr.roleType == 1)
+                if (item.m_Role.roleAttr.roleType == (int)RoleType.ROLE)
                 {
                     item.Init(item.m_Role);
                 }

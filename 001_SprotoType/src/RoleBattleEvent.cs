@@ -2294,7 +2294,7 @@ public class RoleBattleEvent : MonoBehaviour
         GetRoleShowImageByType(RoleImageType.ROLE).m_EscapeCallBack = cb;
         m_AttackGo = attackGo;
         // The escape status image is shown only for roleType 1.
-        if (m_Role.roleAttr.roleType == 1)
+        if (m_Role.roleAttr.roleType == (int)RoleType.ROLE)
         {
             PlayBattleRoleStatusImage("taopao");
         }
@@ -3481,7 +3481,7 @@ public class RoleBattleEvent : MonoBehaviour
     {
         m_IsFlying = false;
         /*仅仅逃跑用户*/
-        if (m_Role.roleAttr.roleType == 1)
+        if (m_Role.roleAttr.roleType == (int)RoleType.ROLE)
         {
             /*当前用户逃跑*/
             if (m_Role.roleAttr.rid == Singleton<Role>.Instance.roleAttr.rid)
@@ -3498,7 +3498,7 @@ public class RoleBattleEvent : MonoBehaviour
                 long rideSow = m_Role.roleBattlePos + 5;
                 if (sceneInfo.m_roleInfos.ContainsKey(rideSow))
                 {
-                    if (sceneInfo.m_roleInfos[rideSow].roleAttr.roleType == 2)
+                    if (sceneInfo.m_roleInfos[rideSow].roleAttr.roleType == (int)RoleType.PET)
                     {
                         sceneInfo.m_battleRoleGo[rideSow].GetComponent<RoleBattleEvent>().PlayEscape(null, true);
                     }

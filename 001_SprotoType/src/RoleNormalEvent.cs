@@ -188,7 +188,7 @@ public class RoleNormalEvent : MonoBehaviour
         if (m_newNameGo != null)
         {
             // Names show when the ShowName setting is above 0, and always for NPCs.
-            if (LocalStore.GetIntValue(LocalName.ShowName) > 0 || m_Role.roleAttr.roleType == 5)
+            if (LocalStore.GetIntValue(LocalName.ShowName) > 0 || m_Role.roleAttr.roleType == (int)RoleType.NPC)
             {
                 m_newNameGo.SetActive(true);
             }
@@ -418,7 +418,7 @@ public class RoleNormalEvent : MonoBehaviour
         m_SearchBorder = m_SearchSize / 2;
         // NPC names are resolved once here and then read by GetRoleName. npcExtraType 0 uses the
         // NPC table, and other values use the per-type rules below.
-        if (m_Role.roleAttr.roleType == 5 && !m_Role.roleAttr.isPetNpc)
+        if (m_Role.roleAttr.roleType == (int)RoleType.NPC && !m_Role.roleAttr.isPetNpc)
         {
             if(m_Role.roleAttr.npcExtraType == 0)//伽玛星舰
             {	
@@ -532,7 +532,7 @@ public class RoleNormalEvent : MonoBehaviour
     {
         m_MoveTweener.Kill(false);
         transform.DOKill(false);
-        if (m_Role.roleAttr.roleType == 99)
+        if (m_Role.roleAttr.roleType == (int)RoleType.UIROLE)
         {
             transform.position = Singleton<MapLogic>.Instance.MapToWorld(m_Role.roleAttr.nowPos.x / 100.0f, m_Role.roleAttr.nowPos.y / 100.0f);
         }
@@ -588,7 +588,7 @@ public class RoleNormalEvent : MonoBehaviour
         if(LocalStore.GetIntValue("ClientHideRole") != 1){
             return false;
         }
-        if(m_Role.isMainRole || Role.hadLoginRid.ContainsKey(m_Role.roleAttr.rid) || m_Role.roleAttr.roleType == 5){
+        if(m_Role.isMainRole || Role.hadLoginRid.ContainsKey(m_Role.roleAttr.rid) || m_Role.roleAttr.roleType == (int)RoleType.NPC){
             return false;
         }
         if(Singleton<Role>.Instance.roleAttr.teamIndex > 0 && m_Role.roleAttr.teamIndex == Singleton<Role>.Instance.roleAttr.teamIndex){
@@ -892,7 +892,7 @@ public class RoleNormalEvent : MonoBehaviour
                         m_FollowRole = SingletonTemplate<AOIHandler>.Instance.m_OtherRoleScriptMaps[followRid];
                         // Following an NPC-typed role (type 1 or 5) switches on off-grid path
                         // finding.
-                        if (SingletonTemplate<AOIHandler>.Instance.m_OtherRoleScriptMaps[followRid].m_Role.roleAttr.roleType == 1 || SingletonTemplate<AOIHandler>.Instance.m_OtherRoleScriptMaps[followRid].m_Role.roleAttr.roleType == 5)
+                        if (SingletonTemplate<AOIHandler>.Instance.m_OtherRoleScriptMaps[followRid].m_Role.roleAttr.roleType == (int)RoleType.ROLE || SingletonTemplate<AOIHandler>.Instance.m_OtherRoleScriptMaps[followRid].m_Role.roleAttr.roleType == (int)RoleType.NPC)
                         {
                             m_isFollowNpc = true;
                         }
@@ -1299,15 +1299,15 @@ public class RoleNormalEvent : MonoBehaviour
     {
         EventManager.OnClickRole.BroadcastMessage(this);
 
-        if(m_Role.roleAttr.roleType != 99 && !force)
+        if(m_Role.roleAttr.roleType != (int)RoleType.UIROLE && !force)
         {
             // ui 阻断
             if(Common.EnterUI()) return;
         }
 
-        if (m_Role.roleAttr.roleType != 1)//如果点击的是英雄则无视
+        if (m_Role.roleAttr.roleType != (int)RoleType.ROLE)//如果点击的是英雄则无视
         {
-            if (m_Role.roleAttr.roleType == 99)
+            if (m_Role.roleAttr.roleType == (int)RoleType.UIROLE)
             {
                 m_Role.roleAttr.dir++;
                 if (m_Role.roleAttr.dir >= 8)
@@ -1317,7 +1317,7 @@ public class RoleNormalEvent : MonoBehaviour
                 ChangeDir();
             }
 
-            else if (m_Role.roleAttr.roleType == 5)//如果点击的是NPC
+            else if (m_Role.roleAttr.roleType == (int)RoleType.NPC)//如果点击的是NPC
             {
                 // When no NPC is in front, the main role tries tiles at distance 1 and then 2
                 // around the NPC. The first move MainRoleMove accepts becomes the destination.
@@ -1355,7 +1355,7 @@ public class RoleNormalEvent : MonoBehaviour
 
                 }
             }
-            else if (m_Role.roleAttr.roleType == 99)
+            else if (m_Role.roleAttr.roleType == (int)RoleType.UIROLE)
             {
                 NextDir();
             }
@@ -1854,7 +1854,7 @@ public class RoleNormalEvent : MonoBehaviour
         AStar.SpatialAStar<AStarPathNode, object> aStar = new AStar.SpatialAStar<AStarPathNode, object>(m_SearchGrid);
         // Followers of an NPC, NPCs, and maps in self-NPC mode search with the looser flag. If no
         // path is found they jump straight to the target as a single step instead of failing.
-        bool isFollowNpc = m_isFollowNpc || m_Role.roleAttr.roleType == 5 || Singleton<MapLogic>.Instance.m_CurMapInfo.isSelfNPCMode;
+        bool isFollowNpc = m_isFollowNpc || m_Role.roleAttr.roleType == (int)RoleType.NPC || Singleton<MapLogic>.Instance.m_CurMapInfo.isSelfNPCMode;
         LinkedList<AStarPathNode> result = aStar.Search(new AStar.AStarPoint(m_SearchBorder, m_SearchBorder), CacleViewXY(toX, toY),null,isFollowNpc);
         if(result == null && isFollowNpc){
             result = new LinkedList<AStarPathNode>();
@@ -1907,7 +1907,7 @@ public class RoleNormalEvent : MonoBehaviour
             // Only NPC-like movement may start or end off the walkable grid. A navigating role on
             // a blocked target asks the server to move it instead, and sets isTransfering so local
             // movement waits.
-            if (m_Role.roleAttr.roleType == 5 || m_isFollowNpc || Singleton<MapLogic>.Instance.m_CurMapInfo.isSelfNPCMode)
+            if (m_Role.roleAttr.roleType == (int)RoleType.NPC || m_isFollowNpc || Singleton<MapLogic>.Instance.m_CurMapInfo.isSelfNPCMode)
             {
                 if (fromNode == null)
                 {
@@ -2571,7 +2571,7 @@ public class RoleNormalEvent : MonoBehaviour
     /// </summary>
     private void GetRoleName(bool alsoChange)
     {
-        if (LocalStore.GetIntValue(LocalName.ShowName) == 0 && m_Role.roleAttr.roleType == 1)
+        if (LocalStore.GetIntValue(LocalName.ShowName) == 0 && m_Role.roleAttr.roleType == (int)RoleType.ROLE)
         {
             if (m_newNameGo != null)
             {
@@ -2591,14 +2591,14 @@ public class RoleNormalEvent : MonoBehaviour
         {
             return;
         }
-        if (m_Role.roleAttr.roleType == 1 && alsoChange == false)
+        if (m_Role.roleAttr.roleType == (int)RoleType.ROLE && alsoChange == false)
         {
             if (m_name == m_Role.roleAttr.name)
             {
                 return;
             }
         }
-        else if (m_Role.roleAttr.roleType == 5 && m_name == m_npcName)
+        else if (m_Role.roleAttr.roleType == (int)RoleType.NPC && m_name == m_npcName)
         {
             return;
         }
@@ -2613,7 +2613,7 @@ public class RoleNormalEvent : MonoBehaviour
         m_isPetNpc = m_Role.roleAttr.isPetNpc;
 
         string name = String.Empty;
-        if (m_Role.roleAttr.roleType == 5)
+        if (m_Role.roleAttr.roleType == (int)RoleType.NPC)
         {
             
             if (m_Role.roleAttr.isPetNpc)
@@ -2643,7 +2643,7 @@ public class RoleNormalEvent : MonoBehaviour
             }
             m_name = m_npcName;
         }
-        else if (m_Role.roleAttr.roleType == 1)
+        else if (m_Role.roleAttr.roleType == (int)RoleType.ROLE)
         {
             System.Text.StringBuilder sBuilder = new System.Text.StringBuilder();
 
@@ -2664,7 +2664,7 @@ public class RoleNormalEvent : MonoBehaviour
         // pass places it.
         if (gameObject != null && gameObject.activeSelf)
         {
-            bool notUseNpcIcon = m_Role.roleAttr.roleType != 1 && !m_notUseNpcNameSHow;
+            bool notUseNpcIcon = m_Role.roleAttr.roleType != (int)RoleType.ROLE && !m_notUseNpcNameSHow;
             m_newNameGo = SingletonMono<RoleUIMgr>.Instance.InitName(gameObject, m_Role.roleAttr.rid, name, m_trans, notUseNpcIcon,out m_isNewNpcName);
             SingletonMono<RoleUIMgr>.Instance.setNamePosByNpc(m_newNameGo, new Vector2(9999, 9999));
         }
@@ -3005,7 +3005,7 @@ public class RoleNormalEvent : MonoBehaviour
     /// </summary>
     private void RefreshTaskIcon()
     {
-        if (m_IsInit == false || m_Role.roleAttr.roleType != 5)
+        if (m_IsInit == false || m_Role.roleAttr.roleType != (int)RoleType.NPC)
         {
             return;
         }
@@ -3328,7 +3328,7 @@ public class RoleNormalEvent : MonoBehaviour
     /// </summary>
     public void SetNpcArua(int useAruaId)
     {
-        if (m_Role.roleAttr.roleType == 5 && m_Role.roleAttr.useAruaId <= 0)
+        if (m_Role.roleAttr.roleType == (int)RoleType.NPC && m_Role.roleAttr.useAruaId <= 0)
         {
             m_Role.roleAttr.useAruaId = useAruaId;
             ChangeArua("Role", false);

@@ -256,7 +256,7 @@ public class ShieldRoleManager : SingletonTemplate<ShieldRoleManager>
 
     public static bool IsNpc(RoleNormalEvent other)
     {
-        return other.m_Role.roleAttr.roleType == 5L;
+        return other.m_Role.roleAttr.roleType == (long)RoleType.NPC;
     }
     
     public static bool IsTeam(RoleNormalEvent other)
