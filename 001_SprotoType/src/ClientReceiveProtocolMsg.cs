@@ -630,12 +630,12 @@ public class ClientReceiveProtocolMsg
             EventManager.SprotoBroadcastMessage(response);
             // The link points at response.itemId with the Item link type. The zero, -1 and
             // empty-string arguments are passed as shown.
-            TMPLinkSet tMPLinkSet = new TMPLinkSet(0, (int)TextType.Item, -1, response.itemId, "");
+            TMPLinkSet linkSet = new TMPLinkSet(0, (int)TextType.Item, -1, response.itemId, "");
             // The format receives two arguments: {0} gets the TextMeshPro link markup for the item
             // and {1} gets response.itemNum. For example, itemNum 5 fills {1} with 5.
             // string.Format throws a FormatException if the language text uses a placeholder above
             // {1}.
-            UITool.ShowRollTipMsgBox(string.Format(LanguageUtil.GetLanguageMsgByID(71063), TMPUtils.TMPLinkData(tMPLinkSet), response.itemNum), true);
+            UITool.ShowRollTipMsgBox(string.Format(LanguageUtil.GetLanguageMsgByID(71063), TMPUtils.TMPLinkData(linkSet), response.itemNum), true);
         }
         else UITool.ShowRollTipMsgBox(LanguageUtil.GetLanguageMsgByID(70643), true);
         return null;

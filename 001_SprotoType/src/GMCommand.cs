@@ -35,19 +35,19 @@ public class GMCommand
         object[] attrs = GetType().GetCustomAttributes(typeof(GMCommandParamAttribute), true);
         if (attrs != null && attrs.Length > 0)
         {
-            GMCommandParamAttribute gMCommandParam = attrs[0] as GMCommandParamAttribute;
+            GMCommandParamAttribute commandParam = attrs[0] as GMCommandParamAttribute;
             // Saved values match parameters by position, and missing ones default to "0". Example:
             // saved "5" with two parameters gives "5" and "0".
             string[] props = SingletonTemplate<GMLocalStore>.Instance.LoadData(name);
-            for (int i = 0; i < gMCommandParam.commadAttributeSets.Count; i++)
+            for (int i = 0; i < commandParam.commadAttributeSets.Count; i++)
             {
                 if (i < props.Length)
                 {
-                    attr.Add(new UIDataNode(gMCommandParam.commadAttributeSets[i].name, gMCommandParam.commadAttributeSets[i].type, props[i]));
+                    attr.Add(new UIDataNode(commandParam.commadAttributeSets[i].name, commandParam.commadAttributeSets[i].type, props[i]));
                 }
                 else
                 {
-                    attr.Add(new UIDataNode(gMCommandParam.commadAttributeSets[i].name, gMCommandParam.commadAttributeSets[i].type, "0"));
+                    attr.Add(new UIDataNode(commandParam.commadAttributeSets[i].name, commandParam.commadAttributeSets[i].type, "0"));
                 }
             }
         }

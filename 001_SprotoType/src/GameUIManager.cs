@@ -366,15 +366,15 @@ public class GameUIManager : SingletonMono<GameUIManager>
     /// <summary>
     /// 通过优先级获取优先级的ui界面的数量
     /// </summary>
-    /// <param name="uIPriority"></param>
+    /// <param name="priority"></param>
     /// <returns></returns>
-    private int GetPriorityCount(UIPriority uIPriority)
+    private int GetPriorityCount(UIPriority priority)
     {
         int count = 0;
 
         foreach (ScreenBase screenBase in uiContainer.Values)
         {
-            if (screenBase.ctrl.priority == uIPriority)
+            if (screenBase.ctrl.priority == priority)
             {
                 count++;
             }
@@ -385,18 +385,18 @@ public class GameUIManager : SingletonMono<GameUIManager>
     /// <summary>
     /// 通过优先级获取基准值并且根据当前显示界面进行获取
     /// </summary>
-    /// <param name="uIPriority"></param>
+    /// <param name="priority"></param>
     /// <returns>优先级大小</returns>
-    private int GetPriorityMax(UIPriority uIPriority)
+    private int GetPriorityMax(UIPriority priority)
     {
         // The enum value is the base order of the band.
-        int max = (int)uIPriority;
+        int max = (int)priority;
         int i = 0;
         foreach (ScreenBase item in uiContainer.Values)
         {
             if (item.ctrl != null)
             {
-                if (item.ctrl.priority == uIPriority)
+                if (item.ctrl.priority == priority)
                 {
                     i = i + 1;
                 }

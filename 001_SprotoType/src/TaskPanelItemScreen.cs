@@ -137,9 +137,9 @@ public partial class TaskPanelItemScreen : SubScreenBase
         m_Ctrl.goNpc.SetActive(taskNpcSet != null);
         if (taskNpcSet != null)
         {
-            UITaskPanelNpcItemScreen uITaskPanelNpcItemScreen = new UITaskPanelNpcItemScreen(m_Ctrl.npcItemCtrl, null);
-            uITaskPanelNpcItemScreen.Init();
-            uITaskPanelNpcItemScreen.UpdateScreen(taskNpcSet, (int)taskInfo.taskSchedule);
+            UITaskPanelNpcItemScreen npcItemScreen = new UITaskPanelNpcItemScreen(m_Ctrl.npcItemCtrl, null);
+            npcItemScreen.Init();
+            npcItemScreen.UpdateScreen(taskNpcSet, (int)taskInfo.taskSchedule);
         }
     }
     /// <summary>
