@@ -799,7 +799,7 @@ public class BattleLogic
             {
                 // A ready status of 1 means the command is done. With no living role for the rid,
                 // the method returns true, as if the command had been sent.
-                return item.Value.readyStatus==1;
+                return item.Value.readyStatus==(int)BattleRoleAction.BATTLEREADYOK;
             }
         }
         return true;
@@ -815,7 +815,7 @@ public class BattleLogic
                 && item.Value.roleAttr.roleType == (long)RoleType.PET
                 && item.Value.roleAttr.hp > 0)
             {
-                return item.Value.readyStatus == 1;
+                return item.Value.readyStatus == (int)BattleRoleAction.BATTLEREADYOK;
             }
         }
         return true;

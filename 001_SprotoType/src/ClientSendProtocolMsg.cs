@@ -2714,7 +2714,7 @@ public class ClientSendProtocolMsg
     public static void SendTeamCreate()
     {
         // Sends only while the role's teamStatus is 0. In any other state the call does nothing.
-        if (Singleton<Role>.Instance.roleAttr.teamStatus == 0)
+        if (Singleton<Role>.Instance.roleAttr.teamStatus == (int)TeamStatus.NONE)
         {
             SendProtocolMsg<Protocol.Team_TeamCreate>(new Team_TeamCreate.request());
         }
@@ -2748,7 +2748,7 @@ public class ClientSendProtocolMsg
     {
         // Sends only when teamStatus is 2 and status is not 1. The teamStatus parameter plays no
         // part in the decision.
-        if (Singleton<Role>.Instance.roleAttr.teamStatus == 2)
+        if (Singleton<Role>.Instance.roleAttr.teamStatus == (int)TeamStatus.MEMBER)
         {
             if (Singleton<Role>.Instance.roleAttr.status == 1) return;
 
@@ -2760,7 +2760,7 @@ public class ClientSendProtocolMsg
     public static void SendReturnTeam()
     {
         // Sends only while the role's teamStatus is 3.
-        if (Singleton<Role>.Instance.roleAttr.teamStatus == 3)
+        if (Singleton<Role>.Instance.roleAttr.teamStatus == (int)TeamStatus.AFK)
         {
             SendProtocolMsg<Protocol.Team_ReturnTeam>(new Team_ReturnTeam.request());
         }
@@ -2769,7 +2769,7 @@ public class ClientSendProtocolMsg
     public static void SendRecallTeam(long rid, TeamStatus teamStatus)
     {
         // Requires both the role's own teamStatus to be 1 and the given member status to be AFK.
-        if (Singleton<Role>.Instance.roleAttr.teamStatus == 1 && teamStatus == TeamStatus.AFK)
+        if (Singleton<Role>.Instance.roleAttr.teamStatus == (int)TeamStatus.LEADER && teamStatus == TeamStatus.AFK)
         {
             Team_RecallTeam.request req = new Team_RecallTeam.request();
             req.callRid = rid;
@@ -2780,7 +2780,7 @@ public class ClientSendProtocolMsg
     public static void SendTeamRequestLeader()
     {
         // Sends only while teamStatus is 2. This path goes through Common.SendProtocolMsg.
-        if (Singleton<Role>.Instance.roleAttr.teamStatus == 2)
+        if (Singleton<Role>.Instance.roleAttr.teamStatus == (int)TeamStatus.MEMBER)
         {
             Team_RequestLeader.request req = new Team_RequestLeader.request();
             Common.SendProtocolMsg<Protocol.Team_RequestLeader>(req);

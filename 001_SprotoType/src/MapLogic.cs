@@ -1715,7 +1715,7 @@ public class MapLogic
     public void MoveRoleBySelfNPCMod(Vector3 tpos)
     {
         bool isSelfNPCMode = m_CurMapInfo.isSelfNPCMode;
-        if (Singleton<Role>.Instance.roleAttr.teamIndex > 0 && Singleton<Role>.Instance.roleAttr.teamStatus == 2) //队伍为跟随状态 不允许移动
+        if (Singleton<Role>.Instance.roleAttr.teamIndex > 0 && Singleton<Role>.Instance.roleAttr.teamStatus == (int)TeamStatus.MEMBER) //队伍为跟随状态 不允许移动
         {
             return;
         }

@@ -56,7 +56,7 @@ public class MapTilePrefab : MonoBehaviour
     {
         bool isSelfNPCMode = Singleton<MapLogic>.Instance.m_CurMapInfo.isSelfNPCMode;
         // A team member with teamStatus 2 never moves, even when isNoLimitWalk is true.
-        if (Singleton<Role>.Instance.roleAttr.teamIndex > 0 && Singleton<Role>.Instance.roleAttr.teamStatus == 2)
+        if (Singleton<Role>.Instance.roleAttr.teamIndex > 0 && Singleton<Role>.Instance.roleAttr.teamStatus == (int)TeamStatus.MEMBER)
         {
             return;
         }

@@ -57,7 +57,7 @@ public class MiniMapManager : SingletonTemplate<MiniMapManager>
         {
             _rt = RenderTexture.GetTemporary(512, 512, 0, RenderTextureFormat.ARGB32);
         }
-        else if ((int)rtLev == 0)
+        else if (rtLev == ERTLevel.Low)
         {
             _rt = RenderTexture.GetTemporary(1024, 1024, 0, RenderTextureFormat.ARGB32);
         }

@@ -756,7 +756,7 @@ public class NetDataManager : SingletonTemplate<NetDataManager>
 
         if (battleSkillData.banType == 1)
         {
-            if (SingletonTemplate<BattleScene>.Instance.battleType == 3)
+            if (SingletonTemplate<BattleScene>.Instance.battleType == (int)BattleType.WATCH_VIDEO_TYPE)
             {
                 UITool.ShowRollTipMsgBox(LanguageUtil.GetLanguageMsgByID(31554), true);
                 return false;
@@ -764,7 +764,7 @@ public class NetDataManager : SingletonTemplate<NetDataManager>
         }
         else if (battleSkillData.banType == 2)
         {
-            if (SingletonTemplate<BattleScene>.Instance.battleType != 3)
+            if (SingletonTemplate<BattleScene>.Instance.battleType != (int)BattleType.WATCH_VIDEO_TYPE)
             {
                 UITool.ShowRollTipMsgBox(LanguageUtil.GetLanguageMsgByID(31555), true);
                 return false;

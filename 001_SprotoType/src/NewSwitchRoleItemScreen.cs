@@ -281,13 +281,13 @@ public class NewSwitchRoleItemScreen : SubScreenBase
 
             // teamStatus 1 and 2 have their own text and colour; every other value falls to the
             // third style.
-            if (roleSwitchInfo.teamStatus == 1)
+            if (roleSwitchInfo.teamStatus == (int)TeamStatus.LEADER)
             {
                 m_Ctrl.txtTeam.text = LanguageUtil.GetLanguageMsgByID(70297);
                 m_Ctrl.txtTeam.GetComponent<TMPConfig>().SetConfig(ETextColor.C12, ETextSize.S7, ETextOutLine.O2);
                 m_Ctrl.txtTeam.GetComponent<TMPConfig>().NewApp();
             }
-            else if (roleSwitchInfo.teamStatus == 2)
+            else if (roleSwitchInfo.teamStatus == (int)TeamStatus.MEMBER)
             {
                 m_Ctrl.txtTeam.text = LanguageUtil.GetLanguageMsgByID(33221);
                 m_Ctrl.txtTeam.GetComponent<TMPConfig>().SetConfig(ETextColor.C16, ETextSize.S7, ETextOutLine.O2);

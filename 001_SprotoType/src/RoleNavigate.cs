@@ -183,7 +183,7 @@ public class RoleNavigate : SingletonTemplate<RoleNavigate>
         if (diginfo != null && diginfo.taskNavigate != null && diginfo.taskNavigate.Count > 0)
         {
             // Dig navigation is refused when teamStatus is 2.
-            if (Singleton<Role>.Instance.roleAttr.teamStatus == 2)
+            if (Singleton<Role>.Instance.roleAttr.teamStatus == (int)TeamStatus.MEMBER)
             {
                 UITool.ShowRollTipMsgBox(LanguageUtil.GetLanguageMsgByID(30746L), true);
                 return;

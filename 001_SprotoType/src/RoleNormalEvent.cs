@@ -1324,7 +1324,7 @@ public class RoleNormalEvent : MonoBehaviour
                 var frontNpc = Singleton<NpcLogic>.Instance.CheckFrontNpc(new Vector3(m_Role.roleAttr.nowPos.x, m_Role.roleAttr.nowPos.y), m_Role.roleAttr.dir);
                 if (frontNpc == false)
                 {
-                    if(Singleton<Role>.Instance.roleAttr.teamStatus == 2){ return; }//组队状态不点击npc
+                    if(Singleton<Role>.Instance.roleAttr.teamStatus == (int)TeamStatus.MEMBER){ return; }//组队状态不点击npc
                     List<Vector2> aroundNpcObjs = new List<Vector2>();
                     aroundNpcObjs.Add(new Vector2(m_curPos.x, m_curPos.y - 1));
                     aroundNpcObjs.Add(new Vector2(m_curPos.x, m_curPos.y + 1));
@@ -1626,7 +1626,7 @@ public class RoleNormalEvent : MonoBehaviour
     /// </summary>
     public void ContinueNavigat(){
         bool isWarpMap = false;
-        if(m_Role.isMainRole && m_Role.roleAttr.teamStatus != 2 && !m_Role.isNavigate){
+        if(m_Role.isMainRole && m_Role.roleAttr.teamStatus != (int)TeamStatus.MEMBER && !m_Role.isNavigate){
             isWarpMap = CheckIsWarpMap();
         }
 
@@ -1884,7 +1884,7 @@ public class RoleNormalEvent : MonoBehaviour
         }
         // A team member ignores server moves unless it is a warp, because its position comes from
         // following.
-        if (moveMode == ERoleMoveMode.Server && m_Role.roleAttr.teamIndex > 0 && m_Role.roleAttr.teamStatus == 2 && m_Role.roleAttr.isWarp == false)
+        if (moveMode == ERoleMoveMode.Server && m_Role.roleAttr.teamIndex > 0 && m_Role.roleAttr.teamStatus == (int)TeamStatus.MEMBER && m_Role.roleAttr.isWarp == false)
         {
             return false;
         }
@@ -3017,7 +3017,7 @@ public class RoleNormalEvent : MonoBehaviour
             TaskDefine taskDefine = Common.m_Configs.GetTaskByID(item.Key);
             if (taskDefine != null && taskDefine.endNpc == m_Role.roleAttr.rid)
             {
-                if (item.Value.taskStatus == 2 || Singleton<TaskLogic>.Instance.CheckTaskFinishCondition((int)item.Key))
+                if (item.Value.taskStatus == (int)TaskStatus.FINISH || Singleton<TaskLogic>.Instance.CheckTaskFinishCondition((int)item.Key))
                     tstatus = Effect.TASK_FINISH_YES;
                 else
                     tstatus = Effect.TASK_FINISH_NO;
@@ -3050,7 +3050,7 @@ public class RoleNormalEvent : MonoBehaviour
                     }
                     foreach (var task in Singleton<Role>.Instance.taskInfos)
                     {
-                        if (taskGroup == Singleton<TaskLogic>.Instance.GetTaskGroup(task.Value.taskId) && task.Value.taskStatus != -1)
+                        if (taskGroup == Singleton<TaskLogic>.Instance.GetTaskGroup(task.Value.taskId) && task.Value.taskStatus != (int)TaskStatus.WAIT)
                         {
                             finished = true;
                             break;
@@ -3270,7 +3270,7 @@ public class RoleNormalEvent : MonoBehaviour
         m_status = (int)m_Role.roleAttr.status;
         m_isNavigate = m_Role.isNavigate;
 
-        if (m_Role.roleAttr.teamStatus == 1)
+        if (m_Role.roleAttr.teamStatus == (int)TeamStatus.LEADER)
         {
             if (gameObject != null && gameObject.activeSelf)
             {

@@ -59,7 +59,7 @@ public class TaskItemScreen : SubScreenBase
         // The row is selected before the team check, so it stays highlighted even when the
         // teamStatus 2 check returns.
         SetSelect(true);
-        if (Singleton<Role>.Instance.roleAttr.teamStatus == 2)
+        if (Singleton<Role>.Instance.roleAttr.teamStatus == (int)TeamStatus.MEMBER)
         {
             UITool.ShowRollTipMsgBox(Common.GetLanguageMsgByIDEx(30746));
             return;
@@ -70,7 +70,7 @@ public class TaskItemScreen : SubScreenBase
         
         // taskStatus -1 goes to accepting the task. The transfer is sent only when the accept
         // conditions pass; otherwise taskPrompt is shown.
-        if (taskInfo.taskStatus == -1)
+        if (taskInfo.taskStatus == (int)TaskStatus.WAIT)
         {
             if (TaskLogic.Instance.CheckTaskAcceptCondition(taskInfo.taskId))
             {

@@ -59,7 +59,7 @@ public class TaskLogic
             if (pair.Value.taskId == taskId)
             {
                 // Status 2 counts as finished without re-checking any condition.
-                if (pair.Value.taskStatus == 2)
+                if (pair.Value.taskStatus == (int)TaskStatus.FINISH)
                     return true;
                 TaskDefine taskDef = Common.m_Configs.GetTaskByID(taskId);
                 if (null == taskDef)
@@ -134,7 +134,7 @@ public class TaskLogic
             {
                 // -1 is the waiting state, so any other status in the group counts as started.
                 // This includes statuses kept in the map, such as 4.
-                if (pair.Value.taskStatus != -1)
+                if (pair.Value.taskStatus != (int)TaskStatus.WAIT)
                 {
                     return true;
                 }
@@ -166,7 +166,7 @@ public class TaskLogic
         {
             if (GetTaskGroup((int)pair.Key) == taskGroup)
             {
-                if (pair.Value.taskStatus == 1)
+                if (pair.Value.taskStatus == (int)TaskStatus.ACCEPT)
                 {
                     return true;
                 }
@@ -186,7 +186,7 @@ public class TaskLogic
         {
             if (GetTaskGroup((int)pair.Key) == taskGroup)
             {
-                if (pair.Value.taskStatus == -1)
+                if (pair.Value.taskStatus == (int)TaskStatus.WAIT)
                 {
                     return true;
                 }
@@ -248,7 +248,7 @@ public class TaskLogic
             if (role.taskInfos.ContainsKey(pair.Key))
             {
                 // Statuses 2 and 3 drop a known task from the map.
-                if (pair.Value.taskStatus == 2 || pair.Value.taskStatus == 3)
+                if (pair.Value.taskStatus == (int)TaskStatus.FINISH || pair.Value.taskStatus == (int)TaskStatus.GIVEUP)
                 {
                     role.taskInfos.Remove(pair.Key);
                 }
@@ -257,7 +257,7 @@ public class TaskLogic
                     role.taskInfos[pair.Key] = pair.Value;
                 }
             }
-            else if (pair.Value.taskStatus == 1 || pair.Value.taskStatus == -1 || pair.Value.taskStatus == 4)
+            else if (pair.Value.taskStatus == (int)TaskStatus.ACCEPT || pair.Value.taskStatus == (int)TaskStatus.WAIT || pair.Value.taskStatus == (int)TaskStatus.UPDATE)
             {
                 role.taskInfos[pair.Key] = pair.Value;
             }
@@ -315,7 +315,7 @@ public class TaskLogic
             TaskDefine taskDef = Common.m_Configs.GetTaskByID(pair.Key);
             if (taskDef != null && taskDef.endNpc == npcId)
             {
-                if (pair.Value.taskStatus == 2 || CheckTaskFinishCondition((int)pair.Key))
+                if (pair.Value.taskStatus == (int)TaskStatus.FINISH || CheckTaskFinishCondition((int)pair.Key))
                 {
                     if (pair.Value.buildType == buildType)
                     {

@@ -39,7 +39,7 @@ public partial class TaskPanelItemScreen : SubScreenBase
     {
         m_Ctrl.txtTitle.text = SingletonTemplate<DataManager>.Instance.GetTaskName(taskDef.ID);
         long taskGroupType = Singleton<TaskLogic>.Instance.GetTaskGroupType(taskDef.ID);
-        if (taskGroupType == 1 || taskGroupType == 2)
+        if (taskGroupType == (int)TaskGroupType.MAIN_LINE || taskGroupType == (int)TaskGroupType.SIDE_LINE)
         {
             taskGroupType = 0;
         }
@@ -124,7 +124,7 @@ public partial class TaskPanelItemScreen : SubScreenBase
     /// </summary>
     private void UpdateTaskState()
     {
-        m_Ctrl.txtWait.SetActiveEx(taskInfo.taskStatus == -1);
+        m_Ctrl.txtWait.SetActiveEx(taskInfo.taskStatus == (int)TaskStatus.WAIT);
         m_Ctrl.txtWait.text = LanguageUtil.GetLanguageMsgByID(31670);
     }
     /// <summary>
@@ -214,7 +214,7 @@ public partial class TaskPanelItemScreen : SubScreenBase
         // is refused.
         taskScreen.SetSelect(this);
         // Team status 2 blocks every task action and shows a tip instead.
-        if (Singleton<Role>.Instance.roleAttr.teamStatus == 2)
+        if (Singleton<Role>.Instance.roleAttr.teamStatus == (int)TeamStatus.MEMBER)
         {
             UITool.ShowRollTipMsgBox(Common.GetLanguageMsgByIDEx(30746));
             return;
@@ -222,7 +222,7 @@ public partial class TaskPanelItemScreen : SubScreenBase
         TaskDefine taskDefine = Common.m_Configs.GetTaskByID(taskInfo.taskId);
         // A task not yet accepted: if its accept conditions hold, remember the start NPC and ask
         // the server to transfer. OnMapDrawOk reacts to waitRid once the map has drawn.
-        if (taskInfo.taskStatus == -1)
+        if (taskInfo.taskStatus == (int)TaskStatus.WAIT)
         {
             if (Singleton<TaskLogic>.Instance.CheckTaskAcceptCondition(taskInfo.taskId))
             {
@@ -355,7 +355,7 @@ public partial class TaskPanelItemScreen : SubScreenBase
             return string.Empty;
         }
         stringBuilder.AppendFormat("<so c=black>");
-        if (m_TaskInfo.taskStatus != -1)
+        if (m_TaskInfo.taskStatus != (int)TaskStatus.WAIT)
         {
             stringBuilder.AppendFormat("{0}#r", SingletonTemplate<DataManager>.Instance.GetTaskDes(taskByID.ID));
         }
@@ -441,7 +441,7 @@ public partial class TaskPanelItemScreen : SubScreenBase
             stringBuilder.Append("#r");
             petImage = result;
         }
-        if (m_TaskInfo.taskStatus == -1)
+        if (m_TaskInfo.taskStatus == (int)TaskStatus.WAIT)
         {
             stringBuilder.Append(LanguageUtil.GetLanguageMsgByID(31670));
             stringBuilder.Append("#r");

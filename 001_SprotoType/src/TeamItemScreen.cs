@@ -52,8 +52,8 @@ public class TeamItemScreen : SubScreenBase
             m_Ctrl.txtLv.text = StringUtil.GetRoleLevel(teamInfo.roleAttr);
         }
         // teamStatus 1 shows the leader mark and 3 the away mark. Any other value hides both.
-        GameObjectEx.SetActiveEx(m_Ctrl.ImgLeader, teamInfo.roleAttr.teamStatus == 1);
-        GameObjectEx.SetActiveEx(m_Ctrl.ImgAfk, teamInfo.roleAttr.teamStatus == 3);
+        GameObjectEx.SetActiveEx(m_Ctrl.ImgLeader, teamInfo.roleAttr.teamStatus == (int)TeamStatus.LEADER);
+        GameObjectEx.SetActiveEx(m_Ctrl.ImgAfk, teamInfo.roleAttr.teamStatus == (int)TeamStatus.AFK);
     }
 
     public void SetSelect(bool isSelect)

@@ -136,7 +136,7 @@ public class WeatherSystem : SingletonMono<WeatherSystem>
     public void ResumeWeather()
     {
         // Type 0 means nothing is stored to resume.
-        if ((int) weatherType == 0)
+        if (weatherType == WeatherType.None)
         {
             return;
         }

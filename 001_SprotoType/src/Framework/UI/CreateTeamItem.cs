@@ -70,7 +70,7 @@ namespace Framework.UI
 			{
 				if (uIRoleResult != null)
 					UIRoleAgenter.Instance.HideUIRole(uIRoleResult.m_Module);
-				if (teamInfo.roleAttr.teamStatus == 1)
+				if (teamInfo.roleAttr.teamStatus == (int)TeamStatus.LEADER)
 				{
 					m_Ctrl.txtMembers.text = LanguageUtil.GetLanguageMsgByID(70297);
 				}
