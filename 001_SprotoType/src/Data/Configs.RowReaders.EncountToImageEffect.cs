@@ -21,123 +21,123 @@ namespace Data
 			while (-1 != (tag = reader.ReadTag())) {
 				switch (tag) {
 				case 65536: //ID
-                    ins.ID = (int)reader.ReadInt32();
+                    ins.ID = reader.ReadInt32();
                     break;
 
 				case 65537: //mapId
-                    ins.mapId = (int)reader.ReadInt32();
+                    ins.mapId = reader.ReadInt32();
                     break;
 
 				case 65538: //beginX
-                    ins.beginX = (int)reader.ReadInt32();
+                    ins.beginX = reader.ReadInt32();
                     break;
 
 				case 65539: //beginY
-                    ins.beginY = (int)reader.ReadInt32();
+                    ins.beginY = reader.ReadInt32();
                     break;
 
 				case 65540: //endX
-                    ins.endX = (int)reader.ReadInt32();
+                    ins.endX = reader.ReadInt32();
                     break;
 
 				case 65541: //endY
-                    ins.endY = (int)reader.ReadInt32();
+                    ins.endY = reader.ReadInt32();
                     break;
 
 				case 65542: //rateMin
-                    ins.rateMin = (int)reader.ReadInt32();
+                    ins.rateMin = reader.ReadInt32();
                     break;
 
 				case 65543: //rateMax
-                    ins.rateMax = (int)reader.ReadInt32();
+                    ins.rateMax = reader.ReadInt32();
                     break;
 
 				case 65544: //countMax
-                    ins.countMax = (int)reader.ReadInt32();
+                    ins.countMax = reader.ReadInt32();
                     break;
 
 				case 65545: //order
-                    ins.order = (int)reader.ReadInt32();
+                    ins.order = reader.ReadInt32();
                     break;
 
 				case 65546: //group1
-                    ins.group1 = (int)reader.ReadInt32();
+                    ins.group1 = reader.ReadInt32();
                     break;
 
 				case 65547: //group2
-                    ins.group2 = (int)reader.ReadInt32();
+                    ins.group2 = reader.ReadInt32();
                     break;
 
 				case 65548: //group3
-                    ins.group3 = (int)reader.ReadInt32();
+                    ins.group3 = reader.ReadInt32();
                     break;
 
 				case 65549: //group4
-                    ins.group4 = (int)reader.ReadInt32();
+                    ins.group4 = reader.ReadInt32();
                     break;
 
 				case 65550: //group5
-                    ins.group5 = (int)reader.ReadInt32();
+                    ins.group5 = reader.ReadInt32();
                     break;
 
 				case 65551: //group6
-                    ins.group6 = (int)reader.ReadInt32();
+                    ins.group6 = reader.ReadInt32();
                     break;
 
 				case 65552: //group7
-                    ins.group7 = (int)reader.ReadInt32();
+                    ins.group7 = reader.ReadInt32();
                     break;
 
 				case 65553: //group8
-                    ins.group8 = (int)reader.ReadInt32();
+                    ins.group8 = reader.ReadInt32();
                     break;
 
 				case 65554: //group9
-                    ins.group9 = (int)reader.ReadInt32();
+                    ins.group9 = reader.ReadInt32();
                     break;
 
 				case 65555: //group10
-                    ins.group10 = (int)reader.ReadInt32();
+                    ins.group10 = reader.ReadInt32();
                     break;
 
 				case 65556: //groupRate1
-                    ins.groupRate1 = (int)reader.ReadInt32();
+                    ins.groupRate1 = reader.ReadInt32();
                     break;
 
 				case 65557: //groupRate2
-                    ins.groupRate2 = (int)reader.ReadInt32();
+                    ins.groupRate2 = reader.ReadInt32();
                     break;
 
 				case 65558: //groupRate3
-                    ins.groupRate3 = (int)reader.ReadInt32();
+                    ins.groupRate3 = reader.ReadInt32();
                     break;
 
 				case 65559: //groupRate4
-                    ins.groupRate4 = (int)reader.ReadInt32();
+                    ins.groupRate4 = reader.ReadInt32();
                     break;
 
 				case 65560: //groupRate5
-                    ins.groupRate5 = (int)reader.ReadInt32();
+                    ins.groupRate5 = reader.ReadInt32();
                     break;
 
 				case 65561: //groupRate6
-                    ins.groupRate6 = (int)reader.ReadInt32();
+                    ins.groupRate6 = reader.ReadInt32();
                     break;
 
 				case 65562: //groupRate7
-                    ins.groupRate7 = (int)reader.ReadInt32();
+                    ins.groupRate7 = reader.ReadInt32();
                     break;
 
 				case 65563: //groupRate8
-                    ins.groupRate8 = (int)reader.ReadInt32();
+                    ins.groupRate8 = reader.ReadInt32();
                     break;
 
 				case 65564: //groupRate9
-                    ins.groupRate9 = (int)reader.ReadInt32();
+                    ins.groupRate9 = reader.ReadInt32();
                     break;
 
 				case 65565: //groupRate10
-                    ins.groupRate10 = (int)reader.ReadInt32();
+                    ins.groupRate10 = reader.ReadInt32();
                     break;
 
 				}
@@ -162,23 +162,23 @@ namespace Data
 			while (-1 != (tag = reader.ReadTag())) {
 				switch (tag) {
 				case 65536: //getId
-                    ins.getId = (int)reader.ReadInt32();
+                    ins.getId = reader.ReadInt32();
                     break;
 
 				case 65537: //hp
-                    ins.hp = (int)reader.ReadInt32();
+                    ins.hp = reader.ReadInt32();
                     break;
 
 				case 65538: //gj
-                    ins.gj = (int)reader.ReadInt32();
+                    ins.gj = reader.ReadInt32();
                     break;
 
 				case 65539: //fy
-                    ins.fy = (int)reader.ReadInt32();
+                    ins.fy = reader.ReadInt32();
                     break;
 
 				case 65540: //mj
-                    ins.mj = (int)reader.ReadInt32();
+                    ins.mj = reader.ReadInt32();
                     break;
 
 				}
@@ -203,7 +203,7 @@ namespace Data
 			while (-1 != (tag = reader.ReadTag())) {
 				switch (tag) {
 				case 131072: //ID
-                    ins.ID = (long)reader.ReadInt64();
+                    ins.ID = reader.ReadInt64();
                     break;
 
 				}
@@ -233,75 +233,75 @@ namespace Data
 			while (-1 != (tag = reader.ReadTag())) {
 				switch (tag) {
 				case 131072: //itemId
-                    ins.itemId = (long)reader.ReadInt64();
+                    ins.itemId = reader.ReadInt64();
                     break;
 
 				case 65537: //itemNum
-                    ins.itemNum = (int)reader.ReadInt32();
+                    ins.itemNum = reader.ReadInt32();
                     break;
 
 				case 131074: //petId
-                    ins.petId = (long)reader.ReadInt64();
+                    ins.petId = reader.ReadInt64();
                     break;
 
 				case 65539: //petDna
-                    ins.petDna = (int)reader.ReadInt32();
+                    ins.petDna = reader.ReadInt32();
                     break;
 
 				case 65540: //petNum
-                    ins.petNum = (int)reader.ReadInt32();
+                    ins.petNum = reader.ReadInt32();
                     break;
 
 				case 65541: //petLevel
-                    ins.petLevel = (int)reader.ReadInt32();
+                    ins.petLevel = reader.ReadInt32();
                     break;
 
 				case 65542: //petTrans
-                    ins.petTrans = (int)reader.ReadInt32();
+                    ins.petTrans = reader.ReadInt32();
                     break;
 
 				case 65543: //petImage
-                    ins.petImage = (int)reader.ReadInt32();
+                    ins.petImage = reader.ReadInt32();
                     break;
 
 				case 65544: //petPoint
-                    ins.petPoint = (int)reader.ReadInt32();
+                    ins.petPoint = reader.ReadInt32();
                     break;
 
 				case 65545: //petDataId
-                    ins.petDataId = (int)reader.ReadInt32();
+                    ins.petDataId = reader.ReadInt32();
                     break;
 
 				case 131082: //lanId
-                    ins.lanId = (long)reader.ReadInt64();
+                    ins.lanId = reader.ReadInt64();
                     break;
 
 				case 65547: //roleLimit
-                    ins.roleLimit = (int)reader.ReadInt32();
+                    ins.roleLimit = reader.ReadInt32();
                     break;
 
 				case 65548: //limitCount
-                    ins.limitCount = (int)reader.ReadInt32();
+                    ins.limitCount = reader.ReadInt32();
                     break;
 
 				case 65549: //day
-                    ins.day = (int)reader.ReadInt32();
+                    ins.day = reader.ReadInt32();
                     break;
 
 				case 65550: //cdkeyVipNumMin
-                    ins.cdkeyVipNumMin = (int)reader.ReadInt32();
+                    ins.cdkeyVipNumMin = reader.ReadInt32();
                     break;
 
 				case 65551: //cdkeyVipNumMax
-                    ins.cdkeyVipNumMax = (int)reader.ReadInt32();
+                    ins.cdkeyVipNumMax = reader.ReadInt32();
                     break;
 
 				case 65552: //banTrans
-                    ins.banTrans = (int)reader.ReadInt32();
+                    ins.banTrans = reader.ReadInt32();
                     break;
 
 				case 65553: //vip
-                    ins.vip = (int)reader.ReadInt32();
+                    ins.vip = reader.ReadInt32();
                     break;
 
 				// Here currencyType is read as the currencyEnum enum. FamilyShopDefine stores a
@@ -311,23 +311,23 @@ namespace Data
                     break;
 
 				case 65555: //currencyValue
-                    ins.currencyValue = (int)reader.ReadInt32();
+                    ins.currencyValue = reader.ReadInt32();
                     break;
 
 				case 458772: //canSameImage
-                    ins.canSameImage = (bool)reader.ReadBool();
+                    ins.canSameImage = reader.ReadBool();
                     break;
 
 				case 458773: //isSeletItemIndex
-                    ins.isSeletItemIndex = (bool)reader.ReadBool();
+                    ins.isSeletItemIndex = reader.ReadBool();
                     break;
 
 				case 65558: //itemLevel
-                    ins.itemLevel = (int)reader.ReadInt32();
+                    ins.itemLevel = reader.ReadInt32();
                     break;
 
 				case 65559: //addRate
-                    ins.addRate = (int)reader.ReadInt32();
+                    ins.addRate = reader.ReadInt32();
                     break;
 
 				}
@@ -350,23 +350,23 @@ namespace Data
 			while (-1 != (tag = reader.ReadTag())) {
 				switch (tag) {
 				case 131072: //ID
-                    ins.ID = (long)reader.ReadInt64();
+                    ins.ID = reader.ReadInt64();
                     break;
 
 				case 131073: //targetId
-                    ins.targetId = (long)reader.ReadInt64();
+                    ins.targetId = reader.ReadInt64();
                     break;
 
 				case 131074: //tips
-                    ins.tips = (long)reader.ReadInt64();
+                    ins.tips = reader.ReadInt64();
                     break;
 
 				case 65539: //cdKeyLimit
-                    ins.cdKeyLimit = (int)reader.ReadInt32();
+                    ins.cdKeyLimit = reader.ReadInt32();
                     break;
 
 				case 65540: //targetType
-                    ins.targetType = (int)reader.ReadInt32();
+                    ins.targetType = reader.ReadInt32();
                     break;
 
 				// Each 589829 tag (9<<16 | 5) appends one requireInfo, so the list keeps stream
@@ -377,7 +377,7 @@ namespace Data
                     break;
 
 				case 65542: //rate
-                    ins.rate = (int)reader.ReadInt32();
+                    ins.rate = reader.ReadInt32();
                     break;
 
 				// failItem, requireInfosVip, petScoreInfo and petRateInfo follow the same append
@@ -426,37 +426,37 @@ namespace Data
 			while (-1 != (tag = reader.ReadTag())) {
 				switch (tag) {
 				case 131072: //ID
-                    ins.ID = (long)reader.ReadInt64();
+                    ins.ID = reader.ReadInt64();
                     break;
 
 				case 65537: //mainGroupId
-                    ins.mainGroupId = (int)reader.ReadInt32();
+                    ins.mainGroupId = reader.ReadInt32();
                     break;
 
 				case 65538: //firstGroupId
-                    ins.firstGroupId = (int)reader.ReadInt32();
+                    ins.firstGroupId = reader.ReadInt32();
                     break;
 
 				case 65539: //secGroupId
-                    ins.secGroupId = (int)reader.ReadInt32();
+                    ins.secGroupId = reader.ReadInt32();
                     break;
 
 				// nameCn and nameTn use type code 6 (393220 = 6<<16 | 4) and are stored as read,
 				// with no length or content check here.
 				case 393220: //nameCn
-                    ins.nameCn = (string)reader.ReadString();
+                    ins.nameCn = reader.ReadString();
                     break;
 
 				case 393221: //nameTn
-                    ins.nameTn = (string)reader.ReadString();
+                    ins.nameTn = reader.ReadString();
                     break;
 
 				case 131078: //secGroupLanId
-                    ins.secGroupLanId = (long)reader.ReadInt64();
+                    ins.secGroupLanId = reader.ReadInt64();
                     break;
 
 				case 131079: //secGroupItemImageId
-                    ins.secGroupItemImageId = (long)reader.ReadInt64();
+                    ins.secGroupItemImageId = reader.ReadInt64();
                     break;
 
 				// exchangeId and itemMake are Int32 lists with one ReadInt32 per tag occurrence. A
@@ -486,19 +486,19 @@ namespace Data
 			while (-1 != (tag = reader.ReadTag())) {
 				switch (tag) {
 				case 65536: //gold
-                    ins.gold = (int)reader.ReadInt32();
+                    ins.gold = reader.ReadInt32();
                     break;
 
 				case 65537: //denar
-                    ins.denar = (int)reader.ReadInt32();
+                    ins.denar = reader.ReadInt32();
                     break;
 
 				case 65538: //lockDenar
-                    ins.lockDenar = (int)reader.ReadInt32();
+                    ins.lockDenar = reader.ReadInt32();
                     break;
 
 				case 65539: //stone
-                    ins.stone = (int)reader.ReadInt32();
+                    ins.stone = reader.ReadInt32();
                     break;
 
 				}
@@ -522,11 +522,11 @@ namespace Data
 			while (-1 != (tag = reader.ReadTag())) {
 				switch (tag) {
 				case 65536: //ID
-                    ins.ID = (int)reader.ReadInt32();
+                    ins.ID = reader.ReadInt32();
                     break;
 
 				case 65537: //exp
-                    ins.exp = (int)reader.ReadInt32();
+                    ins.exp = reader.ReadInt32();
                     break;
 
 				case 589826: //hb
@@ -560,7 +560,7 @@ namespace Data
                     break;
 
 				case 131073: //buildName
-                    ins.buildName = (long)reader.ReadInt64();
+                    ins.buildName = reader.ReadInt64();
                     break;
 
 				// buildImage, buildDes, needActive, needLevelUpPoint, maxMember and buildTask each
@@ -575,11 +575,11 @@ namespace Data
                     break;
 
 				case 65540: //placeActive
-                    ins.placeActive = (int)reader.ReadInt32();
+                    ins.placeActive = reader.ReadInt32();
                     break;
 
 				case 131077: //npcId
-                    ins.npcId = (long)reader.ReadInt64();
+                    ins.npcId = reader.ReadInt64();
                     break;
 
 				case 131078: //needActive
@@ -599,11 +599,11 @@ namespace Data
                     break;
 
 				case 65546: //buildTaskCount
-                    ins.buildTaskCount = (int)reader.ReadInt32();
+                    ins.buildTaskCount = reader.ReadInt32();
                     break;
 
 				case 131083: //buildAttr
-                    ins.buildAttr = (long)reader.ReadInt64();
+                    ins.buildAttr = reader.ReadInt64();
                     break;
 
 				}
@@ -623,15 +623,15 @@ namespace Data
 			while (-1 != (tag = reader.ReadTag())) {
 				switch (tag) {
 				case 131072: //ID
-                    ins.ID = (long)reader.ReadInt64();
+                    ins.ID = reader.ReadInt64();
                     break;
 
 				case 131073: //name
-                    ins.name = (long)reader.ReadInt64();
+                    ins.name = reader.ReadInt64();
                     break;
 
 				case 131074: //icon
-                    ins.icon = (long)reader.ReadInt64();
+                    ins.icon = reader.ReadInt64();
                     break;
 
 				}
@@ -655,19 +655,19 @@ namespace Data
 			while (-1 != (tag = reader.ReadTag())) {
 				switch (tag) {
 				case 131072: //ID
-                    ins.ID = (long)reader.ReadInt64();
+                    ins.ID = reader.ReadInt64();
                     break;
 
 				case 131073: //needLevel
-                    ins.needLevel = (long)reader.ReadInt64();
+                    ins.needLevel = reader.ReadInt64();
                     break;
 
 				case 131074: //currencyType
-                    ins.currencyType = (long)reader.ReadInt64();
+                    ins.currencyType = reader.ReadInt64();
                     break;
 
 				case 131075: //currencyValue
-                    ins.currencyValue = (long)reader.ReadInt64();
+                    ins.currencyValue = reader.ReadInt64();
                     break;
 
 				}
@@ -687,11 +687,11 @@ namespace Data
 			while (-1 != (tag = reader.ReadTag())) {
 				switch (tag) {
 				case 65536: //ID
-                    ins.ID = (int)reader.ReadInt32();
+                    ins.ID = reader.ReadInt32();
                     break;
 
 				case 131073: //name
-                    ins.name = (long)reader.ReadInt64();
+                    ins.name = reader.ReadInt64();
                     break;
 
 				}
@@ -715,7 +715,7 @@ namespace Data
 			while (-1 != (tag = reader.ReadTag())) {
 				switch (tag) {
 				case 131072: //name
-                    ins.name = (long)reader.ReadInt64();
+                    ins.name = reader.ReadInt64();
                     break;
 
 				case 524289: //func
@@ -723,7 +723,7 @@ namespace Data
                     break;
 
 				case 131074: //arg
-                    ins.arg = (long)reader.ReadInt64();
+                    ins.arg = reader.ReadInt64();
                     break;
 
 				}
@@ -746,7 +746,7 @@ namespace Data
 			while (-1 != (tag = reader.ReadTag())) {
 				switch (tag) {
 				case 131072: //ID
-                    ins.ID = (long)reader.ReadInt64();
+                    ins.ID = reader.ReadInt64();
                     break;
 
 				// mainMenu holds a single struct, so a second 589825 tag replaces the first rather
@@ -776,11 +776,11 @@ namespace Data
 			while (-1 != (tag = reader.ReadTag())) {
 				switch (tag) {
 				case 65536: //textureId
-                    ins.textureId = (int)reader.ReadInt32();
+                    ins.textureId = reader.ReadInt32();
                     break;
 
 				case 65537: //soundId
-                    ins.soundId = (int)reader.ReadInt32();
+                    ins.soundId = reader.ReadInt32();
                     break;
 
 				}
@@ -804,7 +804,7 @@ namespace Data
 			while (-1 != (tag = reader.ReadTag())) {
 				switch (tag) {
 				case 131072: //ID
-                    ins.ID = (long)reader.ReadInt64();
+                    ins.ID = reader.ReadInt64();
                     break;
 
 				case 589825: //fixAttackSound
@@ -832,21 +832,21 @@ namespace Data
 			while (-1 != (tag = reader.ReadTag())) {
 				switch (tag) {
 				case 65536: //dir
-                    ins.dir = (int)reader.ReadInt32();
+                    ins.dir = reader.ReadInt32();
                     break;
 
 				// x and y use type code 5 (327681 = 5<<16 | 1) and are read as floats, while dir
 				// and action stay Int32.
 				case 327681: //x
-                    ins.x = (float)reader.ReadFloat();
+                    ins.x = reader.ReadFloat();
                     break;
 
 				case 327682: //y
-                    ins.y = (float)reader.ReadFloat();
+                    ins.y = reader.ReadFloat();
                     break;
 
 				case 65539: //action
-                    ins.action = (int)reader.ReadInt32();
+                    ins.action = reader.ReadInt32();
                     break;
 
 				}
@@ -866,15 +866,15 @@ namespace Data
 			while (-1 != (tag = reader.ReadTag())) {
 				switch (tag) {
 				case 131072: //ID
-                    ins.ID = (long)reader.ReadInt64();
+                    ins.ID = reader.ReadInt64();
                     break;
 
 				case 65537: //ImageId
-                    ins.ImageId = (int)reader.ReadInt32();
+                    ins.ImageId = reader.ReadInt32();
                     break;
 
 				case 65538: //WingId
-                    ins.WingId = (int)reader.ReadInt32();
+                    ins.WingId = reader.ReadInt32();
                     break;
 
 				case 589827: //fixWingPos
@@ -901,35 +901,35 @@ namespace Data
 			while (-1 != (tag = reader.ReadTag())) {
 				switch (tag) {
 				case 65536: //ID
-                    ins.ID = (int)reader.ReadInt32();
+                    ins.ID = reader.ReadInt32();
                     break;
 
 				case 65537: //level
-                    ins.level = (int)reader.ReadInt32();
+                    ins.level = reader.ReadInt32();
                     break;
 
 				case 65538: //guideId
-                    ins.guideId = (int)reader.ReadInt32();
+                    ins.guideId = reader.ReadInt32();
                     break;
 
 				case 65539: //taskId
-                    ins.taskId = (int)reader.ReadInt32();
+                    ins.taskId = reader.ReadInt32();
                     break;
 
 				// startTime and endTime stay raw strings. Nothing here parses them or checks their
 				// format.
 				case 393220: //startTime
-                    ins.startTime = (string)reader.ReadString();
+                    ins.startTime = reader.ReadString();
                     break;
 
 				case 393221: //endTime
-                    ins.endTime = (string)reader.ReadString();
+                    ins.endTime = reader.ReadString();
                     break;
 
 				// disable is a bool column here (458758 = 7<<16 | 6) and is stored. In
 				// ExchangeItemDefine, a tag with the same comment is matched but not read.
 				case 458758: //disable
-                    ins.disable = (bool)reader.ReadBool();
+                    ins.disable = reader.ReadBool();
                     break;
 
 				}
@@ -953,15 +953,15 @@ namespace Data
 			while (-1 != (tag = reader.ReadTag())) {
 				switch (tag) {
 				case 65536: //ID
-                    ins.ID = (int)reader.ReadInt32();
+                    ins.ID = reader.ReadInt32();
                     break;
 
 				case 65537: //encountItem
-                    ins.encountItem = (int)reader.ReadInt32();
+                    ins.encountItem = reader.ReadInt32();
                     break;
 
 				case 65538: //unencountItem
-                    ins.unencountItem = (int)reader.ReadInt32();
+                    ins.unencountItem = reader.ReadInt32();
                     break;
 
 				// monsterIds, monsterPetIds and petId1 to petId10 are Int64 lists with one id
@@ -1017,43 +1017,43 @@ namespace Data
 				// rate1 to rate10 are columns 15 to 24, for example 65551 = 1<<16 | 15. Nothing
 				// here relates them to the petId lists of the same number.
 				case 65551: //rate1
-                    ins.rate1 = (int)reader.ReadInt32();
+                    ins.rate1 = reader.ReadInt32();
                     break;
 
 				case 65552: //rate2
-                    ins.rate2 = (int)reader.ReadInt32();
+                    ins.rate2 = reader.ReadInt32();
                     break;
 
 				case 65553: //rate3
-                    ins.rate3 = (int)reader.ReadInt32();
+                    ins.rate3 = reader.ReadInt32();
                     break;
 
 				case 65554: //rate4
-                    ins.rate4 = (int)reader.ReadInt32();
+                    ins.rate4 = reader.ReadInt32();
                     break;
 
 				case 65555: //rate5
-                    ins.rate5 = (int)reader.ReadInt32();
+                    ins.rate5 = reader.ReadInt32();
                     break;
 
 				case 65556: //rate6
-                    ins.rate6 = (int)reader.ReadInt32();
+                    ins.rate6 = reader.ReadInt32();
                     break;
 
 				case 65557: //rate7
-                    ins.rate7 = (int)reader.ReadInt32();
+                    ins.rate7 = reader.ReadInt32();
                     break;
 
 				case 65558: //rate8
-                    ins.rate8 = (int)reader.ReadInt32();
+                    ins.rate8 = reader.ReadInt32();
                     break;
 
 				case 65559: //rate9
-                    ins.rate9 = (int)reader.ReadInt32();
+                    ins.rate9 = reader.ReadInt32();
                     break;
 
 				case 65560: //rate10
-                    ins.rate10 = (int)reader.ReadInt32();
+                    ins.rate10 = reader.ReadInt32();
                     break;
 
 				// Tags 65539 to 65550 (Int32, columns 3 to 14) are matched, but nothing is read
@@ -1104,52 +1104,52 @@ namespace Data
 			while (-1 != (tag = reader.ReadTag())) {
 				switch (tag) {
 				case 131072: //itemId
-                    ins.itemId = (long)reader.ReadInt64();
+                    ins.itemId = reader.ReadInt64();
                     break;
 
 				// reheatTime is kept as the raw string. Nothing here parses it.
 				case 393217: //reheatTime
-                    ins.reheatTime = (string)reader.ReadString();
+                    ins.reheatTime = reader.ReadString();
                     break;
 
 				case 65538: //itemNum
-                    ins.itemNum = (int)reader.ReadInt32();
+                    ins.itemNum = reader.ReadInt32();
                     break;
 
 				case 65539: //star
-                    ins.star = (int)reader.ReadInt32();
+                    ins.star = reader.ReadInt32();
                     break;
 
 				case 65540: //times
-                    ins.times = (int)reader.ReadInt32();
+                    ins.times = reader.ReadInt32();
                     break;
 
 				case 65541: //petId
-                    ins.petId = (int)reader.ReadInt32();
+                    ins.petId = reader.ReadInt32();
                     break;
 
 				case 65542: //trans
-                    ins.trans = (int)reader.ReadInt32();
+                    ins.trans = reader.ReadInt32();
                     break;
 
 				case 65543: //level
-                    ins.level = (int)reader.ReadInt32();
+                    ins.level = reader.ReadInt32();
                     break;
 
 				case 65544: //score
-                    ins.score = (int)reader.ReadInt32();
+                    ins.score = reader.ReadInt32();
                     break;
 
 				case 65545: //petDna
-                    ins.petDna = (int)reader.ReadInt32();
+                    ins.petDna = reader.ReadInt32();
                     break;
 
 				case 65546: //aruaId
-                    ins.aruaId = (int)reader.ReadInt32();
+                    ins.aruaId = reader.ReadInt32();
                     break;
 
 				case 65547: //rate
-                    ins.rate = (int)reader.ReadInt32();
+                    ins.rate = reader.ReadInt32();
                     break;
 
 				// currencyType here uses huiluCostcurrencyEnum, a different enum type from
@@ -1159,11 +1159,11 @@ namespace Data
                     break;
 
 				case 65549: //currencyValue
-                    ins.currencyValue = (int)reader.ReadInt32();
+                    ins.currencyValue = reader.ReadInt32();
                     break;
 
 				case 65550: //intEx
-                    ins.intEx = (int)reader.ReadInt32();
+                    ins.intEx = reader.ReadInt32();
                     break;
 
 				}
@@ -1186,7 +1186,7 @@ namespace Data
 			while (-1 != (tag = reader.ReadTag())) {
 				switch (tag) {
 				case 131072: //ID
-                    ins.ID = (long)reader.ReadInt64();
+                    ins.ID = reader.ReadInt64();
                     break;
 
 				// cost, doubleCost and aruaList all read huiluCost through the same delegate.
@@ -1224,15 +1224,15 @@ namespace Data
 			while (-1 != (tag = reader.ReadTag())) {
 				switch (tag) {
 				case 131072: //ID
-                    ins.ID = (long)reader.ReadInt64();
+                    ins.ID = reader.ReadInt64();
                     break;
 
 				case 65537: //bornEffectId
-                    ins.bornEffectId = (int)reader.ReadInt32();
+                    ins.bornEffectId = reader.ReadInt32();
                     break;
 
 				case 65538: //bornSelfEffectId
-                    ins.bornSelfEffectId = (int)reader.ReadInt32();
+                    ins.bornSelfEffectId = reader.ReadInt32();
                     break;
 
 				}
@@ -1255,19 +1255,19 @@ namespace Data
 			while (-1 != (tag = reader.ReadTag())) {
 				switch (tag) {
 				case 65536: //skillId
-                    ins.skillId = (int)reader.ReadInt32();
+                    ins.skillId = reader.ReadInt32();
                     break;
 
 				case 65537: //skillLevel
-                    ins.skillLevel = (int)reader.ReadInt32();
+                    ins.skillLevel = reader.ReadInt32();
                     break;
 
 				case 65538: //itemId
-                    ins.itemId = (int)reader.ReadInt32();
+                    ins.itemId = reader.ReadInt32();
                     break;
 
 				case 65539: //itemNum
-                    ins.itemNum = (int)reader.ReadInt32();
+                    ins.itemNum = reader.ReadInt32();
                     break;
 
 				}
@@ -1291,39 +1291,39 @@ namespace Data
 			while (-1 != (tag = reader.ReadTag())) {
 				switch (tag) {
 				case 65536: //gjpoint
-                    ins.gjpoint = (int)reader.ReadInt32();
+                    ins.gjpoint = reader.ReadInt32();
                     break;
 
 				case 65537: //hppoint
-                    ins.hppoint = (int)reader.ReadInt32();
+                    ins.hppoint = reader.ReadInt32();
                     break;
 
 				case 65538: //mjpoint
-                    ins.mjpoint = (int)reader.ReadInt32();
+                    ins.mjpoint = reader.ReadInt32();
                     break;
 
 				case 65539: //fypoint
-                    ins.fypoint = (int)reader.ReadInt32();
+                    ins.fypoint = reader.ReadInt32();
                     break;
 
 				case 65540: //gj
-                    ins.gj = (int)reader.ReadInt32();
+                    ins.gj = reader.ReadInt32();
                     break;
 
 				case 65541: //hp
-                    ins.hp = (int)reader.ReadInt32();
+                    ins.hp = reader.ReadInt32();
                     break;
 
 				case 65542: //mj
-                    ins.mj = (int)reader.ReadInt32();
+                    ins.mj = reader.ReadInt32();
                     break;
 
 				case 65543: //fy
-                    ins.fy = (int)reader.ReadInt32();
+                    ins.fy = reader.ReadInt32();
                     break;
 
 				case 65544: //type
-                    ins.type = (int)reader.ReadInt32();
+                    ins.type = reader.ReadInt32();
                     break;
 
 				}
@@ -1346,11 +1346,11 @@ namespace Data
 			while (-1 != (tag = reader.ReadTag())) {
 				switch (tag) {
 				case 65536: //ran
-                    ins.ran = (int)reader.ReadInt32();
+                    ins.ran = reader.ReadInt32();
                     break;
 
 				case 393217: //itemString
-                    ins.itemString = (string)reader.ReadString();
+                    ins.itemString = reader.ReadString();
                     break;
 
 				}
