@@ -22,7 +22,7 @@ namespace SprotoType
 	   		set 
 	   		{
 	   			// Any assignment, including 0, marks tag 0 present, so encode will write it.
-	   			has_field.set_field((int)0, true);
+	   			has_field.set_field(0, true);
 	   			_itemId = value;
 	   		}
 	   	}		
@@ -33,7 +33,7 @@ namespace SprotoType
 		{
 	   		get 
 	   		{ 
-	   			return has_field.has_field((int)0);
+	   			return has_field.has_field(0);
 	   		}
 		}
 		private long _itemNum;
@@ -42,7 +42,7 @@ namespace SprotoType
 			get { return _itemNum;}
 	   		set 
 	   		{
-	   			has_field.set_field((int)1, true);
+	   			has_field.set_field(1, true);
 	   			_itemNum = value;
 	   		}
 	   	}		
@@ -50,7 +50,7 @@ namespace SprotoType
 		{
 	   		get 
 	   		{ 
-	   			return has_field.has_field((int)1);
+	   			return has_field.has_field(1);
 	   		}
 		}
 		private long _petId;
@@ -59,7 +59,7 @@ namespace SprotoType
 			get { return _petId;}
 	   		set 
 	   		{
-	   			has_field.set_field((int)2, true);
+	   			has_field.set_field(2, true);
 	   			_petId = value;
 	   		}
 	   	}		
@@ -67,7 +67,7 @@ namespace SprotoType
 		{
 	   		get 
 	   		{ 
-	   			return has_field.has_field((int)2);
+	   			return has_field.has_field(2);
 	   		}
 		}
 		private long _petNum;
@@ -76,7 +76,7 @@ namespace SprotoType
 			get { return _petNum;}
 	   		set 
 	   		{
-	   			has_field.set_field((int)3, true);
+	   			has_field.set_field(3, true);
 	   			_petNum = value;
 	   		}
 	   	}		
@@ -84,7 +84,7 @@ namespace SprotoType
 		{
 	   		get 
 	   		{ 
-	   			return has_field.has_field((int)3);
+	   			return has_field.has_field(3);
 	   		}
 		}
 		private long _currencyType;
@@ -93,7 +93,7 @@ namespace SprotoType
 			get { return _currencyType;}
 	   		set 
 	   		{
-	   			has_field.set_field((int)4, true);
+	   			has_field.set_field(4, true);
 	   			_currencyType = value;
 	   		}
 	   	}		
@@ -101,7 +101,7 @@ namespace SprotoType
 		{
 	   		get 
 	   		{ 
-	   			return has_field.has_field((int)4);
+	   			return has_field.has_field(4);
 	   		}
 		}
 		private long _currencyNum;
@@ -110,7 +110,7 @@ namespace SprotoType
 			get { return _currencyNum;}
 	   		set 
 	   		{
-	   			has_field.set_field((int)5, true);
+	   			has_field.set_field(5, true);
 	   			_currencyNum = value;
 	   		}
 	   	}		
@@ -118,7 +118,7 @@ namespace SprotoType
 		{
 	   		get 
 	   		{ 
-	   			return has_field.has_field((int)5);
+	   			return has_field.has_field(5);
 	   		}
 		}
 		private bool _attachFlag;
@@ -127,7 +127,7 @@ namespace SprotoType
 			get { return _attachFlag;}
 	   		set 
 	   		{
-	   			has_field.set_field((int)6, true);
+	   			has_field.set_field(6, true);
 	   			_attachFlag = value;
 	   		}
 	   	}		
@@ -135,7 +135,7 @@ namespace SprotoType
 		{
 	   		get 
 	   		{ 
-	   			return has_field.has_field((int)6);
+	   			return has_field.has_field(6);
 	   		}
 		}
 		private bool _bind;
@@ -144,7 +144,7 @@ namespace SprotoType
 			get { return _bind;}
 	   		set 
 	   		{
-	   			has_field.set_field((int)7, true);
+	   			has_field.set_field(7, true);
 	   			_bind = value;
 	   		}
 	   	}		
@@ -152,7 +152,7 @@ namespace SprotoType
 		{
 	   		get 
 	   		{ 
-	   			return has_field.has_field((int)7);
+	   			return has_field.has_field(7);
 	   		}
 		}
 		private long _limitTime;
@@ -161,7 +161,7 @@ namespace SprotoType
 			get { return _limitTime;}
 	   		set 
 	   		{
-	   			has_field.set_field((int)8, true);
+	   			has_field.set_field(8, true);
 	   			_limitTime = value;
 	   		}
 	   	}		
@@ -169,15 +169,15 @@ namespace SprotoType
 		{
 	   		get 
 	   		{ 
-	   			return has_field.has_field((int)8);
+	   			return has_field.has_field(8);
 	   		}
 		}
-		public EmailAttach():base((int)max_field_count){}
+		public EmailAttach():base(max_field_count){}
 		/// <summary>
 		/// Decodes the whole buffer during construction. Fields the buffer lacks keep their C#
 		/// defaults and report Has as false.
 		/// </summary>
-		public EmailAttach(byte[] buffer):base((int)max_field_count, buffer)
+		public EmailAttach(byte[] buffer):base(max_field_count, buffer)
 		{
 			decode();
 		}
@@ -259,47 +259,47 @@ namespace SprotoType
 			serialize.open(stream);
 			// Only fields marked present go on the wire. The tag numbers here must match the case
 			// labels in decode, or values land in the wrong fields.
-			if(has_field.has_field((int)0))
+			if(has_field.has_field(0))
 			{
 				serialize.write_integer(itemId, 0);
 			}
 		
-			if(has_field.has_field((int)1))
+			if(has_field.has_field(1))
 			{
 				serialize.write_integer(itemNum, 1);
 			}
 		
-			if(has_field.has_field((int)2))
+			if(has_field.has_field(2))
 			{
 				serialize.write_integer(petId, 2);
 			}
 		
-			if(has_field.has_field((int)3))
+			if(has_field.has_field(3))
 			{
 				serialize.write_integer(petNum, 3);
 			}
 		
-			if(has_field.has_field((int)4))
+			if(has_field.has_field(4))
 			{
 				serialize.write_integer(currencyType, 4);
 			}
 		
-			if(has_field.has_field((int)5))
+			if(has_field.has_field(5))
 			{
 				serialize.write_integer(currencyNum, 5);
 			}
 		
-			if(has_field.has_field((int)6))
+			if(has_field.has_field(6))
 			{
 				serialize.write_boolean(attachFlag, 6);
 			}
 		
-			if(has_field.has_field((int)7))
+			if(has_field.has_field(7))
 			{
 				serialize.write_boolean(bind, 7);
 			}
 		
-			if(has_field.has_field((int)8))
+			if(has_field.has_field(8))
 			{
 				serialize.write_integer(limitTime, 8);
 			}

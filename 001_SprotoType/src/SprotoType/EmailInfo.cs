@@ -27,7 +27,7 @@ namespace SprotoType
 	    		get { return _languageId;}
 	       		set 
 	       		{
-	       			has_field.set_field((int)0, true);
+	       			has_field.set_field(0, true);
 	       			_languageId = value;
 	       		}
 	       	}		
@@ -35,7 +35,7 @@ namespace SprotoType
 	    	{
 	       		get 
 	       		{ 
-	       			return has_field.has_field((int)0);
+	       			return has_field.has_field(0);
 	       		}
 	    	}
 	    	/// <summary>
@@ -48,7 +48,7 @@ namespace SprotoType
 	    		get { return _args;}
 	       		set 
 	       		{
-	       			has_field.set_field((int)1, true);
+	       			has_field.set_field(1, true);
 	       			_args = value;
 	       		}
 	       	}		
@@ -56,7 +56,7 @@ namespace SprotoType
 	    	{
 	       		get 
 	       		{ 
-	       			return has_field.has_field((int)1);
+	       			return has_field.has_field(1);
 	       		}
 	    	}
 	    	private long _emailSystemLanguage;
@@ -65,7 +65,7 @@ namespace SprotoType
 	    		get { return _emailSystemLanguage;}
 	       		set 
 	       		{
-	       			has_field.set_field((int)2, true);
+	       			has_field.set_field(2, true);
 	       			_emailSystemLanguage = value;
 	       		}
 	       	}		
@@ -73,7 +73,7 @@ namespace SprotoType
 	    	{
 	       		get 
 	       		{ 
-	       			return has_field.has_field((int)2);
+	       			return has_field.has_field(2);
 	       		}
 	    	}
 	    	private long _emailSystemSenderLanguage;
@@ -82,7 +82,7 @@ namespace SprotoType
 	    		get { return _emailSystemSenderLanguage;}
 	       		set 
 	       		{
-	       			has_field.set_field((int)3, true);
+	       			has_field.set_field(3, true);
 	       			_emailSystemSenderLanguage = value;
 	       		}
 	       	}		
@@ -90,12 +90,12 @@ namespace SprotoType
 	    	{
 	       		get 
 	       		{ 
-	       			return has_field.has_field((int)3);
+	       			return has_field.has_field(3);
 	       		}
 	    	}
 
-	        public SystemMsgInfo():base((int)max_field_count){}
-	        public SystemMsgInfo(byte[] buffer):base((int)max_field_count, buffer)
+	        public SystemMsgInfo():base(max_field_count){}
+	        public SystemMsgInfo(byte[] buffer):base(max_field_count, buffer)
 	        {
 	        	decode();
 	        }
@@ -145,22 +145,22 @@ namespace SprotoType
 	        public override int encode(Sproto.SprotoStream stream)
 	        {
 	        	serialize.open(stream);
-	        	if(has_field.has_field((int)0))
+	        	if(has_field.has_field(0))
 	        	{
 	        		serialize.write_integer(languageId, 0);
 	        	}
 	        
-	        	if(has_field.has_field((int)1))
+	        	if(has_field.has_field(1))
 	        	{
 	        		serialize.write_string(args, 1);
 	        	}
 	        
-	        	if(has_field.has_field((int)2))
+	        	if(has_field.has_field(2))
 	        	{
 	        		serialize.write_integer(emailSystemLanguage, 2);
 	        	}
 	        
-	        	if(has_field.has_field((int)3))
+	        	if(has_field.has_field(3))
 	        	{
 	        		serialize.write_integer(emailSystemSenderLanguage, 3);
 	        	}
@@ -178,7 +178,7 @@ namespace SprotoType
 			get { return _emailIndex;}
 	   		set 
 	   		{
-	   			has_field.set_field((int)0, true);
+	   			has_field.set_field(0, true);
 	   			_emailIndex = value;
 	   		}
 	   	}		
@@ -186,7 +186,7 @@ namespace SprotoType
 		{
 	   		get 
 	   		{ 
-	   			return has_field.has_field((int)0);
+	   			return has_field.has_field(0);
 	   		}
 		}
 		private long _emailType;
@@ -195,7 +195,7 @@ namespace SprotoType
 			get { return _emailType;}
 	   		set 
 	   		{
-	   			has_field.set_field((int)1, true);
+	   			has_field.set_field(1, true);
 	   			_emailType = value;
 	   		}
 	   	}		
@@ -203,7 +203,7 @@ namespace SprotoType
 		{
 	   		get 
 	   		{ 
-	   			return has_field.has_field((int)1);
+	   			return has_field.has_field(1);
 	   		}
 		}
 		private long _emailTime;
@@ -212,7 +212,7 @@ namespace SprotoType
 			get { return _emailTime;}
 	   		set 
 	   		{
-	   			has_field.set_field((int)2, true);
+	   			has_field.set_field(2, true);
 	   			_emailTime = value;
 	   		}
 	   	}		
@@ -220,7 +220,7 @@ namespace SprotoType
 		{
 	   		get 
 	   		{ 
-	   			return has_field.has_field((int)2);
+	   			return has_field.has_field(2);
 	   		}
 		}
 		private string _emailTile;
@@ -229,7 +229,7 @@ namespace SprotoType
 			get { return _emailTile;}
 	   		set 
 	   		{
-	   			has_field.set_field((int)3, true);
+	   			has_field.set_field(3, true);
 	   			_emailTile = value;
 	   		}
 	   	}		
@@ -237,7 +237,7 @@ namespace SprotoType
 		{
 	   		get 
 	   		{ 
-	   			return has_field.has_field((int)3);
+	   			return has_field.has_field(3);
 	   		}
 		}
 		private string _emailHeadMsg;
@@ -246,7 +246,7 @@ namespace SprotoType
 			get { return _emailHeadMsg;}
 	   		set 
 	   		{
-	   			has_field.set_field((int)4, true);
+	   			has_field.set_field(4, true);
 	   			_emailHeadMsg = value;
 	   		}
 	   	}		
@@ -254,7 +254,7 @@ namespace SprotoType
 		{
 	   		get 
 	   		{ 
-	   			return has_field.has_field((int)4);
+	   			return has_field.has_field(4);
 	   		}
 		}
 		private string _emailMsg;
@@ -263,7 +263,7 @@ namespace SprotoType
 			get { return _emailMsg;}
 	   		set 
 	   		{
-	   			has_field.set_field((int)5, true);
+	   			has_field.set_field(5, true);
 	   			_emailMsg = value;
 	   		}
 	   	}		
@@ -271,7 +271,7 @@ namespace SprotoType
 		{
 	   		get 
 	   		{ 
-	   			return has_field.has_field((int)5);
+	   			return has_field.has_field(5);
 	   		}
 		}
 		/// <summary>
@@ -284,7 +284,7 @@ namespace SprotoType
 			get { return _systemMsgInfo;}
 	   		set 
 	   		{
-	   			has_field.set_field((int)6, true);
+	   			has_field.set_field(6, true);
 	   			_systemMsgInfo = value;
 	   		}
 	   	}		
@@ -292,7 +292,7 @@ namespace SprotoType
 		{
 	   		get 
 	   		{ 
-	   			return has_field.has_field((int)6);
+	   			return has_field.has_field(6);
 	   		}
 		}
 		/// <summary>
@@ -305,7 +305,7 @@ namespace SprotoType
 			get { return _emailAttach;}
 	   		set 
 	   		{
-	   			has_field.set_field((int)7, true);
+	   			has_field.set_field(7, true);
 	   			_emailAttach = value;
 	   		}
 	   	}		
@@ -313,7 +313,7 @@ namespace SprotoType
 		{
 	   		get 
 	   		{ 
-	   			return has_field.has_field((int)7);
+	   			return has_field.has_field(7);
 	   		}
 		}
 		private long _emailExpire;
@@ -322,7 +322,7 @@ namespace SprotoType
 			get { return _emailExpire;}
 	   		set 
 	   		{
-	   			has_field.set_field((int)8, true);
+	   			has_field.set_field(8, true);
 	   			_emailExpire = value;
 	   		}
 	   	}		
@@ -330,7 +330,7 @@ namespace SprotoType
 		{
 	   		get 
 	   		{ 
-	   			return has_field.has_field((int)8);
+	   			return has_field.has_field(8);
 	   		}
 		}
 		private string _emailSender;
@@ -339,7 +339,7 @@ namespace SprotoType
 			get { return _emailSender;}
 	   		set 
 	   		{
-	   			has_field.set_field((int)9, true);
+	   			has_field.set_field(9, true);
 	   			_emailSender = value;
 	   		}
 	   	}		
@@ -347,7 +347,7 @@ namespace SprotoType
 		{
 	   		get 
 	   		{ 
-	   			return has_field.has_field((int)9);
+	   			return has_field.has_field(9);
 	   		}
 		}
 		/// <summary>
@@ -359,7 +359,7 @@ namespace SprotoType
 			get { return _emailDelFlag;}
 	   		set 
 	   		{
-	   			has_field.set_field((int)10, true);
+	   			has_field.set_field(10, true);
 	   			_emailDelFlag = value;
 	   		}
 	   	}		
@@ -367,7 +367,7 @@ namespace SprotoType
 		{
 	   		get 
 	   		{ 
-	   			return has_field.has_field((int)10);
+	   			return has_field.has_field(10);
 	   		}
 		}
 		/// <summary>
@@ -379,7 +379,7 @@ namespace SprotoType
 			get { return _emailReadFlag;}
 	   		set 
 	   		{
-	   			has_field.set_field((int)11, true);
+	   			has_field.set_field(11, true);
 	   			_emailReadFlag = value;
 	   		}
 	   	}		
@@ -387,14 +387,14 @@ namespace SprotoType
 		{
 	   		get 
 	   		{ 
-	   			return has_field.has_field((int)11);
+	   			return has_field.has_field(11);
 	   		}
 		}
-		public EmailInfo():base((int)max_field_count){}
+		public EmailInfo():base(max_field_count){}
 		/// <summary>
 		/// Builds the nested SystemMsgInfo and EmailAttach objects during this single decode call.
 		/// </summary>
-		public EmailInfo(byte[] buffer):base((int)max_field_count, buffer)
+		public EmailInfo(byte[] buffer):base(max_field_count, buffer)
 		{
 			decode();
 		}
@@ -496,62 +496,62 @@ namespace SprotoType
 		public override int encode(Sproto.SprotoStream stream)
 		{
 			serialize.open(stream);
-			if(has_field.has_field((int)0))
+			if(has_field.has_field(0))
 			{
 				serialize.write_integer(emailIndex, 0);
 			}
 		
-			if(has_field.has_field((int)1))
+			if(has_field.has_field(1))
 			{
 				serialize.write_integer(emailType, 1);
 			}
 		
-			if(has_field.has_field((int)2))
+			if(has_field.has_field(2))
 			{
 				serialize.write_integer(emailTime, 2);
 			}
 		
-			if(has_field.has_field((int)3))
+			if(has_field.has_field(3))
 			{
 				serialize.write_string(emailTile, 3);
 			}
 		
-			if(has_field.has_field((int)4))
+			if(has_field.has_field(4))
 			{
 				serialize.write_string(emailHeadMsg, 4);
 			}
 		
-			if(has_field.has_field((int)5))
+			if(has_field.has_field(5))
 			{
 				serialize.write_string(emailMsg, 5);
 			}
 		
-			if(has_field.has_field((int)6))
+			if(has_field.has_field(6))
 			{
 				serialize.write_obj(systemMsgInfo, 6);
 			}
 		
-			if(has_field.has_field((int)7))
+			if(has_field.has_field(7))
 			{
 				serialize.write_obj<EmailAttach>(emailAttach, 7);
 			}
 		
-			if(has_field.has_field((int)8))
+			if(has_field.has_field(8))
 			{
 				serialize.write_integer(emailExpire, 8);
 			}
 		
-			if(has_field.has_field((int)9))
+			if(has_field.has_field(9))
 			{
 				serialize.write_string(emailSender, 9);
 			}
 		
-			if(has_field.has_field((int)10))
+			if(has_field.has_field(10))
 			{
 				serialize.write_boolean(emailDelFlag, 10);
 			}
 		
-			if(has_field.has_field((int)11))
+			if(has_field.has_field(11))
 			{
 				serialize.write_boolean(emailReadFlag, 11);
 			}

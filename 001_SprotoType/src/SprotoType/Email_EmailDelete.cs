@@ -21,7 +21,7 @@ namespace SprotoType
 	    		get { return _emailIndexs;}
 	       		set 
 	       		{
-	       			has_field.set_field((int)0, true);
+	       			has_field.set_field(0, true);
 	       			_emailIndexs = value;
 	       		}
 	       	}		
@@ -29,12 +29,12 @@ namespace SprotoType
 	    	{
 	       		get 
 	       		{ 
-	       			return has_field.has_field((int)0);
+	       			return has_field.has_field(0);
 	       		}
 	    	}
 
-	        public request():base((int)max_field_count){}
-	        public request(byte[] buffer):base((int)max_field_count, buffer)
+	        public request():base(max_field_count){}
+	        public request(byte[] buffer):base(max_field_count, buffer)
 	        {
 	        	decode();
 	        }
@@ -65,7 +65,7 @@ namespace SprotoType
 	        	serialize.open(stream);
 	        	// An unset list is left out entirely. An assigned empty list is still marked
 	        	// present and written.
-	        	if(has_field.has_field((int)0))
+	        	if(has_field.has_field(0))
 	        	{
 	        		serialize.write_integer(emailIndexs, 0);
 	        	}

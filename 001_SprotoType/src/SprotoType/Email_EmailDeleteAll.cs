@@ -22,7 +22,7 @@ namespace SprotoType
 	    		get { return _emailIndexs;}
 	       		set 
 	       		{
-	       			has_field.set_field((int)0, true);
+	       			has_field.set_field(0, true);
 	       			_emailIndexs = value;
 	       		}
 	       	}		
@@ -30,12 +30,12 @@ namespace SprotoType
 	    	{
 	       		get 
 	       		{ 
-	       			return has_field.has_field((int)0);
+	       			return has_field.has_field(0);
 	       		}
 	    	}
 
-	        public request():base((int)max_field_count){}
-	        public request(byte[] buffer):base((int)max_field_count, buffer)
+	        public request():base(max_field_count){}
+	        public request(byte[] buffer):base(max_field_count, buffer)
 	        {
 	        	decode();
 	        }
@@ -64,7 +64,7 @@ namespace SprotoType
 	        public override int encode(Sproto.SprotoStream stream)
 	        {
 	        	serialize.open(stream);
-	        	if(has_field.has_field((int)0))
+	        	if(has_field.has_field(0))
 	        	{
 	        		// Omitted when never assigned. A decoded request with no tag 0 leaves
 	        		// emailIndexs null.
@@ -87,7 +87,7 @@ namespace SprotoType
 	    		get { return _emailIndexs;}
 	       		set 
 	       		{
-	       			has_field.set_field((int)0, true);
+	       			has_field.set_field(0, true);
 	       			_emailIndexs = value;
 	       		}
 	       	}		
@@ -95,12 +95,12 @@ namespace SprotoType
 	    	{
 	       		get 
 	       		{ 
-	       			return has_field.has_field((int)0);
+	       			return has_field.has_field(0);
 	       		}
 	    	}
 
-	        public response():base((int)max_field_count){}
-	        public response(byte[] buffer):base((int)max_field_count, buffer)
+	        public response():base(max_field_count){}
+	        public response(byte[] buffer):base(max_field_count, buffer)
 	        {
 	        	decode();
 	        }
@@ -130,7 +130,7 @@ namespace SprotoType
 	        {
 	        	serialize.open(stream);
 	        	// Written only if assigned. An empty list still counts as present.
-	        	if(has_field.has_field((int)0))
+	        	if(has_field.has_field(0))
 	        	{
 	        		serialize.write_integer(emailIndexs, 0);
 	        	}

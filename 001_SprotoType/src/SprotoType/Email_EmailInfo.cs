@@ -22,7 +22,7 @@ namespace SprotoType
 	    		get { return _emailInfo;}
 	       		set 
 	       		{
-	       			has_field.set_field((int)0, true);
+	       			has_field.set_field(0, true);
 	       			_emailInfo = value;
 	       		}
 	       	}		
@@ -30,12 +30,12 @@ namespace SprotoType
 	    	{
 	       		get 
 	       		{ 
-	       			return has_field.has_field((int)0);
+	       			return has_field.has_field(0);
 	       		}
 	    	}
 
-	        public request():base((int)max_field_count){}
-	        public request(byte[] buffer):base((int)max_field_count, buffer)
+	        public request():base(max_field_count){}
+	        public request(byte[] buffer):base(max_field_count, buffer)
 	        {
 	        	decode();
 	        }
@@ -66,7 +66,7 @@ namespace SprotoType
 	        {
 	        	serialize.open(stream);
 	        	// The dictionary is written through write_obj under tag 0.
-	        	if(has_field.has_field((int)0))
+	        	if(has_field.has_field(0))
 	        	{
 	        		serialize.write_obj<long, EmailInfo>(emailInfo, 0);
 	        	}

@@ -25,7 +25,7 @@ namespace SprotoType
 	    		get { return _emailHeadMsg;}
 	       		set 
 	       		{
-	       			has_field.set_field((int)0, true);
+	       			has_field.set_field(0, true);
 	       			_emailHeadMsg = value;
 	       		}
 	       	}		
@@ -33,7 +33,7 @@ namespace SprotoType
 	    	{
 	       		get 
 	       		{ 
-	       			return has_field.has_field((int)0);
+	       			return has_field.has_field(0);
 	       		}
 	    	}
 	    	private string _emailMsg;
@@ -42,7 +42,7 @@ namespace SprotoType
 	    		get { return _emailMsg;}
 	       		set 
 	       		{
-	       			has_field.set_field((int)1, true);
+	       			has_field.set_field(1, true);
 	       			_emailMsg = value;
 	       		}
 	       	}		
@@ -50,7 +50,7 @@ namespace SprotoType
 	    	{
 	       		get 
 	       		{ 
-	       			return has_field.has_field((int)1);
+	       			return has_field.has_field(1);
 	       		}
 	    	}
 	    	/// <summary>
@@ -63,7 +63,7 @@ namespace SprotoType
 	    		get { return _emailAttachItem;}
 	       		set 
 	       		{
-	       			has_field.set_field((int)2, true);
+	       			has_field.set_field(2, true);
 	       			_emailAttachItem = value;
 	       		}
 	       	}		
@@ -71,7 +71,7 @@ namespace SprotoType
 	    	{
 	       		get 
 	       		{ 
-	       			return has_field.has_field((int)2);
+	       			return has_field.has_field(2);
 	       		}
 	    	}
 	    	private List<long> _emailAttachPet;
@@ -80,7 +80,7 @@ namespace SprotoType
 	    		get { return _emailAttachPet;}
 	       		set 
 	       		{
-	       			has_field.set_field((int)3, true);
+	       			has_field.set_field(3, true);
 	       			_emailAttachPet = value;
 	       		}
 	       	}		
@@ -88,7 +88,7 @@ namespace SprotoType
 	    	{
 	       		get 
 	       		{ 
-	       			return has_field.has_field((int)3);
+	       			return has_field.has_field(3);
 	       		}
 	    	}
 	    	/// <summary>
@@ -100,7 +100,7 @@ namespace SprotoType
 	    		get { return _emailRecvRid;}
 	       		set 
 	       		{
-	       			has_field.set_field((int)4, true);
+	       			has_field.set_field(4, true);
 	       			_emailRecvRid = value;
 	       		}
 	       	}		
@@ -108,12 +108,12 @@ namespace SprotoType
 	    	{
 	       		get 
 	       		{ 
-	       			return has_field.has_field((int)4);
+	       			return has_field.has_field(4);
 	       		}
 	    	}
 
-	        public request():base((int)max_field_count){}
-	        public request(byte[] buffer):base((int)max_field_count, buffer)
+	        public request():base(max_field_count){}
+	        public request(byte[] buffer):base(max_field_count, buffer)
 	        {
 	        	decode();
 	        }
@@ -166,27 +166,27 @@ namespace SprotoType
 	        public override int encode(Sproto.SprotoStream stream)
 	        {
 	        	serialize.open(stream);
-	        	if(has_field.has_field((int)0))
+	        	if(has_field.has_field(0))
 	        	{
 	        		serialize.write_integer(emailHeadMsg, 0);
 	        	}
 	        
-	        	if(has_field.has_field((int)1))
+	        	if(has_field.has_field(1))
 	        	{
 	        		serialize.write_string(emailMsg, 1);
 	        	}
 	        
-	        	if(has_field.has_field((int)2))
+	        	if(has_field.has_field(2))
 	        	{
 	        		serialize.write_integer(emailAttachItem, 2);
 	        	}
 	        
-	        	if(has_field.has_field((int)3))
+	        	if(has_field.has_field(3))
 	        	{
 	        		serialize.write_integer(emailAttachPet, 3);
 	        	}
 	        
-	        	if(has_field.has_field((int)4))
+	        	if(has_field.has_field(4))
 	        	{
 	        		serialize.write_integer(emailRecvRid, 4);
 	        	}
@@ -210,7 +210,7 @@ namespace SprotoType
 	    		get { return _result;}
 	       		set 
 	       		{
-	       			has_field.set_field((int)0, true);
+	       			has_field.set_field(0, true);
 	       			_result = value;
 	       		}
 	       	}		
@@ -218,12 +218,12 @@ namespace SprotoType
 	    	{
 	       		get 
 	       		{ 
-	       			return has_field.has_field((int)0);
+	       			return has_field.has_field(0);
 	       		}
 	    	}
 
-	        public response():base((int)max_field_count){}
-	        public response(byte[] buffer):base((int)max_field_count, buffer)
+	        public response():base(max_field_count){}
+	        public response(byte[] buffer):base(max_field_count, buffer)
 	        {
 	        	decode();
 	        }
@@ -252,7 +252,7 @@ namespace SprotoType
 	        public override int encode(Sproto.SprotoStream stream)
 	        {
 	        	serialize.open(stream);
-	        	if(has_field.has_field((int)0))
+	        	if(has_field.has_field(0))
 	        	{
 	        		serialize.write_boolean(result, 0);
 	        	}

@@ -17,7 +17,7 @@ namespace SprotoType
 	    		get { return _emailIndex;}
 	       		set 
 	       		{
-	       			has_field.set_field((int)0, true);
+	       			has_field.set_field(0, true);
 	       			_emailIndex = value;
 	       		}
 	       	}		
@@ -25,12 +25,12 @@ namespace SprotoType
 	    	{
 	       		get 
 	       		{ 
-	       			return has_field.has_field((int)0);
+	       			return has_field.has_field(0);
 	       		}
 	    	}
 
-	        public request():base((int)max_field_count){}
-	        public request(byte[] buffer):base((int)max_field_count, buffer)
+	        public request():base(max_field_count){}
+	        public request(byte[] buffer):base(max_field_count, buffer)
 	        {
 	        	decode();
 	        }
@@ -63,7 +63,7 @@ namespace SprotoType
 	        {
 	        	serialize.open(stream);
 	        	// An unset emailIndex is not written, so the encoded request then holds no fields.
-	        	if(has_field.has_field((int)0))
+	        	if(has_field.has_field(0))
 	        	{
 	        		serialize.write_integer(emailIndex, 0);
 	        	}

@@ -21,7 +21,7 @@ namespace SprotoType
 	    		get { return _page;}
 	       		set 
 	       		{
-	       			has_field.set_field((int)0, true);
+	       			has_field.set_field(0, true);
 	       			_page = value;
 	       		}
 	       	}		
@@ -29,7 +29,7 @@ namespace SprotoType
 	    	{
 	       		get 
 	       		{ 
-	       			return has_field.has_field((int)0);
+	       			return has_field.has_field(0);
 	       		}
 	    	}
 	    	private long _extra;
@@ -38,7 +38,7 @@ namespace SprotoType
 	    		get { return _extra;}
 	       		set 
 	       		{
-	       			has_field.set_field((int)1, true);
+	       			has_field.set_field(1, true);
 	       			_extra = value;
 	       		}
 	       	}		
@@ -46,7 +46,7 @@ namespace SprotoType
 	    	{
 	       		get 
 	       		{ 
-	       			return has_field.has_field((int)1);
+	       			return has_field.has_field(1);
 	       		}
 	    	}
 	    	/// <summary>
@@ -59,7 +59,7 @@ namespace SprotoType
 	    		get { return _isDelete;}
 	       		set 
 	       		{
-	       			has_field.set_field((int)2, true);
+	       			has_field.set_field(2, true);
 	       			_isDelete = value;
 	       		}
 	       	}		
@@ -67,7 +67,7 @@ namespace SprotoType
 	    	{
 	       		get 
 	       		{ 
-	       			return has_field.has_field((int)2);
+	       			return has_field.has_field(2);
 	       		}
 	    	}
 	    	/// <summary>
@@ -79,7 +79,7 @@ namespace SprotoType
 	    		get { return _getAllNum;}
 	       		set 
 	       		{
-	       			has_field.set_field((int)3, true);
+	       			has_field.set_field(3, true);
 	       			_getAllNum = value;
 	       		}
 	       	}		
@@ -87,12 +87,12 @@ namespace SprotoType
 	    	{
 	       		get 
 	       		{ 
-	       			return has_field.has_field((int)3);
+	       			return has_field.has_field(3);
 	       		}
 	    	}
 
-	        public request():base((int)max_field_count){}
-	        public request(byte[] buffer):base((int)max_field_count, buffer)
+	        public request():base(max_field_count){}
+	        public request(byte[] buffer):base(max_field_count, buffer)
 	        {
 	        	decode();
 	        }
@@ -139,22 +139,22 @@ namespace SprotoType
 	        public override int encode(Sproto.SprotoStream stream)
 	        {
 	        	serialize.open(stream);
-	        	if(has_field.has_field((int)0))
+	        	if(has_field.has_field(0))
 	        	{
 	        		serialize.write_integer(page, 0);
 	        	}
 	        
-	        	if(has_field.has_field((int)1))
+	        	if(has_field.has_field(1))
 	        	{
 	        		serialize.write_integer(extra, 1);
 	        	}
 	        
-	        	if(has_field.has_field((int)2))
+	        	if(has_field.has_field(2))
 	        	{
 	        		serialize.write_integer(isDelete, 2);
 	        	}
 	        
-	        	if(has_field.has_field((int)3))
+	        	if(has_field.has_field(3))
 	        	{
 	        		serialize.write_boolean(getAllNum, 3);
 	        	}
@@ -178,7 +178,7 @@ namespace SprotoType
 	    		get { return _emailInfo;}
 	       		set 
 	       		{
-	       			has_field.set_field((int)0, true);
+	       			has_field.set_field(0, true);
 	       			_emailInfo = value;
 	       		}
 	       	}		
@@ -186,7 +186,7 @@ namespace SprotoType
 	    	{
 	       		get 
 	       		{ 
-	       			return has_field.has_field((int)0);
+	       			return has_field.has_field(0);
 	       		}
 	    	}
 	    	/// <summary>
@@ -198,7 +198,7 @@ namespace SprotoType
 	    		get { return _page;}
 	       		set 
 	       		{
-	       			has_field.set_field((int)1, true);
+	       			has_field.set_field(1, true);
 	       			_page = value;
 	       		}
 	       	}		
@@ -206,7 +206,7 @@ namespace SprotoType
 	    	{
 	       		get 
 	       		{ 
-	       			return has_field.has_field((int)1);
+	       			return has_field.has_field(1);
 	       		}
 	    	}
 	    	private long _allPage;
@@ -215,7 +215,7 @@ namespace SprotoType
 	    		get { return _allPage;}
 	       		set 
 	       		{
-	       			has_field.set_field((int)2, true);
+	       			has_field.set_field(2, true);
 	       			_allPage = value;
 	       		}
 	       	}		
@@ -223,7 +223,7 @@ namespace SprotoType
 	    	{
 	       		get 
 	       		{ 
-	       			return has_field.has_field((int)2);
+	       			return has_field.has_field(2);
 	       		}
 	    	}
 	    	private long _allNum;
@@ -232,7 +232,7 @@ namespace SprotoType
 	    		get { return _allNum;}
 	       		set 
 	       		{
-	       			has_field.set_field((int)3, true);
+	       			has_field.set_field(3, true);
 	       			_allNum = value;
 	       		}
 	       	}		
@@ -240,7 +240,7 @@ namespace SprotoType
 	    	{
 	       		get 
 	       		{ 
-	       			return has_field.has_field((int)3);
+	       			return has_field.has_field(3);
 	       		}
 	    	}
 	    	/// <summary>
@@ -252,7 +252,7 @@ namespace SprotoType
 	    		get { return _errorTip;}
 	       		set 
 	       		{
-	       			has_field.set_field((int)4, true);
+	       			has_field.set_field(4, true);
 	       			_errorTip = value;
 	       		}
 	       	}		
@@ -260,7 +260,7 @@ namespace SprotoType
 	    	{
 	       		get 
 	       		{ 
-	       			return has_field.has_field((int)4);
+	       			return has_field.has_field(4);
 	       		}
 	    	}
 	    	/// <summary>
@@ -273,7 +273,7 @@ namespace SprotoType
 	    		get { return _isOK;}
 	       		set 
 	       		{
-	       			has_field.set_field((int)5, true);
+	       			has_field.set_field(5, true);
 	       			_isOK = value;
 	       		}
 	       	}		
@@ -281,12 +281,12 @@ namespace SprotoType
 	    	{
 	       		get 
 	       		{ 
-	       			return has_field.has_field((int)5);
+	       			return has_field.has_field(5);
 	       		}
 	    	}
 
-	        public response():base((int)max_field_count){}
-	        public response(byte[] buffer):base((int)max_field_count, buffer)
+	        public response():base(max_field_count){}
+	        public response(byte[] buffer):base(max_field_count, buffer)
 	        {
 	        	decode();
 	        }
@@ -347,32 +347,32 @@ namespace SprotoType
 	        public override int encode(Sproto.SprotoStream stream)
 	        {
 	        	serialize.open(stream);
-	        	if(has_field.has_field((int)0))
+	        	if(has_field.has_field(0))
 	        	{
 	        		serialize.write_obj<EmailInfo>(emailInfo, 0);
 	        	}
 	        
-	        	if(has_field.has_field((int)1))
+	        	if(has_field.has_field(1))
 	        	{
 	        		serialize.write_integer(page, 1);
 	        	}
 	        
-	        	if(has_field.has_field((int)2))
+	        	if(has_field.has_field(2))
 	        	{
 	        		serialize.write_integer(allPage, 2);
 	        	}
 	        
-	        	if(has_field.has_field((int)3))
+	        	if(has_field.has_field(3))
 	        	{
 	        		serialize.write_integer(allNum, 3);
 	        	}
 	        
-	        	if(has_field.has_field((int)4))
+	        	if(has_field.has_field(4))
 	        	{
 	        		serialize.write_integer(errorTip, 4);
 	        	}
 	        
-	        	if(has_field.has_field((int)5))
+	        	if(has_field.has_field(5))
 	        	{
 	        		serialize.write_boolean(isOK, 5);
 	        	}

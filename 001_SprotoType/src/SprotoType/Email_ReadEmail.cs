@@ -21,7 +21,7 @@ namespace SprotoType
 	    		get { return _emailIndex;}
 	       		set 
 	       		{
-	       			has_field.set_field((int)0, true);
+	       			has_field.set_field(0, true);
 	       			_emailIndex = value;
 	       		}
 	       	}		
@@ -29,12 +29,12 @@ namespace SprotoType
 	    	{
 	       		get 
 	       		{ 
-	       			return has_field.has_field((int)0);
+	       			return has_field.has_field(0);
 	       		}
 	    	}
 
-	        public request():base((int)max_field_count){}
-	        public request(byte[] buffer):base((int)max_field_count, buffer)
+	        public request():base(max_field_count){}
+	        public request(byte[] buffer):base(max_field_count, buffer)
 	        {
 	        	decode();
 	        }
@@ -63,7 +63,7 @@ namespace SprotoType
 	        public override int encode(Sproto.SprotoStream stream)
 	        {
 	        	serialize.open(stream);
-	        	if(has_field.has_field((int)0))
+	        	if(has_field.has_field(0))
 	        	{
 	        		serialize.write_integer(emailIndex, 0);
 	        	}
@@ -83,7 +83,7 @@ namespace SprotoType
 	    		get { return _emailIndex;}
 	       		set 
 	       		{
-	       			has_field.set_field((int)0, true);
+	       			has_field.set_field(0, true);
 	       			_emailIndex = value;
 	       		}
 	       	}		
@@ -91,12 +91,12 @@ namespace SprotoType
 	    	{
 	       		get 
 	       		{ 
-	       			return has_field.has_field((int)0);
+	       			return has_field.has_field(0);
 	       		}
 	    	}
 
-	        public response():base((int)max_field_count){}
-	        public response(byte[] buffer):base((int)max_field_count, buffer)
+	        public response():base(max_field_count){}
+	        public response(byte[] buffer):base(max_field_count, buffer)
 	        {
 	        	decode();
 	        }
@@ -128,7 +128,7 @@ namespace SprotoType
 	        public override int encode(Sproto.SprotoStream stream)
 	        {
 	        	serialize.open(stream);
-	        	if(has_field.has_field((int)0))
+	        	if(has_field.has_field(0))
 	        	{
 	        		serialize.write_integer(emailIndex, 0);
 	        	}

@@ -19,7 +19,7 @@ namespace SprotoType
 			get { return _errorCode;}
 	   		set 
 	   		{
-	   			has_field.set_field((int)0, true);
+	   			has_field.set_field(0, true);
 	   			_errorCode = value;
 	   		}
 	   	}		
@@ -27,7 +27,7 @@ namespace SprotoType
 		{
 	   		get 
 	   		{ 
-	   			return has_field.has_field((int)0);
+	   			return has_field.has_field(0);
 	   		}
 		}
 		/// <summary>
@@ -39,7 +39,7 @@ namespace SprotoType
 			get { return _errorMessage;}
 	   		set 
 	   		{
-	   			has_field.set_field((int)1, true);
+	   			has_field.set_field(1, true);
 	   			_errorMessage = value;
 	   		}
 	   	}		
@@ -47,11 +47,11 @@ namespace SprotoType
 		{
 	   		get 
 	   		{ 
-	   			return has_field.has_field((int)1);
+	   			return has_field.has_field(1);
 	   		}
 		}
-		public ErrorMessage():base((int)max_field_count){}
-		public ErrorMessage(byte[] buffer):base((int)max_field_count, buffer)
+		public ErrorMessage():base(max_field_count){}
+		public ErrorMessage(byte[] buffer):base(max_field_count, buffer)
 		{
 			decode();
 		}
@@ -88,12 +88,12 @@ namespace SprotoType
 		public override int encode(Sproto.SprotoStream stream)
 		{
 			serialize.open(stream);
-			if(has_field.has_field((int)0))
+			if(has_field.has_field(0))
 			{
 				serialize.write_integer(errorCode, 0);
 			}
 		
-			if(has_field.has_field((int)1))
+			if(has_field.has_field(1))
 			{
 				serialize.write_string(errorMessage, 1);
 			}

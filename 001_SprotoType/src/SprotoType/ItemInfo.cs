@@ -18,91 +18,91 @@ namespace SprotoType
                 // Every setter in this class follows this pattern. The assignment itself marks the
                 // slot, so storing a default value (0, false, null) still makes the field go out
                 // on encode. No property clears a mark once it is set.
-                this.has_field.set_field((int)0,true);
+                this.has_field.set_field(0,true);
                 _itemIndex = value; 
             }
         }
         public bool HasItemIndex
         {
-            get { return this.has_field.has_field((int)0); }
+            get { return this.has_field.has_field(0); }
         }
         private long _itemId;
         public long itemId
         {
             get { return _itemId; }
             set {
-                this.has_field.set_field((int)1,true);
+                this.has_field.set_field(1,true);
                 _itemId = value; 
             }
         }
         public bool HasItemId
         {
-            get { return this.has_field.has_field((int)1); }
+            get { return this.has_field.has_field(1); }
         }
         private long _bind;
         public long bind
         {
             get { return _bind; }
             set {
-                this.has_field.set_field((int)2,true);
+                this.has_field.set_field(2,true);
                 _bind = value; 
             }
         }
         public bool HasBind
         {
-            get { return this.has_field.has_field((int)2); }
+            get { return this.has_field.has_field(2); }
         }
         private long _overlay;
         public long overlay
         {
             get { return _overlay; }
             set {
-                this.has_field.set_field((int)3,true);
+                this.has_field.set_field(3,true);
                 _overlay = value; 
             }
         }
         public bool HasOverlay
         {
-            get { return this.has_field.has_field((int)3); }
+            get { return this.has_field.has_field(3); }
         }
         private long _itemStorge;
         public long itemStorge
         {
             get { return _itemStorge; }
             set {
-                this.has_field.set_field((int)4,true);
+                this.has_field.set_field(4,true);
                 _itemStorge = value; 
             }
         }
         public bool HasItemStorge
         {
-            get { return this.has_field.has_field((int)4); }
+            get { return this.has_field.has_field(4); }
         }
         private long _freezeTime;
         public long freezeTime
         {
             get { return _freezeTime; }
             set {
-                this.has_field.set_field((int)5,true);
+                this.has_field.set_field(5,true);
                 _freezeTime = value; 
             }
         }
         public bool HasFreezeTime
         {
-            get { return this.has_field.has_field((int)5); }
+            get { return this.has_field.has_field(5); }
         }
         private long _auditeTime;
         public long auditeTime
         {
             get { return _auditeTime; }
             set {
-                this.has_field.set_field((int)6,true);
+                this.has_field.set_field(6,true);
                 _auditeTime = value; 
             }
         }
         public bool HasAuditeTime
         {
-            get { return this.has_field.has_field((int)6); }
+            get { return this.has_field.has_field(6); }
         }
         /// <summary>
         /// A bool property reads false both when absent and when sent as false; HasTransFlag
@@ -113,13 +113,13 @@ namespace SprotoType
         {
             get { return _transFlag; }
             set {
-                this.has_field.set_field((int)7,true);
+                this.has_field.set_field(7,true);
                 _transFlag = value; 
             }
         }
         public bool HasTransFlag
         {
-            get { return this.has_field.has_field((int)7); }
+            get { return this.has_field.has_field(7); }
         }
         /// <summary>
         /// Travels as one integer list on tag 8. Decoding assigns a new list rather than adding to
@@ -130,325 +130,325 @@ namespace SprotoType
         {
             get { return _itemgems; }
             set {
-                this.has_field.set_field((int)8,true);
+                this.has_field.set_field(8,true);
                 _itemgems = value; 
             }
         }
         public bool HasItemgems
         {
-            get { return this.has_field.has_field((int)8); }
+            get { return this.has_field.has_field(8); }
         }
         private long _attackCountFix;
         public long attackCountFix
         {
             get { return _attackCountFix; }
             set {
-                this.has_field.set_field((int)9,true);
+                this.has_field.set_field(9,true);
                 _attackCountFix = value; 
             }
         }
         public bool HasAttackCountFix
         {
-            get { return this.has_field.has_field((int)9); }
+            get { return this.has_field.has_field(9); }
         }
         private long _physicalAttackFix;
         public long physicalAttackFix
         {
             get { return _physicalAttackFix; }
             set {
-                this.has_field.set_field((int)10,true);
+                this.has_field.set_field(10,true);
                 _physicalAttackFix = value; 
             }
         }
         public bool HasPhysicalAttackFix
         {
-            get { return this.has_field.has_field((int)10); }
+            get { return this.has_field.has_field(10); }
         }
         private long _physicalDefenseFix;
         public long physicalDefenseFix
         {
             get { return _physicalDefenseFix; }
             set {
-                this.has_field.set_field((int)11,true);
+                this.has_field.set_field(11,true);
                 _physicalDefenseFix = value; 
             }
         }
         public bool HasPhysicalDefenseFix
         {
-            get { return this.has_field.has_field((int)11); }
+            get { return this.has_field.has_field(11); }
         }
         private long _agileFix;
         public long agileFix
         {
             get { return _agileFix; }
             set {
-                this.has_field.set_field((int)12,true);
+                this.has_field.set_field(12,true);
                 _agileFix = value; 
             }
         }
         public bool HasAgileFix
         {
-            get { return this.has_field.has_field((int)12); }
+            get { return this.has_field.has_field(12); }
         }
         private long _hpMaxFix;
         public long hpMaxFix
         {
             get { return _hpMaxFix; }
             set {
-                this.has_field.set_field((int)13,true);
+                this.has_field.set_field(13,true);
                 _hpMaxFix = value; 
             }
         }
         public bool HasHpMaxFix
         {
-            get { return this.has_field.has_field((int)13); }
+            get { return this.has_field.has_field(13); }
         }
         private long _mpMaxFix;
         public long mpMaxFix
         {
             get { return _mpMaxFix; }
             set {
-                this.has_field.set_field((int)14,true);
+                this.has_field.set_field(14,true);
                 _mpMaxFix = value; 
             }
         }
         public bool HasMpMaxFix
         {
-            get { return this.has_field.has_field((int)14); }
+            get { return this.has_field.has_field(14); }
         }
         private long _spMaxFix;
         public long spMaxFix
         {
             get { return _spMaxFix; }
             set {
-                this.has_field.set_field((int)15,true);
+                this.has_field.set_field(15,true);
                 _spMaxFix = value; 
             }
         }
         public bool HasSpMaxFix
         {
-            get { return this.has_field.has_field((int)15); }
+            get { return this.has_field.has_field(15); }
         }
         private long _luckFix;
         public long luckFix
         {
             get { return _luckFix; }
             set {
-                this.has_field.set_field((int)16,true);
+                this.has_field.set_field(16,true);
                 _luckFix = value; 
             }
         }
         public bool HasLuckFix
         {
-            get { return this.has_field.has_field((int)16); }
+            get { return this.has_field.has_field(16); }
         }
         private long _charmFix;
         public long charmFix
         {
             get { return _charmFix; }
             set {
-                this.has_field.set_field((int)17,true);
+                this.has_field.set_field(17,true);
                 _charmFix = value; 
             }
         }
         public bool HasCharmFix
         {
-            get { return this.has_field.has_field((int)17); }
+            get { return this.has_field.has_field(17); }
         }
         private long _physicalDodgeFix;
         public long physicalDodgeFix
         {
             get { return _physicalDodgeFix; }
             set {
-                this.has_field.set_field((int)18,true);
+                this.has_field.set_field(18,true);
                 _physicalDodgeFix = value; 
             }
         }
         public bool HasPhysicalDodgeFix
         {
-            get { return this.has_field.has_field((int)18); }
+            get { return this.has_field.has_field(18); }
         }
         private long _physicalCritFix;
         public long physicalCritFix
         {
             get { return _physicalCritFix; }
             set {
-                this.has_field.set_field((int)19,true);
+                this.has_field.set_field(19,true);
                 _physicalCritFix = value; 
             }
         }
         public bool HasPhysicalCritFix
         {
-            get { return this.has_field.has_field((int)19); }
+            get { return this.has_field.has_field(19); }
         }
         private long _poisonResistFix;
         public long poisonResistFix
         {
             get { return _poisonResistFix; }
             set {
-                this.has_field.set_field((int)20,true);
+                this.has_field.set_field(20,true);
                 _poisonResistFix = value; 
             }
         }
         public bool HasPoisonResistFix
         {
-            get { return this.has_field.has_field((int)20); }
+            get { return this.has_field.has_field(20); }
         }
         private long _paralysisResistFix;
         public long paralysisResistFix
         {
             get { return _paralysisResistFix; }
             set {
-                this.has_field.set_field((int)21,true);
+                this.has_field.set_field(21,true);
                 _paralysisResistFix = value; 
             }
         }
         public bool HasParalysisResistFix
         {
-            get { return this.has_field.has_field((int)21); }
+            get { return this.has_field.has_field(21); }
         }
         private long _sleepResistFix;
         public long sleepResistFix
         {
             get { return _sleepResistFix; }
             set {
-                this.has_field.set_field((int)22,true);
+                this.has_field.set_field(22,true);
                 _sleepResistFix = value; 
             }
         }
         public bool HasSleepResistFix
         {
-            get { return this.has_field.has_field((int)22); }
+            get { return this.has_field.has_field(22); }
         }
         private long _stoneResistFix;
         public long stoneResistFix
         {
             get { return _stoneResistFix; }
             set {
-                this.has_field.set_field((int)23,true);
+                this.has_field.set_field(23,true);
                 _stoneResistFix = value; 
             }
         }
         public bool HasStoneResistFix
         {
-            get { return this.has_field.has_field((int)23); }
+            get { return this.has_field.has_field(23); }
         }
         private long _drunkResistFix;
         public long drunkResistFix
         {
             get { return _drunkResistFix; }
             set {
-                this.has_field.set_field((int)24,true);
+                this.has_field.set_field(24,true);
                 _drunkResistFix = value; 
             }
         }
         public bool HasDrunkResistFix
         {
-            get { return this.has_field.has_field((int)24); }
+            get { return this.has_field.has_field(24); }
         }
         private long _chaosResistFix;
         public long chaosResistFix
         {
             get { return _chaosResistFix; }
             set {
-                this.has_field.set_field((int)25,true);
+                this.has_field.set_field(25,true);
                 _chaosResistFix = value; 
             }
         }
         public bool HasChaosResistFix
         {
-            get { return this.has_field.has_field((int)25); }
+            get { return this.has_field.has_field(25); }
         }
         private long _dizzinessResistFix;
         public long dizzinessResistFix
         {
             get { return _dizzinessResistFix; }
             set {
-                this.has_field.set_field((int)26,true);
+                this.has_field.set_field(26,true);
                 _dizzinessResistFix = value; 
             }
         }
         public bool HasDizzinessResistFix
         {
-            get { return this.has_field.has_field((int)26); }
+            get { return this.has_field.has_field(26); }
         }
         private long _barrierResistFix;
         public long barrierResistFix
         {
             get { return _barrierResistFix; }
             set {
-                this.has_field.set_field((int)27,true);
+                this.has_field.set_field(27,true);
                 _barrierResistFix = value; 
             }
         }
         public bool HasBarrierResistFix
         {
-            get { return this.has_field.has_field((int)27); }
+            get { return this.has_field.has_field(27); }
         }
         private long _exp;
         public long exp
         {
             get { return _exp; }
             set {
-                this.has_field.set_field((int)28,true);
+                this.has_field.set_field(28,true);
                 _exp = value; 
             }
         }
         public bool HasExp
         {
-            get { return this.has_field.has_field((int)28); }
+            get { return this.has_field.has_field(28); }
         }
         private long _transCount;
         public long transCount
         {
             get { return _transCount; }
             set {
-                this.has_field.set_field((int)29,true);
+                this.has_field.set_field(29,true);
                 _transCount = value; 
             }
         }
         public bool HasTransCount
         {
-            get { return this.has_field.has_field((int)29); }
+            get { return this.has_field.has_field(29); }
         }
         private long _checktType;
         public long checktType
         {
             get { return _checktType; }
             set {
-                this.has_field.set_field((int)30,true);
+                this.has_field.set_field(30,true);
                 _checktType = value; 
             }
         }
         public bool HasChecktType
         {
-            get { return this.has_field.has_field((int)30); }
+            get { return this.has_field.has_field(30); }
         }
         private long _checktValue;
         public long checktValue
         {
             get { return _checktValue; }
             set {
-                this.has_field.set_field((int)31,true);
+                this.has_field.set_field(31,true);
                 _checktValue = value; 
             }
         }
         public bool HasChecktValue
         {
-            get { return this.has_field.has_field((int)31); }
+            get { return this.has_field.has_field(31); }
         }
         private long _limitTime;
         public long limitTime
         {
             get { return _limitTime; }
             set {
-                this.has_field.set_field((int)32,true);
+                this.has_field.set_field(32,true);
                 _limitTime = value; 
             }
         }
         public bool HasLimitTime
         {
-            get { return this.has_field.has_field((int)32); }
+            get { return this.has_field.has_field(32); }
         }
         /// <summary>
         /// List of nested skill records, sent on tag 33.
@@ -458,13 +458,13 @@ namespace SprotoType
         {
             get { return _skillSave; }
             set {
-                this.has_field.set_field((int)33,true);
+                this.has_field.set_field(33,true);
                 _skillSave = value; 
             }
         }
         public bool HasSkillSave
         {
-            get { return this.has_field.has_field((int)33); }
+            get { return this.has_field.has_field(33); }
         }
         /// <summary>
         /// Nested trade record on tag 34, typed by the class declared inside ItemInfo.
@@ -474,91 +474,91 @@ namespace SprotoType
         {
             get { return _tradeInfo; }
             set {
-                this.has_field.set_field((int)34,true);
+                this.has_field.set_field(34,true);
                 _tradeInfo = value; 
             }
         }
         public bool HasTradeInfo
         {
-            get { return this.has_field.has_field((int)34); }
+            get { return this.has_field.has_field(34); }
         }
         private long _digTreasure;
         public long digTreasure
         {
             get { return _digTreasure; }
             set {
-                this.has_field.set_field((int)35,true);
+                this.has_field.set_field(35,true);
                 _digTreasure = value; 
             }
         }
         public bool HasDigTreasure
         {
-            get { return this.has_field.has_field((int)35); }
+            get { return this.has_field.has_field(35); }
         }
         private long _digTreasureNpcId;
         public long digTreasureNpcId
         {
             get { return _digTreasureNpcId; }
             set {
-                this.has_field.set_field((int)36,true);
+                this.has_field.set_field(36,true);
                 _digTreasureNpcId = value; 
             }
         }
         public bool HasDigTreasureNpcId
         {
-            get { return this.has_field.has_field((int)36); }
+            get { return this.has_field.has_field(36); }
         }
         private long _earth;
         public long earth
         {
             get { return _earth; }
             set {
-                this.has_field.set_field((int)37,true);
+                this.has_field.set_field(37,true);
                 _earth = value; 
             }
         }
         public bool HasEarth
         {
-            get { return this.has_field.has_field((int)37); }
+            get { return this.has_field.has_field(37); }
         }
         private long _water;
         public long water
         {
             get { return _water; }
             set {
-                this.has_field.set_field((int)38,true);
+                this.has_field.set_field(38,true);
                 _water = value; 
             }
         }
         public bool HasWater
         {
-            get { return this.has_field.has_field((int)38); }
+            get { return this.has_field.has_field(38); }
         }
         private long _fire;
         public long fire
         {
             get { return _fire; }
             set {
-                this.has_field.set_field((int)39,true);
+                this.has_field.set_field(39,true);
                 _fire = value; 
             }
         }
         public bool HasFire
         {
-            get { return this.has_field.has_field((int)39); }
+            get { return this.has_field.has_field(39); }
         }
         private long _wind;
         public long wind
         {
             get { return _wind; }
             set {
-                this.has_field.set_field((int)40,true);
+                this.has_field.set_field(40,true);
                 _wind = value; 
             }
         }
         public bool HasWind
         {
-            get { return this.has_field.has_field((int)40); }
+            get { return this.has_field.has_field(40); }
         }
         /// <summary>
         /// First field past the gap: presence slot 41, wire tag 42.
@@ -568,13 +568,13 @@ namespace SprotoType
         {
             get { return _inslayNum; }
             set {
-                this.has_field.set_field((int)41,true);
+                this.has_field.set_field(41,true);
                 _inslayNum = value; 
             }
         }
         public bool HasInslayNum
         {
-            get { return this.has_field.has_field((int)41); }
+            get { return this.has_field.has_field(41); }
         }
         /// <summary>
         /// Each element is a whole ItemInfo, so the record is recursive and an inlaid item can
@@ -585,104 +585,104 @@ namespace SprotoType
         {
             get { return _inslaySave; }
             set {
-                this.has_field.set_field((int)42,true);
+                this.has_field.set_field(42,true);
                 _inslaySave = value; 
             }
         }
         public bool HasInslaySave
         {
-            get { return this.has_field.has_field((int)42); }
+            get { return this.has_field.has_field(42); }
         }
         private long _bindTime;
         public long bindTime
         {
             get { return _bindTime; }
             set {
-                this.has_field.set_field((int)43,true);
+                this.has_field.set_field(43,true);
                 _bindTime = value; 
             }
         }
         public bool HasBindTime
         {
-            get { return this.has_field.has_field((int)43); }
+            get { return this.has_field.has_field(43); }
         }
         private long _delTip;
         public long delTip
         {
             get { return _delTip; }
             set {
-                this.has_field.set_field((int)44,true);
+                this.has_field.set_field(44,true);
                 _delTip = value; 
             }
         }
         public bool HasDelTip
         {
-            get { return this.has_field.has_field((int)44); }
+            get { return this.has_field.has_field(44); }
         }
         private bool _itemLock;
         public bool itemLock
         {
             get { return _itemLock; }
             set {
-                this.has_field.set_field((int)45,true);
+                this.has_field.set_field(45,true);
                 _itemLock = value; 
             }
         }
         public bool HasItemLock
         {
-            get { return this.has_field.has_field((int)45); }
+            get { return this.has_field.has_field(45); }
         }
         private long _itemPos;
         public long itemPos
         {
             get { return _itemPos; }
             set {
-                this.has_field.set_field((int)46,true);
+                this.has_field.set_field(46,true);
                 _itemPos = value; 
             }
         }
         public bool HasItemPos
         {
-            get { return this.has_field.has_field((int)46); }
+            get { return this.has_field.has_field(46); }
         }
         private long _itemUpLevel;
         public long itemUpLevel
         {
             get { return _itemUpLevel; }
             set {
-                this.has_field.set_field((int)47,true);
+                this.has_field.set_field(47,true);
                 _itemUpLevel = value; 
             }
         }
         public bool HasItemUpLevel
         {
-            get { return this.has_field.has_field((int)47); }
+            get { return this.has_field.has_field(47); }
         }
         private List<long> _itemUpPvPAttr;
         public List<long> itemUpPvPAttr
         {
             get { return _itemUpPvPAttr; }
             set {
-                this.has_field.set_field((int)48,true);
+                this.has_field.set_field(48,true);
                 _itemUpPvPAttr = value; 
             }
         }
         public bool HasItemUpPvPAttr
         {
-            get { return this.has_field.has_field((int)48); }
+            get { return this.has_field.has_field(48); }
         }
         private List<long> _itemUpPvEAttr;
         public List<long> itemUpPvEAttr
         {
             get { return _itemUpPvEAttr; }
             set {
-                this.has_field.set_field((int)49,true);
+                this.has_field.set_field(49,true);
                 _itemUpPvEAttr = value; 
             }
         }
         public bool HasItemUpPvEAttr
         {
-            get { return this.has_field.has_field((int)49); }
+            get { return this.has_field.has_field(49); }
         }
         /// <summary>
         /// Nested object on wire tag 51, presence slot 50.
@@ -692,26 +692,26 @@ namespace SprotoType
         {
             get { return _petEquipAddPower; }
             set {
-                this.has_field.set_field((int)50,true);
+                this.has_field.set_field(50,true);
                 _petEquipAddPower = value; 
             }
         }
         public bool HasPetEquipAddPower
         {
-            get { return this.has_field.has_field((int)50); }
+            get { return this.has_field.has_field(50); }
         }
         private bool _banPubDepot;
         public bool banPubDepot
         {
             get { return _banPubDepot; }
             set {
-                this.has_field.set_field((int)51,true);
+                this.has_field.set_field(51,true);
                 _banPubDepot = value; 
             }
         }
         public bool HasBanPubDepot
         {
-            get { return this.has_field.has_field((int)51); }
+            get { return this.has_field.has_field(51); }
         }
         /// <summary>
         /// Slot 52, wire tag 53.
@@ -721,13 +721,13 @@ namespace SprotoType
         {
             get { return _uniqueIndex; }
             set {
-                this.has_field.set_field((int)52,true);
+                this.has_field.set_field(52,true);
                 _uniqueIndex = value; 
             }
         }
         public bool HasUniqueIndex
         {
-            get { return this.has_field.has_field((int)52); }
+            get { return this.has_field.has_field(52); }
         }
         /// <summary>
         /// Last field, and the only string in the record: slot 53, wire tag 54.
@@ -737,13 +737,13 @@ namespace SprotoType
         {
             get { return _itemBoxPosTip; }
             set {
-                this.has_field.set_field((int)53,true);
+                this.has_field.set_field(53,true);
                 _itemBoxPosTip = value; 
             }
         }
         public bool HasItemBoxPosTip
         {
-            get { return this.has_field.has_field((int)53); }
+            get { return this.has_field.has_field(53); }
         }
 
         /// <summary>
@@ -1264,13 +1264,13 @@ namespace SprotoType
             {
                 get { return _rid; }
                 set {
-                    this.has_field.set_field((int)0,true);
+                    this.has_field.set_field(0,true);
                     _rid = value; 
                 }
             }
             public bool HasRid
             {
-                get { return this.has_field.has_field((int)0); }
+                get { return this.has_field.has_field(0); }
             }
             /// <summary>
             /// Kept as the text received. Nothing here parses or checks its format.
@@ -1280,26 +1280,26 @@ namespace SprotoType
             {
                 get { return _date; }
                 set {
-                    this.has_field.set_field((int)1,true);
+                    this.has_field.set_field(1,true);
                     _date = value; 
                 }
             }
             public bool HasDate
             {
-                get { return this.has_field.has_field((int)1); }
+                get { return this.has_field.has_field(1); }
             }
             private string _name;
             public string name
             {
                 get { return _name; }
                 set {
-                    this.has_field.set_field((int)2,true);
+                    this.has_field.set_field(2,true);
                     _name = value; 
                 }
             }
             public bool HasName
             {
-                get { return this.has_field.has_field((int)2); }
+                get { return this.has_field.has_field(2); }
             }
 
             public tradeDetailInfo() : base(max_field_count)
@@ -1381,26 +1381,26 @@ namespace SprotoType
         {
             get { return _skillId; }
             set {
-                this.has_field.set_field((int)0,true);
+                this.has_field.set_field(0,true);
                 _skillId = value; 
             }
         }
         public bool HasSkillId
         {
-            get { return this.has_field.has_field((int)0); }
+            get { return this.has_field.has_field(0); }
         }
         private long _skillLevel;
         public long skillLevel
         {
             get { return _skillLevel; }
             set {
-                this.has_field.set_field((int)1,true);
+                this.has_field.set_field(1,true);
                 _skillLevel = value; 
             }
         }
         public bool HasSkillLevel
         {
-            get { return this.has_field.has_field((int)1); }
+            get { return this.has_field.has_field(1); }
         }
 
         public ItemSkillInfo() : base(max_field_count)

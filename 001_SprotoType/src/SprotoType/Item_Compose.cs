@@ -25,26 +25,26 @@ namespace SprotoType
                 set {
                     // Assigning marks the field present even when the value is 0. An explicit 0 is
                     // therefore sent, while an ID that was never assigned is not.
-                    this.has_field.set_field((int)0,true);
+                    this.has_field.set_field(0,true);
                     _ID = value; 
                 }
             }
             public bool HasID
             {
-                get { return this.has_field.has_field((int)0); }
+                get { return this.has_field.has_field(0); }
             }
             private long _extra;
             public long extra
             {
                 get { return _extra; }
                 set {
-                    this.has_field.set_field((int)1,true);
+                    this.has_field.set_field(1,true);
                     _extra = value; 
                 }
             }
             public bool HasExtra
             {
-                get { return this.has_field.has_field((int)1); }
+                get { return this.has_field.has_field(1); }
             }
 
             public request() : base(max_field_count)
@@ -119,7 +119,7 @@ namespace SprotoType
             {
                 get { return _isOK; }
                 set {
-                    this.has_field.set_field((int)0,true);
+                    this.has_field.set_field(0,true);
                     _isOK = value; 
                 }
             }
@@ -129,20 +129,20 @@ namespace SprotoType
             /// </summary>
             public bool HasIsOK
             {
-                get { return this.has_field.has_field((int)0); }
+                get { return this.has_field.has_field(0); }
             }
             private long _ID;
             public long ID
             {
                 get { return _ID; }
                 set {
-                    this.has_field.set_field((int)1,true);
+                    this.has_field.set_field(1,true);
                     _ID = value; 
                 }
             }
             public bool HasID
             {
-                get { return this.has_field.has_field((int)1); }
+                get { return this.has_field.has_field(1); }
             }
 
             public response() : base(max_field_count)

@@ -111,7 +111,7 @@ namespace SprotoType
                         // The index given to set_field is the wire tag. It must match the case in
                         // decode and the tag in encode, or the field is dropped or read back as a
                         // different field.
-                        this.has_field.set_field((int) 0, true);
+                        this.has_field.set_field(0, true);
                         this._uid = value;
                     } 
                 }
@@ -123,7 +123,7 @@ namespace SprotoType
                 {
                     get
                     {
-                        return this.has_field.has_field((int) 0);
+                        return this.has_field.has_field(0);
                     }
                 }
                 public string name
@@ -134,7 +134,7 @@ namespace SprotoType
                     }
                     set
                     {
-                        this.has_field.set_field((int) 1, true);
+                        this.has_field.set_field(1, true);
                         this._name = value;
                     } 
                 }
@@ -142,7 +142,7 @@ namespace SprotoType
                 {
                     get
                     {
-                        return this.has_field.has_field((int) 1);
+                        return this.has_field.has_field(1);
                     }
                 }
                 public string diyName
@@ -153,7 +153,7 @@ namespace SprotoType
                     }
                     set
                     {
-                        this.has_field.set_field((int) 2, true);
+                        this.has_field.set_field(2, true);
                         this._diyName = value;
                     } 
                 }
@@ -161,7 +161,7 @@ namespace SprotoType
                 {
                     get
                     {
-                        return this.has_field.has_field((int) 2);
+                        return this.has_field.has_field(2);
                     }
                 }
                 public long headId
@@ -172,7 +172,7 @@ namespace SprotoType
                     }
                     set
                     {
-                        this.has_field.set_field((int) 3, true);
+                        this.has_field.set_field(3, true);
                         this._headId = value;
                     } 
                 }
@@ -180,7 +180,7 @@ namespace SprotoType
                 {
                     get
                     {
-                        return this.has_field.has_field((int) 3);
+                        return this.has_field.has_field(3);
                     }
                 }
                 public long unReadMsgNum
@@ -191,7 +191,7 @@ namespace SprotoType
                     }
                     set
                     {
-                        this.has_field.set_field((int) 4, true);
+                        this.has_field.set_field(4, true);
                         this._unReadMsgNum = value;
                     } 
                 }
@@ -199,7 +199,7 @@ namespace SprotoType
                 {
                     get
                     {
-                        return this.has_field.has_field((int) 4);
+                        return this.has_field.has_field(4);
                     }
                 }
                 /// <summary>
@@ -213,7 +213,7 @@ namespace SprotoType
                     }
                     set
                     {
-                        this.has_field.set_field((int) 5, true);
+                        this.has_field.set_field(5, true);
                         this._isSystem = value;
                     } 
                 }
@@ -221,7 +221,7 @@ namespace SprotoType
                 {
                     get
                     {
-                        return this.has_field.has_field((int) 5);
+                        return this.has_field.has_field(5);
                     }
                 }
                 public long addDate
@@ -232,7 +232,7 @@ namespace SprotoType
                     }
                     set
                     {
-                        this.has_field.set_field((int) 6, true);
+                        this.has_field.set_field(6, true);
                         this._addDate = value;
                     } 
                 }
@@ -240,7 +240,7 @@ namespace SprotoType
                 {
                     get
                     {
-                        return this.has_field.has_field((int) 6);
+                        return this.has_field.has_field(6);
                     }
                 }
                 public bool isOnline
@@ -251,7 +251,7 @@ namespace SprotoType
                     }
                     set
                     {
-                        this.has_field.set_field((int) 7, true);
+                        this.has_field.set_field(7, true);
                         this._isOnline = value;
                     } 
                 }
@@ -259,7 +259,7 @@ namespace SprotoType
                 {
                     get
                     {
-                        return this.has_field.has_field((int) 7);
+                        return this.has_field.has_field(7);
                     }
                 }
                 /// <summary>
@@ -376,7 +376,7 @@ namespace SprotoType
                 }
                 set
                 {
-                    this.has_field.set_field((int) 0, true);
+                    this.has_field.set_field(0, true);
                     this._isOK = value;
                 } 
             }
@@ -384,7 +384,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return this.has_field.has_field((int) 0);
+                    return this.has_field.has_field(0);
                 }
             }
             public Dictionary<long, friendInfo> friendList
@@ -395,7 +395,7 @@ namespace SprotoType
                 }
                 set
                 {
-                    this.has_field.set_field((int) 1, true);
+                    this.has_field.set_field(1, true);
                     this._friendList = value;
                 } 
             }
@@ -403,7 +403,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return this.has_field.has_field((int) 1);
+                    return this.has_field.has_field(1);
                 }
             }
             /// <summary>
@@ -486,7 +486,7 @@ namespace SprotoType
                 }
                 set
                 {
-                    this.has_field.set_field((int) 0, true);
+                    this.has_field.set_field(0, true);
                     this._fRid = value;
                 } 
             }
@@ -494,7 +494,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return this.has_field.has_field((int) 0);
+                    return this.has_field.has_field(0);
                 }
             }
             /// <summary>
@@ -508,7 +508,7 @@ namespace SprotoType
                 }
                 set
                 {
-                    this.has_field.set_field((int) 1, true);
+                    this.has_field.set_field(1, true);
                     this._msgUniqueIndex = value;
                 } 
             }
@@ -516,7 +516,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return this.has_field.has_field((int) 1);
+                    return this.has_field.has_field(1);
                 }
             }
             /// <summary>
@@ -530,7 +530,7 @@ namespace SprotoType
                 }
                 set
                 {
-                    this.has_field.set_field((int) 2, true);
+                    this.has_field.set_field(2, true);
                     this._itemUniqueIndex = value;
                 } 
             }
@@ -538,7 +538,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return this.has_field.has_field((int) 2);
+                    return this.has_field.has_field(2);
                 }
             }
             /// <summary>
@@ -552,7 +552,7 @@ namespace SprotoType
                 }
                 set
                 {
-                    this.has_field.set_field((int) 3, true);
+                    this.has_field.set_field(3, true);
                     this._petUniqueIndex = value;
                 } 
             }
@@ -560,7 +560,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return this.has_field.has_field((int) 3);
+                    return this.has_field.has_field(3);
                 }
             }
             /// <summary>
@@ -574,7 +574,7 @@ namespace SprotoType
                 }
                 set
                 {
-                    this.has_field.set_field((int) 4, true);
+                    this.has_field.set_field(4, true);
                     this._getIdList = value;
                 } 
             }
@@ -582,7 +582,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return this.has_field.has_field((int) 4);
+                    return this.has_field.has_field(4);
                 }
             }
             /// <summary>
@@ -673,7 +673,7 @@ namespace SprotoType
                 }
                 set
                 {
-                    this.has_field.set_field((int) 0, true);
+                    this.has_field.set_field(0, true);
                     this._isOK = value;
                 } 
             }
@@ -681,7 +681,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return this.has_field.has_field((int) 0);
+                    return this.has_field.has_field(0);
                 }
             }
             public long fRid
@@ -692,7 +692,7 @@ namespace SprotoType
                 }
                 set
                 {
-                    this.has_field.set_field((int) 1, true);
+                    this.has_field.set_field(1, true);
                     this._fRid = value;
                 } 
             }
@@ -700,7 +700,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return this.has_field.has_field((int) 1);
+                    return this.has_field.has_field(1);
                 }
             }
             public long msgUniqueIndex
@@ -711,7 +711,7 @@ namespace SprotoType
                 }
                 set
                 {
-                    this.has_field.set_field((int) 2, true);
+                    this.has_field.set_field(2, true);
                     this._msgUniqueIndex = value;
                 } 
             }
@@ -719,7 +719,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return this.has_field.has_field((int) 2);
+                    return this.has_field.has_field(2);
                 }
             }
             public bool hasThing
@@ -730,7 +730,7 @@ namespace SprotoType
                 }
                 set
                 {
-                    this.has_field.set_field((int) 3, true);
+                    this.has_field.set_field(3, true);
                     this._hasThing = value;
                 } 
             }
@@ -738,7 +738,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return this.has_field.has_field((int) 3);
+                    return this.has_field.has_field(3);
                 }
             }
             public response() : base(max_field_count) {}
@@ -821,7 +821,7 @@ namespace SprotoType
                 }
                 set
                 {
-                    this.has_field.set_field((int) 0, true);
+                    this.has_field.set_field(0, true);
                     this._fRid = value;
                 } 
             }
@@ -829,7 +829,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return this.has_field.has_field((int) 0);
+                    return this.has_field.has_field(0);
                 }
             }
             public long msgUniqueIndex
@@ -840,7 +840,7 @@ namespace SprotoType
                 }
                 set
                 {
-                    this.has_field.set_field((int) 1, true);
+                    this.has_field.set_field(1, true);
                     this._msgUniqueIndex = value;
                 } 
             }
@@ -848,7 +848,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return this.has_field.has_field((int) 1);
+                    return this.has_field.has_field(1);
                 }
             }
             /// <summary>
@@ -919,7 +919,7 @@ namespace SprotoType
                 }
                 set
                 {
-                    this.has_field.set_field((int) 0, true);
+                    this.has_field.set_field(0, true);
                     this._isOK = value;
                 } 
             }
@@ -927,7 +927,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return this.has_field.has_field((int) 0);
+                    return this.has_field.has_field(0);
                 }
             }
             public long fRid
@@ -938,7 +938,7 @@ namespace SprotoType
                 }
                 set
                 {
-                    this.has_field.set_field((int) 1, true);
+                    this.has_field.set_field(1, true);
                     this._fRid = value;
                 } 
             }
@@ -946,7 +946,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return this.has_field.has_field((int) 1);
+                    return this.has_field.has_field(1);
                 }
             }
             public Dictionary<long, ItemInfo> itemInfoList
@@ -957,7 +957,7 @@ namespace SprotoType
                 }
                 set
                 {
-                    this.has_field.set_field((int) 2, true);
+                    this.has_field.set_field(2, true);
                     this._itemInfoList = value;
                 } 
             }
@@ -965,7 +965,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return this.has_field.has_field((int) 2);
+                    return this.has_field.has_field(2);
                 }
             }
             public Dictionary<long, PetInfo> petInfoList
@@ -976,7 +976,7 @@ namespace SprotoType
                 }
                 set
                 {
-                    this.has_field.set_field((int) 3, true);
+                    this.has_field.set_field(3, true);
                     this._petInfoList = value;
                 } 
             }
@@ -984,7 +984,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return this.has_field.has_field((int) 3);
+                    return this.has_field.has_field(3);
                 }
             }
             public long thingDate
@@ -995,7 +995,7 @@ namespace SprotoType
                 }
                 set
                 {
-                    this.has_field.set_field((int) 4, true);
+                    this.has_field.set_field(4, true);
                     this._thingDate = value;
                 } 
             }
@@ -1003,7 +1003,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return this.has_field.has_field((int) 4);
+                    return this.has_field.has_field(4);
                 }
             }
             /// <summary>
@@ -1100,7 +1100,7 @@ namespace SprotoType
                 }
                 set
                 {
-                    this.has_field.set_field((int) 0, true);
+                    this.has_field.set_field(0, true);
                     this._fRid = value;
                 } 
             }
@@ -1108,7 +1108,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return this.has_field.has_field((int) 0);
+                    return this.has_field.has_field(0);
                 }
             }
             /// <summary>
@@ -1166,7 +1166,7 @@ namespace SprotoType
                 }
                 set
                 {
-                    this.has_field.set_field((int) 0, true);
+                    this.has_field.set_field(0, true);
                     this._isOK = value;
                 } 
             }
@@ -1174,7 +1174,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return this.has_field.has_field((int) 0);
+                    return this.has_field.has_field(0);
                 }
             }
             public long fRid
@@ -1185,7 +1185,7 @@ namespace SprotoType
                 }
                 set
                 {
-                    this.has_field.set_field((int) 1, true);
+                    this.has_field.set_field(1, true);
                     this._fRid = value;
                 } 
             }
@@ -1193,7 +1193,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return this.has_field.has_field((int) 1);
+                    return this.has_field.has_field(1);
                 }
             }
             public Dictionary<long, NewEmailfMsgInfo> msgInfoList
@@ -1204,7 +1204,7 @@ namespace SprotoType
                 }
                 set
                 {
-                    this.has_field.set_field((int) 2, true);
+                    this.has_field.set_field(2, true);
                     this._msgInfoList = value;
                 } 
             }
@@ -1212,7 +1212,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return this.has_field.has_field((int) 2);
+                    return this.has_field.has_field(2);
                 }
             }
             public response() : base(max_field_count) {}
@@ -1291,7 +1291,7 @@ namespace SprotoType
                 }
                 set
                 {
-                    this.has_field.set_field((int) 0, true);
+                    this.has_field.set_field(0, true);
                     this._tuid = value;
                 } 
             }
@@ -1299,7 +1299,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return this.has_field.has_field((int) 0);
+                    return this.has_field.has_field(0);
                 }
             }
             /// <summary>
@@ -1362,7 +1362,7 @@ namespace SprotoType
                 }
                 set
                 {
-                    this.has_field.set_field((int) 0, true);
+                    this.has_field.set_field(0, true);
                     this._isOK = value;
                 } 
             }
@@ -1370,7 +1370,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return this.has_field.has_field((int) 0);
+                    return this.has_field.has_field(0);
                 }
             }
             /// <summary>
@@ -1384,7 +1384,7 @@ namespace SprotoType
                 }
                 set
                 {
-                    this.has_field.set_field((int) 1, true);
+                    this.has_field.set_field(1, true);
                     this._tuid = value;
                 } 
             }
@@ -1392,7 +1392,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return this.has_field.has_field((int) 1);
+                    return this.has_field.has_field(1);
                 }
             }
             public List<string> urlList
@@ -1403,7 +1403,7 @@ namespace SprotoType
                 }
                 set
                 {
-                    this.has_field.set_field((int) 2, true);
+                    this.has_field.set_field(2, true);
                     this._urlList = value;
                 } 
             }
@@ -1411,7 +1411,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return this.has_field.has_field((int) 2);
+                    return this.has_field.has_field(2);
                 }
             }
             public response() : base(max_field_count) {}
@@ -1490,7 +1490,7 @@ namespace SprotoType
                 }
                 set
                 {
-                    this.has_field.set_field((int) 0, true);
+                    this.has_field.set_field(0, true);
                     this._tarGetRid = value;
                 } 
             }
@@ -1498,7 +1498,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return this.has_field.has_field((int) 0);
+                    return this.has_field.has_field(0);
                 }
             }
             /// <summary>
@@ -1561,7 +1561,7 @@ namespace SprotoType
                 }
                 set
                 {
-                    this.has_field.set_field((int) 0, true);
+                    this.has_field.set_field(0, true);
                     this._isOK = value;
                 } 
             }
@@ -1569,7 +1569,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return this.has_field.has_field((int) 0);
+                    return this.has_field.has_field(0);
                 }
             }
             public long headId
@@ -1580,7 +1580,7 @@ namespace SprotoType
                 }
                 set
                 {
-                    this.has_field.set_field((int) 1, true);
+                    this.has_field.set_field(1, true);
                     this._headId = value;
                 } 
             }
@@ -1588,7 +1588,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return this.has_field.has_field((int) 1);
+                    return this.has_field.has_field(1);
                 }
             }
             public string name
@@ -1599,7 +1599,7 @@ namespace SprotoType
                 }
                 set
                 {
-                    this.has_field.set_field((int) 2, true);
+                    this.has_field.set_field(2, true);
                     this._name = value;
                 } 
             }
@@ -1607,7 +1607,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return this.has_field.has_field((int) 2);
+                    return this.has_field.has_field(2);
                 }
             }
             public bool isFristName
@@ -1618,7 +1618,7 @@ namespace SprotoType
                 }
                 set
                 {
-                    this.has_field.set_field((int) 3, true);
+                    this.has_field.set_field(3, true);
                     this._isFristName = value;
                 } 
             }
@@ -1626,7 +1626,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return this.has_field.has_field((int) 3);
+                    return this.has_field.has_field(3);
                 }
             }
             /// <summary>
@@ -1640,7 +1640,7 @@ namespace SprotoType
                 }
                 set
                 {
-                    this.has_field.set_field((int) 4, true);
+                    this.has_field.set_field(4, true);
                     this._tarGetRid = value;
                 } 
             }
@@ -1648,7 +1648,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return this.has_field.has_field((int) 4);
+                    return this.has_field.has_field(4);
                 }
             }
             public response() : base(max_field_count) {}

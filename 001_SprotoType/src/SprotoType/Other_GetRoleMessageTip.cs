@@ -83,14 +83,14 @@ namespace SprotoType
                     get{ return _rid; }
                     set
                     {
-                        has_field.set_field((int)0, true);
+                        has_field.set_field(0, true);
                         _rid = value;
                     }
                 }
 
                 public bool HasRid
                 {
-                    get{ return has_field.has_field((int)0); }
+                    get{ return has_field.has_field(0); }
                 }
 
                 public bool havePVP
@@ -98,14 +98,14 @@ namespace SprotoType
                     get{ return _havePVP; }
                     set
                     {
-                        has_field.set_field((int)1, true);
+                        has_field.set_field(1, true);
                         _havePVP = value;
                     }
                 }
 
                 public bool HasHavePVP
                 {
-                    get{ return has_field.has_field((int)1); }
+                    get{ return has_field.has_field(1); }
                 }
 
                 public bool haveTrade
@@ -113,14 +113,14 @@ namespace SprotoType
                     get{ return _haveTrade; }
                     set
                     {
-                        has_field.set_field((int)2, true);
+                        has_field.set_field(2, true);
                         _haveTrade = value;
                     }
                 }
 
                 public bool HasHaveTrade
                 {
-                    get{ return has_field.has_field((int)2); }
+                    get{ return has_field.has_field(2); }
                 }
 
                 public bool haveGuild
@@ -128,14 +128,14 @@ namespace SprotoType
                     get{ return _haveGuild; }
                     set
                     {
-                        has_field.set_field((int)3, true);
+                        has_field.set_field(3, true);
                         _haveGuild = value;
                     }
                 }
 
                 public bool HasHaveGuild
                 {
-                    get{ return has_field.has_field((int)3); }
+                    get{ return has_field.has_field(3); }
                 }
 
                 public bool haveTeam
@@ -143,14 +143,14 @@ namespace SprotoType
                     get{ return _haveTeam; }
                     set
                     {
-                        has_field.set_field((int)4, true);
+                        has_field.set_field(4, true);
                         _haveTeam = value;
                     }
                 }
 
                 public bool HasHaveTeam
                 {
-                    get{ return has_field.has_field((int)4); }
+                    get{ return has_field.has_field(4); }
                 }
 
                 public bool haveFriend
@@ -158,14 +158,14 @@ namespace SprotoType
                     get{ return _haveFriend; }
                     set
                     {
-                        has_field.set_field((int)5, true);
+                        has_field.set_field(5, true);
                         _haveFriend = value;
                     }
                 }
 
                 public bool HasHaveFriend
                 {
-                    get{ return has_field.has_field((int)5); }
+                    get{ return has_field.has_field(5); }
                 }
 
                 /// <summary>
@@ -239,23 +239,23 @@ namespace SprotoType
                 {
                     this.serialize.open(stream);
 
-                    if (has_field.has_field((int)0))
-                        this.serialize.write_integer(rid, (int)0);
+                    if (has_field.has_field(0))
+                        this.serialize.write_integer(rid, 0);
 
-                    if (has_field.has_field((int)1))
-                        this.serialize.write_boolean(havePVP, (int)1);
+                    if (has_field.has_field(1))
+                        this.serialize.write_boolean(havePVP, 1);
 
-                    if (has_field.has_field((int)2))
-                        this.serialize.write_boolean(haveTrade, (int)2);
+                    if (has_field.has_field(2))
+                        this.serialize.write_boolean(haveTrade, 2);
 
-                    if (has_field.has_field((int)3))
-                        this.serialize.write_boolean(haveGuild, (int)3);
+                    if (has_field.has_field(3))
+                        this.serialize.write_boolean(haveGuild, 3);
 
-                    if (has_field.has_field((int)4))
-                        this.serialize.write_boolean(haveTeam, (int)4);
+                    if (has_field.has_field(4))
+                        this.serialize.write_boolean(haveTeam, 4);
 
-                    if (has_field.has_field((int)5))
-                        this.serialize.write_boolean(haveFriend, (int)5);
+                    if (has_field.has_field(5))
+                        this.serialize.write_boolean(haveFriend, 5);
 
                     return this.serialize.close();
                 }
@@ -272,14 +272,14 @@ namespace SprotoType
                 get{ return _isOK; }
                 set
                 {
-                    has_field.set_field((int)0, true);
+                    has_field.set_field(0, true);
                     _isOK = value;
                 }
             }
 
             public bool HasIsOK
             {
-                get{ return has_field.has_field((int)0); }
+                get{ return has_field.has_field(0); }
             }
 
             /// <summary>
@@ -290,14 +290,14 @@ namespace SprotoType
                 get{ return _tipInfo; }
                 set
                 {
-                    has_field.set_field((int)1, true);
+                    has_field.set_field(1, true);
                     _tipInfo = value;
                 }
             }
 
             public bool HasTipInfo
             {
-                get{ return has_field.has_field((int)1); }
+                get{ return has_field.has_field(1); }
             }
 
             static private int max_field_count = 2;
@@ -343,13 +343,13 @@ namespace SprotoType
             {
                 this.serialize.open(stream);
 
-                if (has_field.has_field((int)0))
-                    this.serialize.write_boolean(isOK, (int)0);
+                if (has_field.has_field(0))
+                    this.serialize.write_boolean(isOK, 0);
 
                 // Presence depends only on the bit, so an empty map that was assigned is still
                 // written.
-                if (has_field.has_field((int)1))
-                    this.serialize.write_obj(tipInfo, (int)1);
+                if (has_field.has_field(1))
+                    this.serialize.write_obj(tipInfo, 1);
 
                 return this.serialize.close();
             }

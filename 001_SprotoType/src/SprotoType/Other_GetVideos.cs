@@ -27,14 +27,14 @@ namespace SprotoType
                 get{ return _type; }
                 set
                 {
-                    has_field.set_field((int)0, true);
+                    has_field.set_field(0, true);
                     _type = value;
                 }
             }
 
             public bool HasType
             {
-                get{ return has_field.has_field((int)0); }
+                get{ return has_field.has_field(0); }
             }
 
             public long page
@@ -42,14 +42,14 @@ namespace SprotoType
                 get{ return _page; }
                 set
                 {
-                    has_field.set_field((int)1, true);
+                    has_field.set_field(1, true);
                     _page = value;
                 }
             }
 
             public bool HasPage
             {
-                get{ return has_field.has_field((int)1); }
+                get{ return has_field.has_field(1); }
             }
 
             /// <summary>
@@ -101,11 +101,11 @@ namespace SprotoType
             {
                 this.serialize.open(stream);
 
-                if (has_field.has_field((int)0))
-                    this.serialize.write_integer(type, (int)0);
+                if (has_field.has_field(0))
+                    this.serialize.write_integer(type, 0);
 
-                if (has_field.has_field((int)1))
-                    this.serialize.write_integer(page, (int)1);
+                if (has_field.has_field(1))
+                    this.serialize.write_integer(page, 1);
 
                 return this.serialize.close();
             }
@@ -143,14 +143,14 @@ namespace SprotoType
                     get{ return _fname; }
                     set
                     {
-                        has_field.set_field((int)0, true);
+                        has_field.set_field(0, true);
                         _fname = value;
                     }
                 }
 
                 public bool HasFname
                 {
-                    get{ return has_field.has_field((int)0); }
+                    get{ return has_field.has_field(0); }
                 }
 
                 public long time
@@ -158,14 +158,14 @@ namespace SprotoType
                     get{ return _time; }
                     set
                     {
-                        has_field.set_field((int)1, true);
+                        has_field.set_field(1, true);
                         _time = value;
                     }
                 }
 
                 public bool HasTime
                 {
-                    get{ return has_field.has_field((int)1); }
+                    get{ return has_field.has_field(1); }
                 }
 
                 public long turn
@@ -173,14 +173,14 @@ namespace SprotoType
                     get{ return _turn; }
                     set
                     {
-                        has_field.set_field((int)2, true);
+                        has_field.set_field(2, true);
                         _turn = value;
                     }
                 }
 
                 public bool HasTurn
                 {
-                    get{ return has_field.has_field((int)2); }
+                    get{ return has_field.has_field(2); }
                 }
 
                 public bool isPve
@@ -188,14 +188,14 @@ namespace SprotoType
                     get{ return _isPve; }
                     set
                     {
-                        has_field.set_field((int)3, true);
+                        has_field.set_field(3, true);
                         _isPve = value;
                     }
                 }
 
                 public bool HasIsPve
                 {
-                    get{ return has_field.has_field((int)3); }
+                    get{ return has_field.has_field(3); }
                 }
 
                 public string leftRoleName
@@ -203,14 +203,14 @@ namespace SprotoType
                     get{ return _leftRoleName; }
                     set
                     {
-                        has_field.set_field((int)4, true);
+                        has_field.set_field(4, true);
                         _leftRoleName = value;
                     }
                 }
 
                 public bool HasLeftRoleName
                 {
-                    get{ return has_field.has_field((int)4); }
+                    get{ return has_field.has_field(4); }
                 }
 
                 public long leftRoleImage
@@ -218,14 +218,14 @@ namespace SprotoType
                     get{ return _leftRoleImage; }
                     set
                     {
-                        has_field.set_field((int)5, true);
+                        has_field.set_field(5, true);
                         _leftRoleImage = value;
                     }
                 }
 
                 public bool HasLeftRoleImage
                 {
-                    get{ return has_field.has_field((int)5); }
+                    get{ return has_field.has_field(5); }
                 }
 
                 public long leftRoleRideImage
@@ -233,14 +233,14 @@ namespace SprotoType
                     get{ return _leftRoleRideImage; }
                     set
                     {
-                        has_field.set_field((int)6, true);
+                        has_field.set_field(6, true);
                         _leftRoleRideImage = value;
                     }
                 }
 
                 public bool HasLeftRoleRideImage
                 {
-                    get{ return has_field.has_field((int)6); }
+                    get{ return has_field.has_field(6); }
                 }
 
                 public long leftRoleNum
@@ -248,14 +248,14 @@ namespace SprotoType
                     get{ return _leftRoleNum; }
                     set
                     {
-                        has_field.set_field((int)7, true);
+                        has_field.set_field(7, true);
                         _leftRoleNum = value;
                     }
                 }
 
                 public bool HasLeftRoleNum
                 {
-                    get{ return has_field.has_field((int)7); }
+                    get{ return has_field.has_field(7); }
                 }
 
                 public string rightRoleName
@@ -263,14 +263,14 @@ namespace SprotoType
                     get{ return _rightRoleName; }
                     set
                     {
-                        has_field.set_field((int)8, true);
+                        has_field.set_field(8, true);
                         _rightRoleName = value;
                     }
                 }
 
                 public bool HasRightRoleName
                 {
-                    get{ return has_field.has_field((int)8); }
+                    get{ return has_field.has_field(8); }
                 }
 
                 public long rightRoleImage
@@ -278,14 +278,14 @@ namespace SprotoType
                     get{ return _rightRoleImage; }
                     set
                     {
-                        has_field.set_field((int)9, true);
+                        has_field.set_field(9, true);
                         _rightRoleImage = value;
                     }
                 }
 
                 public bool HasRightRoleImage
                 {
-                    get{ return has_field.has_field((int)9); }
+                    get{ return has_field.has_field(9); }
                 }
 
                 public long rightRoleRideImage
@@ -293,14 +293,14 @@ namespace SprotoType
                     get{ return _rightRoleRideImage; }
                     set
                     {
-                        has_field.set_field((int)10, true);
+                        has_field.set_field(10, true);
                         _rightRoleRideImage = value;
                     }
                 }
 
                 public bool HasRightRoleRideImage
                 {
-                    get{ return has_field.has_field((int)10); }
+                    get{ return has_field.has_field(10); }
                 }
 
                 public long rightRoleNum
@@ -308,14 +308,14 @@ namespace SprotoType
                     get{ return _rightRoleNum; }
                     set
                     {
-                        has_field.set_field((int)11, true);
+                        has_field.set_field(11, true);
                         _rightRoleNum = value;
                     }
                 }
 
                 public bool HasRightRoleNum
                 {
-                    get{ return has_field.has_field((int)11); }
+                    get{ return has_field.has_field(11); }
                 }
 
                 /// <summary>
@@ -327,14 +327,14 @@ namespace SprotoType
                     get{ return _isLeftWin; }
                     set
                     {
-                        has_field.set_field((int)12, true);
+                        has_field.set_field(12, true);
                         _isLeftWin = value;
                     }
                 }
 
                 public bool HasIsLeftWin
                 {
-                    get{ return has_field.has_field((int)12); }
+                    get{ return has_field.has_field(12); }
                 }
 
                 /// <summary>
@@ -445,44 +445,44 @@ namespace SprotoType
                 {
                     this.serialize.open(stream);
 
-                    if (has_field.has_field((int)0))
-                        this.serialize.write_string(fname, (int)0);
+                    if (has_field.has_field(0))
+                        this.serialize.write_string(fname, 0);
 
-                    if (has_field.has_field((int)1))
-                        this.serialize.write_integer(time, (int)1);
+                    if (has_field.has_field(1))
+                        this.serialize.write_integer(time, 1);
 
-                    if (has_field.has_field((int)2))
-                        this.serialize.write_integer(turn, (int)2);
+                    if (has_field.has_field(2))
+                        this.serialize.write_integer(turn, 2);
 
-                    if (has_field.has_field((int)3))
-                        this.serialize.write_boolean(isPve, (int)3);
+                    if (has_field.has_field(3))
+                        this.serialize.write_boolean(isPve, 3);
 
-                    if (has_field.has_field((int)4))
-                        this.serialize.write_string(leftRoleName, (int)4);
+                    if (has_field.has_field(4))
+                        this.serialize.write_string(leftRoleName, 4);
 
-                    if (has_field.has_field((int)5))
-                        this.serialize.write_integer(leftRoleImage, (int)5);
+                    if (has_field.has_field(5))
+                        this.serialize.write_integer(leftRoleImage, 5);
 
-                    if (has_field.has_field((int)6))
-                        this.serialize.write_integer(leftRoleRideImage, (int)6);
+                    if (has_field.has_field(6))
+                        this.serialize.write_integer(leftRoleRideImage, 6);
 
-                    if (has_field.has_field((int)7))
-                        this.serialize.write_integer(leftRoleNum, (int)7);
+                    if (has_field.has_field(7))
+                        this.serialize.write_integer(leftRoleNum, 7);
 
-                    if (has_field.has_field((int)8))
-                        this.serialize.write_string(rightRoleName, (int)8);
+                    if (has_field.has_field(8))
+                        this.serialize.write_string(rightRoleName, 8);
 
-                    if (has_field.has_field((int)9))
-                        this.serialize.write_integer(rightRoleImage, (int)9);
+                    if (has_field.has_field(9))
+                        this.serialize.write_integer(rightRoleImage, 9);
 
-                    if (has_field.has_field((int)10))
-                        this.serialize.write_integer(rightRoleRideImage, (int)10);
+                    if (has_field.has_field(10))
+                        this.serialize.write_integer(rightRoleRideImage, 10);
 
-                    if (has_field.has_field((int)11))
-                        this.serialize.write_integer(rightRoleNum, (int)11);
+                    if (has_field.has_field(11))
+                        this.serialize.write_integer(rightRoleNum, 11);
 
-                    if (has_field.has_field((int)12))
-                        this.serialize.write_boolean(isLeftWin, (int)12);
+                    if (has_field.has_field(12))
+                        this.serialize.write_boolean(isLeftWin, 12);
 
                     return this.serialize.close();
                 }
@@ -500,14 +500,14 @@ namespace SprotoType
                 get{ return _videosInfos; }
                 set
                 {
-                    has_field.set_field((int)0, true);
+                    has_field.set_field(0, true);
                     _videosInfos = value;
                 }
             }
 
             public bool HasVideosInfos
             {
-                get{ return has_field.has_field((int)0); }
+                get{ return has_field.has_field(0); }
             }
 
             /// <summary>
@@ -519,14 +519,14 @@ namespace SprotoType
                 get{ return _maxPage; }
                 set
                 {
-                    has_field.set_field((int)1, true);
+                    has_field.set_field(1, true);
                     _maxPage = value;
                 }
             }
 
             public bool HasMaxPage
             {
-                get{ return has_field.has_field((int)1); }
+                get{ return has_field.has_field(1); }
             }
 
             public long page
@@ -534,14 +534,14 @@ namespace SprotoType
                 get{ return _page; }
                 set
                 {
-                    has_field.set_field((int)2, true);
+                    has_field.set_field(2, true);
                     _page = value;
                 }
             }
 
             public bool HasPage
             {
-                get{ return has_field.has_field((int)2); }
+                get{ return has_field.has_field(2); }
             }
 
             static private int max_field_count = 3;
@@ -595,14 +595,14 @@ namespace SprotoType
             {
                 this.serialize.open(stream);
 
-                if (has_field.has_field((int)0))
-                    this.serialize.write_obj(videosInfos, (int)0);
+                if (has_field.has_field(0))
+                    this.serialize.write_obj(videosInfos, 0);
 
-                if (has_field.has_field((int)1))
-                    this.serialize.write_integer(maxPage, (int)1);
+                if (has_field.has_field(1))
+                    this.serialize.write_integer(maxPage, 1);
 
-                if (has_field.has_field((int)2))
-                    this.serialize.write_integer(page, (int)2);
+                if (has_field.has_field(2))
+                    this.serialize.write_integer(page, 2);
 
                 return this.serialize.close();
             }

@@ -28,14 +28,14 @@ namespace SprotoType
                 get{ return _type; }
                 set
                 {
-                    has_field.set_field((int)0, true);
+                    has_field.set_field(0, true);
                     _type = value;
                 }
             }
 
             public bool HasType
             {
-                get{ return has_field.has_field((int)0); }
+                get{ return has_field.has_field(0); }
             }
 
             public string password
@@ -43,14 +43,14 @@ namespace SprotoType
                 get{ return _password; }
                 set
                 {
-                    has_field.set_field((int)1, true);
+                    has_field.set_field(1, true);
                     _password = value;
                 }
             }
 
             public bool HasPassword
             {
-                get{ return has_field.has_field((int)1); }
+                get{ return has_field.has_field(1); }
             }
 
             /// <summary>
@@ -62,14 +62,14 @@ namespace SprotoType
                 get{ return _para1; }
                 set
                 {
-                    has_field.set_field((int)2, true);
+                    has_field.set_field(2, true);
                     _para1 = value;
                 }
             }
 
             public bool HasPara1
             {
-                get{ return has_field.has_field((int)2); }
+                get{ return has_field.has_field(2); }
             }
 
             public string para2
@@ -77,14 +77,14 @@ namespace SprotoType
                 get{ return _para2; }
                 set
                 {
-                    has_field.set_field((int)3, true);
+                    has_field.set_field(3, true);
                     _para2 = value;
                 }
             }
 
             public bool HasPara2
             {
-                get{ return has_field.has_field((int)3); }
+                get{ return has_field.has_field(3); }
             }
 
             public string para3
@@ -92,14 +92,14 @@ namespace SprotoType
                 get{ return _para3; }
                 set
                 {
-                    has_field.set_field((int)4, true);
+                    has_field.set_field(4, true);
                     _para3 = value;
                 }
             }
 
             public bool HasPara3
             {
-                get{ return has_field.has_field((int)4); }
+                get{ return has_field.has_field(4); }
             }
 
             public string para4
@@ -107,14 +107,14 @@ namespace SprotoType
                 get{ return _para4; }
                 set
                 {
-                    has_field.set_field((int)5, true);
+                    has_field.set_field(5, true);
                     _para4 = value;
                 }
             }
 
             public bool HasPara4
             {
-                get{ return has_field.has_field((int)5); }
+                get{ return has_field.has_field(5); }
             }
 
             /// <summary>
@@ -185,23 +185,23 @@ namespace SprotoType
             {
                 this.serialize.open(stream);
 
-                if (has_field.has_field((int)0))
-                    this.serialize.write_integer(type, (int)0);
+                if (has_field.has_field(0))
+                    this.serialize.write_integer(type, 0);
 
-                if (has_field.has_field((int)1))
-                    this.serialize.write_string(password, (int)1);
+                if (has_field.has_field(1))
+                    this.serialize.write_string(password, 1);
 
-                if (has_field.has_field((int)2))
-                    this.serialize.write_string(para1, (int)2);
+                if (has_field.has_field(2))
+                    this.serialize.write_string(para1, 2);
 
-                if (has_field.has_field((int)3))
-                    this.serialize.write_string(para2, (int)3);
+                if (has_field.has_field(3))
+                    this.serialize.write_string(para2, 3);
 
-                if (has_field.has_field((int)4))
-                    this.serialize.write_string(para3, (int)4);
+                if (has_field.has_field(4))
+                    this.serialize.write_string(para3, 4);
 
-                if (has_field.has_field((int)5))
-                    this.serialize.write_string(para4, (int)5);
+                if (has_field.has_field(5))
+                    this.serialize.write_string(para4, 5);
 
                 return this.serialize.close();
             }
@@ -220,14 +220,14 @@ namespace SprotoType
                 get{ return _isOK; }
                 set
                 {
-                    has_field.set_field((int)0, true);
+                    has_field.set_field(0, true);
                     _isOK = value;
                 }
             }
 
             public bool HasIsOK
             {
-                get{ return has_field.has_field((int)0); }
+                get{ return has_field.has_field(0); }
             }
 
             static private int max_field_count = 1;
@@ -265,8 +265,8 @@ namespace SprotoType
             {
                 this.serialize.open(stream);
 
-                if (has_field.has_field((int)0))
-                    this.serialize.write_boolean(isOK, (int)0);
+                if (has_field.has_field(0))
+                    this.serialize.write_boolean(isOK, 0);
 
                 return this.serialize.close();
             }

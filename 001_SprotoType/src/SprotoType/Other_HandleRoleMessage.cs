@@ -22,14 +22,14 @@ namespace SprotoType
                 get{ return _type; }
                 set
                 {
-                    has_field.set_field((int)0, true);
+                    has_field.set_field(0, true);
                     _type = value;
                 }
             }
 
             public bool HasType
             {
-                get{ return has_field.has_field((int)0); }
+                get{ return has_field.has_field(0); }
             }
 
             public long uniqueIndex
@@ -37,14 +37,14 @@ namespace SprotoType
                 get{ return _uniqueIndex; }
                 set
                 {
-                    has_field.set_field((int)1, true);
+                    has_field.set_field(1, true);
                     _uniqueIndex = value;
                 }
             }
 
             public bool HasUniqueIndex
             {
-                get{ return has_field.has_field((int)1); }
+                get{ return has_field.has_field(1); }
             }
 
             public long targetRid
@@ -52,14 +52,14 @@ namespace SprotoType
                 get{ return _targetRid; }
                 set
                 {
-                    has_field.set_field((int)2, true);
+                    has_field.set_field(2, true);
                     _targetRid = value;
                 }
             }
 
             public bool HasTargetRid
             {
-                get{ return has_field.has_field((int)2); }
+                get{ return has_field.has_field(2); }
             }
 
             /// <summary>
@@ -71,14 +71,14 @@ namespace SprotoType
                 get{ return _result; }
                 set
                 {
-                    has_field.set_field((int)3, true);
+                    has_field.set_field(3, true);
                     _result = value;
                 }
             }
 
             public bool HasResult
             {
-                get{ return has_field.has_field((int)3); }
+                get{ return has_field.has_field(3); }
             }
 
             /// <summary>
@@ -139,17 +139,17 @@ namespace SprotoType
             {
                 this.serialize.open(stream);
 
-                if (has_field.has_field((int)0))
-                    this.serialize.write_integer(type, (int)0);
+                if (has_field.has_field(0))
+                    this.serialize.write_integer(type, 0);
 
-                if (has_field.has_field((int)1))
-                    this.serialize.write_integer(uniqueIndex, (int)1);
+                if (has_field.has_field(1))
+                    this.serialize.write_integer(uniqueIndex, 1);
 
-                if (has_field.has_field((int)2))
-                    this.serialize.write_integer(targetRid, (int)2);
+                if (has_field.has_field(2))
+                    this.serialize.write_integer(targetRid, 2);
 
-                if (has_field.has_field((int)3))
-                    this.serialize.write_boolean(result, (int)3);
+                if (has_field.has_field(3))
+                    this.serialize.write_boolean(result, 3);
 
                 return this.serialize.close();
             }
@@ -167,14 +167,14 @@ namespace SprotoType
                 get{ return _isOK; }
                 set
                 {
-                    has_field.set_field((int)0, true);
+                    has_field.set_field(0, true);
                     _isOK = value;
                 }
             }
 
             public bool HasIsOK
             {
-                get{ return has_field.has_field((int)0); }
+                get{ return has_field.has_field(0); }
             }
 
             static private int max_field_count = 1;
@@ -212,8 +212,8 @@ namespace SprotoType
             {
                 this.serialize.open(stream);
 
-                if (has_field.has_field((int)0))
-                    this.serialize.write_boolean(isOK, (int)0);
+                if (has_field.has_field(0))
+                    this.serialize.write_boolean(isOK, 0);
 
                 return this.serialize.close();
             }

@@ -23,14 +23,14 @@ namespace SprotoType
                 get{ return _itemIndex; }
                 set
                 {
-                    has_field.set_field((int)0, true);
+                    has_field.set_field(0, true);
                     _itemIndex = value;
                 }
             }
 
             public bool HasItemIndex
             {
-                get{ return has_field.has_field((int)0); }
+                get{ return has_field.has_field(0); }
             }
 
             public long breakNum
@@ -38,14 +38,14 @@ namespace SprotoType
                 get{ return _breakNum; }
                 set
                 {
-                    has_field.set_field((int)1, true);
+                    has_field.set_field(1, true);
                     _breakNum = value;
                 }
             }
 
             public bool HasBreakNum
             {
-                get{ return has_field.has_field((int)1); }
+                get{ return has_field.has_field(1); }
             }
 
             /// <summary>
@@ -91,11 +91,11 @@ namespace SprotoType
             {
                 this.serialize.open(stream);
 
-                if (has_field.has_field((int)0))
-                    this.serialize.write_integer(itemIndex, (int)0);
+                if (has_field.has_field(0))
+                    this.serialize.write_integer(itemIndex, 0);
 
-                if (has_field.has_field((int)1))
-                    this.serialize.write_integer(breakNum, (int)1);
+                if (has_field.has_field(1))
+                    this.serialize.write_integer(breakNum, 1);
 
                 return this.serialize.close();
             }
@@ -115,14 +115,14 @@ namespace SprotoType
                 get{ return _isOK; }
                 set
                 {
-                    has_field.set_field((int)0, true);
+                    has_field.set_field(0, true);
                     _isOK = value;
                 }
             }
 
             public bool HasIsOK
             {
-                get{ return has_field.has_field((int)0); }
+                get{ return has_field.has_field(0); }
             }
 
             public long errorTip
@@ -130,14 +130,14 @@ namespace SprotoType
                 get{ return _errorTip; }
                 set
                 {
-                    has_field.set_field((int)1, true);
+                    has_field.set_field(1, true);
                     _errorTip = value;
                 }
             }
 
             public bool HasErrorTip
             {
-                get{ return has_field.has_field((int)1); }
+                get{ return has_field.has_field(1); }
             }
 
             /// <summary>
@@ -187,11 +187,11 @@ namespace SprotoType
             {
                 this.serialize.open(stream);
 
-                if (has_field.has_field((int)0))
-                    this.serialize.write_boolean(isOK, (int)0);
+                if (has_field.has_field(0))
+                    this.serialize.write_boolean(isOK, 0);
 
-                if (has_field.has_field((int)1))
-                    this.serialize.write_integer(errorTip, (int)1);
+                if (has_field.has_field(1))
+                    this.serialize.write_integer(errorTip, 1);
 
                 return this.serialize.close();
             }

@@ -27,14 +27,14 @@ namespace SprotoType
                     get{ return _itemId; }
                     set
                     {
-                        has_field.set_field((int)0, true);
+                        has_field.set_field(0, true);
                         _itemId = value;
                     }
                 }
 
                 public bool HasItemId
                 {
-                    get{ return has_field.has_field((int)0); }
+                    get{ return has_field.has_field(0); }
                 }
 
                 public long itemNum
@@ -42,14 +42,14 @@ namespace SprotoType
                     get{ return _itemNum; }
                     set
                     {
-                        has_field.set_field((int)1, true);
+                        has_field.set_field(1, true);
                         _itemNum = value;
                     }
                 }
 
                 public bool HasItemNum
                 {
-                    get{ return has_field.has_field((int)1); }
+                    get{ return has_field.has_field(1); }
                 }
 
                 static private int max_field_count = 2;
@@ -92,11 +92,11 @@ namespace SprotoType
                 {
                     this.serialize.open(stream);
 
-                    if (has_field.has_field((int)0))
-                        this.serialize.write_integer(itemId, (int)0);
+                    if (has_field.has_field(0))
+                        this.serialize.write_integer(itemId, 0);
 
-                    if (has_field.has_field((int)1))
-                        this.serialize.write_integer(itemNum, (int)1);
+                    if (has_field.has_field(1))
+                        this.serialize.write_integer(itemNum, 1);
 
                     return this.serialize.close();
                 }
@@ -111,14 +111,14 @@ namespace SprotoType
                 get{ return _itemIndexList; }
                 set
                 {
-                    has_field.set_field((int)0, true);
+                    has_field.set_field(0, true);
                     _itemIndexList = value;
                 }
             }
 
             public bool HasItemIndexList
             {
-                get{ return has_field.has_field((int)0); }
+                get{ return has_field.has_field(0); }
             }
 
             static private int max_field_count = 1;
@@ -159,8 +159,8 @@ namespace SprotoType
                 this.serialize.open(stream);
 
                 // The whole map is written as one object field under tag 0.
-                if (has_field.has_field((int)0))
-                    this.serialize.write_obj(itemIndexList, (int)0);
+                if (has_field.has_field(0))
+                    this.serialize.write_obj(itemIndexList, 0);
 
                 return this.serialize.close();
             }

@@ -33,7 +33,7 @@ namespace SprotoType
                 {
                     // Any assignment marks the field present, even 0, so encode will send it. The
                     // shown code never clears the bit, so a reused instance keeps sending it.
-                    has_field.set_field((int)0, true);
+                    has_field.set_field(0, true);
                     _page = value;
                 }
             }
@@ -41,7 +41,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return has_field.has_field((int)0);
+                    return has_field.has_field(0);
                 }
             }
             protected override void decode()
@@ -67,7 +67,7 @@ namespace SprotoType
             public override int encode(Sproto.SprotoStream stream)
             {
                 serialize.open(stream);
-                if (has_field.has_field((int)0))
+                if (has_field.has_field(0))
                 {
                     serialize.write_integer(page , 0);
                 }
@@ -96,7 +96,7 @@ namespace SprotoType
                 }
                 set
                 {
-                    has_field.set_field((int)0, true);
+                    has_field.set_field(0, true);
                     _petDepotInfo = value;
                 }
             }
@@ -104,7 +104,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return has_field.has_field((int)0);
+                    return has_field.has_field(0);
                 }
             }
             private long _page;
@@ -116,7 +116,7 @@ namespace SprotoType
                 }
                 set
                 {
-                    has_field.set_field((int)1, true);
+                    has_field.set_field(1, true);
                     _page = value;
                 }
             }
@@ -124,7 +124,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return has_field.has_field((int)1);
+                    return has_field.has_field(1);
                 }
             }
             protected override void decode()
@@ -162,11 +162,11 @@ namespace SprotoType
                 serialize.open(stream);
                 // Fields are written in ascending tag order, and only when their presence bit is
                 // set.
-                if (has_field.has_field((int)0))
+                if (has_field.has_field(0))
                 {
                     serialize.write_obj(petDepotInfo, 0);
                 }
-                if (has_field.has_field((int)1))
+                if (has_field.has_field(1))
                 {
                     serialize.write_integer(page , 1);
                 }

@@ -28,7 +28,7 @@ namespace SprotoType
                 }
                 set
                 {
-                    has_field.set_field((int)0, true);
+                    has_field.set_field(0, true);
                     _petIndex = value;
                 }
             }
@@ -36,7 +36,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return has_field.has_field((int)0);
+                    return has_field.has_field(0);
                 }
             }
             private long _action;
@@ -48,7 +48,7 @@ namespace SprotoType
                 }
                 set
                 {
-                    has_field.set_field((int)1, true);
+                    has_field.set_field(1, true);
                     _action = value;
                 }
             }
@@ -56,7 +56,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return has_field.has_field((int)1);
+                    return has_field.has_field(1);
                 }
             }
             private long _extra;
@@ -70,7 +70,7 @@ namespace SprotoType
                 {
                     // Assigning extra, even 0, puts tag 2 on the wire. Leave it unassigned to omit
                     // it entirely.
-                    has_field.set_field((int)2, true);
+                    has_field.set_field(2, true);
                     _extra = value;
                 }
             }
@@ -78,7 +78,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return has_field.has_field((int)2);
+                    return has_field.has_field(2);
                 }
             }
             protected override void decode()
@@ -114,15 +114,15 @@ namespace SprotoType
             public override int encode(Sproto.SprotoStream stream)
             {
                 serialize.open(stream);
-                if (has_field.has_field((int)0))
+                if (has_field.has_field(0))
                 {
                     serialize.write_integer(petIndex , 0);
                 }
-                if (has_field.has_field((int)1))
+                if (has_field.has_field(1))
                 {
                     serialize.write_integer(action , 1);
                 }
-                if (has_field.has_field((int)2))
+                if (has_field.has_field(2))
                 {
                     serialize.write_integer(extra , 2);
                 }

@@ -28,7 +28,7 @@ namespace SprotoType
                 }
                 set
                 {
-                    has_field.set_field((int)0, true);
+                    has_field.set_field(0, true);
                     _petIndex = value;
                 }
             }
@@ -36,7 +36,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return has_field.has_field((int)0);
+                    return has_field.has_field(0);
                 }
             }
             /// <summary>
@@ -52,7 +52,7 @@ namespace SprotoType
                 }
                 set
                 {
-                    has_field.set_field((int)1, true);
+                    has_field.set_field(1, true);
                     _newName = value;
                 }
             }
@@ -60,7 +60,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return has_field.has_field((int)1);
+                    return has_field.has_field(1);
                 }
             }
             protected override void decode()
@@ -91,11 +91,11 @@ namespace SprotoType
             public override int encode(Sproto.SprotoStream stream)
             {
                 serialize.open(stream);
-                if (has_field.has_field((int)0))
+                if (has_field.has_field(0))
                 {
                     serialize.write_integer(petIndex , 0);
                 }
-                if (has_field.has_field((int)1))
+                if (has_field.has_field(1))
                 {
                     serialize.write_string(newName , 1);
                 }
@@ -129,7 +129,7 @@ namespace SprotoType
                 }
                 set
                 {
-                    has_field.set_field((int)0, true);
+                    has_field.set_field(0, true);
                     _isOK = value;
                 }
             }
@@ -137,7 +137,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return has_field.has_field((int)0);
+                    return has_field.has_field(0);
                 }
             }
             private string _newName;
@@ -149,7 +149,7 @@ namespace SprotoType
                 }
                 set
                 {
-                    has_field.set_field((int)1, true);
+                    has_field.set_field(1, true);
                     _newName = value;
                 }
             }
@@ -157,7 +157,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return has_field.has_field((int)1);
+                    return has_field.has_field(1);
                 }
             }
             protected override void decode()
@@ -188,11 +188,11 @@ namespace SprotoType
                 serialize.open(stream);
                 // isOK and newName are written independently, so a reply may carry either, both or
                 // neither.
-                if (has_field.has_field((int)0))
+                if (has_field.has_field(0))
                 {
                     serialize.write_boolean(isOK , 0);
                 }
-                if (has_field.has_field((int)1))
+                if (has_field.has_field(1))
                 {
                     serialize.write_string(newName , 1);
                 }

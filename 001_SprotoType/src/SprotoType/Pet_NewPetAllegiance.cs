@@ -28,7 +28,7 @@ namespace SprotoType
                 }
                 set
                 {
-                    has_field.set_field((int)0, true);
+                    has_field.set_field(0, true);
                     _petIndex = value;
                 }
             }
@@ -36,7 +36,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return has_field.has_field((int)0);
+                    return has_field.has_field(0);
                 }
             }
             private long _action;
@@ -48,7 +48,7 @@ namespace SprotoType
                 }
                 set
                 {
-                    has_field.set_field((int)1, true);
+                    has_field.set_field(1, true);
                     _action = value;
                 }
             }
@@ -56,7 +56,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return has_field.has_field((int)1);
+                    return has_field.has_field(1);
                 }
             }
             protected override void decode()
@@ -87,11 +87,11 @@ namespace SprotoType
             public override int encode(Sproto.SprotoStream stream)
             {
                 serialize.open(stream);
-                if (has_field.has_field((int)0))
+                if (has_field.has_field(0))
                 {
                     serialize.write_integer(petIndex , 0);
                 }
-                if (has_field.has_field((int)1))
+                if (has_field.has_field(1))
                 {
                     serialize.write_integer(action , 1);
                 }
@@ -120,7 +120,7 @@ namespace SprotoType
                 }
                 set
                 {
-                    has_field.set_field((int)0, true);
+                    has_field.set_field(0, true);
                     _isOK = value;
                 }
             }
@@ -128,7 +128,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return has_field.has_field((int)0);
+                    return has_field.has_field(0);
                 }
             }
             /// <summary>
@@ -144,7 +144,7 @@ namespace SprotoType
                 }
                 set
                 {
-                    has_field.set_field((int)1, true);
+                    has_field.set_field(1, true);
                     _ErrorTip = value;
                 }
             }
@@ -152,7 +152,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return has_field.has_field((int)1);
+                    return has_field.has_field(1);
                 }
             }
             protected override void decode()
@@ -184,11 +184,11 @@ namespace SprotoType
             {
                 serialize.open(stream);
                 // isOK and ErrorTip are independent, so either, both or neither may be written.
-                if (has_field.has_field((int)0))
+                if (has_field.has_field(0))
                 {
                     serialize.write_boolean(isOK , 0);
                 }
-                if (has_field.has_field((int)1))
+                if (has_field.has_field(1))
                 {
                     serialize.write_integer(ErrorTip , 1);
                 }

@@ -28,7 +28,7 @@ namespace SprotoType
                 }
                 set
                 {
-                    has_field.set_field((int)0, true);
+                    has_field.set_field(0, true);
                     _depotPetIndex = value;
                 }
             }
@@ -36,7 +36,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return has_field.has_field((int)0);
+                    return has_field.has_field(0);
                 }
             }
             /// <summary>
@@ -52,7 +52,7 @@ namespace SprotoType
                 }
                 set
                 {
-                    has_field.set_field((int)1, true);
+                    has_field.set_field(1, true);
                     _isPublic = value;
                 }
             }
@@ -60,7 +60,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return has_field.has_field((int)1);
+                    return has_field.has_field(1);
                 }
             }
             protected override void decode()
@@ -90,11 +90,11 @@ namespace SprotoType
             {
                 serialize.open(stream);
                 // Writes go in tag order, 0 then 1, each only if set.
-                if (has_field.has_field((int)0))
+                if (has_field.has_field(0))
                 {
                     serialize.write_integer(depotPetIndex , 0);
                 }
-                if (has_field.has_field((int)1))
+                if (has_field.has_field(1))
                 {
                     serialize.write_boolean(isPublic , 1);
                 }
@@ -123,7 +123,7 @@ namespace SprotoType
                 }
                 set
                 {
-                    has_field.set_field((int)0, true);
+                    has_field.set_field(0, true);
                     _isOK = value;
                 }
             }
@@ -131,7 +131,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return has_field.has_field((int)0);
+                    return has_field.has_field(0);
                 }
             }
             protected override void decode()
@@ -157,7 +157,7 @@ namespace SprotoType
             public override int encode(Sproto.SprotoStream stream)
             {
                 serialize.open(stream);
-                if (has_field.has_field((int)0))
+                if (has_field.has_field(0))
                 {
                     serialize.write_boolean(isOK , 0);
                 }

@@ -28,7 +28,7 @@ namespace SprotoType
                 }
                 set
                 {
-                    has_field.set_field((int)0, true);
+                    has_field.set_field(0, true);
                     _petIndex = value;
                 }
             }
@@ -36,7 +36,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return has_field.has_field((int)0);
+                    return has_field.has_field(0);
                 }
             }
             /// <summary>
@@ -52,7 +52,7 @@ namespace SprotoType
                 }
                 set
                 {
-                    has_field.set_field((int)1, true);
+                    has_field.set_field(1, true);
                     _page = value;
                 }
             }
@@ -60,7 +60,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return has_field.has_field((int)1);
+                    return has_field.has_field(1);
                 }
             }
             private bool _isPublic;
@@ -72,7 +72,7 @@ namespace SprotoType
                 }
                 set
                 {
-                    has_field.set_field((int)2, true);
+                    has_field.set_field(2, true);
                     _isPublic = value;
                 }
             }
@@ -80,7 +80,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return has_field.has_field((int)2);
+                    return has_field.has_field(2);
                 }
             }
             protected override void decode()
@@ -115,15 +115,15 @@ namespace SprotoType
             {
                 serialize.open(stream);
                 // Only assigned fields are written, in tag order 0 to 2.
-                if (has_field.has_field((int)0))
+                if (has_field.has_field(0))
                 {
                     serialize.write_integer(petIndex , 0);
                 }
-                if (has_field.has_field((int)1))
+                if (has_field.has_field(1))
                 {
                     serialize.write_integer(page , 1);
                 }
-                if (has_field.has_field((int)2))
+                if (has_field.has_field(2))
                 {
                     serialize.write_boolean(isPublic , 2);
                 }
@@ -153,7 +153,7 @@ namespace SprotoType
                 }
                 set
                 {
-                    has_field.set_field((int)0, true);
+                    has_field.set_field(0, true);
                     _isOK = value;
                 }
             }
@@ -161,7 +161,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return has_field.has_field((int)0);
+                    return has_field.has_field(0);
                 }
             }
             /// <summary>
@@ -177,7 +177,7 @@ namespace SprotoType
                 }
                 set
                 {
-                    has_field.set_field((int)1, true);
+                    has_field.set_field(1, true);
                     _page = value;
                 }
             }
@@ -185,7 +185,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return has_field.has_field((int)1);
+                    return has_field.has_field(1);
                 }
             }
             private long _depotPetIndex;
@@ -197,7 +197,7 @@ namespace SprotoType
                 }
                 set
                 {
-                    has_field.set_field((int)2, true);
+                    has_field.set_field(2, true);
                     _depotPetIndex = value;
                 }
             }
@@ -205,7 +205,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return has_field.has_field((int)2);
+                    return has_field.has_field(2);
                 }
             }
             protected override void decode()
@@ -240,15 +240,15 @@ namespace SprotoType
             public override int encode(Sproto.SprotoStream stream)
             {
                 serialize.open(stream);
-                if (has_field.has_field((int)0))
+                if (has_field.has_field(0))
                 {
                     serialize.write_boolean(isOK , 0);
                 }
-                if (has_field.has_field((int)1))
+                if (has_field.has_field(1))
                 {
                     serialize.write_integer(page , 1);
                 }
-                if (has_field.has_field((int)2))
+                if (has_field.has_field(2))
                 {
                     serialize.write_integer(depotPetIndex , 2);
                 }

@@ -27,7 +27,7 @@ namespace SprotoType
                 }
                 set
                 {
-                    has_field.set_field((int)0, true);
+                    has_field.set_field(0, true);
                     _isPublic = value;
                 }
             }
@@ -35,7 +35,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return has_field.has_field((int)0);
+                    return has_field.has_field(0);
                 }
             }
             protected override void decode()
@@ -59,7 +59,7 @@ namespace SprotoType
             public override int encode(Sproto.SprotoStream stream)
             {
                 serialize.open(stream);
-                if (has_field.has_field((int)0))
+                if (has_field.has_field(0))
                 {
                     serialize.write_boolean(isPublic , 0);
                 }
@@ -88,7 +88,7 @@ namespace SprotoType
                 }
                 set
                 {
-                    has_field.set_field((int)0, true);
+                    has_field.set_field(0, true);
                     _isOK = value;
                 }
             }
@@ -96,7 +96,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return has_field.has_field((int)0);
+                    return has_field.has_field(0);
                 }
             }
             /// <summary>
@@ -112,7 +112,7 @@ namespace SprotoType
                 }
                 set
                 {
-                    has_field.set_field((int)1, true);
+                    has_field.set_field(1, true);
                     _allPage = value;
                 }
             }
@@ -120,7 +120,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return has_field.has_field((int)1);
+                    return has_field.has_field(1);
                 }
             }
             /// <summary>
@@ -136,7 +136,7 @@ namespace SprotoType
                 }
                 set
                 {
-                    has_field.set_field((int)2, true);
+                    has_field.set_field(2, true);
                     _ErrorTip = value;
                 }
             }
@@ -144,7 +144,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return has_field.has_field((int)2);
+                    return has_field.has_field(2);
                 }
             }
             /// <summary>
@@ -160,7 +160,7 @@ namespace SprotoType
                 }
                 set
                 {
-                    has_field.set_field((int)3, true);
+                    has_field.set_field(3, true);
                     _isPublic = value;
                 }
             }
@@ -168,7 +168,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return has_field.has_field((int)3);
+                    return has_field.has_field(3);
                 }
             }
             protected override void decode()
@@ -210,19 +210,19 @@ namespace SprotoType
             {
                 serialize.open(stream);
                 // Each field is written only if set, in tag order 0 to 3.
-                if (has_field.has_field((int)0))
+                if (has_field.has_field(0))
                 {
                     serialize.write_boolean(isOK , 0);
                 }
-                if (has_field.has_field((int)1))
+                if (has_field.has_field(1))
                 {
                     serialize.write_integer(allPage , 1);
                 }
-                if (has_field.has_field((int)2))
+                if (has_field.has_field(2))
                 {
                     serialize.write_integer(ErrorTip , 2);
                 }
-                if (has_field.has_field((int)3))
+                if (has_field.has_field(3))
                 {
                     serialize.write_boolean(isPublic , 3);
                 }

@@ -28,7 +28,7 @@ namespace SprotoType
                 }
                 set
                 {
-                    has_field.set_field((int)0, true);
+                    has_field.set_field(0, true);
                     _petIndex = value;
                 }
             }
@@ -36,7 +36,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return has_field.has_field((int)0);
+                    return has_field.has_field(0);
                 }
             }
             private long _skillId;
@@ -48,7 +48,7 @@ namespace SprotoType
                 }
                 set
                 {
-                    has_field.set_field((int)1, true);
+                    has_field.set_field(1, true);
                     _skillId = value;
                 }
             }
@@ -56,7 +56,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return has_field.has_field((int)1);
+                    return has_field.has_field(1);
                 }
             }
             /// <summary>
@@ -71,7 +71,7 @@ namespace SprotoType
                 }
                 set
                 {
-                    has_field.set_field((int)2, true);
+                    has_field.set_field(2, true);
                     _skillLevel = value;
                 }
             }
@@ -79,7 +79,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return has_field.has_field((int)2);
+                    return has_field.has_field(2);
                 }
             }
             /// <summary>
@@ -95,7 +95,7 @@ namespace SprotoType
                 }
                 set
                 {
-                    has_field.set_field((int)3, true);
+                    has_field.set_field(3, true);
                     _npcId = value;
                 }
             }
@@ -103,7 +103,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return has_field.has_field((int)3);
+                    return has_field.has_field(3);
                 }
             }
             protected override void decode()
@@ -145,19 +145,19 @@ namespace SprotoType
             {
                 serialize.open(stream);
                 // Writes go in ascending tag order, and a field is skipped when its bit is clear.
-                if (has_field.has_field((int)0))
+                if (has_field.has_field(0))
                 {
                     serialize.write_integer(petIndex , 0);
                 }
-                if (has_field.has_field((int)1))
+                if (has_field.has_field(1))
                 {
                     serialize.write_integer(skillId , 1);
                 }
-                if (has_field.has_field((int)2))
+                if (has_field.has_field(2))
                 {
                     serialize.write_integer(skillLevel , 2);
                 }
-                if (has_field.has_field((int)3))
+                if (has_field.has_field(3))
                 {
                     serialize.write_integer(npcId , 3);
                 }
@@ -186,7 +186,7 @@ namespace SprotoType
                 }
                 set
                 {
-                    has_field.set_field((int)0, true);
+                    has_field.set_field(0, true);
                     _isOK = value;
                 }
             }
@@ -194,7 +194,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return has_field.has_field((int)0);
+                    return has_field.has_field(0);
                 }
             }
             /// <summary>
@@ -210,7 +210,7 @@ namespace SprotoType
                 }
                 set
                 {
-                    has_field.set_field((int)1, true);
+                    has_field.set_field(1, true);
                     _ErrorTip = value;
                 }
             }
@@ -218,7 +218,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return has_field.has_field((int)1);
+                    return has_field.has_field(1);
                 }
             }
             protected override void decode()
@@ -248,11 +248,11 @@ namespace SprotoType
             {
                 serialize.open(stream);
                 // isOK and ErrorTip are written independently of each other.
-                if (has_field.has_field((int)0))
+                if (has_field.has_field(0))
                 {
                     serialize.write_boolean(isOK , 0);
                 }
-                if (has_field.has_field((int)1))
+                if (has_field.has_field(1))
                 {
                     serialize.write_integer(ErrorTip , 1);
                 }

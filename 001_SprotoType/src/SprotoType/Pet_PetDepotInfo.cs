@@ -26,7 +26,7 @@ namespace SprotoType
                 }
                 set
                 {
-                    has_field.set_field((int)0, true);
+                    has_field.set_field(0, true);
                     _petDepotInfo = value;
                 }
             }
@@ -34,7 +34,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return has_field.has_field((int)0);
+                    return has_field.has_field(0);
                 }
             }
             protected override void decode()
@@ -66,7 +66,7 @@ namespace SprotoType
                 serialize.open(stream);
                 // The map is written only once petDepotInfo has been assigned, and an empty map
                 // still counts as assigned.
-                if (has_field.has_field((int)0))
+                if (has_field.has_field(0))
                 {
                     serialize.write_obj(petDepotInfo, 0);
                 }

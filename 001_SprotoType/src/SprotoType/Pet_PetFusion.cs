@@ -27,7 +27,7 @@ namespace SprotoType
                 }
                 set
                 {
-                    has_field.set_field((int)0, true);
+                    has_field.set_field(0, true);
                     _mainPetIndex = value;
                 }
             }
@@ -35,7 +35,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return has_field.has_field((int)0);
+                    return has_field.has_field(0);
                 }
             }
             private long _subPetIndex;
@@ -47,7 +47,7 @@ namespace SprotoType
                 }
                 set
                 {
-                    has_field.set_field((int)1, true);
+                    has_field.set_field(1, true);
                     _subPetIndex = value;
                 }
             }
@@ -55,7 +55,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return has_field.has_field((int)1);
+                    return has_field.has_field(1);
                 }
             }
             /// <summary>
@@ -71,7 +71,7 @@ namespace SprotoType
                 }
                 set
                 {
-                    has_field.set_field((int)2, true);
+                    has_field.set_field(2, true);
                     _subExPetIndex = value;
                 }
             }
@@ -79,7 +79,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return has_field.has_field((int)2);
+                    return has_field.has_field(2);
                 }
             }
             protected override void decode()
@@ -115,15 +115,15 @@ namespace SprotoType
                 serialize.open(stream);
                 // The three indexes are written independently, in tag order, each only if
                 // assigned.
-                if (has_field.has_field((int)0))
+                if (has_field.has_field(0))
                 {
                     serialize.write_integer(mainPetIndex , 0);
                 }
-                if (has_field.has_field((int)1))
+                if (has_field.has_field(1))
                 {
                     serialize.write_integer(subPetIndex , 1);
                 }
-                if (has_field.has_field((int)2))
+                if (has_field.has_field(2))
                 {
                     serialize.write_integer(subExPetIndex , 2);
                 }
@@ -152,7 +152,7 @@ namespace SprotoType
                 }
                 set
                 {
-                    has_field.set_field((int)0, true);
+                    has_field.set_field(0, true);
                     _isOK = value;
                 }
             }
@@ -160,7 +160,7 @@ namespace SprotoType
             {
                 get
                 {
-                    return has_field.has_field((int)0);
+                    return has_field.has_field(0);
                 }
             }
             protected override void decode()
@@ -186,7 +186,7 @@ namespace SprotoType
             public override int encode(Sproto.SprotoStream stream)
             {
                 serialize.open(stream);
-                if (has_field.has_field((int)0))
+                if (has_field.has_field(0))
                 {
                     serialize.write_boolean(isOK , 0);
                 }

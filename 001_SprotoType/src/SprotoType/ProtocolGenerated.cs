@@ -55,7 +55,7 @@ namespace SprotoType
                     // Every case must consume exactly one value for its tag, or the following tags
                     // are read out of step.
                     case (int)fields.petDepotIndex:
-                        petDepotIndex = (long)deserialize.read_integer();
+                        petDepotIndex = deserialize.read_integer();
                         break;
                     case (int)fields.petInfo:
                         petInfo = deserialize.read_obj<PetInfo>();
@@ -144,16 +144,16 @@ namespace SprotoType
                 switch (tag)
                 {
                     case (int)fields.vitality:
-                        vitality = (long)deserialize.read_integer();
+                        vitality = deserialize.read_integer();
                         break;
                     case (int)fields.strength:
-                        strength = (long)deserialize.read_integer();
+                        strength = deserialize.read_integer();
                         break;
                     case (int)fields.stamina:
-                        stamina = (long)deserialize.read_integer();
+                        stamina = deserialize.read_integer();
                         break;
                     case (int)fields.speed:
-                        speed = (long)deserialize.read_integer();
+                        speed = deserialize.read_integer();
                         break;
                     default:
                         deserialize.read_unknow_data();

@@ -19,23 +19,23 @@ namespace SprotoType
 					// Setting any value, even 0, marks tag 0 present. Encode writes only marked
 					// fields, so an unassigned action is left out of the message rather than sent
 					// as 0.
-					this.has_field.set_field((int)0, true);
+					this.has_field.set_field(0, true);
 					this._action = value; 
 				}
 			}
 			public bool HasAction{
-				get{ return this.has_field.has_field((int)0); }
+				get{ return this.has_field.has_field(0); }
 			}
 			private long _addIndex ;
 			public long addIndex {
 				get{ return this._addIndex; }
 				set{ 
-					this.has_field.set_field((int)1, true);
+					this.has_field.set_field(1, true);
 					this._addIndex = value; 
 				}
 			}
 			public bool HasAddIndex{
-				get{ return this.has_field.has_field((int)1); }
+				get{ return this.has_field.has_field(1); }
 			}
 			public request() : base(max_field_count) {}
 			/// <summary>
@@ -74,11 +74,11 @@ namespace SprotoType
 			{
 				this.serialize.open (stream);
 
-				if (this.has_field.has_field((int)0)) {
+				if (this.has_field.has_field(0)) {
 					this.serialize.write_integer (this.action, 0);
 				}
 
-				if (this.has_field.has_field((int)1)) {
+				if (this.has_field.has_field(1)) {
 					this.serialize.write_integer (this.addIndex, 1);
 				}
 
@@ -98,34 +98,34 @@ namespace SprotoType
 			public bool isOK {
 				get{ return this._isOK; }
 				set{ 
-					this.has_field.set_field((int)0, true);
+					this.has_field.set_field(0, true);
 					this._isOK = value; 
 				}
 			}
 			public bool HasIsOK{
-				get{ return this.has_field.has_field((int)0); }
+				get{ return this.has_field.has_field(0); }
 			}
 			private long _action ;
 			public long action {
 				get{ return this._action; }
 				set{ 
-					this.has_field.set_field((int)1, true);
+					this.has_field.set_field(1, true);
 					this._action = value; 
 				}
 			}
 			public bool HasAction{
-				get{ return this.has_field.has_field((int)1); }
+				get{ return this.has_field.has_field(1); }
 			}
 			private long _addIndex ;
 			public long addIndex {
 				get{ return this._addIndex; }
 				set{ 
-					this.has_field.set_field((int)2, true);
+					this.has_field.set_field(2, true);
 					this._addIndex = value; 
 				}
 			}
 			public bool HasAddIndex{
-				get{ return this.has_field.has_field((int)2); }
+				get{ return this.has_field.has_field(2); }
 			}
 			public response() : base(max_field_count) {}
 			public response (byte[] buffer) : base(max_field_count, buffer)
@@ -160,15 +160,15 @@ namespace SprotoType
 			{
 				this.serialize.open (stream);
 
-				if (this.has_field.has_field((int)0)) {
+				if (this.has_field.has_field(0)) {
 					this.serialize.write_boolean (this.isOK, 0);
 				}
 
-				if (this.has_field.has_field((int)1)) {
+				if (this.has_field.has_field(1)) {
 					this.serialize.write_integer (this.action, 1);
 				}
 
-				if (this.has_field.has_field((int)2)) {
+				if (this.has_field.has_field(2)) {
 					this.serialize.write_integer (this.addIndex, 2);
 				}
 

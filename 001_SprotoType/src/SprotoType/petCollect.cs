@@ -39,18 +39,18 @@ using Sproto;
 				// Every setter also raises the field's presence bit, and encode writes only fields
 				// whose bit is up. Assigning 0 still sends the field, while never assigning it
 				// leaves it out. Nothing shown here lowers the bit once it is set.
-				set { this.has_field.set_field((int)0, true); _petId = value;}
+				set { this.has_field.set_field(0, true); _petId = value;}
         	}
         	public bool HasPetId {
-        		get {return this.has_field.has_field((int)0);}
+        		get {return this.has_field.has_field(0);}
         	}
 			private bool _isAll;
 			public bool isAll {
 				get {return _isAll;}
-				set { this.has_field.set_field((int)1, true); _isAll = value;}
+				set { this.has_field.set_field(1, true); _isAll = value;}
         	}
         	public bool HasIsAll {
-        		get {return this.has_field.has_field((int)1);}
+        		get {return this.has_field.has_field(1);}
         	}
         	protected override void decode() {
         		int tag = -1;
@@ -88,11 +88,11 @@ using Sproto;
 				this.serialize.open (stream);
 				// The test uses tag 0, the same index the petId setter marks. Changing one index
 				// without the other would drop or misplace the field.
-				if (this.has_field.has_field ((int)0)) {
-					this.serialize.write_integer (petId, (int)0);
+				if (this.has_field.has_field (0)) {
+					this.serialize.write_integer (petId, 0);
 				}
-				if (this.has_field.has_field ((int)1)) {
-					this.serialize.write_boolean (isAll, (int)1);
+				if (this.has_field.has_field (1)) {
+					this.serialize.write_boolean (isAll, 1);
 				}
 				return this.serialize.close ();
 			}
@@ -114,26 +114,26 @@ using Sproto;
 			/// </summary>
 			public bool isOK {
 				get {return _isOK;}
-				set { this.has_field.set_field((int)0, true); _isOK = value;}
+				set { this.has_field.set_field(0, true); _isOK = value;}
         	}
         	public bool HasIsOK {
-        		get {return this.has_field.has_field((int)0);}
+        		get {return this.has_field.has_field(0);}
         	}
 			private long _petId;
 			public long petId {
 				get {return _petId;}
-				set { this.has_field.set_field((int)1, true); _petId = value;}
+				set { this.has_field.set_field(1, true); _petId = value;}
         	}
         	public bool HasPetId {
-        		get {return this.has_field.has_field((int)1);}
+        		get {return this.has_field.has_field(1);}
         	}
 			private bool _isAll;
 			public bool isAll {
 				get {return _isAll;}
-				set { this.has_field.set_field((int)2, true); _isAll = value;}
+				set { this.has_field.set_field(2, true); _isAll = value;}
         	}
         	public bool HasIsAll {
-        		get {return this.has_field.has_field((int)2);}
+        		get {return this.has_field.has_field(2);}
         	}
         	/// <summary>
         	/// The reply carries back petId and isAll next to isOK. Use HasPetId and HasIsAll
@@ -173,14 +173,14 @@ using Sproto;
         	public override int encode (SprotoStream stream)
 			{
 				this.serialize.open (stream);
-				if (this.has_field.has_field ((int)0)) {
-					this.serialize.write_boolean (isOK, (int)0);
+				if (this.has_field.has_field (0)) {
+					this.serialize.write_boolean (isOK, 0);
 				}
-				if (this.has_field.has_field ((int)1)) {
-					this.serialize.write_integer (petId, (int)1);
+				if (this.has_field.has_field (1)) {
+					this.serialize.write_integer (petId, 1);
 				}
-				if (this.has_field.has_field ((int)2)) {
-					this.serialize.write_boolean (isAll, (int)2);
+				if (this.has_field.has_field (2)) {
+					this.serialize.write_boolean (isAll, 2);
 				}
 				return this.serialize.close ();
 			}
@@ -207,10 +207,10 @@ using Sproto;
         	private long _pos;
 			public long pos {
 				get {return _pos;}
-				set { this.has_field.set_field((int)0, true); _pos = value;}
+				set { this.has_field.set_field(0, true); _pos = value;}
         	}
         	public bool HasPos {
-        		get {return this.has_field.has_field((int)0);}
+        		get {return this.has_field.has_field(0);}
         	}
         	protected override void decode() {
         		int tag = -1;
@@ -233,8 +233,8 @@ using Sproto;
         	public override int encode (SprotoStream stream)
 			{
 				this.serialize.open (stream);
-				if (this.has_field.has_field ((int)0)) {
-					this.serialize.write_integer (pos, (int)0);
+				if (this.has_field.has_field (0)) {
+					this.serialize.write_integer (pos, 0);
 				}
 				return this.serialize.close ();
 			}
@@ -253,18 +253,18 @@ using Sproto;
         	private bool _isOK;
 			public bool isOK {
 				get {return _isOK;}
-				set { this.has_field.set_field((int)0, true); _isOK = value;}
+				set { this.has_field.set_field(0, true); _isOK = value;}
         	}
         	public bool HasIsOK {
-        		get {return this.has_field.has_field((int)0);}
+        		get {return this.has_field.has_field(0);}
         	}
 			private long _pos;
 			public long pos {
 				get {return _pos;}
-				set { this.has_field.set_field((int)1, true); _pos = value;}
+				set { this.has_field.set_field(1, true); _pos = value;}
         	}
         	public bool HasPos {
-        		get {return this.has_field.has_field((int)1);}
+        		get {return this.has_field.has_field(1);}
         	}
         	protected override void decode() {
         		int tag = -1;
@@ -291,11 +291,11 @@ using Sproto;
         	public override int encode (SprotoStream stream)
 			{
 				this.serialize.open (stream);
-				if (this.has_field.has_field ((int)0)) {
-					this.serialize.write_boolean (isOK, (int)0);
+				if (this.has_field.has_field (0)) {
+					this.serialize.write_boolean (isOK, 0);
 				}
-				if (this.has_field.has_field ((int)1)) {
-					this.serialize.write_integer (pos, (int)1);
+				if (this.has_field.has_field (1)) {
+					this.serialize.write_integer (pos, 1);
 				}
 				return this.serialize.close ();
 			}
@@ -349,10 +349,10 @@ using Sproto;
         	private bool _isOK;
 			public bool isOK {
 				get {return _isOK;}
-				set { this.has_field.set_field((int)0, true); _isOK = value;}
+				set { this.has_field.set_field(0, true); _isOK = value;}
         	}
         	public bool HasIsOK {
-        		get {return this.has_field.has_field((int)0);}
+        		get {return this.has_field.has_field(0);}
         	}
 			/// <summary>
 			/// Stays null, with HasCollectInfo false, when tag 1 was not received. Check the flag
@@ -361,10 +361,10 @@ using Sproto;
 			private Dictionary<long, petCollectInfo> _collectInfo;
 			public Dictionary<long, petCollectInfo> collectInfo {
 				get {return _collectInfo;}
-				set { this.has_field.set_field((int)1, true); _collectInfo = value;}
+				set { this.has_field.set_field(1, true); _collectInfo = value;}
         	}
         	public bool HasCollectInfo {
-        		get {return this.has_field.has_field((int)1);}
+        		get {return this.has_field.has_field(1);}
         	}
         	protected override void decode() {
         		int tag = -1;
@@ -394,13 +394,13 @@ using Sproto;
         	public override int encode (SprotoStream stream)
 			{
 				this.serialize.open (stream);
-				if (this.has_field.has_field ((int)0)) {
-					this.serialize.write_boolean (isOK, (int)0);
+				if (this.has_field.has_field (0)) {
+					this.serialize.write_boolean (isOK, 0);
 				}
-				if (this.has_field.has_field ((int)1)) {
+				if (this.has_field.has_field (1)) {
 					// Only the map's values are handed to write_obj together with the tag. Keys
 					// are rebuilt on decode from each element, as done above.
-					this.serialize.write_obj<long,petCollectInfo>(collectInfo, (int)1);
+					this.serialize.write_obj<long,petCollectInfo>(collectInfo, 1);
 				}
 				return this.serialize.close ();
 			}
@@ -426,18 +426,18 @@ using Sproto;
         	private long _type;
 			public long type {
 				get {return _type;}
-				set { this.has_field.set_field((int)0, true); _type = value;}
+				set { this.has_field.set_field(0, true); _type = value;}
         	}
         	public bool HasType {
-        		get {return this.has_field.has_field((int)0);}
+        		get {return this.has_field.has_field(0);}
         	}
 			private long _scId;
 			public long scId {
 				get {return _scId;}
-				set { this.has_field.set_field((int)1, true); _scId = value;}
+				set { this.has_field.set_field(1, true); _scId = value;}
         	}
         	public bool HasScId {
-        		get {return this.has_field.has_field((int)1);}
+        		get {return this.has_field.has_field(1);}
         	}
         	protected override void decode() {
         		int tag = -1;
@@ -465,11 +465,11 @@ using Sproto;
         	public override int encode (SprotoStream stream)
 			{
 				this.serialize.open (stream);
-				if (this.has_field.has_field ((int)0)) {
-					this.serialize.write_integer (type, (int)0);
+				if (this.has_field.has_field (0)) {
+					this.serialize.write_integer (type, 0);
 				}
-				if (this.has_field.has_field ((int)1)) {
-					this.serialize.write_integer (scId, (int)1);
+				if (this.has_field.has_field (1)) {
+					this.serialize.write_integer (scId, 1);
 				}
 				return this.serialize.close ();
 			}
@@ -489,26 +489,26 @@ using Sproto;
         	private bool _isOK;
 			public bool isOK {
 				get {return _isOK;}
-				set { this.has_field.set_field((int)0, true); _isOK = value;}
+				set { this.has_field.set_field(0, true); _isOK = value;}
         	}
         	public bool HasIsOK {
-        		get {return this.has_field.has_field((int)0);}
+        		get {return this.has_field.has_field(0);}
         	}
 			private long _type;
 			public long type {
 				get {return _type;}
-				set { this.has_field.set_field((int)1, true); _type = value;}
+				set { this.has_field.set_field(1, true); _type = value;}
         	}
         	public bool HasType {
-        		get {return this.has_field.has_field((int)1);}
+        		get {return this.has_field.has_field(1);}
         	}
 			private long _scId;
 			public long scId {
 				get {return _scId;}
-				set { this.has_field.set_field((int)2, true); _scId = value;}
+				set { this.has_field.set_field(2, true); _scId = value;}
         	}
         	public bool HasScId {
-        		get {return this.has_field.has_field((int)2);}
+        		get {return this.has_field.has_field(2);}
         	}
         	protected override void decode() {
         		int tag = -1;
@@ -539,14 +539,14 @@ using Sproto;
         	public override int encode (SprotoStream stream)
 			{
 				this.serialize.open (stream);
-				if (this.has_field.has_field ((int)0)) {
-					this.serialize.write_boolean (isOK, (int)0);
+				if (this.has_field.has_field (0)) {
+					this.serialize.write_boolean (isOK, 0);
 				}
-				if (this.has_field.has_field ((int)1)) {
-					this.serialize.write_integer (type, (int)1);
+				if (this.has_field.has_field (1)) {
+					this.serialize.write_integer (type, 1);
 				}
-				if (this.has_field.has_field ((int)2)) {
-					this.serialize.write_integer (scId, (int)2);
+				if (this.has_field.has_field (2)) {
+					this.serialize.write_integer (scId, 2);
 				}
 				return this.serialize.close ();
 			}
@@ -572,10 +572,10 @@ using Sproto;
         	private long _type;
 			public long type {
 				get {return _type;}
-				set { this.has_field.set_field((int)0, true); _type = value;}
+				set { this.has_field.set_field(0, true); _type = value;}
         	}
         	public bool HasType {
-        		get {return this.has_field.has_field((int)0);}
+        		get {return this.has_field.has_field(0);}
         	}
         	protected override void decode() {
         		int tag = -1;
@@ -597,8 +597,8 @@ using Sproto;
         	public override int encode (SprotoStream stream)
 			{
 				this.serialize.open (stream);
-				if (this.has_field.has_field ((int)0)) {
-					this.serialize.write_integer (type, (int)0);
+				if (this.has_field.has_field (0)) {
+					this.serialize.write_integer (type, 0);
 				}
 				return this.serialize.close ();
 			}
@@ -618,10 +618,10 @@ using Sproto;
         	private bool _isOK;
 			public bool isOK {
 				get {return _isOK;}
-				set { this.has_field.set_field((int)0, true); _isOK = value;}
+				set { this.has_field.set_field(0, true); _isOK = value;}
         	}
         	public bool HasIsOK {
-        		get {return this.has_field.has_field((int)0);}
+        		get {return this.has_field.has_field(0);}
         	}
 			/// <summary>
 			/// Stays null, with HasScIdList false, when tag 1 is absent.
@@ -629,18 +629,18 @@ using Sproto;
 			private List<long> _scIdList;
 			public List<long> scIdList {
 				get {return _scIdList;}
-				set { this.has_field.set_field((int)1, true); _scIdList = value;}
+				set { this.has_field.set_field(1, true); _scIdList = value;}
         	}
         	public bool HasScIdList {
-        		get {return this.has_field.has_field((int)1);}
+        		get {return this.has_field.has_field(1);}
         	}
 			private long _type;
 			public long type {
 				get {return _type;}
-				set { this.has_field.set_field((int)2, true); _type = value;}
+				set { this.has_field.set_field(2, true); _type = value;}
         	}
         	public bool HasType {
-        		get {return this.has_field.has_field((int)2);}
+        		get {return this.has_field.has_field(2);}
         	}
         	protected override void decode() {
         		int tag = -1;
@@ -674,16 +674,16 @@ using Sproto;
         	public override int encode (SprotoStream stream)
 			{
 				this.serialize.open (stream);
-				if (this.has_field.has_field ((int)0)) {
-					this.serialize.write_boolean (isOK, (int)0);
+				if (this.has_field.has_field (0)) {
+					this.serialize.write_boolean (isOK, 0);
 				}
-				if (this.has_field.has_field ((int)1)) {
+				if (this.has_field.has_field (1)) {
 					// This write_integer call takes the List<long>, not a single long. It pairs
 					// with read_integer_list in decode.
-					this.serialize.write_integer (scIdList, (int)1);
+					this.serialize.write_integer (scIdList, 1);
 				}
-				if (this.has_field.has_field ((int)2)) {
-					this.serialize.write_integer (type, (int)2);
+				if (this.has_field.has_field (2)) {
+					this.serialize.write_integer (type, 2);
 				}
 				return this.serialize.close ();
 			}
@@ -735,10 +735,10 @@ using Sproto;
         	private bool _isOK;
 			public bool isOK {
 				get {return _isOK;}
-				set { this.has_field.set_field((int)0, true); _isOK = value;}
+				set { this.has_field.set_field(0, true); _isOK = value;}
         	}
         	public bool HasIsOK {
-        		get {return this.has_field.has_field((int)0);}
+        		get {return this.has_field.has_field(0);}
         	}
 			/// <summary>
 			/// Keyed by pos on decode; it stays null when tag 1 is absent.
@@ -746,10 +746,10 @@ using Sproto;
 			private Dictionary<long, photoPetInfo> _collectInfo;
 			public Dictionary<long, photoPetInfo> collectInfo {
 				get {return _collectInfo;}
-				set { this.has_field.set_field((int)1, true); _collectInfo = value;}
+				set { this.has_field.set_field(1, true); _collectInfo = value;}
         	}
         	public bool HasCollectInfo {
-        		get {return this.has_field.has_field((int)1);}
+        		get {return this.has_field.has_field(1);}
         	}
 			/// <summary>
 			/// Stays null when tag 2 is absent.
@@ -757,10 +757,10 @@ using Sproto;
 			private string _name;
 			public string name {
 				get {return _name;}
-				set { this.has_field.set_field((int)2, true); _name = value;}
+				set { this.has_field.set_field(2, true); _name = value;}
         	}
         	public bool HasName {
-        		get {return this.has_field.has_field((int)2);}
+        		get {return this.has_field.has_field(2);}
         	}
         	protected override void decode() {
         		int tag = -1;
@@ -796,14 +796,14 @@ using Sproto;
         	public override int encode (SprotoStream stream)
 			{
 				this.serialize.open (stream);
-				if (this.has_field.has_field ((int)0)) {
-					this.serialize.write_boolean (isOK, (int)0);
+				if (this.has_field.has_field (0)) {
+					this.serialize.write_boolean (isOK, 0);
 				}
-				if (this.has_field.has_field ((int)1)) {
-					this.serialize.write_obj<long,photoPetInfo>(collectInfo, (int)1);
+				if (this.has_field.has_field (1)) {
+					this.serialize.write_obj<long,photoPetInfo>(collectInfo, 1);
 				}
-				if (this.has_field.has_field ((int)2)) {
-					this.serialize.write_string (name, (int)2);
+				if (this.has_field.has_field (2)) {
+					this.serialize.write_string (name, 2);
 				}
 				return this.serialize.close ();
 			}
@@ -829,10 +829,10 @@ using Sproto;
         	private long _petIndex;
 			public long petIndex {
 				get {return _petIndex;}
-				set { this.has_field.set_field((int)0, true); _petIndex = value;}
+				set { this.has_field.set_field(0, true); _petIndex = value;}
         	}
         	public bool HasPetIndex {
-        		get {return this.has_field.has_field((int)0);}
+        		get {return this.has_field.has_field(0);}
         	}
         	protected override void decode() {
         		int tag = -1;
@@ -855,8 +855,8 @@ using Sproto;
         	public override int encode (SprotoStream stream)
 			{
 				this.serialize.open (stream);
-				if (this.has_field.has_field ((int)0)) {
-					this.serialize.write_integer (petIndex, (int)0);
+				if (this.has_field.has_field (0)) {
+					this.serialize.write_integer (petIndex, 0);
 				}
 				return this.serialize.close ();
 			}
@@ -872,18 +872,18 @@ using Sproto;
         	private bool _isOK;
 			public bool isOK {
 				get {return _isOK;}
-				set { this.has_field.set_field((int)0, true); _isOK = value;}
+				set { this.has_field.set_field(0, true); _isOK = value;}
         	}
         	public bool HasIsOK {
-        		get {return this.has_field.has_field((int)0);}
+        		get {return this.has_field.has_field(0);}
         	}
 			private long _petIndex;
 			public long petIndex {
 				get {return _petIndex;}
-				set { this.has_field.set_field((int)1, true); _petIndex = value;}
+				set { this.has_field.set_field(1, true); _petIndex = value;}
         	}
         	public bool HasPetIndex {
-        		get {return this.has_field.has_field((int)1);}
+        		get {return this.has_field.has_field(1);}
         	}
         	protected override void decode() {
         		int tag = -1;
@@ -910,11 +910,11 @@ using Sproto;
         	public override int encode (SprotoStream stream)
 			{
 				this.serialize.open (stream);
-				if (this.has_field.has_field ((int)0)) {
-					this.serialize.write_boolean (isOK, (int)0);
+				if (this.has_field.has_field (0)) {
+					this.serialize.write_boolean (isOK, 0);
 				}
-				if (this.has_field.has_field ((int)1)) {
-					this.serialize.write_integer (petIndex, (int)1);
+				if (this.has_field.has_field (1)) {
+					this.serialize.write_integer (petIndex, 1);
 				}
 				return this.serialize.close ();
 			}
@@ -937,10 +937,10 @@ using Sproto;
         	private long _uniqueIndex;
 			public long uniqueIndex {
 				get {return _uniqueIndex;}
-				set { this.has_field.set_field((int)0, true); _uniqueIndex = value;}
+				set { this.has_field.set_field(0, true); _uniqueIndex = value;}
         	}
         	public bool HasUniqueIndex {
-        		get {return this.has_field.has_field((int)0);}
+        		get {return this.has_field.has_field(0);}
         	}
         	protected override void decode() {
         		int tag = -1;
@@ -963,8 +963,8 @@ using Sproto;
         	public override int encode (SprotoStream stream)
 			{
 				this.serialize.open (stream);
-				if (this.has_field.has_field ((int)0)) {
-					this.serialize.write_integer (uniqueIndex, (int)0);
+				if (this.has_field.has_field (0)) {
+					this.serialize.write_integer (uniqueIndex, 0);
 				}
 				return this.serialize.close ();
 			}
@@ -980,18 +980,18 @@ using Sproto;
         	private bool _isOK;
 			public bool isOK {
 				get {return _isOK;}
-				set { this.has_field.set_field((int)0, true); _isOK = value;}
+				set { this.has_field.set_field(0, true); _isOK = value;}
         	}
         	public bool HasIsOK {
-        		get {return this.has_field.has_field((int)0);}
+        		get {return this.has_field.has_field(0);}
         	}
 			private long _uniqueIndex;
 			public long uniqueIndex {
 				get {return _uniqueIndex;}
-				set { this.has_field.set_field((int)1, true); _uniqueIndex = value;}
+				set { this.has_field.set_field(1, true); _uniqueIndex = value;}
         	}
         	public bool HasUniqueIndex {
-        		get {return this.has_field.has_field((int)1);}
+        		get {return this.has_field.has_field(1);}
         	}
         	protected override void decode() {
         		int tag = -1;
@@ -1017,11 +1017,11 @@ using Sproto;
         	public override int encode (SprotoStream stream)
 			{
 				this.serialize.open (stream);
-				if (this.has_field.has_field ((int)0)) {
-					this.serialize.write_boolean (isOK, (int)0);
+				if (this.has_field.has_field (0)) {
+					this.serialize.write_boolean (isOK, 0);
 				}
-				if (this.has_field.has_field ((int)1)) {
-					this.serialize.write_integer (uniqueIndex, (int)1);
+				if (this.has_field.has_field (1)) {
+					this.serialize.write_integer (uniqueIndex, 1);
 				}
 				return this.serialize.close ();
 			}
@@ -1047,18 +1047,18 @@ using Sproto;
         	private long _petIndex;
 			public long petIndex {
 				get {return _petIndex;}
-				set { this.has_field.set_field((int)0, true); _petIndex = value;}
+				set { this.has_field.set_field(0, true); _petIndex = value;}
         	}
         	public bool HasPetIndex {
-        		get {return this.has_field.has_field((int)0);}
+        		get {return this.has_field.has_field(0);}
         	}
 			private long _pos;
 			public long pos {
 				get {return _pos;}
-				set { this.has_field.set_field((int)1, true); _pos = value;}
+				set { this.has_field.set_field(1, true); _pos = value;}
         	}
         	public bool HasPos {
-        		get {return this.has_field.has_field((int)1);}
+        		get {return this.has_field.has_field(1);}
         	}
         	protected override void decode() {
         		int tag = -1;
@@ -1086,11 +1086,11 @@ using Sproto;
         	public override int encode (SprotoStream stream)
 			{
 				this.serialize.open (stream);
-				if (this.has_field.has_field ((int)0)) {
-					this.serialize.write_integer (petIndex, (int)0);
+				if (this.has_field.has_field (0)) {
+					this.serialize.write_integer (petIndex, 0);
 				}
-				if (this.has_field.has_field ((int)1)) {
-					this.serialize.write_integer (pos, (int)1);
+				if (this.has_field.has_field (1)) {
+					this.serialize.write_integer (pos, 1);
 				}
 				return this.serialize.close ();
 			}
@@ -1106,26 +1106,26 @@ using Sproto;
         	private bool _isOK;
 			public bool isOK {
 				get {return _isOK;}
-				set { this.has_field.set_field((int)0, true); _isOK = value;}
+				set { this.has_field.set_field(0, true); _isOK = value;}
         	}
         	public bool HasIsOK {
-        		get {return this.has_field.has_field((int)0);}
+        		get {return this.has_field.has_field(0);}
         	}
 			private long _petIndex;
 			public long petIndex {
 				get {return _petIndex;}
-				set { this.has_field.set_field((int)1, true); _petIndex = value;}
+				set { this.has_field.set_field(1, true); _petIndex = value;}
         	}
         	public bool HasPetIndex {
-        		get {return this.has_field.has_field((int)1);}
+        		get {return this.has_field.has_field(1);}
         	}
 			private long _pos;
 			public long pos {
 				get {return _pos;}
-				set { this.has_field.set_field((int)2, true); _pos = value;}
+				set { this.has_field.set_field(2, true); _pos = value;}
         	}
         	public bool HasPos {
-        		get {return this.has_field.has_field((int)2);}
+        		get {return this.has_field.has_field(2);}
         	}
         	protected override void decode() {
         		int tag = -1;
@@ -1156,14 +1156,14 @@ using Sproto;
         	public override int encode (SprotoStream stream)
 			{
 				this.serialize.open (stream);
-				if (this.has_field.has_field ((int)0)) {
-					this.serialize.write_boolean (isOK, (int)0);
+				if (this.has_field.has_field (0)) {
+					this.serialize.write_boolean (isOK, 0);
 				}
-				if (this.has_field.has_field ((int)1)) {
-					this.serialize.write_integer (petIndex, (int)1);
+				if (this.has_field.has_field (1)) {
+					this.serialize.write_integer (petIndex, 1);
 				}
-				if (this.has_field.has_field ((int)2)) {
-					this.serialize.write_integer (pos, (int)2);
+				if (this.has_field.has_field (2)) {
+					this.serialize.write_integer (pos, 2);
 				}
 				return this.serialize.close ();
 			}
@@ -1189,10 +1189,10 @@ using Sproto;
         	private long _petId;
 			public long petId {
 				get {return _petId;}
-				set { this.has_field.set_field((int)0, true); _petId = value;}
+				set { this.has_field.set_field(0, true); _petId = value;}
         	}
         	public bool HasPetId {
-        		get {return this.has_field.has_field((int)0);}
+        		get {return this.has_field.has_field(0);}
         	}
         	protected override void decode() {
         		int tag = -1;
@@ -1214,8 +1214,8 @@ using Sproto;
         	public override int encode (SprotoStream stream)
 			{
 				this.serialize.open (stream);
-				if (this.has_field.has_field ((int)0)) {
-					this.serialize.write_integer (petId, (int)0);
+				if (this.has_field.has_field (0)) {
+					this.serialize.write_integer (petId, 0);
 				}
 				return this.serialize.close ();
 			}
@@ -1231,18 +1231,18 @@ using Sproto;
         	private bool _isOK;
 			public bool isOK {
 				get {return _isOK;}
-				set { this.has_field.set_field((int)0, true); _isOK = value;}
+				set { this.has_field.set_field(0, true); _isOK = value;}
         	}
         	public bool HasIsOK {
-        		get {return this.has_field.has_field((int)0);}
+        		get {return this.has_field.has_field(0);}
         	}
 			private long _petId;
 			public long petId {
 				get {return _petId;}
-				set { this.has_field.set_field((int)1, true); _petId = value;}
+				set { this.has_field.set_field(1, true); _petId = value;}
         	}
         	public bool HasPetId {
-        		get {return this.has_field.has_field((int)1);}
+        		get {return this.has_field.has_field(1);}
         	}
         	protected override void decode() {
         		int tag = -1;
@@ -1268,11 +1268,11 @@ using Sproto;
         	public override int encode (SprotoStream stream)
 			{
 				this.serialize.open (stream);
-				if (this.has_field.has_field ((int)0)) {
-					this.serialize.write_boolean (isOK, (int)0);
+				if (this.has_field.has_field (0)) {
+					this.serialize.write_boolean (isOK, 0);
 				}
-				if (this.has_field.has_field ((int)1)) {
-					this.serialize.write_integer (petId, (int)1);
+				if (this.has_field.has_field (1)) {
+					this.serialize.write_integer (petId, 1);
 				}
 				return this.serialize.close ();
 			}
@@ -1299,18 +1299,18 @@ using Sproto;
         	private long _uniqueIndex;
 			public long uniqueIndex {
 				get {return _uniqueIndex;}
-				set { this.has_field.set_field((int)0, true); _uniqueIndex = value;}
+				set { this.has_field.set_field(0, true); _uniqueIndex = value;}
         	}
         	public bool HasUniqueIndex {
-        		get {return this.has_field.has_field((int)0);}
+        		get {return this.has_field.has_field(0);}
         	}
 			private long _pos;
 			public long pos {
 				get {return _pos;}
-				set { this.has_field.set_field((int)1, true); _pos = value;}
+				set { this.has_field.set_field(1, true); _pos = value;}
         	}
         	public bool HasPos {
-        		get {return this.has_field.has_field((int)1);}
+        		get {return this.has_field.has_field(1);}
         	}
         	protected override void decode() {
         		int tag = -1;
@@ -1338,11 +1338,11 @@ using Sproto;
         	public override int encode (SprotoStream stream)
 			{
 				this.serialize.open (stream);
-				if (this.has_field.has_field ((int)0)) {
-					this.serialize.write_integer (uniqueIndex, (int)0);
+				if (this.has_field.has_field (0)) {
+					this.serialize.write_integer (uniqueIndex, 0);
 				}
-				if (this.has_field.has_field ((int)1)) {
-					this.serialize.write_integer (pos, (int)1);
+				if (this.has_field.has_field (1)) {
+					this.serialize.write_integer (pos, 1);
 				}
 				return this.serialize.close ();
 			}
@@ -1361,26 +1361,26 @@ using Sproto;
         	private bool _isOK;
 			public bool isOK {
 				get {return _isOK;}
-				set { this.has_field.set_field((int)0, true); _isOK = value;}
+				set { this.has_field.set_field(0, true); _isOK = value;}
         	}
         	public bool HasIsOK {
-        		get {return this.has_field.has_field((int)0);}
+        		get {return this.has_field.has_field(0);}
         	}
 			private long _uniqueIndex;
 			public long uniqueIndex {
 				get {return _uniqueIndex;}
-				set { this.has_field.set_field((int)1, true); _uniqueIndex = value;}
+				set { this.has_field.set_field(1, true); _uniqueIndex = value;}
         	}
         	public bool HasUniqueIndex {
-        		get {return this.has_field.has_field((int)1);}
+        		get {return this.has_field.has_field(1);}
         	}
 			private long _pos;
 			public long pos {
 				get {return _pos;}
-				set { this.has_field.set_field((int)2, true); _pos = value;}
+				set { this.has_field.set_field(2, true); _pos = value;}
         	}
         	public bool HasPos {
-        		get {return this.has_field.has_field((int)2);}
+        		get {return this.has_field.has_field(2);}
         	}
         	/// <summary>
         	/// Any of the three tags may be missing. An unsent long reads 0, so use the Has flags
@@ -1418,14 +1418,14 @@ using Sproto;
         	public override int encode (SprotoStream stream)
 			{
 				this.serialize.open (stream);
-				if (this.has_field.has_field ((int)0)) {
-					this.serialize.write_boolean (isOK, (int)0);
+				if (this.has_field.has_field (0)) {
+					this.serialize.write_boolean (isOK, 0);
 				}
-				if (this.has_field.has_field ((int)1)) {
-					this.serialize.write_integer (uniqueIndex, (int)1);
+				if (this.has_field.has_field (1)) {
+					this.serialize.write_integer (uniqueIndex, 1);
 				}
-				if (this.has_field.has_field ((int)2)) {
-					this.serialize.write_integer (pos, (int)2);
+				if (this.has_field.has_field (2)) {
+					this.serialize.write_integer (pos, 2);
 				}
 				return this.serialize.close ();
 			}
