@@ -75,7 +75,7 @@ namespace SprotoType
             // Absent fields are left out of the output entirely.
             if (has_field.has_field((int)fields.petDepotIndex))
             {
-                this.serialize.write_integer((System.Int64)petDepotIndex, (int)fields.petDepotIndex);
+                this.serialize.write_integer(petDepotIndex, (int)fields.petDepotIndex);
             }
             if (has_field.has_field((int)fields.petInfo))
             {
@@ -167,19 +167,19 @@ namespace SprotoType
             this.serialize.open(stream);
             if (has_field.has_field((int)fields.vitality))
             {
-                this.serialize.write_integer((System.Int64)vitality, (int)fields.vitality);
+                this.serialize.write_integer(vitality, (int)fields.vitality);
             }
             if (has_field.has_field((int)fields.strength))
             {
-                this.serialize.write_integer((System.Int64)strength, (int)fields.strength);
+                this.serialize.write_integer(strength, (int)fields.strength);
             }
             if (has_field.has_field((int)fields.stamina))
             {
-                this.serialize.write_integer((System.Int64)stamina, (int)fields.stamina);
+                this.serialize.write_integer(stamina, (int)fields.stamina);
             }
             if (has_field.has_field((int)fields.speed))
             {
-                this.serialize.write_integer((System.Int64)speed, (int)fields.speed);
+                this.serialize.write_integer(speed, (int)fields.speed);
             }
             return this.serialize.close();
         }
