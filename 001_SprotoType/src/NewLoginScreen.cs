@@ -240,12 +240,12 @@ public class NewLoginScreen : ScreenBase
 		//判断游戏账号
 		if (m_Ctrl.accon.text.Length > 12 || m_Ctrl.accon.text.Length < 5)
 		{
-			UITool.ShowRollTipMsgBox(LanguageUtil.GetLanguageMsgByID(32608L) + LanguageUtil.GetLanguageMsgByID(32613L), true);
+			UITool.ShowRollTipMsgBox(LanguageUtil.GetLanguageMsgByID(LangugeConfigID.UI_TIP_ACCOUNT_ID) + LanguageUtil.GetLanguageMsgByID(LangugeConfigID.UI_ERROR_ID), true);
 			return;
 		}
 		if (m_Ctrl.accon.text.Length > 12 || m_Ctrl.password.text.Length < 5)
 		{
-			UITool.ShowRollTipMsgBox(LanguageUtil.GetLanguageMsgByID(32609L) + LanguageUtil.GetLanguageMsgByID(32613L), true);
+			UITool.ShowRollTipMsgBox(LanguageUtil.GetLanguageMsgByID(LangugeConfigID.UI_TIP_PASSWORD_ID) + LanguageUtil.GetLanguageMsgByID(LangugeConfigID.UI_ERROR_ID), true);
 			return;
 		}
 		LocalStore.SetIntValue(LocalName.LastLoginType,4, 0L);             //1：一键登录  4：账号密码登录

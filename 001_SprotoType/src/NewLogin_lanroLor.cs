@@ -83,12 +83,12 @@ public class NewLogin_lanrolor : MonoBehaviour
 
         if (accon.text.Length > 12 || accon.text.Length < 5)
         {
-            UITool.ShowRollTipMsgBox(LanguageUtil.GetLanguageMsgByID(32608) + LanguageUtil.GetLanguageMsgByID(32613), true);
+            UITool.ShowRollTipMsgBox(LanguageUtil.GetLanguageMsgByID(LangugeConfigID.UI_TIP_ACCOUNT_ID) + LanguageUtil.GetLanguageMsgByID(LangugeConfigID.UI_ERROR_ID), true);
             return;
         }
         if (password.text.Length > 12 || password.text.Length < 5)
         {
-            UITool.ShowRollTipMsgBox(LanguageUtil.GetLanguageMsgByID(32609) + LanguageUtil.GetLanguageMsgByID(32613), true);
+            UITool.ShowRollTipMsgBox(LanguageUtil.GetLanguageMsgByID(LangugeConfigID.UI_TIP_PASSWORD_ID) + LanguageUtil.GetLanguageMsgByID(LangugeConfigID.UI_ERROR_ID), true);
             return;
         }
         LocalStore.SetIntValue(LocalName.LastLoginType, (int)LoginType.CdkeyPasswordLogin);

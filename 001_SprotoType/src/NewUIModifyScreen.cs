@@ -77,22 +77,22 @@ public class NewUIModifyScreen : ScreenBase
     {
         if (m_Ctrl.mInputAccount.text.Length > 12 || m_Ctrl.mInputAccount.text.Length < 6)
         {
-            UITool.ShowRollTipMsgBox(LanguageUtil.GetLanguageMsgByID(32608) + LanguageUtil.GetLanguageMsgByID(32613), true);
+            UITool.ShowRollTipMsgBox(LanguageUtil.GetLanguageMsgByID(LangugeConfigID.UI_TIP_ACCOUNT_ID) + LanguageUtil.GetLanguageMsgByID(LangugeConfigID.UI_ERROR_ID), true);
             return;
         }
         if (m_Ctrl.mInputPassword.text.Length > 12 || m_Ctrl.mInputPassword1.text.Length > 12 || m_Ctrl.mInputPassword.text.Length < 6 || m_Ctrl.mInputPassword1.text.Length < 6)
         {
-            UITool.ShowRollTipMsgBox(LanguageUtil.GetLanguageMsgByID(32609) + LanguageUtil.GetLanguageMsgByID(32613), true);
+            UITool.ShowRollTipMsgBox(LanguageUtil.GetLanguageMsgByID(LangugeConfigID.UI_TIP_PASSWORD_ID) + LanguageUtil.GetLanguageMsgByID(LangugeConfigID.UI_ERROR_ID), true);
             return;
         }
         if (m_Ctrl.mInputPhone.text.Length <= 0)
         {
-            UITool.ShowRollTipMsgBox(LanguageUtil.GetLanguageMsgByID(32615), true);
+            UITool.ShowRollTipMsgBox(LanguageUtil.GetLanguageMsgByID(LangugeConfigID.UI_TIP_PHONEID), true);
             return;
         }
         if (m_Ctrl.mInpuCode.text.Length <= 0 || !StringUtil.IsNumeric(m_Ctrl.mInpuCode.text) || int.Parse(m_Ctrl.mInpuCode.text) != int.Parse(m_Code))
         {
-            UITool.ShowRollTipMsgBox(LanguageUtil.GetLanguageMsgByID(32620), true);
+            UITool.ShowRollTipMsgBox(LanguageUtil.GetLanguageMsgByID(LangugeConfigID.UI_TIP_CODEID), true);
             return;
         }
         Role.account = m_Ctrl.mInputAccount.text;
@@ -115,7 +115,7 @@ public class NewUIModifyScreen : ScreenBase
             if (response.result == 1)
             {
                 Role.password = Role.newPassword;
-                UITool.ShowTipMsgBox(LanguageUtil.GetLanguageMsgByID(71083));
+                UITool.ShowTipMsgBox(LanguageUtil.GetLanguageMsgByID(LangugeConfigID.UI_CHANGEOK));
                 if (SingletonMono<GameUIManager>.Instance.GetUI<NewLoginScreen>() == null)
                 {
                     SingletonMono<GameUIManager>.Instance.OpenUI<NewLoginScreen>();
@@ -126,24 +126,24 @@ public class NewUIModifyScreen : ScreenBase
             }
             else if (response.result == 6)
             {
-                UITool.ShowTipMsgBox(LanguageUtil.GetLanguageMsgByID(71084));
+                UITool.ShowTipMsgBox(LanguageUtil.GetLanguageMsgByID(LangugeConfigID.UI_CHANGEERROR));
             }
             else if (response.result == 2)
             {
-                UITool.ShowTipMsgBox(LanguageUtil.GetLanguageMsgByID(71085));
+                UITool.ShowTipMsgBox(LanguageUtil.GetLanguageMsgByID(LangugeConfigID.Account_name_exis));
             }
             else if (response.result == 3)
             {
-                UITool.ShowTipMsgBox(LanguageUtil.GetLanguageMsgByID(71086));
+                UITool.ShowTipMsgBox(LanguageUtil.GetLanguageMsgByID(LangugeConfigID.Password_wrong_error));
             }
             else if (response.result == 4)
             {
-                UITool.ShowTipMsgBox(LanguageUtil.GetLanguageMsgByID(71087));
+                UITool.ShowTipMsgBox(LanguageUtil.GetLanguageMsgByID(LangugeConfigID.Phone_Number_is_existed));
             }
         }
         else
         {
-            UITool.ShowTipMsgBox(LanguageUtil.GetLanguageMsgByID(71084));
+            UITool.ShowTipMsgBox(LanguageUtil.GetLanguageMsgByID(LangugeConfigID.UI_CHANGEERROR));
         }
     }
     private void SetCode()

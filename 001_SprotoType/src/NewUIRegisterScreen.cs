@@ -54,13 +54,13 @@ public class NewUIRegisterScreen : ScreenBase
     {
         if (m_Ctrl.accon.text.Length > 12 || m_Ctrl.accon.text.Length < 6)
         {
-            UITool.ShowRollTipMsgBox(LanguageUtil.GetLanguageMsgByID(32608L) + LanguageUtil.GetLanguageMsgByID(32613L), true);
+            UITool.ShowRollTipMsgBox(LanguageUtil.GetLanguageMsgByID(LangugeConfigID.UI_TIP_ACCOUNT_ID) + LanguageUtil.GetLanguageMsgByID(LangugeConfigID.UI_ERROR_ID), true);
             return;
         }
 
         if (m_Ctrl.password.text.Length > 12 || m_Ctrl.okPassword.text.Length > 12 || m_Ctrl.password.text.Length < 6 || m_Ctrl.okPassword.text.Length < 6)
         {
-            UITool.ShowRollTipMsgBox(LanguageUtil.GetLanguageMsgByID(32609L) + LanguageUtil.GetLanguageMsgByID(32613L), true);
+            UITool.ShowRollTipMsgBox(LanguageUtil.GetLanguageMsgByID(LangugeConfigID.UI_TIP_PASSWORD_ID) + LanguageUtil.GetLanguageMsgByID(LangugeConfigID.UI_ERROR_ID), true);
             return;
         }
 
@@ -72,13 +72,13 @@ public class NewUIRegisterScreen : ScreenBase
 
         if (m_Ctrl.phone.text.Length == 0)
         {
-            UITool.ShowRollTipMsgBox(LanguageUtil.GetLanguageMsgByID(32615L), true);
+            UITool.ShowRollTipMsgBox(LanguageUtil.GetLanguageMsgByID(LangugeConfigID.UI_TIP_PHONEID), true);
             return;
         }
 
         if (m_Ctrl.mInpuCode.text.Length <= 0 || !StringUtil.IsNumeric(m_Ctrl.mInpuCode.text) || int.Parse(m_Ctrl.mInpuCode.text) != int.Parse(m_Code))
         {
-            UITool.ShowRollTipMsgBox(LanguageUtil.GetLanguageMsgByID(32620L), true);
+            UITool.ShowRollTipMsgBox(LanguageUtil.GetLanguageMsgByID(LangugeConfigID.UI_TIP_CODEID), true);
             return;
         }
 
