@@ -122,26 +122,26 @@ public class PiaoXue : MonoBehaviour
                 break;
 
             case PiaoXueType.Left:
-                Sequence sequence3 = DOTween.Sequence();//开始新建动画
-                sequences.Add(sequence3);
+                Sequence sequenceLeft = DOTween.Sequence();//开始新建动画
+                sequences.Add(sequenceLeft);
                 var startLeft = game.transform.position;
                 // Leg one goes up-left by 0.5 and 0.5. Leg two drops straight down to 0.5 left of
                 // the start.
                 var targetLeft = game.transform.position + new Vector3(-0.5f, 0.5f, 0);
                 var targetLeft1 = game.transform.position + new Vector3(-0.5f, 0, 0);
-                sequence3.Append(DOTween.To(value =>
+                sequenceLeft.Append(DOTween.To(value =>
                 {
                     game.transform.position = new Vector3((targetLeft.x - startLeft.x) * value + startLeft.x, Parabola(new Vector2(startLeft.x, startLeft.y), new Vector2(targetLeft.x, targetLeft.y), 0, value).y, startLeft.z);
                 }, 0, 1, 0.2f).SetEase(Ease.Linear));
-                sequence3.Append(DOTween.To(value =>
+                sequenceLeft.Append(DOTween.To(value =>
                 {
                     game.transform.position = game.transform.position;
                 }, 0, 1, 1f).SetEase(Ease.Linear));
-                sequence3.Append(DOTween.To(value =>
+                sequenceLeft.Append(DOTween.To(value =>
                 {
                     game.transform.position = new Vector3((targetLeft1.x - targetLeft.x) * value + targetLeft.x, Parabola(new Vector2(targetLeft.x, targetLeft.y), new Vector2(targetLeft1.x, targetLeft1.y), 0, value).y, startLeft.z);
                 }, 0, 1, 0.5f).SetEase(Ease.Linear));
-                sequence3.OnComplete(() =>
+                sequenceLeft.OnComplete(() =>
                 {
                     if (rbe != null) rbe.SetXueType(PiaoXueType.None);
                     game.SetActive(false);
@@ -162,24 +162,24 @@ public class PiaoXue : MonoBehaviour
                 break;
 
             case PiaoXueType.Right:
-                Sequence sequence4 = DOTween.Sequence();//开始新建动画
-                sequences.Add(sequence4);
+                Sequence sequenceRight = DOTween.Sequence();//开始新建动画
+                sequences.Add(sequenceRight);
                 var startRight = game.transform.position;
                 var targetRight = game.transform.position + new Vector3(0.5f, 0.5f, 0);
                 var targetRight1 = game.transform.position + new Vector3(0.5f, 0, 0);
-                sequence4.Append(DOTween.To(value =>
+                sequenceRight.Append(DOTween.To(value =>
                 {
                     game.transform.position = new Vector3((targetRight.x - startRight.x) * value + startRight.x, Parabola(new Vector2(startRight.x, startRight.y), new Vector2(targetRight.x, targetRight.y), 0, value).y, startRight.z);
                 }, 0, 1, 0.2f).SetEase(Ease.Linear));
-                sequence4.Append(DOTween.To(value =>
+                sequenceRight.Append(DOTween.To(value =>
                 {
                     game.transform.position = game.transform.position;
                 }, 0, 1, 1f).SetEase(Ease.Linear));
-                sequence4.Append(DOTween.To(value =>
+                sequenceRight.Append(DOTween.To(value =>
                 {
                     game.transform.position = new Vector3((targetRight1.x - targetRight.x) * value + targetRight.x, Parabola(new Vector2(targetRight.x, targetRight.y), new Vector2(targetRight1.x, targetRight1.y), 0, value).y, startRight.z);
                 }, 0, 1, 0.5f).SetEase(Ease.Linear));
-                sequence4.OnComplete(() =>
+                sequenceRight.OnComplete(() =>
                 {
                     game.SetActive(false);
                     if (rbe != null) rbe.SetXueType(PiaoXueType.None);
