@@ -2417,17 +2417,17 @@ public class DataManager : SingletonTemplate<DataManager> {
         {
             if (File.Exists(info.Key.FullName))
             {
-                string old = pathB + info.Key.Name;
-                if (File.Exists(old))
+                string destPath = pathB + info.Key.Name;
+                if (File.Exists(destPath))
                 {
                     // File.Copy without the overwrite flag throws when the destination exists, so
                     // the old copy is deleted first.
-                    File.Delete(old);
+                    File.Delete(destPath);
                 }
-                File.Copy(info.Key.FullName, old);
+                File.Copy(info.Key.FullName, destPath);
                 copiedCount++;
-                // copiedCount counts copied files only, so when entries are skipped the last log line can
-                // stop below allcout, for example "3/5".
+                // copiedCount counts copied files only, so when entries are skipped the last log
+                // line can stop below allcout, for example "3/5".
                 Debug.Log("复制进度：" + copiedCount +"/"+allcout);
                 yield return null;
             }

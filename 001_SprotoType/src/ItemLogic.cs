@@ -780,10 +780,11 @@ public class ItemLogic
         else
             perPage = Common.m_Configs.GetConfig().perItemDepotNum;
 
-        // Indexes are paged as 1-based, perPage to a page. With perPage = 20, index 1..20 gives page 1,
-        // index 40 gives page 2 and index 45 gives 2 + 1 = page 3.
+        // Indexes are paged as 1-based, perPage to a page. With perPage = 20, index 1..20 gives
+        // page 1, index 40 gives page 2 and index 45 gives 2 + 1 = page 3.
         var indexFloat = (float) index / perPage;
-        // A quotient of exactly 1 or less stays on page 1, so index == perPage never moves to page 2.
+        // A quotient of exactly 1 or less stays on page 1, so index == perPage never moves to
+        // page 2.
         if (indexFloat > 1)
         {
             page = (int) indexFloat;

@@ -911,18 +911,18 @@ public class PetLogic
             baseBonus /= 100;
             baseBonus = baseBonus * baseBonus * baseBonus * baseBonus * baseBonus;
             baseBonus = baseBonus * 1.3f;
-            // rankDivisor = 10 - 1.2 * rank, which runs from 8.8 at rank 1 down to 2.8 at rank 6. A worse
-            // rank therefore gives a larger 30 / rankDivisor term.
+            // rankDivisor = 10 - 1.2 * rank, which runs from 8.8 at rank 1 down to 2.8 at rank 6. A
+            // worse rank therefore gives a larger 30 / rankDivisor term.
             float rankDivisor = 5 - rank * 1.2f + 5;
-            // Only 30 is divided by rankDivisor. For example, with a total of 88 at rank 4: 9.87 + 88 +
-            // 30 / 5.2 ≈ 103.64.
+            // Only 30 is divided by rankDivisor. For example, with a total of 88 at rank 4: 9.87 +
+            // 88 + 30 / 5.2 ≈ 103.64.
             float pointsToShare = baseBonus + nPointTotal + 30 / rankDivisor;
             // For example, a total of 88 gives shareDivisor = 150 + 88 * 4 = 502.
             float shareDivisor = 150 + nPointTotal * 4;
             pointsToShare = pointsToShare > 150 ? 150 : pointsToShare;             //最高是150
-            // Each stat's share is pointsToShare * (50 + 4 * adjusted arg) / shareDivisor, floored, plus overAdd.
-            // For example, with args of 20 and overAdd 2: floor(103.64 * 138 / 502) + 2 = 28 + 2 =
-            // 30.
+            // Each stat's share is pointsToShare * (50 + 4 * adjusted arg) / shareDivisor, floored,
+            // plus overAdd. For example, with args of 20 and overAdd 2: floor(103.64 * 138 / 502) +
+            // 2 = 28 + 2 = 30.
             int point4Atk = (int)Mathf.Floor(pointsToShare * (50 + (atkArg + overAdd) * 4) / shareDivisor) + overAdd;
             int point4Vit = (int)Mathf.Floor(pointsToShare * (50 + (vitArg + overAdd) * 4) / shareDivisor) + overAdd;
             int point4Def = (int)Mathf.Floor(pointsToShare * (50 + (defArg + overAdd) * 4) / shareDivisor) + overAdd;
