@@ -55,7 +55,7 @@ public class UIBagBaseScreen : SubScreenBase
         }
     }
 
-    private void OnClickItemDetailsFunc(long itemId, long funcId, long itemIndex, int num)
+    private void OnClickItemDetailsFunc(long itemId, long funcId, long itemIndex, int itemNum)
     {
         // Status 1 blocks every item action with a tip.
         if(role.roleAttr.status == 1)
@@ -74,7 +74,7 @@ public class UIBagBaseScreen : SubScreenBase
                 return;
             }
 
-            SingletonMono<GameUIManager>.Instance.OpenUI<UIItemConfirmMsgBoxScreen>(new UIItemConfirmMsgBoxParam(itemId, num,(result)=>
+            SingletonMono<GameUIManager>.Instance.OpenUI<UIItemConfirmMsgBoxScreen>(new UIItemConfirmMsgBoxParam(itemId, itemNum,(result)=>
             {
                 if (result == EResult.eOk)
                 {
@@ -104,7 +104,7 @@ public class UIBagBaseScreen : SubScreenBase
         {
             ClientSendProtocolMsg.SendItemEquipOff(itemIndex, role.roleAttr.rid);
         }
-        else if (funcId != 1029 && funcId != 1030 && !Special(funcId, itemId, itemIndex, num))
+        else if (funcId != 1029 && funcId != 1030 && !Special(funcId, itemId, itemIndex, itemNum))
         {
             Data.ItemScriptDefine itemScriptDefine =
                 Common.m_Configs.GetItemScriptByID((int)funcId);
@@ -116,11 +116,11 @@ public class UIBagBaseScreen : SubScreenBase
                 // window, else a plain use of count 1.
                 if (itemScriptDefine.selectPet || itemScriptDefine.selectPetNewWin.isOpen == true)//选择宠物面板
                 {
-                    OpenPet(funcId, itemIndex, num);
+                    OpenPet(funcId, itemIndex, itemNum);
                 }
                 else if (itemScriptDefine.selectItem)    //选择道具
                 {
-                    OpenItem(funcId, itemId, itemIndex, num);
+                    OpenItem(funcId, itemId, itemIndex, itemNum);
                 }
                 else if (itemScriptDefine.Navigate && itemInfo.digTreasure > 0)
                 {
@@ -129,7 +129,7 @@ public class UIBagBaseScreen : SubScreenBase
                     {
                         // The dig request goes out before navigating, then the whole bag closes.
                         ClientSendProtocolMsg.SendRoleNomalHandle((long)RoleTriggle.DigReq);
-                        Navigate((long)funcId, itemIndex, num, itemInfo);
+                        Navigate((long)funcId, itemIndex, itemNum, itemInfo);
                         SingletonMono<GameUIManager>.Instance.CloseUI(m_Ctrl.parentScreen);
                     }
                 }
@@ -137,7 +137,7 @@ public class UIBagBaseScreen : SubScreenBase
                 {
                     if (itemScriptDefine.selectItemType > 0)    //选中的道具需要界面
                     {
-                        OpenItemWinByType(funcId, itemId, itemIndex, num, itemScriptDefine.selectItemType);
+                        OpenItemWinByType(funcId, itemId, itemIndex, itemNum, itemScriptDefine.selectItemType);
                     }
                     else
                     {
@@ -390,18 +390,18 @@ public class UIBagBaseScreen : SubScreenBase
         if (funcId == 1073)
         {
             ItemDefine itemDefine = Common.m_Configs.GetItemByID(itemInfo.itemId);
-            SingletonMono<GameUIManager>.Instance.OpenUI<UITradingInputScreen>(new UITradingInputScreenParam(itemInfo, (num) => 
+            SingletonMono<GameUIManager>.Instance.OpenUI<UITradingInputScreen>(new UITradingInputScreenParam(itemInfo, (count) => 
             {
-                if (num > 0)
+                if (count > 0)
                 {
                     // 一键开启
-                    SingletonMono<GameUIManager>.Instance.OpenUI<UIConfirmMsgBoxScreen>(new UIConfirmMsgBoxScreenParam(LanguageUtil.GetLanguageMsgByID(33322, num, itemDefine.price * num), result =>
+                    SingletonMono<GameUIManager>.Instance.OpenUI<UIConfirmMsgBoxScreen>(new UIConfirmMsgBoxScreenParam(LanguageUtil.GetLanguageMsgByID(33322, count, itemDefine.price * count), result =>
                     {
                         if (result == EResult.eOk)
                         {
-                            if (SingletonTemplate<DataManager>.Instance.GetCurrency(ECurrecyType.Diamond, itemDefine.price * num, role.roleAttr.rid))
+                            if (SingletonTemplate<DataManager>.Instance.GetCurrency(ECurrecyType.Diamond, itemDefine.price * count, role.roleAttr.rid))
                             {
-                                ClientSendProtocolMsg.SendOneKeyOpenPic(itemIndex, num, role.roleAttr.rid);
+                                ClientSendProtocolMsg.SendOneKeyOpenPic(itemIndex, count, role.roleAttr.rid);
                             }
                             else
                             {
@@ -459,12 +459,12 @@ public class UIBagBaseScreen : SubScreenBase
             // 1028 counts as handled even when canUseMuch is false, so generic use is not tried.
             if (itemDefine.canUseMuch)
             {
-                SingletonMono<GameUIManager>.Instance.OpenUI<UITradingInputScreen>(new UITradingInputScreenParam(itemInfo, (num)=> {
-                    if (num > 0)
+                SingletonMono<GameUIManager>.Instance.OpenUI<UITradingInputScreen>(new UITradingInputScreenParam(itemInfo, (count)=> {
+                    if (count > 0)
                     {
                         // Uses the item's first script ID, not funcId, and also passes the count
                         // as a text parameter.
-                        ClientSendProtocolMsg.SendItemUse(itemIndex, num, itemDefine.scripts[0], role.roleAttr.rid, new List<string> { num.ToString() },true);
+                        ClientSendProtocolMsg.SendItemUse(itemIndex, count, itemDefine.scripts[0], role.roleAttr.rid, new List<string> { count.ToString() },true);
                     }
                 }));
             }

@@ -228,67 +228,67 @@ public class UIHuiLuLeftScreen : SubScreenBase
     {
         m_Ctrl.imgPro1.SetActiveEx(false);
         m_Ctrl.imgPro2.SetActiveEx(false);
-        int num = 0;
+        int slotsFilled = 0;
         if (m_Param.Pet!=null)
         {
             if (m_Param.Pet.earth>0)
             {
-                if (num == 0)
+                if (slotsFilled == 0)
                 {
                     SetProperty(m_Ctrl.imgPro1,m_Ctrl.txtPro1,propertyType.earth,m_Param.Pet.earth);
                     m_Ctrl.imgPro1.SetActiveEx(true);
-                    num++;
+                    slotsFilled++;
                 }
                 else
                 {
                     SetProperty(m_Ctrl.imgPro2, m_Ctrl.txtPro2, propertyType.earth, m_Param.Pet.earth);
                     m_Ctrl.imgPro2.SetActiveEx(true);
-                    num++;
+                    slotsFilled++;
                 }
             }
             if (m_Param.Pet.water>0)
             {
-                if (num == 0)
+                if (slotsFilled == 0)
                 {
                     SetProperty(m_Ctrl.imgPro1, m_Ctrl.txtPro1, propertyType.water, m_Param.Pet.water);
                     m_Ctrl.imgPro1.SetActiveEx(true);
-                    num++;
+                    slotsFilled++;
                 }
                 else
                 {
                     SetProperty(m_Ctrl.imgPro2, m_Ctrl.txtPro2, propertyType.water, m_Param.Pet.water);
                     m_Ctrl.imgPro2.SetActiveEx(true);
-                    num++;
+                    slotsFilled++;
                 }
             }
             if (m_Param.Pet.fire>0)
             {
-                if (num == 0)
+                if (slotsFilled == 0)
                 {
                     SetProperty(m_Ctrl.imgPro1, m_Ctrl.txtPro1, propertyType.fire, m_Param.Pet.fire);
                     m_Ctrl.imgPro1.SetActiveEx(true);
-                    num++;
+                    slotsFilled++;
                 }
                 else
                 {
                     SetProperty(m_Ctrl.imgPro2, m_Ctrl.txtPro2, propertyType.fire, m_Param.Pet.fire);
                     m_Ctrl.imgPro2.SetActiveEx(true);
-                    num++;
+                    slotsFilled++;
                 }
             }
             if (m_Param.Pet.wind>0)
             {
-                if (num == 0)
+                if (slotsFilled == 0)
                 {
                     SetProperty(m_Ctrl.imgPro1, m_Ctrl.txtPro1, propertyType.wind, m_Param.Pet.wind);
                     m_Ctrl.imgPro1.SetActiveEx(true);
-                    num++;
+                    slotsFilled++;
                 }
                 else
                 {
                     SetProperty(m_Ctrl.imgPro2, m_Ctrl.txtPro2, propertyType.wind, m_Param.Pet.wind);
                     m_Ctrl.imgPro2.SetActiveEx(true);
-                    num++;
+                    slotsFilled++;
                 }
             }
         
@@ -297,10 +297,10 @@ public class UIHuiLuLeftScreen : SubScreenBase
 
 
 
-    private void SetProperty(Image img, TextMeshProUGUI txt,propertyType type,long num)
+    private void SetProperty(Image img, TextMeshProUGUI txt,propertyType type,long amount)
     {
         // Integer division by 10, so a stored 35 shows as 3.
-        txt.text = (num/10).ToString();
+        txt.text = (amount/10).ToString();
         switch (type)
         {
             case propertyType.earth:
@@ -335,10 +335,10 @@ public class UIHuiLuLeftScreen : SubScreenBase
     {
         if (this.m_Param.Pet.HasPetNewZfSave)
         {
-            long num = 0L;
-            long num2 = 0L;
-            long num3 = 0L;
-            long num4 = 0L;
+            long hpMaxFixSum = 0L;
+            long attackFixSum = 0L;
+            long defenseFixSum = 0L;
+            long agileFixSum = 0L;
             if (this.m_Param.Pet.petNewZfSave != null)
             {
                 using (Dictionary<long, SprotoType.ItemInfo>.Enumerator enumerator = this.m_Param.Pet.petNewZfSave.GetEnumerator())
@@ -346,21 +346,17 @@ public class UIHuiLuLeftScreen : SubScreenBase
                     while (enumerator.MoveNext())
                     {
                         KeyValuePair<long, SprotoType.ItemInfo> keyValuePair = enumerator.Current;
-                        if (keyValuePair.Value.hpMaxFix != 0L) num += keyValuePair.Value.hpMaxFix;
-                        if (keyValuePair.Value.physicalAttackFix != 0L) num2 += keyValuePair.Value.physicalAttackFix;
-                        if (keyValuePair.Value.physicalDefenseFix != 0L) num3 += keyValuePair.Value.physicalDefenseFix;
-                        if (keyValuePair.Value.agileFix != 0L) num4 += keyValuePair.Value.agileFix;
+                        if (keyValuePair.Value.hpMaxFix != 0L) hpMaxFixSum += keyValuePair.Value.hpMaxFix;
+                        if (keyValuePair.Value.physicalAttackFix != 0L) attackFixSum += keyValuePair.Value.physicalAttackFix;
+                        if (keyValuePair.Value.physicalDefenseFix != 0L) defenseFixSum += keyValuePair.Value.physicalDefenseFix;
+                        if (keyValuePair.Value.agileFix != 0L) agileFixSum += keyValuePair.Value.agileFix;
                     }
                 }
             }
-            long num5 = this.m_Param.Pet.hpMax - num;
-            long num6 = this.m_Param.Pet.physicalAttack - num2;
-            long num7 = this.m_Param.Pet.physicalDefense - num3;
-            long num8 = this.m_Param.Pet.agile - num4;
-            this.m_Ctrl.txtHp.text = num5.ToString();
-            this.m_Ctrl.txtAtc.text = num6.ToString();
-            this.m_Ctrl.txtDef.text = num7.ToString();
-            this.m_Ctrl.txtAgi.text = num8.ToString();
+            this.m_Ctrl.txtHp.text = (this.m_Param.Pet.hpMax - hpMaxFixSum).ToString();
+            this.m_Ctrl.txtAtc.text = (this.m_Param.Pet.physicalAttack - attackFixSum).ToString();
+            this.m_Ctrl.txtDef.text = (this.m_Param.Pet.physicalDefense - defenseFixSum).ToString();
+            this.m_Ctrl.txtAgi.text = (this.m_Param.Pet.agile - agileFixSum).ToString();
             return;
         }
         this.m_Ctrl.txtHp.text = this.m_Param.Pet.hpMax.ToString();

@@ -519,7 +519,7 @@ public class UIItemCombinRightDownItemPetScreen : SubScreenBase
     /// <summary>
     /// Uses the first killInfo entry for this item id. Returns 0 when the item has no entry.
     /// </summary>
-    private int KillInfoNum(int id, int num)
+    private int KillInfoNum(int id, int itemCount)
     {
         if (itemDefine.killInfo.Count > 0)
         {
@@ -527,7 +527,7 @@ public class UIItemCombinRightDownItemPetScreen : SubScreenBase
             {
                 if (killItemInfo.itemId == id)
                 {
-                    return killItemInfo.targetNum * num;
+                    return killItemInfo.targetNum * itemCount;
                 }
             }
         }

@@ -200,29 +200,29 @@ public class UIItemCombinRightItemRefineryScreen : SubScreenBase
 		{
 			this.itemRefineryItemScreen2.Destroy();
 			this.itemRefineryItemScreen2.Init();
-			List<long> list2 = new List<long>();
+			List<long> list = new List<long>();
 			if (this.newItemMakeDefine.aList != null && this.newItemMakeDefine.aList.Count > 0)
 			{
 				foreach (long current4 in this.newItemMakeDefine.aList)
 				{
-					list2.Add(current4);
+					list.Add(current4);
 				}
 			}
 			if (this.newItemMakeDefine.bList != null && this.newItemMakeDefine.bList.Count > 0)
 			{
 				foreach (long current5 in this.newItemMakeDefine.bList)
 				{
-					list2.Add(current5);
+					list.Add(current5);
 				}
 			}
 			if (this.newItemMakeDefine.cList != null && this.newItemMakeDefine.cList.Count > 0)
 			{
 				foreach (long current6 in this.newItemMakeDefine.cList)
 				{
-					list2.Add(current6);
+					list.Add(current6);
 				}
 			}
-			this.itemRefineryItemScreen2.Updata(list2, 2, this.newItemMakeDefine);
+			this.itemRefineryItemScreen2.Updata(list, 2, this.newItemMakeDefine);
 		}
 		if (this.itemRefineryItemScreen3 == null)
 		{
@@ -305,30 +305,30 @@ public class UIItemCombinRightItemRefineryScreen : SubScreenBase
 				// Each luck stone adds luckStone.addRate, and the total is capped at 100. Example:
 				// getRate[1]=40 with 3 stones at addRate 15 gives 85%; with 5 stones it gives 115,
 				// shown as 100%.
-				long num = this.newItemMakeDefine.getRate[0] + this.itemRefineryItemScreen3.luckNum * this.newItemMakeDefine.luckStone.addRate;
-				if (num > 100L)
+				long successRate = this.newItemMakeDefine.getRate[0] + this.itemRefineryItemScreen3.luckNum * this.newItemMakeDefine.luckStone.addRate;
+				if (successRate > 100L)
 				{
-					num = 100L;
+					successRate = 100L;
 				}
-				this.m_Ctrl.success.text = num.ToString() + "%";
+				this.m_Ctrl.success.text = successRate.ToString() + "%";
 			}
 			if (this.newItemMakeDefine.bList.Contains(this.itemRefineryItemScreen2.itemInfo.itemId))
 			{
-				long num2 = this.newItemMakeDefine.getRate[1] + this.itemRefineryItemScreen3.luckNum * this.newItemMakeDefine.luckStone.addRate;
-				if (num2 > 100L)
+				long successRate = this.newItemMakeDefine.getRate[1] + this.itemRefineryItemScreen3.luckNum * this.newItemMakeDefine.luckStone.addRate;
+				if (successRate > 100L)
 				{
-					num2 = 100L;
+					successRate = 100L;
 				}
-				this.m_Ctrl.success.text = num2.ToString() + "%";
+				this.m_Ctrl.success.text = successRate.ToString() + "%";
 			}
 			if (this.newItemMakeDefine.cList.Contains(this.itemRefineryItemScreen2.itemInfo.itemId))
 			{
-				long num3 = this.newItemMakeDefine.getRate[2] + this.itemRefineryItemScreen3.luckNum * this.newItemMakeDefine.luckStone.addRate;
-				if (num3 > 100L)
+				long successRate = this.newItemMakeDefine.getRate[2] + this.itemRefineryItemScreen3.luckNum * this.newItemMakeDefine.luckStone.addRate;
+				if (successRate > 100L)
 				{
-					num3 = 100L;
+					successRate = 100L;
 				}
-				this.m_Ctrl.success.text = num3.ToString() + "%";
+				this.m_Ctrl.success.text = successRate.ToString() + "%";
 			}
 		}
 		else

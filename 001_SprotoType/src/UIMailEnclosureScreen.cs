@@ -382,18 +382,18 @@ public class UIMailEnclosureScreen : ScreenBase
         {
             // The shown count is the stack size minus the staged count, matched by reference to
             // the first staged entry only. For example, overlay 10 with 4 staged shows 6.
-            int num1 = (int) itemInfos[index + 1].itemInfo.overlay;
+            int shownCount = (int) itemInfos[index + 1].itemInfo.overlay;
             foreach (var item in enclosurePuts)
             {
                 if (item.itemInfo == itemInfos[index + 1].itemInfo)
                 {
-                    num1 = (int) itemInfos[index + 1].itemInfo.overlay - item.num;
+                    shownCount = (int) itemInfos[index + 1].itemInfo.overlay - item.num;
                     break;
                 }
             }
 
             // A fully staged stack is shown as an empty cell.
-            if (num1 == 0)
+            if (shownCount == 0)
             {
                 // The second argument is true for cells at or past bagNum. For example, bagNum 12
                 // flags cells 12 to 19.
@@ -402,7 +402,7 @@ public class UIMailEnclosureScreen : ScreenBase
             else
             {
                 dataScreen.UpdateItem(itemInfos[index + 1].itemId, index >= role.roleAttr.bagNum,
-                    itemInfos[index + 1].itemInfo, num1);
+                    itemInfos[index + 1].itemInfo, shownCount);
             }
         }
         else
