@@ -161,29 +161,29 @@ public class UIBagBaseItemScreen : SubScreenBase
 			return;
 		}
 		ConfigDefine define = Common.m_Configs.GetConfig();
-		int num = 0;
+		int unlockCount = 0;
 		int needDenar = 0;
-		int num2 = define.initItemPlace;
-		int num3 = (int)role.roleAttr.bagNum;
-		if (num3 >= define.maxItemPlace)
+		int initItemPlace = define.initItemPlace;
+		int placesLeft = (int)role.roleAttr.bagNum;
+		if (placesLeft >= define.maxItemPlace)
 		{
 			UITool.ShowRollTipMsgBox(LanguageUtil.GetLanguageMsgByID(4001L));
 			return;
 		}
 		// The first tier whose running subtraction drops below initItemPlace is the next one to
 		// buy. Example: initItemPlace 20, tiers of 5, bagNum 25 gives 25-5=20, then 20-5=15, so
-		// the second tier is chosen. If no tier matches, num and needDenar stay 0.
+		// the second tier is chosen. If no tier matches, unlockCount and needDenar stay 0.
 		for (int i = 0; i < define.unlockBag.Count; i++)
 		{
-			num3 -= define.unlockBag[i].num;
-			if (num3 < num2)
+			placesLeft -= define.unlockBag[i].num;
+			if (placesLeft < initItemPlace)
 			{
 				needDenar = define.unlockBag[i].price;
-				num = define.unlockBag[i].num;
+				unlockCount = define.unlockBag[i].num;
 				break;
 			}
 		}
-		string msg = string.Format(LanguageUtil.GetLanguageMsgByID(10000081L), num, needDenar);
+		string msg = string.Format(LanguageUtil.GetLanguageMsgByID(10000081L), unlockCount, needDenar);
 		SingletonMono<GameUIManager>.Instance.OpenUI<UIConfirmMsgBoxScreen>(new UIConfirmMsgBoxScreenParam(msg, delegate(EResult result)
 		{
 			// Denar is checked against the role as it stands when the dialog closes.

@@ -252,11 +252,11 @@ public class UIBillboardScreen : ScreenBase
     /// Builds the chosen tab's panel pair if it does not exist yet, then shows that pair and hides
     /// the rest. Calling it again for the same tab only repeats the visibility pass.
     /// </summary>
-    private void SetMode(int num)
+    private void SetMode(int tabIndex)
     {
         // Panels are created before the visibility pass below. A tab selected for the first time
         // therefore has its panels built and shown in the same call.
-        switch (num)
+        switch (tabIndex)
         {
             case 0:
                 // The null check makes creation happen once per sub-screen. Switching away and
@@ -299,20 +299,20 @@ public class UIBillboardScreen : ScreenBase
 
         // Every pair is set on every call. Exactly one tab's panels end up active for indexes 0–4,
         // whatever was active before.
-        m_Ctrl.petDownCtrl.SetActiveEx(num == 0);
-        m_Ctrl.petRightCtrl.SetActiveEx(num == 0);
-        m_Ctrl.manorDownCtrl.SetActiveEx(num == 1);
-        m_Ctrl.manorRightCtrl.SetActiveEx(num == 1);
-        m_Ctrl.luanDouDownCtrl.SetActiveEx(num == 2);
-        m_Ctrl.luanDouRightCtrl.SetActiveEx(num == 2);
-        m_Ctrl.luckyDownCtrl.SetActiveEx(num == 3);
-        m_Ctrl.luckyRightCtrl.SetActiveEx(num == 3);
+        m_Ctrl.petDownCtrl.SetActiveEx(tabIndex == 0);
+        m_Ctrl.petRightCtrl.SetActiveEx(tabIndex == 0);
+        m_Ctrl.manorDownCtrl.SetActiveEx(tabIndex == 1);
+        m_Ctrl.manorRightCtrl.SetActiveEx(tabIndex == 1);
+        m_Ctrl.luanDouDownCtrl.SetActiveEx(tabIndex == 2);
+        m_Ctrl.luanDouRightCtrl.SetActiveEx(tabIndex == 2);
+        m_Ctrl.luckyDownCtrl.SetActiveEx(tabIndex == 3);
+        m_Ctrl.luckyRightCtrl.SetActiveEx(tabIndex == 3);
         // Tab 4's two panels are shown or hidden only when zhiDownCtrl is present. zhiDownItemCtrl
         // is switched under the same check.
         if (m_Ctrl.zhiDownCtrl != null)
         {
-            m_Ctrl.zhiDownCtrl.SetActiveEx(num == 4);
-            m_Ctrl.zhiDownItemCtrl.SetActiveEx(num == 4);
+            m_Ctrl.zhiDownCtrl.SetActiveEx(tabIndex == 4);
+            m_Ctrl.zhiDownItemCtrl.SetActiveEx(tabIndex == 4);
         }
 
 

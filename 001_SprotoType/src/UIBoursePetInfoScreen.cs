@@ -137,15 +137,15 @@ public class UIBoursePetInfoScreen : ScreenBase
     }
 
     //模式切换
-    private void SetMode(int num)
+    private void SetMode(int tab)
     {
         // Only the panel for the chosen mode stays active.
-        m_Ctrl.petPropertyCtrl.SetActiveEx(num == 1);
-        m_Ctrl.boursePetInfoGlyphCtrl.SetActiveEx(num == 2);
-        m_Ctrl.boursePetInfoSkillCtrl.SetActiveEx(num == 3);
+        m_Ctrl.petPropertyCtrl.SetActiveEx(tab == 1);
+        m_Ctrl.boursePetInfoGlyphCtrl.SetActiveEx(tab == 2);
+        m_Ctrl.boursePetInfoSkillCtrl.SetActiveEx(tab == 3);
         // Each sub screen is created the first time its tab opens and then kept. Later switches
         // only change which panel is active.
-        switch (num)
+        switch (tab)
         {
             case 1:
                 if (petPropertyScreen == null)
@@ -346,24 +346,21 @@ public class UIBoursePetInfoSkillScreen : SubScreenBase
         if (pet.HasSkills)
         {
 
-            SkillDefine _skill1 = Common.m_Configs.GetSkillByID(8000);
-            skillDefines.Add(_skill1);
+            skillDefines.Add(Common.m_Configs.GetSkillByID(8000));
             // Slots 1 and 2 always hold the two fixed skills and map to -1, not to an index in
             // pet.skills. Learned skills go in slot 3 onward, so skillDefines has 2 + skills.Count
-            // + num1 entries.
+            // + leftStudySkillNum entries.
             skilPoss[1] = -1;
 
-            SkillDefine _skill2 = Common.m_Configs.GetSkillByID(9000);
-            skillDefines.Add(_skill2);
+            skillDefines.Add(Common.m_Configs.GetSkillByID(9000));
             skilPoss[2] = -1;
-            int num1 = Singleton<PetLogic>.Instance.GetPetLeftStudySkillNum(pet);
+            int leftStudySkillNum = Singleton<PetLogic>.Instance.GetPetLeftStudySkillNum(pet);
             lockSkill = Singleton<PetLogic>.Instance.GetPetLockSkill(pet);
-            for (int i = 0; i < pet.skills.Count + num1; i++)
+            for (int i = 0; i < pet.skills.Count + leftStudySkillNum; i++)
             {
                 if (i < pet.skills.Count)
                 {
-                    SkillDefine _skill = Common.m_Configs.GetSkillByID(pet.skills[i].skillId);
-                    skillDefines.Add(_skill);
+                    skillDefines.Add(Common.m_Configs.GetSkillByID(pet.skills[i].skillId));
                     if (pet.skills[i].HasSkillPos)
                     {
                         if (pet.skills[i].skillPos > 0)

@@ -326,15 +326,15 @@ public class UIBourseScreen : ScreenBase
     }
 
     //设置当前的模式
-    private void SetMode(int num)
+    private void SetMode(int tab)
     {
         // Visibility is set for all three panels before the lazy creation below. Switching back to
         // an existing tab therefore still shows it, even though the method returns early. A value
         // outside 1 to 3 hides all three panels and creates nothing.
-        m_Ctrl.bourseBuyCtrl.SetActiveEx(num == 1);
-        m_Ctrl.bourseStallCtrl.SetActiveEx(num == 2);
-        m_Ctrl.bourseRecordCtrl.SetActiveEx(num == 3);
-        if (num == 1)
+        m_Ctrl.bourseBuyCtrl.SetActiveEx(tab == 1);
+        m_Ctrl.bourseStallCtrl.SetActiveEx(tab == 2);
+        m_Ctrl.bourseRecordCtrl.SetActiveEx(tab == 3);
+        if (tab == 1)
         {
             // The sub-screen is created once, on the first visit, and is kept for the life of this
             // window. Later visits only change the panel's visibility.
@@ -343,14 +343,14 @@ public class UIBourseScreen : ScreenBase
             else
                 return;
         }
-        else if (num == 2)
+        else if (tab == 2)
         {
             if (bourseStallScreen == null)
                 bourseStallScreen = CreateSubScreen<UIBourseStallScreen>(m_Ctrl.bourseStallCtrl);
             else
                 return;
         }
-        else if (num == 3)
+        else if (tab == 3)
         {
             if (bourseRecordScreen == null)
                 bourseRecordScreen = CreateSubScreen<UIBourseRecordScreen>(m_Ctrl.bourseRecordCtrl);

@@ -265,9 +265,9 @@ public class UIChatPanel_yh : MonoBehaviour
 
     bool openPD;
     ChatMode curChatMode;
-    void SetMode(int num)
+    void SetMode(int mode)
     {
-        switch (num)
+        switch (mode)
         {
             case 1:
                 //家族聊天
@@ -292,27 +292,27 @@ public class UIChatPanel_yh : MonoBehaviour
         }
         // imgs[0] to imgs[3] mark modes 1 to 4. Any other number leaves the mode unchanged and
         // hides all four marks.
-        SetImgs(num);
+        SetImgs(mode);
         // Choosing a channel always closes the channel list.
         openPD = false;
         transPD.SetActiveEx(openPD);
     }
 
-    void SetImgs(int num)
+    void SetImgs(int mode)
     {
-        imgs[0].SetActiveEx(num == 1);
-        imgs[1].SetActiveEx(num == 2);
-        imgs[2].SetActiveEx(num == 3);
-        imgs[3].SetActiveEx(num == 4);
+        imgs[0].SetActiveEx(mode == 1);
+        imgs[1].SetActiveEx(mode == 2);
+        imgs[2].SetActiveEx(mode == 3);
+        imgs[3].SetActiveEx(mode == 4);
     }
 
-    void OnChatCount(int num)
+    void OnChatCount(int unreadCount)
     {
         // Zero or negative counts hide the badge.
-        if (num > 0)
+        if (unreadCount > 0)
         {
             imgWeidu.SetActiveEx(true);
-            txtWeiDu.text = LanguageUtil.GetLanguageMsgByID(40000000080, num);
+            txtWeiDu.text = LanguageUtil.GetLanguageMsgByID(40000000080, unreadCount);
         }
         else
         {

@@ -106,8 +106,8 @@ public class UIItemBottomScreen : SubScreenBase
 	/// </summary>
 	private void OnClickMenuBtn(int value)
 	{
-		int num = ItemScripts[value + 1];
-		EventManager.OnClickItemDetailsFunc.BroadcastMessage(itemDefine.ID, num, itemIndex, m_Param.num);
+		int funcId = ItemScripts[value + 1];
+		EventManager.OnClickItemDetailsFunc.BroadcastMessage(itemDefine.ID, funcId, itemIndex, m_Param.num);
 		SingletonMono<GameUIManager>.Instance.CloseUI(ctrl.parentScreen);
 	}
 

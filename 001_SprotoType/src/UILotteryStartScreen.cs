@@ -245,11 +245,11 @@ public class UILotteryStartScreen : SubScreenBase
         lotteries = _lotteries;
     }
 
-    int GetGiftIndex(long num)
+    int GetGiftIndex(long lotteryId)
     {
         for (int i = 0; i < lotteryDefines.Count; i++)
         {
-            if(lotteryDefines[i].ID == num)
+            if(lotteryDefines[i].ID == lotteryId)
             {
                 return i;
             }

@@ -38,7 +38,7 @@ public class UIModifierRightAtcZhuoChongZiDongScreen : SubScreenBase
 				}
 			}
 		}
-		int num = 0;
+		int nextIndex = 0;
 		foreach (var item in temArr)
 		{
 			PetDataDefine def = new PetDataDefine();
@@ -56,8 +56,8 @@ public class UIModifierRightAtcZhuoChongZiDongScreen : SubScreenBase
 			// Groups with no selectable species are dropped and take no index.
 			if (def.PetId.Count > 0)
 			{
-				m_newPetDict.Add(num, def);
-				num++;
+				m_newPetDict.Add(nextIndex, def);
+				nextIndex++;
 			}
 		}
 		
@@ -131,18 +131,18 @@ public class UIModifierRightAtcZhuoChongZiDongScreen : SubScreenBase
 			// become 999, and the field shows the clamped value.
 			int parsed;
 			int.TryParse(str, out parsed);
-			long num = parsed;
-			if (num < 0)
+			long entered = parsed;
+			if (entered < 0)
 			{
 				txtXue = 0;
 			}
-			else if (num > 1000)
+			else if (entered > 1000)
 			{
 				txtXue = 999;
 			}
 			else
 			{
-				txtXue = num;
+				txtXue = entered;
 			}
 			m_Ctrl.txtXue.text = txtXue.ToString();
 			
@@ -303,8 +303,7 @@ public class UIModifierRightAtcZhuoChongZiDongScreen : SubScreenBase
 	{
 		if (role != null)
 		{
-			int num = Singleton<ItemLogic>.Instance.GetItemCount(70653, role.roleAttr.rid);
-			m_Ctrl.txtGuantou.text = num.ToString();
+			m_Ctrl.txtGuantou.text = Singleton<ItemLogic>.Instance.GetItemCount(70653, role.roleAttr.rid).ToString();
 		}
 	}
 	

@@ -69,18 +69,18 @@ public class UIModifierRightAtcZhuoChongZuoChongScreen : SubScreenBase
 			// become 999.
 			int parsed;
 			int.TryParse(str, out parsed);
-			long num = parsed;
-			if (num < 0)
+			long entered = parsed;
+			if (entered < 0)
 			{
 				txtGong = 0;
 			}
-			else if (num > 1000)
+			else if (entered > 1000)
 			{
 				txtGong = 999;
 			}
 			else
 			{
-				txtGong = num;
+				txtGong = entered;
 			}
 			m_Ctrl.txtGong.text = txtGong.ToString();
 			
@@ -102,18 +102,18 @@ public class UIModifierRightAtcZhuoChongZuoChongScreen : SubScreenBase
 		m_Ctrl.txtFang.onEndEdit.AddListener((string str)=>{
 			int parsed;
 			int.TryParse(str, out parsed);
-			long num = parsed;
-			if (num < 0)
+			long entered = parsed;
+			if (entered < 0)
 			{
 				txtFang = 0;
 			}
-			else if (num > 1000)
+			else if (entered > 1000)
 			{
 				txtFang = 999;
 			}
 			else
 			{
-				txtFang = num;
+				txtFang = entered;
 			}
 			m_Ctrl.txtFang.text = txtFang.ToString();
 			
@@ -135,18 +135,18 @@ public class UIModifierRightAtcZhuoChongZuoChongScreen : SubScreenBase
 		m_Ctrl.txtMing.onEndEdit.AddListener((string str)=>{
 			int parsed;
 			int.TryParse(str, out parsed);
-			long num = parsed;
-			if (num < 0)
+			long entered = parsed;
+			if (entered < 0)
 			{
 				txtMing = 0;
 			}
-			else if (num > 1000)
+			else if (entered > 1000)
 			{
 				txtMing = 999;
 			}
 			else
 			{
-				txtMing = num;
+				txtMing = entered;
 			}
 			m_Ctrl.txtMing.text = txtMing.ToString();
 			
