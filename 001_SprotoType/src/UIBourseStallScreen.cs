@@ -68,14 +68,14 @@ public class UIBourseStallScreen : SubScreenBase
     /// goodType is set before the request, so a late reply meant for the other tab is dropped by
     /// its handler.
     /// </summary>
-    void SetTab(int num)
+    void SetTab(int tab)
     {
-        goodType = num;
-        // Exactly one sub screen is visible; a num other than 0 or 1 hides both. It is shown before
+        goodType = tab;
+        // Exactly one sub screen is visible; a tab other than 0 or 1 hides both. It is shown before
         // it is made, as making it looks up the currency labels under its toggles.
-        m_Ctrl.bourseAddedCtrl.SetActiveEx(num == 0);
-        m_Ctrl.bourseAddedPetCtrl.SetActiveEx(num == 1);
-        switch (num)
+        m_Ctrl.bourseAddedCtrl.SetActiveEx(tab == 0);
+        m_Ctrl.bourseAddedPetCtrl.SetActiveEx(tab == 1);
+        switch (tab)
         {
             case 0:
                 {

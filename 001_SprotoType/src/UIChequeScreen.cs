@@ -90,25 +90,25 @@ public class UIChequeScreen : ScreenBase
         }
     }
 
-    private void onShowNum(long num)
+    private void onShowNum(long amount)
     {
         // The cast keeps only the low 32 bits, so values above int.MaxValue wrap around.
-        showNum = (int)num;
+        showNum = (int)amount;
         m_Ctrl.numText.text = showNum.ToString();
     }
 
     private bool onIsOk()
     {
-        float num = Mathf.Ceil(showNum * 1.05f);
-        return DataManager.Instance.GetCurrency((ECurrecyType)type, (int)num);
+        float cost = Mathf.Ceil(showNum * 1.05f);
+        return DataManager.Instance.GetCurrency((ECurrecyType)type, (int)cost);
     }
 
-    private void NumberCallback(long num)
+    private void NumberCallback(long amount)
     {
         // A zero or negative amount sends nothing.
-        if (num > 0)
+        if (amount > 0)
         {
-            ClientSendProtocolMsg.SendRoleMakeCheck(type, num);
+            ClientSendProtocolMsg.SendRoleMakeCheck(type, amount);
         }
 
     }

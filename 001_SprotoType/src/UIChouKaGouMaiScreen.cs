@@ -132,21 +132,21 @@ public class UIChouKaGouMaiScreen : ScreenBase
      /// Clamps to [1, weight], applying the upper bound last, so a weight below 1 wins. With weight
      /// 20, input 35 gives 20 and input 0 gives 1. The int cast only happens after clamping.
      /// </summary>
-     void OnInputNumber(long num)
+     void OnInputNumber(long count)
     {
-        if (num < 1)
-            num = 1;
-        if (num > Singleton<Role>.Instance.roleAttr.weight)
-            num = Singleton<Role>.Instance.roleAttr.weight;
-        itemNum = (int)num;
+        if (count < 1)
+            count = 1;
+        if (count > Singleton<Role>.Instance.roleAttr.weight)
+            count = Singleton<Role>.Instance.roleAttr.weight;
+        itemNum = (int)count;
         m_Ctrl.inputNum.text = itemNum.ToString();
         SetPice(itemNum);
     }
 
-    void SetPice(int num)
+    void SetPice(int count)
     {
         // For example, 3 tickets at a default price of 50 shows 150.
-        m_Ctrl.txtPice.text = (num*ShopMall.priceDefaultInit).ToString();
+        m_Ctrl.txtPice.text = (count*ShopMall.priceDefaultInit).ToString();
     }
 
 

@@ -145,28 +145,28 @@ public class UICommonShopScreen : ScreenBase
     /// Clamps to the range 1 to weight, with the upper clamp applied last. With weight 99, an input
     /// of 250 becomes 99. With weight 0, every input becomes 0.
     /// </summary>
-    private void OnInputNumber(long num)
+    private void OnInputNumber(long count)
     {
-        if (num < 1)
+        if (count < 1)
         {
-            num = 1;
+            count = 1;
         }
 
-        if (num > (long)Singleton<Role>.Instance.roleAttr.weight)
+        if (count > Singleton<Role>.Instance.roleAttr.weight)
         {
-            num = (long)Singleton<Role>.Instance.roleAttr.weight;
+            count = Singleton<Role>.Instance.roleAttr.weight;
         }
 
-        itemNum = (int) num;
+        itemNum = (int) count;
         m_Ctrl.inputNum.text = itemNum.ToString();
         SetPice(itemNum);
     }
 
-    private void SetPice(int num)
+    private void SetPice(int count)
     {
         // Total equals quantity times the unit price; for example, 3 units at priceDefaultInit 20
         // shows 60 in the currency picked by group.
-        m_Ctrl.txtPice.text = StringUtil.CurrecyToString((ECurrecyType) ShopMall.group,num * ShopMall.priceDefaultInit,24);
+        m_Ctrl.txtPice.text = StringUtil.CurrecyToString((ECurrecyType) ShopMall.group,count * ShopMall.priceDefaultInit,24);
 
     }
 

@@ -73,20 +73,20 @@ public class UICustomMMItemScreen : SubScreenBase
 		isClick = b;
     }
 
-	private void OnInputNumber(long num)
+	private void OnInputNumber(long count)
 	{
 		if (isClick)
 		{
-			if (num < 0)
+			if (count < 0)
 			{
-				num = 0;
+				count = 0;
 			}
-			if (num > 50)
+			if (count > 50)
 			{
-				num = 50;
+				count = 50;
 			}
-			// The cast cannot overflow because num has just been clamped to 0 to 50.
-			nowNum = (int)num;
+			// The cast cannot overflow because count has just been clamped to 0 to 50.
+			nowNum = (int)count;
 			SetNum();
 		}
 	}

@@ -65,20 +65,20 @@ public class UIDuiHuanFangRuScreen : ScreenBase
         m_Param = param as UIDuiHuanFangRuScreenParameter;
 
         this.CreateSubScreen<UICommonItemScreen>(m_Ctrl.itemCtrl).UpdateItemById(m_Param.itemId);
-        int numm = Singleton<ItemLogic>.Instance.GetItemCount(m_Param.itemId); 
+        int ownedCount = Singleton<ItemLogic>.Instance.GetItemCount(m_Param.itemId); 
         // An owned count equal to num counts as enough. The text is red when short, such as 3/5,
         // and green otherwise, such as 5/5.
-        if (numm < m_Param.num)
+        if (ownedCount < m_Param.num)
         {
             // hasEnough is fixed when the dialog opens, and the count is not checked again when OK is
             // pressed.
             hasEnough = false;
-            m_Ctrl.txtNum.text = string.Format("<color=#ff0000>{0}/{1}</color>", numm, m_Param.num);
+            m_Ctrl.txtNum.text = string.Format("<color=#ff0000>{0}/{1}</color>", ownedCount, m_Param.num);
         }
         else
         {
             hasEnough = true;
-            m_Ctrl.txtNum.text = string.Format("<color=#36ff00>{0}/{1}</color>", numm, m_Param.num);
+            m_Ctrl.txtNum.text = string.Format("<color=#36ff00>{0}/{1}</color>", ownedCount, m_Param.num);
         }
 
         // OK always closes the dialog, but runs the action only when hasEnough is true. action may be

@@ -31,15 +31,15 @@ public class UIFaBuXuanShangItemItemScreen : SubScreenBase
     private void SetNum(long itemId, long needNum)
     {
         m_Ctrl.txtNum.color = Color.white;
-        int num = Singleton<ItemLogic>.Instance.GetItemCount(itemId);
+        int ownedCount = Singleton<ItemLogic>.Instance.GetItemCount(itemId);
         // Own 3 and need 5 shows red 3/5; an equal or higher count shows green.
-        if (num < needNum)
+        if (ownedCount < needNum)
         {
-            m_Ctrl.txtNum.text = $"<color=#ff0000>{num}</color>/{needNum}";
+            m_Ctrl.txtNum.text = $"<color=#ff0000>{ownedCount}</color>/{needNum}";
         }
         else
         {
-            m_Ctrl.txtNum.text = $"<color=#36ff00>{num}</color>/{needNum}";
+            m_Ctrl.txtNum.text = $"<color=#36ff00>{ownedCount}</color>/{needNum}";
         }
     }
 }

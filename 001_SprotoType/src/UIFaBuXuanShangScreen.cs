@@ -91,13 +91,13 @@ public class UIFaBuXuanShangScreen : ScreenBase
     {
         if (m_Param.wtLists != null && m_Param.wtLists.Count > 0)
         {
-            var num = 0;
+            var position = 0;
             foreach (var pair in m_Param.wtLists)
             {
-                if (!pair.Value.isDone && !pair.Value.isMarketing) wtLists[num] = pair.Value;
+                if (!pair.Value.isDone && !pair.Value.isMarketing) wtLists[position] = pair.Value;
                 // Counts skipped tasks too, so the key stays the original position and the item
                 // title numbers it.
-                num++;
+                position++;
             }
         }
 
@@ -158,11 +158,11 @@ public class UIFaBuXuanShangScreen : ScreenBase
                 this.wtLists.Clear();
                 // The keys are rebuilt the same way as in InitScreen, so the title numbers stay
                 // the same.
-                var num = 0;
+                var position = 0;
                 foreach (var pair in wtLists)
                 {
-                    if (!pair.Value.isDone && !pair.Value.isMarketing) this.wtLists[num] = pair.Value;
-                    num++;
+                    if (!pair.Value.isDone && !pair.Value.isMarketing) this.wtLists[position] = pair.Value;
+                    position++;
                 }
             }
             // If the parameter list is null or empty, the filtered list keeps its previous

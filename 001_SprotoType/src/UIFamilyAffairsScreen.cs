@@ -106,14 +106,10 @@ public class UIFamilyAffairsScreen : SubScreenBase
 		{
 			SingletonMono<GameUIManager>.Instance.OpenUI<UIFamilyScreen>(new UIFamilyScreenParameter(true, false));
 			SingletonMono<GameUIManager>.Instance.CloseUI<UIFamilyPanelScreen>();
-			string text = "";
-			text = ((role.roleAttr.manorPost == 1) ? LanguageUtil.GetLanguageMsgByID(71133L) : LanguageUtil.GetLanguageMsgByID(71134L));
-			UITool.ShowRollTipMsgBox(text, true);
+			UITool.ShowRollTipMsgBox((role.roleAttr.manorPost == 1) ? LanguageUtil.GetLanguageMsgByID(71133L) : LanguageUtil.GetLanguageMsgByID(71134L), true);
 			return;
 		}
-		string text2 = "";
-		text2 = ((role.roleAttr.manorPost == 1) ? LanguageUtil.GetLanguageMsgByID(71135L) : LanguageUtil.GetLanguageMsgByID(71136L));
-		UITool.ShowRollTipMsgBox(text2, true);
+		UITool.ShowRollTipMsgBox((role.roleAttr.manorPost == 1) ? LanguageUtil.GetLanguageMsgByID(71135L) : LanguageUtil.GetLanguageMsgByID(71136L), true);
 	}
 
 	private void NewGuildSetAutoRecive(SprotoType.NewGuild_NewGuildSetAutoRecive.response response)

@@ -138,10 +138,10 @@ public class UIFamilyVideoRerunScreen : SubScreenBase
         m_Ctrl.reuseLayout.onUpdateCell = OnUpdateCell;
         m_Ctrl.reuseLayout.cellCount = 0;
     }
-    void SetMode(int num)
+    void SetMode(int selectedManor)
     {
         m_Ctrl.reuseLayout.SetActiveEx(false);
-        manor = num;
+        manor = selectedManor;
         // Zero date fields with the final flag true ask for this territory's date list, not for
         // videos.
         ClientSendProtocolMsg.SendGetManorFightVideos(manor, 0, 0, 0, true);
@@ -214,12 +214,12 @@ public class UIFamilyVideoRerunScreen : SubScreenBase
             manorId = response.newManorId;
             // The toggle index is the territory id minus 1, clamped at 0.
             SetMode((int)manorId);
-            int num = (int)manorId - 1;
-            if(num < 0)
+            int toggleIndex = (int)manorId - 1;
+            if(toggleIndex < 0)
             {
-                num = 0;
+                toggleIndex = 0;
             }
-            m_Ctrl.togs[num].isOn = true;
+            m_Ctrl.togs[toggleIndex].isOn = true;
 
             UIFamilyVideoScreen videoScreen = ctrl.parentScreen as UIFamilyVideoScreen;
             if (videoScreen != null)

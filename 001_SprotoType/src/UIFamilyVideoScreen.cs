@@ -172,9 +172,9 @@ public class UIFamilyVideoScreen : ScreenBase
     /// <summary>
     /// 1 means live and 2 means replay. Any other value creates nothing and hides both panels.
     /// </summary>
-    void SetMode(int num)
+    void SetMode(int mode)
     {
-        switch (num)
+        switch (mode)
         {
             case 1:
                 if (videoLiveScreen == null)
@@ -193,8 +193,8 @@ public class UIFamilyVideoScreen : ScreenBase
         }
 
         // Both panels are set on every call, so for 1 or 2 exactly one panel is visible.
-        m_Ctrl.videoLiveCtrl.SetActiveEx(num == 1);
-        m_Ctrl.videoRerunCtrl.SetActiveEx(num == 2);
+        m_Ctrl.videoLiveCtrl.SetActiveEx(mode == 1);
+        m_Ctrl.videoRerunCtrl.SetActiveEx(mode == 2);
     }
 
     protected override void OnClose()

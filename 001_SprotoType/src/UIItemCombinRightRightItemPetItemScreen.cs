@@ -171,15 +171,15 @@ public class UIItemCombinRightRightItemPetItemScreen : SubScreenBase
     /// Only the cell whose item opened the input reacts; the match is by reference. A count of 0
     /// cancels without broadcasting but still clears the pending item.
     /// </summary>
-    private void OnClickInputOk(int num)
+    private void OnClickInputOk(int count)
     {
         if (ClickitemInfo!=null)
         {
             if (ClickitemInfo==itemInfo)
             {
-                if (num > 0)
+                if (count > 0)
                 {
-                    EventManager.OnClickItemCombin.BroadcastMessage(ClickitemInfo, num);
+                    EventManager.OnClickItemCombin.BroadcastMessage(ClickitemInfo, count);
                 }
 
                 ClickitemInfo = null;
@@ -193,12 +193,12 @@ public class UIItemCombinRightRightItemPetItemScreen : SubScreenBase
     /// recorded, and that check runs before the add. Example: with 3 recorded, a fourth item gets
     /// no gou and is not added.
     /// </summary>
-    private void OnClickItemCombin(SprotoType.ItemInfo _itemInfo,int num)
+    private void OnClickItemCombin(SprotoType.ItemInfo _itemInfo,int count)
     {
 
         if (itemInfo==_itemInfo)
         {
-            if (num>0)
+            if (count>0)
             {
                 
                 if (!infos.Contains(_itemInfo))
@@ -215,7 +215,7 @@ public class UIItemCombinRightRightItemPetItemScreen : SubScreenBase
         }
 
         // A count of 0 or less removes the item, which frees a slot for the next choice.
-        if (num>0)
+        if (count>0)
         {
             if(infos.Count<3 && !infos.Contains(_itemInfo)) 
                 infos.Add(_itemInfo);

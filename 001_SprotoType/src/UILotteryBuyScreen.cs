@@ -130,21 +130,21 @@ public class UILotteryBuyScreen : ScreenBase
     /// The low bound is applied first and the high bound last, so a weight below 1 wins over the
     /// minimum. For example, with weight 20 an input of 35 becomes 20.
     /// </summary>
-    private void OnInputNumber(long num)
+    private void OnInputNumber(long count)
     {
-        if (num < 1)
-            num = 1;
-        if (num > Role.Instance.roleAttr.weight)
-            num = Role.Instance.roleAttr.weight;
-        itemNum = (int)num;
+        if (count < 1)
+            count = 1;
+        if (count > Role.Instance.roleAttr.weight)
+            count = Role.Instance.roleAttr.weight;
+        itemNum = (int)count;
         m_Ctrl.inputNum.text = itemNum.ToString();
         SetPice(itemNum);
     }
     
-    private void SetPice(int num)
+    private void SetPice(int count)
     {
         // Example: price 50 and quantity 3 show 150 in the currency chosen by group.
-        m_Ctrl.txtPice.text = StringUtil.CurrecyToString((ECurrecyType) ShopMall.group, num * ShopMall.priceDefaultInit);
+        m_Ctrl.txtPice.text = StringUtil.CurrecyToString((ECurrecyType) ShopMall.group, count * ShopMall.priceDefaultInit);
     }
 
     protected override void OnClose()

@@ -111,11 +111,11 @@ public class UILotteryDepotGetItemScreen : SubScreenBase
         ShowItemElement(itemDefine.earth, itemDefine.water, itemDefine.fire, itemDefine.wind);
     }
 
-    private void OnInputNumber(long num)
+    private void OnInputNumber(long count)
     {
-        if (num > MaxNum)
+        if (count > MaxNum)
         {
-            num = MaxNum;
+            count = MaxNum;
             // The bag-full tip only shows when the cap came from bag space. 999999 marks the
             // unlimited case.
             if (MaxNum != 999999)
@@ -126,12 +126,12 @@ public class UILotteryDepotGetItemScreen : SubScreenBase
 
         // The held amount is the second limit. For example, typing 500 with MaxNum 999999 and
         // itemNum 12 gives 12.
-        if (num > m_Param.itemNum)
+        if (count > m_Param.itemNum)
         {
-            num = m_Param.itemNum;
+            count = m_Param.itemNum;
         }
-        // num is already at most MaxNum, an int, so the cast keeps the upper value.
-        buyCount = (int)num;
+        // count is already at most MaxNum, an int, so the cast keeps the upper value.
+        buyCount = (int)count;
         m_Ctrl.txtNum.text = buyCount.ToString();
     }
 

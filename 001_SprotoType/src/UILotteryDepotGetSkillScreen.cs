@@ -122,11 +122,11 @@ public class UILotteryDepotGetSkillScreen : SubScreenBase
         ShowItemElement(itemDefine.earth,itemDefine.water,itemDefine.fire,itemDefine.wind);
     }
 
-    private void OnInputNumber(long num)
+    private void OnInputNumber(long count)
     {
-        if (num > MaxNum)
+        if (count > MaxNum)
         {
-            num = MaxNum;
+            count = MaxNum;
             // The bag-full tip is skipped when the cap is the plain 9999.
             if (MaxNum != 9999)
             {
@@ -135,11 +135,11 @@ public class UILotteryDepotGetSkillScreen : SubScreenBase
         }
 
         // The count is then limited to the held amount. For example, 50 typed with 7 held gives 7.
-        if (num > m_Param.itemNum)
+        if (count > m_Param.itemNum)
         {
-            num = m_Param.itemNum;
+            count = m_Param.itemNum;
         }
-        buyCount = (int)num;
+        buyCount = (int)count;
         m_Ctrl.txtNum.text = buyCount.ToString();
     }
 

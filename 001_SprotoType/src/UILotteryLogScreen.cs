@@ -151,17 +151,17 @@ public class UILotteryLogScreen : ScreenBase
     /// <summary>
     /// 请求协议更新页面
     /// </summary>
-    /// <param name="num">1小游戏 2抽奖</param>
-    private void SetMode(int num)
+    /// <param name="mode">1小游戏 2抽奖</param>
+    private void SetMode(int mode)
     {
 
 
         // Only the selected tab's panel is visible.
-        m_Ctrl.bigSmall.SetActive(num == 1);
-        m_Ctrl.choujiang.SetActive(num == 2);
+        m_Ctrl.bigSmall.SetActive(mode == 1);
+        m_Ctrl.choujiang.SetActive(mode == 2);
 
         //向服务器申请消息回应
-        ClientSendProtocolMsg.SendLotteryInfoGet(num, 1, 300);
+        ClientSendProtocolMsg.SendLotteryInfoGet(mode, 1, 300);
     }
 
     protected override void OnClose()

@@ -125,14 +125,14 @@ public class UILotteryNewLogScreen : ScreenBase
         }
     }
 
-    private void SetMode(int num)
+    private void SetMode(int mode)
     {
         // Only the selected tab's panel stays visible.
-        m_Ctrl.bigSmall.SetActive(num == 1);
-        m_Ctrl.choujiang.SetActive(num == 2);
+        m_Ctrl.bigSmall.SetActive(mode == 1);
+        m_Ctrl.choujiang.SetActive(mode == 2);
         
         // Every tab selection requests again, so switching back reloads that list.
-        ClientSendProtocolMsg.SendLotteryInfoGet(num, 1, 300);
+        ClientSendProtocolMsg.SendLotteryInfoGet(mode, 1, 300);
     }
 
     protected override void OnClose()

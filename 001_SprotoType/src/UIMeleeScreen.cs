@@ -121,12 +121,12 @@ public class UIMeleeScreen : ScreenBase
     /// <summary>
     /// 设置模式0参赛/1报纸/2回顾
     /// </summary>
-    void SetMode(int num)
+    void SetMode(int mode)
     {
         // Sub-screens are created on first visit and then kept. Returning to a tab reuses the same
-        // instance, so its OnInit request runs once per UIMeleeScreen. A num outside 0-2 creates
+        // instance, so its OnInit request runs once per UIMeleeScreen. A mode outside 0-2 creates
         // nothing, and the lines below then hide all three panels.
-        switch (num)
+        switch (mode)
         {
             case 0:
                 if (joinScreen == null)
@@ -149,9 +149,9 @@ public class UIMeleeScreen : ScreenBase
         }
         // Visibility is set for every mode after any creation. Exactly one panel is shown for 0, 1
         // or 2.
-        m_Ctrl.JoinCtrl.SetActiveEx(num == 0);
-        m_Ctrl.NewspaperCtrl.SetActiveEx(num == 1);
-        m_Ctrl.RerunCtrl.SetActiveEx(num == 2);
+        m_Ctrl.JoinCtrl.SetActiveEx(mode == 0);
+        m_Ctrl.NewspaperCtrl.SetActiveEx(mode == 1);
+        m_Ctrl.RerunCtrl.SetActiveEx(mode == 2);
     }
 
     protected override void OnClose()

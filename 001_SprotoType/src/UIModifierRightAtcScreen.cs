@@ -72,9 +72,9 @@ public class UIModifierRightAtcScreen : SubScreenBase
     }
 
     //模式
-    void SetMode(int num)
+    void SetMode(int mode)
     {
-        switch (num)
+        switch (mode)
         {
             
             case 1:
@@ -111,9 +111,9 @@ public class UIModifierRightAtcScreen : SubScreenBase
 
         // Runs for every mode, so at most one panel is active, and an unknown mode hides all
         // three.
-        GameObjectEx.SetActiveEx(m_Ctrl.atcCtrl, num == 1);
-        GameObjectEx.SetActiveEx(m_Ctrl.yibanCtrl, num == 2);
-        GameObjectEx.SetActiveEx(m_Ctrl.ZhuoChongCtrl, num == 3);
+        GameObjectEx.SetActiveEx(m_Ctrl.atcCtrl, mode == 1);
+        GameObjectEx.SetActiveEx(m_Ctrl.yibanCtrl, mode == 2);
+        GameObjectEx.SetActiveEx(m_Ctrl.ZhuoChongCtrl, mode == 3);
 
     }
 

@@ -48,9 +48,9 @@ public class UIModifierRightBianJieScreen : SubScreenBase
     /// Panels are created once, on first use, and then cached. Mode 3 creates nothing and hides
     /// both panels.
     /// </summary>
-    private void SetMode(int num)
+    private void SetMode(int mode)
     {
-        switch (num)
+        switch (mode)
         {
             case 1:
                 if (bianJieShuoHuaScreen == null)
@@ -62,7 +62,7 @@ public class UIModifierRightBianJieScreen : SubScreenBase
                 break;
         }
         // Visibility is set on every call, so only the chosen panel stays shown.
-        GameObjectEx.SetActiveEx(m_Ctrl.jieShuoHuaCtrl, num == 1);
-        GameObjectEx.SetActiveEx(m_Ctrl.teSeCtrl, num == 2);
+        GameObjectEx.SetActiveEx(m_Ctrl.jieShuoHuaCtrl, mode == 1);
+        GameObjectEx.SetActiveEx(m_Ctrl.teSeCtrl, mode == 2);
     }
 }

@@ -71,9 +71,9 @@ public class UIModifierRightScreen : SubScreenBase
     /// Each panel is created on its first visit and then reused; later visits only change
     /// visibility.
     /// </summary>
-    private void SetMode(int num)
+    private void SetMode(int mode)
     {
-        switch (num)
+        switch (mode)
         {
             case 2:
                 if (rightAtcScreen == null)
@@ -89,7 +89,7 @@ public class UIModifierRightScreen : SubScreenBase
                 break;
         }
         // Runs after any creation, so the panel that was just built is the one left visible.
-        m_Ctrl.rightAtcCtrl.SetActiveEx(num == 2);
-        m_Ctrl.rightBianJieCtrl.SetActiveEx(num == 4);
+        m_Ctrl.rightAtcCtrl.SetActiveEx(mode == 2);
+        m_Ctrl.rightBianJieCtrl.SetActiveEx(mode == 4);
     }
 }
