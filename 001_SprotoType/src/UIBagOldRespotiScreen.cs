@@ -168,7 +168,7 @@ public class UIBagOldRespotiScreen : SubScreenBase
     /// <summary>
     /// 物品点击功能回调
     /// </summary>
-    void OnClickItemDetailsFunc(long itemId, long funcId, long itemIndex, int num)
+    void OnClickItemDetailsFunc(long itemId, long funcId, long itemIndex, int itemNum)
     {
         //只有当仓库【自己的所有仓库】精简版才显示
         var screen= ctrl.parentScreen as UIBagPanelScreen;

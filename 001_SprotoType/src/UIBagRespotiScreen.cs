@@ -152,9 +152,9 @@ public class UIBagRespotiScreen : SubScreenBase
     /// <param name="itemId"></param>
     /// <param name="funcId"></param>
     /// <param name="itemIndex"></param>
-    /// <param name="num"></param>
+    /// <param name="itemNum"></param>
 
-    private void OnClickItemDetailsFunc(long itemId, long funcId, long itemIndex, int num)
+    private void OnClickItemDetailsFunc(long itemId, long funcId, long itemIndex, int itemNum)
     {
         int addIndex;
         // Acts only while the parent bag panel is in Repository mode; clicks from any other parent

@@ -39,14 +39,14 @@ public class UIBattleTeamItemScreen : SubScreenBase
         {
             this.OnSelect(true);
         }
-        bool flag = true;
+        bool cmdNotSent = true;
         // A command already sent for this battle number shows the slot as Atc. Otherwise Updata
         // leaves the current markers untouched.
         if (Singleton<BattleLogic>.Instance.checkRolePetHasSendCmd(this.m_battleNo))
         {
-            flag = false;
+            cmdNotSent = false;
         }
-        if (!flag)
+        if (!cmdNotSent)
         {
             this.SetStage(BattleTeamType.Atc);
         }

@@ -453,9 +453,9 @@ public class UIBourseAddedPetScreen : SubScreenBase
     /// Only a lower bound applies here: 5 becomes 10. The value is not clamped to sellMax, and the
     /// cast to int keeps only the low 32 bits of the long.
     /// </summary>
-    private void OnInputNumber(long num)
+    private void OnInputNumber(long entered)
     {
-        sell = (int)num;
+        sell = (int)entered;
         if (sell < 10)
         {
             sell = 10;

@@ -267,11 +267,11 @@ public class UIBourseAddedScreen : SubScreenBase
     /// Applies a popup number to the field chosen by inputIndex. The price is raised to at least 1;
     /// the quantity is capped at sellMax.
     /// </summary>
-    void OnInputNumber(long num)
+    void OnInputNumber(long entered)
     {
         if(inputIndex == 1)
         {
-            sell = (int)num;
+            sell = (int)entered;
             if(sell < 1)
             {
                 sell = 1;
@@ -280,7 +280,7 @@ public class UIBourseAddedScreen : SubScreenBase
         }
         else if(inputIndex == 2)
         {
-            sellNum = (int)num;
+            sellNum = (int)entered;
             if (sellNum > sellMax)
             {
                 sellNum = sellMax;

@@ -67,9 +67,9 @@ public class UIBourseBuyScreen : SubScreenBase
     /// <summary>
     /// Stores the code and broadcasts it to OnBoursePriceType listeners.
     /// </summary>
-    private void SetMode(int num)
+    private void SetMode(int newCurrency)
     {
-        currency = num;
+        currency = newCurrency;
         EventManager.OnBoursePriceType.BroadcastMessage(currency);
     }
 

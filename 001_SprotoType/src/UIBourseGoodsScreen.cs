@@ -115,12 +115,12 @@ public class UIBourseGoodsScreen : SubScreenBase
     }
 
     //设置货币类型
-    private void SetMode(int num)
+    private void SetMode(int newCurrency)
     {
         // Currency 0 is handled as diamonds when picking icons and price records.
-        if (currency == num)
+        if (currency == newCurrency)
             return;
-        currency = num;
+        currency = newCurrency;
         // No request is sent before a tab is chosen, since define supplies the group type. None is
         // sent while hidden either.
         if (define != null)

@@ -56,9 +56,9 @@ public class UIBourseRecordScreen : SubScreenBase
         screen.Updata(newDateList[index],type);
     }
 
-    private void SetMode(int num)
+    private void SetMode(int newType)
     {
-        type = num;
+        type = newType;
         // Hidden until the date response arrives, so rows from the previous type are not shown.
         m_Ctrl.reuseLayout.SetActiveEx(false);
         ClientSendProtocolMsg.SendNewShopGetRecordDate(type);

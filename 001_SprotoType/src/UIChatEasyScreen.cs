@@ -131,13 +131,13 @@ public class UIChatEasyScreen : ScreenBase
         (subScreen as UIChatEasyItemScreen).Updata(itemInfos[index],itemInfoKeys[index], m_Param.biaozhi);
     }
 
-    private void SetMode(int num)
+    private void SetMode(int newMode)
     {
-        mode = num;
+        mode = newMode;
         m_Ctrl.imgBiaoQing.SetActiveEx(mode == 1);
         m_Ctrl.imgPet.SetActiveEx(mode == 2);
         m_Ctrl.imgItem.SetActiveEx(mode == 3);
-        switch (num)
+        switch (newMode)
         {
             // The emoji list needs no refresh.
             case 1:

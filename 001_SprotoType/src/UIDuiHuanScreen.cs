@@ -64,18 +64,18 @@ public class UIDuiHuanScreen : ScreenBase
         // down is only filled when up is set.
         if (m_Ctrl.up != null)
         {
-            GameObject obj = UnityEngine.Object.Instantiate(SingletonTemplate<UIAtlasManager>.Instance.LoadUIObjFromAbAssetBundle(SingletonTemplate<UIAtlasManager>.Instance.GetABName("uispr_animation"), "uispr_jiantou1"), m_Ctrl.up);
-            if (obj)
+            GameObject upArrow = UnityEngine.Object.Instantiate(SingletonTemplate<UIAtlasManager>.Instance.LoadUIObjFromAbAssetBundle(SingletonTemplate<UIAtlasManager>.Instance.GetABName("uispr_animation"), "uispr_jiantou1"), m_Ctrl.up);
+            if (upArrow)
             {
-                obj.transform.localPosition = Vector3.zero;
-                obj.transform.localScale = new Vector3(1, -1, 1);
+                upArrow.transform.localPosition = Vector3.zero;
+                upArrow.transform.localScale = new Vector3(1, -1, 1);
             }
 
-            GameObject obj2 = UnityEngine.Object.Instantiate(SingletonTemplate<UIAtlasManager>.Instance.LoadUIObjFromAbAssetBundle(SingletonTemplate<UIAtlasManager>.Instance.GetABName("uispr_animation"), "uispr_jiantou1"), m_Ctrl.down);
-            if (obj2)
+            GameObject downArrow = UnityEngine.Object.Instantiate(SingletonTemplate<UIAtlasManager>.Instance.LoadUIObjFromAbAssetBundle(SingletonTemplate<UIAtlasManager>.Instance.GetABName("uispr_animation"), "uispr_jiantou1"), m_Ctrl.down);
+            if (downArrow)
             {
-                obj2.transform.localPosition = Vector3.zero;
-                obj2.transform.localScale = Vector3.one;
+                downArrow.transform.localPosition = Vector3.zero;
+                downArrow.transform.localScale = Vector3.one;
             }
         }
     }

@@ -143,9 +143,9 @@ public class UIFaBuXuanShangRightScreen : SubScreenBase
     /// <summary>
     /// Maps the toggle index to a currency type: 0→1, 1→8, 2→2, 3→3.
     /// </summary>
-    private void SetMode(int num)
+    private void SetMode(int toggleIndex)
     {
-        switch (num)
+        switch (toggleIndex)
         {
             case 0:
                 m_Ctrl.imgHuobi.sprite = UITool.GetCurrencyImage(1);

@@ -89,12 +89,12 @@ public class UIGetMultItemScreen : ScreenBase
 	{
 		// The prefab tile is kept hidden and only used as the clone source.
 		m_Ctrl.itemCtrl.SetActiveEx(isActive: false);
-		int num = 0;
+		int index = 0;
 		// Old tiles are cleared first so that re-initialising does not duplicate them.
 		ClearSubScreens<UICommonItemScreen>();
 		foreach (ItemAddInfo item in m_Param.items)
 		{
-			if (num++ < MaxItemCount)
+			if (index++ < MaxItemCount)
 			{
 				UICommonItemCtrl uICommonItemCtrl = UnityEngine.Object.Instantiate(m_Ctrl.itemCtrl, m_Ctrl.gridRoot);
 				uICommonItemCtrl.SetActiveEx(isActive: true);

@@ -198,9 +198,9 @@ public class UIHuiLuScreen : ScreenBase
     /// Only 1, 5 and 10 are passed from the toggles. The screen keeps no mode state itself;
     /// listeners on OnHuiLuCiShu hold it.
     /// </summary>
-    void SetMode(int num)
+    void SetMode(int count)
     {
-        EventManager.OnHuiLuCiShu.BroadcastMessage(num);
+        EventManager.OnHuiLuCiShu.BroadcastMessage(count);
     }
 
     protected override void OnClose()

@@ -124,11 +124,11 @@ public class UIItemQianghuaScreen : ScreenBase
     /// sub-screen is built the first time its tab is shown and reused afterwards, so switching back
     /// keeps its state.
     /// </summary>
-    private void SetMode(int num)
+    private void SetMode(int mode)
     {
-        m_Ctrl.equipCtrl.SetActiveEx(num == 1);
-        m_Ctrl.JianCtrl.SetActiveEx(num == 2);
-        switch (num)
+        m_Ctrl.equipCtrl.SetActiveEx(mode == 1);
+        m_Ctrl.JianCtrl.SetActiveEx(mode == 2);
+        switch (mode)
         {
             case 1:
                 // The null check makes creation happen once. Without it, each switch to this tab

@@ -90,10 +90,10 @@ public class UIJiSuanQiScreen : ScreenBase
         {
             // Copy the loop index so each button's delegate keeps its own digit. Without the copy,
             // all the delegates would share the loop variable.
-            int num = i;
+            int digit = i;
             m_Ctrl.btnNum[i].onClick.AddListener(delegate ()
             {
-                OnClick(num);
+                OnClick(digit);
             });
         }
 

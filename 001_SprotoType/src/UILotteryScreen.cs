@@ -640,12 +640,12 @@ public class UILotteryScreen : ScreenBase
     /// </summary>
     /// <param name="num"></param>
     /// <returns></returns>
-    private int GetGiftIndex(long num)
+    private int GetGiftIndex(long lotteryId)
     {
         // Maps a config ID to its board position, the same index used for giftScreens.
         for (int i = 0; i < lotterys.Count; i++)
         {
-            if (lotterys[i].ID == num)
+            if (lotterys[i].ID == lotteryId)
             {
                 return i;
             }

@@ -148,9 +148,9 @@ public class UIMaeltTipsScreen : ScreenBase
     /// <summary>
     /// For 1 or 2 exactly one marker shows; any other value hides both.
     /// </summary>
-    void SetSelect(int num)
+    void SetSelect(int selected)
     {
-        m_Ctrl.select1.SetActive(num == 1);
-        m_Ctrl.select2.SetActive(num == 2);
+        m_Ctrl.select1.SetActive(selected == 1);
+        m_Ctrl.select2.SetActive(selected == 2);
     }
 }
