@@ -64,73 +64,73 @@ public class UIBillboard_melnorio : MonoBehaviour
 
         // The arrow is parented to its anchor when it is created, and its local position is reset
         // to zero so it sits on the anchor's origin whatever offset the asset carries.
-        var go = GameObject.Instantiate(UIAtlasManager.Instance.LoadUIObjFromAbAssetBundle(UIAtlasManager.Instance.GetABName("uispr_animation"), "uispr_jiantou1"), up);
-        if (go != null)
+        var upArrow = GameObject.Instantiate(UIAtlasManager.Instance.LoadUIObjFromAbAssetBundle(UIAtlasManager.Instance.GetABName("uispr_animation"), "uispr_jiantou1"), up);
+        if (upArrow != null)
         {
-            go.transform.localPosition = Vector3.zero;
+            upArrow.transform.localPosition = Vector3.zero;
             // A Y scale of -1 mirrors the arrow vertically, so each "up" anchor shows the flipped
             // form of its "down" partner.
-            go.transform.localScale = new Vector3(1, -1, 1);
+            upArrow.transform.localScale = new Vector3(1, -1, 1);
         }
 
-        var go2 = GameObject.Instantiate(UIAtlasManager.Instance.LoadUIObjFromAbAssetBundle(UIAtlasManager.Instance.GetABName("uispr_animation"), "uispr_jiantou1"), down);
-        if (go2 != null)
+        var downArrow = GameObject.Instantiate(UIAtlasManager.Instance.LoadUIObjFromAbAssetBundle(UIAtlasManager.Instance.GetABName("uispr_animation"), "uispr_jiantou1"), down);
+        if (downArrow != null)
         {
-            go2.transform.localPosition = Vector3.zero;
+            downArrow.transform.localPosition = Vector3.zero;
             // Unit scale keeps the asset's own orientation, which is the unflipped partner of the
             // arrow under up.
-            go2.transform.localScale = new Vector3(1, 1, 1);
+            downArrow.transform.localScale = new Vector3(1, 1, 1);
         }
 
 
-        var go3 = GameObject.Instantiate(UIAtlasManager.Instance.LoadUIObjFromAbAssetBundle(UIAtlasManager.Instance.GetABName("uispr_animation"), "uispr_jiantou1"), up1);
-        if (go3 != null)
+        var up1Arrow = GameObject.Instantiate(UIAtlasManager.Instance.LoadUIObjFromAbAssetBundle(UIAtlasManager.Instance.GetABName("uispr_animation"), "uispr_jiantou1"), up1);
+        if (up1Arrow != null)
         {
-            go3.transform.localPosition = Vector3.zero;
-            go3.transform.localScale = new Vector3(1, -1, 1);
+            up1Arrow.transform.localPosition = Vector3.zero;
+            up1Arrow.transform.localScale = new Vector3(1, -1, 1);
         }
 
-        var go4 = GameObject.Instantiate(UIAtlasManager.Instance.LoadUIObjFromAbAssetBundle(UIAtlasManager.Instance.GetABName("uispr_animation"), "uispr_jiantou1"), down1);
-        if (go4 != null)
+        var down1Arrow = GameObject.Instantiate(UIAtlasManager.Instance.LoadUIObjFromAbAssetBundle(UIAtlasManager.Instance.GetABName("uispr_animation"), "uispr_jiantou1"), down1);
+        if (down1Arrow != null)
         {
-            go4.transform.localPosition = Vector3.zero;
-            go4.transform.localScale = new Vector3(1, 1, 1);
+            down1Arrow.transform.localPosition = Vector3.zero;
+            down1Arrow.transform.localScale = new Vector3(1, 1, 1);
         }
 
-        var go5 = GameObject.Instantiate(UIAtlasManager.Instance.LoadUIObjFromAbAssetBundle(UIAtlasManager.Instance.GetABName("uispr_animation"), "uispr_jiantou1"), up2);
-        if (go5 != null)
+        var up2Arrow = GameObject.Instantiate(UIAtlasManager.Instance.LoadUIObjFromAbAssetBundle(UIAtlasManager.Instance.GetABName("uispr_animation"), "uispr_jiantou1"), up2);
+        if (up2Arrow != null)
         {
-            go5.transform.localPosition = Vector3.zero;
-            go5.transform.localScale = new Vector3(1, 1, 1);
+            up2Arrow.transform.localPosition = Vector3.zero;
+            up2Arrow.transform.localScale = new Vector3(1, 1, 1);
             // Rotating -90 degrees about Z turns the arrow a quarter turn clockwise in the UI
             // plane. This pair is rotated instead of mirrored.
-            go5.transform.localEulerAngles = new Vector3(0, 0, -90);
+            up2Arrow.transform.localEulerAngles = new Vector3(0, 0, -90);
         }
 
-        var go6 = GameObject.Instantiate(UIAtlasManager.Instance.LoadUIObjFromAbAssetBundle(UIAtlasManager.Instance.GetABName("uispr_animation"), "uispr_jiantou1"), down2);
-        if (go6 != null)
+        var down2Arrow = GameObject.Instantiate(UIAtlasManager.Instance.LoadUIObjFromAbAssetBundle(UIAtlasManager.Instance.GetABName("uispr_animation"), "uispr_jiantou1"), down2);
+        if (down2Arrow != null)
         {
-            go6.transform.localPosition = Vector3.zero;
+            down2Arrow.transform.localPosition = Vector3.zero;
             // No scale is set here, so this arrow keeps whatever scale the asset was saved with.
             // Only up2 gets unit scale, so the pair match only if the asset scale is already one.
-            go6.transform.localEulerAngles = new Vector3(0, 0, -90);
+            down2Arrow.transform.localEulerAngles = new Vector3(0, 0, -90);
         }
 
-        var go7 = GameObject.Instantiate(UIAtlasManager.Instance.LoadUIObjFromAbAssetBundle(UIAtlasManager.Instance.GetABName("uispr_animation"), "uispr_jiantou1"), up3);
-        if (go7 != null)
+        var up3Arrow = GameObject.Instantiate(UIAtlasManager.Instance.LoadUIObjFromAbAssetBundle(UIAtlasManager.Instance.GetABName("uispr_animation"), "uispr_jiantou1"), up3);
+        if (up3Arrow != null)
         {
-            go7.transform.localPosition = Vector3.zero;
-            go7.transform.localScale = new Vector3(1, 1, 1);
+            up3Arrow.transform.localPosition = Vector3.zero;
+            up3Arrow.transform.localScale = new Vector3(1, 1, 1);
             // This is the same setup as up2: unit scale and a quarter turn clockwise.
-            go7.transform.localEulerAngles = new Vector3(0, 0, -90);
+            up3Arrow.transform.localEulerAngles = new Vector3(0, 0, -90);
         }
 
-        var go8 = GameObject.Instantiate(UIAtlasManager.Instance.LoadUIObjFromAbAssetBundle(UIAtlasManager.Instance.GetABName("uispr_animation"), "uispr_jiantou1"), down3);
-        if (go8 != null)
+        var down3Arrow = GameObject.Instantiate(UIAtlasManager.Instance.LoadUIObjFromAbAssetBundle(UIAtlasManager.Instance.GetABName("uispr_animation"), "uispr_jiantou1"), down3);
+        if (down3Arrow != null)
         {
-            go8.transform.localPosition = Vector3.zero;
+            down3Arrow.transform.localPosition = Vector3.zero;
             // Like down2, this keeps the asset's scale and only applies the rotation.
-            go8.transform.localEulerAngles = new Vector3(0, 0, -90);
+            down3Arrow.transform.localEulerAngles = new Vector3(0, 0, -90);
         }
     }
 

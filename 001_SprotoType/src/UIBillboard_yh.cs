@@ -63,71 +63,71 @@ public class UIBillboard_yh : MonoBehaviour
 
         // The marker is parented at creation and moved to the anchor's origin, so only the
         // anchor's placement decides where it appears.
-        var go = GameObject.Instantiate(UIAtlasManager.Instance.LoadUIObjFromAbAssetBundle(UIAtlasManager.Instance.GetABName("uispr_animation"), "uispr_jiantou1"), up);
-        if (go != null)
+        var upArrow = GameObject.Instantiate(UIAtlasManager.Instance.LoadUIObjFromAbAssetBundle(UIAtlasManager.Instance.GetABName("uispr_animation"), "uispr_jiantou1"), up);
+        if (upArrow != null)
         {
-            go.transform.localPosition = Vector3.zero;
+            upArrow.transform.localPosition = Vector3.zero;
             // A Y scale of -1 flips the arrow vertically against its partner under down.
-            go.transform.localScale = new Vector3(1, -1, 1);
+            upArrow.transform.localScale = new Vector3(1, -1, 1);
         }
 
-        var go2 = GameObject.Instantiate(UIAtlasManager.Instance.LoadUIObjFromAbAssetBundle(UIAtlasManager.Instance.GetABName("uispr_animation"), "uispr_jiantou1"), down);
-        if (go2 != null)
+        var downArrow = GameObject.Instantiate(UIAtlasManager.Instance.LoadUIObjFromAbAssetBundle(UIAtlasManager.Instance.GetABName("uispr_animation"), "uispr_jiantou1"), down);
+        if (downArrow != null)
         {
-            go2.transform.localPosition = Vector3.zero;
-            go2.transform.localScale = new Vector3(1, 1, 1);
+            downArrow.transform.localPosition = Vector3.zero;
+            downArrow.transform.localScale = new Vector3(1, 1, 1);
         }
 
 
-        var go3 = GameObject.Instantiate(UIAtlasManager.Instance.LoadUIObjFromAbAssetBundle(UIAtlasManager.Instance.GetABName("uispr_animation"), "uispr_jiantou1"), up1);
-        if (go3 != null)
+        var up1Arrow = GameObject.Instantiate(UIAtlasManager.Instance.LoadUIObjFromAbAssetBundle(UIAtlasManager.Instance.GetABName("uispr_animation"), "uispr_jiantou1"), up1);
+        if (up1Arrow != null)
         {
-            go3.transform.localPosition = Vector3.zero;
+            up1Arrow.transform.localPosition = Vector3.zero;
             // Like up, this is flipped vertically so up1 and down1 point in opposite directions.
-            go3.transform.localScale = new Vector3(1, -1, 1);
+            up1Arrow.transform.localScale = new Vector3(1, -1, 1);
         }
 
-        var go4 = GameObject.Instantiate(UIAtlasManager.Instance.LoadUIObjFromAbAssetBundle(UIAtlasManager.Instance.GetABName("uispr_animation"), "uispr_jiantou1"), down1);
-        if (go4 != null)
+        var down1Arrow = GameObject.Instantiate(UIAtlasManager.Instance.LoadUIObjFromAbAssetBundle(UIAtlasManager.Instance.GetABName("uispr_animation"), "uispr_jiantou1"), down1);
+        if (down1Arrow != null)
         {
-            go4.transform.localPosition = Vector3.zero;
-            go4.transform.localScale = new Vector3(1, 1, 1);
+            down1Arrow.transform.localPosition = Vector3.zero;
+            down1Arrow.transform.localScale = new Vector3(1, 1, 1);
         }
 
-        var go5 = GameObject.Instantiate(UIAtlasManager.Instance.LoadUIObjFromAbAssetBundle(UIAtlasManager.Instance.GetABName("uispr_animation"), "uispr_jiantou1"), up2);
-        if (go5 != null)
+        var up2Arrow = GameObject.Instantiate(UIAtlasManager.Instance.LoadUIObjFromAbAssetBundle(UIAtlasManager.Instance.GetABName("uispr_animation"), "uispr_jiantou1"), up2);
+        if (up2Arrow != null)
         {
-            go5.transform.localPosition = Vector3.zero;
-            go5.transform.localScale = new Vector3(1, 1, 1);
+            up2Arrow.transform.localPosition = Vector3.zero;
+            up2Arrow.transform.localScale = new Vector3(1, 1, 1);
             // The arrow gets a quarter turn clockwise around Z instead of a flip, so this pair
             // faces sideways.
-            go5.transform.localEulerAngles = new Vector3(0, 0, -90);
+            up2Arrow.transform.localEulerAngles = new Vector3(0, 0, -90);
         }
 
-        var go6 = GameObject.Instantiate(UIAtlasManager.Instance.LoadUIObjFromAbAssetBundle(UIAtlasManager.Instance.GetABName("uispr_animation"), "uispr_jiantou1"), down2);
-        if (go6 != null)
+        var down2Arrow = GameObject.Instantiate(UIAtlasManager.Instance.LoadUIObjFromAbAssetBundle(UIAtlasManager.Instance.GetABName("uispr_animation"), "uispr_jiantou1"), down2);
+        if (down2Arrow != null)
         {
-            go6.transform.localPosition = Vector3.zero;
+            down2Arrow.transform.localPosition = Vector3.zero;
             // Scale is left as the asset provides, unlike up2, which is forced to one. A non-unit
             // asset scale would make this pair differ.
-            go6.transform.localEulerAngles = new Vector3(0, 0, -90);
+            down2Arrow.transform.localEulerAngles = new Vector3(0, 0, -90);
         }
 
-        var go7 = GameObject.Instantiate(UIAtlasManager.Instance.LoadUIObjFromAbAssetBundle(UIAtlasManager.Instance.GetABName("uispr_animation"), "uispr_jiantou1"), up3);
-        if (go7 != null)
+        var up3Arrow = GameObject.Instantiate(UIAtlasManager.Instance.LoadUIObjFromAbAssetBundle(UIAtlasManager.Instance.GetABName("uispr_animation"), "uispr_jiantou1"), up3);
+        if (up3Arrow != null)
         {
-            go7.transform.localPosition = Vector3.zero;
-            go7.transform.localScale = new Vector3(1, 1, 1);
+            up3Arrow.transform.localPosition = Vector3.zero;
+            up3Arrow.transform.localScale = new Vector3(1, 1, 1);
             // This repeats the up2 setup of unit scale and a -90 degree Z rotation.
-            go7.transform.localEulerAngles = new Vector3(0, 0, -90);
+            up3Arrow.transform.localEulerAngles = new Vector3(0, 0, -90);
         }
 
-        var go8 = GameObject.Instantiate(UIAtlasManager.Instance.LoadUIObjFromAbAssetBundle(UIAtlasManager.Instance.GetABName("uispr_animation"), "uispr_jiantou1"), down3);
-        if (go8 != null)
+        var down3Arrow = GameObject.Instantiate(UIAtlasManager.Instance.LoadUIObjFromAbAssetBundle(UIAtlasManager.Instance.GetABName("uispr_animation"), "uispr_jiantou1"), down3);
+        if (down3Arrow != null)
         {
-            go8.transform.localPosition = Vector3.zero;
+            down3Arrow.transform.localPosition = Vector3.zero;
             // As with down2, only position and rotation are set here.
-            go8.transform.localEulerAngles = new Vector3(0, 0, -90);
+            down3Arrow.transform.localEulerAngles = new Vector3(0, 0, -90);
         }
     }
 }

@@ -230,9 +230,9 @@ public class UIChatLogScreen : ScreenBase
                         msg.Add(StringUtil.DecodeBase64(lines[i]));
                     }
                 }
-                foreach (var item2 in msg)
+                foreach (var json in msg)
                 {
-                    msgInfos.AddRange(JsonMapper.ToObject<List<NewEmailfMsgInfo>>(item2));
+                    msgInfos.AddRange(JsonMapper.ToObject<List<NewEmailfMsgInfo>>(json));
                 }
             }
         }
@@ -241,9 +241,9 @@ public class UIChatLogScreen : ScreenBase
         foreach (var item in m_Param.msgInfos)
         {
             bool b = true;
-            foreach (var item2 in msgInfos)
+            foreach (var record in msgInfos)
             {
-                if(item2.msgUniqueIndex == item.msgUniqueIndex)
+                if(record.msgUniqueIndex == item.msgUniqueIndex)
                 {
                     b = false;
                     break;

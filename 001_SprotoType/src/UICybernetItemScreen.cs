@@ -29,11 +29,11 @@ public class UICybernetItemScreen : SubScreenBase
             itemScreen.Init();
             ItemDefine define = Common.m_Configs.GetItemByID(itemInfo.itemId, null);
             itemScreen.UpdateItemByItemDefine(define, 0, -1, true);
-            ItemDefine define1 = Common.m_Configs.GetItemByID(id);
+            ItemDefine iconDefine = Common.m_Configs.GetItemByID(id);
             // If id matches no item, img keeps its previous sprite.
-            if (define1 != null)
+            if (iconDefine != null)
             {
-                m_Ctrl.img.sprite = UITool.GetItemSprite(define1.imageId);
+                m_Ctrl.img.sprite = UITool.GetItemSprite(iconDefine.imageId);
                 // The icon is scaled by height to fit a 54 by 54 box.
                 UITool.SetImageSize(m_Ctrl.img, EImageSizeType.MatchHeight, new Vector2(54, 54));
             }

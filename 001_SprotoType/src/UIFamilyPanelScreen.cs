@@ -150,13 +150,13 @@ public class UIFamilyPanelScreen : ScreenBase
         }
 
         // Same placement as the delivery animation, using image 50's parent.
-        GameObject temp2 = GameObject.Instantiate(UIAtlasManager.Instance.LoadUIObjFromAbAssetBundle(UIAtlasManager.Instance.GetABName(UIAtlasName.uispr_animation), "uispr_fight"), m_Ctrl.huanPi.images[50].image.transform.parent);
-        if (temp2)
+        GameObject fightEffect = GameObject.Instantiate(UIAtlasManager.Instance.LoadUIObjFromAbAssetBundle(UIAtlasManager.Instance.GetABName(UIAtlasName.uispr_animation), "uispr_fight"), m_Ctrl.huanPi.images[50].image.transform.parent);
+        if (fightEffect)
         {
-            temp2.transform.localPosition = Vector3.zero;
-            temp2.transform.localScale = Vector3.one;
-            temp2.transform.SetAsFirstSibling();
-            temp2.SetActive(true);
+            fightEffect.transform.localPosition = Vector3.zero;
+            fightEffect.transform.localScale = Vector3.one;
+            fightEffect.transform.SetAsFirstSibling();
+            fightEffect.SetActive(true);
         }
     }
     protected override void OnInit()

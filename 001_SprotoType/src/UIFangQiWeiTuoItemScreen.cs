@@ -20,18 +20,18 @@ public class UIFangQiWeiTuoItemScreen : SubScreenBase
     public void Updata(long petId, long trans, long level)
     {
         m_Ctrl.itemCtrl.SetActiveEx(false);
-        CommonPetScreen screen1 = new CommonPetScreen(m_Ctrl.petCtrl, null);
-        screen1.Init();
-        screen1.UpdatePet(petId,0,0,true);
+        CommonPetScreen petScreen = new CommonPetScreen(m_Ctrl.petCtrl, null);
+        petScreen.Init();
+        petScreen.UpdatePet(petId,0,0,true);
         m_Ctrl.txtNum.text = LanguageUtil.GetLanguageMsgByID(31007, trans, level);
         m_Ctrl.petCtrl.SetActiveEx(true);
     }
     public void Updata(long itemId, long num)
     {
         m_Ctrl.petCtrl.SetActiveEx(false);
-        UICommonItemScreen screen1 = new UICommonItemScreen(m_Ctrl.itemCtrl, null);
-        screen1.Init();
-        screen1.UpdateItemById(itemId, (int)num);
+        UICommonItemScreen itemScreen = new UICommonItemScreen(m_Ctrl.itemCtrl, null);
+        itemScreen.Init();
+        itemScreen.UpdateItemById(itemId, (int)num);
         // The owned side is always 0 here, so num 3 shows "0/3".
         m_Ctrl.txtNum.text = "0"+ "/" + num;
         m_Ctrl.itemCtrl.SetActiveEx(true);

@@ -76,22 +76,22 @@ public class UIFangQiWeiTuoScreen : ScreenBase
             // shows only the first entry as a pet. Any other type shows no entries.
             if (m_Param.marketInfo.needList[0].type == 1)
             {
-                foreach (var item1 in m_Param.marketInfo.needList)
+                foreach (var need in m_Param.marketInfo.needList)
                 {
-                    UIFangQiWeiTuoItemCtrl itemCtrl1 = GameObject.Instantiate(m_Ctrl.tuoItemCtrl, m_Ctrl.trans);
-                    UIFangQiWeiTuoItemScreen screen1 = new UIFangQiWeiTuoItemScreen(itemCtrl1, null);
-                    screen1.Init();
-                    screen1.Updata(item1.id, item1.num);
-                    itemCtrl1.SetActiveEx(true);
+                    UIFangQiWeiTuoItemCtrl cellCtrl = GameObject.Instantiate(m_Ctrl.tuoItemCtrl, m_Ctrl.trans);
+                    UIFangQiWeiTuoItemScreen cellScreen = new UIFangQiWeiTuoItemScreen(cellCtrl, null);
+                    cellScreen.Init();
+                    cellScreen.Updata(need.id, need.num);
+                    cellCtrl.SetActiveEx(true);
                 }
             }
             else if (m_Param.marketInfo.needList[0].type == 2)
             {
-                UIFangQiWeiTuoItemCtrl itemCtrl1 = GameObject.Instantiate(m_Ctrl.tuoItemCtrl, m_Ctrl.trans);
-                UIFangQiWeiTuoItemScreen screen1 = new UIFangQiWeiTuoItemScreen(itemCtrl1, null);
-                screen1.Init();
-                screen1.Updata(m_Param.marketInfo.needList[0].id, m_Param.marketInfo.needList[0].trans, m_Param.marketInfo.needList[0].level);
-                itemCtrl1.SetActiveEx(true);
+                UIFangQiWeiTuoItemCtrl cellCtrl = GameObject.Instantiate(m_Ctrl.tuoItemCtrl, m_Ctrl.trans);
+                UIFangQiWeiTuoItemScreen cellScreen = new UIFangQiWeiTuoItemScreen(cellCtrl, null);
+                cellScreen.Init();
+                cellScreen.Updata(m_Param.marketInfo.needList[0].id, m_Param.marketInfo.needList[0].trans, m_Param.marketInfo.needList[0].level);
+                cellCtrl.SetActiveEx(true);
             }
         }
         // MarginCurrecy passes through int before the cast to ECurrecyType.

@@ -137,13 +137,13 @@ public class UIHuiLuScreen : ScreenBase
         m_Ctrl.huanPi.images[76].image.sprite = AtlasManager.LoadUISpriteFromAbAssetBundle("uispr_newhuilu", "hl_bg_pettitle2");
         // The discount animation is parented to the tips button. Each call adds another instance
         // under it.
-        GameObject go1 = GameObject.Instantiate(AtlasManager.LoadUIObjFromAbAssetBundle("uispr_animation", "uispr_huiluzhekou"), m_Ctrl.btn.transform);
-        if (go1)
+        GameObject discountEffect = GameObject.Instantiate(AtlasManager.LoadUIObjFromAbAssetBundle("uispr_animation", "uispr_huiluzhekou"), m_Ctrl.btn.transform);
+        if (discountEffect)
         {
             // Zero the local offset and use unit scale so the animation sits on the button's pivot
             // whatever the prefab's own transform holds.
-            go1.transform.localPosition = Vector3.zero;
-            go1.transform.localScale = Vector3.one;
+            discountEffect.transform.localPosition = Vector3.zero;
+            discountEffect.transform.localScale = Vector3.one;
 
         }
 

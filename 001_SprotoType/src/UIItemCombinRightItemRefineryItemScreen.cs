@@ -240,19 +240,19 @@ public class UIItemCombinRightItemRefineryItemScreen : SubScreenBase
 		List<SprotoType.ItemInfo> list = new List<SprotoType.ItemInfo>();
 		foreach (long current in this.list)
 		{
-			foreach (SprotoType.ItemInfo current2 in SingletonTemplate<NetDataManager>.Instance.GetBagItemsByItemId(current, Role.curLoginRid))
+			foreach (SprotoType.ItemInfo bagItem in SingletonTemplate<NetDataManager>.Instance.GetBagItemsByItemId(current, Role.curLoginRid))
 			{
-				list.Add(current2);
+				list.Add(bagItem);
 			}
 		}
 		if (list != null && list.Count > 0)
 		{
-			foreach (SprotoType.ItemInfo current3 in list)
+			foreach (SprotoType.ItemInfo bagItem in list)
 			{
-				if (_info != current3 && this.Condition(current3))
+				if (_info != bagItem && this.Condition(bagItem))
 				{
-					EventManager.OnSelectItemInfo.BroadcastMessage(current3, this.index);
-					return current3;
+					EventManager.OnSelectItemInfo.BroadcastMessage(bagItem, this.index);
+					return bagItem;
 				}
 			}
 		}
@@ -280,16 +280,16 @@ public class UIItemCombinRightItemRefineryItemScreen : SubScreenBase
 					return this.newItem.aListInfo;
 				}
 			}
-			foreach (long current2 in this.newItem.bList)
+			foreach (long current in this.newItem.bList)
 			{
-				if (current2 == (long)id)
+				if (current == (long)id)
 				{
 					return this.newItem.bListInfo;
 				}
 			}
-			foreach (long current3 in this.newItem.cList)
+			foreach (long current in this.newItem.cList)
 			{
-				if (current3 == (long)id)
+				if (current == (long)id)
 				{
 					return this.newItem.cListInfo;
 				}

@@ -182,16 +182,16 @@ public class UIItemCombinRightItemRefineryScreen : SubScreenBase
 			}
 			if (this.newItemMakeDefine.bList != null && this.newItemMakeDefine.bList.Count > 0)
 			{
-				foreach (long current2 in this.newItemMakeDefine.bList)
+				foreach (long current in this.newItemMakeDefine.bList)
 				{
-					list.Add(current2);
+					list.Add(current);
 				}
 			}
 			if (this.newItemMakeDefine.cList != null && this.newItemMakeDefine.cList.Count > 0)
 			{
-				foreach (long current3 in this.newItemMakeDefine.cList)
+				foreach (long current in this.newItemMakeDefine.cList)
 				{
-					list.Add(current3);
+					list.Add(current);
 				}
 			}
 			this.itemRefineryItemScreen2.Updata(list, 2, this.newItemMakeDefine);
@@ -203,23 +203,23 @@ public class UIItemCombinRightItemRefineryScreen : SubScreenBase
 			List<long> list = new List<long>();
 			if (this.newItemMakeDefine.aList != null && this.newItemMakeDefine.aList.Count > 0)
 			{
-				foreach (long current4 in this.newItemMakeDefine.aList)
+				foreach (long current in this.newItemMakeDefine.aList)
 				{
-					list.Add(current4);
+					list.Add(current);
 				}
 			}
 			if (this.newItemMakeDefine.bList != null && this.newItemMakeDefine.bList.Count > 0)
 			{
-				foreach (long current5 in this.newItemMakeDefine.bList)
+				foreach (long current in this.newItemMakeDefine.bList)
 				{
-					list.Add(current5);
+					list.Add(current);
 				}
 			}
 			if (this.newItemMakeDefine.cList != null && this.newItemMakeDefine.cList.Count > 0)
 			{
-				foreach (long current6 in this.newItemMakeDefine.cList)
+				foreach (long current in this.newItemMakeDefine.cList)
 				{
-					list.Add(current6);
+					list.Add(current);
 				}
 			}
 			this.itemRefineryItemScreen2.Updata(list, 2, this.newItemMakeDefine);

@@ -44,10 +44,10 @@ public class UILearningSkillsItemScreen : SubScreenBase
         EventManager.OnClickLearningSkillItem.BroadcastMessage(arg);
         foreach (var screen in m_Param.reuseLayout.subScreenList)
         {
-            var screen1 = screen as UILearningSkillsItemScreen;
-            if (screen1 != this)
+            var cellScreen = screen as UILearningSkillsItemScreen;
+            if (cellScreen != this)
             {
-                screen1.Selected(false);
+                cellScreen.Selected(false);
             }
         }
         Selected(true);
