@@ -240,16 +240,16 @@ public class UIChatLogScreen : ScreenBase
         // keeps a message from appearing twice when it exists in both sources.
         foreach (var item in m_Param.msgInfos)
         {
-            bool b = true;
+            bool isNew = true;
             foreach (var record in msgInfos)
             {
                 if(record.msgUniqueIndex == item.msgUniqueIndex)
                 {
-                    b = false;
+                    isNew = false;
                     break;
                 }
             }
-            if(b)
+            if(isNew)
             {
                 msgInfos.Add(item);
             }

@@ -67,14 +67,14 @@ public class UIFamilyManorItemScreen : SubScreenBase
 			//是否是领土战庄园
 			if (m_Ctrl.txtWkf != null)
 			{
-				var temp = false;
+				var inManorFight = false;
 				// Estates listed in manorFight show time and mode. All others show txtWkf and
 				// txtDd instead.
 				foreach (var item in Common.m_Configs.GetConfig().manorFight)
 				{
 					if (item.manorId == info.manorId)
 					{
-						temp = true;
+						inManorFight = true;
 
 						GameObjectEx.SetActiveEx(m_Ctrl.dataTime, true);
 						GameObjectEx.SetActiveEx(m_Ctrl.pattern, true);
@@ -84,7 +84,7 @@ public class UIFamilyManorItemScreen : SubScreenBase
 						break;
 					}
 				}
-				if (!temp)
+				if (!inManorFight)
 				{
 					GameObjectEx.SetActiveEx(m_Ctrl.dataTime, false);
 					GameObjectEx.SetActiveEx(m_Ctrl.pattern, false);

@@ -165,8 +165,8 @@ public class UIItemQianghuaEquipScreen : SubScreenBase
             {
                 foreach (var item in onHuoBi)
                 {
-                    bool b = SingletonTemplate<DataManager>.Instance.GetCurrency(item.Key, item.Value);
-                    if (!b)
+                    bool canAfford = SingletonTemplate<DataManager>.Instance.GetCurrency(item.Key, item.Value);
+                    if (!canAfford)
                     {
                         UITool.ShowRollTipMsgBox(LanguageUtil.GetLanguageMsgByID(70678));
                         return;
@@ -328,9 +328,9 @@ public class UIItemQianghuaEquipScreen : SubScreenBase
                         screen.Init();
                         // Returns false when the bag is short of this material, and that blocks
                         // confirm.
-                        bool b = screen.Updata(itemDefine1, info.needItemNum);
+                        bool hasEnough = screen.Updata(itemDefine1, info.needItemNum);
                         GameObjectEx.SetActiveEx(ctrl, true);
-                        if (!b)
+                        if (!hasEnough)
                         {
                             isOk = false;
                         }
@@ -430,11 +430,11 @@ public class UIItemQianghuaEquipScreen : SubScreenBase
                         m_Ctrl.txtXingNum.text = StringUtil.GetItemCountAndNum(info.needItemId, (int)info.needItemNum);
                         GameObjectEx.SetActiveEx(m_Ctrl.imgXingYun, true);
 
-                        int c = Singleton<ItemLogic>.Instance.GetItemCount(itemUpInfo.needItemId);
+                        int ownedCount = Singleton<ItemLogic>.Instance.GetItemCount(itemUpInfo.needItemId);
                         // Luck starts switched on only when the player holds strictly more than
                         // needed. Holding exactly the amount leaves it off, but the button can
                         // still turn it on.
-                        xinYun = c > itemUpInfo.needItemNum;
+                        xinYun = ownedCount > itemUpInfo.needItemNum;
                     }
 
                     break;

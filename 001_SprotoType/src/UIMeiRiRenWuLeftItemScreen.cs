@@ -92,16 +92,16 @@ public class UIMeiRiRenWuLeftItemScreen : SubScreenBase
         // Resets the colour that the creature path sets on the shared label. The count colour
         // comes from rich text tags instead.
         m_Ctrl.txtNum.color = Color.white;
-        int a =  Singleton<ItemLogic>.Instance.GetItemCount(itemId);
+        int ownedCount =  Singleton<ItemLogic>.Instance.GetItemCount(itemId);
         // Owning 3 of 5 shows a red 3 in "3/5"; owning 5 or more shows green.
-        if (a < needNum)
+        if (ownedCount < needNum)
         {
-            m_Ctrl.txtNum.text = string.Format("<color=#ff0000>{0}</color>/{1}", a, needNum);
+            m_Ctrl.txtNum.text = string.Format("<color=#ff0000>{0}</color>/{1}", ownedCount, needNum);
             hasEnough = false;
         }
         else
         {
-            m_Ctrl.txtNum.text = string.Format("<color=#36ff00>{0}</color>/{1}", a, needNum);
+            m_Ctrl.txtNum.text = string.Format("<color=#36ff00>{0}</color>/{1}", ownedCount, needNum);
             hasEnough = true;
         }
     }

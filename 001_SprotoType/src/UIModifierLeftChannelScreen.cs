@@ -40,33 +40,33 @@ public class UIModifierLeftChannelScreen : SubScreenBase
     // Each channel toggle stores 1 for on and 0 for off. An unset key reads as 0, so the first
     // click turns the channel on.
     m_Ctrl.btnSystem.onClick.AddListener(() => {
-      bool a = LocalStore.GetIntValue(LocalName.SystemChannel, 0) == 1 ? false : true;
-      LocalStore.SetIntValue(LocalName.SystemChannel, a ? 1 : 0, 0);
-      m_Ctrl.imgSystem.SetActiveEx(a);
+      bool isOn = LocalStore.GetIntValue(LocalName.SystemChannel, 0) == 1 ? false : true;
+      LocalStore.SetIntValue(LocalName.SystemChannel, isOn ? 1 : 0, 0);
+      m_Ctrl.imgSystem.SetActiveEx(isOn);
     });
     m_Ctrl.btnFamily.onClick.AddListener(() =>
     {
-      bool a = LocalStore.GetIntValue(LocalName.GuildChannel, 0) == 1 ? false : true;
-      LocalStore.SetIntValue(LocalName.GuildChannel, a ? 1 : 0, 0);
-      m_Ctrl.imgFamily.SetActiveEx(a);
+      bool isOn = LocalStore.GetIntValue(LocalName.GuildChannel, 0) == 1 ? false : true;
+      LocalStore.SetIntValue(LocalName.GuildChannel, isOn ? 1 : 0, 0);
+      m_Ctrl.imgFamily.SetActiveEx(isOn);
     });
     m_Ctrl.btnTeam.onClick.AddListener(() =>
     {
-      bool a = LocalStore.GetIntValue(LocalName.TeamChannel, 0) == 1 ? false : true;
-      LocalStore.SetIntValue(LocalName.TeamChannel, a ? 1 : 0, 0);
-      m_Ctrl.imgTeam.SetActiveEx(a);
+      bool isOn = LocalStore.GetIntValue(LocalName.TeamChannel, 0) == 1 ? false : true;
+      LocalStore.SetIntValue(LocalName.TeamChannel, isOn ? 1 : 0, 0);
+      m_Ctrl.imgTeam.SetActiveEx(isOn);
     });
     m_Ctrl.btnMap.onClick.AddListener(() =>
     {
-      bool a = LocalStore.GetIntValue(LocalName.MapChannel, 0) == 1 ? false : true;
-      LocalStore.SetIntValue(LocalName.MapChannel, a ? 1 : 0, 0);
-      m_Ctrl.imgMap.SetActiveEx(a);
+      bool isOn = LocalStore.GetIntValue(LocalName.MapChannel, 0) == 1 ? false : true;
+      LocalStore.SetIntValue(LocalName.MapChannel, isOn ? 1 : 0, 0);
+      m_Ctrl.imgMap.SetActiveEx(isOn);
     });
     m_Ctrl.btnStar.onClick.AddListener(() =>
     {
-      bool a = LocalStore.GetIntValue(LocalName.WorldChannel, 0) == 1 ? false : true;
-      LocalStore.SetIntValue(LocalName.WorldChannel, a ? 1 : 0, 0);
-      m_Ctrl.imgStar.SetActiveEx(a);
+      bool isOn = LocalStore.GetIntValue(LocalName.WorldChannel, 0) == 1 ? false : true;
+      LocalStore.SetIntValue(LocalName.WorldChannel, isOn ? 1 : 0, 0);
+      m_Ctrl.imgStar.SetActiveEx(isOn);
     });
   }
   void InitScreen()
@@ -86,10 +86,10 @@ public class UIModifierLeftChannelScreen : SubScreenBase
   void ShowDepot()
   {
     first = true;
-    int a = 0;
+    int colorIndex = 0;
     if (role.roleAttr.HasTalkColor && role.roleAttr.talkColor > 0 && chatColors != null && chatColors.Count > role.roleAttr.talkColor - 1)
     {
-      a = (int)role.roleAttr.talkColor - 1;
+      colorIndex = (int)role.roleAttr.talkColor - 1;
     }
     List<String> strList = new List<String>();
     // With no configured colours, one placeholder entry is shown so the dropdown is never empty.
@@ -104,7 +104,7 @@ public class UIModifierLeftChannelScreen : SubScreenBase
     {
       strList.Add(LanguageUtil.GetLanguageMsgByID(40000000009L));
     }
-    dropDownLtYs = a;
+    dropDownLtYs = colorIndex;
     CommonNewDropDownScreenParam param;
     param = new CommonNewDropDownScreenParam(strList, dropDownLtYs, false, XiaLaType.Yanse2, "dropDownLtYs");
 
@@ -119,7 +119,7 @@ public class UIModifierLeftChannelScreen : SubScreenBase
 
     // Runs the handler directly while first is still true, so the index is stored but no change is
     // sent.
-    OnClickDropDownItem("", a, false, "dropDownLtYs");
+    OnClickDropDownItem("", colorIndex, false, "dropDownLtYs");
   }
   void OnClickDropDownItem(string content, int index, bool isLock, string sign)
   {
