@@ -129,7 +129,7 @@ public class UIBagBaseScreen : SubScreenBase
                     {
                         // The dig request goes out before navigating, then the whole bag closes.
                         ClientSendProtocolMsg.SendRoleNomalHandle((long)RoleTriggle.DigReq);
-                        Navigate((long)funcId, itemIndex, itemNum, itemInfo);
+                        Navigate(funcId, itemIndex, itemNum, itemInfo);
                         SingletonMono<GameUIManager>.Instance.CloseUI(m_Ctrl.parentScreen);
                     }
                 }

@@ -116,7 +116,7 @@ public class UIBattleHome_yh : MonoBehaviour
         // a destroyed object also tests false.
         if (MultiDataMgr<Role>.GetEx(_rid).roleAttr.isAuto > 0)
         {
-            LocalStore.SetIntValue(LocalName.BattleAutoCmd, (int)1, _rid);
+            LocalStore.SetIntValue(LocalName.BattleAutoCmd, 1, _rid);
             if (zd)
             {
                 zd.SetActive(true);
@@ -125,7 +125,7 @@ public class UIBattleHome_yh : MonoBehaviour
         }
         else
         {
-            LocalStore.SetIntValue(LocalName.BattleAutoCmd, (int)0, _rid);
+            LocalStore.SetIntValue(LocalName.BattleAutoCmd, 0, _rid);
             if (zd)
             {
                 zd.SetActive(false);
@@ -145,7 +145,7 @@ public class UIBattleHome_yh : MonoBehaviour
 
         if (MultiDataMgr<Role>.GetEx(rid).roleAttr.isAuto > 0)
         {
-            LocalStore.SetIntValue(LocalName.BattleAutoCmd, (int)1, rid);
+            LocalStore.SetIntValue(LocalName.BattleAutoCmd, 1, rid);
             if (zd)
             {
                 zd.SetActive(true);
@@ -154,7 +154,7 @@ public class UIBattleHome_yh : MonoBehaviour
         }
         else
         {
-            LocalStore.SetIntValue(LocalName.BattleAutoCmd, (int)0, rid);
+            LocalStore.SetIntValue(LocalName.BattleAutoCmd, 0, rid);
             if (zd)
             {
                 zd.SetActive(false);

@@ -27,7 +27,7 @@ public class UIBattleLastSkillScreen : SubScreenBase
         MessageRoute.Reg(typeof(Battle_BattleCmdBegin.request), BattleCmdBeginResponse);
         MessageRoute.Reg(typeof(Battle_BattleCmdSeq.request), BattleSeqResponse);
         // Starts on the image for AutoCountTime before the first tick.
-        m_Ctrl.imgNum.sprite = m_Ctrl.sprs[(int)Common.m_Configs.GetConfig().AutoCountTime];
+        m_Ctrl.imgNum.sprite = m_Ctrl.sprs[Common.m_Configs.GetConfig().AutoCountTime];
         InitScreen();
         if (Singleton<Role>.Instance.roleAttr.isAuto > 0)
         {
@@ -92,7 +92,7 @@ public class UIBattleLastSkillScreen : SubScreenBase
 
         // For example, AutoCountTime 2 starts on sprs[2], ticks then show sprs[1] and sprs[0], and
         // Hide runs on completion.
-        count = (int)Common.m_Configs.GetConfig().AutoCountTime;
+        count = Common.m_Configs.GetConfig().AutoCountTime;
         // Stopping the old scheduler first keeps only one countdown running.
         scheduler?.StopScheduler();
         scheduler = Scheduler.Get(m_Ctrl, count, 1, () =>

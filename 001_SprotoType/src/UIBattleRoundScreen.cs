@@ -98,7 +98,7 @@ public class UIBattleRoundScreen : SubScreenBase
             // value, for example 15, then 14.
             scheduler = Scheduler.Get(m_Ctrl, (int)showTime, 1, () =>
             {
-                setCountDown((int)count);
+                setCountDown(count);
                 count--;
             })
                 .StartScheduler();

@@ -177,12 +177,12 @@ public class UIBattleSelectSkillScreen : ScreenBase
                 {
                     // Restoring needs the skill to exist for battleNo, a config to be found, and a
                     // target other than 202.
-                    if (Singleton<BattleLogic>.Instance.checkBattleSkillExsit((int) battleNo, skillId))
+                    if (Singleton<BattleLogic>.Instance.checkBattleSkillExsit(battleNo, skillId))
                     {
                         var config = Common.m_Configs.GetSkillByID(Common.tonum64(skillIdStr));
                         if (config != null && config.target != 202)
                         {
-                            if (Singleton<BattleLogic>.Instance.checkBattleSkillExsit((int) battleNo, config.ID))
+                            if (Singleton<BattleLogic>.Instance.checkBattleSkillExsit(battleNo, config.ID))
                             {
                                 SelectSkill(config.ID, Common.tonum64(skillLevStr), RoleType.PET);
                             }
@@ -208,12 +208,12 @@ public class UIBattleSelectSkillScreen : ScreenBase
 
                 if (battleCmd == BattleCmd.MAGIC)
                 {
-                    if (Singleton<BattleLogic>.Instance.checkBattleSkillExsit((int) battleNo, skillId))
+                    if (Singleton<BattleLogic>.Instance.checkBattleSkillExsit(battleNo, skillId))
                     {
                         var config = Common.m_Configs.GetSkillByID(Common.tonum64(skillIdStr));
                         if (config != null && config.target != 202)
                         {
-                            if (Singleton<BattleLogic>.Instance.checkBattleSkillExsit((int) battleNo, config.ID))
+                            if (Singleton<BattleLogic>.Instance.checkBattleSkillExsit(battleNo, config.ID))
                             {
                                 SelectSkill(config.ID, Common.tonum64(skillLevStr), RoleType.ROLE);
                             }

@@ -51,7 +51,7 @@ public class UIBattleWuQi : MonoBehaviour
         }
         else if (type == WuQiType.HXBiao)
         {
-            Sound.PlayBattleSound((int)70);
+            Sound.PlayBattleSound(70);
         }
     }
     /// <summary>

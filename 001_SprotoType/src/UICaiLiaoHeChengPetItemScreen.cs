@@ -54,7 +54,7 @@ public class UICaiLiaoHeChengPetItemScreen : SubScreenBase
                         Dictionary<long, ItemSet> dicItem = SingletonTemplate<DataManager>.Instance.GetBagAllItem(0);
                         foreach (var item in dicItem)
                         {
-                            if (item.Value.itemIndex == (int)_index)
+                            if (item.Value.itemIndex == _index)
                             {
                                 itemSet = item.Value;
                                 foreach (itemMakeForNewInfo _item in infos)

@@ -52,7 +52,7 @@ public class UIChatDetailsItemScreen : SubScreenBase
             {
                 if (chatColors.Count > chatMsgInfo.colorIndex - 1)
                 {
-                    ColorConst.Get(chatColors[(int)chatMsgInfo.colorIndex - 1], out Color color);
+                    ColorConst.Get(chatColors[chatMsgInfo.colorIndex - 1], out Color color);
                     m_Ctrl.rightCtrl.txtContent.color = color;
                     // SetAllDirty makes TextMeshPro redraw with the new colour.
                     m_Ctrl.rightCtrl.txtContent.SetAllDirty();
@@ -104,7 +104,7 @@ public class UIChatDetailsItemScreen : SubScreenBase
                 // Same bound as on the right side, written as Count >= colorIndex.
                 if (chatColors.Count >= chatMsgInfo.colorIndex)
                 {
-                    ColorConst.Get(chatColors[(int)chatMsgInfo.colorIndex - 1], out Color color);
+                    ColorConst.Get(chatColors[chatMsgInfo.colorIndex - 1], out Color color);
                     m_Ctrl.leftCtrl.txtContent.color = color;
                     m_Ctrl.leftCtrl.txtContent.SetAllDirty();
                 }

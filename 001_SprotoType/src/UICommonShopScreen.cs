@@ -118,7 +118,7 @@ public class UICommonShopScreen : ScreenBase
         m_Ctrl.add.onClick.AddListener(() =>
         {
             // The upper bound is read from roleAttr.weight on each click, not cached.
-            if (itemNum < (long)Singleton<Role>.Instance.roleAttr.weight)
+            if (itemNum < Singleton<Role>.Instance.roleAttr.weight)
             {
                 itemNum++;
                 OnInputNumber(itemNum);

@@ -100,7 +100,7 @@ public class UIItemEquipGemScreen : SubScreenBase
 
 
                     // Setup mode requires a non-null info whose itemId resolves to an ItemDefine.
-                    Data.ItemDefine itemDefine = (Data.ItemDefine)Common.m_Configs.GetItemByID(m_Param.info.itemId);
+                    Data.ItemDefine itemDefine = Common.m_Configs.GetItemByID(m_Param.info.itemId);
                     m_Ctrl.imgIcon.sprite = UITool.GetItemSprite(itemDefine.imageId);
                     m_Ctrl.imgIcon.SetActiveEx(true);
                     m_Ctrl.imgLock.SetActiveEx(false);
@@ -119,7 +119,7 @@ public class UIItemEquipGemScreen : SubScreenBase
 
         if (info != null)
         {
-            Data.ItemDefine itemDefine = (Data.ItemDefine)Common.m_Configs.GetItemByID(info.itemId);
+            Data.ItemDefine itemDefine = Common.m_Configs.GetItemByID(info.itemId);
             m_Ctrl.imgIcon.sprite = UITool.GetItemSprite(itemDefine.imageId);
             m_Ctrl.imgIcon.SetActiveEx(true);
         }

@@ -252,7 +252,7 @@ public class UIItemGemScreen : ScreenBase
         // The template skillCtrl is cloned under goSkill. Each config skill entry gets one clone.
         UICommonSkillCtrl ctrl = GameObject.Instantiate<UICommonSkillCtrl>(m_Ctrl.skillCtrl, m_Ctrl.goSkill.transform);
         ctrl.SetActiveEx(true);
-        UICommonSkillScreen screen = new UICommonSkillScreen(ctrl as UICommonSkillCtrl);
+        UICommonSkillScreen screen = new UICommonSkillScreen(ctrl);
         screen.Init();
         screen.UpdateItemBySkillId(skillID, skillLevel, m_Ctrl.skillPos, false, false);
     }

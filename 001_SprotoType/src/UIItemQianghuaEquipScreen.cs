@@ -344,7 +344,7 @@ public class UIItemQianghuaEquipScreen : SubScreenBase
                     {
                         m_Ctrl.txtHuoBi[i].text = StringUtil.CurrecyToString(ECurrecyType.Diamond, info.denar);
                         GameObjectEx.SetActiveEx(m_Ctrl.txtHuoBi[i], true);
-                        onHuoBi[ECurrecyType.Diamond] = (int)info.denar;
+                        onHuoBi[ECurrecyType.Diamond] = info.denar;
                         i++;
                     }
 
@@ -352,7 +352,7 @@ public class UIItemQianghuaEquipScreen : SubScreenBase
                     {
                         m_Ctrl.txtHuoBi[i].text = StringUtil.CurrecyToString(ECurrecyType.OnLine, info.gold);
                         GameObjectEx.SetActiveEx(m_Ctrl.txtHuoBi[i], true);
-                        onHuoBi[ECurrecyType.OnLine] = (int)info.gold;
+                        onHuoBi[ECurrecyType.OnLine] = info.gold;
                         i++;
                     }
 
@@ -360,7 +360,7 @@ public class UIItemQianghuaEquipScreen : SubScreenBase
                     {
                         m_Ctrl.txtHuoBi[i].text = StringUtil.CurrecyToString(ECurrecyType.Medal, info.lockdenar);
                         GameObjectEx.SetActiveEx(m_Ctrl.txtHuoBi[i], true);
-                        onHuoBi[ECurrecyType.Medal] = (int)info.lockdenar;
+                        onHuoBi[ECurrecyType.Medal] = info.lockdenar;
                         i++;
                     }
 
@@ -368,7 +368,7 @@ public class UIItemQianghuaEquipScreen : SubScreenBase
                     {
                         m_Ctrl.txtHuoBi[i].text = StringUtil.CurrecyToString(ECurrecyType.Stone, info.stone);
                         GameObjectEx.SetActiveEx(m_Ctrl.txtHuoBi[i], true);
-                        onHuoBi[ECurrecyType.Stone] = (int)info.stone;
+                        onHuoBi[ECurrecyType.Stone] = info.stone;
                         i++;
                     }
 
@@ -376,7 +376,7 @@ public class UIItemQianghuaEquipScreen : SubScreenBase
                     {
                         m_Ctrl.txtHuoBi[i].text = StringUtil.CurrecyToString(ECurrecyType.Active, info.active);
                         GameObjectEx.SetActiveEx(m_Ctrl.txtHuoBi[i], true);
-                        onHuoBi[ECurrecyType.Active] = (int)info.active;
+                        onHuoBi[ECurrecyType.Active] = info.active;
                         i++;
                     }
 
