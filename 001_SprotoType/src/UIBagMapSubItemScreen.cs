@@ -39,12 +39,12 @@ public class UIBagMapSubItemScreen : SubScreenBase
     /// </summary>
     private void OnClickBtn()
     {
-        foreach (var VARIABLE in reuseLayout.subCellScreenList.Values)
+        foreach (var cell in reuseLayout.subCellScreenList.Values)
         {
             // The cast assumes every sub cell in this layout is a UIBagMapSubItemScreen.
-            if (VARIABLE!=this)
+            if (cell!=this)
             {
-                (VARIABLE as UIBagMapSubItemScreen).SetSelect(false);
+                (cell as UIBagMapSubItemScreen).SetSelect(false);
             }
         }
 

@@ -159,9 +159,9 @@ public class UIBagOldRespotiScreen : SubScreenBase
     private void OnShowBagName(bool show)
     {
         // The cast relies on InitScreen setting UIBagBaseItemScreen as the cell type.
-        foreach (SubScreenBase VARIABLE in m_Ctrl.reuseLayout.subScreenList)
+        foreach (SubScreenBase cell in m_Ctrl.reuseLayout.subScreenList)
         {
-            (VARIABLE as UIBagBaseItemScreen).SetName(show);
+            (cell as UIBagBaseItemScreen).SetName(show);
         }
     }
 
@@ -242,21 +242,21 @@ public class UIBagOldRespotiScreen : SubScreenBase
 
         if (mode != EUIBagRespotiMode.Public)
         {
-            foreach (ItemDepotInfo VARIABLE in itemDepotInfos)
+            foreach (ItemDepotInfo depotInfo in itemDepotInfos)
             {
-                if (VARIABLE.itemDepotIndex==_index)
+                if (depotInfo.itemDepotIndex==_index)
                 {
-                    return VARIABLE.itemInfo;
+                    return depotInfo.itemInfo;
                 }
             }
         }
         else
         {
-            foreach (ItemDepotInfo VARIABLE in itemPublicDepotInfos)
+            foreach (ItemDepotInfo depotInfo in itemPublicDepotInfos)
             {
-                if (VARIABLE.itemDepotIndex==_index)
+                if (depotInfo.itemDepotIndex==_index)
                 {
-                    return VARIABLE.itemInfo;
+                    return depotInfo.itemInfo;
                 }
             }
         }

@@ -76,22 +76,22 @@ public class UIFamilyClanWarsItemScreen : SubScreenBase
             // Only row prefabs that carry txtWkf run the manorFight check.
             if (m_Ctrl.txtWkf!=null)
             {
-                bool is0 = false;
+                bool inManorFight = false;
                 // A territory listed in manorFight hides both hint texts. Otherwise the row is
                 // redrawn with the name only, blanking the time and mode set above, and the hints
                 // are shown.
-                foreach (var VARIABLE in Common.m_Configs.GetConfig().manorFight)
+                foreach (var fight in Common.m_Configs.GetConfig().manorFight)
                 {
-                    if (VARIABLE.manorId == info.manorId)
+                    if (fight.manorId == info.manorId)
                     {
-                        is0 = true;
+                        inManorFight = true;
                         m_Ctrl.txtWkf.SetActiveEx(false);
                         m_Ctrl.txtDd.SetActiveEx(false);
                         break;
                     }
                 }
 
-                if (!is0)
+                if (!inManorFight)
                 {
                     items.UpdateItem(0, manorName, "", "", "", "", "");
                     m_Ctrl.txtWkf.SetActiveEx(true);

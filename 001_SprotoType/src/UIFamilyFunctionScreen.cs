@@ -133,9 +133,9 @@ public class UIFamilyFunctionScreen : ScreenBase
     {
         get
         {
-            foreach (var VARIABLE in Singleton<Friend>.Instance.m_FirendList)
+            foreach (var friend in Singleton<Friend>.Instance.m_FirendList)
             {
-                if (VARIABLE.Value.rid==m_Param.info.rid)
+                if (friend.Value.rid==m_Param.info.rid)
                 {
                     return false;
                 }

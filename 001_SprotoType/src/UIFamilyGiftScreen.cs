@@ -91,9 +91,9 @@ public class UIFamilyGiftScreen : ScreenBase
 		// count in the same order, so list index equals parent index.
 		m_Ctrl.foldReuseLayout.cellCount = manorSetDefines.Count;
 		List<int> list=new List<int>();
-		foreach (var VARIABLE in manorSetDefines)
+		foreach (var manorSet in manorSetDefines)
 		{
-			list.Add(VARIABLE.giftInfo.Count);
+			list.Add(manorSet.giftInfo.Count);
 		}
 		m_Ctrl.foldReuseLayout.subCellCount = list;
 	}

@@ -80,11 +80,11 @@ public class UIHuiLuLeftPetScreen : SubScreenBase
         // The flag is reset on every update, so the result depends only on the role passed in
         // last.
         canNeed = false;
-        foreach (var VARIABLE in role.petInfos)
+        foreach (var pet in role.petInfos)
         {
             // This matches on petId and a score of at least point, so the pet being reforged can
             // itself match. The same-pet case is rejected later by petIndex in OnSelectItemInfo.
-            if (VARIABLE.Value.petId == petId && VARIABLE.Value.score>= point)
+            if (pet.Value.petId == petId && pet.Value.score>= point)
             {
                 canNeed = true;
                 m_Ctrl.imgKuang.SetActiveEx(true);
@@ -235,13 +235,13 @@ public class UIHuiLuRightScreen : SubScreenBase
         aruaIds.Clear();
         if (huilu.aruaList != null && huilu.aruaList.Count > 0)
         {
-            foreach (var VARIABLE in huilu.aruaList)
+            foreach (var arua in huilu.aruaList)
             {
                 // Aura ids of zero or below are skipped, so the gallery's cell count matches only
                 // real auras.
-                if (VARIABLE.aruaId > 0)
+                if (arua.aruaId > 0)
                 {
-                    aruaIds.Add(VARIABLE.aruaId);
+                    aruaIds.Add(arua.aruaId);
                 }
             }
         }
@@ -266,25 +266,25 @@ public class UIHuiLuRightScreen : SubScreenBase
         switch (_num)
         {
             case 1:
-                foreach (var VARIABLE in m_Ctrl.txtNames)
+                foreach (var txtName in m_Ctrl.txtNames)
                 {
-                    VARIABLE.text = LanguageUtil.GetLanguageMsgByID(40000000077);
+                    txtName.text = LanguageUtil.GetLanguageMsgByID(40000000077);
                 }
                 m_Ctrl.txtJieS.text = LanguageUtil.GetLanguageMsgByID(40000000081);
                 m_Ctrl.txtJieTs.text = LanguageUtil.GetLanguageMsgByID(40000000082);
                 break;
             case 5:
-                foreach (var VARIABLE in m_Ctrl.txtNames)
+                foreach (var txtName in m_Ctrl.txtNames)
                 {
-                    VARIABLE.text = LanguageUtil.GetLanguageMsgByID(40000000078);
+                    txtName.text = LanguageUtil.GetLanguageMsgByID(40000000078);
                 }
                 m_Ctrl.txtJieS.text = LanguageUtil.GetLanguageMsgByID(40000000083);
                 m_Ctrl.txtJieTs.text = LanguageUtil.GetLanguageMsgByID(40000000084);
                 break;
             case 10:
-                foreach (var VARIABLE in m_Ctrl.txtNames)
+                foreach (var txtName in m_Ctrl.txtNames)
                 {
-                    VARIABLE.text = LanguageUtil.GetLanguageMsgByID(40000000079);
+                    txtName.text = LanguageUtil.GetLanguageMsgByID(40000000079);
                 }
                 m_Ctrl.txtJieS.text = LanguageUtil.GetLanguageMsgByID(40000000085);
                 m_Ctrl.txtJieTs.text = LanguageUtil.GetLanguageMsgByID(40000000086);

@@ -29,8 +29,7 @@ public class UIHuoDongLogItemScreen : SubScreenBase
     public DateTime ConvertTimestampToDateTime(long timestamp)
     {
         DateTime start = new DateTime(1970, 1, 1, 0, 0, 0,DateTimeKind.Utc);
-        DateTime targetDat = start.AddSeconds(timestamp).ToLocalTime();
-        return targetDat;
+        return start.AddSeconds(timestamp).ToLocalTime();
     }
     public void Updata(int index, RoleLevelActivityLogInfo rankInfo)
     {
