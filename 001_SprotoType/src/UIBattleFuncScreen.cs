@@ -129,12 +129,12 @@ public class UIBattleFuncScreen : SubScreenBase
     /// <summary>
     /// 刷新解除战斗必中按钮
     /// </summary>
-    private void OnLoopBattleFlgResponse(bool b, long rid)
+    private void OnLoopBattleFlgResponse(bool isLooping, long rid)
     {
         // Only the logged-in role's flag changes the button.
         if (Role.curLoginRid != rid)
             return;
-        m_Ctrl.btnUnLoopBattle.SetActiveEx(b);
+        m_Ctrl.btnUnLoopBattle.SetActiveEx(isLooping);
     }
 
     //自动战斗

@@ -70,10 +70,10 @@ public class UIBattleTeamScreen : ScreenBase
         // scheduler stay alive.
         m_Ctrl.pram.transform.localPosition = new Vector2(99999, 99999);
     }
-    private void UIBattleTeamHideOrOpen(bool b)
+    private void UIBattleTeamHideOrOpen(bool open)
     {
-        Debug.Log("UIBattleTeamHideOrOpen:" + b);
-        if (b)
+        Debug.Log("UIBattleTeamHideOrOpen:" + open);
+        if (open)
         {
             // Reopening rebuilds everything: restore the position, rebuild the list, then expand
             // it.

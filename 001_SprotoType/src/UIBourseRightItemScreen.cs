@@ -109,9 +109,9 @@ public class UIBourseRightItemScreen : SubScreenBase
         OnSelect(isSelect);
     }
 
-    private void OnSelect(bool b)
+    private void OnSelect(bool selected)
     {
-        isSelect = b;
+        isSelect = selected;
         m_Ctrl.select.SetActiveEx(isSelect);
     }
 }

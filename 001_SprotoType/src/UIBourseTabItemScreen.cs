@@ -36,9 +36,9 @@ public class UIBourseTabItemScreen : SubScreenBase
         }
         OnSelect(true);
     }
-    void OnSelect(bool b)
+    void OnSelect(bool selected)
     {
-        isSelect = b;
+        isSelect = selected;
         m_Ctrl.select.SetActiveEx(isSelect);
     }
     /// <summary>

@@ -134,9 +134,9 @@ public class UIBuLuoShuiJiRerunVideoScreen : SubScreenBase
     /// <summary>
     /// On failure no file is found, so the next click starts the download again.
     /// </summary>
-    private void DownFinishCb(bool b)
+    private void DownFinishCb(bool success)
     {
-        if (b)
+        if (success)
         {
             m_Ctrl.txtBtn.text = LanguageUtil.GetLanguageMsgByID(70291);
         }

@@ -57,10 +57,10 @@ public class UICaiLiaoHeChengItemScreen : SubScreenBase
         Selected(true);
     }
 
-    private void Selected(bool b)
+    private void Selected(bool selected)
     {
-        isSelected = b;
-        if (b)
+        isSelected = selected;
+        if (selected)
         {
             selectedExchange = exchange;
         }

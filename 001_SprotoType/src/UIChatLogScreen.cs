@@ -192,12 +192,12 @@ public class UIChatLogScreen : ScreenBase
     {
         
     }
-    private void DownFinishCb(bool b)
+    private void DownFinishCb(bool success)
     {
         // Failed downloads also count down, so AddData runs once all callbacks are in, whatever
         // their results.
         allList--;
-        if (b == false)
+        if (success == false)
         {
             LanguageUtil.GetLanguageMsgByID(70293);
             err++;

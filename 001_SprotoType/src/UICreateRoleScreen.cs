@@ -263,10 +263,10 @@ public class UICreateRoleScreen : ScreenBase
         SingletonTemplate<SceneSwitchMgr>.Instance.SwitchGame();
     }
 
-    private void OnCreateRoleSuccess(bool b)
+    private void OnCreateRoleSuccess(bool success)
     {
         // Closes only on success, and only when at least one login rid is known.
-        if (b && Role.hadLoginRid.Count > 0)
+        if (success && Role.hadLoginRid.Count > 0)
         {
             CloseSelf();
         }

@@ -115,9 +115,9 @@ public class UICreateTeamScreen : SubScreenBase
 
 
 
-    void OnValueChanged(bool b)
+    void OnValueChanged(bool isOn)
     {
-        ClientSendProtocolMsg.SendRoleTeamJoin(b);
+        ClientSendProtocolMsg.SendRoleTeamJoin(isOn);
 
     }
 }

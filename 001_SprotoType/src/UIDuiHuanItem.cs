@@ -56,9 +56,9 @@ public class UIDuiHuanItemScreen : SubScreenBase
         Selected(true);
     }
 
-    private void Selected(bool b)
+    private void Selected(bool selected)
     {
-        isSelected = b;
+        isSelected = selected;
         m_Ctrl.imgSelect.SetActiveEx(isSelected);
     }
 

@@ -53,11 +53,11 @@ public class UIExtractSkillsPetItemScreen : SubScreenBase
 	/// Updata reapplies isOpen, so a cell keeps its highlight state when it is bound to new data.
 	/// </summary>
 	private bool isOpen;
-	private void SetSelect(bool b)
+	private void SetSelect(bool selected)
     {
-		isOpen = b;
-		GameObjectEx.SetActiveEx(m_Ctrl.select, b);
-		GameObjectEx.SetActiveEx(m_Ctrl.img, b);
+		isOpen = selected;
+		GameObjectEx.SetActiveEx(m_Ctrl.select, selected);
+		GameObjectEx.SetActiveEx(m_Ctrl.img, selected);
 	}
 
 	public void Updata(SprotoType.PetInfo _petInfo)

@@ -70,9 +70,9 @@ public class UIFaBuXuanShangRightItemScreen : SubScreenBase
         }
     }
 
-    private void OnSelect(bool b)
+    private void OnSelect(bool selected)
     {
-        isSelet = b;
-        m_Ctrl.imgSelect.SetActiveEx(b);
+        isSelet = selected;
+        m_Ctrl.imgSelect.SetActiveEx(selected);
     }
 }

@@ -165,9 +165,9 @@ public class UIFamilyVideoRerunItemScreen : SubScreenBase
     /// true switches the label to message 70291, the same one Updata shows for a downloaded file.
     /// false shows message 70293.
     /// </summary>
-    void DownFinishCb(bool b)
+    void DownFinishCb(bool success)
     {
-        if (b)
+        if (success)
         {
             m_Ctrl.txtBtn.text = LanguageUtil.GetLanguageMsgByID(70291);
         }

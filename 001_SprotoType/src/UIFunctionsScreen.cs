@@ -442,10 +442,10 @@ SingletonTemplate<UIAtlasManager>.Instance.GetABName("uispr_animation"), "uispr_
         isShow = !isShow;
     }
 
-    void SetTishi(bool b)
+    void SetTishi(bool show)
     {
-        tishi = b;
-        m_Ctrl.tishi.SetActiveEx(b);
+        tishi = show;
+        m_Ctrl.tishi.SetActiveEx(show);
     }
 
     //家族

@@ -182,11 +182,11 @@ public class UIFunctions_yh : MonoBehaviour
         zhuzhan = flg;
         Zuzhan?.SetActive(flg);
     }
-    private void SetTishi(bool b)
+    private void SetTishi(bool show)
     {
         // Kept so OnClickFamly can pass it into the family panel.
-        tishi = b;
-        Imgtishi.SetActiveEx(b);
+        tishi = show;
+        Imgtishi.SetActiveEx(show);
     }
 
     private void OnChangeStateMachine(IState previousState, IState currentState)

@@ -44,9 +44,9 @@ public class UIGetMailFujianItemScreen : SubScreenBase
         OnSelect(isSelect);
     }
 
-    void OnSelect(bool b)
+    void OnSelect(bool selected)
     {
-        m_Ctrl.imgGou.SetActiveEx(b);
-        isSelect = b;
+        m_Ctrl.imgGou.SetActiveEx(selected);
+        isSelect = selected;
     }
 }

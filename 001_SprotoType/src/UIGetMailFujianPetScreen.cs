@@ -46,9 +46,9 @@ public class UIGetMailFujianPetScreen : SubScreenBase
         OnSelect(isSelect);
     }
 
-    void OnSelect(bool b)
+    void OnSelect(bool selected)
     {
-        m_Ctrl.imgGou.SetActiveEx(b);
-        isSelect = b;
+        m_Ctrl.imgGou.SetActiveEx(selected);
+        isSelect = selected;
     }
 }

@@ -205,12 +205,12 @@ public class UIHomeScreen : ScreenBase
         SingletonMono<GameUIManager>.Instance.CloseUI<UILuanDouTimeScreen>();
     }
 
-    private void OnReFreshRole(long rid, bool b)
+    private void OnReFreshRole(long rid, bool showDepot)
     {
         // Events for other role ids are ignored; only the logged-in role drives this button.
         if (rid == Role.curLoginRid)
         {
-            InitRoleTradeDepot(b);
+            InitRoleTradeDepot(showDepot);
         }
     }
 
@@ -219,10 +219,10 @@ public class UIHomeScreen : ScreenBase
         return m_Ctrl;
     }
 
-    private void InitRoleTradeDepot(bool b)
+    private void InitRoleTradeDepot(bool showDepot)
     {
         // The warehouse button is visible only while the flag is true.
-        m_Ctrl.geRenChangKu.SetActiveEx(b);
+        m_Ctrl.geRenChangKu.SetActiveEx(showDepot);
     }
 
     private void InitButtonEvent()
@@ -328,9 +328,9 @@ public class UIHomeScreen : ScreenBase
         }
     }
 
-    private void OnLoopBattleFlgResponse(bool b,long rid)
+    private void OnLoopBattleFlgResponse(bool isLooping,long rid)
     {
-        Debug.LogError(" arg.result:" + b.ToString());
+        Debug.LogError(" arg.result:" + isLooping.ToString());
 
         // Replies for any other role id leave the buttons alone.
         if (Role.curLoginRid != rid)
@@ -338,8 +338,8 @@ public class UIHomeScreen : ScreenBase
             return;
         }
 
-        // When b is true, looping is on, so only the stop button shows.
-        m_Ctrl.btnBumpEnemy2.SetActiveEx(b);
-        m_Ctrl.btnBumpEnemy.SetActiveEx(!b);
+        // When isLooping is true, looping is on, so only the stop button shows.
+        m_Ctrl.btnBumpEnemy2.SetActiveEx(isLooping);
+        m_Ctrl.btnBumpEnemy.SetActiveEx(!isLooping);
     }
 }

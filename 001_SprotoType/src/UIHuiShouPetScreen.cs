@@ -185,9 +185,9 @@ public class UIHuiShouPetScreen : ScreenBase
     /// <summary>
     /// Raised by item cells, where b is the cell's new check state. Unchecking clears the pick.
     /// </summary>
-    void OnHuiShou(long _uniqueIndex, bool b)
+    void OnHuiShou(long _uniqueIndex, bool selected)
     {
-        if (b)
+        if (selected)
         {
             uniqueIndex = _uniqueIndex;
         }

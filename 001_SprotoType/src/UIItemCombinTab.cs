@@ -36,16 +36,16 @@ public class UIItemCombinTab : MonoBehaviour
         OnValueChanged(toggle.isOn);
     }
 
-    private void OnValueChanged(bool b)
+    private void OnValueChanged(bool selected)
     {
-        imgActive.SetActiveEx(b);
-        imgUnActive.SetActiveEx(!b);
+        imgActive.SetActiveEx(selected);
+        imgUnActive.SetActiveEx(!selected);
 
-        if (b)
+        if (selected)
             txt.GetComponent<TMPConfig>().SetConfig(active.textColor, active.textSize, active.material);
         else
             txt.GetComponent<TMPConfig>().SetConfig(unActive.textColor, unActive.textSize, unActive.material);
 
-        onValueChanged?.Invoke(b);
+        onValueChanged?.Invoke(selected);
     }
 }

@@ -52,9 +52,9 @@ public class UILoginInputScreen : ScreenBase
     /// <summary>
     /// On success this shows a tip and then opens the server panel. On failure it does nothing.
     /// </summary>
-    private void GetAuthToken(bool b, string msg)
+    private void GetAuthToken(bool success, string msg)
     {
-        if (b)
+        if (success)
         {
             UITool.ShowTipMsgBox(LanguageUtil.GetLanguageMsgByID(71082));
             SingletonMono<GameUIManager>.Instance.OpenUI<UISvrPanelScreen>(null);

@@ -132,9 +132,9 @@ public class UILuanDouRerunRightItemScreen : SubScreenBase
     /// <summary>
     /// After a failure no file is found, so the next click downloads again.
     /// </summary>
-    private void DownFinishCb(bool b)
+    private void DownFinishCb(bool success)
     {
-        if (b)
+        if (success)
         {
             m_Ctrl.txtBtn.text = LanguageUtil.GetLanguageMsgByID(70291);
         }

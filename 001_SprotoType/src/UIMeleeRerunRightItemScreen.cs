@@ -123,9 +123,9 @@ public class UIMeleeRerunRightItemScreen : SubScreenBase
     /// true switches to the watch label. false shows the failure label, and the next click checks
     /// the file again.
     /// </summary>
-    private void DownFinishCb(bool b)
+    private void DownFinishCb(bool success)
     {
-        if (b)
+        if (success)
         {
             m_Ctrl.txtBtn.text = LanguageUtil.GetLanguageMsgByID(70291);
         }
