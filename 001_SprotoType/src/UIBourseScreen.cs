@@ -370,22 +370,22 @@ public class UIBourseScreen : ScreenBase
         // Slot order is fixed, and OnCurrencyChange relies on the same order. Slot 0 shows denar
         // as Diamond, slot 1 lockDenar as Medal, slot 2 gold as OnLine and slot 3 stone as Stone.
         // m_Ctrl.currecies needs at least four entries.
-        var scr = CreateSubScreen<UISetCurrecyScreen>(m_Ctrl.currecies[0]);
+        var diamondScreen = CreateSubScreen<UISetCurrecyScreen>(m_Ctrl.currecies[0]);
         // Balances are passed as strings, so any number formatting is left to UISetCurrecyScreen.
-        scr.SetCurrecy(ECurrecyType.Diamond, role.roleAttr.denar.ToString());
-        currecyScreens.Add(scr);
+        diamondScreen.SetCurrecy(ECurrecyType.Diamond, role.roleAttr.denar.ToString());
+        currecyScreens.Add(diamondScreen);
 
-        var scr1 = CreateSubScreen<UISetCurrecyScreen>(m_Ctrl.currecies[1]);
-        scr1.SetCurrecy(ECurrecyType.Medal, role.roleAttr.lockDenar.ToString());
-        currecyScreens.Add(scr1);
+        var medalScreen = CreateSubScreen<UISetCurrecyScreen>(m_Ctrl.currecies[1]);
+        medalScreen.SetCurrecy(ECurrecyType.Medal, role.roleAttr.lockDenar.ToString());
+        currecyScreens.Add(medalScreen);
 
-        var scr2 = CreateSubScreen<UISetCurrecyScreen>(m_Ctrl.currecies[2]);
-        scr2.SetCurrecy(ECurrecyType.OnLine, role.roleAttr.gold.ToString());
-        currecyScreens.Add(scr2);
+        var goldScreen = CreateSubScreen<UISetCurrecyScreen>(m_Ctrl.currecies[2]);
+        goldScreen.SetCurrecy(ECurrecyType.OnLine, role.roleAttr.gold.ToString());
+        currecyScreens.Add(goldScreen);
 
-        var scr3 = CreateSubScreen<UISetCurrecyScreen>(m_Ctrl.currecies[3]);
-        scr3.SetCurrecy(ECurrecyType.Stone, role.roleAttr.stone.ToString());
-        currecyScreens.Add(scr3);
+        var stoneScreen = CreateSubScreen<UISetCurrecyScreen>(m_Ctrl.currecies[3]);
+        stoneScreen.SetCurrecy(ECurrecyType.Stone, role.roleAttr.stone.ToString());
+        currecyScreens.Add(stoneScreen);
     }
 
     /// <summary>

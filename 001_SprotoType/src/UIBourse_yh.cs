@@ -29,31 +29,31 @@ public class UIBourse_yh : MonoBehaviour
         
         // Four copies of uispr_jiantou1 go under up, down, up1 and down1. The up copies get y
         // scale -1, mirroring them vertically against the down copies.
-        var gm0 = Instantiate(UIAtlasManager.Instance.LoadUIObjFromAbAssetBundle(UIAtlasManager.Instance.GetABName("uispr_animation"), "uispr_jiantou1"), up);
-        if (gm0)
+        var upArrow = Instantiate(UIAtlasManager.Instance.LoadUIObjFromAbAssetBundle(UIAtlasManager.Instance.GetABName("uispr_animation"), "uispr_jiantou1"), up);
+        if (upArrow)
         {
             // Zeroed so the prefab's own offset is dropped and the arrow sits on its anchor.
-            gm0.transform.localPosition = Vector3.zero;
-            gm0.transform.localScale = new Vector3(1, -1, 1);
+            upArrow.transform.localPosition = Vector3.zero;
+            upArrow.transform.localScale = new Vector3(1, -1, 1);
         }
-        var gm1 = Instantiate(UIAtlasManager.Instance.LoadUIObjFromAbAssetBundle(UIAtlasManager.Instance.GetABName("uispr_animation"), "uispr_jiantou1"), down);
-        if (gm1)
+        var downArrow = Instantiate(UIAtlasManager.Instance.LoadUIObjFromAbAssetBundle(UIAtlasManager.Instance.GetABName("uispr_animation"), "uispr_jiantou1"), down);
+        if (downArrow)
         {
-            gm1.transform.localPosition = Vector3.zero;
+            downArrow.transform.localPosition = Vector3.zero;
             // Scale is reset to one, so a scaled prefab cannot change the arrow's size.
-            gm1.transform.localScale = Vector3.one;
+            downArrow.transform.localScale = Vector3.one;
         }
-        var gm2 = Instantiate(UIAtlasManager.Instance.LoadUIObjFromAbAssetBundle(UIAtlasManager.Instance.GetABName("uispr_animation"), "uispr_jiantou1"), up1);
-        if (gm2)
+        var up1Arrow = Instantiate(UIAtlasManager.Instance.LoadUIObjFromAbAssetBundle(UIAtlasManager.Instance.GetABName("uispr_animation"), "uispr_jiantou1"), up1);
+        if (up1Arrow)
         {
-            gm2.transform.localPosition = Vector3.zero;
-            gm2.transform.localScale = new Vector3(1, -1, 1);
+            up1Arrow.transform.localPosition = Vector3.zero;
+            up1Arrow.transform.localScale = new Vector3(1, -1, 1);
         }
-        var gm3 = Instantiate(UIAtlasManager.Instance.LoadUIObjFromAbAssetBundle(UIAtlasManager.Instance.GetABName("uispr_animation"), "uispr_jiantou1"), down1);
-        if (gm3)
+        var down1Arrow = Instantiate(UIAtlasManager.Instance.LoadUIObjFromAbAssetBundle(UIAtlasManager.Instance.GetABName("uispr_animation"), "uispr_jiantou1"), down1);
+        if (down1Arrow)
         {
-            gm3.transform.localPosition = Vector3.zero;
-            gm3.transform.localScale = Vector3.one;
+            down1Arrow.transform.localPosition = Vector3.zero;
+            down1Arrow.transform.localScale = Vector3.one;
         }
     }
 }

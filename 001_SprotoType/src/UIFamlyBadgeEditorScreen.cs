@@ -172,8 +172,7 @@ public class UIFamlyBadgeEditorScreen : SubScreenBase
         List<string> colors = new List<string>();
         foreach (Button btn in colorBtns)
         {
-            string c = ColorUtility.ToHtmlStringRGB(btn.GetComponent<Image>().color);
-            colors.Add(c);
+            colors.Add(ColorUtility.ToHtmlStringRGB(btn.GetComponent<Image>().color));
         }
         return colors;
     }

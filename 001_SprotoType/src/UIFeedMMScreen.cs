@@ -102,7 +102,7 @@ public class UIFeedMMScreen : ScreenBase
         // The "MM" key is also hidden in OnClose, so every call must use the same key as
         // ShowUIRoleToRawImage.
         SingletonTemplate<UIRoleAgenter>.Instance.HideUIRole("MM");
-        var r = SingletonTemplate<UIRoleAgenter>.Instance.ShowUIRoleToRawImage("MM",
+        var shownRole = SingletonTemplate<UIRoleAgenter>.Instance.ShowUIRoleToRawImage("MM",
             m_Ctrl.raw,
             m_Param.petInfo.imageId,
             0,
@@ -119,7 +119,7 @@ public class UIFeedMMScreen : ScreenBase
         // InitScreen calls from stacking click handlers.
         var rawBtn = m_Ctrl.raw.transform.GetChild(0).GetComponent<UnityEngine.UI.Button>();
         rawBtn.onClick.RemoveAllListeners();
-        rawBtn.onClick.AddListener(()=> { r.m_UIRole.ClickRole(false); });
+        rawBtn.onClick.AddListener(()=> { shownRole.m_UIRole.ClickRole(false); });
 
         // Message 31007 is formatted with trans first, then level.
         m_Ctrl.txtLeval.text = LanguageUtil.GetLanguageMsgByID(31007, m_Param.petInfo.trans, m_Param.petInfo.level);

@@ -133,17 +133,17 @@ public class UIMailScreen : ScreenBase
         var isNew = false;
         // The "Mail/<page>" red point is created or emptied first. It then gets one OnAdd per mail
         // on the page, read or not.
-        var p = SingletonMono<RedPointManager>.Instance.GetRedPoint("Mail");
-        if (p != null)
+        var mailPoint = SingletonMono<RedPointManager>.Instance.GetRedPoint("Mail");
+        if (mailPoint != null)
         {
-            var p1 = p.GetRedPoint(page.ToString());
-            if (p1 == null)
+            var pagePoint = mailPoint.GetRedPoint(page.ToString());
+            if (pagePoint == null)
             {
-                p.OnCreatePoint(page.ToString(), new RedPoint());
+                mailPoint.OnCreatePoint(page.ToString(), new RedPoint());
             }
             else
             {
-                p1.OnRemoveAll();
+                pagePoint.OnRemoveAll();
             }
         }
 
