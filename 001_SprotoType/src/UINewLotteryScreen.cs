@@ -732,13 +732,13 @@ public class UINewLotteryScreen : ScreenBase
             img.SetNativeSize();
             GameObjectEx.SetActiveEx(img, true);
             lotteryItemScreens[i].OnShowOrClose(false);
-            int num = GetItem(lotteryDefines, lotteryItemScreens[i].lottery);
-            images[num] = img;
+            int slot = GetItem(lotteryDefines, lotteryItemScreens[i].lottery);
+            images[slot] = img;
 
             // An entry not found in the shuffle (index 999) is not moved.
-            if (lotteryItemScreens.Count > num)
+            if (lotteryItemScreens.Count > slot)
             {
-                OnMove(img, lotteryItemScreens[num].ctrl.transform.position);
+                OnMove(img, lotteryItemScreens[slot].ctrl.transform.position);
             }
         }
     }
@@ -841,7 +841,7 @@ public class UINewLotteryScreen : ScreenBase
             yield return WaitForSecondsCache.GetWaitForSeconds(0.5f);
         }
     }
-    private void OnChuKuangGong(KuangGongCtrl gongCtrl, int num)
+    private void OnChuKuangGong(KuangGongCtrl gongCtrl, int minerIndex)
     {
         Scheduler.DaleyScheduler(1, () =>
         {
@@ -856,12 +856,12 @@ public class UINewLotteryScreen : ScreenBase
         sequence.Append(gongCtrl.transform.DOLocalMoveY(80, 0.2f));
         sequence.OnComplete(() =>
         {
-            OnChuKuangGongComplete(gongCtrl,num);
+            OnChuKuangGongComplete(gongCtrl,minerIndex);
         });
         sequences.Add(sequence);
     }
 
-    private void OnChuKuangGongComplete(KuangGongCtrl gongCtrl, int num)
+    private void OnChuKuangGongComplete(KuangGongCtrl gongCtrl, int minerIndex)
     {
         if (lotteryType == ChouKaType.One)
         {
@@ -882,7 +882,7 @@ public class UINewLotteryScreen : ScreenBase
             // front.
             gongCtrl.transform.SetAsLastSibling();
             gongCtrl.OnKuangGongStartMove();
-            gongCtrl.OnKuangGongMove(m_Ctrl.transforms[num].transform.position);
+            gongCtrl.OnKuangGongMove(m_Ctrl.transforms[minerIndex].transform.position);
         }
     }
 
@@ -1653,11 +1653,11 @@ public class UINewLotteryScreen : ScreenBase
     /// when none matches. After OnRandComplete this is also the index of the item screen showing
     /// that entry. OnGai must have filled lotteryDefines first.
     /// </summary>
-    private int GetGiftIndex(long num)
+    private int GetGiftIndex(long giftId)
     {
         for (int i = 0; i < lotteryDefines.Count; i++)
         {
-            if (lotteryDefines[i].ID == num)
+            if (lotteryDefines[i].ID == giftId)
             {
                 return i;
             }

@@ -69,11 +69,11 @@ public class UINewMailItemScreen : SubScreenBase
         m_Ctrl.txtName.text = friendInfo.name;
         // The red dot shows for any count above 0.
         m_Ctrl.imgPoint.SetActiveEx(_friendInfo.unReadMsgNum > 0); 		
-        int num = (int)_friendInfo.unReadMsgNum;
+        int unreadCount = (int)_friendInfo.unReadMsgNum;
         // Counts of 100 or more show "99+". For example, 99 shows "99" and 120 shows "99+".
-        if (num < 100)
+        if (unreadCount < 100)
         {
-            m_Ctrl.txtPoint.text = num.ToString();
+            m_Ctrl.txtPoint.text = unreadCount.ToString();
         }
         else
         {
@@ -94,10 +94,10 @@ public class UINewMailItemScreen : SubScreenBase
     public void SetReadPoint(int txtPoint)
     {
         m_Ctrl.imgPoint.SetActiveEx(txtPoint > 0);
-        int num = txtPoint;
-        if (num < 100)
+        int unreadCount = txtPoint;
+        if (unreadCount < 100)
         {
-            m_Ctrl.txtPoint.text = num.ToString();
+            m_Ctrl.txtPoint.text = unreadCount.ToString();
         }
         else
         {

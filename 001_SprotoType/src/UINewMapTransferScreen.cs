@@ -114,14 +114,14 @@ public class UINewMapTransferScreen : ScreenBase
     }
 
     /// <summary>
-    /// num is 1 to 3. The matching panel is shown and the others hidden, and any other value hides
+    /// mode is 1 to 3. The matching panel is shown and the others hidden, and any other value hides
     /// all three.
     /// </summary>
-    private void SetMode(int num)
+    private void SetMode(int mode)
     {
-        m_Ctrl.item1Ctrl.SetActiveEx(num == 1);
-        m_Ctrl.item2Ctrl.SetActiveEx(num == 2);
-        m_Ctrl.item3Ctrl.SetActiveEx(num == 3);
+        m_Ctrl.item1Ctrl.SetActiveEx(mode == 1);
+        m_Ctrl.item2Ctrl.SetActiveEx(mode == 2);
+        m_Ctrl.item3Ctrl.SetActiveEx(mode == 3);
     }
 
     /// <summary>

@@ -304,38 +304,38 @@ public class UINewzhuangbanScreen : ScreenBase
 	/// 4 and 5 receive no mode. For any other number no panel is created, all three are hidden and
 	/// the model stays visible.
 	/// </summary>
-	private void SetMode(int num)
+	private void SetMode(int mode)
 	{
-		switch (num)
+		switch (mode)
 		{
 			case 1:
 				if (fuScreen == null)
 				{
-					fuScreen = CreateSubScreen<UIPiFuScreen>(m_Ctrl.piFuCtrl, new UIPiFuScreenParameter(num, m_Param.role));
+					fuScreen = CreateSubScreen<UIPiFuScreen>(m_Ctrl.piFuCtrl, new UIPiFuScreenParameter(mode, m_Param.role));
 				}
 				else
 				{
-					fuScreen.SetMode(num);
+					fuScreen.SetMode(mode);
 				}
 				break;
 			case 2:
 				if (fuScreen == null)
 				{
-					fuScreen = CreateSubScreen<UIPiFuScreen>(m_Ctrl.piFuCtrl, new UIPiFuScreenParameter(num, m_Param.role));
+					fuScreen = CreateSubScreen<UIPiFuScreen>(m_Ctrl.piFuCtrl, new UIPiFuScreenParameter(mode, m_Param.role));
 				}
 				else
 				{
-					fuScreen.SetMode(num);
+					fuScreen.SetMode(mode);
 				}
 				break;
 			case 3:
 				if (fuScreen == null)
 				{
-					fuScreen = CreateSubScreen<UIPiFuScreen>(m_Ctrl.piFuCtrl, new UIPiFuScreenParameter(num, m_Param.role));
+					fuScreen = CreateSubScreen<UIPiFuScreen>(m_Ctrl.piFuCtrl, new UIPiFuScreenParameter(mode, m_Param.role));
 				}
 				else
 				{
-					fuScreen.SetMode(num);
+					fuScreen.SetMode(mode);
 				}
 				break;
 			case 4:
@@ -352,12 +352,12 @@ public class UINewzhuangbanScreen : ScreenBase
 				break;
 		}
 
-		m_Ctrl.piFuCtrl.SetActiveEx(num == 1 || num == 2 || num == 3);
-		m_Ctrl.zhengCtrl.SetActiveEx(num == 4);
-		m_Ctrl.rongCtrl.SetActiveEx(num == 5);
+		m_Ctrl.piFuCtrl.SetActiveEx(mode == 1 || mode == 2 || mode == 3);
+		m_Ctrl.zhengCtrl.SetActiveEx(mode == 4);
+		m_Ctrl.rongCtrl.SetActiveEx(mode == 5);
 		// The appearance panel (mode 5) hides the model. Every other mode shows it again.
 		if (roleResult != null)
-			roleResult.m_UIRole.SetActiveEx(num != 5);
+			roleResult.m_UIRole.SetActiveEx(mode != 5);
 	}
 
     /// <summary>

@@ -127,12 +127,12 @@ public class UINiuNiuPlayerScreen : SubScreenBase
 
     public void OnZhankai()
     {
-        // Free width left after one card of 138 × scale. Five cards step num/4 from -num/2 to
-        // +num/2, so they sit centred. Example: width 400 at scale 0.57 gives num 321.34, start
+        // Free width left after one card of 138 × scale. Five cards step freeWidth/4 from -freeWidth/2 to
+        // +freeWidth/2, so they sit centred. Example: width 400 at scale 0.57 gives freeWidth 321.34, start
         // -160.67, step 80.335.
-        float num = m_Ctrl.pai.rectTransform().sizeDelta.x - size.x * 138;
-        float start = -num / 2;
-        float add = num / 4;
+        float freeWidth = m_Ctrl.pai.rectTransform().sizeDelta.x - size.x * 138;
+        float start = -freeWidth / 2;
+        float add = freeWidth / 4;
         for (int i = 0; i < m_Ctrl.pai.childCount; i++)
         {
             m_Ctrl.pai.GetChild(i).DOLocalMoveX(start + add * i, 0.5f);
@@ -163,24 +163,24 @@ public class UINiuNiuPlayerScreen : SubScreenBase
         for (int i = 0; i < pais.Count; i++)
         {
             string[] strs = pais[i].Split("-");
-            int num = 0;
+            int suit = 0;
             switch (strs[0])
             {
                 case "a":
-                    num = 1;
+                    suit = 1;
                     break;
                 case "b":
-                    num = 2;
+                    suit = 2;
                     break;
                 case "c":
-                    num = 3;
+                    suit = 3;
                     break;
                 case "d":
-                    num = 4;
+                    suit = 4;
                     break;
             }
             int res = int.Parse(strs[1]);
-            list.Add(res * 100 + num);
+            list.Add(res * 100 + suit);
         }
         list.Sort();
 
@@ -265,20 +265,20 @@ public class UINiuNiuPlayerScreen : SubScreenBase
         string[] s4 = pais[3].Split("-");
         string[] s5 = pais[4].Split("-");
 
-        int num1 = int.Parse(s1[1]);
-        int num2 = int.Parse(s2[1]);
-        int num3 = int.Parse(s3[1]);
-        int num4 = int.Parse(s4[1]);
-        int num5 = int.Parse(s5[1]);
+        int rank1 = int.Parse(s1[1]);
+        int rank2 = int.Parse(s2[1]);
+        int rank3 = int.Parse(s3[1]);
+        int rank4 = int.Parse(s4[1]);
+        int rank5 = int.Parse(s5[1]);
 
 
-        List<int> list = new List<int> { num1, num2, num3, num4, num5 };
+        List<int> list = new List<int> { rank1, rank2, rank3, rank4, rank5 };
         List<int> realNum = new List<int>();
 
         list.Sort();
 
-        int num12 = 0;
-        int num10 = 0;
+        int tenCount = 0;
+        int pointTotal = 0;
 
         // Ranks are sorted, so four of a kind must fill either the first four or the last four
         // slots.
@@ -293,13 +293,13 @@ public class UINiuNiuPlayerScreen : SubScreenBase
         {
             if (item >= 10)
             {
-                num12++;
-                num10 += 10;
+                tenCount++;
+                pointTotal += 10;
                 realNum.Add(10);
             }
             else
             {
-                num10 += item;
+                pointTotal += item;
                 realNum.Add(item);
             }
         }
@@ -308,12 +308,12 @@ public class UINiuNiuPlayerScreen : SubScreenBase
             m_Ctrl.txtNiu.text = "五花";
             return 11;
         }
-        if (num10 <= 10)
+        if (pointTotal <= 10)
         {
             m_Ctrl.txtNiu.text = "五小";
             return 12;
         }
-        if (num12 == 4)
+        if (tenCount == 4)
         {
             
             // With four tens, realNum[0] is the one card below 10 and is the point value. Example:
@@ -324,21 +324,21 @@ public class UINiuNiuPlayerScreen : SubScreenBase
             return realNum[0];
 
         }
-        if (num12 == 3)
+        if (tenCount == 3)
         {
             // Three tens already make the base, so the points are the other two cards mod 10.
             // Example: 4,6,J,Q,K gives niuniu.
-            int num = (realNum[0] + realNum[1]) % 10;
-            if (num == 0)
+            int points = (realNum[0] + realNum[1]) % 10;
+            if (points == 0)
             {
                 m_Ctrl.txtNiu.text = "牛牛";
                 return 10;
             }
             else
             {
-                var numStr = StringUtil.NumberToChinese(num);
+                var numStr = StringUtil.NumberToChinese(points);
                 m_Ctrl.txtNiu.text = "牛" + numStr;
-                return num;
+                return points;
             }
         }
         else
@@ -350,33 +350,33 @@ public class UINiuNiuPlayerScreen : SubScreenBase
             {
                 for (int j = i + 1; j < 5; j++)
                 {
-                    if ((num10 - (realNum[i] + realNum[j])) % 10 == 0)
+                    if ((pointTotal - (realNum[i] + realNum[j])) % 10 == 0)
                     {
-                        int num = (realNum[i] + realNum[j]) % 10;
-                        if (num == 0)
+                        int points = (realNum[i] + realNum[j]) % 10;
+                        if (points == 0)
                         {
                             m_Ctrl.txtNiu.text = "牛牛";
                             return 10;
                         }
                         else
                         {
-                            var numStr = StringUtil.NumberToChinese(num);
+                            var numStr = StringUtil.NumberToChinese(points);
                             m_Ctrl.txtNiu.text = "牛" + numStr;
-                            return num;
+                            return points;
                         }
                     }
                 }
             }
 
-            if (num12 == 1)
+            if (tenCount == 1)
             {
                 for (int i = 0; i < 5; i++)
                 {
-                    // % binds before the subtractions, so this compares num10 - 10 with realNum[i]
+                    // % binds before the subtractions, so this compares pointTotal - 10 with realNum[i]
                     // % 10.
-                    if (num10 - 10 - realNum[i] % 10 == 0)
+                    if (pointTotal - 10 - realNum[i] % 10 == 0)
                     {
-                        var res = (num10 - 10) % 10;
+                        var res = (pointTotal - 10) % 10;
                         if (res == 0)
                         {
                             m_Ctrl.txtNiu.text = "牛牛";
@@ -399,29 +399,29 @@ public class UINiuNiuPlayerScreen : SubScreenBase
             }
             else
             {
-                // Reached only with zero or two tens. Pairs are searched among the first 5 - num12
+                // Reached only with zero or two tens. Pairs are searched among the first 5 - tenCount
                 // entries, the cards below 10. The k loop returns on its first pass.
-                for (int i = 0; i < 4 - num12; i++)
+                for (int i = 0; i < 4 - tenCount; i++)
                 {
-                    for (int j = i + 1; j < 5 - num12; j++)
+                    for (int j = i + 1; j < 5 - tenCount; j++)
                     {
                         if (realNum[i] + realNum[j] == 10)
                         {
-                            for (int k = 0; k < num12; k++)
+                            for (int k = 0; k < tenCount; k++)
                             {
-                                num10 -= 10;
+                                pointTotal -= 10;
                                 Debug.Log("第三种情况");
-                                int num = num10 % 10;
-                                if (num == 0)
+                                int points = pointTotal % 10;
+                                if (points == 0)
                                 {
                                     m_Ctrl.txtNiu.text = "牛牛";
                                     return 10;
                                 }
                                 else
                                 {
-                                    var numStr = StringUtil.NumberToChinese(num);
+                                    var numStr = StringUtil.NumberToChinese(points);
                                     m_Ctrl.txtNiu.text = "牛" + numStr;
-                                    return num;
+                                    return points;
                                 }
 
                             }

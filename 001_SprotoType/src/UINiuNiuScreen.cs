@@ -113,13 +113,13 @@ public class UINiuNiuScreen : ScreenBase
             if (niuType == NiuNiuType.Touzhu)
             {
                 // Opens the bet picker with minimum XiaXian and the current balance as the limit.
-                SingletonMono<GameUIManager>.Instance.OpenUI<UITouZhuScreen>(new UITouZhuScreenParameter(1, niuPlayerScreens[5].Myhuobi, XiaXian, (int num) =>
+                SingletonMono<GameUIManager>.Instance.OpenUI<UITouZhuScreen>(new UITouZhuScreenParameter(1, niuPlayerScreens[5].Myhuobi, XiaXian, (int stake) =>
                 {
                     if (niuType != NiuNiuType.Touzhu)
                         return;
                     GameObjectEx.SetActiveEx(m_Ctrl.btnTouzhu, false);
                     niuType = NiuNiuType.JiaZhu;
-                    niuPlayerScreens[5].OnTouZhu(num);
+                    niuPlayerScreens[5].OnTouZhu(stake);
 
                 }), true);
 
@@ -434,16 +434,16 @@ public class UINiuNiuScreen : ScreenBase
         typeNum++;
         Dichi += _num;
         m_Ctrl.txtDichi.text = Dichi.ToString();
-        int num = 0;
+        int chipCount = 0;
         if (_num < 10)
         {
-            num = _num;
+            chipCount = _num;
         }
         else
         {
-            num = 10;
+            chipCount = 10;
         }
-        for (int i = 0; i < num; i++)
+        for (int i = 0; i < chipCount; i++)
         {
             Image image = null;
             // Reuses the first hidden chip under huobiTrans and only instantiates when none is
@@ -496,23 +496,23 @@ public class UINiuNiuScreen : ScreenBase
             // Pays (BeiShu + 1) × XiaZhu, capped at what is left in the pot. For example, BeiShu 2
             // and XiaZhu 100 gives 300; with 250 left in the pot the player gets 250 and lower
             // ranks get 0.
-            int num = (item.BeiShu + 1) * item.XiaZhu;
-            if (num >= Dichi)
-                num = Dichi;
-            Dichi -= num;
+            int payout = (item.BeiShu + 1) * item.XiaZhu;
+            if (payout >= Dichi)
+                payout = Dichi;
+            Dichi -= payout;
             m_Ctrl.txtDichi.text = Dichi.ToString();
-            item.AddHuobi(num);
-            item.ShowJIeSuanNum(num);
-            int num1 = 0;
-            if (num > 10)
+            item.AddHuobi(payout);
+            item.ShowJIeSuanNum(payout);
+            int chipCount = 0;
+            if (payout > 10)
             {
-                num1 = 10;
+                chipCount = 10;
             }
             else
             {
-                num1 = num;
+                chipCount = payout;
             }
-            for (int i = 0; i < num1; i++)
+            for (int i = 0; i < chipCount; i++)
             {
                 Image image = null;
                 for (int j = 0; j < m_Ctrl.huobiTrans.childCount; j++)
@@ -533,7 +533,7 @@ public class UINiuNiuScreen : ScreenBase
                 MoveHuoBi(image, item.ctrl.transform.position, 0.3f + i * 0.2f);
             }
             // Pauses only after a non-zero payout, so empty payouts pass straight on.
-            if (num > 0)
+            if (payout > 0)
                 yield return new WaitForSeconds(1);
         }
 

@@ -121,16 +121,16 @@ public class UINpcCommonStoreRightScreen : SubScreenBase
         InitScreen();
     }
     
-    void OnInputNumber(long num)
+    void OnInputNumber(long count)
     {
         // Only values above the cap are clamped, e.g. 1500 with a cap of 999 becomes 999.
-        if (num > MaxNum)
+        if (count > MaxNum)
         {
-            num = MaxNum;
+            count = MaxNum;
         }
-        m_Ctrl.addSub.Num = (int)num;
-        curSelectNum = num;
-        m_Ctrl.txtCost.text = (price * num).ToString();
+        m_Ctrl.addSub.Num = (int)count;
+        curSelectNum = count;
+        m_Ctrl.txtCost.text = (price * count).ToString();
     }
 
     protected override void OnDestroy()

@@ -185,18 +185,18 @@ public class UIPayScreen : ScreenBase
         type = _type;
         if (type == UIPayPlatformType.HKPAY)
         {
-            float num = MathUtil.TWToWorldCurrency(EWorldCurrency.HKD, price);
-            m_Ctrl.txtExplain.text = LanguageUtil.GetLanguageMsgByID(71057, StringUtil.CurrecyUnitToString(EWorldCurrency.HKD, num));
+            float localPrice = MathUtil.TWToWorldCurrency(EWorldCurrency.HKD, price);
+            m_Ctrl.txtExplain.text = LanguageUtil.GetLanguageMsgByID(71057, StringUtil.CurrecyUnitToString(EWorldCurrency.HKD, localPrice));
         }
         else if (type == UIPayPlatformType.WeiXin || type == UIPayPlatformType.ZFB)
         {
-            float num = MathUtil.TWToWorldCurrency(EWorldCurrency.RMB, price);
-            m_Ctrl.txtExplain.text = LanguageUtil.GetLanguageMsgByID(71057, StringUtil.CurrecyUnitToString(EWorldCurrency.RMB, num));
+            float localPrice = MathUtil.TWToWorldCurrency(EWorldCurrency.RMB, price);
+            m_Ctrl.txtExplain.text = LanguageUtil.GetLanguageMsgByID(71057, StringUtil.CurrecyUnitToString(EWorldCurrency.RMB, localPrice));
         }
         else
         {
-            float num = MathUtil.TWToWorldCurrency(EWorldCurrency.TWD, price);
-            m_Ctrl.txtExplain.text = LanguageUtil.GetLanguageMsgByID(71057, StringUtil.CurrecyUnitToString(EWorldCurrency.TWD, num));
+            float localPrice = MathUtil.TWToWorldCurrency(EWorldCurrency.TWD, price);
+            m_Ctrl.txtExplain.text = LanguageUtil.GetLanguageMsgByID(71057, StringUtil.CurrecyUnitToString(EWorldCurrency.TWD, localPrice));
         }
     }
 

@@ -476,13 +476,13 @@ public class UIPetBasePetScreen : SubScreenBase
                             return;
                         }
 
-                        int num = Common.m_Configs.GetConfig().ridePetTranLimit;
+                        int transLimit = Common.m_Configs.GetConfig().ridePetTranLimit;
                         // A limit of zero or less disables the check. Riding is refused only when
                         // trans exceeds the limit; with a limit of 3, trans 3 may ride and trans 4
                         // may not.
-                        if (num > 0 && Pet.trans > num)
+                        if (transLimit > 0 && Pet.trans > transLimit)
                         {
-                            UITool.ShowRollTipMsgBox(string.Format(33872L.GetLanguageMsgByID(), num), true);
+                            UITool.ShowRollTipMsgBox(string.Format(33872L.GetLanguageMsgByID(), transLimit), true);
                             m_Ctrl.imgAwait.SetActiveEx(true);
                             m_Ctrl.imgRiding.SetActiveEx(false);
                             m_Ctrl.imgPlayed.SetActiveEx(false);

@@ -188,17 +188,17 @@ public class UIPetInfoScreen : ScreenBase
     }
 
     /// <summary>
-    /// Shows only the panel that matches num; any other value hides all three. A sub-screen is
+    /// Shows only the panel that matches mode; any other value hides all three. A sub-screen is
     /// created on its first visit and kept afterwards, so later visits reuse it with the PetInfo it
     /// was built from.
     /// </summary>
-    private void SetMode(int num)
+    private void SetMode(int mode)
     {
-        GameObjectEx.SetActiveEx(m_Ctrl.petPropertyCtrl, num == 1);
-        GameObjectEx.SetActiveEx(m_Ctrl.boursePetInfoGlyphCtrl, num == 2);
-        GameObjectEx.SetActiveEx(m_Ctrl.boursePetInfoSkillCtrl, num == 3);
+        GameObjectEx.SetActiveEx(m_Ctrl.petPropertyCtrl, mode == 1);
+        GameObjectEx.SetActiveEx(m_Ctrl.boursePetInfoGlyphCtrl, mode == 2);
+        GameObjectEx.SetActiveEx(m_Ctrl.boursePetInfoSkillCtrl, mode == 3);
 
-        switch (num)
+        switch (mode)
         {
             case 1:
                 if (petPropertyScreen == null)

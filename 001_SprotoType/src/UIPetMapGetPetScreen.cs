@@ -229,14 +229,14 @@ public class UIPetMapGetPetScreen : SubScreenBase
     /// Any value other than 1 or 2 shows the no-pet placeholder and hides both panels. 0 is used as
     /// the reset.
     /// </summary>
-    void SetTab(int num)
+    void SetTab(int tab)
     {
-        m_Ctrl.noPet.SetActive(num != 1 && num != 2);
-        m_Ctrl.arrest.SetActive(num == 1);
-        m_Ctrl.synthesis.SetActive(num == 2);
+        m_Ctrl.noPet.SetActive(tab != 1 && tab != 2);
+        m_Ctrl.arrest.SetActive(tab == 1);
+        m_Ctrl.synthesis.SetActive(tab == 2);
 
-        m_Ctrl.tabImg.SetActive(num == 1);
-        m_Ctrl.tab2Img.SetActive(num == 2);
+        m_Ctrl.tabImg.SetActive(tab == 1);
+        m_Ctrl.tab2Img.SetActive(tab == 2);
     }
 
     void InitScreen()

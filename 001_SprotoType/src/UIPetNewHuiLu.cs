@@ -175,7 +175,7 @@ public class UIPetNewHuiLuScreen : ScreenBase
         string text = string.Format(LanguageUtil.GetLanguageMsgByID(10000187), StringUtil.GetPetNameById(m_Param.pet.petId)) + "\n" + string.Format(LanguageUtil.GetLanguageMsgByID(31019),select) + "\n";
         string extraText = "";
         HuiluDefine huiluDefine = Common.m_Configs.GetHuiluByID(m_Param.pet.imageId);
-        string text2 = null;
+        string message = null;
         float scale = 1f;
         // The discount applies only to 5 and 10 rolls; any other count pays full rate.
         if (select == 5)
@@ -210,8 +210,8 @@ public class UIPetNewHuiLuScreen : ScreenBase
         int petStar = (int)m_Param.role.petInfos[m_Param.petIndex].petStar;
         if (huiluDefine != null)
         {
-            string[] array = new string[huiluDefine.cost.Count];
-            int num = 0;
+            string[] costTexts = new string[huiluDefine.cost.Count];
+            int costCount = 0;
             // The break means only the first cost entry with a positive id and count is listed.
             foreach (huiluCost item in huiluDefine.cost)
             {
@@ -220,14 +220,14 @@ public class UIPetNewHuiLuScreen : ScreenBase
                     ItemDefine itemDefine = Common.m_Configs.GetItemByID(item.itemId);
                     // Cost is ceil(itemNum × scale × select × huiluSigal). 7 × 0.9 × 10 × 1 = 63.
                     decimal d = Math.Ceiling((decimal)(item.itemNum * scale * select*huiluSigal));
-                    array[num] = string.Format(LanguageUtil.GetLanguageMsgByID(30106), SingletonTemplate<DataManager>.Instance.GetItemNameById(itemDefine.ID), (int)d);
-                    num++;
+                    costTexts[costCount] = string.Format(LanguageUtil.GetLanguageMsgByID(30106), SingletonTemplate<DataManager>.Instance.GetItemNameById(itemDefine.ID), (int)d);
+                    costCount++;
                     break;
                 }
             }
-            string arg = string.Join(LanguageUtil.GetLanguageMsgByID(31018), array);
-            text2 = text + arg;
-            text2 += extraText;
+            string arg = string.Join(LanguageUtil.GetLanguageMsgByID(31018), costTexts);
+            message = text + arg;
+            message += extraText;
         }
         else
         {
@@ -237,10 +237,10 @@ public class UIPetNewHuiLuScreen : ScreenBase
             ItemDefine itemDefine = Common.m_Configs.GetItemByID(myReheating[petStar - 1].itemId);
             decimal d = Math.Ceiling((decimal)(myReheating[petStar - 1].itemNum * scale * select*huiluSigal));
             string temp = string.Format(LanguageUtil.GetLanguageMsgByID(30106), SingletonTemplate<DataManager>.Instance.GetItemNameById(itemDefine.ID), (int)d);
-            text2 = text + temp;
-            text2 += extraText;
+            message = text + temp;
+            message += extraText;
         }
-        SingletonMono<GameUIManager>.Instance.OpenUI<UIConfirmMsgBoxScreen>(new UIConfirmMsgBoxScreenParam(text2, (EResult rest) =>
+        SingletonMono<GameUIManager>.Instance.OpenUI<UIConfirmMsgBoxScreen>(new UIConfirmMsgBoxScreenParam(message, (EResult rest) =>
         {
             if (rest == EResult.OK)
             {

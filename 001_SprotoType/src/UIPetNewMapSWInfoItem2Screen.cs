@@ -43,26 +43,26 @@ public class UIPetNewMapSWInfoItem2Screen : SubScreenBase
         m_Ctrl.txtMins[0].text = "Min";
         m_Ctrl.txtMaxs[0].text = "Max";
 
-        int num = 0;
+        int petStar = 0;
         // Quality 0 maps to 1, 1 to 6 and 2 to 7. Any other quality passes 0.
         if (monsterDefine.quality == 0)
         {
-            num = 1;
+            petStar = 1;
         }
         else if (monsterDefine.quality == 1)
         {
-            num = 6;
+            petStar = 6;
         }
         else if (monsterDefine.quality == 2)
         {
-            num = 7;
+            petStar = 7;
         }
 
         PetLogic petLogic = Singleton<PetLogic>.Instance;
 
         float atk, spd, def, hp;
         // The last argument is true for the Min row and false for the Max row.
-        petLogic.GetPetFourGrowInfoByTrans(monsterDefine.ID, num, out atk, out spd, out def, out hp,true);
+        petLogic.GetPetFourGrowInfoByTrans(monsterDefine.ID, petStar, out atk, out spd, out def, out hp,true);
         m_Ctrl.txtMins[1].text = atk.ToString("0.00");
         m_Ctrl.txtMins[2].text = spd.ToString("0.00");
         m_Ctrl.txtMins[3].text = def.ToString("0.00");
@@ -72,7 +72,7 @@ public class UIPetNewMapSWInfoItem2Screen : SubScreenBase
         m_Ctrl.txtMins[5].text = (spd + def + hp).ToString("0.00");
 
         float atk2, spd2, def2, hp2;
-        petLogic.GetPetFourGrowInfoByTrans(monsterDefine.ID, num, out atk2, out spd2, out def2, out hp2,false);
+        petLogic.GetPetFourGrowInfoByTrans(monsterDefine.ID, petStar, out atk2, out spd2, out def2, out hp2,false);
         m_Ctrl.txtMaxs[1].text = atk2.ToString("0.00");
         m_Ctrl.txtMaxs[2].text = spd2.ToString("0.00");
         m_Ctrl.txtMaxs[3].text = def2.ToString("0.00");

@@ -55,25 +55,25 @@ public class UIPetNewMapSWInfoItem3Screen : SubScreenBase
         // The level range shown is fixed at 1 to 140.
         m_Ctrl.txtMaxLevel.text = "140";
 
-        int num = 0;
+        int petStar = 0;
         // Same quality mapping as the other panels: 0 to 1, 1 to 6, 2 to 7, otherwise 0.
         if (monsterDefine.quality == 0)
         {
-            num = 1;
+            petStar = 1;
         }
         else if (monsterDefine.quality == 1)
         {
-            num = 6;
+            petStar = 6;
         }
         else if (monsterDefine.quality == 2)
         {
-            num = 7;
+            petStar = 7;
         }
 
         PetLogic petLogic = Singleton<PetLogic>.Instance;
 
-        var allPotMinInfo = petLogic.GetPetInitLowMaxValueList(monsterDefine.ID, num,true);
-        var allPotMaxInfo = petLogic.GetPetInitLowMaxValueList(monsterDefine.ID, num,false);
+        var allPotMinInfo = petLogic.GetPetInitLowMaxValueList(monsterDefine.ID, petStar,true);
+        var allPotMaxInfo = petLogic.GetPetInitLowMaxValueList(monsterDefine.ID, petStar,false);
 
         m_Ctrl.txtMin1s[0].text = allPotMinInfo[0].ToString();
         m_Ctrl.txtMin1s[1].text = allPotMinInfo[1].ToString();
@@ -89,7 +89,7 @@ public class UIPetNewMapSWInfoItem3Screen : SubScreenBase
         m_Ctrl.txtMin2s[3].text = allPotMaxInfo[3].ToString();
         m_Ctrl.txtMin2s[4].text = ((int)Mathf.Floor(allPotMaxInfo[0] / 4 + allPotMaxInfo[1] + allPotMaxInfo[2] + allPotMaxInfo[3])).ToString();
 
-        List<int> allLowAddStatus = petLogic.GetPetFourGrowInfo(monsterDefine.ID, num, true);
+        List<int> allLowAddStatus = petLogic.GetPetFourGrowInfo(monsterDefine.ID, petStar, true);
         // The loop starts at 1, so this header always stays.
         m_Ctrl.txtMax1s[0].text = "Min";
         for (int i = 1; i < m_Ctrl.txtMax1s.Count; i++)
@@ -101,7 +101,7 @@ public class UIPetNewMapSWInfoItem3Screen : SubScreenBase
             }
         }
 
-        List<int> allHighAddStatus = petLogic.GetPetFourGrowInfo(monsterDefine.ID, num, false);
+        List<int> allHighAddStatus = petLogic.GetPetFourGrowInfo(monsterDefine.ID, petStar, false);
         m_Ctrl.txtMax2s[0].text = "Max";
         for (int i = 1; i < m_Ctrl.txtMax2s.Count; i++)
         {

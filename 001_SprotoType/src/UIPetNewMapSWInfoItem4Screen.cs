@@ -44,23 +44,23 @@ public class UIPetNewMapSWInfoItem4Screen : SubScreenBase
         m_Ctrl.txtMins[0].text = "1";
         m_Ctrl.txtMaxs[0].text = "140";
 
-        int num = 0;
+        int petStar = 0;
         if (monsterDefine.quality == 0)
         {
-            num = 1;
+            petStar = 1;
         }
         else if (monsterDefine.quality == 1)
         {
-            num = 6;
+            petStar = 6;
         }
         else if (monsterDefine.quality == 2)
         {
-            num = 7;
+            petStar = 7;
         }
 
         float atk, spd, def, mHp;
         // Only the list is used. The four out values are discarded.
-        List<int> allLowAddStatus = Singleton<PetLogic>.Instance.GetPetFourGrowInfoByTrans(monsterDefine.ID, num, out atk, out spd, out def, out mHp,false);
+        List<int> allLowAddStatus = Singleton<PetLogic>.Instance.GetPetFourGrowInfoByTrans(monsterDefine.ID, petStar, out atk, out spd, out def, out mHp,false);
 
         // The Min row takes list entries from index 5 onward. With 6 labels, cells 1 to 5 get
         // list[5] to list[9].

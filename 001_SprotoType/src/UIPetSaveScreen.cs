@@ -188,13 +188,13 @@ public class UIPetSaveScreen : ScreenBase
             var str = m_PetLogic.GetPetStarText(m_Param.pet.petStar, m_Param.pet.petId);
             // The config cost is both shown in the prompt and charged. The pet's own name is used
             // unless it is empty; then its default name is looked up by petId.
-            var num = Common.m_Configs.GetConfig().petSaveCost;
+            var cost = Common.m_Configs.GetConfig().petSaveCost;
             string name = m_Param.pet.name;
             if (string.IsNullOrEmpty(name))
             {
                 name = SingletonTemplate<DataManager>.Instance.GetPetNameById(m_Param.pet.petId);
             }
-            var value = string.Format(LanguageUtil.GetLanguageMsgByID(31902), name, num, str);
+            var value = string.Format(LanguageUtil.GetLanguageMsgByID(31902), name, cost, str);
             SingletonMono<GameUIManager>.Instance.OpenUI<UIConfirmMsgBoxScreen>(new UIConfirmMsgBoxScreenParam(value, rest =>
             {
                 if (rest == global::EResult.Yes)
@@ -202,7 +202,7 @@ public class UIPetSaveScreen : ScreenBase
                     // The save request goes out only when GetCurrency returns true for the diamond
                     // cost. Otherwise message 70678 is shown.
                     if (SingletonTemplate<DataManager>.Instance.GetCurrency(ECurrecyType.Diamond,
-                            num, m_Param.rid))
+                            cost, m_Param.rid))
                     {
                         // Set before sending so the next ShowSave keeps this slot's tab selected.
                         // When saving, SendPetSaveInfo takes the 1-based slot as its first
@@ -225,19 +225,19 @@ public class UIPetSaveScreen : ScreenBase
                 return;
             }
             var str = m_PetLogic.GetPetStarText(m_Param.pet.petStar, m_Param.pet.petId);
-            var num = Common.m_Configs.GetConfig().petSaveCost;
+            var cost = Common.m_Configs.GetConfig().petSaveCost;
             string name = m_Param.pet.name;
             if (string.IsNullOrEmpty(name))
             {
                 name = SingletonTemplate<DataManager>.Instance.GetPetNameById(m_Param.pet.petId);
             }
-            var value = string.Format(LanguageUtil.GetLanguageMsgByID(31902), name, num, str);
+            var value = string.Format(LanguageUtil.GetLanguageMsgByID(31902), name, cost, str);
             SingletonMono<GameUIManager>.Instance.OpenUI<UIConfirmMsgBoxScreen>(new UIConfirmMsgBoxScreenParam(value, rest =>
             {
                 if (rest == global::EResult.Yes)
                 {
                     if (SingletonTemplate<DataManager>.Instance.GetCurrency(ECurrecyType.Diamond,
-                            num, m_Param.rid))
+                            cost, m_Param.rid))
                     {
                         index = 1;
                         ClientSendProtocolMsg.SendPetSaveInfo(2, m_Param.petIndex, 0, m_Param.rid);
@@ -258,19 +258,19 @@ public class UIPetSaveScreen : ScreenBase
                 return;
             }
             var str = m_PetLogic.GetPetStarText(m_Param.pet.petStar, m_Param.pet.petId);
-            var num = Common.m_Configs.GetConfig().petSaveCost;
+            var cost = Common.m_Configs.GetConfig().petSaveCost;
             string name = m_Param.pet.name;
             if (string.IsNullOrEmpty(name))
             {
                 name = SingletonTemplate<DataManager>.Instance.GetPetNameById(m_Param.pet.petId);
             }
-            var value = string.Format(LanguageUtil.GetLanguageMsgByID(31902), name, num, str);
+            var value = string.Format(LanguageUtil.GetLanguageMsgByID(31902), name, cost, str);
             SingletonMono<GameUIManager>.Instance.OpenUI<UIConfirmMsgBoxScreen>(new UIConfirmMsgBoxScreenParam(value, rest =>
             {
                 if (rest == global::EResult.Yes)
                 {
                     if (SingletonTemplate<DataManager>.Instance.GetCurrency(ECurrecyType.Diamond,
-                            num, m_Param.rid))
+                            cost, m_Param.rid))
                     {
                         index = 2;
                         ClientSendProtocolMsg.SendPetSaveInfo(3, m_Param.petIndex, 0, m_Param.rid);
@@ -288,7 +288,7 @@ public class UIPetSaveScreen : ScreenBase
         m_Ctrl.load.onClick.AddListener(() =>
         {
             var str = m_PetLogic.GetPetStarText(m_Param.pet.saveInfo[index].petStar, m_Param.pet.petId);
-            var num = Common.m_Configs.GetConfig().petSaveCost;
+            var cost = Common.m_Configs.GetConfig().petSaveCost;
             string name = m_Param.pet.name;
             if (string.IsNullOrEmpty(name))
             {
@@ -316,7 +316,7 @@ public class UIPetSaveScreen : ScreenBase
         m_Ctrl.del.onClick.AddListener(() =>
         {
             var str = m_PetLogic.GetPetStarText(m_Param.pet.saveInfo[index].petStar, m_Param.pet.petId);
-            var num = Common.m_Configs.GetConfig().petSaveCost;
+            var cost = Common.m_Configs.GetConfig().petSaveCost;
             string name = m_Param.pet.name;
             if (string.IsNullOrEmpty(name))
             {
@@ -409,10 +409,10 @@ public class UIPetSaveScreen : ScreenBase
     /// lightEffectId) come from the live pet; stats come from the save. For an empty slot or -1 the
     /// panel is left as it was.
     /// </summary>
-    void SetSave(int num)
+    void SetSave(int slot)
     {
         SprotoType.PetInfo petInfo = new SprotoType.PetInfo();
-        if (num > -1 && m_Param.pet.saveInfo[num].HasLevel&& m_Param.pet.saveInfo[num].level > 0)
+        if (slot > -1 && m_Param.pet.saveInfo[slot].HasLevel&& m_Param.pet.saveInfo[slot].level > 0)
         {
             petInfo.petId = m_Param.pet.petId;
             petInfo.imageId = m_Param.pet.imageId;
@@ -441,19 +441,19 @@ public class UIPetSaveScreen : ScreenBase
 
 
             // These replace the live-pet stat values copied above.
-            petInfo.level = m_Param.pet.saveInfo[num].level;
-            petInfo.trans = m_Param.pet.saveInfo[num].trans;
-            petInfo.vitArg = m_Param.pet.saveInfo[num].vitArg;
-            petInfo.atkArg = m_Param.pet.saveInfo[num].atkArg;
-            petInfo.defArg = m_Param.pet.saveInfo[num].defArg;
-            petInfo.dexArg = m_Param.pet.saveInfo[num].dexArg;
-            petInfo.hpMax = m_Param.pet.saveInfo[num].hpMax;
-            petInfo.physicalAttack = m_Param.pet.saveInfo[num].physicalAttack;
-            petInfo.physicalDefense = m_Param.pet.saveInfo[num].physicalDefense;
-            petInfo.agile = m_Param.pet.saveInfo[num].agile;
-            petInfo.score = m_Param.pet.saveInfo[num].score;
-            petInfo.petStar = m_Param.pet.saveInfo[num].petStar;
-            petInfo.initInfo = m_Param.pet.saveInfo[num].initInfo;
+            petInfo.level = m_Param.pet.saveInfo[slot].level;
+            petInfo.trans = m_Param.pet.saveInfo[slot].trans;
+            petInfo.vitArg = m_Param.pet.saveInfo[slot].vitArg;
+            petInfo.atkArg = m_Param.pet.saveInfo[slot].atkArg;
+            petInfo.defArg = m_Param.pet.saveInfo[slot].defArg;
+            petInfo.dexArg = m_Param.pet.saveInfo[slot].dexArg;
+            petInfo.hpMax = m_Param.pet.saveInfo[slot].hpMax;
+            petInfo.physicalAttack = m_Param.pet.saveInfo[slot].physicalAttack;
+            petInfo.physicalDefense = m_Param.pet.saveInfo[slot].physicalDefense;
+            petInfo.agile = m_Param.pet.saveInfo[slot].agile;
+            petInfo.score = m_Param.pet.saveInfo[slot].score;
+            petInfo.petStar = m_Param.pet.saveInfo[slot].petStar;
+            petInfo.initInfo = m_Param.pet.saveInfo[slot].initInfo;
             // The property sub-screen is created once and then reused through ShowInfo for later
             // slots.
             if (petPropertyScreen == null)

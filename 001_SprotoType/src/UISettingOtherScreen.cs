@@ -83,7 +83,7 @@ public class UISettingOtherScreen : SubScreenBase
         {
             LocalStore.SetIntValue("ShowFps", v ? 1 : 0);
         });
-        m_Ctrl.togShielding.onValueChanged.AddListener((flag) =>
+        m_Ctrl.togShielding.onValueChanged.AddListener((isOn) =>
         {
             // When status is 1, a tip is shown and nothing is stored or hidden.
             if (Role.Instance.roleAttr.status == 1L)
@@ -92,7 +92,7 @@ public class UISettingOtherScreen : SubScreenBase
                 return;
             }
             //hide true-屏蔽
-            int hide = flag ? 1 : 0;
+            int hide = isOn ? 1 : 0;
             //本地存储
             LocalStore.SetIntValue("ClientHideRole", hide);
             //主角立刻隐藏
@@ -100,18 +100,18 @@ public class UISettingOtherScreen : SubScreenBase
         });
 
         //天气
-        m_Ctrl.togWeather.onValueChanged.AddListener((flag) =>
+        m_Ctrl.togWeather.onValueChanged.AddListener((isOn) =>
         {
             //true-开启天气
-            int weatherFlg = flag ? 1 : 0;
+            int weatherFlg = isOn ? 1 : 0;
             //本地存储
             LocalStore.SetIntValue(LocalName.WeatherFlg, weatherFlg);
         });
         // The setting is stored as 1 or 0. Other roles except roleType 5 and the main role refresh
         // their names. Battle roles refresh too when the state id is 9.
-        m_Ctrl.togShowName.onValueChanged.AddListener((flag) =>
+        m_Ctrl.togShowName.onValueChanged.AddListener((isOn) =>
         {
-            int showName = flag ? 1 : 0;
+            int showName = isOn ? 1 : 0;
             LocalStore.SetIntValue(LocalName.ShowName, showName);
 
             var dicOtherRole = MainLogic.Instance.m_OtherRoleScriptMaps;
@@ -132,7 +132,7 @@ public class UISettingOtherScreen : SubScreenBase
                     // Battle objects without RoleBattleEvent are skipped.
                     if (item.Value.GetComponent<RoleBattleEvent>() != null)
                     {
-                        item.Value.GetComponent<RoleBattleEvent>().showNameFlg(flag);
+                        item.Value.GetComponent<RoleBattleEvent>().showNameFlg(isOn);
                     }
                 }
             }

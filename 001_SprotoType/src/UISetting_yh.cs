@@ -73,9 +73,9 @@ public class UISetting_yh : MonoBehaviour
         // open.
         togRZ.IsOn = LocalStore.GetIntValue("CloseRZ") == 1 ? true : false;
         togRZ.onValueChanged.RemoveAllListeners();
-        togRZ.onValueChanged.AddListener(flag =>
+        togRZ.onValueChanged.AddListener(isOn =>
         {
-            int temp = flag ? 1 : 0;
+            int temp = isOn ? 1 : 0;
             LocalStore.SetIntValue("CloseRZ", temp);
             EventManager.onCloseRz.BroadcastMessage(temp);
         });
@@ -84,7 +84,7 @@ public class UISetting_yh : MonoBehaviour
         // and the toggle is re-synced when the response arrives.
         togPB.IsOn = Singleton<Role>.Instance.roleAttr.hideMode == 1L ? true : false;
         togPB.onValueChanged.RemoveAllListeners();
-        togPB.onValueChanged.AddListener(flag =>
+        togPB.onValueChanged.AddListener(isOn =>
         {
             ClientSendProtocolMsg.SendRealHideMode();
         });
@@ -92,9 +92,9 @@ public class UISetting_yh : MonoBehaviour
         // A stored value of 1 means the toggle is on; unset reads as off.
         togZD.IsOn = LocalStore.GetIntValue("BattleWingFlg") == 1 ? true : false;
         togZD.onValueChanged.RemoveAllListeners();
-        togZD.onValueChanged.AddListener(flag =>
+        togZD.onValueChanged.AddListener(isOn =>
         {
-            int temp = flag ? 1 : 0;
+            int temp = isOn ? 1 : 0;
             LocalStore.SetIntValue("BattleWingFlg", temp);
 
             // Wings are updated live only in the battle state; elsewhere only the stored flag
@@ -110,7 +110,7 @@ public class UISetting_yh : MonoBehaviour
                         if (item.Value != null)
                         {
                             // Toggle on passes false to hideWing, and toggle off passes true.
-                            item.Value.GetComponent<RoleBattleEvent>().hideWing(!flag);
+                            item.Value.GetComponent<RoleBattleEvent>().hideWing(!isOn);
                         }
                     }
                 }
@@ -138,7 +138,7 @@ public class UISetting_yh : MonoBehaviour
         // SendRealHideMode again and start a request-response loop.
         togPB.onValueChanged.RemoveAllListeners();
         togPB.IsOn = Singleton<Role>.Instance.roleAttr.hideMode == 1L ? true : false;
-        togPB.onValueChanged.AddListener(flag =>
+        togPB.onValueChanged.AddListener(isOn =>
         {
             ClientSendProtocolMsg.SendRealHideMode();
         });

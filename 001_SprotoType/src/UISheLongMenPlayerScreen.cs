@@ -361,11 +361,11 @@ public class UISheLongMenPlayerScreen : SubScreenBase
         string[] str1 = pais[0].Split("-");
         string[] str2 = pais[1].Split("-");
         string[] str3 = longMen.Split("-");
-        int num1 = int.Parse(str1[1]);
-        int num2 = int.Parse(str2[1]);
-        int num3 = int.Parse(str3[1]);
+        int firstRank = int.Parse(str1[1]);
+        int secondRank = int.Parse(str2[1]);
+        int longMenRank = int.Parse(str3[1]);
 
-        if ((num1 < num3 && num3 < num2) || (num1 > num3 && num3 > num2))
+        if ((firstRank < longMenRank && longMenRank < secondRank) || (firstRank > longMenRank && longMenRank > secondRank))
         {
             int Zz = 0;
             // Zz is min(XiaZhu, ZhongZhu), so the amount taken from the pool never exceeds what it
@@ -390,11 +390,11 @@ public class UISheLongMenPlayerScreen : SubScreenBase
         {
             // type 2 means equal to the first card, 3 means equal to the second, and 4 means
             // outside the range. OpenPaiLongMen shows the win badge only for type 1.
-            if (num1 == num3)
+            if (firstRank == longMenRank)
             {
                 type = 2;
             }
-            else if (num2 == num3)
+            else if (secondRank == longMenRank)
             {
                 type = 3;
             }

@@ -217,18 +217,18 @@ public class UIShouJiScreen : ScreenBase
 	}
 
 	/// <summary>
-	/// Shows exactly one of the three panels, chosen by num: 1 is the submit panel, 2 the pet
+	/// Shows exactly one of the three panels, chosen by mode: 1 is the submit panel, 2 the pet
 	/// panel, 3 the own-collection panel. Any other value hides all three. The null checks make the
 	/// sub-screen creation below run only on the first call. Later calls just change which panel is
 	/// active.
 	/// </summary>
-	private void SetMode(int num)
+	private void SetMode(int mode)
 	{
 		// Visibility is set before the sub-screens are created. On the first call, each sub-screen
-		// is therefore created on a panel that is already active or inactive according to num.
-		this.m_Ctrl.JiTijiaoCtrl.SetActiveEx(num == 1);
-		this.m_Ctrl.JiPetCtrl.SetActiveEx(num == 2);
-		this.m_Ctrl.ShouJiMyCtrl.SetActiveEx(num == 3);
+		// is therefore created on a panel that is already active or inactive according to mode.
+		this.m_Ctrl.JiTijiaoCtrl.SetActiveEx(mode == 1);
+		this.m_Ctrl.JiPetCtrl.SetActiveEx(mode == 2);
+		this.m_Ctrl.ShouJiMyCtrl.SetActiveEx(mode == 3);
 		// The first call creates all three sub-screens, whichever tab was chosen. From then on the
 		// null checks are all false, and switching tabs never creates or rebuilds a sub-screen.
 		if (this.shouJiTijiaoScreen == null)

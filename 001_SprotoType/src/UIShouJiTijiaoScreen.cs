@@ -194,18 +194,18 @@ public class UIShouJiTijiaoScreen : SubScreenBase
         UIShouJiTijiaoLiWuScreen screen = subScreen as UIShouJiTijiaoLiWuScreen;
         if (petDataDefine != null)
         {
-            bool flag = false;
+            bool canClaim = false;
             // Only the highest reached tier is flagged: tier index+1 must be reached and tier
             // index+2 not. With tier points 100, 200, 300 and 250 points, only cell 1 is flagged.
             if (PetDataInfos.ContainsKey(index+1)&& PetDataInfos[index + 1][0].point <= allPoint)
             {
-                flag = true;
+                canClaim = true;
             }
             if (PetDataInfos.ContainsKey(index+2) && PetDataInfos[index + 2][0].point <= allPoint)
             {
-                flag = false;
+                canClaim = false;
             }
-            screen.Updata(petDataDefine.ID, PetDataInfos, index, flag, lingqu);
+            screen.Updata(petDataDefine.ID, PetDataInfos, index, canClaim, lingqu);
         }
     }
 
@@ -313,9 +313,9 @@ public class UIShouJiTijiaoScreen : SubScreenBase
             m_Ctrl.txtAllPoint.text = allScore.ToString();
             allPoint = allScore;
             // true only when every configured pet of the series is in petList.
-            bool flag=isAllSji(petDataDefine, petCollectInfo);
-            m_Ctrl.txtNoTishi.SetActiveEx(!flag);
-            m_Ctrl.txtTijiaoTishi.SetActiveEx(flag);
+            bool isAllCollected=isAllSji(petDataDefine, petCollectInfo);
+            m_Ctrl.txtNoTishi.SetActiveEx(!isAllCollected);
+            m_Ctrl.txtTijiaoTishi.SetActiveEx(isAllCollected);
         }
         else
         {
@@ -419,7 +419,7 @@ public class UIShouJiTijiaoScreen : SubScreenBase
     /// </summary>
     private bool isAllSji(Data.PetDataDefine _petDataDefine, SprotoType.petCollectInfo _petCollectInfo)
     {
-        bool flag = true;
+        bool allCollected = true;
         if (_petCollectInfo != null && _petCollectInfo.petList != null&&_petCollectInfo.petList.Count>0)
         {
             foreach (var item in _petDataDefine.collectInfo)
@@ -443,7 +443,7 @@ public class UIShouJiTijiaoScreen : SubScreenBase
         {
             return false;
         }
-        return flag;
+        return allCollected;
     }
 
     protected override void OnDestroy()

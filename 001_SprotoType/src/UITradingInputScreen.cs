@@ -144,17 +144,17 @@ public class UITradingInputScreen : ScreenBase
         EventManager.OnInputNumber.AddEventListener(OnInputNumber);
         m_Ctrl.subtract.onClick.AddListener(() =>
         {
-            int num = 0;
+            int minCount = 0;
             if (m_Param.isNoZero)
             {
-                num = 1;
+                minCount = 1;
             }
             else
             {
-                num = 0;
+                minCount = 0;
             }
             // Decrementing stops at the floor: 1 when zero is forbidden, otherwise 0.
-            if (itemNum > num)
+            if (itemNum > minCount)
             {
                 itemNum--;
                 OnInputNumber(itemNum);
@@ -196,28 +196,28 @@ public class UITradingInputScreen : ScreenBase
     /// Clamp example with zero forbidden and allNum 15: input 0 -&gt; 1, input 40 -&gt; 15. The
     /// upper clamp runs last, so allNum 0 always gives 0.
     /// </summary>
-    void OnInputNumber(long num)
+    void OnInputNumber(long count)
     {
         if (m_Param.isNoZero)
         {
-            if (num < 1)
+            if (count < 1)
             {
-                num = 1;
+                count = 1;
             }
         }
         else
         {
-            if (num < 0)
+            if (count < 0)
             {
-                num = 0;
+                count = 0;
             }
         }
 
-        if (num > allNum)
+        if (count > allNum)
         {
-            num = allNum;
+            count = allNum;
         }
-        itemNum = (int)num;
+        itemNum = (int)count;
         m_Ctrl.inputNum.text = itemNum.ToString();
     }
 

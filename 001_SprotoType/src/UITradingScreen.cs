@@ -293,15 +293,15 @@ public class UITradingScreen : ScreenBase
         return null;
     }
 
-    //num=1背包 num=2宠物
-    void SetMode(int num)
+    //mode=1背包 mode=2宠物
+    void SetMode(int mode)
     {
-        bagAndPet = num;
-        if (num == 1)
+        bagAndPet = mode;
+        if (mode == 1)
         {
             m_Ctrl.reuseLayout.Rebuild(true);
         }
-        else if (num == 2)
+        else if (mode == 2)
         {
             m_Ctrl.reuseLayout.Rebuild(true);
         }
@@ -499,11 +499,11 @@ public class UITradingScreen : ScreenBase
     /// Upload path for bag items, both from the quantity input and from single items. A
     /// non-positive number sends nothing and keeps the selection.
     /// </summary>
-    void OnClickInputOk(int num)
+    void OnClickInputOk(int count)
     {
-        if (num > 0)
+        if (count > 0)
         {
-            ClientSendProtocolMsg.SendTradeUploadThing(1, m_selectUpItemIndex, num);
+            ClientSendProtocolMsg.SendTradeUploadThing(1, m_selectUpItemIndex, count);
             m_selectUpItemIndex = 0;
             m_selectUpPetIndex = 0;
         }

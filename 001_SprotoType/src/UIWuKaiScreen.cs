@@ -143,7 +143,7 @@ public class UIWuKaiScreen : ScreenBase
             return;
         }
 
-        var flag = false;
+        var hasMessage = false;
         // Message mode needs roleMessageTips to be non-null and to hold every listed rid. The
         // Dictionary indexer throws on a missing key.
         if (m_Param.roleMessageTips[roles[index].roleAttr.rid] != null)
@@ -152,17 +152,17 @@ public class UIWuKaiScreen : ScreenBase
 
             // Any one pending kind of message is enough to light the alert.
             if (roleInfo.havePVP)
-                flag = true;
+                hasMessage = true;
             else if (roleInfo.haveTrade)
-                flag = true;
+                hasMessage = true;
             else if (roleInfo.haveGuild)
-                flag = true;
+                hasMessage = true;
             else if (roleInfo.haveTeam)
-                flag = true;
+                hasMessage = true;
             else if (roleInfo.haveFriend)
-                flag = true;
+                hasMessage = true;
         }
-        screen.Updata(roles[index], flag, HeadType.message);
+        screen.Updata(roles[index], hasMessage, HeadType.message);
 
         // The red point is keyed "Message/<rid>". A recycled cell rebinds the existing point to
         // its own point object instead of creating a second one.

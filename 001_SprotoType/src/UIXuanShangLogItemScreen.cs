@@ -158,22 +158,22 @@ public class UIXuanShangLogItemScreen : SubScreenBase
     /// Builds a TextMesh Pro sprite tag followed by the sign and the number: Stone, "+", "50" gives
     /// &lt;sprite name=stone&gt;+50. Returns null for any other currency type.
     /// </summary>
-    private string CurrecyToString(ECurrecyType type, string str, string num)
+    private string CurrecyToString(ECurrecyType type, string str, string amount)
     {
         switch (type)
         {
             case ECurrecyType.Stone:
-                return $"<sprite name=stone>{str}{num}";
+                return $"<sprite name=stone>{str}{amount}";
             case ECurrecyType.Diamond:
-                return $"<sprite name=denar>{str}{num}";
+                return $"<sprite name=denar>{str}{amount}";
             case ECurrecyType.Medal:
-                return $"<sprite name=lockDenar>{str}{num}";
+                return $"<sprite name=lockDenar>{str}{amount}";
             case ECurrecyType.OnLine:
-                return $"<sprite name=gold>{str}{num}";
+                return $"<sprite name=gold>{str}{amount}";
             case ECurrecyType.Active:
-                return $"<sprite name=active>{str}{num}";
+                return $"<sprite name=active>{str}{amount}";
             case ECurrecyType.Score:
-                return $"<sprite name=score>{str}{num}";
+                return $"<sprite name=score>{str}{amount}";
         }
         return null;
     }

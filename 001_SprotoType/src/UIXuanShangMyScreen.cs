@@ -99,12 +99,12 @@ public class UIXuanShangMyScreen : SubScreenBase
             else
             {
                 // In mode 1, positions past the end of wtasks continue into roleTasks. With 7
-                // wtasks, page 1 and index 3, position 8 gives num = 3 - (7 - 5) = 1, so the row
+                // wtasks, page 1 and index 3, position 8 gives roleTaskIndex = 3 - (7 - 5) = 1, so the row
                 // is roleTasks[1].
-                var num = index - (wtasks.Count - page * 5);
+                var roleTaskIndex = index - (wtasks.Count - page * 5);
                 // Rows taken from roleTasks are passed to the item screen as type 3, which shows
                 // only the take-back button.
-                screen.Updata(roleTasks[num], 3);
+                screen.Updata(roleTasks[roleTaskIndex], 3);
             }
         }
         else
@@ -112,13 +112,13 @@ public class UIXuanShangMyScreen : SubScreenBase
             screen.Updata(wtasks[index + page * 5], type);
         }
     }
-    void SetMode(int num)
+    void SetMode(int mode)
     {
-        type = num;
+        type = mode;
         page = 0;
-        m_Ctrl.txts[0].SetActiveEx(num == 1);
-        m_Ctrl.txts[1].SetActiveEx(num == 2);
-        switch (num)
+        m_Ctrl.txts[0].SetActiveEx(mode == 1);
+        m_Ctrl.txts[1].SetActiveEx(mode == 2);
+        switch (mode)
         {
             case 1:
                 ClientSendProtocolMsg.SendGetMyHelpWtask();

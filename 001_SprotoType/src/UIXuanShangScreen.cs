@@ -225,13 +225,13 @@ public class UIXuanShangScreen : ScreenBase
     /// <summary>
     /// 0：赏金广场，1：我的赏金，2：赏金记录
     /// </summary>
-    /// <param name="num"></param>
-    private void SetMode(int num)
+    /// <param name="tab"></param>
+    private void SetMode(int tab)
     {
         // A sub-screen is created on its first selection and reused afterwards. Tab 0 calls
         // FSXieYi and tab 1 calls ShowMode on every selection, not only the first. Tab 2 does
         // nothing beyond creation.
-        switch (num)
+        switch (tab)
         {
             case 0:
                 if (shangGuangChangScreen == null)
@@ -256,9 +256,9 @@ public class UIXuanShangScreen : ScreenBase
         }
         // Visibility is set for all three panels after the switch, so a number outside 0 to 2
         // hides every panel.
-        m_Ctrl.guangChangCtrl.SetActiveEx(num == 0);
-        m_Ctrl.shangMyCtrl.SetActiveEx(num == 1);
-        m_Ctrl.ShangLogCtrl.SetActiveEx(num == 2);
+        m_Ctrl.guangChangCtrl.SetActiveEx(tab == 0);
+        m_Ctrl.shangMyCtrl.SetActiveEx(tab == 1);
+        m_Ctrl.ShangLogCtrl.SetActiveEx(tab == 2);
     }
 
     private void OnGetTaskInfo(SprotoType.NewRoleWTask_GetTaskInfo.response response)

@@ -45,20 +45,20 @@ public class UIZhuanHuanZhanCongItemScreen : SubScreenBase
             if (petInfo != null && !string.IsNullOrEmpty(str))
             {
                 // int.Parse throws on text that is not an integer or is outside the int range.
-                var num = int.Parse(str);
-                if (num == 0)
+                var swapLevel = int.Parse(str);
+                if (swapLevel == 0)
                 {
-                    num = 0;
+                    swapLevel = 0;
                 }
-                else if (num <= petInfo.level && petInfo.level < 140)
+                else if (swapLevel <= petInfo.level && petInfo.level < 140)
                 {
-                    num = (int)(petInfo.level + 1);
+                    swapLevel = (int)(petInfo.level + 1);
                 }
                 else if (petInfo.level == 140)
                 {
-                    num = 140;
+                    swapLevel = 140;
                 }
-                m_Ctrl.txtZhuanHuan.text = num.ToString();
+                m_Ctrl.txtZhuanHuan.text = swapLevel.ToString();
             }
         });
         m_Ctrl.btnSet.onClick.RemoveAllListeners();
@@ -70,20 +70,20 @@ public class UIZhuanHuanZhanCongItemScreen : SubScreenBase
                 // through the same adjustment as typed input.
                 SingletonMono<GameUIManager>.Instance.OpenUI<UIJiSuanQiScreen>(new UIJiSuanQiScreenParameter(140, 0, m_Ctrl.trans,(_num) =>
                 {
-                    var num = _num;
-                    if (num == 0)
+                    var swapLevel = _num;
+                    if (swapLevel == 0)
                     {
-                        num = 0;
+                        swapLevel = 0;
                     }
-                    else if (num <= petInfo.level && petInfo.level < 140)
+                    else if (swapLevel <= petInfo.level && petInfo.level < 140)
                     {
-                        num = (int)(petInfo.level + 1);
+                        swapLevel = (int)(petInfo.level + 1);
                     }
                     else if (petInfo.level == 140)
                     {
-                        num = 140;
+                        swapLevel = 140;
                     }
-                    m_Ctrl.txtZhuanHuan.text = num.ToString();
+                    m_Ctrl.txtZhuanHuan.text = swapLevel.ToString();
                 }), true);
             }
         });
