@@ -53,22 +53,22 @@ public class NewLoginLineItemScreen : SubScreenBase
 
 			coroutine = ctrl.StartCoroutine(SingletonTemplate<NetDataManager>.Instance.pingNet("www.baidu.com", delegate (object time)
 			{
-				int num = int.Parse(time.ToString());
-				string text = "FF6666";
-				if (num < 100)
+				int pingMs = int.Parse(time.ToString());
+				string colorHex = "FF6666";
+				if (pingMs < 100)
 				{
-					text = "5FFF00";
+					colorHex = "5FFF00";
 				}
-				else if (num < 300)
+				else if (pingMs < 300)
 				{
-					text = "F0FF00";
+					colorHex = "F0FF00";
 				}
 				else
 				{
-					text = "FF6666";
+					colorHex = "FF6666";
 				}
 
-				this.m_Ctrl.txtMS.text = string.Format("<color=#{0}>{1}{2}</color>", (object)text, (object)time.ToString(), (object)"ms");
+				this.m_Ctrl.txtMS.text = string.Format("<color=#{0}>{1}{2}</color>", (object)colorHex, (object)time.ToString(), (object)"ms");
 			}));
 			this.ip = netRoad.ipInfo.ip;
 			this.id = netRoad.ID;

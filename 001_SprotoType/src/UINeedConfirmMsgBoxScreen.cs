@@ -103,11 +103,11 @@ public class UINeedConfirmMsgBoxScreen : ScreenBase
 		// The buy button appears only when the item's ID equals ZhuaBuID.
 		m_Ctrl.btnBuy.SetActiveEx (Item.ID == m_Param.ZhuaBuID);
 
-		var num = m_ItemLogic.GetItemCount (m_Param.Id, m_Param.rid);
+		var ownedCount = m_ItemLogic.GetItemCount (m_Param.Id, m_Param.rid);
 
 		// Rich text count: 3 owned of 5 needed gives "<color=#ff0000>3</color>/5" in red; green
 		// once owned reaches the needed amount.
-		m_Ctrl.txtNum.text = string.Format("{0}{1}</color>/{2}",num >= m_Param.needNum? "<color=#36ff00>" : "<color=#ff0000>",num,m_Param.needNum);
+		m_Ctrl.txtNum.text = string.Format("{0}{1}</color>/{2}",ownedCount >= m_Param.needNum? "<color=#36ff00>" : "<color=#ff0000>",ownedCount,m_Param.needNum);
 
 		CreateSubScreen<UICommonItemScreen> (m_Ctrl.itemCtrl, null).UpdateItemById (m_Param.Id, (int)m_Param.needNum);
 	}
@@ -117,8 +117,8 @@ public class UINeedConfirmMsgBoxScreen : ScreenBase
 		// Refreshes only for the matching owner. A rid of 0 or below never refreshes.
 		if(m_Param.rid > 0 &&  m_Param.rid == rid)
 		{
-			var num = m_ItemLogic.GetItemCount (m_Param.Id, m_Param.rid);
-			m_Ctrl.txtNum.text = string.Format("{0}{1}</color>/{2}",num >= m_Param.needNum ? "<color=#36ff00>" : "<color=#ff0000>",num,m_Param.needNum);
+			var ownedCount = m_ItemLogic.GetItemCount (m_Param.Id, m_Param.rid);
+			m_Ctrl.txtNum.text = string.Format("{0}{1}</color>/{2}",ownedCount >= m_Param.needNum ? "<color=#36ff00>" : "<color=#ff0000>",ownedCount,m_Param.needNum);
 		}
 	}
 

@@ -133,10 +133,10 @@ public class UINewFaBuXuanShangRWScreen : SubScreenBase
         (subScreen as UINewFaBuXuanShangRWItemScreen).Updata(taskExplans[index]);
     }
 
-    void SetMode(int num)
+    void SetMode(int currencyTab)
     {
         
-        switch (num)
+        switch (currencyTab)
         {
             case 0:
                 m_Ctrl.imgHuobi.sprite = UITool.GetCurrencyImage((int)ECurrecyType.Gold);

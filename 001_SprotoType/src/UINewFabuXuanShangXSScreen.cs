@@ -168,9 +168,9 @@ public class UINewFaBuXuanShangXSScreen : SubScreenBase
         SingletonMono<CoroutineMgr>.Instance.StartCoroutine(EWorkType.Geming,m_Ctrl.reuseLayout.SelectCell(0, true));
     }
 
-    void SetMode(int num)
+    void SetMode(int currencyTab)
     {
-        switch (num)
+        switch (currencyTab)
         {
             case 0:
                 m_Ctrl.imgHuobi.sprite = UITool.GetCurrencyImage((int)ECurrecyType.Gold);
@@ -320,13 +320,13 @@ public class UINewFaBuXuanShangXSScreen : SubScreenBase
         }
 
         NowwtaskTimeList.Clear();
-        foreach (int num in wtaskTimeList)
+        foreach (int duration in wtaskTimeList)
         {
             // Only durations strictly shorter than the time left are offered, so an empty list
             // offers no positive duration.
-            if (num < longTime)
+            if (duration < longTime)
             {
-                NowwtaskTimeList.Add(num);
+                NowwtaskTimeList.Add(duration);
             }
         }
 

@@ -262,12 +262,12 @@ public class UINewMailScreen : ScreenBase
     /// Every switch requests a fresh list from the server. Other values hide both lists and send
     /// nothing.
     /// </summary>
-    void SetMode(int num)
+    void SetMode(int mode)
     {
-        m_Ctrl.fObj.SetActive(num == 1);
-        m_Ctrl.sObj.SetActive(num == 2);
-        GameObjectEx.SetActiveEx(m_Ctrl.mailItemXTCtrl, num == 1);
-        switch (num)
+        m_Ctrl.fObj.SetActive(mode == 1);
+        m_Ctrl.sObj.SetActive(mode == 2);
+        GameObjectEx.SetActiveEx(m_Ctrl.mailItemXTCtrl, mode == 1);
+        switch (mode)
         {
             case 1:
                 ClientSendProtocolMsg.SendGetNewEmailFriendList();

@@ -187,16 +187,16 @@ public class UINewStoreRightScreen : SubScreenBase
 	{
 		GameUIManager.Instance.OpenUI<UIInputNumberPopupScreen>(new UIInputNumberPopupParameter(true));
 	}
-	void OnInputNumber(long num)
+	void OnInputNumber(long count)
 	{
         // Capping to MaxNum before the int cast keeps large inputs inside int range.
-        if(num > MaxNum)
+        if(count > MaxNum)
         {
-            num = MaxNum;
+            count = MaxNum;
             if(MaxNum != 999)
                 UITool.ShowRollTipMsgBox(LanguageUtil.GetLanguageMsgByID(70892));
         }
-        buyCount = (int)num;
+        buyCount = (int)count;
 		m_Ctrl.txtNum.text = buyCount.ToString();
 		m_Ctrl.txtCost.text = (buyCount * shop.priceDefaultInit).ToString();
     }

@@ -196,14 +196,14 @@ public class UINewspaperScreen : ScreenBase
     }
 
     /// <summary>
-    /// Selects the manor at num in lists, shows its name and asks for its battle dates. The id is
+    /// Selects the manor at manorIndex in lists, shows its name and asks for its battle dates. The id is
     /// narrowed from long to int for the config lookup.
     /// </summary>
-    private void OnClick(int num)
+    private void OnClick(int manorIndex)
     {
         m_Ctrl.panle.SetActive(false);
-        var manorSetDefine = Common.m_Configs.GetManorSetByID((int)lists[num]);
-        clickmanor = num;
+        var manorSetDefine = Common.m_Configs.GetManorSetByID((int)lists[manorIndex]);
+        clickmanor = manorIndex;
         m_Ctrl.ManorName.text = LanguageUtil.GetLanguageMsgByID(manorSetDefine.manorName);
         // The next date list should open on its first, newest entry.
         clickItem = 0;

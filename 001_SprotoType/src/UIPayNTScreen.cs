@@ -149,9 +149,9 @@ public class UIPayNTScreen : ScreenBase
     /// 123456789 becomes 99999999. price is reset to the amount, which replaces any value
     /// OnClickCoupon put there.
     /// </summary>
-    void SetInput(long num)
+    void SetInput(long amount)
     {
-        input = num;
+        input = amount;
         if (input > 99999999) input = 99999999;
         price = input;
         m_Ctrl.txtInput.text = input.ToString();

@@ -166,9 +166,9 @@ public class UIPetAdmScreen : SubScreenBase
     /// The action codes 3 and 4 go to the server unchanged. Both calls need role set, because they
     /// read role.roleAttr.rid.
     /// </summary>
-    void OnClickInstall(long num)
+    void OnClickInstall(long itemIndex)
     {
-        ClientSendProtocolMsg.SendHandlePet(petIndex, 3, num, role.roleAttr.rid);
+        ClientSendProtocolMsg.SendHandlePet(petIndex, 3, itemIndex, role.roleAttr.rid);
     }
     void OnClickItemDetailsFunc(long itemId, long funcId, long itemIndex,int num)
     {

@@ -756,14 +756,14 @@ public class UIPetBasePetScreen : SubScreenBase
     /// <summary>
     /// Only 0 and 3 open a screen. Any other value is ignored.
     /// </summary>
-    private void OnShowHuiLu(int num)
+    private void OnShowHuiLu(int showHuiLu)
     {
-        if (num == 0)
+        if (showHuiLu == 0)
         {
             SingletonMono<GameUIManager>.Instance.OpenUI<UIHuiLuScreen>(new UIHuiLuScreenParameter(Pet,role));
         }
 
-        if (num == 3)
+        if (showHuiLu == 3)
         {
             SingletonMono<GameUIManager>.Instance.OpenUI<UIPetMeltedScreen>(new UIPetMeltedScreenParameter(Pet,(int)Pet.petIndex,role));
         }

@@ -171,13 +171,13 @@ public class UIPetNewBoxInfoScreen : SubScreenBase
 
 
 
-    private void SetMode(int num)
+    private void SetMode(int mode)
 
     {
 
-        m_Ctrl.objJn.SetActive(num == 1);
+        m_Ctrl.objJn.SetActive(mode == 1);
 
-        m_Ctrl.objXq.SetActive(num == 2);
+        m_Ctrl.objXq.SetActive(mode == 2);
 
     }
 

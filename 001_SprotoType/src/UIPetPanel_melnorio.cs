@@ -88,13 +88,13 @@ public class UIPetPanel_melnorio : MonoBehaviour
     /// <summary>
     /// Shows or hides the button for SHOW and HIDE; any other value leaves the button as it is.
     /// </summary>
-    private void OnShowHuiLu(int num)
+    private void OnShowHuiLu(int showHuiLu)
     {
-        if (num == (int)ShowPetHuiLu.SHOW)
+        if (showHuiLu == (int)ShowPetHuiLu.SHOW)
         {
             btnHuiLu.SetActiveEx(true);
         }
-        else if (num == (int)ShowPetHuiLu.HIDE)
+        else if (showHuiLu == (int)ShowPetHuiLu.HIDE)
         {
             btnHuiLu.SetActiveEx(false);
         }

@@ -109,12 +109,12 @@ public class UIPetPanel_yh : MonoBehaviour
     /// <summary>
     /// Shows or hides the button for SHOW and HIDE; any other value leaves the button as it is.
     /// </summary>
-    private void OnShowHuiLu(int num)
+    private void OnShowHuiLu(int showHuiLu)
     {
-        if (num == (int)ShowPetHuiLu.SHOW)
+        if (showHuiLu == (int)ShowPetHuiLu.SHOW)
         {
             btnHuiLu.SetActiveEx(true);
-        }else if (num == (int)ShowPetHuiLu.HIDE)
+        }else if (showHuiLu == (int)ShowPetHuiLu.HIDE)
         {
             btnHuiLu.SetActiveEx(false);
         }

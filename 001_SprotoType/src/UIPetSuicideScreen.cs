@@ -83,13 +83,13 @@ public class UIPetSuicideScreen : ScreenBase
     }
 
     /// <summary>
-    /// A num of 1 or 2 shows the matching image. Any other value hides both.
+    /// An imageIndex of 1 or 2 shows the matching image. Any other value hides both.
     /// </summary>
-    private void SetImg(int num)
+    private void SetImg(int imageIndex)
     {
-        index = num;
-        m_Ctrl.image1.SetActiveEx(num == 1);
-        m_Ctrl.image2.SetActiveEx(num == 2);
+        index = imageIndex;
+        m_Ctrl.image1.SetActiveEx(imageIndex == 1);
+        m_Ctrl.image2.SetActiveEx(imageIndex == 2);
     }
 
     protected override void OnClose()

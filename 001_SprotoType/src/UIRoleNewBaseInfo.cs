@@ -79,13 +79,13 @@ public class UIRoleNewBaseInfoScreen : SubScreenBase
     {
         // Preview HP gain counts vitality four times and the others once, e.g. 2 vitality and 1
         // strength give 2*4+1 = 9, shown as "(+9)".
-        long num = tVitality * 4 + tStrength + tStamina + tSpeed;
+        long hpBonus = tVitality * 4 + tStrength + tStamina + tSpeed;
 
         m_Ctrl.imgHp.fillAmount = (float)role.roleAttr.hp / role.roleAttr.hpMax;
         m_Ctrl.imgMp.fillAmount = (float)role.roleAttr.mp / role.roleAttr.mpMax;
-        if (num > 0)
+        if (hpBonus > 0)
         {
-            m_Ctrl.txtHp.text = string.Format("{0}/{1}", role.roleAttr.hp, string.Format("{0}<color=#FFDD00>(+{1})</color>", role.roleAttr.hpMax, num));
+            m_Ctrl.txtHp.text = string.Format("{0}/{1}", role.roleAttr.hp, string.Format("{0}<color=#FFDD00>(+{1})</color>", role.roleAttr.hpMax, hpBonus));
         }
         else
             m_Ctrl.txtHp.text = string.Format("{0}/{1}", role.roleAttr.hp, role.roleAttr.hpMax);

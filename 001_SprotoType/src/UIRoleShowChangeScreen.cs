@@ -122,13 +122,13 @@ public class UIRoleShowChangeScreen : SubScreenBase {
 
 		// Wraps the neighbour index. With n rows, page 0 shows row n-1 on the left, and page n-1
 		// shows row 0 on the right.
-		int num = (int)Mathf.Repeat(m_PageImg - 1, RoleDefine.m_RoleMetamoList.GetLength(0));
-		id = RoleDefine.m_RoleMetamoList[num, m_PageColor];
+		int neighbourPage = (int)Mathf.Repeat(m_PageImg - 1, RoleDefine.m_RoleMetamoList.GetLength(0));
+		id = RoleDefine.m_RoleMetamoList[neighbourPage, m_PageColor];
 		m_Ctrl.leftRaw.sprite = UITool.GetPetStaticImage(id);
 		UITool.SetImageSize(m_Ctrl.leftRaw, EImageSizeType.MatchHeight, new Vector2(0, imgSmallHeight));
 
-		num = (int)Mathf.Repeat(m_PageImg + 1, RoleDefine.m_RoleMetamoList.GetLength(0));
-		id = RoleDefine.m_RoleMetamoList[num, m_PageColor];
+		neighbourPage = (int)Mathf.Repeat(m_PageImg + 1, RoleDefine.m_RoleMetamoList.GetLength(0));
+		id = RoleDefine.m_RoleMetamoList[neighbourPage, m_PageColor];
 		m_Ctrl.rightRaw.sprite = UITool.GetPetStaticImage(id);
 		UITool.SetImageSize(m_Ctrl.rightRaw, EImageSizeType.MatchHeight, new Vector2(0, imgSmallHeight));
 	}

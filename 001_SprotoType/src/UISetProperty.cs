@@ -60,12 +60,12 @@ public class UISetProperty : MonoBehaviour
         }
     }
 
-    private void Show(ref int index, propertyType type, long num)
+    private void Show(ref int index, propertyType type, long value)
     {
-        if (num > 0 && index < properties.Length)
+        if (value > 0 && index < properties.Length)
         {
             properties[index].SetActiveEx(true);
-            properties[index].SetProperty(type, num);
+            properties[index].SetProperty(type, value);
             index++;
         }
     }

@@ -51,9 +51,9 @@ public class UISetting_melnorio : MonoBehaviour
         // open.
         togRZ.IsOn = LocalStore.GetIntValue("CloseRZ") == 1 ? true : false;
         togRZ.onValueChanged.RemoveAllListeners();
-        togRZ.onValueChanged.AddListener(flag =>
+        togRZ.onValueChanged.AddListener(isOn =>
          {
-             int temp = flag ? 1 : 0;
+             int temp = isOn ? 1 : 0;
              LocalStore.SetIntValue("CloseRZ", temp);
              EventManager.onCloseRz.BroadcastMessage(temp);
          });
@@ -62,7 +62,7 @@ public class UISetting_melnorio : MonoBehaviour
         // and the toggle is re-synced when the response arrives.
         togPB.IsOn = Singleton<Role>.Instance.roleAttr.hideMode == 1L ? true : false;
         togPB.onValueChanged.RemoveAllListeners();
-        togPB.onValueChanged.AddListener(flag =>
+        togPB.onValueChanged.AddListener(isOn =>
          {
              ClientSendProtocolMsg.SendRealHideMode();
          });
@@ -105,7 +105,7 @@ public class UISetting_melnorio : MonoBehaviour
         // SendRealHideMode again and start a request-response loop.
         togPB.onValueChanged.RemoveAllListeners();
         togPB.IsOn = Singleton<Role>.Instance.roleAttr.hideMode == 1L ? true : false;
-        togPB.onValueChanged.AddListener(flag =>
+        togPB.onValueChanged.AddListener(isOn =>
         {
             ClientSendProtocolMsg.SendRealHideMode();
         });

@@ -166,20 +166,20 @@ public class UIStoreRightScreen : SubScreenBase
         SingletonMono<GameUIManager>.Instance.OpenUI<UIInputNumberPopupScreen>(new UIInputNumberPopupParameter(true));
     }
 
-    void OnInputNumber(long num)
+    void OnInputNumber(long count)
     {
         // Only the upper bound is applied here. The typed value is cut to MaxNum before the int
         // cast.
-        if (num > MaxNum)
+        if (count > MaxNum)
         {
-            num = MaxNum;
+            count = MaxNum;
             if (MaxNum != 999)
             {
                 UITool.ShowRollTipMsgBox(LanguageUtil.GetLanguageMsgByID(70892), true);
             }
         }
 
-        buyCount = (int)num;
+        buyCount = (int)count;
         m_Ctrl.txtNum.text = buyCount.ToString();
         m_Ctrl.txtCost.text = (buyCount * shop.priceDefaultInit).ToString();
     }

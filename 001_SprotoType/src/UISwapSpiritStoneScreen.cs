@@ -162,15 +162,15 @@ public class UISwapSpiritStoneScreen : ScreenBase
 	/// </summary>
 	int GemNum(int id, Dictionary<long, ItemSet> allBag)
 	{
-		int num = 0;
+		int gemCount = 0;
 		foreach (var item in allBag)
 		{
 			if (item.Value.itemId == id)
 			{
-				num += (int)item.Value.itemInfo.overlay;
+				gemCount += (int)item.Value.itemInfo.overlay;
 			}
 		}
-		return num;
+		return gemCount;
     }
 
 	protected override void OnClose()

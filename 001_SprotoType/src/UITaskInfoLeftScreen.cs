@@ -295,9 +295,9 @@ public class UITaskInfoLeftScreen : SubScreenBase
     /// tasks is pointed at the chosen list without copying. Selecting cell 0 runs as a coroutine on
     /// m_Ctrl, so it needs that object active.
     /// </summary>
-    private void SetMode(int num)
+    private void SetMode(int mode)
     {
-        if (num == 1)
+        if (mode == 1)
         {
             tasks = taskZu;
         }

@@ -56,30 +56,30 @@ public class UITipsItemSynthesisItemScreen : SubScreenBase
     /// Follows the same currency rules as IsItemCurrency in the tip screen. Types not listed count
     /// as enough.
     /// </summary>
-    private bool Currency(ItemBookInfoEnumA _type, int num)
+    private bool Currency(ItemBookInfoEnumA _type, int cost)
     {
         switch(_type)
         {
             case ItemBookInfoEnumA.stone:
-                if(role.roleAttr.stone < num)
+                if(role.roleAttr.stone < cost)
                 {
                     return false;
                 }
                 break;
             case ItemBookInfoEnumA.denar:
-                if(role.roleAttr.denar < num)
+                if(role.roleAttr.denar < cost)
                 {
                     return false;
                 }
                 break;
             case ItemBookInfoEnumA.gold:
-                if(role.roleAttr.gold < num)
+                if(role.roleAttr.gold < cost)
                 {
                     return false;
                 }
                 break;
             case ItemBookInfoEnumA.lockdenar:
-                if(role.roleAttr.lockDenar < num)
+                if(role.roleAttr.lockDenar < cost)
                 {
                     return false;
                 }

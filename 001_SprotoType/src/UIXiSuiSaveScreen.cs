@@ -145,8 +145,8 @@ public class UIXiSuiSaveScreen : ScreenBase
                 TextMeshProUGUI txt1 = GameObject.Instantiate(m_Ctrl.txtHuobi, m_Ctrl.trans2);
                 // payValue is a rate times the pet's score, rounded up. For example, 0.5 times a
                 // score of 301 gives 150.5, shown as 151.
-                int num = (int)Mathf.Ceil(info.payValue*m_Param.petInfo.score);
-                txt1.text = StringUtil.CurrecyToString((ECurrecyType)info.currencyType, num, 24);
+                int payCost = (int)Mathf.Ceil(info.payValue*m_Param.petInfo.score);
+                txt1.text = StringUtil.CurrecyToString((ECurrecyType)info.currencyType, payCost, 24);
                 txt1.SetActiveEx(true);
             }
             if (info.itemId > 0)
@@ -183,8 +183,8 @@ public class UIXiSuiSaveScreen : ScreenBase
             {
                 // This must round the same way as InitScreen, so the amount checked equals the
                 // amount shown.
-                int num = (int)Mathf.Ceil(info.payValue * m_Param.petInfo.score);
-                if (!SingletonTemplate<DataManager>.Instance.GetCurrency((ECurrecyType)info.currencyType, num, m_Param.role.roleAttr.rid))
+                int payCost = (int)Mathf.Ceil(info.payValue * m_Param.petInfo.score);
+                if (!SingletonTemplate<DataManager>.Instance.GetCurrency((ECurrecyType)info.currencyType, payCost, m_Param.role.roleAttr.rid))
                 {
                     return 1;
                 }

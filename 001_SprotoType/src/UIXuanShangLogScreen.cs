@@ -101,14 +101,14 @@ public class UIXuanShangLogScreen : SubScreenBase
         m_Ctrl.reuseLayout.cellCount = 0;
     }
 
-    private void SetMode(int num)
+    private void SetMode(int mode)
     {
-        type = num;
+        type = mode;
         // 按钮显示设置
-        m_Ctrl.txts[0].SetActiveEx(num == 1);
-        m_Ctrl.txts[1].SetActiveEx(num == 2);
+        m_Ctrl.txts[0].SetActiveEx(mode == 1);
+        m_Ctrl.txts[1].SetActiveEx(mode == 2);
 
-        switch (num)
+        switch (mode)
         {
             case 1:
                 ClientSendProtocolMsg.SendGetMyHelpWtaskUpRecord();
