@@ -34,7 +34,7 @@ public class UINpcVideoItemScreen : SubScreenBase
             {
                 // Playback starts only when the role status is 0; otherwise the click does
                 // nothing.
-                if (Singleton<Role>.Instance.roleAttr.status != 0)
+                if (Singleton<Role>.Instance.roleAttr.status != (long)RoleStatus.ROLE_STATUS_IDLE)
                 {
                     return;
                 }

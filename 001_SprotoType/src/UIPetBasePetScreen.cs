@@ -235,7 +235,7 @@ public class UIPetBasePetScreen : SubScreenBase
 
             // An account status of 1 blocks locking, releasing and status changes. Each action
             // shows its own tip.
-            if (role.roleAttr.status == 1)
+            if (role.roleAttr.status == (long)RoleStatus.OUT_BATTLE)
             {
                 UITool.ShowRollTipMsgBox(10000180L.GetLanguageMsgByID(), true);
                 return;
@@ -269,7 +269,7 @@ public class UIPetBasePetScreen : SubScreenBase
                 return;
             }
 
-            if (role.roleAttr.status == 1)
+            if (role.roleAttr.status == (long)RoleStatus.OUT_BATTLE)
             {
                 UITool.ShowRollTipMsgBox(10000183L.GetLanguageMsgByID(), true);
                 return;
@@ -427,7 +427,7 @@ public class UIPetBasePetScreen : SubScreenBase
                     if(Pet.status == 2 || Pet.status == 3)
                     {
                         
-                        if (role.roleAttr.status == 1)
+                        if (role.roleAttr.status == (long)RoleStatus.OUT_BATTLE)
                         {
                             UITool.ShowRollTipMsgBox(70900L.GetLanguageMsgByID(), true);
                             SetPetStatus();
@@ -449,7 +449,7 @@ public class UIPetBasePetScreen : SubScreenBase
                             m_Ctrl.imgPlayed.SetActiveEx(false);
                             return;
                         }
-                        if (role.roleAttr.status == 1)
+                        if (role.roleAttr.status == (long)RoleStatus.OUT_BATTLE)
                         {
                             UITool.ShowRollTipMsgBox(70900L.GetLanguageMsgByID(), true);
                             SetPetStatus();
@@ -469,7 +469,7 @@ public class UIPetBasePetScreen : SubScreenBase
                             m_Ctrl.imgPlayed.SetActiveEx(false);
                             return;
                         }
-                        if (role.roleAttr.status == 1)
+                        if (role.roleAttr.status == (long)RoleStatus.OUT_BATTLE)
                         {
                             UITool.ShowRollTipMsgBox(70900L.GetLanguageMsgByID(), true);
                             SetPetStatus();
@@ -600,11 +600,11 @@ public class UIPetBasePetScreen : SubScreenBase
             // it is a feed pet. Otherwise 1 is sent. This screen's handler acts only on 0 and 3.
             if (huilufeed)
             {
-                EventManager.OnShowHuiLu.BroadcastMessage(2);
+                EventManager.OnShowHuiLu.BroadcastMessage((int)ShowPetHuiLu.HIDE);
             }
             else
             {
-                EventManager.OnShowHuiLu.BroadcastMessage(1);
+                EventManager.OnShowHuiLu.BroadcastMessage((int)ShowPetHuiLu.SHOW);
             }
             m_Ctrl.petSvae.SetActiveEx(Common.m_Configs.GetConfig().petSaveMaxCount > 0);
             m_Ctrl.btnXiSui.SetActiveEx(SingletonTemplate<DataManager>.Instance.GetXiSuiShow(Pet));
@@ -612,7 +612,7 @@ public class UIPetBasePetScreen : SubScreenBase
             if (feedFlag)
             {
                 m_Ctrl.petMelted.SetActiveEx(false);
-                EventManager.OnShowHuiLu.BroadcastMessage(2);
+                EventManager.OnShowHuiLu.BroadcastMessage((int)ShowPetHuiLu.HIDE);
                 m_Ctrl.petSvae.SetActiveEx(false);
                 // Feeding is offered only below level 74.
                 if (pet.level <74)

@@ -101,7 +101,7 @@ public class UIPetMeltedScreen : ScreenBase
     private void OnClickPetReHeating(int select)
     {
         // Both blocking checks run before any cost is computed or any dialog opens.
-        if (m_Param.role.roleAttr.status == 1)
+        if (m_Param.role.roleAttr.status == (long)RoleStatus.OUT_BATTLE)
         {
             UITool.ShowRollTipMsgBox(LanguageUtil.GetLanguageMsgByID(10000186));
             return;

@@ -86,7 +86,7 @@ public class UISettingOtherScreen : SubScreenBase
         m_Ctrl.togShielding.onValueChanged.AddListener((isOn) =>
         {
             // When status is 1, a tip is shown and nothing is stored or hidden.
-            if (Role.Instance.roleAttr.status == 1L)
+            if (Role.Instance.roleAttr.status == (long)RoleStatus.OUT_BATTLE)
             {
                 UITool.ShowRollTipMsgBox(LanguageUtil.GetLanguageMsgByID(6020),true);
                 return;
@@ -124,7 +124,7 @@ public class UISettingOtherScreen : SubScreenBase
             }
 
             MainLogic.Instance.m_MainRoleScript.ChangeShowName(true);
-            if (StateMachine.Instance.CurrentState.GetStateId == 9)
+            if (StateMachine.Instance.CurrentState.GetStateId == (int)SceneState.Battle)
             {
                 var battleRolesDict = BattleScene.Instance.m_battleRoleGo;
                 foreach (var item in battleRolesDict)

@@ -41,7 +41,7 @@ public class UIVideoItemScreen : SubScreenBase
         {
             // Playback is silently refused while the role status is nonzero, or when the current
             // map's row has banWatchVideo set. A null row does not block playback.
-            if (Singleton<Role>.Instance.roleAttr.status != 0) return;
+            if (Singleton<Role>.Instance.roleAttr.status != (long)RoleStatus.ROLE_STATUS_IDLE) return;
             Data.TeamCountLimitDefine info = Common.m_Configs.GetTeamCountLimitByID((int)Singleton<Role>.Instance.roleAttr.map, null);
             if (info is { banWatchVideo: true }) return;
             playVideos(Common.GetAssetBundleUpdatePath(url));
