@@ -222,7 +222,7 @@ public class UINPCDialogScreen : ScreenBase
             item.DestroyScreen();
         }
         list.Clear();
-        m_Ctrl.line.SetActive(menulist != null ? (menulist.Count > (int)0) : false);
+        m_Ctrl.line.SetActive(menulist != null ? (menulist.Count > 0) : false);
         foreach (NpcMenuButtonInfo newButton in menulist)
         {
             CreateButton(newButton);

@@ -77,7 +77,7 @@ public class UINewMailRightScreen : SubScreenBase
     {
         if(mailStangerScreen == null)
         {
-            mailStangerScreen = ctrl.parentScreen.CreateSubScreen<UINewMailStangerScreen>(m_Ctrl.stangerCtrl) as UINewMailStangerScreen;
+            mailStangerScreen = ctrl.parentScreen.CreateSubScreen<UINewMailStangerScreen>(m_Ctrl.stangerCtrl);
             if (!string.IsNullOrEmpty(myName))
             {
                 mailStangerScreen.SetHeadName(headId, myName);

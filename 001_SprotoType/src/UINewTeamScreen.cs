@@ -121,7 +121,7 @@ public class UINewTeamScreen : ScreenBase
 
         // The same arrow prefab is used for both anchors. The copy under m_Ctrl.up is flipped
         // vertically (y scale -1), so the two arrows mirror each other.
-        var jiantou = (GameObject)Object.Instantiate(UIAtlasManager.Instance.LoadUIObjFromAbAssetBundle(UIAtlasManager.Instance.GetABName("uispr_animation"), "uispr_jiantou1"), m_Ctrl.up);
+        var jiantou = Object.Instantiate(UIAtlasManager.Instance.LoadUIObjFromAbAssetBundle(UIAtlasManager.Instance.GetABName("uispr_animation"), "uispr_jiantou1"), m_Ctrl.up);
         // Unity's bool conversion is false for a missing or destroyed object, so positioning is
         // skipped in that case.
         if (jiantou)
@@ -132,7 +132,7 @@ public class UINewTeamScreen : ScreenBase
             jiantou.transform.localScale = new Vector3(1, -1, 1);
         }
 
-        var jiantou1 = (GameObject)Object.Instantiate(UIAtlasManager.Instance.LoadUIObjFromAbAssetBundle(UIAtlasManager.Instance.GetABName("uispr_animation"), "uispr_jiantou1"), m_Ctrl.down);
+        var jiantou1 = Object.Instantiate(UIAtlasManager.Instance.LoadUIObjFromAbAssetBundle(UIAtlasManager.Instance.GetABName("uispr_animation"), "uispr_jiantou1"), m_Ctrl.down);
         if (jiantou1)
         {
             jiantou1.transform.localPosition = Vector3.zero;

@@ -125,9 +125,9 @@ public class UINewXuanShangZXScreen : SubScreenBase
     }
     void OnGetTaskFromMarket(SprotoType.RoleTaskWTask_GetTaskFromMarket.response response)
     {
-        // A missing or differently typed list becomes empty, so cellCount is 0 and OnUpdate never
+        // A missing list becomes empty, so cellCount is 0 and OnUpdate never
         // indexes into it.
-        roleTasks = response.list as List<SprotoType.roleTaskMarketInfo>;
+        roleTasks = response.list;
         if (roleTasks == null)
         {
             roleTasks = new List<SprotoType.roleTaskMarketInfo>();

@@ -169,7 +169,7 @@ public class UIPetNewMapScreen : SubScreenBase
     {
         UIBillboardSubItemScreen item = subScreenBase as UIBillboardSubItemScreen;
         PetDataDefine petDefine = m_newPetDict[fIndex];
-        MonsterDefine monsterDefine = Common.m_Configs.GetMonsterByID((long)petDefine.PetId[index]);
+        MonsterDefine monsterDefine = Common.m_Configs.GetMonsterByID(petDefine.PetId[index]);
         // An id with no monster config leaves that cell's previous content as it was.
         if (monsterDefine != null)
         {

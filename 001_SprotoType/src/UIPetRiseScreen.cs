@@ -179,9 +179,9 @@ public class UIPetRiseScreen : ScreenBase
                         else if (familyBattle[i].currencyType == (int)activityrequirecurrencyEnumA.lockdenar) currencyValue = m_Param.role.roleAttr.lockDenar;
                         
                         if (currencyValue >= familyBattle[i].currencyValue) currencyTypeBool = true; else currencyTypeBool = false;
-                        currencyType = (int)familyBattle[i].currencyType;
+                        currencyType = familyBattle[i].currencyType;
                         this.currencyValue = (int)familyBattle[i].currencyValue;
-                        screen.Update(-1, (int)familyBattle[i].currencyType, currencyTypeBool, familyBattle[i].currencyValue.ToString());
+                        screen.Update(-1, familyBattle[i].currencyType, currencyTypeBool, familyBattle[i].currencyValue.ToString());
                     }
                 }
             }

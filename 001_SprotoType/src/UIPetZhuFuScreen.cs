@@ -142,10 +142,10 @@ public class UIPetZhuFuScreen : ScreenBase
             }
             // The base value is the pet's total minus the summed bonus. For example, hpMax 500
             // with bonuses of 30 and 20 shows "450 + (50)".
-            long hpNo = (long)m_Param.pet.hpMax - hp;
-            long atcNo = (long)m_Param.pet.physicalAttack - atc;
-            long defNo = (long)m_Param.pet.physicalDefense - def;
-            long aigNo = (long)m_Param.pet.agile - aig;
+            long hpNo = m_Param.pet.hpMax - hp;
+            long atcNo = m_Param.pet.physicalAttack - atc;
+            long defNo = m_Param.pet.physicalDefense - def;
+            long aigNo = m_Param.pet.agile - aig;
 
             // The color tags are TextMeshPro rich text, so each bonus is drawn in its own color.
             this.m_Ctrl.txtHp.text = hpNo.ToString() + " + (<color=#ff0000>" + hp.ToString() + "</color>)";

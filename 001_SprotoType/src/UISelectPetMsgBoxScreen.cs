@@ -305,7 +305,7 @@ public class UISelectPetMsgBoxScreen : ScreenBase
         }
         else
         {
-            itemScreenBase.UpdateItem(petDepotInfos[(int)(index - petInfos.Count)]);
+            itemScreenBase.UpdateItem(petDepotInfos[index - petInfos.Count]);
         }
     }
 

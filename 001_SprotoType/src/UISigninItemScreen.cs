@@ -37,11 +37,11 @@ public class UISigninItemScreen : SubScreenBase
         // currencyType.
         if(info.itemId > 0)
         {
-            ItemScreen.UpdateItemById(info.itemId, (int)info.itemNum);
+            ItemScreen.UpdateItemById(info.itemId, info.itemNum);
         }
         else
         {
-            ItemScreen.UpdateItemByType((activityrequirecurrencyEnumA)info.currencyType, info.currencyValue);
+            ItemScreen.UpdateItemByType(info.currencyType, info.currencyValue);
         }
         ItemScreen.m_Ctrl.imgIcon.SetNativeSize();
         // Days up to times count as claimed. For example, times 3 marks days 1 to 3 and shows the

@@ -35,8 +35,8 @@ public class UITipsItemSynthesisItemScreen : SubScreenBase
         // currency.
         if(info.itemId > 0)
         {
-            ItemScreen.UpdateItemById(info.itemId, (int)info.itemNum);
-            m_Ctrl.txtNum.text = StringUtil.GetItemCountAndNum(info.itemId, (int)info.itemNum);
+            ItemScreen.UpdateItemById(info.itemId, info.itemNum);
+            m_Ctrl.txtNum.text = StringUtil.GetItemCountAndNum(info.itemId, info.itemNum);
         }
         else
         {

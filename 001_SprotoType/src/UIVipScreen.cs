@@ -193,7 +193,7 @@ public class UIVIPScreen : ScreenBase
         else if (type == 2)
         {
             // Integer division truncates here, unlike the rounding up for type 1.
-            result = (int)allNeedExp / m_vipDefine.setup.act;
+            result = allNeedExp / m_vipDefine.setup.act;
         }
         return result;
     }

@@ -189,7 +189,7 @@ public class UIXiSuiSaveScreen : ScreenBase
                     return 1;
                 }
             }
-            if (info.itemId > 0 && Singleton<ItemLogic>.Instance.GetItemCount((long)info.itemId) < info.itemNum)
+            if (info.itemId > 0 && Singleton<ItemLogic>.Instance.GetItemCount(info.itemId) < info.itemNum)
             {
                 return 2;
             }

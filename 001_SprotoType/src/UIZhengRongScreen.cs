@@ -17,7 +17,7 @@ public class UIZhengRongScreen : SubScreenBase
     private long id;
     private UIZhengRonHuoBiScreen ronHuoBiScreen;
     //依次存放附魔币、钻石、勋章的花费数量
-    private List<long> PayList = (List<long>)Common.m_Configs.GetConfig().metamoHbNum;
+    private List<long> PayList = Common.m_Configs.GetConfig().metamoHbNum;
     //UIZhengRonHuoBiScreen的集合
     private List<UIZhengRonHuoBiScreen> ronHuoBiScreens = new List<UIZhengRonHuoBiScreen>();
     public UIZhengRongScreen(UISubCtrlBase _ctrl, ScreenParameter parameter) : base(_ctrl, parameter) { }
