@@ -44,28 +44,28 @@ public class UIWaiGuaScreen : ScreenBase
             waiGuaMoveTos = new List<WaiGuaMoveTo>();
             waiGuaTransfers = new List<WaiGuaTransfer>();
             waiGuaBuys = new List<WaiGuaBuy>();
-            string[] strings = m_Ctrl.input.text.Split("\n", StringSplitOptions.None);
-            for (int i = 0; i < strings.Length; i++)
+            string[] lines = m_Ctrl.input.text.Split("\n", StringSplitOptions.None);
+            for (int i = 0; i < lines.Length; i++)
             {
                 // Blank lines, such as one left by a trailing newline, are skipped.
-                if (!string.IsNullOrEmpty(strings[i]))
+                if (!string.IsNullOrEmpty(lines[i]))
                 {
                     // Only the text between the first and second colon is read. Anything after a
                     // second colon is dropped.
-                    string[] strings2 = strings[i].Split(":", StringSplitOptions.None);
-                    string startWith = strings2[0];
+                    string[] parts = lines[i].Split(":", StringSplitOptions.None);
+                    string startWith = parts[0];
                     switch (startWith)
                     {
                         case "MoveTo":
-                            if (strings2.Length > 1)
+                            if (parts.Length > 1)
                             {
-                                string[] strings1 = strings2[1].Split(",", StringSplitOptions.None);
-                                if (strings1.Length > 1)
+                                string[] values = parts[1].Split(",", StringSplitOptions.None);
+                                if (values.Length > 1)
                                 {
                                     // int.Parse throws on a non-numeric or out-of-range field.
                                     // That ends the handler before SetData, so nothing from this
                                     // press is started.
-                                    WaiGuaMoveTo moveTo = new WaiGuaMoveTo() { x = int.Parse(strings1[0]), y = int.Parse(strings1[1]) };
+                                    WaiGuaMoveTo moveTo = new WaiGuaMoveTo() { x = int.Parse(values[0]), y = int.Parse(values[1]) };
                                     waiGuaMoveTos.Add(moveTo);
                                     // The index is the entry just added, so a step still finds its
                                     // own data when types are interleaved.
@@ -75,12 +75,12 @@ public class UIWaiGuaScreen : ScreenBase
                             }
                             break;
                         case "Transfer":
-                            if (strings2.Length > 1)
+                            if (parts.Length > 1)
                             {
-                                string[] strings1 = strings2[1].Split(",", StringSplitOptions.None);
-                                if (strings1.Length > 1)
+                                string[] values = parts[1].Split(",", StringSplitOptions.None);
+                                if (values.Length > 1)
                                 {
-                                    WaiGuaTransfer transfer = new WaiGuaTransfer() { leftId = int.Parse(strings1[0]), rightId = int.Parse(strings1[1]) };
+                                    WaiGuaTransfer transfer = new WaiGuaTransfer() { leftId = int.Parse(values[0]), rightId = int.Parse(values[1]) };
                                     waiGuaTransfers.Add(transfer);
                                     WaiGuaJiaoBengType jiaoBengType = new WaiGuaJiaoBengType() { type = 2, index = waiGuaTransfers.Count - 1 };
                                     waiGuaJiaoBengTypes.Add(jiaoBengType);
@@ -88,23 +88,23 @@ public class UIWaiGuaScreen : ScreenBase
                             }
                             break;
                         case "Buy":
-                            if (strings2.Length > 1)
+                            if (parts.Length > 1)
                             {
-                                string[] strings1 = strings2[1].Split(",", StringSplitOptions.None);
-                                if (strings1.Length > 1)
+                                string[] values = parts[1].Split(",", StringSplitOptions.None);
+                                if (values.Length > 1)
                                 {
                                     // The count is optional. "Buy:1,3" buys 1, and fields after
                                     // the third are ignored.
-                                    if (strings1.Length > 2)
+                                    if (values.Length > 2)
                                     {
-                                        WaiGuaBuy buy = new WaiGuaBuy() { currency = int.Parse(strings1[0]), index = int.Parse(strings1[1]), count = int.Parse(strings1[2]) };
+                                        WaiGuaBuy buy = new WaiGuaBuy() { currency = int.Parse(values[0]), index = int.Parse(values[1]), count = int.Parse(values[2]) };
                                         waiGuaBuys.Add(buy);
                                         WaiGuaJiaoBengType jiaoBengType = new WaiGuaJiaoBengType() { type = 3, index = waiGuaBuys.Count - 1 };
                                         waiGuaJiaoBengTypes.Add(jiaoBengType);
                                     }
                                     else
                                     {
-                                        WaiGuaBuy buy = new WaiGuaBuy() { currency = int.Parse(strings1[0]), index = int.Parse(strings1[1]), count = 1 };
+                                        WaiGuaBuy buy = new WaiGuaBuy() { currency = int.Parse(values[0]), index = int.Parse(values[1]), count = 1 };
                                         waiGuaBuys.Add(buy);
                                         WaiGuaJiaoBengType jiaoBengType = new WaiGuaJiaoBengType() { type = 3, index = waiGuaBuys.Count - 1 };
                                         waiGuaJiaoBengTypes.Add(jiaoBengType);
