@@ -1213,18 +1213,18 @@ public class UISheLongMenScreen : ScreenBase
     /// </summary>
     public void OnChaoZuo(int index)
     {
-        bool index1 = false;
+        bool foundCurrent = false;
         foreach (UISheLongMenPlayerScreen player in longMenFaPaiScreens)
         {
-            if (index1)
+            if (foundCurrent)
             {
                 chaozuoPlayerScreen = player;
                 player.OnChaoZuo();
                 break;
             }
-            if (player.Index == index && !index1)
+            if (player.Index == index && !foundCurrent)
             {
-                index1 = true;
+                foundCurrent = true;
                 // One count per finished seat. When every seat in deal order has acted, the
                 // next-round button and a fresh 15-tick countdown appear. Calling this twice for
                 // the same seat would reach the total early.

@@ -257,12 +257,12 @@ public class UIVIPScreen : ScreenBase
             m_Ctrl.next2.SetActiveEx(false);
         } else
         {
-            // Two sprite digits. For example, 12 gives vip1 = 2 and vip2 = 1, drawn as "vip_1"
+            // Two sprite digits. For example, 12 gives onesDigit = 2 and tensDigit = 1, drawn as "vip_1"
             // then "vip_2".
-            int vip1 = m_NowVipLevel % 10;
-            int vip2 = (m_NowVipLevel - vip1) / 10;
-            m_Ctrl.next1.sprite = UITool.GetNumberSprite("vip_" + vip2);
-            m_Ctrl.next2.sprite = UITool.GetNumberSprite("vip_" + vip1);
+            int onesDigit = m_NowVipLevel % 10;
+            int tensDigit = (m_NowVipLevel - onesDigit) / 10;
+            m_Ctrl.next1.sprite = UITool.GetNumberSprite("vip_" + tensDigit);
+            m_Ctrl.next2.sprite = UITool.GetNumberSprite("vip_" + onesDigit);
             m_Ctrl.next2.SetActiveEx(true);
         }
         //当前经验/升级需要经验

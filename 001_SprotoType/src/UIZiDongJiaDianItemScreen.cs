@@ -59,10 +59,10 @@ public class UIZiDongJiaDianItemScreen : SubScreenBase
             EventManager.OnSelectJD.BroadcastMessage(diyPoint);
             foreach (var item in m_Param.reuseLayout.subScreenList)
             {
-                var item2 = item as UIZiDongJiaDianItemScreen;
-                if (item2 != this)
+                var rowScreen = item as UIZiDongJiaDianItemScreen;
+                if (rowScreen != this)
                 {
-                    item2.OnSelect(false);
+                    rowScreen.OnSelect(false);
                 }
             }
 
