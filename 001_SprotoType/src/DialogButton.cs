@@ -416,9 +416,7 @@ public class DialogButton
         }
 
         // Unmatched rows leave null slots, which string.Join writes as nothing.
-        var temp1 = string.Join("", itemMsg);
-        var temp2 = string.Join("", currencyMsg);
-        recycleMsg = temp1 + temp2;
+        recycleMsg = string.Join("", itemMsg) + string.Join("", currencyMsg);
         return string.Format(LanguageUtil.GetLanguageMsgByID(30111), Singleton<PetLogic>.Instance.GetPetName(petInfo.petIndex), recycleMsg);
 
     }
@@ -468,8 +466,7 @@ public class DialogButton
     /// </summary>
     public bool IsComplateDialog(long npcScriptId)
     {
-        bool isFind = EnumTools.GetEnumValues<NpcConst>().Contains((int)npcScriptId);
-        return isFind;
+        return EnumTools.GetEnumValues<NpcConst>().Contains((int)npcScriptId);
     }
 
     /// <summary>

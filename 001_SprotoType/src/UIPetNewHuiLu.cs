@@ -225,8 +225,7 @@ public class UIPetNewHuiLuScreen : ScreenBase
                     break;
                 }
             }
-            string arg = string.Join(LanguageUtil.GetLanguageMsgByID(31018), costTexts);
-            message = text + arg;
+            message = text + string.Join(LanguageUtil.GetLanguageMsgByID(31018), costTexts);
             message += extraText;
         }
         else
@@ -236,8 +235,7 @@ public class UIPetNewHuiLuScreen : ScreenBase
             List<itemInfo> myReheating = Common.m_Configs.GetConfig().reHeatingItem;
             ItemDefine itemDefine = Common.m_Configs.GetItemByID(myReheating[petStar - 1].itemId);
             decimal d = Math.Ceiling((decimal)(myReheating[petStar - 1].itemNum * scale * select*huiluSigal));
-            string temp = string.Format(LanguageUtil.GetLanguageMsgByID(30106), SingletonTemplate<DataManager>.Instance.GetItemNameById(itemDefine.ID), (int)d);
-            message = text + temp;
+            message = text + string.Format(LanguageUtil.GetLanguageMsgByID(30106), SingletonTemplate<DataManager>.Instance.GetItemNameById(itemDefine.ID), (int)d);
             message += extraText;
         }
         SingletonMono<GameUIManager>.Instance.OpenUI<UIConfirmMsgBoxScreen>(new UIConfirmMsgBoxScreenParam(message, (EResult rest) =>

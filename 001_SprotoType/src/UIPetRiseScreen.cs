@@ -245,8 +245,7 @@ public class UIPetRiseScreen : ScreenBase
             levelName = atlasKey[petStar - 1];
         }
 
-        Sprite levelSpr = SingletonTemplate<UIAtlasManager>.Instance.LoadUISpriteFromAbAssetBundle(SingletonTemplate<UIAtlasManager>.Instance.GetABName("uispr_public"), levelName);
-        return levelSpr;
+        return SingletonTemplate<UIAtlasManager>.Instance.LoadUISpriteFromAbAssetBundle(SingletonTemplate<UIAtlasManager>.Instance.GetABName("uispr_public"), levelName);
     }
 
     protected override void OnClose()

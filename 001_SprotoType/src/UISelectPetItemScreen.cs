@@ -48,8 +48,7 @@ public class UISelectPetItemScreen : SubScreenBase
     {
         index = str;
         string[] arg = str.Split('-');
-        string _mode = arg[0];
-        mode = IsMode(_mode);
+        mode = IsMode(arg[0]);
         m_Ctrl.level.SetActiveEx(mode == SelectPetItemType.Pet && SingletonTemplate<DataManager>.Instance.isOpenPetUpStar);
         m_Ctrl.textNum.SetActiveEx(mode == SelectPetItemType.Item);
         id = Convert.ToInt64(arg[1]);

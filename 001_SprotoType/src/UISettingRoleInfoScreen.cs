@@ -84,7 +84,6 @@ public class UISettingRoleInfoScreen : SubScreenBase
         long time = Role.Instance.roleAttr.offLineTime;
         long h = time /3600;
         long m = (time - h*3600) /60;
-        string ret = LanguageUtil.GetLanguageMsgByID(40000000150L, h, m);
-        return ret;
+        return LanguageUtil.GetLanguageMsgByID(40000000150L, h, m);
     }
 }

@@ -50,8 +50,7 @@ public class UpdaterTool
         string jsonString = File.ReadAllText( filePath );
 
         // JsonUtility matches JSON keys to these field names. Absent keys stay at their defaults.
-        UpdateVersionInfo ob = JsonUtility.FromJson<UpdateVersionInfo>( jsonString );
-        return ob;
+        return JsonUtility.FromJson<UpdateVersionInfo>( jsonString );
     }
 }
 

@@ -115,10 +115,8 @@ public class UserPetInfoCtrl : MonoBehaviour
         txtRoleMp.text = role.roleAttr.mp.ToString();
         // The float multiply avoids integer division, e.g. hp 30 / hpMax 120 gives 0.25, not 0.
         // Image.fillAmount clamps to 0..1.
-        float fillAmount = role.roleAttr.hp / (role.roleAttr.hpMax * 1.0f);
-        imgRoleHp.fillAmount = fillAmount;
-        float fillAmount1 = role.roleAttr.mp / (role.roleAttr.mpMax * 1.0f);
-        imgRoleMp.fillAmount = fillAmount1;
+        imgRoleHp.fillAmount = role.roleAttr.hp / (role.roleAttr.hpMax * 1.0f);
+        imgRoleMp.fillAmount = role.roleAttr.mp / (role.roleAttr.mpMax * 1.0f);
     }
     void OnPet()
     {
