@@ -94,7 +94,7 @@ public class UINPCDialogScreen : ScreenBase
     private string getNpcName()
     {
         string name = "";
-        if (m_Param.npc.roleType == 5 && m_Param.npc.isPetNpc == false)
+        if (m_Param.npc.roleType == (long)RoleType.NPC && m_Param.npc.isPetNpc == false)
         {
             //系统npc
             if (m_Param.npc.npcExtraType == 0)

@@ -40,14 +40,14 @@ public class UIRoleSelectorScreen : ScreenBase
         // entries without a role are dropped.
         foreach (var item in m_Param.roleList)
         {
-            if (item.role != null && item.role.roleAttr.roleType == 5)
+            if (item.role != null && item.role.roleAttr.roleType == (long)RoleType.NPC)
             {
                 roleList.Add(item);
             }
         }
         foreach (var item in m_Param.roleList)
         {
-            if (item.role != null && item.role.roleAttr.roleType != 5)
+            if (item.role != null && item.role.roleAttr.roleType != (long)RoleType.NPC)
             {
                 roleList.Add(item);
             }

@@ -117,7 +117,7 @@ public class UISettingOtherScreen : SubScreenBase
             var dicOtherRole = MainLogic.Instance.m_OtherRoleScriptMaps;
             foreach (var item in dicOtherRole)
             {
-                if (item.Value.m_Role.roleAttr.roleType != 5L)
+                if (item.Value.m_Role.roleAttr.roleType != (long)RoleType.NPC)
                 {
                     item.Value.ChangeShowName(true);
                 }

@@ -57,7 +57,7 @@ public class TeamPanelItemScreen : SubScreenBase
             m_Ctrl.txtName.text = LanguageUtil.GetLanguageMsgByID(partner.name);
             m_Ctrl.txtLv.text = StringUtil.GetRoleLevel(_partnerInfo.roleAttr);
         }
-        else if (teamInfo.roleAttr.roleType == 5)
+        else if (teamInfo.roleAttr.roleType == (long)RoleType.NPC)
         {
             var npc = Common.m_Configs.GetNpcByID(teamInfo.roleAttr.rid);
             m_Ctrl.txtName.text = DataManager.Instance.GetNpcNameById(npc.ID);
