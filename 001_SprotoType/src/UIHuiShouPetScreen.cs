@@ -183,7 +183,7 @@ public class UIHuiShouPetScreen : ScreenBase
     }
 
     /// <summary>
-    /// Raised by item cells, where b is the cell's new check state. Unchecking clears the pick.
+    /// Raised by item cells; selected is the cell's new check state. Unchecking clears the pick.
     /// </summary>
     void OnHuiShou(long _uniqueIndex, bool selected)
     {

@@ -638,7 +638,7 @@ public class UILotteryScreen : ScreenBase
     /// <summary>
     /// 获取礼物index
     /// </summary>
-    /// <param name="num"></param>
+    /// <param name="lotteryId"></param>
     /// <returns></returns>
     private int GetGiftIndex(long lotteryId)
     {
