@@ -1653,11 +1653,11 @@ public class UINewLotteryScreen : ScreenBase
     /// when none matches. After OnRandComplete this is also the index of the item screen showing
     /// that entry. OnGai must have filled lotteryDefines first.
     /// </summary>
-    private int GetGiftIndex(long giftId)
+    private int GetGiftIndex(long lotteryId)
     {
         for (int i = 0; i < lotteryDefines.Count; i++)
         {
-            if (lotteryDefines[i].ID == giftId)
+            if (lotteryDefines[i].ID == lotteryId)
             {
                 return i;
             }
