@@ -170,7 +170,7 @@ public class UIPetAdmScreen : SubScreenBase
     {
         ClientSendProtocolMsg.SendHandlePet(petIndex, 3, itemIndex, role.roleAttr.rid);
     }
-    void OnClickItemDetailsFunc(long itemId, long funcId, long itemIndex,int num)
+    void OnClickItemDetailsFunc(long itemId, long funcId, long itemIndex,int itemNum)
     {
         ClientSendProtocolMsg.SendHandlePet(petIndex, 4, itemIndex, role.roleAttr.rid);
     }

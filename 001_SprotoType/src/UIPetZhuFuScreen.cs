@@ -165,7 +165,7 @@ public class UIPetZhuFuScreen : ScreenBase
     /// Removing a blessing first shows the fee from message 80038, made of the currency symbol and
     /// the amount. The removal targets pet.petIndex and the clicked itemIndex.
     /// </summary>
-    private void OnClickItemDetailsFunc(long itemId, long funcId, long itemIndex, int num)
+    private void OnClickItemDetailsFunc(long itemId, long funcId, long itemIndex, int itemNum)
     {
         var tips = LanguageUtil.GetLanguageMsgByID(80038, StringUtil.GetCurrecySymbol(family.currencyType), family.currencyValue);
         SingletonMono<GameUIManager>.Instance.OpenUI<UIConfirmMsgBoxScreen>(new UIConfirmMsgBoxScreenParam(tips,
