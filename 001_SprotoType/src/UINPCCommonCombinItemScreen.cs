@@ -59,9 +59,9 @@ public class UINPCCommonCombinItemScreen : SubScreenBase
     }
 
     private bool isSelected;
-    private void Selected(bool b)
+    private void Selected(bool selected)
     {
-        isSelected = b;
+        isSelected = selected;
         m_Ctrl.imgSelect.SetActiveEx(isSelected);
     }
     public void UpdateScreen(ExchangeItemDefine _exchange)

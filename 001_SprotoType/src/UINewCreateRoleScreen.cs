@@ -276,10 +276,10 @@ public class UINewCreateRoleScreen : ScreenBase
         InitSubScreen();
     }
 
-    private void OnCreateRoleSuccess(bool b)
+    private void OnCreateRoleSuccess(bool success)
     {
         // Closes only on success and when at least one login rid is known.
-        if (b && Role.hadLoginRid.Count > 0)
+        if (success && Role.hadLoginRid.Count > 0)
         {
             CloseSelf();
         }

@@ -52,9 +52,9 @@ public class UINewFindTeamMapScreen : SubScreenBase
     }
 
 
-    private void SetSelect(bool b)
+    private void SetSelect(bool selected)
     {
-        OnSelect = b;
+        OnSelect = selected;
         m_Ctrl.imgSelect.SetActiveEx(OnSelect);
     }
 }

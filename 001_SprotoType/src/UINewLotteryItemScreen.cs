@@ -67,10 +67,10 @@ public class UINewLotteryItemScreen : SubScreenBase
             sequences.Add(sequence);
         }
     }
-    public void OnShowOrClose(bool b)
+    public void OnShowOrClose(bool show)
     {
-        m_Ctrl.imgGai.SetActiveEx(b);
-        m_Ctrl.imgIcon.SetActiveEx(b);
+        m_Ctrl.imgGai.SetActiveEx(show);
+        m_Ctrl.imgIcon.SetActiveEx(show);
     }
     /// <summary>
     /// Shows the slot fully covered with the given cover sprite, and makes both images visible.

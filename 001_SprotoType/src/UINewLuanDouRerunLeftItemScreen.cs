@@ -60,9 +60,9 @@ public class UINewLuanDouRerunLeftItemScreen : SubScreenBase
         return a != null && b != null && a.year == b.year && a.month == b.month && a.day == b.day;
     }
 
-    public void OnSelected(bool b)
+    public void OnSelected(bool selected)
     {
-        if (b)
+        if (selected)
         {
             selectedTimesInfo = timesInfo;
             selectedScreen = meleeRerunScreen;
@@ -71,6 +71,6 @@ public class UINewLuanDouRerunLeftItemScreen : SubScreenBase
         {
             selectedTimesInfo = null;
         }
-        m_Ctrl.select.SetActiveEx(b);
+        m_Ctrl.select.SetActiveEx(selected);
     }
 }

@@ -105,9 +105,9 @@ public class UINewMailItemScreen : SubScreenBase
         }
     }
 
-    public void SetSelect(bool b)
+    public void SetSelect(bool selected)
     {
-        m_Ctrl.bg.SetActive(b);
-        isSelect = b;
+        m_Ctrl.bg.SetActive(selected);
+        isSelect = selected;
     }
 }

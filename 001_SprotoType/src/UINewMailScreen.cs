@@ -452,14 +452,14 @@ public class UINewMailScreen : ScreenBase
         ClientSendProtocolMsg.SendGetStangerList();
     }
 
-    void SetFriendPoint(bool b)
+    void SetFriendPoint(bool show)
     {
-        GameObjectEx.SetActiveEx(m_Ctrl.HaoYouPoint, b);
+        GameObjectEx.SetActiveEx(m_Ctrl.HaoYouPoint, show);
     }
 
-    void SetMoShengRPoint(bool b)
+    void SetMoShengRPoint(bool show)
     {
-        GameObjectEx.SetActiveEx(m_Ctrl.MoShengRPoint, b);
+        GameObjectEx.SetActiveEx(m_Ctrl.MoShengRPoint, show);
     }
 
 

@@ -84,9 +84,9 @@ public class UINewMailStrangerItemScreen : SubScreenBase
         SetSelect(true);
     }
 
-    public void SetSelect(bool b)
+    public void SetSelect(bool selected)
     {
-        m_Ctrl.bg.SetActive(b);
-        this.isSelect = b;
+        m_Ctrl.bg.SetActive(selected);
+        this.isSelect = selected;
     }
 }

@@ -139,10 +139,10 @@ public class UINewRole_melnorio : MonoBehaviour
     /// <summary>
     /// 签礼重置
     /// </summary>
-    /// <param name="b"></param>
-    private void OnQianLiCZ(bool b)
+    /// <param name="show"></param>
+    private void OnQianLiCZ(bool show)
     {
-        btnResetAttr.SetActiveEx(b);
+        btnResetAttr.SetActiveEx(show);
     }
     /// <summary>
     /// 获取重置丹itemIndex

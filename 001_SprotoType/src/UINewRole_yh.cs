@@ -148,11 +148,11 @@ public class UINewRole_yh : MonoBehaviour
     /// <summary>
     /// 签礼重置
     /// </summary>
-    /// <param name="b"></param>
-    private void OnQianLiCZ(bool b)
+    /// <param name="show"></param>
+    private void OnQianLiCZ(bool show)
     {
         // The event alone decides whether the reset button is shown.
-        btnResetAttr.SetActiveEx(b);
+        btnResetAttr.SetActiveEx(show);
     }
     /// <summary>
     /// 获取重置丹itemIndex

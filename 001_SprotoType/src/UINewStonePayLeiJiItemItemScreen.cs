@@ -46,7 +46,7 @@ public class UINewStonePayLeiJiItemItemScreen : SubScreenBase
     }
 
 
-    public void Updata(ReChargeReward reward, long _id, bool b,Role _role)
+    public void Updata(ReChargeReward reward, long _id, bool reached,Role _role)
     {
         role = _role;
         id = _id;
@@ -63,7 +63,7 @@ public class UINewStonePayLeiJiItemItemScreen : SubScreenBase
             item.UpdateItemById(reward.itemId, reward.num);
         }
 
-        if (b)
+        if (reached)
         {
             List<long> dlys = role.roleAttr.addRechargeGetList;
             if (dlys.Contains(id))

@@ -22,7 +22,7 @@ public class UINewStonePayMeiriItemItemScreen : SubScreenBase
         m_Ctrl.btn.onClick.RemoveAllListeners();
         m_Ctrl.btn.onClick.AddListener(() =>
         {
-            // isGet is true only after Updata found this reward unclaimed while b was set.
+            // isGet is true only after Updata found this reward unclaimed while reached was set.
             if (isGet)
             {
                 ClientSendProtocolMsg.SendRechargeEveryGetReward(2, id, role.roleAttr.rid);
@@ -30,7 +30,7 @@ public class UINewStonePayMeiriItemItemScreen : SubScreenBase
            
         });
     }
-    public void Updata(Data.ReChargeEReward reward, long _id,bool b, List<long> rechargeEveryDayGetList,Role _role)
+    public void Updata(Data.ReChargeEReward reward, long _id,bool reached, List<long> rechargeEveryDayGetList,Role _role)
     {
         role = _role;
         id = _id;
@@ -50,7 +50,7 @@ public class UINewStonePayMeiriItemItemScreen : SubScreenBase
         }
         
 
-        if (b)
+        if (reached)
         {
             // A null claimed list counts as nothing claimed, so the reward shows as claimable.
             if (rechargeEveryDayGetList != null && rechargeEveryDayGetList.Contains(id))

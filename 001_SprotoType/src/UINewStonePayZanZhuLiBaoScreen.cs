@@ -14,7 +14,7 @@ public class UINewStonePayZanZhuLiBaoScreen : SubScreenBase
         m_Ctrl = ctrl as UINewStonePayZanZhuLiBaoCtrl;
     }
 
-    public void Updata(long id,long num,bool b, Role role)
+    public void Updata(long id,long num,bool claimable, Role role)
     {
         UICommonItemScreen itemScreen = new UICommonItemScreen(m_Ctrl.itemCtrl, null);
         itemScreen.Init();
@@ -22,12 +22,12 @@ public class UINewStonePayZanZhuLiBaoScreen : SubScreenBase
         itemScreen.UpdateItemById(id, (int)num, -1);
 
 
-        m_Ctrl.effect.SetActive(b);
+        m_Ctrl.effect.SetActive(claimable);
 
-        GameObjectEx.SetActiveEx(m_Ctrl.btn, b);
+        GameObjectEx.SetActiveEx(m_Ctrl.btn, claimable);
         // Cleared on every update so a cell switched to not claimable loses its old claim handler.
         m_Ctrl.btn.onClick.RemoveAllListeners();
-        if (b)
+        if (claimable)
         {
             m_Ctrl.btn.onClick.AddListener(() =>
             {

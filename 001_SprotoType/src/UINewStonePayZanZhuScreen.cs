@@ -87,16 +87,16 @@ public class UINewStonePayZanZhuScreen : SubScreenBase
             // Old copies are removed first so each refresh does not add duplicates.
             GameObjectEx.DelChildren(m_Ctrl.transSC);
 
-            bool b = false;
+            bool hasPaid = false;
 
             // Any monthly card time, top-up amount or jiCardTime counts as having paid, which
             // makes the first-purchase items claimable.
             if (role.roleAttr.monthCardTime>0||role.roleAttr.rechargeDenar>0||role.roleAttr.jiCardTime>0)
             {
-                b = true;
+                hasPaid = true;
             }
 
-            if (b)
+            if (hasPaid)
             {
                 var list = Common.m_Configs.GetConfig().firstRechargeItem;
                 if (list != null && list.Count > 0)

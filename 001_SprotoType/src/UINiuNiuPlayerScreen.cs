@@ -480,10 +480,10 @@ public class UINiuNiuPlayerScreen : SubScreenBase
     /// <summary>
     /// Only a true value notifies the table; false just resets the label.
     /// </summary>
-    public void OnZhunBei(bool b)
+    public void OnZhunBei(bool ready)
     {
-        zhunBei = b;
-        if (b)
+        zhunBei = ready;
+        if (ready)
         {
             m_Ctrl.txtZunbei.text = "已准备";
             (ctrl.parentScreen as UINiuNiuScreen).OnPlayerZunBei();

@@ -119,10 +119,10 @@ public class UINourishItemScreen : SubScreenBase
     /// Shows or hides select and gou together. Nothing is broadcast, so external callers can change
     /// selection without notifying listeners.
     /// </summary>
-    public void SetSelect(bool b)
+    public void SetSelect(bool selected)
     {
-        isSelect = b;
-        m_Ctrl.select.SetActiveEx(b);
-        m_Ctrl.gou.SetActiveEx(b);
+        isSelect = selected;
+        m_Ctrl.select.SetActiveEx(selected);
+        m_Ctrl.gou.SetActiveEx(selected);
     }
 }

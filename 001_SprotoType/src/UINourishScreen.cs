@@ -209,12 +209,12 @@ public class UINourishScreen : ScreenBase
         }
     }
 
-    private void OnClickMM(ItemSet itemSet, bool b, UINourishItemScreen itemScreen)
+    private void OnClickMM(ItemSet itemSet, bool selected, UINourishItemScreen itemScreen)
     {
         // Selection is refused only when the pet's value plus the gains already selected reach 50.
         // The clicked item's own gain is not counted, so the last accepted item can take the
         // preview past the cap.
-        if (b)
+        if (selected)
         {
             // type chooses which stat is capped: 1 defense, 2 hp, 3 attack, 4 agility.
             if (m_Param.type == 1)

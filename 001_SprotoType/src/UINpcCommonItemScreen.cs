@@ -65,9 +65,9 @@ public class UINpcCommonItemScreen : SubScreenBase
 
     private bool isSelected;
 
-    public void Selected(bool b)
+    public void Selected(bool selected)
     {
-        isSelected = b;
+        isSelected = selected;
         m_Ctrl.imgSelect.SetActiveEx(isSelected);
     }
 

@@ -147,9 +147,9 @@ public class UINpcVideoItemScreen : SubScreenBase
         Debug.Log(download);
     }
 
-    void DownFinishCb(bool b)
+    void DownFinishCb(bool success)
     {
-        if (b)
+        if (success)
         {
             m_Ctrl.txtContent.text = LanguageUtil.GetLanguageMsgByID(70291L);
         }

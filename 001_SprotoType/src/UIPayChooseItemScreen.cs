@@ -74,9 +74,9 @@ public class UIPayChooseItemScreen : SubScreenBase
         OnSelect(true);
     }
 
-    public void OnSelect(bool b)
+    public void OnSelect(bool selected)
     {
-        isSelect = b;
+        isSelect = selected;
         m_Ctrl.imgSelect.SetActiveEx(isSelect);
     }
 }

@@ -133,9 +133,9 @@ public class UIPayItemScreen : SubScreenBase
     /// <summary>
     /// Updates the image and the flag together so they stay in step.
     /// </summary>
-    private void SetSelect(bool b)
+    private void SetSelect(bool selected)
     {
-        m_Ctrl.select.SetActiveEx(b);
-        isSelect = b;
+        m_Ctrl.select.SetActiveEx(selected);
+        isSelect = selected;
     }
 }
