@@ -467,14 +467,14 @@ public class UIPetBoxScreen : SubScreenBase
     /// Turns swap mode on or off for this panel, every skill cell and the parent, which must be a
     /// UIPetPanelScreen for the cast. Turning it off drops any pending pick.
     /// </summary>
-    private void OnPetSkillStartMove(bool b)
+    private void OnPetSkillStartMove(bool swapping)
     {
-        m_Ctrl.imgSkill.SetActiveEx(b);
-        m_Ctrl.btnQuXiao.SetActiveEx(b);
-        m_Ctrl.btnJiaoHuan.SetActiveEx(!b);
-        (ctrl.parentScreen as UIPetPanelScreen).skillJiaoHuan = b;
+        m_Ctrl.imgSkill.SetActiveEx(swapping);
+        m_Ctrl.btnQuXiao.SetActiveEx(swapping);
+        m_Ctrl.btnJiaoHuan.SetActiveEx(!swapping);
+        (ctrl.parentScreen as UIPetPanelScreen).skillJiaoHuan = swapping;
 
-        if (!b)
+        if (!swapping)
         {
             moveSkill = -1;
             posIndex = -1;
@@ -482,7 +482,7 @@ public class UIPetBoxScreen : SubScreenBase
 
         foreach (var item in m_Ctrl.reuseLayout.subScreenList)
         {
-            (item as UIPetSkillItemScreen).QuXiao(b);
+            (item as UIPetSkillItemScreen).QuXiao(swapping);
         }
     }
 

@@ -89,9 +89,9 @@ public class UIPetHuiShouItemScreen : SubScreenBase
         OnSelect(isSelect);
     }
 
-    public void OnSelect(bool b)
+    public void OnSelect(bool selected)
     {
-        isSelect = b;
+        isSelect = selected;
         m_Ctrl.imgGou.SetActiveEx(isSelect);
     }
 

@@ -143,9 +143,9 @@ public class UIPetHuiShouScreen : SubScreenBase
         }
     }
 
-    private void OnHuiShou(long _uniqueIndex, bool b)
+    private void OnHuiShou(long _uniqueIndex, bool selected)
     {
-        if (b)
+        if (selected)
         {
             uniqueIndex = _uniqueIndex;
         }

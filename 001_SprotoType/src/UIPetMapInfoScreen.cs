@@ -269,9 +269,9 @@ public class UIPetMapInfoScreen : SubScreenBase
                     // The true branch of the callback sends the catch. Any other answer tries the
                     // one-key buy of entry 70653.
                     SingletonMono<GameUIManager>.Instance.OpenUI<UINeedConfirmMsgBoxScreen>(new UINeedConfirmMsgBoxScreenParameter(PetData.CatchInfo[i].itemId, PetData.CatchInfo[i].itemNum, tip,
-                        (bool b) =>
+                        (bool confirmed) =>
                         {
-                            if (b)
+                            if (confirmed)
                             {
                                 // Team checks run before any request is sent. Team status or a
                                 // team index blocks the catch with a tip.

@@ -485,18 +485,18 @@ public class UIPetNewBoxInfoScreen : SubScreenBase
     /// Enters (true) or leaves (false) swap mode and passes the state to every cell. The parent
     /// screen must be a UIPetPanelScreen. Leaving also drops any first pick.
     /// </summary>
-    private void OnPetSkillStartMove(bool b)
+    private void OnPetSkillStartMove(bool swapping)
     {
 
-        m_Ctrl.imgSkill.SetActiveEx(b);
+        m_Ctrl.imgSkill.SetActiveEx(swapping);
 
-        m_Ctrl.btnQuXiao.SetActiveEx(b);
+        m_Ctrl.btnQuXiao.SetActiveEx(swapping);
 
-        m_Ctrl.btnJiaoHuan.SetActiveEx(!b);
+        m_Ctrl.btnJiaoHuan.SetActiveEx(!swapping);
 
-        ((ctrl.parentScreen as UIPetPanelScreen)).skillJiaoHuan = b;
+        ((ctrl.parentScreen as UIPetPanelScreen)).skillJiaoHuan = swapping;
 
-        if (!b)
+        if (!swapping)
 
         {
 
@@ -513,7 +513,7 @@ public class UIPetNewBoxInfoScreen : SubScreenBase
 
             {
 
-                (item as UIPetSkillItemScreen).QuXiao(b);
+                (item as UIPetSkillItemScreen).QuXiao(swapping);
 
             }
 

@@ -17,10 +17,10 @@ public class UIPetRiseItemScreen : SubScreenBase
     }
 
     /// <summary>
-    /// itemId takes precedence over currencyType, so pass -1 for the unused one. b picks the green
+    /// itemId takes precedence over currencyType, so pass -1 for the unused one. enough picks the green
     /// or red label, and the icon is fitted to 60x60.
     /// </summary>
-    public void Update(int itemId,int currencyType,bool b,string str)
+    public void Update(int itemId,int currencyType,bool enough,string str)
     {
         // A new wrapper is built on every call over the same control.
         UICommonItemScreen itemScreen = new UICommonItemScreen(m_Ctrl.UICommonItem);
@@ -33,7 +33,7 @@ public class UIPetRiseItemScreen : SubScreenBase
             itemScreen.UpdateItemByType((activityrequirecurrencyEnumA)currencyType);
         }
         UITool.SetImageSize(itemScreen.m_Ctrl.imgIcon, EImageSizeType.MatchWidthAdaptive, new Vector2(60, 60));
-        if (b)
+        if (enough)
         {
             m_Ctrl.green.text = str;
             m_Ctrl.green.gameObject.SetActiveEx(true);

@@ -104,7 +104,7 @@ public class UIPetSkillStoreScreen : ScreenBase
 		SingletonMono<GameUIManager>.Instance.OpenUI<UISelectPetMsgBoxScreen>(new UISelectPetMsgBoxScreenParam(OnSelectPet, 0L, 0L, ShowPetType.bag, StatusType.noOperability, 20000000008L));
 	}
 
-	private void OnSelectPet(long petId, long petIndex, bool b)
+	private void OnSelectPet(long petId, long petIndex, bool inDepot)
 	{
 		// Only a positive petIndex is acted on. Zero or below returns without any tip.
 		if (petIndex > 0)

@@ -151,7 +151,7 @@ public class UIQieHuanRoleScreen : ScreenBase
         SingletonMono<GameUIManager>.Instance.OpenUI<UIOneKeyLoginScreen>(new UIOneKeyLoginScreenParam(uidList, false), true);
     }
 
-    private void OnCreateRoleSuccess(bool b)
+    private void OnCreateRoleSuccess(bool success)
     {
         // Re-requesting the list lets the newly created character fill an add slot.
         ClientSendProtocolMsg.SendSwitchRoleGetInfo(true);

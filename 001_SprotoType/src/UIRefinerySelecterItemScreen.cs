@@ -44,9 +44,9 @@ public class UIRefinerySelecterItemScreen : SubScreenBase
         isSelect = select;
         m_Ctrl.imgSelect.SetActiveEx(isSelect);
     }
-    public void SetSelectOk(bool b)
+    public void SetSelectOk(bool show)
     {
-        m_Ctrl.imgAngle.SetActiveEx(b);
+        m_Ctrl.imgAngle.SetActiveEx(show);
     }
     /// <summary>
     /// isSelect belongs to the cell, not to the pet, so a refreshed cell keeps its own highlight. A

@@ -44,9 +44,9 @@ public class UISameItemSelecterItemScreen : SubScreenBase
         isSelect = select;
         m_Ctrl.imgSelect.SetActiveEx(isSelect);
     }
-    public void SetSelectOk(bool b)
+    public void SetSelectOk(bool show)
     {
-        m_Ctrl.imgAngle.SetActiveEx(b);
+        m_Ctrl.imgAngle.SetActiveEx(show);
     }
     /// <summary>
     /// Selection state lives on the cell, not on the pet, so a refreshed cell keeps its highlight.

@@ -61,9 +61,9 @@ public class UISelectQingHuaItemScreen : SubScreenBase
         OnSelected(isSelect);
     }
 
-    public void OnSelected(bool b)
+    public void OnSelected(bool selected)
     {
-        isSelect = b;
-        m_Ctrl.imgSelect.SetActiveEx(b);
+        isSelect = selected;
+        m_Ctrl.imgSelect.SetActiveEx(selected);
     }
 }

@@ -66,9 +66,9 @@ public class UISelectRidingItemScreen : SubScreenBase
         Selected(true);
     }
 
-    public void Selected(bool b)
+    public void Selected(bool selected)
     {
-        isOpen = b;
-        GameObjectEx.SetActiveEx(m_Ctrl.select, b);
+        isOpen = selected;
+        GameObjectEx.SetActiveEx(m_Ctrl.select, selected);
     }
 }

@@ -51,12 +51,12 @@ public class UISelectRoleItemScreen : SubScreenBase
     }
 
     /// <summary>
-    /// b says whether this slot may be used. A null roleInfo marks an empty slot and shows the
+    /// canCreate says whether this slot may be used. A null roleInfo marks an empty slot and shows the
     /// create button instead of login.
     /// </summary>
-    public void UpdateItem(AreaList.ServreInfo servreInfo, AreaList.RoleInfo roleInfo, bool b)
+    public void UpdateItem(AreaList.ServreInfo servreInfo, AreaList.RoleInfo roleInfo, bool canCreate)
     {
-        OkCreate = b;
+        OkCreate = canCreate;
         m_serverName = servreInfo.m_serverName;
         m_serverNode = servreInfo.m_serverNode;
         m_RoleInfo = roleInfo;

@@ -199,7 +199,7 @@ public class UISelectRoleScreen : ScreenBase
     /// Both handlers rebuild from the account's area list and expect InitData to have found a
     /// server at [0].
     /// </summary>
-    private void OnCreateRoleSuccess(bool b)
+    private void OnCreateRoleSuccess(bool success)
     {
         InitData();
         OpenRoleInfoList(recommendAreaInfo.m_serverList[0]);

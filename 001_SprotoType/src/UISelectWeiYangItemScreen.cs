@@ -66,9 +66,9 @@ public class UISelectWeiYangItemScreen : SubScreenBase
         // id it currently shows.
         OnSelect(isSelectl);
     }
-    public void OnSelect(bool b)
+    public void OnSelect(bool selected)
     {
-        isSelectl = b;
+        isSelectl = selected;
         m_Ctrl.imgSelect.SetActiveEx(isSelectl);
     }
 }

@@ -100,9 +100,9 @@ public class UISheLongMenPlayerScreen : SubScreenBase
     /// Only the ready state notifies the parent. Passing false just resets the label, which lets
     /// InitScreen and OnKaiShi call it without reporting readiness.
     /// </summary>
-    public void OnZhunBei(bool b)
+    public void OnZhunBei(bool ready)
     {
-        if (b)
+        if (ready)
         {
             m_Ctrl.txtType.text = "已准备";
             (ctrl.parentScreen as UISheLongMenScreen).OnPlayerZunBei();
@@ -263,9 +263,9 @@ public class UISheLongMenPlayerScreen : SubScreenBase
         m_Ctrl.daoJiShi.SetActiveEx(false);
     }
 
-    public void SetXian(bool b)
+    public void SetXian(bool show)
     {
-        m_Ctrl.imgXian.SetActiveEx(b);
+        m_Ctrl.imgXian.SetActiveEx(show);
     }
 
     public void DelPai()
@@ -420,10 +420,10 @@ public class UISheLongMenPlayerScreen : SubScreenBase
 
     /// <summary>
     /// The LiangPai faces are filled before branching, so the hand is shown whether the player
-    /// plays or folds. It needs as many pais as LiangPai has children. With b true, _num becomes
+    /// plays or folds. It needs as many pais as LiangPai has children. With plays true, _num becomes
     /// diFen and the parent deals; with false, the stake is lost.
     /// </summary>
-    public void OnMeCaoZuo(bool b, int _num = 0)
+    public void OnMeCaoZuo(bool plays, int _num = 0)
     {
         for (int i = 0; i < m_Ctrl.LiangPai.childCount; i++)
         {
@@ -434,7 +434,7 @@ public class UISheLongMenPlayerScreen : SubScreenBase
             m_Ctrl.LiangPai.GetChild(i).GetChild(1).SetActiveEx(true);
             m_Ctrl.LiangPai.GetChild(i).GetComponent<Image>().sprite = UITool.GetPaiDi(str[1]);
         }
-        if (b)
+        if (plays)
         {
             diFen = _num;
             m_Ctrl.txtKanPai.text = diFen.ToString();

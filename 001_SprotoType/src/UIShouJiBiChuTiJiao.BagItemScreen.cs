@@ -69,8 +69,8 @@ public class UIShouJiBiChuTiJiaoBagItemScreen : SubScreenBase
         OnSelect(false);
     }
 
-    private void OnSelect(bool b)
+    private void OnSelect(bool selected)
     {
-        m_Ctrl.imgGou.SetActiveEx(b);
+        m_Ctrl.imgGou.SetActiveEx(selected);
     }
 }

@@ -68,9 +68,9 @@ public class UIShouJiBiChuTiJiaoCKuItemScreen : SubScreenBase
         OnSelect(keepSelect);
     }
 
-    private void OnSelect(bool b)
+    private void OnSelect(bool selected)
     {
-        isSelect = b;
-        m_Ctrl.imgGou.SetActiveEx(b);
+        isSelect = selected;
+        m_Ctrl.imgGou.SetActiveEx(selected);
     }
 }

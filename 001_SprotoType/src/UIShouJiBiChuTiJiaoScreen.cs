@@ -372,7 +372,7 @@ public class UIShouJiBiChuTiJiaoScreen : ScreenBase
             ShowDepotPlace();
         }
     }
-    private void OnShouJiTiJIao(SprotoType.PetInfo _petInfo, long index, bool b, Image _gou)
+    private void OnShouJiTiJIao(SprotoType.PetInfo _petInfo, long index, bool inDepot, Image _gou)
 	{
         // Only one tick stays visible across both lists. The Unity bool check also skips an image
         // that has been destroyed.
@@ -388,7 +388,7 @@ public class UIShouJiBiChuTiJiaoScreen : ScreenBase
         // comes from the pet itself.
         uniqueIndex = _petInfo.uniqueIndex;
         petIndex = index;
-        isChangKu = b;
+        isChangKu = inDepot;
 
 
         // The "BiChuPet" model is hidden before showing the new one, so switching pets replaces

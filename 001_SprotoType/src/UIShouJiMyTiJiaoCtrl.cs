@@ -59,9 +59,9 @@ public class UIShouJiMyTiJiaoBagItemScreen : SubScreenBase
         // Selection is cleared on Updata, so new data does not carry over the check mark.
         OnSelect(false);
     }
-    private void OnSelect(bool b)
+    private void OnSelect(bool selected)
     {
-        m_Ctrl.imgGou.SetActiveEx(b);
+        m_Ctrl.imgGou.SetActiveEx(selected);
     }
 }
 public class UIShouJiMyTiJiaoBiChuItemCtrl : UISubCtrlBase
@@ -119,9 +119,9 @@ public class UIShouJiMyTiJiaoBiChuItemScreen : SubScreenBase
         // Selection is cleared on Updata, as in the bag cell.
         OnSelect(false);
     }
-    private void OnSelect(bool b)
+    private void OnSelect(bool selected)
     {
-        m_Ctrl.imgGou.SetActiveEx(b);
+        m_Ctrl.imgGou.SetActiveEx(selected);
     }
 }
 public class UIShouJiMyTiJiaoCtrl : UICtrlBase

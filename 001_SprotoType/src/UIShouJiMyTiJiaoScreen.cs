@@ -278,9 +278,9 @@ public class UIShouJiMyTiJiaoScreen : ScreenBase
     /// </summary>
     /// <param name="_petInfo"></param>
     /// <param name="index"></param>
-    /// <param name="b"></param>
+    /// <param name="inDepot"></param>
     /// <param name="_gou"></param>
-    private void OnShouJiTiJIao(PetInfo _petInfo, long index, bool b, Image _gou)
+    private void OnShouJiTiJIao(PetInfo _petInfo, long index, bool inDepot, Image _gou)
     {
         // Only one cell shows the tick, so the previous one is hidden before the new one is shown.
         if (imgGou)
@@ -294,7 +294,7 @@ public class UIShouJiMyTiJiaoScreen : ScreenBase
         // records which one applies.
         uniqueIndex = _petInfo.uniqueIndex;
         petIndex = index;
-        isChangKu = b;
+        isChangKu = inDepot;
         // The previous model under this key is hidden first, so the raw image shows only the newly
         // picked pet.
         SingletonTemplate<UIRoleAgenter>.Instance.HideUIRole("ZhaoXiangPet");

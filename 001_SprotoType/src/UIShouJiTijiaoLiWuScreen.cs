@@ -21,7 +21,7 @@ public class UIShouJiTijiaoLiWuScreen : SubScreenBase
     /// Rebuilds the reward items for one tier. index is 0-based, but the dictionary keys are
     /// 1-based, so index 1 shows key 2.
     /// </summary>
-    public void Updata(long id, Dictionary<int, List<PetDataInfo>> PetDataInfos, int index, bool b, long getScId)
+    public void Updata(long id, Dictionary<int, List<PetDataInfo>> PetDataInfos, int index, bool canClaim, long getScId)
     {
         m_Ctrl.trans.DelChildren();
         foreach (var item in PetDataInfos)
@@ -39,19 +39,19 @@ public class UIShouJiTijiaoLiWuScreen : SubScreenBase
                     int idx = item.Key;
                     var commonItemScn = new UICommonItemScreen(itemCtrl, new UICommonItemScreenParameter(() =>
                     {
-                        // A click sends the claim only when b is true and this tier is not
+                        // A click sends the claim only when canClaim is true and this tier is not
                         // getScId.
-                        if (b && idx != getScId)
+                        if (canClaim && idx != getScId)
                         {
                             ClientSendProtocolMsg.SendGetPetCollectReward(id, idx);
                         }
                     }));
                     commonItemScn.Init();
                     commonItemScn.UpdateItemById(subItem.itemId, subItem.itemNum); 
-                    if (b)
+                    if (canClaim)
                     {
                         // The tier matching getScId shows child 2, and the others show child 1.
-                        // When b is false, both stay hidden.
+                        // When canClaim is false, both stay hidden.
                         if (getScId == item.Key)
                         {
                             go.GetChild(1).SetActiveEx(false);
