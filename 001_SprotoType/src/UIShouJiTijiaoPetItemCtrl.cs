@@ -76,9 +76,9 @@ public class UIShouJiTijiaoPetItemScreen : SubScreenBase
         SetSelect(isSelect);
     }
 
-    public void SetSelect(bool b)
+    public void SetSelect(bool selected)
     {
-        m_Ctrl.select.SetActiveEx(b);
-        isSelect = b;
+        m_Ctrl.select.SetActiveEx(selected);
+        isSelect = selected;
     }
 }

@@ -93,9 +93,9 @@ public class UIShouJiTijiaoXiItemScreen : SubScreenBase
         SetSelect(isSelect);
     }
 
-    public void SetSelect(bool b)
+    public void SetSelect(bool selected)
     {
-        m_Ctrl.select.SetActiveEx(b);
-        isSelect = b;
+        m_Ctrl.select.SetActiveEx(selected);
+        isSelect = selected;
     }
 }

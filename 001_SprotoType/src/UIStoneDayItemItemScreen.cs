@@ -42,7 +42,7 @@ public class UIStoneDayItemItemScreen : SubScreenBase
         }); 
     }
 
-    public void Updata(ReChargeEReward reward,long _id,bool b, List<long> rechargeEveryDayGetList, Role _role)
+    public void Updata(ReChargeEReward reward,long _id,bool reached, List<long> rechargeEveryDayGetList, Role _role)
     {
         role = _role;
         id = _id;
@@ -58,7 +58,7 @@ public class UIStoneDayItemItemScreen : SubScreenBase
             icon.UpdateItemById(reward.itemId, reward.num);
         }
 
-        if (b)
+        if (reached)
         {
             // The claimed list holds tier IDs, so every reward in a tier shares one claimed state.
             // A null list counts as unclaimed.

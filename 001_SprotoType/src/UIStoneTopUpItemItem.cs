@@ -45,7 +45,7 @@ public class UIStoneTopUpItemItemScreen : SubScreenBase
         });
     }
 
-    public void Updata(Data.ReChargeReward reward, long _id, bool b, Role _role)
+    public void Updata(Data.ReChargeReward reward, long _id, bool reached, Role _role)
     {
         role = _role;
         id = _id;
@@ -61,7 +61,7 @@ public class UIStoneTopUpItemItemScreen : SubScreenBase
             itemScreen.UpdateItemById(reward.itemId, reward.num, -1);
         }
 
-        if (b)
+        if (reached)
         {
             // The list is checked by tier ID, so all rewards in a tier show as claimed together.
             if (role.roleAttr.addRechargeGetList.Contains(id))

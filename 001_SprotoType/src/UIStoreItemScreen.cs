@@ -69,9 +69,9 @@ public class UIStoreItemScreen : SubScreenBase
     }
 
 
-    public void SetSelect(bool b)
+    public void SetSelect(bool selected)
     {
-        m_Ctrl.select.SetActiveEx(b);
+        m_Ctrl.select.SetActiveEx(selected);
     }
 
 

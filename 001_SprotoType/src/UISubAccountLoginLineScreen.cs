@@ -69,10 +69,10 @@ public class UISubAccountLoginLineScreen : SubScreenBase
         SetSelect(isSelect);
     }
 
-    public void SetSelect(bool b)
+    public void SetSelect(bool selected)
     {
-        m_Ctrl.select.SetActiveEx(b);
-        isSelect = b;
+        m_Ctrl.select.SetActiveEx(selected);
+        isSelect = selected;
     }
 
     protected override void OnDestroy()

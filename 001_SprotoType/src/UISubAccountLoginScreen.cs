@@ -180,9 +180,9 @@ public class UISubAccountLoginScreen : SubScreenBase
 
     }
 
-    private void OnResult(bool b,System_LoginAcccount.response response)
+    private void OnResult(bool success,System_LoginAcccount.response response)
     {
-        if (b)
+        if (success)
         {
             switch (response.result)
             {

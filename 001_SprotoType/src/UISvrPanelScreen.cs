@@ -110,7 +110,7 @@ public class UISvrPanelScreen : ScreenBase
         SingletonTemplate<UIAtlasManager>.Instance.RecycleUIAssetBundle(SingletonTemplate<UIAtlasManager>.Instance.GetABName("uispr_svrpanel"));
         EventManager.OnCreateRoleSuccess.RemoveListener(OnCreateRoleSuccess);
     }
-    private void OnCreateRoleSuccess(bool b)
+    private void OnCreateRoleSuccess(bool success)
     {
         Debug.Log("OnCreateRoleSuccess");
         InitData();

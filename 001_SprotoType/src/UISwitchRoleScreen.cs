@@ -187,7 +187,7 @@ public class UISwitchRoleScreen : ScreenBase
         EventManager.OnCreateRoleSuccess.RemoveListener(OnCreateRoleSuccess);
     }
 
-    private void OnCreateRoleSuccess(bool b)
+    private void OnCreateRoleSuccess(bool success)
     {
         // The list is requested again so the new character fills its slot.
         ClientSendProtocolMsg.SendSwitchRoleGetInfo(true, 0);

@@ -106,10 +106,10 @@ public class UITaskInfoLeftItemScreen : SubScreenBase
     }
 
 
-    public void OnSelect(bool b)
+    public void OnSelect(bool selected)
     {
-        isSelect = b;
-        GameObjectEx.SetActiveEx(m_Ctrl.imgSelect, b);
+        isSelect = selected;
+        GameObjectEx.SetActiveEx(m_Ctrl.imgSelect, selected);
     }
 
     private void TaskInfoResponse(MessageRouteArg arg)

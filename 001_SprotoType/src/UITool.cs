@@ -651,12 +651,12 @@ public static class UITool
         ShowHideUI(false);
     }
 
-    public static void ShowHideUI(bool b)
+    public static void ShowHideUI(bool show)
     {
         ChatPanelScreen ui = GameUIManager.Instance.GetUI<ChatPanelScreen>();
         if (ui != null)
         {
-            ui.SetBoolMessage(b);
+            ui.SetBoolMessage(show);
         }
     }
 
@@ -672,11 +672,11 @@ public static class UITool
         subGo.transform.SetAsLastSibling();
     }
 
-    public static void ShowHideBulletin(bool b)
+    public static void ShowHideBulletin(bool show)
     { 
         UIBulletinScreen ui = GameUIManager.Instance.GetUI<UIBulletinScreen>();
         // Showing opens the bulletin if it is absent. Hiding never opens it.
-        if (b)
+        if (show)
         {  
             if (ui == null)
             {
@@ -684,14 +684,14 @@ public static class UITool
             }
             else
             {
-                ui.ShowHide(b);
+                ui.ShowHide(show);
             }
         }
         else
         {
             if (ui != null)
             {
-                ui.ShowHide(b);
+                ui.ShowHide(show);
             }
         }
     }

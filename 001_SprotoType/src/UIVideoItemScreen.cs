@@ -215,9 +215,9 @@ public class UIVideoItemScreen : SubScreenBase
             SingletonTemplate<NetDataManager>.Instance.httpBestDownload(path, url, OnUp, DownFinishCb));
     }
 
-    private void DownFinishCb(bool b)
+    private void DownFinishCb(bool success)
     {
-        if (b)
+        if (success)
         {
            m_Ctrl.txtContent.text = LanguageUtil.GetLanguageMsgByID(70291L);
         }

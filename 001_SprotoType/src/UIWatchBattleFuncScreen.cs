@@ -6,9 +6,9 @@ public class UIWatchBattleFuncScreenParam : ScreenParameter
     /// When true, speed and play are hidden and leaving sends a watch-end message.
     /// </summary>
     public bool isOnLine;
-    public UIWatchBattleFuncScreenParam(bool b)
+    public UIWatchBattleFuncScreenParam(bool online)
     {
-        isOnLine = b;
+        isOnLine = online;
     }
 }
 

@@ -102,8 +102,8 @@ public class UIWeiYangPetItemScreen : SubScreenBase
     /// <summary>
     /// Hidden while the egg is on cooldown.
     /// </summary>
-    public void SetBut(bool b)
+    public void SetBut(bool show)
     {
-        m_Ctrl.btn.SetActiveEx(b);
+        m_Ctrl.btn.SetActiveEx(show);
     }
 }

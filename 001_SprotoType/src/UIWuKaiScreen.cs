@@ -89,9 +89,9 @@ public class UIWuKaiScreen : ScreenBase
         });
     }
 
-    private void OpenClose(bool b)
+    private void OpenClose(bool isOpen)
     {
-        open = b;
+        open = isOpen;
         if (open)
         {
             // The arrow is mirrored horizontally while the panel is open.

@@ -51,8 +51,8 @@ public class UIXiSuiRZItemScreen : SubScreenBase
         SetSelect(index == selectedIndex);
     }
 
-    private void SetSelect(bool b)
+    private void SetSelect(bool selected)
     {
-        m_Ctrl.imgSelect.SetActiveEx(b);
+        m_Ctrl.imgSelect.SetActiveEx(selected);
     }
 }

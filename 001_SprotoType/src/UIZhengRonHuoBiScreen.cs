@@ -48,9 +48,9 @@ public class UIZhengRonHuoBiScreen : SubScreenBase
         OnSelect(isSelect);
     }
 
-    public void OnSelect(bool b)
+    public void OnSelect(bool selected)
     {
-        isSelect = b;
-        m_Ctrl.imgSelect.SetActiveEx(b);
+        isSelect = selected;
+        m_Ctrl.imgSelect.SetActiveEx(selected);
     }
 }

@@ -35,9 +35,9 @@ public class UIZhengRongIconScreen : SubScreenBase
         OnSelect(isSelect);
     }
 
-    public void OnSelect(bool b)
+    public void OnSelect(bool selected)
     {
-        isSelect = b;
-        m_Ctrl.imgSelect.SetActiveEx(b);
+        isSelect = selected;
+        m_Ctrl.imgSelect.SetActiveEx(selected);
     }
 }

@@ -115,9 +115,9 @@ public class UIZiDongJiaDianItemScreen : SubScreenBase
             OnSelect(select);
     }
 
-    public void OnSelect(bool b)
+    public void OnSelect(bool selected)
     {
-        select = b;
+        select = selected;
         foreach (var item in m_Ctrl.imgSelect)
         {
             item.SetActiveEx(select);

@@ -102,9 +102,9 @@ public class ValueAddSub : MonoBehaviour
             onValueChange?.Invoke(num);
         }
     }
-    public void SetClick(bool b)
+    public void SetClick(bool clicked)
     {
-        isClick = b;
+        isClick = clicked;
     }
     void OnDestroy()
     {

@@ -123,9 +123,9 @@ public class ValueNewAddSub : MonoBehaviour
             }
         }
     }
-    public void SetClick(bool b)
+    public void SetClick(bool clicked)
     {
-        isClick = b;
+        isClick = clicked;
     }
     void SetText()
     {

@@ -27,9 +27,9 @@ public class WeatherSystem : SingletonMono<WeatherSystem>
         EventManager.OnSceneTransfer.AddEventListener(OnSceneTransfer);
     }
 
-    public void SetEnable(bool b)
+    public void SetEnable(bool enable)
     {
-        isEnable = b;
+        isEnable = enable;
 
         if (isEnable)
         {
