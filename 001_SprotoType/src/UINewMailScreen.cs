@@ -337,10 +337,10 @@ public class UINewMailScreen : ScreenBase
     {
         foreach (var item in m_Ctrl.reuseLayout.subScreenList)
         {
-            UINewMailItemScreen c = item as UINewMailItemScreen;
-            if (c != _mailItemScreen)
+            UINewMailItemScreen itemScreen = item as UINewMailItemScreen;
+            if (itemScreen != _mailItemScreen)
             {
-                c.SetSelect(false);
+                itemScreen.SetSelect(false);
             }
 
         }

@@ -320,9 +320,9 @@ public class UINewMailStangerScreen : SubScreenBase
     /// </summary>
     bool isSame(List<NewEmailfMsgInfo> msgInfos, NewEmailfMsgInfo msgInfo)
     {
-        foreach (NewEmailfMsgInfo temp in msgInfos)
+        foreach (NewEmailfMsgInfo listedInfo in msgInfos)
         {
-            if (temp.msgUniqueIndex == msgInfo.msgUniqueIndex)
+            if (listedInfo.msgUniqueIndex == msgInfo.msgUniqueIndex)
             {
                 return true;
             }

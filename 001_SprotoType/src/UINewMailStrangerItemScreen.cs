@@ -48,10 +48,10 @@ public class UINewMailStrangerItemScreen : SubScreenBase
         // The badge hides at zero, and counts of 100 or more show "99+". For example, 42 shows
         // "42" and 150 shows "99+".
         m_Ctrl.imgPoint.SetActiveEx(_friendInfo.unReadMsgNum>0);
-        int temp = (int)_friendInfo.unReadMsgNum;
-        if (temp<100)
+        int unreadCount = (int)_friendInfo.unReadMsgNum;
+        if (unreadCount<100)
         {
-            m_Ctrl.txtPoint.text = temp.ToString();
+            m_Ctrl.txtPoint.text = unreadCount.ToString();
         }
         else
         {

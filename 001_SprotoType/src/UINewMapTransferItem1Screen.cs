@@ -33,10 +33,10 @@ public class UINewMapTransferItem1Screen : SubScreenBase
             btn.onClick.AddListener(() =>
             {
                 // A button without MapBtnType does nothing.
-                MapBtnType a = btn.GetComponent<MapBtnType>();
-                if (a != null && !isTran)
+                MapBtnType mapBtn = btn.GetComponent<MapBtnType>();
+                if (mapBtn != null && !isTran)
                 {
-                    ClientSendProtocolMsg.SendMapTransferTo(a.ID);
+                    ClientSendProtocolMsg.SendMapTransferTo(mapBtn.ID);
                     isTran = true;
                     // Any pending reset is stopped first, so at most one timer exists.
                     if(scheduler != null)

@@ -31,10 +31,10 @@ public class UINewMapTransferItem2Screen : SubScreenBase
             btn.onClick.AddListener(() =>
             {
                 // Taps on buttons without MapBtnType are ignored.
-                MapBtnType a = btn.GetComponent<MapBtnType>();
-                if (a != null && !isTran)
+                MapBtnType mapBtn = btn.GetComponent<MapBtnType>();
+                if (mapBtn != null && !isTran)
                 {
-                    ClientSendProtocolMsg.SendMapTransferTo(a.ID);
+                    ClientSendProtocolMsg.SendMapTransferTo(mapBtn.ID);
                     isTran = true;
                     // The earlier timer is stopped so only one reset stays pending.
                     if(scheduler != null)

@@ -31,10 +31,10 @@ public class UINewMapTransferItem3Screen : SubScreenBase
             btn.onClick.AddListener(() =>
             {
                 // Buttons lacking MapBtnType are skipped.
-                MapBtnType a = btn.GetComponent<MapBtnType>();
-                if (a != null && !isTran)
+                MapBtnType mapBtn = btn.GetComponent<MapBtnType>();
+                if (mapBtn != null && !isTran)
                 {
-                    ClientSendProtocolMsg.SendMapTransferTo(a.ID);
+                    ClientSendProtocolMsg.SendMapTransferTo(mapBtn.ID);
                     isTran = true;
                     // Stopping the previous timer keeps a single reset pending.
                     if(scheduler != null)

@@ -107,18 +107,18 @@ public class UIPayChooseScreen : ScreenBase
 
         // Both arrows use the same prefab. The up copy is flipped by a -1 y scale, and the down
         // copy keeps unit scale.
-        GameObject a = GameObject.Instantiate(SingletonTemplate<UIAtlasManager>.Instance.LoadUIObjFromAbAssetBundle(SingletonTemplate<UIAtlasManager>.Instance.GetABName("uispr_animation"), "uispr_jiantou1"), m_Ctrl.up);
-        if (a)
+        GameObject upArrow = GameObject.Instantiate(SingletonTemplate<UIAtlasManager>.Instance.LoadUIObjFromAbAssetBundle(SingletonTemplate<UIAtlasManager>.Instance.GetABName("uispr_animation"), "uispr_jiantou1"), m_Ctrl.up);
+        if (upArrow)
         {
-            a.transform.localPosition = Vector3.zero;
-            a.transform.localScale = new Vector3(1, -1, 1);
+            upArrow.transform.localPosition = Vector3.zero;
+            upArrow.transform.localScale = new Vector3(1, -1, 1);
         }
 
-        GameObject b = GameObject.Instantiate(SingletonTemplate<UIAtlasManager>.Instance.LoadUIObjFromAbAssetBundle(SingletonTemplate<UIAtlasManager>.Instance.GetABName("uispr_animation"), "uispr_jiantou1"), m_Ctrl.down);
-        if (b)
+        GameObject downArrow = GameObject.Instantiate(SingletonTemplate<UIAtlasManager>.Instance.LoadUIObjFromAbAssetBundle(SingletonTemplate<UIAtlasManager>.Instance.GetABName("uispr_animation"), "uispr_jiantou1"), m_Ctrl.down);
+        if (downArrow)
         {
-            b.transform.localPosition = Vector3.zero;
-            b.transform.localScale = Vector3.one;
+            downArrow.transform.localPosition = Vector3.zero;
+            downArrow.transform.localScale = Vector3.one;
         }
     }
 
@@ -195,8 +195,8 @@ public class UIPayChooseScreen : ScreenBase
 
         foreach (var item in m_Ctrl.itemCtrls)
         {
-            UIPayChooseItemScreen a = CreateSubScreen<UIPayChooseItemScreen>(item);
-            itemScreens.Add(a);
+            UIPayChooseItemScreen itemScreen = CreateSubScreen<UIPayChooseItemScreen>(item);
+            itemScreens.Add(itemScreen);
         }
         // Needs at least one item control. Selecting it fills pay, currency and rate before the
         // player taps anything.
@@ -231,19 +231,19 @@ public class UIPayChooseScreen : ScreenBase
 
     public void SetCurrecy()
     {
-        string a = currecy;
+        string currencyLabel = currecy;
 
         // Display labels only: TWD is shown as NTD, and the wxpay and alipay options are shown as
         // RMB.
-        if (a == "TWD")
-            a = "NTD";
-        if (a == "wxpay" || a == "alipay")
-            a = "RMB";
+        if (currencyLabel == "TWD")
+            currencyLabel = "NTD";
+        if (currencyLabel == "wxpay" || currencyLabel == "alipay")
+            currencyLabel = "RMB";
 
         // Rounded up to a whole unit. For example, price 6 at rate 4.55 gives 27.3, displayed as
         // "28 RMB" for alipay.
         if(changeRate > 0)
-            m_Ctrl.txtPrice.text =Math.Ceiling(m_Param.ka.price * changeRate) + " "+ a;
+            m_Ctrl.txtPrice.text =Math.Ceiling(m_Param.ka.price * changeRate) + " "+ currencyLabel;
         else
             m_Ctrl.txtPrice.text = "";
     }

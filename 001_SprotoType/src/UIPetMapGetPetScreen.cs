@@ -147,12 +147,12 @@ public class UIPetMapGetPetScreen : SubScreenBase
                     {
                         if (role.roleAttr.vip.level == itemInfo.requireInfosVip[i].vip)
                         {
-                            var temp = role.roleAttr.exchangeVipLimit;
-                            for (int j = 0; j < temp.Count; j++)
+                            var vipLimits = role.roleAttr.exchangeVipLimit;
+                            for (int j = 0; j < vipLimits.Count; j++)
                             {
-                                if (temp[j].HasId && temp[j].id == m_makeScId)
+                                if (vipLimits[j].HasId && vipLimits[j].id == m_makeScId)
                                 {
-                                    if (temp[j].count >= itemInfo.requireInfosVip[i].limitCount)
+                                    if (vipLimits[j].count >= itemInfo.requireInfosVip[i].limitCount)
                                     {
                                         inVIP = true;
                                         break;
@@ -301,12 +301,12 @@ public class UIPetMapGetPetScreen : SubScreenBase
                     {
                         if (role.roleAttr.vip.level == itemInfo.requireInfosVip[i].vip)
                         {
-                            var temp = role.roleAttr.exchangeVipLimit;
-                            for (int j = 0; j < temp.Count; j++)
+                            var vipLimits = role.roleAttr.exchangeVipLimit;
+                            for (int j = 0; j < vipLimits.Count; j++)
                             {
-                                if (temp[j].HasId && temp[j].id == m_makeScId)
+                                if (vipLimits[j].HasId && vipLimits[j].id == m_makeScId)
                                 {
-                                    if (temp[j].count >= itemInfo.requireInfosVip[i].limitCount)
+                                    if (vipLimits[j].count >= itemInfo.requireInfosVip[i].limitCount)
                                     {
                                         inVIP = true;
                                         break;
@@ -428,14 +428,14 @@ public class UIPetMapGetPetScreen : SubScreenBase
 
         // CheckCondition returns 1 when every requirement is met, 2 when more matching pets are
         // owned than required, and 0 otherwise.
-        var temp = CheckCondition();
+        var conditionCode = CheckCondition();
 
-        if (temp != 1 && temp != 2)
+        if (conditionCode != 1 && conditionCode != 2)
         {
             UITool.ShowRollTipMsgBox(LanguageUtil.GetLanguageMsgByID(10000406));
             return;
         }
-        if (temp == 2)
+        if (conditionCode == 2)
         {
             UITool.ShowRollTipMsgBox(LanguageUtil.GetLanguageMsgByID(30023));
             return;
@@ -488,12 +488,12 @@ public class UIPetMapGetPetScreen : SubScreenBase
             {
                 if (role.roleAttr.vip.level == itemInfo.requireInfosVip[i].vip)
                 {
-                    var temp = role.roleAttr.exchangeVipLimit;
-                    for (int j = 0; j < temp.Count; j++)
+                    var vipLimits = role.roleAttr.exchangeVipLimit;
+                    for (int j = 0; j < vipLimits.Count; j++)
                     {
-                        if (temp[j].HasId && temp[j].id == m_makeScId)
+                        if (vipLimits[j].HasId && vipLimits[j].id == m_makeScId)
                         {
-                            if (temp[j].count >= itemInfo.requireInfosVip[i].limitCount)
+                            if (vipLimits[j].count >= itemInfo.requireInfosVip[i].limitCount)
                             {
                                 isVipNum = true;
                                 break;

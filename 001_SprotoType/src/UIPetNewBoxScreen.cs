@@ -270,9 +270,9 @@ public class UIPetNewBoxScreen : SubScreenBase
 
         // The fill is exp over the exp needed for the next level, divided as float, so 300 of 1200
         // gives 0.25.
-        long a = m_PetLogic.GetNextLevelExp((int)Pet.level); ;
+        long nextLevelExp = m_PetLogic.GetNextLevelExp((int)Pet.level); ;
 
-        m_Ctrl.expBar.fillAmount = Pet.exp / (a * 1f);
+        m_Ctrl.expBar.fillAmount = Pet.exp / (nextLevelExp * 1f);
 
         // The level cap is petMaxLevel[trans]. A trans past the end uses the last entry, so [60,
         // 80, 100] with trans 5 gives 100. The 140 is always replaced.
@@ -311,7 +311,7 @@ public class UIPetNewBoxScreen : SubScreenBase
 
         {
 
-            m_Ctrl.expText.text = string.Format("{0}/{1}", Pet.exp, a);
+            m_Ctrl.expText.text = string.Format("{0}/{1}", Pet.exp, nextLevelExp);
 
         }
 

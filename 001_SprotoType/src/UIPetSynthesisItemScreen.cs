@@ -125,10 +125,10 @@ public class UIPetSynthesisItemScreen : SubScreenBase
             }
             else if (info.petDna>0)
             {
-                MonsterDNADefine temp = Common.m_Configs.GetMonsterDNAByID(info.petDna);
+                MonsterDNADefine dnaDefine = Common.m_Configs.GetMonsterDNAByID(info.petDna);
                 // The pet shown is petID at index priority, which must be within petID. The count
                 // covers every id in petID.
-                int petId = (int)temp.petID[temp.priority];
+                int petId = (int)dnaDefine.petID[dnaDefine.priority];
                 m_Ctrl.commonItemCtrl.SetActiveEx(false);
                 m_Ctrl.CommonPetCtrl.SetActiveEx(true);
 
@@ -145,7 +145,7 @@ public class UIPetSynthesisItemScreen : SubScreenBase
 
                 var m_Monster = Common.m_Configs.GetMonsterByID(petId);
                 
-                var count = m_PetLogic.GetPetDNACount(temp.petID,info.petLevel,info.petTrans, info.petPoint, info.banTrans);
+                var count = m_PetLogic.GetPetDNACount(dnaDefine.petID,info.petLevel,info.petTrans, info.petPoint, info.banTrans);
                 var condition = info.petNum;
 
                 if (m_Ctrl.symbolNum != null)

@@ -176,8 +176,8 @@ public class UIPetSynthesisScreen : ScreenBase
     /// </summary>
     private void OnUpdateItem(SubScreenBase subScreenBase, int index)
     {
-        var c = subScreenBase as UIPetSynthesisItemScreen;
-        c.UpdataItem(requireInfos[index]);
+        var itemScreen = subScreenBase as UIPetSynthesisItemScreen;
+        itemScreen.UpdataItem(requireInfos[index]);
     }
 
     /// <summary>
