@@ -110,15 +110,15 @@ public class UIRefineryManualScreen : ScreenBase
         {
             // Languages other than scn and tcn open the popup with an empty string.
             string str="";
-            string s= LocalStore.GetStringValue(LocalName.Language);
-            if(s=="scn")
+            string language= LocalStore.GetStringValue(LocalName.Language);
+            if(language=="scn")
             {
                 str = m_Prarm.newItemMakeDefine.smCn;
                 // Config text stores line breaks as a backslash followed by n; each pair becomes a
                 // real newline, so A\nB shows as two lines.
                 str = str.Replace("\\n","\n");
             }
-            else if(s=="tcn")
+            else if(language=="tcn")
             {
                 str = m_Prarm.newItemMakeDefine.smTn;
                 str = str.Replace("\\n","\n");

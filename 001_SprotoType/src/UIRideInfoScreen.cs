@@ -81,32 +81,32 @@ public class UIRideInfoScreen : ScreenBase
             // arg[0] is parsed for every type, so any item shown here needs a numeric arg[0] or
             // long.Parse throws. For pifu it is looked up as a skin id.
             long imageId = long.Parse(itemDefine.arg[0]);
-            var s = UITool.GetHeadSprite(imageId);
+            var icon = UITool.GetHeadSprite(imageId);
             // item shows a head sprite from arg[0]. guanghuan and petArua show the item icon but
             // keep arg[0] for the preview. Other types use only the icon.
             if (m_Param.ridePifu == RidePifuType.item)
             {
                 imageId = long.Parse(itemDefine.arg[0]);
-                s = UITool.GetHeadSprite(imageId);
+                icon = UITool.GetHeadSprite(imageId);
             }
             else if (m_Param.ridePifu == RidePifuType.guanghuan)
             {
                 imageId = long.Parse(itemDefine.arg[0]);
-                s = UITool.GetItemSprite(itemDefine.imageId);
+                icon = UITool.GetItemSprite(itemDefine.imageId);
             }
             else if (m_Param.ridePifu == RidePifuType.petArua)
             {
                 imageId = long.Parse(itemDefine.arg[0]);
-                s = UITool.GetItemSprite(itemDefine.imageId);
+                icon = UITool.GetItemSprite(itemDefine.imageId);
             }
             else
             {
-                s = UITool.GetItemSprite(itemDefine.imageId);
+                icon = UITool.GetItemSprite(itemDefine.imageId);
             }
 
             // SetBase writes the description into txtContent. The itemInfo branch below appends to
             // it or replaces it, so SetBase must run first.
-            SetBase(s, SingletonTemplate<DataManager>.Instance.GetItemNameById(itemDefine.ID)
+            SetBase(icon, SingletonTemplate<DataManager>.Instance.GetItemNameById(itemDefine.ID)
                 , Singleton<ItemLogic>.Instance.GetItemTypeName((ItemType)itemDefine.type), SingletonTemplate<DataManager>.Instance.GetItemDescriptionById(itemDefine.ID));
 
             if (m_Param.ridePifu == RidePifuType.item)

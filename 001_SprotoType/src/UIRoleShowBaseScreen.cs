@@ -155,8 +155,8 @@ public class UIRoleShowBaseScreen : SubScreenBase {
                 }
             }, EButtonType.B4, EButtonType.B1, LanguageUtil.GetLanguageMsgByID(70399), LanguageUtil.GetLanguageMsgByID(70400)));
         } else {
-            string s = string.Format(LanguageUtil.GetLanguageMsgByID(70320), StringUtil.TextStyleToString(LanguageUtil.GetLanguageMsgByID(70732), ETextColor.C16, ETextSize.S5, ETextOutLine.O4));
-            GameUIManager.Instance.OpenUI<UIConfirmMsgBoxScreen>(new UIConfirmMsgBoxScreenParam(s, (result) =>
+            string msg = string.Format(LanguageUtil.GetLanguageMsgByID(70320), StringUtil.TextStyleToString(LanguageUtil.GetLanguageMsgByID(70732), ETextColor.C16, ETextSize.S5, ETextOutLine.O4));
+            GameUIManager.Instance.OpenUI<UIConfirmMsgBoxScreen>(new UIConfirmMsgBoxScreenParam(msg, (result) =>
             {
                 if (result == EResult.OK)
                 {

@@ -141,11 +141,11 @@ public class UIRollTipMsgBoxScreen : ScreenBase
         base.OnClose();
         if (Schedulers != null && Schedulers.Count>0)
         {
-            foreach(Scheduler s in Schedulers)
+            foreach(Scheduler scheduler in Schedulers)
             {
-                if (s != null)
+                if (scheduler != null)
                 {
-                    s.StopScheduler();
+                    scheduler.StopScheduler();
                 }
             }
         }

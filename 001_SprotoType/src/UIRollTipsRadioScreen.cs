@@ -33,10 +33,10 @@ public class UIRollTipsRadioScreen : ScreenBase
         pos.x += subScreenList.Count * (m_Ctrl.FlapScreenCtrl.rectTransform().rect.width + m_Ctrl.space);
         ctrl.transform.localPosition = pos;
         Vector3 endPos = m_Ctrl.end.localPosition;
-        var s = CreateSubScreen<UIFlapScreen>(ctrl, null);
-        s.UpdateScreen(content);
+        var flapScreen = CreateSubScreen<UIFlapScreen>(ctrl, null);
+        flapScreen.UpdateScreen(content);
         int delay = (subScreenList.Count - 1) * 3;
-        ShowMove(s, endPos, delay);
+        ShowMove(flapScreen, endPos, delay);
     }
 
     protected override void OnShow()

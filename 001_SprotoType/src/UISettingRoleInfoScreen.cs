@@ -82,8 +82,8 @@ public class UISettingRoleInfoScreen : SubScreenBase
     string GetTime()
     {
         long time = Role.Instance.roleAttr.offLineTime;
-        long h = time /3600;
-        long m = (time - h*3600) /60;
-        return LanguageUtil.GetLanguageMsgByID(40000000150L, h, m);
+        long hours = time /3600;
+        long minutes = (time - hours*3600) /60;
+        return LanguageUtil.GetLanguageMsgByID(40000000150L, hours, minutes);
     }
 }

@@ -53,9 +53,9 @@ public class UISetting_melnorio : MonoBehaviour
         togRZ.onValueChanged.RemoveAllListeners();
         togRZ.onValueChanged.AddListener(isOn =>
          {
-             int temp = isOn ? 1 : 0;
-             LocalStore.SetIntValue("CloseRZ", temp);
-             EventManager.onCloseRz.BroadcastMessage(temp);
+             int closeRz = isOn ? 1 : 0;
+             LocalStore.SetIntValue("CloseRZ", closeRz);
+             EventManager.onCloseRz.BroadcastMessage(closeRz);
          });
 
         // The toggle mirrors the server's hideMode, where 1 is on. The request carries no value,

@@ -75,9 +75,9 @@ public class UISetting_yh : MonoBehaviour
         togRZ.onValueChanged.RemoveAllListeners();
         togRZ.onValueChanged.AddListener(isOn =>
         {
-            int temp = isOn ? 1 : 0;
-            LocalStore.SetIntValue("CloseRZ", temp);
-            EventManager.onCloseRz.BroadcastMessage(temp);
+            int closeRz = isOn ? 1 : 0;
+            LocalStore.SetIntValue("CloseRZ", closeRz);
+            EventManager.onCloseRz.BroadcastMessage(closeRz);
         });
 
         // The toggle mirrors the server's hideMode, where 1 is on. The request carries no value,
@@ -94,8 +94,8 @@ public class UISetting_yh : MonoBehaviour
         togZD.onValueChanged.RemoveAllListeners();
         togZD.onValueChanged.AddListener(isOn =>
         {
-            int temp = isOn ? 1 : 0;
-            LocalStore.SetIntValue("BattleWingFlg", temp);
+            int wingFlag = isOn ? 1 : 0;
+            LocalStore.SetIntValue("BattleWingFlg", wingFlag);
 
             // Wings are updated live only in the battle state; elsewhere only the stored flag
             // changes.

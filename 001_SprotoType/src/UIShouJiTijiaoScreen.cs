@@ -30,16 +30,16 @@ public class UIShouJiTijiaoScreen : SubScreenBase
     {
         m_newPetDict.Clear();
         allSji = 0;
-        var temp = Common.m_Configs.PetData;
+        var petData = Common.m_Configs.PetData;
 
         Dictionary<int, PetDataDefine> newPetDict = new Dictionary<int, PetDataDefine>();
 
         // Sorts the series by order 1..Count in a quadratic scan. The break keeps only the first
         // item per order, so Add never sees a duplicate key. Orders outside 1..Count are dropped.
         // For example, orders {3,1,2} give keys 1,2,3.
-        for (int i = 0; i < temp.Count; i++)
+        for (int i = 0; i < petData.Count; i++)
         {
-            foreach (var item in temp)
+            foreach (var item in petData)
             {
                 if (item.order == i + 1)
                 {
@@ -425,9 +425,9 @@ public class UIShouJiTijiaoScreen : SubScreenBase
             foreach (var item in _petDataDefine.collectInfo)
             {
                 bool _status = false;
-                foreach (var item2 in _petCollectInfo.petList)
+                foreach (var collectedPet in _petCollectInfo.petList)
                 {
-                    if (item.petId==item2.Value.petId)
+                    if (item.petId==collectedPet.Value.petId)
                     {
                         _status = true;
                         break;

@@ -65,8 +65,8 @@ public class UIStoneTopUpScreen : SubScreenBase
 
     void onUpdateCell(SubScreenBase subScreen, int index)
     {
-        var s = subScreen as UIStoneTopUpItemScreen;
-        s.Updata(ReCharge[index], role);
+        var itemScreen = subScreen as UIStoneTopUpItemScreen;
+        itemScreen.Updata(ReCharge[index], role);
     }
 
     void OnGetAddChargeReward(ReCharge_GetAddChargeReward.response response)

@@ -145,17 +145,17 @@ public class UITaskDetailsScreen : ScreenBase
     private List<long> GetUnComplateTaskIds()
     {
         List<long> ids = new List<long>();
-        foreach (var item1 in Common.m_Configs.TaskExplan)
+        foreach (var explan in Common.m_Configs.TaskExplan)
         {
-            long _taskId = item1.ID;
+            long _taskId = explan.ID;
             if (!Singleton<Role>.Instance.roleAttr.finishTasks.Contains(_taskId)&&!ids.Contains(_taskId) && Singleton<TaskLogic>.Instance.CheckTaskDoing(_taskId))
             {
                 ids.Add(_taskId);
             }
         }
-        foreach (var item2 in Common.m_Configs.TaskExplan)
+        foreach (var explan in Common.m_Configs.TaskExplan)
         {
-            long _taskId = item2.ID;
+            long _taskId = explan.ID;
             if (!Singleton<Role>.Instance.roleAttr.finishTasks.Contains(_taskId) && !ids.Contains(_taskId) && !Singleton<TaskLogic>.Instance.CheckTaskDoing(_taskId))
             {
                 ids.Add(_taskId);

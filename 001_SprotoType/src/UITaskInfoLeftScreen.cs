@@ -99,10 +99,10 @@ public class UITaskInfoLeftScreen : SubScreenBase
                     {
                         if (SingletonTemplate<DataManager>.Instance.GetCurrency((ECurrecyType)expTask.needinfo[0].currencyType, expTask.needinfo[0].currencyValue))
                         {
-                            string temp = LanguageUtil.GetLanguageMsgByID(70731, StringUtil.CurrecyToString((ECurrecyType)expTask.needinfo[0].currencyType, expTask.needinfo[0].currencyValue, 24));
+                            string msg = LanguageUtil.GetLanguageMsgByID(70731, StringUtil.CurrecyToString((ECurrecyType)expTask.needinfo[0].currencyType, expTask.needinfo[0].currencyValue, 24));
 
                             //提示框
-                            UIConfirmMsgBoxScreenParam param = new UIConfirmMsgBoxScreenParam(temp, OnConfirmResult, true);
+                            UIConfirmMsgBoxScreenParam param = new UIConfirmMsgBoxScreenParam(msg, OnConfirmResult, true);
                             SingletonMono<GameUIManager>.Instance.OpenUI<UIConfirmMsgBoxScreen>(param, true);
                             
                         }
@@ -320,10 +320,10 @@ public class UITaskInfoLeftScreen : SubScreenBase
 
         foreach (SubScreenBase item in m_Ctrl.reuse.subScreenList)
         {
-            UITaskInfoLeftItemScreen item1 = (item as UITaskInfoLeftItemScreen);
-            if (item1 != leftItemScreen)
+            UITaskInfoLeftItemScreen itemScreen = (item as UITaskInfoLeftItemScreen);
+            if (itemScreen != leftItemScreen)
             {
-                item1.OnSelect(false);
+                itemScreen.OnSelect(false);
             }
         }
 

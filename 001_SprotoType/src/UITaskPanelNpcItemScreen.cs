@@ -29,8 +29,8 @@ public class UITaskPanelNpcItemScreen : SubScreenBase
     {
         var thumbScreen = new UICommonThumbScreen(m_Ctrl.thumbCtrl, null);
         thumbScreen.Init();
-        var s = UITool.GetHeadSprite(Common.m_Configs.GetNpcByID(taskNpcSet.NpcId).imageId);
-        thumbScreen.UpdateScreen(s, null);
+        var headSprite = UITool.GetHeadSprite(Common.m_Configs.GetNpcByID(taskNpcSet.NpcId).imageId);
+        thumbScreen.UpdateScreen(headSprite, null);
         // For example, hasTime 2 and time 5 give "2/5", which is passed into language message
         // 70597.
         var timeStr = string.Format("{0}/{1}", hasTime, taskNpcSet.time);

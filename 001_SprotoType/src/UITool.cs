@@ -136,33 +136,33 @@ public static class UITool
     /// </summary>
     public static Sprite GetPetEleIcon(EAttrProgressType elemType)
     {
-        Sprite s = null;
+        Sprite icon = null;
         // Element types other than these four return null.
         switch (elemType)
         {
             case EAttrProgressType.Earth:
             {
-                s = GetUIIcon("img_baozhu_lvse");
+                icon = GetUIIcon("img_baozhu_lvse");
                 break;
             }   
             case EAttrProgressType.Wind:
             {
-                s = GetUIIcon("img_baozhu_feng");
+                icon = GetUIIcon("img_baozhu_feng");
                 break;
             }
             case EAttrProgressType.Fire:
             {
-                s = GetUIIcon("img_baozhu_hongse");
+                icon = GetUIIcon("img_baozhu_hongse");
                 break;
             }
             case EAttrProgressType.Water:
             {
-                 s = GetUIIcon("img_baozhu_lanse");
+                 icon = GetUIIcon("img_baozhu_lanse");
                  break;
             }         
         }
 
-        return s;
+        return icon;
     }
 
     /// <summary>

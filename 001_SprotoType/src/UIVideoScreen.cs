@@ -109,15 +109,15 @@ public class UIVideoScreen : ScreenBase
 
     private void OnUpdateItem(SubScreenBase subScreenBase, int index)
     {
-        UIVideoItemScreen temp = subScreenBase as UIVideoItemScreen;
+        UIVideoItemScreen itemScreen = subScreenBase as UIVideoItemScreen;
         // Video rows take precedence: the live list is used only while m_videosInfo is empty.
         if (m_videosInfo.Count > 0)
         {
-            temp.UpdateItem(m_videosInfo[index]);
+            itemScreen.UpdateItem(m_videosInfo[index]);
         }
         else if (m_familyList.Count > 0)
         {
-            temp.UpdataItem(m_familyList[index]);
+            itemScreen.UpdataItem(m_familyList[index]);
         }
     }
 

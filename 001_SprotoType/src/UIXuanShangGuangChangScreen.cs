@@ -212,16 +212,16 @@ public class UIXuanShangGuangChangScreen : SubScreenBase
         
         if (paixu == 1)
         {
-            int s = 0;
+            int sortType = 0;
             if (btnBC)
             {
-                s = 1;
+                sortType = 1;
             }
             else
             {
-                s = 2;
+                sortType = 2;
             }
-            ClientSendProtocolMsg.SendGetWtaskMarketInfo(1 + page * countPage, countPage + page * countPage, type, s);
+            ClientSendProtocolMsg.SendGetWtaskMarketInfo(1 + page * countPage, countPage + page * countPage, type, sortType);
         }
         else
         {

@@ -63,15 +63,15 @@ public class WingTool : SingletonTemplate<WingTool>
         {
             // Example: three W presses from zero at dir 2 while action is 3 give m_wingExraPos[2]
             // = (0, 0.3).
-            var d = m_testWingRole[30000000].m_Role.roleAttr.dir;
+            var dir = m_testWingRole[30000000].m_Role.roleAttr.dir;
             if (m_testWingRole[30000000].m_Role.roleAttr.action == 3)
             {
-                m_wingExraPos[d] = new Vector2(m_wingExraPos[d].x, m_wingExraPos[d].y + 0.1f);
+                m_wingExraPos[dir] = new Vector2(m_wingExraPos[dir].x, m_wingExraPos[dir].y + 0.1f);
             }
             else
             {
-                m_wingExraWalkPos[d] = new Vector2(m_wingExraWalkPos[d].x, m_wingExraWalkPos[d].y + 0.1f);
-                Debug.Log("walk w:" + d + m_wingExraWalkPos[d].ToString());
+                m_wingExraWalkPos[dir] = new Vector2(m_wingExraWalkPos[dir].x, m_wingExraWalkPos[dir].y + 0.1f);
+                Debug.Log("walk w:" + dir + m_wingExraWalkPos[dir].ToString());
             }
 
             UpdateRole();
@@ -79,45 +79,45 @@ public class WingTool : SingletonTemplate<WingTool>
         }
         if (Input.GetKeyDown(KeyCode.S))
         {
-            var d = m_testWingRole[30000000].m_Role.roleAttr.dir;
+            var dir = m_testWingRole[30000000].m_Role.roleAttr.dir;
             if (m_testWingRole[30000000].m_Role.roleAttr.action == 3)
             {
-                m_wingExraPos[d] = new Vector2(m_wingExraPos[d].x, m_wingExraPos[d].y - 0.1f);
+                m_wingExraPos[dir] = new Vector2(m_wingExraPos[dir].x, m_wingExraPos[dir].y - 0.1f);
             }
             else
             {
-                m_wingExraWalkPos[d] = new Vector2(m_wingExraWalkPos[d].x, m_wingExraWalkPos[d].y - 0.1f);
-                Debug.Log("walk S:" + d + m_wingExraWalkPos[d].ToString());
+                m_wingExraWalkPos[dir] = new Vector2(m_wingExraWalkPos[dir].x, m_wingExraWalkPos[dir].y - 0.1f);
+                Debug.Log("walk S:" + dir + m_wingExraWalkPos[dir].ToString());
             }
             UpdateRole();
             return;
         }
         if (Input.GetKeyDown(KeyCode.A))
         {
-            var d = m_testWingRole[30000000].m_Role.roleAttr.dir;
+            var dir = m_testWingRole[30000000].m_Role.roleAttr.dir;
             if (m_testWingRole[30000000].m_Role.roleAttr.action == 3)
             {
-                m_wingExraPos[d] = new Vector2(m_wingExraPos[d].x - 0.1f, m_wingExraPos[d].y);
+                m_wingExraPos[dir] = new Vector2(m_wingExraPos[dir].x - 0.1f, m_wingExraPos[dir].y);
             }
             else
             {
-                m_wingExraWalkPos[d] = new Vector2(m_wingExraWalkPos[d].x - 0.1f, m_wingExraWalkPos[d].y);
-                Debug.Log("walk a:" + d + m_wingExraWalkPos[d].ToString());
+                m_wingExraWalkPos[dir] = new Vector2(m_wingExraWalkPos[dir].x - 0.1f, m_wingExraWalkPos[dir].y);
+                Debug.Log("walk a:" + dir + m_wingExraWalkPos[dir].ToString());
             }
             UpdateRole();
             return;
         }
         if (Input.GetKeyDown(KeyCode.D))
         {
-            var d = m_testWingRole[30000000].m_Role.roleAttr.dir;
+            var dir = m_testWingRole[30000000].m_Role.roleAttr.dir;
             if (m_testWingRole[30000000].m_Role.roleAttr.action == 3)
             {
-                m_wingExraPos[d] = new Vector2(m_wingExraPos[d].x + 0.1f, m_wingExraPos[d].y);
+                m_wingExraPos[dir] = new Vector2(m_wingExraPos[dir].x + 0.1f, m_wingExraPos[dir].y);
             }
             else
             {
-                m_wingExraWalkPos[d] = new Vector2(m_wingExraWalkPos[d].x + 0.1f, m_wingExraWalkPos[d].y);
-                Debug.Log("walk D:" + d + m_wingExraWalkPos[d].ToString());
+                m_wingExraWalkPos[dir] = new Vector2(m_wingExraWalkPos[dir].x + 0.1f, m_wingExraWalkPos[dir].y);
+                Debug.Log("walk D:" + dir + m_wingExraWalkPos[dir].ToString());
             }
             UpdateRole();
         }
