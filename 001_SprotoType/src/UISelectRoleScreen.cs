@@ -154,28 +154,28 @@ public class UISelectRoleScreen : ScreenBase
     {
         foreach (var item in m_AreaList.m_areaList)
         {
-            foreach (var item2 in item.m_serverList)
+            foreach (var serverInfo in item.m_serverList)
             {
                 // Servers with a null or empty role list still take part in the open-time
                 // comparison below.
-                if (item2.m_roleList != null && item2.m_roleList.Count > 0)
+                if (serverInfo.m_roleList != null && serverInfo.m_roleList.Count > 0)
                 {
-                    foreach (var item3 in item2.m_roleList)
+                    foreach (var roleInfo in serverInfo.m_roleList)
                     {
-                        if (item3.m_lastLoginTime > lastRoleLoginTime)
+                        if (roleInfo.m_lastLoginTime > lastRoleLoginTime)
                         {
-                            lastServerInfo = item2;
-                            lastRoleLoginTime = item3.m_lastLoginTime;
-                            lastRoleId = item3.m_rid;
-                            lastRoleInfo = item3;
+                            lastServerInfo = serverInfo;
+                            lastRoleLoginTime = roleInfo.m_lastLoginTime;
+                            lastRoleId = roleInfo.m_rid;
+                            lastRoleInfo = roleInfo;
                         }
                     }
                 }
 
-                if (item2.m_openTime >= lastOpenTime)
+                if (serverInfo.m_openTime >= lastOpenTime)
                 {
-                    lastOpenTime = item2.m_openTime;
-                    referServerInfo = item2;
+                    lastOpenTime = serverInfo.m_openTime;
+                    referServerInfo = serverInfo;
                 }
             }
         }
