@@ -702,9 +702,9 @@ public class AccountNetManager:SingletonTemplate<AccountNetManager>
     /// </summary>
 
     //////////////////////////////////删除角色///////////////////////////////////////////
-    private void OnSendDelRole(bool b, SprotoType.System_NewDeleteRole.response response)
+    private void OnSendDelRole(bool success, SprotoType.System_NewDeleteRole.response response)
     {
-        if (b)
+        if (success)
         {
             if (response.errorNo == 0)
             {
@@ -721,9 +721,9 @@ public class AccountNetManager:SingletonTemplate<AccountNetManager>
         else
             UITool.ShowTipMsgBox(LanguageUtil.GetLanguageMsgByID(71062));
     }
-    private void OnNewDelRole(bool b, SprotoType.AccountProtocol_NewDeleteRoleByPhoneCode.response response)
+    private void OnNewDelRole(bool success, SprotoType.AccountProtocol_NewDeleteRoleByPhoneCode.response response)
     {
-        if (b)
+        if (success)
         {
             if (response.errorNo == 0)
             {

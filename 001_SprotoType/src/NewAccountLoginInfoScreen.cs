@@ -134,9 +134,9 @@ public class NewAccountLoginInfoScreen : ScreenBase
         m_socket = AccountNetManager.Instance.SendPhoneLogin(OnPhoneLoginResult);
     }
 
-    void OnPhoneLoginResult(bool b, SprotoType.System_LoginPhone.response response)
+    void OnPhoneLoginResult(bool success, SprotoType.System_LoginPhone.response response)
     {
-        if (b && response != null)
+        if (success && response != null)
         {
             // 1: success. The account and the password returned by the server are stored, and the
             // server list opens.
@@ -190,11 +190,11 @@ public class NewAccountLoginInfoScreen : ScreenBase
     }
 
 
-    void OnGetPhoneLoginCodeResult(bool b, SprotoType.System_GetLoginPhoneCode.response response)
+    void OnGetPhoneLoginCodeResult(bool success, SprotoType.System_GetLoginPhoneCode.response response)
     {
-        Debug.Log(b);
+        Debug.Log(success);
         m_Ctrl.mBtnChange.enabled = true;
-        if (b && response != null)
+        if (success && response != null)
         {
             // 1: code sent. The countdown hides the resend button.
             if (response.result == 1)
@@ -239,9 +239,9 @@ public class NewAccountLoginInfoScreen : ScreenBase
 
     }
 
-    void OnGetPhoneStatusResult(bool b, SprotoType.System_GetLoginPhoneCodeStatus.response response)
+    void OnGetPhoneStatusResult(bool success, SprotoType.System_GetLoginPhoneCodeStatus.response response)
     {
-        if (b && response != null)
+        if (success && response != null)
         {
             if (response.result == 0)//已经输入过密码
             {

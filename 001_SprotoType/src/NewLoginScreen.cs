@@ -280,9 +280,9 @@ public class NewLoginScreen : ScreenBase
 		}
 	}
 
-	private void OnResult(bool b, System_LoginAcccount.response response)
+	private void OnResult(bool success, System_LoginAcccount.response response)
 	{
-		if (b)
+		if (success)
 		{
 			if (response.result == 1L)
 			{
@@ -343,7 +343,7 @@ public class NewLoginScreen : ScreenBase
 		SingletonTemplate<AccountNetManager>.Instance.SendPhoneLogin(OnPhoneLoginResult);
 	}
 
-	private void OnPhoneLoginResult(bool b, System_LoginPhone.response response)
+	private void OnPhoneLoginResult(bool success, System_LoginPhone.response response)
 	{
 	}
 
@@ -357,7 +357,7 @@ public class NewLoginScreen : ScreenBase
 		}
 	}
 
-	private void OnGetPhoneLoginCodeResult(bool b, System_GetLoginPhoneCode.response response)
+	private void OnGetPhoneLoginCodeResult(bool success, System_GetLoginPhoneCode.response response)
 	{
 	}
 
@@ -371,7 +371,7 @@ public class NewLoginScreen : ScreenBase
 		}
 	}
 
-	private void OnGetPhoneStatusResult(bool b, System_GetLoginPhoneCodeStatus.response response)
+	private void OnGetPhoneStatusResult(bool success, System_GetLoginPhoneCodeStatus.response response)
 	{
 	}
 

@@ -104,9 +104,9 @@ public class NewLogin_lanrolor : MonoBehaviour
     /// <summary>
     /// 登录响应
     /// </summary>
-    private void OnResult(bool b, SprotoType.System_LoginAcccount.response response)
+    private void OnResult(bool success, SprotoType.System_LoginAcccount.response response)
     {
-        if (b)
+        if (success)
         {
             if (response.result == 1)
             {

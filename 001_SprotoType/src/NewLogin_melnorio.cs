@@ -119,9 +119,9 @@ public class NewLogin_melnorio : MonoBehaviour
 		LocalStore.SetIntValue(LocalName.ServerRoad, ID, 0L);
 	}
 
-	private void OnResult(bool b, SprotoType.System_LoginAcccount.response response)
+	private void OnResult(bool success, SprotoType.System_LoginAcccount.response response)
 	{
-		if (b)
+		if (success)
 		{
 			if (response.result == 1L)
 			{

@@ -164,9 +164,9 @@ public class NetTask<T> : ITask where T : Sproto.SprotoTypeBase
     bool result = false;
     T resq = null;
     Action<bool, T> workComplateCB;
-    public NetTask(bool b, T t, Action<bool, T> cb)
+    public NetTask(bool success, T t, Action<bool, T> cb)
     {
-        result = b;
+        result = success;
         resq = t;
         this.workComplateCB = cb;
     }
