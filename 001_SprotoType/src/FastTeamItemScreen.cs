@@ -41,10 +41,10 @@ public class FastTeamItemScreen : SubScreenBase
         SetSelect(isSelect && sameRole);
     }
 
-    public void SetSelect(bool b)
+    public void SetSelect(bool selected)
     {
-        isSelect = b;
-        m_Ctrl.imgJob.SetActiveEx(b);
+        isSelect = selected;
+        m_Ctrl.imgJob.SetActiveEx(selected);
     }
 
     private void OnClick()

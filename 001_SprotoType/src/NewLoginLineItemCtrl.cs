@@ -76,9 +76,9 @@ public class NewLoginLineItemScreen : SubScreenBase
 		}
 	}
 
-	public void SetSelect(bool b)
+	public void SetSelect(bool selected)
 	{
-		this.m_Ctrl.select.SetActiveEx(b);
-		this.isSelect = b;
+		this.m_Ctrl.select.SetActiveEx(selected);
+		this.isSelect = selected;
 	}
 }

@@ -212,9 +212,9 @@ public class TaskItemScreen : SubScreenBase
         return 2;
     }
 
-    public void SetSelect(bool b)
+    public void SetSelect(bool selected)
     {
-        isSelect = b;
-        m_Ctrl.effect.SetActive(b);
+        isSelect = selected;
+        m_Ctrl.effect.SetActive(selected);
     }
 }

@@ -336,9 +336,9 @@ public partial class TaskPanelItemScreen : SubScreenBase
         }
         return 2;
     }
-    public void SetSelect(bool b)
+    public void SetSelect(bool selected)
     {
-        m_Ctrl.imgSelect.SetActiveEx(b);
+        m_Ctrl.imgSelect.SetActiveEx(selected);
     }
     /// <summary>
     /// Builds a rich-text summary of the requirements, with each entry ending in "#r". Counts are

@@ -53,10 +53,10 @@ public class UIBagMapSubItemScreen : SubScreenBase
         EventManager.OnSelectBagItem.BroadcastMessage(id,itemBookSubDef);
     }
 
-    public void SetSelect(bool b)
+    public void SetSelect(bool selected)
     {
-        isSelect = b;
-        GameObjectEx.SetActiveEx(m_Ctrl.imgSelect, b);
+        isSelect = selected;
+        GameObjectEx.SetActiveEx(m_Ctrl.imgSelect, selected);
     }
 
     public void UpdateItem(long _id)

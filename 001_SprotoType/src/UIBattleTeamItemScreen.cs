@@ -57,9 +57,9 @@ public class UIBattleTeamItemScreen : SubScreenBase
         UIBattleTeamScreen uIBattleTeamScreen = this.ctrl.parentScreen as UIBattleTeamScreen;
         uIBattleTeamScreen.OnClickHead(this.m_rid, uIBattleTeamScreen, this);
     }
-    public void OnSelect(bool b)
+    public void OnSelect(bool selected)
     {
-        GameObjectEx.SetActiveEx(this.m_Ctrl.select, b);
+        GameObjectEx.SetActiveEx(this.m_Ctrl.select, selected);
     }
 
     public void SetStage(BattleTeamType type)

@@ -55,9 +55,9 @@ public class UIBillboardCongZhiDownItemScreen : SubScreenBase
         // with the data index.
         OnSelect(isSelect);
     }
-    public void OnSelect(bool b)
+    public void OnSelect(bool selected)
     {
-        isSelect = b;
-        GameObjectEx.SetActiveEx(m_Ctrl.imgSelect,b);
+        isSelect = selected;
+        GameObjectEx.SetActiveEx(m_Ctrl.imgSelect,selected);
     }
 }

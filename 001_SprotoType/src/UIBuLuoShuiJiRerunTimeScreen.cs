@@ -59,9 +59,9 @@ public class UIBuLuoShuiJiRerunTimeScreen : SubScreenBase
         return a != null && b != null && a.year == b.year && a.month == b.month && a.day == b.day;
     }
 
-    public void OnSelected(bool b)
+    public void OnSelected(bool selected)
     {
-        if (b)
+        if (selected)
         {
             selectedTimesInfo = timesInfo;
             selectedScreen = meleeRerunScreen;
@@ -70,6 +70,6 @@ public class UIBuLuoShuiJiRerunTimeScreen : SubScreenBase
         {
             selectedTimesInfo = null;
         }
-        m_Ctrl.select.SetActiveEx(b);
+        m_Ctrl.select.SetActiveEx(selected);
     }
 }

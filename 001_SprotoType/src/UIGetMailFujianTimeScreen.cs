@@ -72,9 +72,9 @@ public class UIGetMailFujianTimeScreen : SubScreenBase
 
     }
 
-    public void SetSelect(bool b)
+    public void SetSelect(bool selected)
     {
-        m_Ctrl.select.SetActiveEx(b);
-        isSelect = b;
+        m_Ctrl.select.SetActiveEx(selected);
+        isSelect = selected;
     }
 }

@@ -69,9 +69,9 @@ public class UIHuiShouPetItemScreen : SubScreenBase
         OnSelect(isSelect);
     }
 
-    public void OnSelect(bool b)
+    public void OnSelect(bool selected)
     {
-        isSelect = b;
+        isSelect = selected;
         m_Ctrl.imgGou.SetActiveEx(isSelect);
     }
 }

@@ -73,8 +73,8 @@ public class UIItemQianghuaTuJianEquipScreen : SubScreenBase
         OnSelect(s_SelectedItemUp == itemUp);
     }
 
-    public void OnSelect(bool b)
+    public void OnSelect(bool selected)
     {
-        GameObjectEx.SetActiveEx(m_Ctrl.imgSelect, b);
+        GameObjectEx.SetActiveEx(m_Ctrl.imgSelect, selected);
     }
 }

@@ -66,8 +66,8 @@ public class UILearningSkillsItemScreen : SubScreenBase
         Selected(Equals(arg, s_SelectedArg));
     }
 
-    public void Selected(bool b)
+    public void Selected(bool selected)
     {
-        m_Ctrl.select.SetActive(b);
+        m_Ctrl.select.SetActive(selected);
     }
 }

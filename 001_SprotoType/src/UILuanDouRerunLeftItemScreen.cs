@@ -53,9 +53,9 @@ public class UILuanDouRerunLeftItemScreen : SubScreenBase
         return a != null && b != null && a.year == b.year && a.month == b.month && a.day == b.day;
     }
 
-    public void OnSelected(bool b)
+    public void OnSelected(bool selected)
     {
-        if (b)
+        if (selected)
         {
             selectedTimesInfo = timesInfo;
             selectedScreen = meleeRerunScreen;
@@ -64,6 +64,6 @@ public class UILuanDouRerunLeftItemScreen : SubScreenBase
         {
             selectedTimesInfo = null;
         }
-        m_Ctrl.select.SetActiveEx(b);
+        m_Ctrl.select.SetActiveEx(selected);
     }
 }

@@ -49,9 +49,9 @@ public class UIMeleeRerunLeftItemScreen : SubScreenBase
     }
 
 
-    public void OnSelected(bool b)
+    public void OnSelected(bool selected)
     {
-        if (b)
+        if (selected)
         {
             selectedTimesInfo = timesInfo;
             selectedScreen = meleeRerunScreen;
@@ -60,6 +60,6 @@ public class UIMeleeRerunLeftItemScreen : SubScreenBase
         {
             selectedTimesInfo = null;
         }
-        GameObjectEx.SetActiveEx(m_Ctrl.select, b);
+        GameObjectEx.SetActiveEx(m_Ctrl.select, selected);
     }
 }

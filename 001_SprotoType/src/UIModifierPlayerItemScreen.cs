@@ -53,10 +53,10 @@ public class UIModifierPlayerItemScreen:SubScreenBase
         SetSelect(isSelect);
     }
 
-    public void SetSelect(bool b)
+    public void SetSelect(bool selected)
     {
-        m_Ctrl.imgSelect.SetActiveEx(b);
-        isSelect = b;
+        m_Ctrl.imgSelect.SetActiveEx(selected);
+        isSelect = selected;
     }
     
 }

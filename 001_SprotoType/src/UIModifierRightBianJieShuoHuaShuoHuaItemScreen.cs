@@ -99,9 +99,9 @@ public class UIModifierRightBianJieShuoHuaShuoHuaItemScreen : SubScreenBase
         }
     }
 
-    public void OnSelect(bool b)
+    public void OnSelect(bool selected)
     {
-        IsSelect = b;
-        GameObjectEx.SetActiveEx(m_Ctrl.imgSelect, b);
+        IsSelect = selected;
+        GameObjectEx.SetActiveEx(m_Ctrl.imgSelect, selected);
     }
 }
