@@ -82,13 +82,13 @@ public class GameMainHandler : SingletonTemplate<GameMainHandler>
     /// which releases the navigation step that TaskRequestNavigateResponse holds back during a
     /// transfer. A successful warp changes nothing here.
     /// </summary>
-    void OnWarpPointOk(bool b, long rid)
+    void OnWarpPointOk(bool isOk, long rid)
     {
         if (rid != Role.curLoginRid)
         {
             return;
         }
-        if (!b)
+        if (!isOk)
         {
             if (Singleton<Role>.Instance.isTransfering)
             {
@@ -101,9 +101,9 @@ public class GameMainHandler : SingletonTemplate<GameMainHandler>
     /// A refused navigation request stops the main role's current navigation. If the main role
     /// script is absent, nothing happens.
     /// </summary>
-    void OnRequestNavigate(bool b)
+    void OnRequestNavigate(bool isOk)
     {
-        if (!b)
+        if (!isOk)
         {
             Singleton<MainLogic>.Instance.m_MainRoleScript?.CanCleNavigate(false);
         }

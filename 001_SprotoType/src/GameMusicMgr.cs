@@ -49,14 +49,14 @@ public class GameMusicMgr : SingletonMono<GameMusicMgr>
         EventManager.OnHandleAllSond.RemoveListener(OnHandleAllSond);
     }
 
-    private void OnHandleAllSond(bool b)
+    private void OnHandleAllSond(bool soundOn)
     {
         // Play runs whether enabling or disabling, so the music restarts from the start either
         // way.
         if (null != m_AudioListener)
         {
             // Turning the listener off silences every source in the scene, not just this one.
-            m_AudioListener.enabled = b;
+            m_AudioListener.enabled = soundOn;
             m_MainAudio.Play();
         }
     }

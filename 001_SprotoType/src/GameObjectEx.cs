@@ -41,11 +41,11 @@ public static class GameObjectEx
             go.gameObject.SetActive(isActive);
         }
     }
-    public static void SetActiveEx(this GameObject go, bool b)
+    public static void SetActiveEx(this GameObject go, bool active)
     {
         if (go != null)
         {
-            go.SetActive(b);
+            go.SetActive(active);
         }
     }
 

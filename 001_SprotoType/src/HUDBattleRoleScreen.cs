@@ -130,19 +130,19 @@ public class HUDBattleRoleScreen : SubScreenBase
         }
     }
 
-    public void SetCmdTip(bool b)
+    public void SetCmdTip(bool show)
     {
-        m_Ctrl.goCmdTips.SetActive(b);
+        m_Ctrl.goCmdTips.SetActive(show);
     }
 
     /// <summary>
     /// Showing needs the hp bar visible and hp above zero; hiding needs no check.
     /// </summary>
-    public void SetFunnel(bool b)
+    public void SetFunnel(bool show)
     {
-        if (b)
+        if (show)
         {
-            bool v = m_Ctrl.goHp.activeSelf & b && m_Param.battleEvent.m_Role.roleAttr.hp > 0;
+            bool v = m_Ctrl.goHp.activeSelf & show && m_Param.battleEvent.m_Role.roleAttr.hp > 0;
             m_Ctrl.goFunnel.SetActive(v);
             // The mount bar is touched only if already visible, and it stays only while the mount
             // has hp left.
@@ -154,26 +154,26 @@ public class HUDBattleRoleScreen : SubScreenBase
         }
         else
         {
-            m_Ctrl.goFunnel.SetActive(b);
+            m_Ctrl.goFunnel.SetActive(show);
         }
     }
 
     /// <summary>
     /// 设置名字是否显示
     /// </summary>
-    /// <param name="b"></param>
-    public void SetName(bool b)
+    /// <param name="show"></param>
+    public void SetName(bool show)
     {
-        m_Ctrl.m_name.gameObject.SetActiveEx(b);
+        m_Ctrl.m_name.gameObject.SetActiveEx(show);
     }
 
     /// <summary>
     /// 设置选择对象
     /// </summary>
-    /// <param name="b"></param>
-    public void SetSelectObj(bool b)
+    /// <param name="show"></param>
+    public void SetSelectObj(bool show)
     {
-        m_Ctrl.goSelectObj.SetActive(b);
+        m_Ctrl.goSelectObj.SetActive(show);
     }
 
     /// <summary>

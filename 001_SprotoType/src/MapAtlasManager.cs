@@ -342,13 +342,13 @@ public class MapAtlasManager : SingletonTemplate<MapAtlasManager>
 
         return null;
     }
-    public void SetMapTxActive(string name, bool b)
+    public void SetMapTxActive(string name, bool active)
     {
         if (m_mapTxList.ContainsKey(name))
         {
             if (m_mapTxList[name] != null)
             {
-                m_mapTxList[name].SetActive(b);
+                m_mapTxList[name].SetActive(active);
             }
         }
     }

@@ -65,9 +65,9 @@ public class NewTab : UIBehaviour
     /// <summary>
     /// Exactly one of the two labels is ever active.
     /// </summary>
-    void OnValueChanged(bool b)
+    void OnValueChanged(bool on)
     {
-        if (b)
+        if (on)
         {
             GameObjectEx.SetActiveEx(txtContent,true);
             GameObjectEx.SetActiveEx(UntxtContent,false);
@@ -78,6 +78,6 @@ public class NewTab : UIBehaviour
             GameObjectEx.SetActiveEx(UntxtContent,true);
         }
  
-        onValueChanged?.Invoke(b);
+        onValueChanged?.Invoke(on);
     }
 }

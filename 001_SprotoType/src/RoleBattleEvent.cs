@@ -3312,11 +3312,11 @@ public class RoleBattleEvent : MonoBehaviour
     }
 
 
-    public void showNameFlg(bool b)
+    public void showNameFlg(bool show)
     {
         if (roleScreen != null)
         {
-            roleScreen.SetName(b);
+            roleScreen.SetName(show);
         }
     }
 

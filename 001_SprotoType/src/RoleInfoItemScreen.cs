@@ -47,12 +47,12 @@ public class RoleInfoItemScreen : SubScreenBase
 	}
 
 	/// <summary>
-	/// b controls whether the slot can be used. When false, tips is shown and clicks do nothing. It
+	/// okCreate controls whether the slot can be used. When false, tips is shown and clicks do nothing. It
 	/// is copied to m_Ctrl for the MonoBehaviour handlers.
 	/// </summary>
-	public void UpdateItem(AreaList.ServreInfo servreInfo, AreaList.RoleInfo roleInfo = null, bool b = true)
+	public void UpdateItem(AreaList.ServreInfo servreInfo, AreaList.RoleInfo roleInfo = null, bool okCreate = true)
 	{
-        OkCreate = b;
+        OkCreate = okCreate;
         m_Ctrl.OkCreate = OkCreate;
         m_serverName = servreInfo.m_serverName;
 		m_serverNode = servreInfo.m_serverNode;
@@ -66,7 +66,7 @@ public class RoleInfoItemScreen : SubScreenBase
 		m_Ctrl.green.SetActiveEx(roleInfo != null);
 		m_Ctrl.gray.SetActiveEx(roleInfo != null);
 		m_Ctrl.level.SetActiveEx(roleInfo != null);
-        m_Ctrl.tips.SetActiveEx(!b);
+        m_Ctrl.tips.SetActiveEx(!okCreate);
 
         if (roleInfo != null)
 		{
@@ -115,9 +115,9 @@ public class RoleInfoItemScreen : SubScreenBase
         }
     }
 
-    private void OnEnterGameServer(bool b)
+    private void OnEnterGameServer(bool success)
 	{
-		if (!b)
+		if (!success)
 		{
 			UITool.ShowTipMsgBox(LanguageUtil.GetLanguageMsgByID(71080));
 		}

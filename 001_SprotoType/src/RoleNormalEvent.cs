@@ -604,17 +604,17 @@ public class RoleNormalEvent : MonoBehaviour
     /// A show request on a hidden role becomes a hide. The cached flag avoids repeated SetActive
     /// calls.
     /// </summary>
-    void SetAllSpriteActive(bool b){
-        if(b){
+    void SetAllSpriteActive(bool active){
+        if(active){
             if(isHideRoleImage()){
-                b = false;
+                active = false;
             }
         }
-        if(m_allSprActive == b){
+        if(m_allSprActive == active){
             return;
         }
-        m_allSprActive = b;
-        m_AllSpriteList.SetActive(b);
+        m_allSprActive = active;
+        m_AllSpriteList.SetActive(active);
     }
     /// <summary>
     /// Hidden roles get no image infos, so isAllSpriteLoaddingOk stays false and they are never

@@ -53,9 +53,9 @@ public class Tab : UIBehaviour
         OnValueChanged(toggle.isOn);
     }
 
-    private void OnValueChanged(bool b)
+    private void OnValueChanged(bool on)
     {
-        if(b)
+        if(on)
         {
             textConfig.textColor = active.textColor;
             textConfig.textSize = active.textSize;
@@ -70,6 +70,6 @@ public class Tab : UIBehaviour
 
         textConfig.ApplyUI();
 
-        onValueChanged?.Invoke(b);
+        onValueChanged?.Invoke(on);
     }
 }

@@ -40,9 +40,9 @@ public class UIBulletinScreen : ScreenBase
         m_Ctrl.txt.text = "";
     }
 
-    public void ShowHide(bool b)
+    public void ShowHide(bool show)
     {
-        GameObjectEx.SetActiveEx(m_Ctrl, b);
+        GameObjectEx.SetActiveEx(m_Ctrl, show);
     }
 
     public void SetString(string str)

@@ -68,9 +68,9 @@ public class UICustomMMItemScreen : SubScreenBase
 		SetNum();
 	}
 
-	public void SetClick(bool b)
+	public void SetClick(bool clicked)
     {
-		isClick = b;
+		isClick = clicked;
     }
 
 	private void OnInputNumber(long count)

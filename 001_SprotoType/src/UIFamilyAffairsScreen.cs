@@ -149,9 +149,9 @@ public class UIFamilyAffairsScreen : SubScreenBase
 		}
 	}
 
-	public void SetTishi(bool b)
+	public void SetTishi(bool show)
 	{
-		m_Ctrl.tishi.SetActiveEx(b);
+		m_Ctrl.tishi.SetActiveEx(show);
 	}
 
 	protected override void OnDestroy()

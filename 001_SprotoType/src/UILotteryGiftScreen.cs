@@ -49,13 +49,13 @@ public class UILotteryGiftScreen : SubScreenBase
     }
 
     /// <summary>
-    /// With b true, after 3.5 s the draw effect gives way to the select frame, the sound stops and
+    /// With selected true, after 3.5 s the draw effect gives way to the select frame, the sound stops and
     /// the reward flies out. lotteryReward may be null and is passed on unchanged.
     /// </summary>
-    public void SetSelect(bool b, SprotoType.LotteryRewardInfo lotteryReward = null)
+    public void SetSelect(bool selected, SprotoType.LotteryRewardInfo lotteryReward = null)
     {
-        m_Ctrl.chouone.SetActive(b);
-        if (b)
+        m_Ctrl.chouone.SetActive(selected);
+        if (selected)
         {
             soundId = SingletonMono<GameMusicMgr>.Instance.PlayUISound(SingletonTemplate<SoundBgmManager>.Instance.GetLotterySound("505"));
             // The handle is kept so OnDestroy can stop it. A second call replaces it, so only the
@@ -63,7 +63,7 @@ public class UILotteryGiftScreen : SubScreenBase
             scheduler1 = Scheduler.DaleyScheduler(3.5f, () =>
             {
                 m_Ctrl.chouone.SetActive(false);
-                m_Ctrl.select.SetActiveEx(b);
+                m_Ctrl.select.SetActiveEx(selected);
                 SingletonMono<GameMusicMgr>.Instance.StopUISound(soundId);
                 EventManager.OnflyLottery.BroadcastMessage(
                     lotteryReward, m_Ctrl.icon.transform.position);
@@ -71,7 +71,7 @@ public class UILotteryGiftScreen : SubScreenBase
         }
         else
         {
-            m_Ctrl.select.SetActiveEx(b);
+            m_Ctrl.select.SetActiveEx(selected);
         }
 
     }
@@ -153,9 +153,9 @@ public class UILotteryGiftScreen : SubScreenBase
         }
     }
 
-    public void SetHong(bool b)
+    public void SetHong(bool show)
     {
-        m_Ctrl.hongshan.SetActive(b);
+        m_Ctrl.hongshan.SetActive(show);
     }
 
     /// <summary>
