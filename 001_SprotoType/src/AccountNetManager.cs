@@ -457,9 +457,9 @@ public class AccountNetManager:SingletonTemplate<AccountNetManager>
         }
     }
 
-    void LoginGameProtocol(SocketDriver scoket, bool b, SocketDriver.ConnectCallBack callBack)
+    void LoginGameProtocol(SocketDriver scoket, bool connected, SocketDriver.ConnectCallBack callBack)
     {
-        if (b)
+        if (connected)
         {
             if (!GetTokenInfo(scoket))
             {

@@ -310,7 +310,7 @@ public class DialogButton
         }
     }
 
-    private void OnSelectTransmigraPet(long petId, long petIndex, bool b)
+    private void OnSelectTransmigraPet(long petId, long petIndex, bool isDepot)
     {
         string msg = "";
         if (menuButtonInfo.serverScirptId == 100021)
@@ -421,7 +421,7 @@ public class DialogButton
 
     }
 
-    private void OnSelectPet(long petId, long petIndex, bool b)
+    private void OnSelectPet(long petId, long petIndex, bool isDepot)
     {
 
         NpcScriptDefine npcScriptInfo = Common.m_Configs.GetNpcScriptByID(menuButtonInfo.serverScirptId);

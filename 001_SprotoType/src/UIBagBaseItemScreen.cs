@@ -199,12 +199,12 @@ public class UIBagBaseItemScreen : SubScreenBase
 	}
 
 	/// <summary>
-	/// Called on every reuse of the cell. It clears the delete mark and rebuilds the item view. b
+	/// Called on every reuse of the cell. It clears the delete mark and rebuilds the item view. _isBag
 	/// is true for bag cells.
 	/// </summary>
-	public void UpdateItem(long _itemId, int _itemPos, long _itemIndex, bool _isLock, ItemInfo _itemInfo, Role _role, bool b = false)
+	public void UpdateItem(long _itemId, int _itemPos, long _itemIndex, bool _isLock, ItemInfo _itemInfo, Role _role, bool _isBag = false)
 	{
-		isBag = b;
+		isBag = _isBag;
 		itemPos = _itemPos;
 		itemId = _itemId;
 		itemIndex = _itemIndex;

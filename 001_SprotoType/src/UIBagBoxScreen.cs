@@ -173,9 +173,9 @@ public class UIBagBoxScreen : SubScreenBase
 	/// Two-tap swap, handled for bag cells only: the first tap picks the source, the second the
 	/// target.
 	/// </summary>
-	private void OnItemSwap(ItemInfo itemInfo, long itemPos, bool b)
+	private void OnItemSwap(ItemInfo itemInfo, long itemPos, bool isBag)
 	{
-		if (b)
+		if (isBag)
 		{
 			// Tapping the pending slot again is ignored, and the source stays picked.
 			if (lastItemPos == itemPos)

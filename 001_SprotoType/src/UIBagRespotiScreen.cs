@@ -588,10 +588,10 @@ public class UIBagRespotiScreen : SubScreenBase
     /// </summary>
     /// <param name="itemInfo"></param>
     /// <param name="itemPos"></param>
-    /// <param name="b"></param>
-    private void OnItemSwap(ItemInfo itemInfo, long itemPos, bool b)
+    /// <param name="isBag"></param>
+    private void OnItemSwap(ItemInfo itemInfo, long itemPos, bool isBag)
     {
-        if (b)
+        if (isBag)
         {
             return;
         }

@@ -44,7 +44,7 @@ public class UIBillboardPetRightScreen : SubScreenBase
 
     private void OnSubmit()
     {
-        GameUIManager.Instance.OpenUI<UISelectPetMsgBoxScreen>(new UISelectPetMsgBoxScreenParam(delegate (long id, long index, bool b)
+        GameUIManager.Instance.OpenUI<UISelectPetMsgBoxScreen>(new UISelectPetMsgBoxScreenParam(delegate (long id, long index, bool isDepot)
         {
             // Only the player's own pets are requested. The second argument is 2 when
             // petRankOpenTwoTran is on, otherwise 1.

@@ -222,15 +222,15 @@ public class UIItemCombinRightDownItemPetScreen : SubScreenBase
     }
 
     /// <summary>
-    /// b is true to add and false to remove. When no pet is selected, a remove does nothing. After
+    /// add is true to add and false to remove. When no pet is selected, a remove does nothing. After
     /// every change the slots and the depot index are broadcast so other views can update their
     /// selection marks.
     /// </summary>
-    private void OnClickRightPetItem(PetInfo pet, bool b, PetInfo depotInfo, long petDepotIndex)
+    private void OnClickRightPetItem(PetInfo pet, bool add, PetInfo depotInfo, long petDepotIndex)
     {
         if (petInfos.Count > 0)
         {
-            if (isHavePet(pet, b, depotInfo, petDepotIndex))
+            if (isHavePet(pet, add, depotInfo, petDepotIndex))
             {
                 int index = InfoNullPet();
                 if (index != -1)
@@ -248,7 +248,7 @@ public class UIItemCombinRightDownItemPetScreen : SubScreenBase
         }
         else
         {
-            if (b == true)
+            if (add == true)
             {
                 ItemCombinRightDownPet info = new ItemCombinRightDownPet
                 {
@@ -433,10 +433,10 @@ public class UIItemCombinRightDownItemPetScreen : SubScreenBase
     }
 
     /// <summary>
-    /// A carried pet matches on petIndex and a depot pet on petDepotIndex. On a match, b false
-    /// clears the slot and b true leaves it as it is. Returns true only when nothing matched.
+    /// A carried pet matches on petIndex and a depot pet on petDepotIndex. On a match, add false
+    /// clears the slot and add true leaves it as it is. Returns true only when nothing matched.
     /// </summary>
-    private bool isHavePet(PetInfo _petInfo, bool b, PetInfo depotInfo, long petDepotIndex)
+    private bool isHavePet(PetInfo _petInfo, bool add, PetInfo depotInfo, long petDepotIndex)
     {
         if (petInfos.Count > 0)
         {
@@ -444,7 +444,7 @@ public class UIItemCombinRightDownItemPetScreen : SubScreenBase
             {
                 if ((_petInfo != null && (petInfos[1].petInfo != null && petInfos[1].petInfo.petIndex == _petInfo.petIndex)) || (depotInfo != null && petInfos[1].depotInfo != null && petInfos[1].petDepotIndex == petDepotIndex))
                 {
-                    if (!b)
+                    if (!add)
                     {
                         petInfos.Remove(1);
                     }
@@ -455,7 +455,7 @@ public class UIItemCombinRightDownItemPetScreen : SubScreenBase
             {
                 if ((_petInfo != null && (petInfos[2].petInfo != null && petInfos[2].petInfo.petIndex == _petInfo.petIndex)) || (depotInfo != null && petInfos[2].depotInfo != null && petInfos[2].petDepotIndex == petDepotIndex))
                 {
-                    if (!b)
+                    if (!add)
                     {
                         petInfos.Remove(2);
                     }
@@ -466,7 +466,7 @@ public class UIItemCombinRightDownItemPetScreen : SubScreenBase
             {
                 if ((_petInfo != null && (petInfos[3].petInfo != null && petInfos[3].petInfo.petIndex == _petInfo.petIndex)) || (depotInfo != null && petInfos[3].depotInfo != null && petInfos[3].petDepotIndex == petDepotIndex))
                 {
-                    if (!b)
+                    if (!add)
                     {
                         petInfos.Remove(3);
                     }

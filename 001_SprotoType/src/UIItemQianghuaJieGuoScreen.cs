@@ -14,9 +14,9 @@ public class UIItemQianghuaJieGuoCtrl : UICtrlBase
 public class UIItemQianghuaJieGuoParameter : ScreenParameter
 {
     public bool isOk;
-    public UIItemQianghuaJieGuoParameter(bool b)
+    public UIItemQianghuaJieGuoParameter(bool success)
     {
-        isOk = b;
+        isOk = success;
     }
 }
 
