@@ -120,10 +120,10 @@ public class BattleSelectEffectMgr : MonoBehaviour
 								continue;
 							}
 							
-							var b = elem.Value.GetComponent<BattleSelectEffectMgr>();
-							if (elem.Value != this.gameObject && b.getCanSelect())
+							var selectEffectMgr = elem.Value.GetComponent<BattleSelectEffectMgr>();
+							if (elem.Value != this.gameObject && selectEffectMgr.getCanSelect())
 							{
-								b.setMustHit(true);
+								selectEffectMgr.setMustHit(true);
 								m_mustHitList[elem.Value] = true;
 								count++;
 							}

@@ -148,11 +148,11 @@ public class Common
     {
         // Every object in the graph must be marked [Serializable], or Serialize throws a
         // SerializationException.
-        var b = new BinaryFormatter();
+        var formatter = new BinaryFormatter();
         var ms = new MemoryStream();
-        b.Serialize(ms, src);
+        formatter.Serialize(ms, src);
         ms.Seek(0, SeekOrigin.Begin);
-        var ret = b.Deserialize(ms);
+        var ret = formatter.Deserialize(ms);
         ms.Close();
         return ret;
     }

@@ -29,25 +29,25 @@ public List<string> contents;
 
 	public void Init(List<string> _contents) {
 		this.contents = _contents;
-		foreach(var temp in btns) {
-			GameObject.DestroyImmediate(temp.gameObject);
+		foreach(var btn in btns) {
+			GameObject.DestroyImmediate(btn.gameObject);
 		}
 		btns.Clear();
 
 		int index = 0;
 
 		foreach(var content in contents) {
-			var temp = GameObject.Instantiate(btnPrefab,layout);
-			temp.SetActiveEx(true);
+			var btn = GameObject.Instantiate(btnPrefab,layout);
+			btn.SetActiveEx(true);
 			int tempi = index;
-			temp.onClick.AddListener(()=> {
+			btn.onClick.AddListener(()=> {
 				onClickButton?.Invoke(tempi);
 			});
 
-			temp.GetComponentInChildren<TextMeshProUGUI>().text = content;
-			temp.SetActiveEx(isShow);
+			btn.GetComponentInChildren<TextMeshProUGUI>().text = content;
+			btn.SetActiveEx(isShow);
 
-			btns.Add(temp);
+			btns.Add(btn);
 
 			index++;
 		}
@@ -55,8 +55,8 @@ public List<string> contents;
 
 	void OnClickShowBtn() {
 		isShow = !isShow;
-		foreach(var temp in btns) {
-			temp.SetActiveEx(isShow);
+		foreach(var btn in btns) {
+			btn.SetActiveEx(isShow);
 		}
 		float y = isShow ? 180:0;
 		imgArrow.transform.localRotation = Quaternion.Euler(new Vector3(0,0,y));

@@ -48,10 +48,10 @@ public class SingletonTemplate<T> where T : class, new()
                     if (instance == null)
                     {
                         instance = new T();
-                        var s = instance as SingletonTemplate<T>;
-                        if (s != null)
+                        var singleton = instance as SingletonTemplate<T>;
+                        if (singleton != null)
                         {
-                            s.Init();
+                            singleton.Init();
                         }
                     }
                 }
@@ -69,10 +69,10 @@ public class SingletonTemplate<T> where T : class, new()
     /// </summary>
     public static void DestroyInstance()
     {
-        var s = instance as SingletonTemplate<T>;
-        if (s != null)
+        var singleton = instance as SingletonTemplate<T>;
+        if (singleton != null)
         {
-            s.UnInit();
+            singleton.UnInit();
         }
         instance = null;
     }
@@ -173,10 +173,10 @@ public class SingletonMono<T> : MonoBehaviour where T : MonoBehaviour
     }
     public static void DestroyInstance()
     {
-        var s = instance as SingletonMono<T>;
-        if (s != null)
+        var singleton = instance as SingletonMono<T>;
+        if (singleton != null)
         {
-            s.UnInit();
+            singleton.UnInit();
         }
         if (instance != null)
         {

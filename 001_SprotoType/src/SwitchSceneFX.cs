@@ -39,15 +39,15 @@ public class SwitchSceneFX : MonoBehaviour
     {
         if (CameraMgr.Instance.TileCamera == null)
             return;
-        var f = CameraMgr.Instance.TileCamera.GetComponent<SwitchSceneFX>();
+        var fx = CameraMgr.Instance.TileCamera.GetComponent<SwitchSceneFX>();
          // The component and its material are added once and reused on later calls.
-         if (f == null)
+         if (fx == null)
         {
-            f= CameraMgr.Instance.TileCamera.gameObject.AddComponent<SwitchSceneFX>();
-            f.m = new Material(Shader.Find("2DxFX_Extra_Shaders/DesintegrationPixel"));
+            fx= CameraMgr.Instance.TileCamera.gameObject.AddComponent<SwitchSceneFX>();
+            fx.m = new Material(Shader.Find("2DxFX_Extra_Shaders/DesintegrationPixel"));
         }
-        f.enabled = true;
-        f.startTime = Time.realtimeSinceStartup + 0.001f;
-        f.isOn = true;
+        fx.enabled = true;
+        fx.startTime = Time.realtimeSinceStartup + 0.001f;
+        fx.isOn = true;
     }
 }

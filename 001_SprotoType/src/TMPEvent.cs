@@ -66,21 +66,21 @@ public class TMPEvent : MonoBehaviour,
             int vertexIndex = charInfo.vertexIndex;
 
             // Get the index of the mesh used by this character.
-            var tmp= TextMeshPro.textInfo.meshInfo[meshIndex].colors32; ;
+            var vertexColors= TextMeshPro.textInfo.meshInfo[meshIndex].colors32; ;
             // Each mesh's colour array is copied once, before any of its vertices change, so the
-            // copy keeps the pre-hover colours. tmp itself is the live array written below.
+            // copy keeps the pre-hover colours. vertexColors itself is the live array written below.
             if (!colors.ContainsKey(meshIndex))
             {
-                colors.Add(meshIndex, tmp.ToArray());
+                colors.Add(meshIndex, vertexColors.ToArray());
             }
 
             // Invisible characters such as spaces have no quad. A visible one owns four
             // consecutive vertices starting at vertexIndex.
             if (charInfo.isVisible) {
-                tmp[vertexIndex] = color;
-                tmp[vertexIndex + 1] = color;
-                tmp[vertexIndex + 2] = color;
-                tmp[vertexIndex + 3] = color;
+                vertexColors[vertexIndex] = color;
+                vertexColors[vertexIndex + 1] = color;
+                vertexColors[vertexIndex + 2] = color;
+                vertexColors[vertexIndex + 3] = color;
             }
         }
         // Update Geometry
@@ -107,14 +107,14 @@ public class TMPEvent : MonoBehaviour,
             int vertexIndex = charInfo.vertexIndex;
 
             // Get the index of the mesh used by this character.
-            var tmp = TextMeshPro.textInfo.meshInfo[meshIndex].colors32;
+            var vertexColors = TextMeshPro.textInfo.meshInfo[meshIndex].colors32;
             // Only visible characters were recoloured, and only their four vertices are copied
             // back from the snapshot.
             if (charInfo.isVisible) { 
-                tmp[vertexIndex] = colors[meshIndex][vertexIndex];
-                tmp[vertexIndex + 1] = colors[meshIndex][vertexIndex+1];
-                tmp[vertexIndex + 2] = colors[meshIndex][vertexIndex+2];
-                tmp[vertexIndex + 3] = colors[meshIndex][vertexIndex+3];
+                vertexColors[vertexIndex] = colors[meshIndex][vertexIndex];
+                vertexColors[vertexIndex + 1] = colors[meshIndex][vertexIndex+1];
+                vertexColors[vertexIndex + 2] = colors[meshIndex][vertexIndex+2];
+                vertexColors[vertexIndex + 3] = colors[meshIndex][vertexIndex+3];
             }
         }
         TextMeshPro.UpdateVertexData(TMP_VertexDataUpdateFlags.All);

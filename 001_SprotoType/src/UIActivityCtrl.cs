@@ -277,15 +277,15 @@ public class UIActivityDayEntrustScreen : SubScreenBase
     {
         // The requirement is always one item, and hasEnough becomes true from a count of 1. Example: with
         // 0 owned, the text is a red "0/1" and hasEnough is false.
-        int g = Singleton<ItemLogic>.Instance.GetItemCount(itemId);
-        if (g < 1)
+        int ownedCount = Singleton<ItemLogic>.Instance.GetItemCount(itemId);
+        if (ownedCount < 1)
         {
-            m_Ctrl.txtNum.text = string.Format("<color=#ff0000>{0}</color>/{1}", g, 1);
+            m_Ctrl.txtNum.text = string.Format("<color=#ff0000>{0}</color>/{1}", ownedCount, 1);
             hasEnough = false;
         }
         else
         {
-            m_Ctrl.txtNum.text = string.Format("<color=#36ff00>{0}</color>/{1}", g, 1);
+            m_Ctrl.txtNum.text = string.Format("<color=#36ff00>{0}</color>/{1}", ownedCount, 1);
             hasEnough = true;
         }
     }
@@ -383,21 +383,21 @@ public class UIActivityPetAwardScreen : SubScreenBase
                 if(rewardType == 0)
                 {
                     //物品格子1；
-                    var item1 = new UICommonItemScreen(m_Ctrl.item1);
-                    item1.UpdateItemByItemDefine(Common.m_Configs.GetItemByID(reward.itemId), reward.itemNum);
-                    item1.Init();
+                    var itemScreen1 = new UICommonItemScreen(m_Ctrl.item1);
+                    itemScreen1.UpdateItemByItemDefine(Common.m_Configs.GetItemByID(reward.itemId), reward.itemNum);
+                    itemScreen1.Init();
                     GameObjectEx.SetActiveEx(m_Ctrl.item1, true);
-                    UITool.SetImageSize(item1.m_Ctrl.imgIcon, EImageSizeType.MatchWidthAdaptive, new Vector2(70, 70));
+                    UITool.SetImageSize(itemScreen1.m_Ctrl.imgIcon, EImageSizeType.MatchWidthAdaptive, new Vector2(70, 70));
 
                 }
                 else
                 {
                     //物品格子2；
-                    var item2 = new UICommonItemScreen(m_Ctrl.item2);
-                    item2.Init();
-                    item2.UpdateItemByItemDefine(Common.m_Configs.GetItemByID(reward.itemId), reward.itemNum);
+                    var itemScreen2 = new UICommonItemScreen(m_Ctrl.item2);
+                    itemScreen2.Init();
+                    itemScreen2.UpdateItemByItemDefine(Common.m_Configs.GetItemByID(reward.itemId), reward.itemNum);
                     GameObjectEx.SetActiveEx(m_Ctrl.item2, true);
-                    UITool.SetImageSize(item2.m_Ctrl.imgIcon, EImageSizeType.MatchWidthAdaptive, new Vector2(70, 70));
+                    UITool.SetImageSize(itemScreen2.m_Ctrl.imgIcon, EImageSizeType.MatchWidthAdaptive, new Vector2(70, 70));
                 }
                 rewardType++;
             }
@@ -406,20 +406,20 @@ public class UIActivityPetAwardScreen : SubScreenBase
                 if (rewardType == 0)
                 {
                     //物品格子1；
-                    var item1 = new UICommonItemScreen(m_Ctrl.item1);
-                    item1.Init();
-                    item1.UpdateItemByType(reward.currencyType, reward.currencyValue);
+                    var itemScreen1 = new UICommonItemScreen(m_Ctrl.item1);
+                    itemScreen1.Init();
+                    itemScreen1.UpdateItemByType(reward.currencyType, reward.currencyValue);
                     GameObjectEx.SetActiveEx(m_Ctrl.item1, true);
-                    UITool.SetImageSize(item1.m_Ctrl.imgIcon, EImageSizeType.MatchWidthAdaptive, new Vector2(70, 70));
+                    UITool.SetImageSize(itemScreen1.m_Ctrl.imgIcon, EImageSizeType.MatchWidthAdaptive, new Vector2(70, 70));
                 }
                 else
                 {
                     //物品格子2；
-                    var item2 = new UICommonItemScreen(m_Ctrl.item2);
-                    item2.Init();
-                    item2.UpdateItemByType(reward.currencyType, reward.currencyValue);
+                    var itemScreen2 = new UICommonItemScreen(m_Ctrl.item2);
+                    itemScreen2.Init();
+                    itemScreen2.UpdateItemByType(reward.currencyType, reward.currencyValue);
                     GameObjectEx.SetActiveEx(m_Ctrl.item2, true);
-                    UITool.SetImageSize(item2.m_Ctrl.imgIcon, EImageSizeType.MatchWidthAdaptive, new Vector2(70, 70));
+                    UITool.SetImageSize(itemScreen2.m_Ctrl.imgIcon, EImageSizeType.MatchWidthAdaptive, new Vector2(70, 70));
                 }
                 rewardType++;
             }
