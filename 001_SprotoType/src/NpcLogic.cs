@@ -68,18 +68,18 @@ public class NpcLogic  {
 	/// </summary>
 	bool CheckScriptCondition(int scriptId)
 	{
-		NpcScriptDefine temp = Common.m_Configs.GetNpcScriptByID(scriptId);
-		if (temp != null && temp.script != null)
+		NpcScriptDefine npcScript = Common.m_Configs.GetNpcScriptByID(scriptId);
+		if (npcScript != null && npcScript.script != null)
 		{
-			if (temp.script.itemId > 0 && !m_ItemLogic.CheckItemNum(temp.script.itemId))
+			if (npcScript.script.itemId > 0 && !m_ItemLogic.CheckItemNum(npcScript.script.itemId))
             {
 				return false;
 			}
-			if (temp.script.taskId > 0 && !m_TaskLogic.CheckTaskFinish(temp.script.taskId))
+			if (npcScript.script.taskId > 0 && !m_TaskLogic.CheckTaskFinish(npcScript.script.taskId))
             {
 				return false;
 			}
-			if (temp.script.petId > 0 && !m_PetLogic.CheckPetCount(temp.script.petId, 1, temp.script.petLevel, temp.script.petPoint))
+			if (npcScript.script.petId > 0 && !m_PetLogic.CheckPetCount(npcScript.script.petId, 1, npcScript.script.petLevel, npcScript.script.petPoint))
             {
 				return false;
 			}

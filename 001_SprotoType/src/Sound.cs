@@ -68,11 +68,11 @@ public class Sound
 
     public static void PlayImpl(int soundNo)
     {
-        AudioClip c = Singleton<AssetBundleMgr>.Instance.GetAudioClip(soundNo);
+        AudioClip clip = Singleton<AssetBundleMgr>.Instance.GetAudioClip(soundNo);
         // A missing clip plays nothing.
-        if (c)
+        if (clip)
         {
-            SingletonMono<GameMusicMgr>.Instance.PlayUISound(c, false);
+            SingletonMono<GameMusicMgr>.Instance.PlayUISound(clip, false);
         }
     }
 

@@ -155,11 +155,11 @@ public class UIBattleTeamScreen : ScreenBase
             if (item.Value.roleAttr.roleType == 1 && Role.hadLoginRid.ContainsKey(rid))
             {
                 UIBattleTeamItemCtrl ctrl = UnityEngine.Object.Instantiate(m_Ctrl.itemCtrl, m_Ctrl.trans);
-                UIBattleTeamItemScreen s = CreateSubScreen<UIBattleTeamItemScreen>(ctrl);
-                s.Updata(rid, (int)item.Key);
+                UIBattleTeamItemScreen itemScreen = CreateSubScreen<UIBattleTeamItemScreen>(ctrl);
+                itemScreen.Updata(rid, (int)item.Key);
                 GameObjectEx.SetActiveEx(ctrl, true);
 
-                uIBattles.Add(s);
+                uIBattles.Add(itemScreen);
             }
         }
     }

@@ -126,8 +126,8 @@ public class UIBoursePetInfoScreen : ScreenBase
         m_Ctrl.txtMatl.text = info.reheatTimes.ToString();
 
 
-        MonsterDefine temp = Common.m_Configs.GetMonsterByID(info.petId);
-        m_Ctrl.level.sprite = UITool.GetLevelSprite(temp, (int) info.petStar );
+        MonsterDefine monsterDefine = Common.m_Configs.GetMonsterByID(info.petId);
+        m_Ctrl.level.sprite = UITool.GetLevelSprite(monsterDefine, (int) info.petStar );
 
         // The star sprite is set every time but is visible only while pet star upgrades are open.
         m_Ctrl.level.SetActiveEx(SingletonTemplate<DataManager>.Instance.isOpenPetUpStar);

@@ -115,11 +115,11 @@ public class UICaiLiaoHeChengScreen : ScreenBase {
 
     private void OnClickBtnCombin()
     {
-        // Slots of type 0, 1 and 2 fill t1, t2 and t3, and 0 means nothing was placed. Type 3
-        // slots are not part of the request.
-        long t1 = 0;
-        long t2 = 0;
-        long t3 = 0;
+        // Slots of type 0, 1 and 2 fill aItemIndex, bItemIndex and cItemIndex, and 0 means nothing was
+        // placed. Type 3 slots are not part of the request.
+        long aItemIndex = 0;
+        long bItemIndex = 0;
+        long cItemIndex = 0;
         long des = 0;
         foreach (var item in m_Ctrl.desReuseLayout.subScreenList)
         {
@@ -127,13 +127,13 @@ public class UICaiLiaoHeChengScreen : ScreenBase {
             switch (pet.type)
             {
                 case 0:
-                    t1 = pet.TijaioIndex;
+                    aItemIndex = pet.TijaioIndex;
                     break;
                 case 1:
-                    t2 = pet.TijaioIndex;
+                    bItemIndex = pet.TijaioIndex;
                     break;
                 case 2:
-                    t3 = pet.TijaioIndex;
+                    cItemIndex = pet.TijaioIndex;
                     break;
             }
         }
@@ -142,7 +142,7 @@ public class UICaiLiaoHeChengScreen : ScreenBase {
         if (exchangeItemDefine.addRate!=null && exchangeItemDefine.addRate.itemId>0)// 如果存在产出加成
             des = caiLiaoHeChengCg.num;
 
-        ClientSendProtocolMsg.SendNewItemForNewHandle (exchangeItemDefine.ID, t1, t2, t3, des);
+        ClientSendProtocolMsg.SendNewItemForNewHandle (exchangeItemDefine.ID, aItemIndex, bItemIndex, cItemIndex, des);
     }
 
     /// <summary>
@@ -304,39 +304,39 @@ public class UICaiLiaoHeChengScreen : ScreenBase {
             }
         }
 
-        long t1 = 0;
-        long t2 = 0;
-        long t3=0;
+        long aItemIndex = 0;
+        long bItemIndex = 0;
+        long cItemIndex=0;
         foreach (var item in m_Ctrl.desReuseLayout.subScreenList)
         {
             var pet = item as UICaiLiaoHeChengPetItemScreen;
             switch (pet.type)
             {
                 case 0:
-                    t1 = pet.TijaioIndex;
+                    aItemIndex = pet.TijaioIndex;
                     break;
                 case 1:
-                    t2 = pet.TijaioIndex;
+                    bItemIndex = pet.TijaioIndex;
                     break;
                 case 2:
-                    t3 = pet.TijaioIndex;
+                    cItemIndex = pet.TijaioIndex;
                     break;
             }
         }
 
         List<long> ignoreList = new List<long>();
         // A value of 0 means an empty slot and is kept out of the ignore list.
-        if (t1>0)
+        if (aItemIndex>0)
         {
-            ignoreList.Add(t1);
+            ignoreList.Add(aItemIndex);
         }
-        if (t2 > 0)
+        if (bItemIndex > 0)
         {
-            ignoreList.Add(t2);
+            ignoreList.Add(bItemIndex);
         }
-        if (t3 > 0)
+        if (cItemIndex > 0)
         {
-            ignoreList.Add(t3);
+            ignoreList.Add(cItemIndex);
         }
 
         foreach (var item in m_Ctrl.desReuseLayout.subScreenList)

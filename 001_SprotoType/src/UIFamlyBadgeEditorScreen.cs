@@ -150,16 +150,16 @@ public class UIFamlyBadgeEditorScreen : SubScreenBase
     {
         for (int i = 0; i < colorBtns.Count; i++)
         {
-            Color c;
+            Color color;
             if (colors.Count > i)
             {
-                ColorUtility.TryParseHtmlString("#"+colors[i],out c);
+                ColorUtility.TryParseHtmlString("#"+colors[i],out color);
             }
             else
             {
-                c = Color.white;
+                color = Color.white;
             }
-            colorBtns[i].GetComponent<Image>().color = c;
+            colorBtns[i].GetComponent<Image>().color = color;
         }
     }
 
@@ -208,8 +208,8 @@ public class UIFamlyBadgeEditorScreen : SubScreenBase
         {
             int x = i % col;
             int y = i / col;
-            Color c= colorBtns[i].GetComponent<Image>().color;
-            t.SetPixel(x, row - 1 - y, c);
+            Color color= colorBtns[i].GetComponent<Image>().color;
+            t.SetPixel(x, row - 1 - y, color);
         }
         t.Apply();
 

@@ -225,7 +225,7 @@ public class UIItemGemRightScreen : SubScreenBase
     /// <param name="b"></param>
     void MergeList(List<ItemAttribute> a, List<ItemAttribute> b)
     {
-        List<ItemAttribute> tmp = new List<ItemAttribute>();
+        List<ItemAttribute> unmatched = new List<ItemAttribute>();
         foreach (var itemB in b)
         {
             var itemA = a.Find(x => x.type == itemB.type);
@@ -233,12 +233,12 @@ public class UIItemGemRightScreen : SubScreenBase
             {
                 itemA.fix = itemA.fix + itemB.fix;
             }
-            else if (!tmp.Contains(itemB))
+            else if (!unmatched.Contains(itemB))
             {
-                tmp.Add(itemB);
+                unmatched.Add(itemB);
             }
         }
-        a.AddRange(tmp);
+        a.AddRange(unmatched);
     }
 
     /// <summary>
@@ -248,7 +248,7 @@ public class UIItemGemRightScreen : SubScreenBase
     /// <param name="gemlist"></param>
     void AddGemAttr(List<ItemAttribute> itemList, List<ItemAttribute> gemlist)
     {
-        List<ItemAttribute> tmp = new List<ItemAttribute>();
+        List<ItemAttribute> unmatched = new List<ItemAttribute>();
         foreach (var gemAttr in gemlist)
         {
             var item = itemList.Find(x => x.type == gemAttr.type);
@@ -256,14 +256,14 @@ public class UIItemGemRightScreen : SubScreenBase
             {
                 item.add = gemAttr.fix;
             }
-            else if (!tmp.Contains(gemAttr))
+            else if (!unmatched.Contains(gemAttr))
             {
                 gemAttr.add = gemAttr.fix;
                 gemAttr.fix = 0;
-                tmp.Add(gemAttr);
+                unmatched.Add(gemAttr);
             }
         }
-        itemList.AddRange(tmp);
+        itemList.AddRange(unmatched);
     }
     public void UpdateAttr()
     {

@@ -53,8 +53,8 @@ public class UILotteryDepotGetItemScreen : SubScreenBase
         itemDefine = Common.m_Configs.GetItemByID(m_Param.itemId);
         if (itemDefine != null)
         {
-            Sprite s = UITool.GetItemSprite(itemDefine.imageId);
-            SetBase(s,
+            Sprite itemSprite = UITool.GetItemSprite(itemDefine.imageId);
+            SetBase(itemSprite,
                 SingletonTemplate<DataManager>.Instance.GetItemNameById(itemDefine.ID),
                 Singleton<ItemLogic>.Instance.GetItemTypeName((ItemType)itemDefine.type),
                 SingletonTemplate<DataManager>.Instance.GetItemDescriptionById(itemDefine.ID));

@@ -67,8 +67,8 @@ public class UILotteryDepotGetSkillScreen : SubScreenBase
         {
             // There is one list cell per skill entry of the item.
             m_Ctrl.reuseLayout.cellCount = itemDefine.skill.Count;
-            Sprite s = UITool.GetItemSprite(itemDefine.imageId);
-            SetBase(s,
+            Sprite itemSprite = UITool.GetItemSprite(itemDefine.imageId);
+            SetBase(itemSprite,
                 SingletonTemplate<DataManager>.Instance.GetItemNameById(itemDefine.ID),
                 Singleton<ItemLogic>.Instance.GetItemTypeName((ItemType)itemDefine.type),
                 SingletonTemplate<DataManager>.Instance.GetItemDescriptionById(itemDefine.ID));
