@@ -15,9 +15,9 @@ public class SpriteFrameAssetsMgr : SingletonTemplate<SpriteFrameAssetsMgr>
         ulong additional_value = AssetBundleMgr.offsetValue;
         if (assetsDic.ContainsKey(name))
         {
-            UnityEngine.U2D.SpriteAtlas tmp = assetsDic[name].LoadAsset<UnityEngine.U2D.SpriteAtlas>(name);
-            tmp.name = name;
-            return tmp;
+            UnityEngine.U2D.SpriteAtlas atlas = assetsDic[name].LoadAsset<UnityEngine.U2D.SpriteAtlas>(name);
+            atlas.name = name;
+            return atlas;
         }
         else
         {
@@ -60,10 +60,10 @@ public class ParticleAssetsMgr : SingletonTemplate<ParticleAssetsMgr>
         if (assetsDic.ContainsKey(name))
         {
             // Cache hits return the same shared object and deactivate it again.
-            GameObject tmp = assetsDic[name];
-            tmp.name = name;
-            tmp.SetActive(false);
-            return tmp;
+            GameObject prefab = assetsDic[name];
+            prefab.name = name;
+            prefab.SetActive(false);
+            return prefab;
         }
         else
         {

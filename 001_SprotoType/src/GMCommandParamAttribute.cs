@@ -18,9 +18,9 @@ public sealed class GMCommandParamAttribute : System.Attribute
     /// </summary>
     public GMCommandParamAttribute(params string[] sets)
     {
-        foreach(var s in sets)
+        foreach(var setText in sets)
         {
-            commadAttributeSets.Add(Parse(s));
+            commadAttributeSets.Add(Parse(setText));
         }
     }
 

@@ -200,11 +200,11 @@ public class GameMainHandler : SingletonTemplate<GameMainHandler>
         {
             // Outside battle the AOI role map is scanned for the rid. The first match plays the
             // bubble and ends the loop, and a rid not in view plays nothing.
-            foreach (KeyValuePair<long, RoleNormalEvent> e in SingletonTemplate<AOIHandler>.Instance.m_OtherRoleScriptMaps)
+            foreach (KeyValuePair<long, RoleNormalEvent> pair in SingletonTemplate<AOIHandler>.Instance.m_OtherRoleScriptMaps)
             {
-                if (e.Key == arg.rid)
+                if (pair.Key == arg.rid)
                 {
-                    e.Value.NewPlaySliceChat((int)arg.sliceChatId);
+                    pair.Value.NewPlaySliceChat((int)arg.sliceChatId);
                     break;
                 }
             }

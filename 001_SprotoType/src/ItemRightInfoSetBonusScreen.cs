@@ -27,11 +27,11 @@ public class ItemRightInfoSetBonusScreen : SubScreenBase
         {
             for (int i = 0; i < define.effect.Count; i++)
             {
-                TextMeshProUGUI tmp = Object.Instantiate(m_Ctrl.symbol, m_Ctrl.layOut);
+                TextMeshProUGUI bonusText = Object.Instantiate(m_Ctrl.symbol, m_Ctrl.layOut);
                 // Each line is message 70545 filled with the piece count, followed by that bonus's
                 // own text.
-                tmp.text = LanguageUtil.GetLanguageMsgByID(70545, new object[] { define.effect[i].suitCount }) + LanguageUtil.GetLanguageMsgByID(define.effect[i].suitDes);
-                tmp.SetActiveEx(true);
+                bonusText.text = LanguageUtil.GetLanguageMsgByID(70545, new object[] { define.effect[i].suitCount }) + LanguageUtil.GetLanguageMsgByID(define.effect[i].suitDes);
+                bonusText.SetActiveEx(true);
             }
         }
     }

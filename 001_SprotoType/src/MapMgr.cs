@@ -15,18 +15,18 @@ public class MapMgr
 	}
 	public bool CheckWarpPoint(int mapId, int x, int y)
 	{
-        MapWarpDefine temp = Common.m_Configs.GetMapWarpByID(GetKey(mapId, x, y));
-		return temp != null && !temp.isNotUse;
+        MapWarpDefine warp = Common.m_Configs.GetMapWarpByID(GetKey(mapId, x, y));
+		return warp != null && !warp.isNotUse;
 	}
 	public void GetNextWarpPoint(int mapId, int x, int y, ref int toMapId, ref int toX, ref int toY)
 	{
-        MapWarpDefine temp = Common.m_Configs.GetMapWarpByID(GetKey(mapId, x, y));
+        MapWarpDefine warp = Common.m_Configs.GetMapWarpByID(GetKey(mapId, x, y));
 		// If there is no warp here, the ref values are left as the caller passed them.
-		if (temp != null)
+		if (warp != null)
 		{
-			toMapId = temp.tMap;
-			toX = temp.tX;
-			toY = temp.tY;
+			toMapId = warp.tMap;
+			toX = warp.tX;
+			toY = warp.tY;
 		}
 	}
 	public void InitNpcWall()

@@ -162,11 +162,11 @@ public class RoleCharImageMgr : SingletonTemplate<RoleCharImageMgr>
 			if (!m_DownloadingList.ContainsKey(strFileName) && !File.Exists(assetbundlePath))
 			{
 				//没有正在补丁中 且 本地没有安装包也没有资源
-				string temp = Common.GetAssetBundleRealPath(strFileName + ".temp");
+				string tempFilePath = Common.GetAssetBundleRealPath(strFileName + ".temp");
 				// A leftover partial file is deleted before a new download starts.
-				if (File.Exists(temp))
+				if (File.Exists(tempFilePath))
 				{
-                    File.Delete(temp);
+                    File.Delete(tempFilePath);
 				}
                 // The key is the file name, and it is removed only in the finish callback.
                 // CheckImageIdIsDownloading builds the same name.

@@ -52,9 +52,9 @@ public class TaskItemScreen : SubScreenBase
         // The cast assumes every sub screen in this layout is a TaskItemScreen.
         foreach (var subS in m_Param.reuseLayout.subScreenList)
         {
-            TaskItemScreen s = subS as TaskItemScreen; 
-            if(s!=this)
-                s.SetSelect(false);
+            TaskItemScreen itemScreen = subS as TaskItemScreen; 
+            if(itemScreen!=this)
+                itemScreen.SetSelect(false);
         }
         // The row is selected before the team check, so it stays highlighted even when the
         // teamStatus 2 check returns.

@@ -18,8 +18,8 @@ public class TimeLineManager : SingletonMono<TimeLineManager>
     public PlayableDirector LoadPlayable(string name)
     {
         GameObject go = AssetsBundleManager.Instance.LoadAssets<GameObject>(EAssetsType.TimeLine, name);
-        GameObject temp = GameObject.Instantiate(go,transform);
-        PlayableDirector pd=temp.GetComponent<PlayableDirector>();
+        GameObject timeLineObj = GameObject.Instantiate(go,transform);
+        PlayableDirector pd=timeLineObj.GetComponent<PlayableDirector>();
         dic.Add(name,pd);
         return pd; 
     }

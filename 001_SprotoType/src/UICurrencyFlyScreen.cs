@@ -34,10 +34,10 @@ public class UICurrencyFlyScreen : ScreenBase
         {
             var flyUnit = Object.Instantiate(m_Ctrl.flyUnit);
             Image img = flyUnit.gameObject.GetComponent<Image>();
-            Sprite s = UITool.GetItemSprite(idf.imageId);
-            if (s != null)
+            Sprite sprite = UITool.GetItemSprite(idf.imageId);
+            if (sprite != null)
             {
-                img.sprite = s;
+                img.sprite = sprite;
                 img.SetNativeSize();
                 // UIFunctionsScreen must be open; its bag button is read with no null check.
                 SingletonTemplate<CurrencyFlyHelper>.Instance.RunFly(itemNum, flyUnit, m_Ctrl.transform,
@@ -56,10 +56,10 @@ public class UICurrencyFlyScreen : ScreenBase
         {
             var flyUnit = Object.Instantiate(m_Ctrl.flyUnit);
             Image img = flyUnit.gameObject.GetComponent<Image>();
-            Sprite s = UITool.GetPetStaticImage(petImageId);
-            if (s != null)
+            Sprite sprite = UITool.GetPetStaticImage(petImageId);
+            if (sprite != null)
             {
-                img.sprite = s;
+                img.sprite = sprite;
                 img.SetNativeSize();
                 SingletonTemplate<CurrencyFlyHelper>.Instance.RunFly(1, flyUnit, m_Ctrl.transform,
                     m_Ctrl.startPoint.transform.position,

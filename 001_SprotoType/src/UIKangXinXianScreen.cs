@@ -39,16 +39,16 @@ public class UIKangXinXianScreen : ScreenBase
     /// </summary>
     void OnGetRoleMagicInfo(long rid, List<long> magicKx, List<long> magicSl)
     {
-        System.Text.StringBuilder s = new System.Text.StringBuilder();
-        s.Append(string.Format(LanguageUtil.GetLanguageMsgByID(40000000184), magicKx[0]) + "\n");
-        s.Append(string.Format(LanguageUtil.GetLanguageMsgByID(40000000185), magicKx[1]) + "\n");
-        s.Append(string.Format(LanguageUtil.GetLanguageMsgByID(40000000186), magicKx[2]) + "\n");
-        s.Append(string.Format(LanguageUtil.GetLanguageMsgByID(40000000187), magicKx[3]) + "\n\n");
-        s.Append(string.Format(LanguageUtil.GetLanguageMsgByID(40000000188), magicSl[0]) + "\n");
-        s.Append(string.Format(LanguageUtil.GetLanguageMsgByID(40000000189), magicSl[1]) + "\n");
-        s.Append(string.Format(LanguageUtil.GetLanguageMsgByID(40000000190), magicSl[2]) + "\n");
-        s.Append(string.Format(LanguageUtil.GetLanguageMsgByID(40000000191), magicSl[3]) + "\n");
-        m_Ctrl.txtInfo.text = s.ToString();
+        System.Text.StringBuilder infoBuilder = new System.Text.StringBuilder();
+        infoBuilder.Append(string.Format(LanguageUtil.GetLanguageMsgByID(40000000184), magicKx[0]) + "\n");
+        infoBuilder.Append(string.Format(LanguageUtil.GetLanguageMsgByID(40000000185), magicKx[1]) + "\n");
+        infoBuilder.Append(string.Format(LanguageUtil.GetLanguageMsgByID(40000000186), magicKx[2]) + "\n");
+        infoBuilder.Append(string.Format(LanguageUtil.GetLanguageMsgByID(40000000187), magicKx[3]) + "\n\n");
+        infoBuilder.Append(string.Format(LanguageUtil.GetLanguageMsgByID(40000000188), magicSl[0]) + "\n");
+        infoBuilder.Append(string.Format(LanguageUtil.GetLanguageMsgByID(40000000189), magicSl[1]) + "\n");
+        infoBuilder.Append(string.Format(LanguageUtil.GetLanguageMsgByID(40000000190), magicSl[2]) + "\n");
+        infoBuilder.Append(string.Format(LanguageUtil.GetLanguageMsgByID(40000000191), magicSl[3]) + "\n");
+        m_Ctrl.txtInfo.text = infoBuilder.ToString();
     }
 
     private void OnHuanPi()

@@ -167,10 +167,10 @@ public class UIModifierRightAtcAtcBuXueScreen : SubScreenBase
 			// number, such as empty input, keeps the current value. The result is clamped to the
 			// calculator's range, so "50%" gives 50, "150" gives 99 and "-5" gives 0.
 			str = str.Replace("%", "");
-			if (!long.TryParse(str, out long temp)) temp = jlRenWu;
-			if (temp < 0) jlRenWu = 0;
-			else if (temp > 99) jlRenWu = 99;
-			else jlRenWu = temp;
+			if (!long.TryParse(str, out long parsed)) parsed = jlRenWu;
+			if (parsed < 0) jlRenWu = 0;
+			else if (parsed > 99) jlRenWu = 99;
+			else jlRenWu = parsed;
 			
 			ClientSendProtocolMsg.SendFastBattleRoleSettingHpChange(null, null, null, jlRenWu, 0, 0, role.roleAttr.rid);
 			ShowJLRenWu();
@@ -188,10 +188,10 @@ public class UIModifierRightAtcAtcBuXueScreen : SubScreenBase
 		m_Ctrl.txtJLCongWu.onEndEdit.AddListener((str) =>
 		{
 			str = str.Replace("%", "");
-			if (!long.TryParse(str, out long temp)) temp = jlCongWu;
-			if (temp < 0) jlCongWu = 0;
-			else if (temp > 99) jlCongWu = 99;
-			else jlCongWu = temp;
+			if (!long.TryParse(str, out long parsed)) parsed = jlCongWu;
+			if (parsed < 0) jlCongWu = 0;
+			else if (parsed > 99) jlCongWu = 99;
+			else jlCongWu = parsed;
 
 			ClientSendProtocolMsg.SendFastBattleRoleSettingHpChange(null, null, null, 0, jlCongWu, 0, role.roleAttr.rid);
 			ShowJLCongWu();
@@ -209,10 +209,10 @@ public class UIModifierRightAtcAtcBuXueScreen : SubScreenBase
 		m_Ctrl.txtJLQiCong.onEndEdit.AddListener((str) =>
 		{
 			str = str.Replace("%", "");
-			if (!long.TryParse(str, out long temp)) temp = jlQiCong;
-			if (temp < 0) jlQiCong = 0;
-			else if (temp > 99) jlQiCong = 99;
-			else jlQiCong = temp;
+			if (!long.TryParse(str, out long parsed)) parsed = jlQiCong;
+			if (parsed < 0) jlQiCong = 0;
+			else if (parsed > 99) jlQiCong = 99;
+			else jlQiCong = parsed;
 
 			ClientSendProtocolMsg.SendFastBattleRoleSettingHpChange(null, null, null, 0, 0, jlQiCong, role.roleAttr.rid);
 			ShowJLQiCong();
@@ -231,10 +231,10 @@ public class UIModifierRightAtcAtcBuXueScreen : SubScreenBase
 		m_Ctrl.txtCWRenWu.onEndEdit.AddListener((str) =>
 		{
 			str = str.Replace("%", "");
-			if (!long.TryParse(str, out long temp)) temp = cwRenWu;
-			if (temp < 0) cwRenWu = 0;
-			else if (temp > 99) cwRenWu = 99;
-			else cwRenWu = temp;
+			if (!long.TryParse(str, out long parsed)) parsed = cwRenWu;
+			if (parsed < 0) cwRenWu = 0;
+			else if (parsed > 99) cwRenWu = 99;
+			else cwRenWu = parsed;
 
 			ClientSendProtocolMsg.SendFastBattlePetSettingHpChange(null, null, null, cwRenWu, 0, 0, role.roleAttr.rid);
 			ShowCWRenWu();
@@ -252,10 +252,10 @@ public class UIModifierRightAtcAtcBuXueScreen : SubScreenBase
 		m_Ctrl.txtCWCongWu.onEndEdit.AddListener((str) =>
 		{
 			str = str.Replace("%", "");
-			if (!long.TryParse(str, out long temp)) temp = cwCongWu;
-			if (temp < 0) cwCongWu = 0;
-			else if (temp > 99) cwCongWu = 99;
-			else cwCongWu = temp;
+			if (!long.TryParse(str, out long parsed)) parsed = cwCongWu;
+			if (parsed < 0) cwCongWu = 0;
+			else if (parsed > 99) cwCongWu = 99;
+			else cwCongWu = parsed;
 
 			ClientSendProtocolMsg.SendFastBattlePetSettingHpChange(null, null, null, 0, cwCongWu, 0, role.roleAttr.rid);
 			ShowCWCongWu();
@@ -275,10 +275,10 @@ public class UIModifierRightAtcAtcBuXueScreen : SubScreenBase
 			if (!String.IsNullOrEmpty(str))
 			{
 				str = str.Replace("%", "");
-				if (!long.TryParse(str, out long temp)) temp = cwQiCong;
-				if (temp < 0) cwQiCong = 0;
-				else if (temp > 99) cwQiCong = 99;
-				else cwQiCong = temp;
+				if (!long.TryParse(str, out long parsed)) parsed = cwQiCong;
+				if (parsed < 0) cwQiCong = 0;
+				else if (parsed > 99) cwQiCong = 99;
+				else cwQiCong = parsed;
 
 				ClientSendProtocolMsg.SendFastBattlePetSettingHpChange(null, null, null, 0, 0, cwQiCong, role.roleAttr.rid);
 				ShowCWQiCong();
@@ -300,10 +300,10 @@ public class UIModifierRightAtcAtcBuXueScreen : SubScreenBase
 			if (!String.IsNullOrEmpty(str))
 			{
 				str = str.Replace("%", "");
-				if (!long.TryParse(str, out long temp)) temp = wpRenWu;
-				if (temp < 0) wpRenWu = 0;
-				else if (temp > 99) wpRenWu = 99;
-				else wpRenWu = temp;
+				if (!long.TryParse(str, out long parsed)) parsed = wpRenWu;
+				if (parsed < 0) wpRenWu = 0;
+				else if (parsed > 99) wpRenWu = 99;
+				else wpRenWu = parsed;
 
 				ClientSendProtocolMsg.SendFastBattleWPSettingHpChange(null, wpRenWu, 0, 0, role.roleAttr.rid);
 				ShowWPRenWu();
@@ -324,10 +324,10 @@ public class UIModifierRightAtcAtcBuXueScreen : SubScreenBase
 			if (!String.IsNullOrEmpty(str))
 			{
 				str = str.Replace("%", "");
-				if (!long.TryParse(str, out long temp)) temp = wpCongWu;
-				if (temp < 0) wpCongWu = 0;
-				else if (temp > 99) wpCongWu = 99;
-				else wpCongWu = temp;
+				if (!long.TryParse(str, out long parsed)) parsed = wpCongWu;
+				if (parsed < 0) wpCongWu = 0;
+				else if (parsed > 99) wpCongWu = 99;
+				else wpCongWu = parsed;
 
 				ClientSendProtocolMsg.SendFastBattleWPSettingHpChange(null, 0, wpCongWu, 0, role.roleAttr.rid);
 				ShowWPCongWu();
@@ -348,10 +348,10 @@ public class UIModifierRightAtcAtcBuXueScreen : SubScreenBase
 			if (!String.IsNullOrEmpty(str))
 			{
 				str = str.Replace("%", "");
-				if (!long.TryParse(str, out long temp)) temp = txtWPQiCong;
-				if (temp < 0) txtWPQiCong = 0;
-				else if (temp > 99) txtWPQiCong = 99;
-				else txtWPQiCong = temp;
+				if (!long.TryParse(str, out long parsed)) parsed = txtWPQiCong;
+				if (parsed < 0) txtWPQiCong = 0;
+				else if (parsed > 99) txtWPQiCong = 99;
+				else txtWPQiCong = parsed;
 
 				ClientSendProtocolMsg.SendFastBattleWPSettingHpChange(null, 0, 0, txtWPQiCong, role.roleAttr.rid);
 				ShowWPQiCong();
