@@ -2786,10 +2786,10 @@ public class BattleSeqEvent : SingletonTemplate<BattleSeqEvent>
             for (int j = 0; j < m_CurAttackSeqInfo.m_AttackDamageInfo.Count; j++)
             {
                 defenseNo = m_CurAttackSeqInfo.m_AttackDamageInfo[j].m_DefenseDamageInfo.m_DefenseBattleNo;
-                GameObject temp;
-                if (BattleScene.Instance.m_battleRoleGo.TryGetValue(defenseNo, out temp))
+                GameObject defenseRoleGo;
+                if (BattleScene.Instance.m_battleRoleGo.TryGetValue(defenseNo, out defenseRoleGo))
                 {
-                    if (temp.GetComponent<RoleBattleEvent>().isFlying() == false)//正在飞行中的敌人，不进行判断
+                    if (defenseRoleGo.GetComponent<RoleBattleEvent>().isFlying() == false)//正在飞行中的敌人，不进行判断
                     {
                         timeout = Time.realtimeSinceStartup + 1.5f;
                         while (checkSideIsAllMoveBack(defenseNo) == false

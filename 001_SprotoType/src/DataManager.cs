@@ -2679,8 +2679,8 @@ public class DataManager : SingletonTemplate<DataManager> {
     {
         // A true result means the resistance filter is active because the list has entries.
         // GetItemDes then shows resistances only for listed item types.
-        List<int> temp =Common.m_Configs.GetConfig().KxSeeItemTypeList;
-        if (temp != null && temp.Count >0)
+        List<int> kxSeeItemTypes =Common.m_Configs.GetConfig().KxSeeItemTypeList;
+        if (kxSeeItemTypes != null && kxSeeItemTypes.Count >0)
         {
             return true;
         }

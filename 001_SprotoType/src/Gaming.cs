@@ -106,15 +106,15 @@ public class Gaming : IState
         // Tiles are keyed by x, then y, so a tile sits at (outer key, inner key). The scan stops
         // at the tile whose cell holds the click, within half a cell on each axis. A click at
         // (3.4, 5.2) matches tile (3,5).
-        foreach (var a in Singleton<MapLogic>.Instance.m_TileGameObject)
+        foreach (var tilesAtX in Singleton<MapLogic>.Instance.m_TileGameObject)
         {
             bool findFlag = false;
-            foreach (var g in a.Value)
+            foreach (var tile in tilesAtX.Value)
             {
-                Vector2 tilePos = new Vector2(a.Key, g.Key);
+                Vector2 tilePos = new Vector2(tilesAtX.Key, tile.Key);
                 if (Mathf.Abs(worldPos.x - tilePos.x) <= 0.5f && Mathf.Abs(worldPos.y - tilePos.y) <= 0.5f)
                 {
-                    go.Add(g.Value.gameObject);
+                    go.Add(tile.Value.gameObject);
                     findFlag = true;
                     break;
                 }
@@ -191,15 +191,15 @@ public class Gaming : IState
         Vector2 worldPos = Singleton<MapLogic>.Instance.WorldToMap(mPos);
         List<GameObject> go = new List<GameObject>();
 
-        foreach (var a in Singleton<MapLogic>.Instance.m_TileGameObject)
+        foreach (var tilesAtX in Singleton<MapLogic>.Instance.m_TileGameObject)
         {
             bool findFlag = false;
-            foreach (var g in a.Value)
+            foreach (var tile in tilesAtX.Value)
             {
-                Vector2 tilePos = new Vector2(a.Key, g.Key);
+                Vector2 tilePos = new Vector2(tilesAtX.Key, tile.Key);
                 if (Mathf.Abs(worldPos.x - tilePos.x) <= 0.5f && Mathf.Abs(worldPos.y - tilePos.y) <= 0.5f)
                 {
-                    go.Add(g.Value.gameObject);
+                    go.Add(tile.Value.gameObject);
                     findFlag = true;
                     break;
                 }

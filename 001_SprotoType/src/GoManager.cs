@@ -271,9 +271,9 @@ public class GoManager
     */
     public GameObject getBattleMagicEffectGo()
     {
-        GameObject temp = GameObject.Instantiate(m_AssetBundleMgr.GetPrefabAssetBundle(AssetBundleEnum.BATTLE_MAGIC_EFFECT));
-        m_BattleMagicEffecGoList.Add(temp);
-        return temp;
+        GameObject go = GameObject.Instantiate(m_AssetBundleMgr.GetPrefabAssetBundle(AssetBundleEnum.BATTLE_MAGIC_EFFECT));
+        m_BattleMagicEffecGoList.Add(go);
+        return go;
     }
 
     /**
@@ -323,9 +323,9 @@ public class GoManager
 	/// </summary>
 	public GameObject getBattleAruaEffectGo()
     {
-        GameObject temp = GameObject.Instantiate(m_AssetBundleMgr.GetPrefabAssetBundle(AssetBundleEnum.ROLE_BATTLE_ARUA_EFFECT));
-        m_BattleAruaEffecGoList.Add(temp);
-        return temp;
+        GameObject go = GameObject.Instantiate(m_AssetBundleMgr.GetPrefabAssetBundle(AssetBundleEnum.ROLE_BATTLE_ARUA_EFFECT));
+        m_BattleAruaEffecGoList.Add(go);
+        return go;
     }
 
     /// <summary>
@@ -373,9 +373,9 @@ public class GoManager
 	*/
     public GameObject getBattleBuffEffectGo()
     {
-        GameObject temp = GameObject.Instantiate(m_AssetBundleMgr.GetPrefabAssetBundle(AssetBundleEnum.ROLE_BATTLE_BUFF_EFFECT));
-        m_BattleBuffEffecGoList.Add(temp);
-        return temp;
+        GameObject go = GameObject.Instantiate(m_AssetBundleMgr.GetPrefabAssetBundle(AssetBundleEnum.ROLE_BATTLE_BUFF_EFFECT));
+        m_BattleBuffEffecGoList.Add(go);
+        return go;
     }
 
     /**
@@ -423,11 +423,11 @@ public class GoManager
 	/// </summary>
 	public GameObject getRoleNomalGo(long rid)
     {
-        GameObject temp = GameObject.Instantiate(m_AssetBundleMgr.GetPrefabAssetBundle(AssetBundleEnum.ROLE_NORMAL_PREFAB));
+        GameObject go = GameObject.Instantiate(m_AssetBundleMgr.GetPrefabAssetBundle(AssetBundleEnum.ROLE_NORMAL_PREFAB));
         // A second call with the same rid replaces the entry; the earlier object stays in the
         // scene but can no longer be cleared through this map.
-        m_roleNomalGoList[rid] = temp;
-        return temp;
+        m_roleNomalGoList[rid] = go;
+        return go;
     }
 
     /// <summary>
@@ -459,9 +459,9 @@ public class GoManager
     /// </summary>
     public GameObject getUiRoleNomalGo()
     {
-        GameObject temp = GameObject.Instantiate(m_AssetBundleMgr.GetPrefabAssetBundle(AssetBundleEnum.UI_ROLE_NORMAL_PREFAB));
-        m_uiRoleNomalGoList.Add(temp);
-        return temp;
+        GameObject go = GameObject.Instantiate(m_AssetBundleMgr.GetPrefabAssetBundle(AssetBundleEnum.UI_ROLE_NORMAL_PREFAB));
+        m_uiRoleNomalGoList.Add(go);
+        return go;
     }
 
     /// <summary>
@@ -483,9 +483,9 @@ public class GoManager
     /// </summary>
     public GameObject getEnchantmentEffectGo()
     {
-        GameObject temp = GameObject.Instantiate(m_AssetBundleMgr.GetPrefabAssetBundle(AssetBundleEnum.EnchantmentEffect));
-        m_EnchantmentEffectGo.Add(temp);
-        return temp;
+        GameObject go = GameObject.Instantiate(m_AssetBundleMgr.GetPrefabAssetBundle(AssetBundleEnum.EnchantmentEffect));
+        m_EnchantmentEffectGo.Add(go);
+        return go;
     }
 
     /// <summary>

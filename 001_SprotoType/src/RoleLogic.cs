@@ -17,7 +17,7 @@ public class RoleLogic
 	//角色登陆时调用一次 用于重设 一些不会被重置的信息
 	public void OnRoleLogin()
 	{
-        Friend f = Singleton<Friend>.Instance;
+        Friend friend = Singleton<Friend>.Instance;
 
         var roleInfo = Singleton<Role>.Instance;
 
@@ -39,9 +39,9 @@ public class RoleLogic
 
         roleInfo.emailInfo.Clear();
 
-        f.m_FirendApplyList.Clear();
-        f.m_FirendList.Clear();
-        f.m_FriendChatList.Clear();
+        friend.m_FirendApplyList.Clear();
+        friend.m_FirendList.Clear();
+        friend.m_FriendChatList.Clear();
 
         if (roleInfo.otherRoles != null)
         {

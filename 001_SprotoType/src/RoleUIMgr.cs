@@ -607,10 +607,10 @@ public class RoleUIMgr : SingletonMono<RoleUIMgr>
     private GameObject getWarpPointGo(int x, int y)
     {
         GameObject chatGo = null;
-        Dictionary<int,GameObject> tmp;
-        if (m_warpPointList.TryGetValue(x,out tmp))
+        Dictionary<int,GameObject> pointsAtX;
+        if (m_warpPointList.TryGetValue(x,out pointsAtX))
         {            
-            if(!tmp.TryGetValue(y, out chatGo))
+            if(!pointsAtX.TryGetValue(y, out chatGo))
             {
                 chatGo = UnityEngine.Object.Instantiate(m_warpPoint.gameObject);
                 m_warpPointList[x][y] = chatGo;
@@ -644,11 +644,11 @@ public class RoleUIMgr : SingletonMono<RoleUIMgr>
     /// </summary>
     public void HideWarpPoint(int x, int y)
     {
-        Dictionary<int, GameObject> tmp;
-        if (m_warpPointList.TryGetValue(x, out tmp))
+        Dictionary<int, GameObject> pointsAtX;
+        if (m_warpPointList.TryGetValue(x, out pointsAtX))
         {
             GameObject go;
-            if (tmp.TryGetValue(y, out go))
+            if (pointsAtX.TryGetValue(y, out go))
             {
                 go.SetActive(false);
             }
@@ -658,11 +658,11 @@ public class RoleUIMgr : SingletonMono<RoleUIMgr>
     {
         foreach(var v in m_warpPointList)
         {
-            foreach(var s in v.Value)
+            foreach(var point in v.Value)
             {
-                if(s.Value!=null)
+                if(point.Value!=null)
                 {
-                    UnityEngine.Object.Destroy(s.Value);
+                    UnityEngine.Object.Destroy(point.Value);
                 }
             }
             v.Value.Clear();

@@ -87,15 +87,15 @@ public class UICustomMMScreen : ScreenBase
             {
                 // Values are added in row order 1 to 4. Reordering these lines changes which value
                 // lands in which list position.
-                List<string> temp = new List<string>();
-                temp.Add(itemScreen1.nowNum.ToString());
-                temp.Add(itemScreen2.nowNum.ToString());
-                temp.Add(itemScreen3.nowNum.ToString());
-                temp.Add(itemScreen4.nowNum.ToString());
+                List<string> rowValues = new List<string>();
+                rowValues.Add(itemScreen1.nowNum.ToString());
+                rowValues.Add(itemScreen2.nowNum.ToString());
+                rowValues.Add(itemScreen3.nowNum.ToString());
+                rowValues.Add(itemScreen4.nowNum.ToString());
 
                 // The click only fires after InitScreen has created all four rows, so the
                 // itemScreen fields are set by then. m_Param.role must be non-null here.
-                ClientSendProtocolMsg.SendItemUse(m_Param.itemIndex, 1, 1072, m_Param.role.roleAttr.rid, temp, false);
+                ClientSendProtocolMsg.SendItemUse(m_Param.itemIndex, 1, 1072, m_Param.role.roleAttr.rid, rowValues, false);
                 CloseSelf();
             }
             );

@@ -136,17 +136,17 @@ public class UIFamilyPanelScreen : ScreenBase
 
         // The delivery animation is parented to image 49's parent and the fight animation to image
         // 50's parent, so moving those images in the prefab also moves the animations.
-        GameObject temp = GameObject.Instantiate(UIAtlasManager.Instance.LoadUIObjFromAbAssetBundle(UIAtlasManager.Instance.GetABName(UIAtlasName.uispr_animation), "uispr_delivery"), m_Ctrl.huanPi.images[49].image.transform.parent);
-        if(temp)
+        GameObject deliveryAnim = GameObject.Instantiate(UIAtlasManager.Instance.LoadUIObjFromAbAssetBundle(UIAtlasManager.Instance.GetABName(UIAtlasName.uispr_animation), "uispr_delivery"), m_Ctrl.huanPi.images[49].image.transform.parent);
+        if(deliveryAnim)
         {
             // Resets the position to the centre of the parent and the scale to normal, whatever
             // values the asset was saved with.
-            temp.transform.localPosition = Vector3.zero;
-            temp.transform.localScale = Vector3.one;
+            deliveryAnim.transform.localPosition = Vector3.zero;
+            deliveryAnim.transform.localScale = Vector3.one;
             // Earlier siblings draw first in UI, so the animation renders behind the button image
             // that shares its parent.
-            temp.transform.SetAsFirstSibling();
-            temp.SetActive(true);
+            deliveryAnim.transform.SetAsFirstSibling();
+            deliveryAnim.SetActive(true);
         }
 
         // Same placement as the delivery animation, using image 50's parent.

@@ -203,8 +203,8 @@ public class UIItemGemScreen : ScreenBase
                 {
                     // When expiry is more than 60 seconds away, the absolute expiry time is shown
                     // using the full date and time pattern "F".
-                    DateTime temp = TimeUtil.UnixTimeToDateTime(itemInfo.limitTime);
-                    m_Ctrl.txtTime.text = LanguageUtil.GetLanguageMsgByID(70568, temp.ToString("F"));
+                    DateTime expiryTime = TimeUtil.UnixTimeToDateTime(itemInfo.limitTime);
+                    m_Ctrl.txtTime.text = LanguageUtil.GetLanguageMsgByID(70568, expiryTime.ToString("F"));
                 }
                 else if (itemInfo.limitTime - SingletonTemplate<TimeUtil>.Instance.UnifiedStandardTimeSeconds > 0)
                 {

@@ -108,10 +108,10 @@ public class UILearningSkillsScreen : ScreenBase
                 {
                     name = SingletonTemplate<DataManager>.Instance.GetPetNameById(monsterCfg.ID);
                 }
-                string s = string.Format(LanguageUtil.GetLanguageMsgByID(10000194), name, SingletonTemplate<DataManager>.Instance.GetSkillName(skillcfg));
+                string msg = string.Format(LanguageUtil.GetLanguageMsgByID(10000194), name, SingletonTemplate<DataManager>.Instance.GetSkillName(skillcfg));
                 // The request is sent only on Yes. Any other result leaves this screen open and
                 // sends nothing.
-                SingletonMono<GameUIManager>.Instance.OpenUI<UIConfirmMsgBoxScreen>(new UIConfirmMsgBoxScreenParam(s, (result) =>
+                SingletonMono<GameUIManager>.Instance.OpenUI<UIConfirmMsgBoxScreen>(new UIConfirmMsgBoxScreenParam(msg, (result) =>
                 {
                     if(result == EResult.Yes)
                     {

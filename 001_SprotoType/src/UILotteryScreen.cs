@@ -534,7 +534,7 @@ public class UILotteryScreen : ScreenBase
             {
                 // 1.5 seconds after the last reward, offer double or collect and redraw the list.
                 // The list redraw comes before the clones are deleted.
-                Scheduler s= Scheduler.DaleyScheduler(1.5f, () =>
+                Scheduler delayScheduler= Scheduler.DaleyScheduler(1.5f, () =>
                 {
                     ShowDouble();
                     m_Ctrl.reuseLayout.Rebuild(true);
@@ -543,7 +543,7 @@ public class UILotteryScreen : ScreenBase
                         GameObjectEx.DelChildren(m_Ctrl.layout);
                     });
                 });
-                filys.Add(s);
+                filys.Add(delayScheduler);
             } 
         }
     }
