@@ -540,9 +540,9 @@ public class AccountNetManager:SingletonTemplate<AccountNetManager>
 
             while (!isNext)
             {
-                SendRoleLoginGame(ridList[i],(b) =>
+                SendRoleLoginGame(ridList[i],(connected) =>
                 {
-                    isNext = b;
+                    isNext = connected;
                 });
                 if (isNext)
                 {
@@ -575,9 +575,9 @@ public class AccountNetManager:SingletonTemplate<AccountNetManager>
 
         while (!isNext)
         {
-            SendRoleLoginGame(rid,(b) =>
+            SendRoleLoginGame(rid,(connected) =>
             {
-                isNext = b;
+                isNext = connected;
             });
             yield return null;
         }

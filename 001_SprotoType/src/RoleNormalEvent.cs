@@ -1104,13 +1104,13 @@ public class RoleNormalEvent : MonoBehaviour
     {
         if (showImageInfo.m_ImageId > 99999)
         {
-            showImageInfo.NewShowImage(m_Role, m_PrivotRolePos, (RoleShowImageInfo s) =>
+            showImageInfo.NewShowImage(m_Role, m_PrivotRolePos, (RoleShowImageInfo imageInfo) =>
             {
                 // One-shot infos, such as the level effect, remove themselves when their animation
                 // ends.
-                if (s.m_OverDelete)
+                if (imageInfo.m_OverDelete)
                 {
-                    m_AllShowImageInfos.Remove(s);
+                    m_AllShowImageInfos.Remove(imageInfo);
 
                 }
             }, false, m_WingPos);

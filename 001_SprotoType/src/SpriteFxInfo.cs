@@ -54,18 +54,18 @@ public class SpriteFxJsonInfo
     /// </summary>
     public UnitRoleFxInfo FindElement(long rid)
     {
-        return unitRoleFxInfos.Find(e =>
+        return unitRoleFxInfos.Find(fxInfo =>
         {
-            if (e.rid == rid) return true;
+            if (fxInfo.rid == rid) return true;
             return false;
         });
     }
 
     public bool IsContains(long rid)
     {
-        return unitRoleFxInfos.Find(e =>
+        return unitRoleFxInfos.Find(fxInfo =>
         {
-            if (e.rid == rid) return true;
+            if (fxInfo.rid == rid) return true;
             return false;
         }) != null;
     }
