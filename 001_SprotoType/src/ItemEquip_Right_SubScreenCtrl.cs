@@ -66,7 +66,7 @@ public class UIItemEquipRightScreen : SubScreenBase
             }
             else
             {
-                if (tmpData.type == (int)ItemType.GEM && kv.Value.itemStorge==0)
+                if (tmpData.type == (int)ItemType.GEM && kv.Value.itemStorge==(int)ItemStorge.BAG)
                 {
                     gemList.Add(new ItemSet(kv.Value.itemId, kv.Value.itemIndex, kv.Value));
                     noGemFlg = false;

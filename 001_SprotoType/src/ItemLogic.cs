@@ -374,7 +374,7 @@ public class ItemLogic
         foreach (var kv in role.itemInfos)
         {
             if (kv.Value.itemId != itemId) continue;
-            if (kv.Value.itemStorge != 0) continue;
+            if (kv.Value.itemStorge != (int)ItemStorge.BAG) continue;
             // Indexes listed in isPcIndex are left out of the count. A null or empty list excludes
             // nothing.
             if (isPcIndex != null && isPcIndex.Count > 0 && isPcIndex.Contains(kv.Value.itemIndex)) continue;
@@ -393,7 +393,7 @@ public class ItemLogic
         foreach (var kv in role.itemInfos)
         {
             if (kv.Value.itemId != itemId) continue;
-            if (kv.Value.itemStorge != 0) continue;
+            if (kv.Value.itemStorge != (int)ItemStorge.BAG) continue;
             // Stacks upgraded below the requested level are skipped, so the count includes items
             // at or above that level.
             if (kv.Value.itemUpLevel < level) continue;
@@ -700,7 +700,7 @@ public class ItemLogic
     {
         int itemCount = 0;
         foreach (var kv in Role.Instance.itemInfos)
-            if (kv.Value.itemStorge == 0) itemCount++;
+            if (kv.Value.itemStorge == (int)ItemStorge.BAG) itemCount++;
         return itemCount;
     }
 
@@ -811,7 +811,7 @@ public class ItemLogic
         var itemNumSelf = 0;
 
         foreach (var kv in Role.Instance.itemInfos)
-            if (kv.Value.itemStorge == 0)
+            if (kv.Value.itemStorge == (int)ItemStorge.BAG)
                 itemNumSelf++;
         // Only items with itemStorge 0 occupy bag slots, so equipped and stored items do not
         // reduce the free count.
@@ -823,7 +823,7 @@ public class ItemLogic
         var role = MultiDataMgr<Role>.GetEx(rid);
         var itemNumSelf = 0;
         foreach (var kv in role.itemInfos)
-            if (kv.Value.itemStorge == 0)
+            if (kv.Value.itemStorge == (int)ItemStorge.BAG)
                 itemNumSelf++;
 
         // Free bag slots are bagNum minus the number of bag-resident stacks.

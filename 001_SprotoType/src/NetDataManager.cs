@@ -184,7 +184,7 @@ public class NetDataManager : SingletonTemplate<NetDataManager>
         List<ItemInfo> itemInfos = new List<ItemInfo>();
         foreach (var item in role.itemInfos)
         {
-            if (item.Value.itemId == itemId &&item.Value.itemStorge == 0 )
+            if (item.Value.itemId == itemId &&item.Value.itemStorge == (int)ItemStorge.BAG )
             {
                 itemInfos.Add(item.Value);
             }

@@ -176,7 +176,7 @@ public class UIBagBaseScreen : SubScreenBase
         {
             // Positions start at 41: entry 0 is slot 41, entry 2 is slot 43. A new screen is built
             // per entry on each call.
-            UICommonEquipScreen uicommonEquipScreen = new UICommonEquipScreen(m_Ctrl.commonEquips[i], new UICommonEquipScreenParam(i + 41, role));
+            UICommonEquipScreen uicommonEquipScreen = new UICommonEquipScreen(m_Ctrl.commonEquips[i], new UICommonEquipScreenParam(i + (int)ItemStorge.WEAPON, role));
             uicommonEquipScreen.Init();
         }
     }

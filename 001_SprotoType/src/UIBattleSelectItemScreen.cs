@@ -110,7 +110,7 @@ public class UIBattleSelectItemScreen : ScreenBase
         long itemIndex = 0;
         foreach (var item in MultiDataMgr<Role>.GetEx(m_Param.rid).itemInfos)
         {
-            if (item.Value.itemPos == index + 1 && item.Value.itemStorge == 0)
+            if (item.Value.itemPos == index + 1 && item.Value.itemStorge == (int)ItemStorge.BAG)
             {
                 itemIndex = item.Key;
                 break;

@@ -134,7 +134,7 @@ public class UIRoleNewBaseShuXingScreen : SubScreenBase
             for (int i = 0; i < 10; i++)
             {
                 // Only the first item of each storage is read.
-                var itemInfos = SingletonTemplate<DataManager>.Instance.GetBagNewItemData((ItemStorge)(41 + i), role.roleAttr.rid);
+                var itemInfos = SingletonTemplate<DataManager>.Instance.GetBagNewItemData((ItemStorge)((int)ItemStorge.WEAPON + i), role.roleAttr.rid);
                 if (itemInfos != null && itemInfos.Count > 0)
                 {
                     var itemDefine = Common.m_Configs.GetItemByID(itemInfos[0].itemId);

@@ -539,7 +539,7 @@ public class UITradingScreen : ScreenBase
                 // dropped whatever it matches, so the filter agrees with the branch below.
                 foreach (var val in itemPet)
                 {
-                    if (item.Value.itemStorge == 0 && item.Value.bind == 0)
+                    if (item.Value.itemStorge == (int)ItemStorge.BAG && item.Value.bind == 0)
                     {
                         if (item.Value.itemId == val.id && item.Value.itemIndex == val.index)
                         {
@@ -573,7 +573,7 @@ public class UITradingScreen : ScreenBase
         {
             foreach (var item in Singleton<Role>.Instance.itemInfos)
             {
-                if (item.Value.itemStorge == 0 && item.Value.bind == 0)
+                if (item.Value.itemStorge == (int)ItemStorge.BAG && item.Value.bind == 0)
                 {
                     ItemInfos itemInfos = new ItemInfos();
                     itemInfos.ItemInfo = item.Value;
