@@ -74,7 +74,7 @@ public class UIPetAddInstallScreen : ScreenBase
         {
             // Items with no definition get null here and are skipped.
             Data.ItemDefine itemDefine = Common.m_Configs.GetItemByID((int)item.Value.itemId);
-            if (itemDefine != null && (itemDefine.type == 601 || itemDefine.type == 602 || itemDefine.type == 603 || itemDefine.type == 604))
+            if (itemDefine != null && (itemDefine.type == (int)ItemType.PETZFDI || itemDefine.type == (int)ItemType.PETZFSHUI || itemDefine.type == (int)ItemType.PETZFHUO || itemDefine.type == (int)ItemType.PETZFFENG))
             {
                 if (isOk(itemDefine))
                 {
