@@ -52,7 +52,7 @@ public class UIFaBuXuanShangItemScreen : SubScreenBase
         {
             // Only the first need's type chooses the layout: 1 lists items, 2 shows one pet. Any
             // other type leaves the cell's previous state.
-            if (newWt.needList[0].type == 1)
+            if (newWt.needList[0].type == (long)EWtaskMarketDonateType.EWTMDonate_Item)
             {
                 m_Ctrl.objPet.SetActive(false);
                 // Removes the clones from the previous binding before new ones are added.
@@ -68,7 +68,7 @@ public class UIFaBuXuanShangItemScreen : SubScreenBase
 
                 m_Ctrl.trans.SetActiveEx(true);
             }
-            else if (newWt.needList[0].type == 2)
+            else if (newWt.needList[0].type == (long)EWtaskMarketDonateType.EWTMDonate_Pet)
             {
                 m_Ctrl.trans.SetActiveEx(false);
                 var _screen = new CommonPetScreen(m_Ctrl.petCtrl);

@@ -74,7 +74,7 @@ public class UIFangQiWeiTuoScreen : ScreenBase
         {
             // The first entry's type decides the layout: 1 lists every entry as an item, and 2
             // shows only the first entry as a pet. Any other type shows no entries.
-            if (m_Param.marketInfo.needList[0].type == 1)
+            if (m_Param.marketInfo.needList[0].type == (long)EWtaskMarketDonateType.EWTMDonate_Item)
             {
                 foreach (var need in m_Param.marketInfo.needList)
                 {
@@ -85,7 +85,7 @@ public class UIFangQiWeiTuoScreen : ScreenBase
                     cellCtrl.SetActiveEx(true);
                 }
             }
-            else if (m_Param.marketInfo.needList[0].type == 2)
+            else if (m_Param.marketInfo.needList[0].type == (long)EWtaskMarketDonateType.EWTMDonate_Pet)
             {
                 UIFangQiWeiTuoItemCtrl cellCtrl = GameObject.Instantiate(m_Ctrl.tuoItemCtrl, m_Ctrl.trans);
                 UIFangQiWeiTuoItemScreen cellScreen = new UIFangQiWeiTuoItemScreen(cellCtrl, null);

@@ -39,7 +39,7 @@ public class UIMeiRiRenWuLeftItemScreen : SubScreenBase
         level = newWtTask.level;
         type = newWtTask.type;
         // Any other type, or an id without a config, leaves the cell's views as they were.
-        if (type == 1)
+        if (type == (long)EWtaskMarketDonateType.EWTMDonate_Item)
         {
             ItemDefine cfg = Common.m_Configs.GetItemByID(itemId);
             if (cfg != null)
@@ -61,7 +61,7 @@ public class UIMeiRiRenWuLeftItemScreen : SubScreenBase
                 m_Ctrl.btnItem.SetActiveEx(!isDone);
             }
         }
-        else if (type == 2)
+        else if (type == (long)EWtaskMarketDonateType.EWTMDonate_Pet)
         {
             MonsterDefine cfg = Common.m_Configs.GetMonsterByID(itemId);
             if (cfg != null)

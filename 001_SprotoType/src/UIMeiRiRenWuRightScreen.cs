@@ -56,7 +56,7 @@ public class UIMeiRiRenWuRightScreen : SubScreenBase
         {
             // Only the first need entry is checked. Type 2 requires picking a pet; any other type
             // hands in straight away with pet index 0.
-            if (wtLists.ElementAt(page).Value.needList[0].type == 2)
+            if (wtLists.ElementAt(page).Value.needList[0].type == (long)EWtaskMarketDonateType.EWTMDonate_Pet)
             {
                 List<long> idList = new List<long>();
                 idList.Add(wtLists.ElementAt(page).Value.needList[0].id);

@@ -44,7 +44,7 @@ public class UIXuanShangGuangChangItemScreen : SubScreenBase
         if(marketInfo.needList != null && marketInfo.needList.Count > 0)
         {
             // 需求为物品
-            if(marketInfo.needList[0].type == 1)
+            if(marketInfo.needList[0].type == (long)EWtaskMarketDonateType.EWTMDonate_Item)
             {
                 m_Ctrl.objPet.SetActive(false);
                 m_Ctrl.reuseLayout.cellCount = marketInfo.needList.Count;
@@ -52,7 +52,7 @@ public class UIXuanShangGuangChangItemScreen : SubScreenBase
                 m_Ctrl.reuseLayout.SetActiveEx(true);
             }
             // 需求为妖灵
-            else if (marketInfo.needList[0].type == 2)
+            else if (marketInfo.needList[0].type == (long)EWtaskMarketDonateType.EWTMDonate_Pet)
             {
                 m_Ctrl.reuseLayout.SetActiveEx(false);
                 CommonPetScreen petScreen = new CommonPetScreen(m_Ctrl.petCtrl, null);

@@ -33,7 +33,7 @@ public class UIXuanShangLogItemScreen : SubScreenBase
         if (wtaskMarket.needList != null && wtaskMarket.needList.Count > 0)
         {
             // 需求为物品
-            if (wtaskMarket.needList[0].type == 1)
+            if (wtaskMarket.needList[0].type == (long)EWtaskMarketDonateType.EWTMDonate_Item)
             {
                 m_Ctrl.objPet.SetActive(false);
                 // The grid binding is set here on every update rather than once at init.
@@ -44,7 +44,7 @@ public class UIXuanShangLogItemScreen : SubScreenBase
                 m_Ctrl.reuseLayout.SetActiveEx(true);
             }
             // 需求为妖灵
-            else if (wtaskMarket.needList[0].type == 2)
+            else if (wtaskMarket.needList[0].type == (long)EWtaskMarketDonateType.EWTMDonate_Pet)
             {
                 m_Ctrl.reuseLayout.SetActiveEx(false);
                 CommonPetScreen petScreen = new CommonPetScreen(m_Ctrl.petCtrl, null);

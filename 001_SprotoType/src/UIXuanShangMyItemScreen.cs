@@ -56,7 +56,7 @@ public class UIXuanShangMyItemScreen : SubScreenBase
             if(type == 2 && marketInfo.needList != null && marketInfo.needList.Count > 0)
             {
                 //物品
-                if (marketInfo.needList[0].type == 1)
+                if (marketInfo.needList[0].type == (long)EWtaskMarketDonateType.EWTMDonate_Item)
                 {
                     // Item submissions send 0 as the pet index.
                     ClientSendProtocolMsg.SendFinishMarketWtask(marketInfo.uniqueIndex, 0);
@@ -233,7 +233,7 @@ public class UIXuanShangMyItemScreen : SubScreenBase
         if (marketInfo.needList != null && marketInfo.needList.Count>0)
         {
             //物品
-            if (marketInfo.needList[0].type == 1)
+            if (marketInfo.needList[0].type == (long)EWtaskMarketDonateType.EWTMDonate_Item)
             {
                 m_Ctrl.objPet.SetActive(false);
                 m_Ctrl.reuseLayout.cellScreenBase = typeof(UIXuanShangMyItemItemScreen);
@@ -243,7 +243,7 @@ public class UIXuanShangMyItemScreen : SubScreenBase
                 m_Ctrl.reuseLayout.SetActiveEx(true);
             }
             //宠物
-            else if (marketInfo.needList[0].type == 2)
+            else if (marketInfo.needList[0].type == (long)EWtaskMarketDonateType.EWTMDonate_Pet)
             {
                 m_Ctrl.reuseLayout.SetActiveEx(false);
                 CommonPetScreen petScreen = new CommonPetScreen(m_Ctrl.petCtrl, null);
