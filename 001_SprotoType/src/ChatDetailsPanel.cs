@@ -327,7 +327,7 @@ public class ChatDetailsPanelScreen : ScreenBase
 
                 // The second argument marks the link kind: 1 here for an item, 2 in the pet
                 // branch.
-                TMPLinkSet linkSet = new TMPLinkSet(Role.curLoginRid, 1, (int)curItemInfoId, itemInfo.itemId);
+                TMPLinkSet linkSet = new TMPLinkSet(Role.curLoginRid, (int)TextType.Item, (int)curItemInfoId, itemInfo.itemId);
                 var finalTMPText = TMPUtils.TMPLinkData(linkSet);
                 m_Ctrl.inputField.text = m_Ctrl.inputField.text + finalTMPText;
                 break;
@@ -335,7 +335,7 @@ public class ChatDetailsPanelScreen : ScreenBase
                 long curPetInfoId = Convert.ToInt64(_id);
                 PetInfo curPetInfo = Role.Instance.petInfos[curPetInfoId];
 
-                var linkSet2 = new TMPLinkSet(Role.curLoginRid, 2, (int)curPetInfoId, curPetInfo.petId);
+                var linkSet2 = new TMPLinkSet(Role.curLoginRid, (int)TextType.Pet, (int)curPetInfoId, curPetInfo.petId);
                 var finalTMPText2 = TMPUtils.TMPLinkData(linkSet2);
                 m_Ctrl.inputField.text = m_Ctrl.inputField.text + finalTMPText2;
                 break;

@@ -495,12 +495,12 @@ public class StringUtil
                         break;
                     case SpecilParaType.ITEM:
                         long itemId = Convert.ToInt64(para.para);
-                        var name = TMPUtils.TMPLinkData(new TMPLinkSet(0, 1, -1, itemId), "", true);
+                        var name = TMPUtils.TMPLinkData(new TMPLinkSet(0, (int)TextType.Item, -1, itemId), "", true);
                         paras.Add(name);
                         break;
                     case SpecilParaType.PET:
                         long petId = Convert.ToInt64(para.para);
-                        name = TMPUtils.TMPLinkData(new TMPLinkSet(0, 2, -1, petId), "");
+                        name = TMPUtils.TMPLinkData(new TMPLinkSet(0, (int)TextType.Pet, -1, petId), "");
                         paras.Add(name);
                         break;
                     case SpecilParaType.NPC:

@@ -47,7 +47,7 @@ public class TMPUtils
     public static string TMPLinkData(TMPLinkSet linkSet,string color="",bool noLink=false) 
     {
         string str = "";
-        if (linkSet.type == 1)
+        if (linkSet.type == (int)TextType.Item)
         {
             str = "【" + SingletonTemplate<DataManager>.Instance.GetItemNameById(linkSet.id) + "】";
 
@@ -62,7 +62,7 @@ public class TMPUtils
 
 
         }
-        else if (linkSet.type == 2)
+        else if (linkSet.type == (int)TextType.Pet)
         {
             str = "【" + SingletonTemplate<DataManager>.Instance.GetPetNameById(linkSet.id) + "】";
             if (string.IsNullOrEmpty(color))
@@ -74,7 +74,7 @@ public class TMPUtils
                 str = StringUtil.GetPetColor(str, color);
             }
         }
-        else if (linkSet.type == 3)
+        else if (linkSet.type == (int)TextType.Role)
         {
             str = "【" + linkSet.name + "】";
             if (string.IsNullOrEmpty(color))
@@ -86,7 +86,7 @@ public class TMPUtils
                 str = StringUtil.GetRoleColor(str, color);
             }
         }
-        else if (linkSet.type == 4)
+        else if (linkSet.type == (int)TextType.Supply)
         {
             str = "【" + linkSet.name + "】";
             if (string.IsNullOrEmpty(color))
@@ -99,7 +99,7 @@ public class TMPUtils
             }
 
         }
-        else if (linkSet.type == 5)
+        else if (linkSet.type == (int)TextType.RandomPkSupply)
         {
             str = "【" + linkSet.name + "】";
             if (string.IsNullOrEmpty(color))

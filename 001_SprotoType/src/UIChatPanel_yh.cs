@@ -211,13 +211,13 @@ public class UIChatPanel_yh : MonoBehaviour
                 // the link stores the rid as an int.
                 var itemRid = System.Convert.ToInt64(_id);
                 var itemInfo = Singleton<Role>.Instance.itemInfos[itemRid];
-                var linkInfo_item = new TMPLinkSet(Role.curLoginRid, 1, (int)itemRid, itemInfo.itemId, "");
+                var linkInfo_item = new TMPLinkSet(Role.curLoginRid, (int)TextType.Item, (int)itemRid, itemInfo.itemId, "");
                 inputField.text += TMPUtils.TMPLinkData(linkInfo_item);
                 break;
             case EUIChatInputMode.Pet:
                 var petRid = System.Convert.ToInt64(_id);
                 var petInfo = Singleton<Role>.Instance.petInfos[petRid];
-                var linkInfo_pet = new TMPLinkSet(Role.curLoginRid, 2, (int)petRid, petInfo.petId, "");
+                var linkInfo_pet = new TMPLinkSet(Role.curLoginRid, (int)TextType.Pet, (int)petRid, petInfo.petId, "");
                 inputField.text += TMPUtils.TMPLinkData(linkInfo_pet);
                 break;
             default:

@@ -130,13 +130,13 @@ public class UINewMailHaoYouScreen : SubScreenBase {
                 long itemId = Convert.ToInt64(_id);
                 ItemInfo item = Role.Instance.itemInfos[itemId];
                 // Link type 1 marks an item and 2 a pet, as in the Pet case below.
-                TMPLinkSet linkItemSet = new TMPLinkSet(Role.curLoginRid, 1, (int)itemId, item.itemId, "");
+                TMPLinkSet linkItemSet = new TMPLinkSet(Role.curLoginRid, (int)TextType.Item, (int)itemId, item.itemId, "");
                 m_Ctrl.input.text += TMPUtils.TMPLinkData(linkItemSet);
                 break;
             case EUIChatInputMode.Pet:
                 long petId = Convert.ToInt64(_id);
                 PetInfo pet = Role.Instance.petInfos[petId];
-                TMPLinkSet link = new TMPLinkSet(Role.curLoginRid, 2, (int)petId, pet.petId, "");
+                TMPLinkSet link = new TMPLinkSet(Role.curLoginRid, (int)TextType.Pet, (int)petId, pet.petId, "");
                 m_Ctrl.input.text += TMPUtils.TMPLinkData(link);
                 break;
         }

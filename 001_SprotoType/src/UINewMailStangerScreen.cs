@@ -93,13 +93,13 @@ public class UINewMailStangerScreen : SubScreenBase
                 var item = Singleton<Role>.Instance.itemInfos[itemUniqueId];
                 // Link kind 1 is an item and 2 a pet, the same values the detail response checks
                 // as newShopType.
-                var itemValue = new TMPLinkSet(Role.curLoginRid, 1, (int)itemUniqueId, item.itemId);
+                var itemValue = new TMPLinkSet(Role.curLoginRid, (int)TextType.Item, (int)itemUniqueId, item.itemId);
                 m_Ctrl.input.text += TMPUtils.TMPLinkData(itemValue);
                 break;
             case EUIChatInputMode.Pet:
                 var petUniqueId = Convert.ToInt64(_id);
                 var pet = Singleton<Role>.Instance.petInfos[petUniqueId];
-                var petValue = new TMPLinkSet(Role.curLoginRid, 2, (int)petUniqueId, pet.petId);
+                var petValue = new TMPLinkSet(Role.curLoginRid, (int)TextType.Pet, (int)petUniqueId, pet.petId);
                 m_Ctrl.input.text += TMPUtils.TMPLinkData(petValue);
                 break;
             default:
