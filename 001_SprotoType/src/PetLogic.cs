@@ -1811,7 +1811,7 @@ public class PetLogic
             foreach (var item in role.petInfos)
             {
                 // Returns the first pet with status 2, or null when the role is not found.
-                if (item.Value.status == 2)
+                if (item.Value.status == (long)PetStatus.BATTLE)
                 {
                     return item.Value;
                 }

@@ -34,7 +34,7 @@ public class UIBourseAddedPetItemScreen : SubScreenBase
                 UITool.ShowRollTipMsgBox(LanguageUtil.GetLanguageMsgByID(71242));
                 return;
             }
-            if (info.status == 2 || info.status == 3)
+            if (info.status == (long)PetStatus.BATTLE || info.status == 3)
             {
                 UITool.ShowRollTipMsgBox(LanguageUtil.GetLanguageMsgByID(71248));
                 return;
@@ -65,7 +65,7 @@ public class UIBourseAddedPetItemScreen : SubScreenBase
             m_Ctrl.btn.SetActiveEx(true);
             m_Ctrl.stop.SetActiveEx(info.bind == 1 || info.petLock == 1);
             // Status 2 or 3 forces stop on even when the pet is neither bound nor locked.
-            if (info.status == 2 || info.status == 3)
+            if (info.status == (long)PetStatus.BATTLE || info.status == 3)
             {
                 m_Ctrl.stop.SetActiveEx(true);
                 return;

@@ -59,7 +59,7 @@ public class UIItemCombinRightPetRightItemScreen : SubScreenBase
 				}
 				if (petInfo != null)
 				{
-					if (petInfo.status == 2L)
+					if (petInfo.status == (long)PetStatus.BATTLE)
 					{
 						UITool.ShowRollTipMsgBox(LanguageUtil.GetLanguageMsgByID(70687L), true);
 						return;
@@ -149,7 +149,7 @@ public class UIItemCombinRightPetRightItemScreen : SubScreenBase
 				}
 			}
 			long status = this.info.status;
-			if (status != 2L)
+			if (status != (long)PetStatus.BATTLE)
 			{
 				if (status == 3L)
 				{

@@ -41,7 +41,7 @@ public class UIMailEnclosurePetScreen : SubScreenBase
                 UITool.ShowRollTipMsgBox(LanguageUtil.GetLanguageMsgByID(71242), true);
                 return;
             }
-            if (info.status == 2 || info.status == 3)
+            if (info.status == (long)PetStatus.BATTLE || info.status == 3)
             {
                 UITool.ShowRollTipMsgBox(LanguageUtil.GetLanguageMsgByID(71248), true);
                 return;
@@ -63,7 +63,7 @@ public class UIMailEnclosurePetScreen : SubScreenBase
             // The stop marker shows for bound or locked pets, and is forced on for status 2 or 3,
             // the same cases the click handler refuses.
             m_Ctrl.stop.SetActiveEx(info.bind == 1 || info.petLock == 1);
-            if (info.status == 2 || info.status == 3)
+            if (info.status == (long)PetStatus.BATTLE || info.status == 3)
             {
                 m_Ctrl.stop.SetActiveEx(true);
                 return;

@@ -424,7 +424,7 @@ public class UIPetBasePetScreen : SubScreenBase
             switch (stage)
             {
                 case 1:
-                    if(Pet.status == 2 || Pet.status == 3)
+                    if(Pet.status == (long)PetStatus.BATTLE || Pet.status == 3)
                     {
                         
                         if (role.roleAttr.status == (long)RoleStatus.OUT_BATTLE)
@@ -437,7 +437,7 @@ public class UIPetBasePetScreen : SubScreenBase
                     }
                     break;
                 case 2:
-                    if (Pet.status != 2)
+                    if (Pet.status != (long)PetStatus.BATTLE)
                     {
                         // A trade refusal forces the idle image on. An account refusal instead
                         // redraws the images from Pet.status.
@@ -455,7 +455,7 @@ public class UIPetBasePetScreen : SubScreenBase
                             SetPetStatus();
                             return;
                         }
-                        ClientSendProtocolMsg.SendPetChangeStatus(2,  PetIndex, role.roleAttr.rid);
+                        ClientSendProtocolMsg.SendPetChangeStatus((long)PetStatus.BATTLE,  PetIndex, role.roleAttr.rid);
                     }
                     break;
                 case 3:
@@ -739,7 +739,7 @@ public class UIPetBasePetScreen : SubScreenBase
             // 已参战
             m_Ctrl.imgRiding.SetActiveEx(Pet.status == 3);
             // 游玩中
-            m_Ctrl.imgPlayed.SetActiveEx(Pet.status == 2);
+            m_Ctrl.imgPlayed.SetActiveEx(Pet.status == (long)PetStatus.BATTLE);
             // 待机中
             m_Ctrl.imgAwait.SetActiveEx(Pet.status == 1);
         }

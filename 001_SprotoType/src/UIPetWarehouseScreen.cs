@@ -98,7 +98,7 @@ public class UIPetWarehouseScreen : SubScreenBase
             {
                 // Status 2 or 3 asks for confirmation with message 71291 first. Cancelling sends
                 // nothing.
-                bool cond = this.role.petInfos[petNum].status == 2 || this.role.petInfos[petNum].status == 3;
+                bool cond = this.role.petInfos[petNum].status == (long)PetStatus.BATTLE || this.role.petInfos[petNum].status == 3;
                 if (cond)
                 {
                     SingletonMono<GameUIManager>.Instance.OpenUI<UIConfirmMsgBoxScreen>(new UIConfirmMsgBoxScreenParam(
