@@ -286,7 +286,7 @@ public class BattleHandler : SingletonTemplate<BattleHandler>
 			return;
 		if (SingletonTemplate<BattleScene>.Instance.m_roleInfos.ContainsKey(battleNo)) {
 			// For status 2 or 98, info is shown only when WatchShowEnemyRoleInfo is on.
-			if (MultiDataMgr<Role>.GetEx(m_NowConTrolRid).roleAttr.status == 2 ||
+			if (MultiDataMgr<Role>.GetEx(m_NowConTrolRid).roleAttr.status == (long)RoleStatus.AWAY ||
 				MultiDataMgr<Role>.GetEx(m_NowConTrolRid).roleAttr.status == 98) {
 				//观战模式只显示血条
 				if (Common.m_Configs.GetConfig().WatchShowEnemyRoleInfo) {

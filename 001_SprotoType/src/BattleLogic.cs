@@ -559,7 +559,7 @@ public class BattleLogic
         if (Role.curLoginRid != rid) return null;
        
         // Only a role whose status is 1 is sent back to the Gaming state.
-        if(Role.Instance.roleAttr.status == 1)
+        if(Role.Instance.roleAttr.status == (long)RoleStatus.OUT_BATTLE)
            StateMachine.Instance.ChangeState<Gaming>();
         return null;
        

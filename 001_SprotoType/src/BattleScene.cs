@@ -317,7 +317,7 @@ public class BattleScene:SingletonTemplate<BattleScene> {
 		{
 			var role = MultiDataMgr<Role>.GetEx(item.Key);
 
-			if(role != null && role.roleAttr.status == 1)
+			if(role != null && role.roleAttr.status == (long)RoleStatus.OUT_BATTLE)
 			{
 				ClientSendProtocolMsg.SendBattleBattlePlayOver(item.Key);
 				

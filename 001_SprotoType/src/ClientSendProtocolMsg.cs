@@ -2750,7 +2750,7 @@ public class ClientSendProtocolMsg
         // part in the decision.
         if (Singleton<Role>.Instance.roleAttr.teamStatus == (int)TeamStatus.MEMBER)
         {
-            if (Singleton<Role>.Instance.roleAttr.status == 1) return;
+            if (Singleton<Role>.Instance.roleAttr.status == (long)RoleStatus.OUT_BATTLE) return;
 
             SendProtocolMsg<Protocol.Team_AfkTeam>(new Team_AfkTeam.request());
         }

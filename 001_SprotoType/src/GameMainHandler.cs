@@ -133,7 +133,7 @@ public class GameMainHandler : SingletonTemplate<GameMainHandler>
             }
             else
             {
-                if (SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId == (int)SceneState.Battle && Singleton<Role>.Instance.roleAttr.status == 1)
+                if (SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId == (int)SceneState.Battle && Singleton<Role>.Instance.roleAttr.status == (long)RoleStatus.OUT_BATTLE)
                 {
                     Debug.Log("SendBattleAllInfo !!!");
                     ClientSendProtocolMsg.SendBattleAllInfo(rid);
@@ -1271,7 +1271,7 @@ public class GameMainHandler : SingletonTemplate<GameMainHandler>
         }
         // Combat stat changes are reported only when status is not 1. Decreases pass new minus
         // old, which is negative: e.g. 120 to 100 passes -20.
-        if (role.roleAttr.status != 1)
+        if (role.roleAttr.status != (long)RoleStatus.OUT_BATTLE)
         {
             if (role.roleAttr.physicalAttack != oRole.roleAttr.physicalAttack)
             {
@@ -1400,7 +1400,7 @@ public class GameMainHandler : SingletonTemplate<GameMainHandler>
         {
             if (SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId == (int)SceneState.Battle)
             {
-                if (Singleton<Role>.Instance.roleAttr.status != 1)
+                if (Singleton<Role>.Instance.roleAttr.status != (long)RoleStatus.OUT_BATTLE)
                 {
                     // The null result from GetUI keeps the screen from being opened twice.
                     if(SingletonMono<GameUIManager>.Instance.GetUI<UIMeleeTimeScreen>() == null)
@@ -1415,7 +1415,7 @@ public class GameMainHandler : SingletonTemplate<GameMainHandler>
         // every other case UILuanDouTimeScreen is closed.
         if (Singleton<Role>.Instance.roleAttr.map == 1005
             && SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId == (int)SceneState.Battle
-            && Singleton<Role>.Instance.roleAttr.status != 1)
+            && Singleton<Role>.Instance.roleAttr.status != (long)RoleStatus.OUT_BATTLE)
         {
             ClientSendProtocolMsg.SendNewGetRandomPkRoleStatus();
         } else
@@ -1435,7 +1435,7 @@ public class GameMainHandler : SingletonTemplate<GameMainHandler>
             {
                 if (SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId == (int)SceneState.Battle)
                 {
-                    if (Singleton<Role>.Instance.roleAttr.status != 1)
+                    if (Singleton<Role>.Instance.roleAttr.status != (long)RoleStatus.OUT_BATTLE)
                     {
                         // The null result from GetUI keeps the screen from being opened twice.
                         if(SingletonMono<GameUIManager>.Instance.GetUI<UILuanDouTimeScreen>() == null)
@@ -1458,7 +1458,7 @@ public class GameMainHandler : SingletonTemplate<GameMainHandler>
         {
             if (SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId == (int)SceneState.Battle)
             {
-                if (Singleton<Role>.Instance.roleAttr.status != 1)
+                if (Singleton<Role>.Instance.roleAttr.status != (long)RoleStatus.OUT_BATTLE)
                 {
                     if(SingletonMono<GameUIManager>.Instance.GetUI<UILuanDouTimeScreen>() == null)
                     {

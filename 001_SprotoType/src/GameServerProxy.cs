@@ -49,7 +49,7 @@ public class GameServerProxy
         }
         else if (socketDriver.m_ConnectState == SocketDriver.E_ConnectState.PacketGame && SocketDriver.s_DisConnectCount > 0)
         {
-            if (Singleton<Role>.Instance.roleAttr.status == 1)
+            if (Singleton<Role>.Instance.roleAttr.status == (long)RoleStatus.OUT_BATTLE)
             {
                 SingletonTemplate<StateMachine>.Instance.ChangeState<Gaming>(null, null);
             }

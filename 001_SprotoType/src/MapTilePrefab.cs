@@ -60,7 +60,7 @@ public class MapTilePrefab : MonoBehaviour
         {
             return;
         }
-        if (Singleton<Role>.Instance.forbidWalk || Singleton<Role>.Instance.roleAttr.status == 1)
+        if (Singleton<Role>.Instance.forbidWalk || Singleton<Role>.Instance.roleAttr.status == (long)RoleStatus.OUT_BATTLE)
         {
             if (isNoLimitWalk == false)
             {

@@ -59,7 +59,7 @@ public class RoleNavigate : SingletonTemplate<RoleNavigate>
     /// <param name="taskId"></param>
     public void TaskNavigate(long taskId)
     {
-        if (Singleton<Role>.Instance.roleAttr.status == 1)//死亡状态不行进行组队目标寻路
+        if (Singleton<Role>.Instance.roleAttr.status == (long)RoleStatus.OUT_BATTLE)//死亡状态不行进行组队目标寻路
         {
             UITool.ShowRollTipMsgBox(LanguageUtil.GetLanguageMsgByID(70900L),true);
             return;
@@ -173,7 +173,7 @@ public class RoleNavigate : SingletonTemplate<RoleNavigate>
         {
             return;
         }
-        if (Singleton<Role>.Instance.roleAttr.status == 1)
+        if (Singleton<Role>.Instance.roleAttr.status == (long)RoleStatus.OUT_BATTLE)
         {
             UITool.ShowRollTipMsgBox(LanguageUtil.GetLanguageMsgByID(70900L), true);
             return;
@@ -281,7 +281,7 @@ public class RoleNavigate : SingletonTemplate<RoleNavigate>
             m_id = funcId;
             // The status is checked again before the item-use message is sent and dig movement
             // starts.
-            if (Singleton<Role>.Instance.roleAttr.status != 1)
+            if (Singleton<Role>.Instance.roleAttr.status != (long)RoleStatus.OUT_BATTLE)
             {
                 ClientSendProtocolMsg.SendItemUse(itemIndex, 1, funcId);
                 coroutine = SingletonMono<CoroutineMgr>.Instance.StartCoroutine(EWorkType.Geming, Singleton<MainLogic>.Instance.m_MainRoleScript.BeginDigNavigate(navigateData, (int)itemInfo.digTreasure, itemInfo.digTreasureNpcId));

@@ -822,7 +822,7 @@ public class RoleNormalEvent : MonoBehaviour
 
         if (m_Role.isMainRole)
         {
-            if (Singleton<Role>.Instance.roleAttr.status == 1)
+            if (Singleton<Role>.Instance.roleAttr.status == (long)RoleStatus.OUT_BATTLE)
             {
                 if (m_Role.roleAttr.action == 4)
                 {
@@ -1544,7 +1544,7 @@ public class RoleNormalEvent : MonoBehaviour
     {
         // The pivot is frozen for the main role in battle (status 1). Static sprites are placed
         // from this pivot.
-        if (m_Role.isMainRole && Singleton<Role>.Instance.roleAttr.status == 1)
+        if (m_Role.isMainRole && Singleton<Role>.Instance.roleAttr.status == (long)RoleStatus.OUT_BATTLE)
         {
             return;
         }
@@ -1556,7 +1556,7 @@ public class RoleNormalEvent : MonoBehaviour
     /// </summary>
     private void RoleMoveChange(int index)
     {
-        if (m_Role.isMainRole && Singleton<Role>.Instance.roleAttr.status == 1)
+        if (m_Role.isMainRole && Singleton<Role>.Instance.roleAttr.status == (long)RoleStatus.OUT_BATTLE)
         {
             return;
         }
@@ -1595,7 +1595,7 @@ public class RoleNormalEvent : MonoBehaviour
     /// </summary>
     private void RoleMoveComplete()
     {
-        if (m_Role.isMainRole && Singleton<Role>.Instance.roleAttr.status == 1)
+        if (m_Role.isMainRole && Singleton<Role>.Instance.roleAttr.status == (long)RoleStatus.OUT_BATTLE)
         {
             return;
         }
@@ -3290,7 +3290,7 @@ public class RoleNormalEvent : MonoBehaviour
             SingletonMono<RoleUIMgr>.Instance.recycleLeaderTip(gameObject, m_roleUILeaderGo);
             m_roleUILeaderGo = null;
         }
-        if (m_Role.roleAttr.status == 0)
+        if (m_Role.roleAttr.status == (long)RoleStatus.ROLE_STATUS_IDLE)
         {
             SingletonMono<RoleUIMgr>.Instance.recycleRoleStatus(gameObject, m_roleUIRoleStatusGo);
             m_roleUIRoleStatusGo = null;
@@ -3306,7 +3306,7 @@ public class RoleNormalEvent : MonoBehaviour
             m_refreshPos = true;
         }
 
-        if (m_Role.roleAttr.status == 1 && m_Role.roleAttr.action == 4)
+        if (m_Role.roleAttr.status == (long)RoleStatus.OUT_BATTLE && m_Role.roleAttr.action == 4)
         {
             CancleMove(true);//进入战斗 主角强制停止移动
         }

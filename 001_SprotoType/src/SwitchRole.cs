@@ -33,7 +33,7 @@ public class SwitchRole : IState
         // Runs before either branch, so both paths start with map, main logic, gaming coroutines
         // and character bundles cleared.
         ReleaseGame();
-        if (Singleton<Role>.Instance.roleAttr.status == 1)
+        if (Singleton<Role>.Instance.roleAttr.status == (long)RoleStatus.OUT_BATTLE)
         {
             ClientSendProtocolMsg.SendBattleBattlePlayOver(0L);
         }

@@ -58,7 +58,7 @@ public class UIBagBaseScreen : SubScreenBase
     private void OnClickItemDetailsFunc(long itemId, long funcId, long itemIndex, int itemNum)
     {
         // Status 1 blocks every item action with a tip.
-        if(role.roleAttr.status == 1)
+        if(role.roleAttr.status == (long)RoleStatus.OUT_BATTLE)
         {
             UITool.ShowRollTipMsgBox(LanguageUtil.GetLanguageMsgByID(6020));
             return;

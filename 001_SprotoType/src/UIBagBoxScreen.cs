@@ -280,7 +280,7 @@ public class UIBagBoxScreen : SubScreenBase
 	private void OnClickDel()
 	{
 		// Status 1 blocks deletion.
-		if (role.roleAttr.status == 1)
+		if (role.roleAttr.status == (long)RoleStatus.OUT_BATTLE)
 		{
 			UITool.ShowRollTipMsgBox(LanguageUtil.GetLanguageMsgByID(6020L));
 			return;

@@ -84,7 +84,7 @@ public class UIBuLuoShuiJiRerunVideoScreen : SubScreenBase
         // does not ban watching. A map with no config entry allows it.
         if (checkIsDownloaded(url))
         {
-            if (Singleton<Role>.Instance.roleAttr.status != 0)
+            if (Singleton<Role>.Instance.roleAttr.status != (long)RoleStatus.ROLE_STATUS_IDLE)
             {
                 return;
             }

@@ -116,7 +116,7 @@ public class UIFamilyVideoRerunItemScreen : SubScreenBase
         {
             // Playing is refused unless role status is 0, or when the current map's team-count
             // config bans watching.
-            if (Singleton<Role>.Instance.roleAttr.status != 0)
+            if (Singleton<Role>.Instance.roleAttr.status != (long)RoleStatus.ROLE_STATUS_IDLE)
             {
                 return;
             }

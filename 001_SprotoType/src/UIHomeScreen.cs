@@ -82,7 +82,7 @@ public class UIHomeScreen : ScreenBase
 
         // All three must hold: map 1005, the Battle state, and status not 1. Any
         // other case closes UILuanDouTimeScreen, including every other map.
-        if (Singleton<Role>.Instance.roleAttr.map == 1005 && StateMachine.Instance.CurrentState.GetStateId == (int)SceneState.Battle && Singleton<Role>.Instance.roleAttr.status!=1)
+        if (Singleton<Role>.Instance.roleAttr.map == 1005 && StateMachine.Instance.CurrentState.GetStateId == (int)SceneState.Battle && Singleton<Role>.Instance.roleAttr.status!=(long)RoleStatus.OUT_BATTLE)
         {
             ClientSendProtocolMsg.SendNewGetRandomPkRoleStatus();
         }

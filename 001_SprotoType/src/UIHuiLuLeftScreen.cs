@@ -91,7 +91,7 @@ public class UIHuiLuLeftScreen : SubScreenBase
     /// </summary>
     private void OnClickPetReHeating(int select)
     {
-        if (m_Param.role.roleAttr.status == 1)
+        if (m_Param.role.roleAttr.status == (long)RoleStatus.OUT_BATTLE)
         {
             UITool.ShowRollTipMsgBox(LanguageUtil.GetLanguageMsgByID(10000186), true);
             return;

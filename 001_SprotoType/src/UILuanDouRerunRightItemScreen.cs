@@ -83,7 +83,7 @@ public class UILuanDouRerunRightItemScreen : SubScreenBase
         // map with no config entry allows it.
         if (checkIsDownloaded(url))
         {
-            if (Singleton<Role>.Instance.roleAttr.status != 0)
+            if (Singleton<Role>.Instance.roleAttr.status != (long)RoleStatus.ROLE_STATUS_IDLE)
             {
                 return;
             }

@@ -209,7 +209,7 @@ public class UIMailScreen : ScreenBase
     /// </summary>
     void SendFetchAttach(long index)
     {
-        if (role.roleAttr.status != 1)
+        if (role.roleAttr.status != (long)RoleStatus.OUT_BATTLE)
         {
             ClientSendProtocolMsg.SendNewEmailInfo(index, m_page, 0, false, role.roleAttr.rid);
             SingletonMono<RedPointManager>.Instance.GetRedPoint("Mail/" + m_page).OnRemove();
@@ -230,7 +230,7 @@ public class UIMailScreen : ScreenBase
     /// </summary>
     private void OnClickReceive()
     {
-        if (role.roleAttr.status != 1)
+        if (role.roleAttr.status != (long)RoleStatus.OUT_BATTLE)
         {
             for (var i = 1; i < m_allPage + 1; i++)
             {
@@ -257,7 +257,7 @@ public class UIMailScreen : ScreenBase
 
     private void OnAllDeleteEmail()
     {
-        if (role.roleAttr.status != 1)
+        if (role.roleAttr.status != (long)RoleStatus.OUT_BATTLE)
         {
             SingletonMono<GameUIManager>.Instance.OpenUI<UIConfirmMsgBoxScreen>(
                 new UIConfirmMsgBoxScreenParam(LanguageUtil.GetLanguageMsgByID(10000037), OnConfirmResult1,

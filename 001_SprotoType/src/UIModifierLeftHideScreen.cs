@@ -60,7 +60,7 @@ public class UIModifierLeftHideScreen:SubScreenBase
             {
                 var open = LocalStore.GetIntValue("ClientHideRole", 0) == 1;
                 // A role status of 1 shows a tip and leaves the stored flag unchanged.
-                if (Singleton<Role>.Instance.roleAttr.status == 1)
+                if (Singleton<Role>.Instance.roleAttr.status == (long)RoleStatus.OUT_BATTLE)
                 {
                     UITool.ShowRollTipMsgBox(LanguageUtil.GetLanguageMsgByID(6020));
                     return;

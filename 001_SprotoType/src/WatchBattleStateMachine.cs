@@ -430,7 +430,7 @@ public class WatchBattle : IState
             // Time scale and status are restored only when a tick was ever scheduled.
             scheduler.StopScheduler();
             Time.timeScale = beforeTimeScale;
-            Singleton<Role>.Instance.roleAttr.status = 0;
+            Singleton<Role>.Instance.roleAttr.status = (long)RoleStatus.ROLE_STATUS_IDLE;
         }
         battleData.seqList.Clear();
         battleData.battleVideoTurnRoleInfo?.Clear();
