@@ -514,7 +514,7 @@ public class RoleNormalEvent : MonoBehaviour
         var collider = GetComponent<Collider2DHelper>();
         if (enableNewMechanism)
         {
-            rb.simulated = m_roleType != 5;
+            rb.simulated = m_roleType != (int)RoleType.NPC;
             collider.enabled = true;
         }
         else

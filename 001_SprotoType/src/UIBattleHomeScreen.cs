@@ -194,7 +194,7 @@ public class UIBattleHomeScreen : ScreenBase
         int numbers = 0;
         foreach (var item in SingletonTemplate<BattleScene>.Instance.m_roleInfos)
         {
-            if (item.Value.roleAttr.roleType == 1 && Role.hadLoginRid.ContainsKey(item.Value.roleAttr.rid))
+            if (item.Value.roleAttr.roleType == (int)RoleType.ROLE && Role.hadLoginRid.ContainsKey(item.Value.roleAttr.rid))
             {
                 numbers++;
             }

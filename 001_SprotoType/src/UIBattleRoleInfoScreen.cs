@@ -98,20 +98,20 @@ public class UIBattleRoleInfoScreen : ScreenBase
 
         // roleType 4 and 2 take the name from monster config by sroleId, and 3 takes it from
         // partner config. Other types use roleAttr.name. MP is hidden for 4 and 2.
-        if (m_Param.role.roleAttr.roleType == 4)
+        if (m_Param.role.roleAttr.roleType == (int)RoleType.MONSTER)
         {
             MonsterDefine monster = Common.m_Configs.GetMonsterByID(m_Param.role.roleAttr.sroleId);
             m_Ctrl.txtName.text = SingletonTemplate<DataManager>.Instance.GetPetNameById(monster.ID);
             m_Ctrl.txtMp.text = string.Format("MP：{0}/{1}", m_Param.role.roleAttr.mp, m_Param.role.roleAttr.mpMax);
             m_Ctrl.txtMp.SetActiveEx(false);
         }
-        else if (m_Param.role.roleAttr.roleType == 3)
+        else if (m_Param.role.roleAttr.roleType == (int)RoleType.PARTNER)
         {
             PartnerDefine partner = Common.m_Configs.GetPartnerByID(m_Param.role.roleAttr.sroleId);
             m_Ctrl.txtName.text = Common.GetLanguageMsgByIDEx(partner.name);
             m_Ctrl.txtMp.text = string.Format("MP：{0}/{1}", m_Param.role.roleAttr.mp, m_Param.role.roleAttr.mpMax);
         }
-        else if (m_Param.role.roleAttr.roleType == 2)
+        else if (m_Param.role.roleAttr.roleType == (int)RoleType.PET)
         {
             MonsterDefine monster = Common.m_Configs.GetMonsterByID(m_Param.role.roleAttr.sroleId);
             m_Ctrl.txtName.text = SingletonTemplate<DataManager>.Instance.GetPetNameById(monster.ID);

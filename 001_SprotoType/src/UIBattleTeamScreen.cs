@@ -152,7 +152,7 @@ public class UIBattleTeamScreen : ScreenBase
             rid = item.Value.roleAttr.rid;
             // Only roleType 1 entries whose rid is logged in on this client get a head; the key is
             // passed on as the battle number.
-            if (item.Value.roleAttr.roleType == 1 && Role.hadLoginRid.ContainsKey(rid))
+            if (item.Value.roleAttr.roleType == (int)RoleType.ROLE && Role.hadLoginRid.ContainsKey(rid))
             {
                 UIBattleTeamItemCtrl ctrl = UnityEngine.Object.Instantiate(m_Ctrl.itemCtrl, m_Ctrl.trans);
                 UIBattleTeamItemScreen itemScreen = CreateSubScreen<UIBattleTeamItemScreen>(ctrl);

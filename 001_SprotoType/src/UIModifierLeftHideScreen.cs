@@ -37,7 +37,7 @@ public class UIModifierLeftHideScreen:SubScreenBase
                 foreach (var otherRoleScriptMap in Singleton<MainLogic>.Instance.m_OtherRoleScriptMaps)
                 {
                   // Roles with roleType 5 are left out of the name refresh.
-                  if(otherRoleScriptMap.Value.m_Role.roleAttr.roleType!=5)
+                  if(otherRoleScriptMap.Value.m_Role.roleAttr.roleType!=(int)RoleType.NPC)
                       otherRoleScriptMap.Value.ChangeShowName(true);
                 }
                 Singleton<MainLogic>.Instance.m_MainRoleScript.ChangeShowName(true);

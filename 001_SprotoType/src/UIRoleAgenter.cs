@@ -29,7 +29,7 @@ public class UIRoleAgenter : SingletonTemplate<UIRoleAgenter>
         var role = new Role();
         role.roleAttr.imageId = imageId;
         role.roleAttr.ridePetImage = ridePetImage;
-        role.roleAttr.roleType = 99;
+        role.roleAttr.roleType = (int)RoleType.UIROLE;
         role.roleAttr.dir = dir;
         role.roleAttr.action = action;
         role.roleAttr.useAruaId = useAruaId;
@@ -67,7 +67,7 @@ public class UIRoleAgenter : SingletonTemplate<UIRoleAgenter>
         var role = new Role();
         role.roleAttr.imageId = imageId;
         role.roleAttr.ridePetImage = ridePetImage;
-        role.roleAttr.roleType = 99;
+        role.roleAttr.roleType = (int)RoleType.UIROLE;
         role.roleAttr.dir = dir;
         role.roleAttr.action = action;
         role.roleAttr.useAruaId = useAruaId;
@@ -207,7 +207,7 @@ public class UIRoleAgenter : SingletonTemplate<UIRoleAgenter>
         var role = new Role();
         role.roleAttr.imageId = imageId;
         role.roleAttr.ridePetImage = ridePetImage;
-        role.roleAttr.roleType = 99;
+        role.roleAttr.roleType = (int)RoleType.UIROLE;
         role.roleAttr.dir = dir;
         role.roleAttr.action = action;
         role.roleAttr.useAruaId = useAruaId;

@@ -276,7 +276,7 @@ public class WingTool : SingletonTemplate<WingTool>
             role.roleAttr.nowPos = new SprotoType.RoleAttr.RolePos();
             role.roleAttr.nowPos.x = 45;
             role.roleAttr.nowPos.y = 58 + i * 3;
-            role.roleAttr.roleType = 1;
+            role.roleAttr.roleType = (int)RoleType.ROLE;
             // Taken from the GoManager pool; clearAll returns it there.
             var go = Singleton<GoManager>.Instance.PopGameObject(AssetBundleEnum.ROLE_NORMAL_PREFAB, Singleton<GoManager>.Instance.PopRoleCallback, "Role");
             RoleNormalEvent motion = go.GetComponent<RoleNormalEvent>();
@@ -295,7 +295,7 @@ public class WingTool : SingletonTemplate<WingTool>
             role.roleAttr.nowPos = new SprotoType.RoleAttr.RolePos();
             role.roleAttr.nowPos.x = 58;
             role.roleAttr.nowPos.y = 74;
-            role.roleAttr.roleType = 1;
+            role.roleAttr.roleType = (int)RoleType.ROLE;
             var go = Singleton<GoManager>.Instance.PopGameObject(AssetBundleEnum.ROLE_NORMAL_PREFAB, Singleton<GoManager>.Instance.PopRoleCallback, "Role");
             RoleNormalEvent motion = go.GetComponent<RoleNormalEvent>();
             motion.Init(role);
