@@ -404,7 +404,7 @@ public class UIPetMapGetPetScreen : SubScreenBase
     /// </summary>
     void OnClickArrest()
     {
-        if (role.roleAttr.teamStatus != 0)
+        if (role.roleAttr.teamStatus != (int)TeamStatus.NONE)
         {
             UITool.ShowRollTipMsgBox(LanguageUtil.GetLanguageMsgByID(33491));
             return;

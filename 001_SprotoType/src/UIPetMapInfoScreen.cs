@@ -275,7 +275,7 @@ public class UIPetMapInfoScreen : SubScreenBase
                             {
                                 // Team checks run before any request is sent. Team status or a
                                 // team index blocks the catch with a tip.
-                                if (role.roleAttr.teamStatus != 0)
+                                if (role.roleAttr.teamStatus != (int)TeamStatus.NONE)
                                 {
                                     UITool.ShowRollTipMsgBox(LanguageUtil.GetLanguageMsgByID(33491), true);
                                     return;

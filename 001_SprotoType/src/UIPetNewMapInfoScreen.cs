@@ -244,7 +244,7 @@ public class UIPetNewMapInfoScreen : SubScreenBase
                         // currency passes the check.
                         if (b)
                         {
-                            if (role.roleAttr.teamStatus != 0)
+                            if (role.roleAttr.teamStatus != (int)TeamStatus.NONE)
                             {
                                 UITool.ShowRollTipMsgBox(LanguageUtil.GetLanguageMsgByID(33491));
                                 return;

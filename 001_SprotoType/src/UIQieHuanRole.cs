@@ -289,14 +289,14 @@ public class UIQieHuanRoleItemScreen : SubScreenBase
             GameObjectEx.SetActiveEx(m_Ctrl.offLineState, rid != Role.curLoginRid && !Role.hadLoginRid.ContainsKey(rid));
 
             //队伍状态
-            if (roleSwitchInfo.teamStatus == 1)
+            if (roleSwitchInfo.teamStatus == (int)TeamStatus.LEADER)
             {
                 m_Ctrl.txtTeam.text = LanguageUtil.GetLanguageMsgByID(70297);
                 Color xx;
                 ColorUtility.TryParseHtmlString("#" + System.Convert.ToString(0xFF000B, 16), out xx);
                 m_Ctrl.txtTeam.color = xx;
             }
-            else if (roleSwitchInfo.teamStatus == 2)
+            else if (roleSwitchInfo.teamStatus == (int)TeamStatus.MEMBER)
             {
                 m_Ctrl.txtTeam.text = LanguageUtil.GetLanguageMsgByID(33221);
                 Color xx;

@@ -1159,7 +1159,7 @@ public class UIRoleNormalEvent : MonoBehaviour
             if (ret == false)
             {
                 // With team status 2, an NPC click does nothing when no NPC is facing.
-                if (Singleton<Role>.Instance.roleAttr.teamStatus == 2)
+                if (Singleton<Role>.Instance.roleAttr.teamStatus == (int)TeamStatus.MEMBER)
                 {
                     return;
                 }

@@ -70,8 +70,8 @@ public class TeamPanelItemScreen : SubScreenBase
             m_Ctrl.txtLv.text = StringUtil.GetRoleLevel(teamInfo.roleAttr);
         }
         // Leader mark for teamStatus 1, away mark for 3, neither otherwise.
-        GameObjectEx.SetActiveEx(m_Ctrl.ImgLeader,teamInfo.roleAttr.teamStatus == 1);
-        GameObjectEx.SetActiveEx(m_Ctrl.ImgAfk,teamInfo.roleAttr.teamStatus == 3);
+        GameObjectEx.SetActiveEx(m_Ctrl.ImgLeader,teamInfo.roleAttr.teamStatus == (int)TeamStatus.LEADER);
+        GameObjectEx.SetActiveEx(m_Ctrl.ImgAfk,teamInfo.roleAttr.teamStatus == (int)TeamStatus.AFK);
     }
 
     public void SetSelect(bool isSelect)
