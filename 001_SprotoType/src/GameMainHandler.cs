@@ -497,19 +497,19 @@ public class GameMainHandler : SingletonTemplate<GameMainHandler>
                 break;
             case SystemNotify.NEED_HUOBI_NUM:
                 // Only currencies 3, 2, 1 and 8 have a message. Any other currency shows nothing.
-                if (arg.notifyArg.currency == 3)
+                if (arg.notifyArg.currency == (int)PilyerCurrenyTpye.EPCT_STONE)
                 {
                     UITool.ShowRollTipMsgBox(string.Format(LanguageUtil.GetLanguageMsgByID(30581), arg.notifyArg.point));
                 }
-                else if (arg.notifyArg.currency == 2)
+                else if (arg.notifyArg.currency == (int)PilyerCurrenyTpye.EPCT_GOLD)
                 {
                     UITool.ShowRollTipMsgBox(string.Format(LanguageUtil.GetLanguageMsgByID(30582), arg.notifyArg.point));
                 }
-                else if (arg.notifyArg.currency == 1)
+                else if (arg.notifyArg.currency == (int)PilyerCurrenyTpye.EPCT_DENAR)
                 {
                     UITool.ShowRollTipMsgBox(string.Format(LanguageUtil.GetLanguageMsgByID(30583), arg.notifyArg.point));
                 }
-                else if (arg.notifyArg.currency == 8)
+                else if (arg.notifyArg.currency == (int)PilyerCurrenyTpye.EPCT_LOCK_DENAR)
                 {
                     UITool.ShowRollTipMsgBox(string.Format(LanguageUtil.GetLanguageMsgByID(30584), arg.notifyArg.point));
                 }

@@ -148,20 +148,20 @@ public class UIFaBuXuanShangRightScreen : SubScreenBase
         switch (toggleIndex)
         {
             case 0:
-                m_Ctrl.imgHuobi.sprite = UITool.GetCurrencyImage(1);
-                mode = 1;
+                m_Ctrl.imgHuobi.sprite = UITool.GetCurrencyImage((int)PilyerCurrenyTpye.EPCT_DENAR);
+                mode = (int)PilyerCurrenyTpye.EPCT_DENAR;
                 break;
             case 1:
-                m_Ctrl.imgHuobi.sprite = UITool.GetCurrencyImage(8);
-                mode = 8;
+                m_Ctrl.imgHuobi.sprite = UITool.GetCurrencyImage((int)PilyerCurrenyTpye.EPCT_LOCK_DENAR);
+                mode = (int)PilyerCurrenyTpye.EPCT_LOCK_DENAR;
                 break;
             case 2:
-                m_Ctrl.imgHuobi.sprite = UITool.GetCurrencyImage(2);
-                mode = 2;
+                m_Ctrl.imgHuobi.sprite = UITool.GetCurrencyImage((int)PilyerCurrenyTpye.EPCT_GOLD);
+                mode = (int)PilyerCurrenyTpye.EPCT_GOLD;
                 break;
             case 3:
-                m_Ctrl.imgHuobi.sprite = UITool.GetCurrencyImage(3);
-                mode = 3;
+                m_Ctrl.imgHuobi.sprite = UITool.GetCurrencyImage((int)PilyerCurrenyTpye.EPCT_STONE);
+                mode = (int)PilyerCurrenyTpye.EPCT_STONE;
                 break;
         }
         SettxtJiaGe();
@@ -187,16 +187,16 @@ public class UIFaBuXuanShangRightScreen : SubScreenBase
         int checkRateNum = checkRate[0];
         switch (mode)
         {
-            case 1:
+            case (int)PilyerCurrenyTpye.EPCT_DENAR:
                 checkRateNum = checkRate[0];
                 break;
-            case 2:
+            case (int)PilyerCurrenyTpye.EPCT_GOLD:
                 checkRateNum = checkRate[1];
                 break;
-            case 3:
+            case (int)PilyerCurrenyTpye.EPCT_STONE:
                 checkRateNum =checkRate[3];
                 break;
-            case 8:
+            case (int)PilyerCurrenyTpye.EPCT_LOCK_DENAR:
                 checkRateNum = checkRate[2];
                 break;
         }
