@@ -453,7 +453,7 @@ public class AssetBundleMgr
 
             // Actions below 14 and action 15 use the character's own bundle; the rest use the
             // bundle derived from the action's first frame.
-            if (action < 14 || action == 15)
+            if (action < (int)ActionEnum.RIDE_RIDE || action == (int)ActionEnum.RIDE_SIT)
             {
                 return LoadCharRideSprite(imageId, imageId, go, ref _CharSprite, dir, action, cb, RoleShowImageInfo);
 
@@ -465,7 +465,7 @@ public class AssetBundleMgr
                 return LoadCharRideSprite(imageId, animaId, go, ref _CharSprite, dir, action, cb, RoleShowImageInfo);
             }
         }
-        else if (action != 3 && action != 4 && RideImageIdInterval(imageId))
+        else if (action != (int)ActionEnum.STAND && action != (int)ActionEnum.WALK && RideImageIdInterval(imageId))
         {
             long animaId = imageId;
             imageId = getRideFightImageId(imageId);

@@ -90,7 +90,7 @@ public class BattleDamageHealEvent : MonoBehaviour
         {
             if (m_RoleBattleEvent != null)
             {
-                if (m_RoleBattleEvent.m_Role.roleAttr.action != 1 && m_RoleBattleEvent.m_Role.roleAttr.action != 10)
+                if (m_RoleBattleEvent.m_Role.roleAttr.action != (int)ActionEnum.DAMAGE && m_RoleBattleEvent.m_Role.roleAttr.action != (int)ActionEnum.DEFENSE)
                 {
                     m_hideTime = Time.realtimeSinceStartup + 0.5f;
                 }

@@ -55,7 +55,7 @@ public class RoleAnima
                     // Only action 0 in directions 3 and 7 feeds the sound calculation. It reads
                     // m_RoleOffsetAnimaDic, so nothing is marked unless the offset table for this
                     // image was loaded first.
-                    if (action == 0)
+                    if (action == (int)ActionEnum.ATTACK)
                     {
                         if (dir == 3 || dir == 7)
                         {

@@ -607,7 +607,7 @@ public class RoleBattleEvent : MonoBehaviour
         // m_DieRecord has three states. Null means the death icon has not been placed yet. True
         // means it was placed this frame. False means it has been handled. Only Init and
         // HideBattleRole reset it to null.
-        if (m_Role.roleAttr.action == 2 /*死亡动画*/)
+        if (m_Role.roleAttr.action == (int)ActionEnum.DEAD /*死亡动画*/)
         {
             /*头像上blood buffer也会被隐藏掉，需要隐藏状态时单独显示buff*/
             /*死亡需要单独管理*/
@@ -816,7 +816,7 @@ public class RoleBattleEvent : MonoBehaviour
         this.transform.position = Singleton<MapLogic>.Instance.MapToWorld(initPos.x, initPos.y);
         m_PrivotRolePos = this.transform.position;
         m_Role.roleAttr.isWarp = false;
-        m_Role.roleAttr.action = 3;
+        m_Role.roleAttr.action = (int)ActionEnum.STAND;
         // Slots above 19 start facing 7, all others facing 3.
         if (this.m_RoleBattlePos > 19)
         {
@@ -1209,9 +1209,9 @@ public class RoleBattleEvent : MonoBehaviour
             FaceToPos(_toPos);
         }
 
-        if (changeAction && m_Role.roleAttr.action != 4 /*跑步动画*/)
+        if (changeAction && m_Role.roleAttr.action != (int)ActionEnum.WALK /*跑步动画*/)
         {
-            m_Role.roleAttr.action = 4; /*跑步动画*/
+            m_Role.roleAttr.action = (int)ActionEnum.WALK; /*跑步动画*/
             ChangeAction();
         }
 
@@ -1286,7 +1286,7 @@ public class RoleBattleEvent : MonoBehaviour
             // standing if it was still running and is not meant to die.
             m_Role.roleAttr.dir = Singleton<BattleLogic>.Instance.GetRawDirByPos(m_RoleBattlePos);
             ChangeDir();
-            if (!m_MoveBackDie && m_Role.roleAttr.action == 4)
+            if (!m_MoveBackDie && m_Role.roleAttr.action == (int)ActionEnum.WALK)
             {
                 PlayStand();
             }
@@ -1306,7 +1306,7 @@ public class RoleBattleEvent : MonoBehaviour
                 m_ProtectGo = null;
             }
         }
-        else if (m_Role.roleAttr.action == 4) /*run结束后立刻恢复待机状态*/
+        else if (m_Role.roleAttr.action == (int)ActionEnum.WALK) /*run结束后立刻恢复待机状态*/
         {
             PlayStand();
         }
@@ -1751,7 +1751,7 @@ public class RoleBattleEvent : MonoBehaviour
                         }
                     }
 
-                    if (m_Role.roleAttr.action == 4)
+                    if (m_Role.roleAttr.action == (int)ActionEnum.WALK)
                     {
                         for (int i = 0; i < data.fixWingPos.Count; i++)
                         {
@@ -1780,7 +1780,7 @@ public class RoleBattleEvent : MonoBehaviour
                             }
                         }
 
-                        if (m_Role.roleAttr.action == 4)
+                        if (m_Role.roleAttr.action == (int)ActionEnum.WALK)
                         {
                             //奔跑状态根据方向查找
                             for (int i = 0; i < data.fixWingPos.Count; i++)
@@ -1942,7 +1942,7 @@ public class RoleBattleEvent : MonoBehaviour
                 if (m_EscapeResult)
                 {
                     // A dead role escapes without turning or switching to the run action.
-                    if (m_Role.roleAttr.action == 2)
+                    if (m_Role.roleAttr.action == (int)ActionEnum.DEAD)
                     {
                         //死亡逃跑，不播放逃跑动作
                         MoveTo(Singleton<BattleLogic>.Instance.CacleBattleRolePosition(m_RoleBattlePos, true), 2.0f,
@@ -1957,7 +1957,7 @@ public class RoleBattleEvent : MonoBehaviour
                 else
                 {
                     // A failed escape plays the hurt action once, not on a loop.
-                    m_Role.roleAttr.action = 1;
+                    m_Role.roleAttr.action = (int)ActionEnum.DAMAGE;
                     ChangeAction(false);
                 }
 
@@ -2006,7 +2006,7 @@ public class RoleBattleEvent : MonoBehaviour
                 roleShow.m_isSlowAttack = true;
         }
 
-        m_Role.roleAttr.action = 0; /*攻击动画*/
+        m_Role.roleAttr.action = (int)ActionEnum.ATTACK; /*攻击动画*/
         ChangeAction(isRepeat);
         // In a capture attack the target is not turned toward the attacker.
         if (!isCapture)
@@ -2025,7 +2025,7 @@ public class RoleBattleEvent : MonoBehaviour
     {
         if (defenseFlag)
         {
-            m_Role.roleAttr.action = 10; /*防御反击动画*/
+            m_Role.roleAttr.action = (int)ActionEnum.DEFENSE; /*防御反击动画*/
             if (!isBlock)
             {
                 PlayDefenseImage();
@@ -2033,7 +2033,7 @@ public class RoleBattleEvent : MonoBehaviour
         }
         else
         {
-            m_Role.roleAttr.action = 1; /*受击动画*/
+            m_Role.roleAttr.action = (int)ActionEnum.DAMAGE; /*受击动画*/
         }
         if (isBlock)
         {
@@ -2068,11 +2068,11 @@ public class RoleBattleEvent : MonoBehaviour
     {
         if (defenseFlag)
         {
-            m_Role.roleAttr.action = 10; /*防御反击动画*/
+            m_Role.roleAttr.action = (int)ActionEnum.DEFENSE; /*防御反击动画*/
         }
         else
         {
-            m_Role.roleAttr.action = 1; /*受击动画*/
+            m_Role.roleAttr.action = (int)ActionEnum.DAMAGE; /*受击动画*/
         }
 
         ChangeAction();
@@ -2148,7 +2148,7 @@ public class RoleBattleEvent : MonoBehaviour
     public void PlayStand(bool dir = false)
     {
         m_ShakeFlag = false;
-        m_Role.roleAttr.action = 3; /*待机动画*/
+        m_Role.roleAttr.action = (int)ActionEnum.STAND; /*待机动画*/
         if (dir)
         {
             // With dir set, the facing flips between 3 and 7.
@@ -2198,7 +2198,7 @@ public class RoleBattleEvent : MonoBehaviour
         // restart.
         if (m_Role.roleAttr.hp <= 0)
         {
-            if (m_Role.roleAttr.action != 2)
+            if (m_Role.roleAttr.action != (int)ActionEnum.DEAD)
             {
                 PlayDie();
             }
@@ -2207,7 +2207,7 @@ public class RoleBattleEvent : MonoBehaviour
 
     public void PlayDefense(GameObject attackGo)
     {
-        m_Role.roleAttr.action = 10; /*防御反击动画*/
+        m_Role.roleAttr.action = (int)ActionEnum.DEFENSE; /*防御反击动画*/
         ChangeAction(false);
         m_AttackGo = attackGo;
         m_ShakeFlag = true;
@@ -2247,7 +2247,7 @@ public class RoleBattleEvent : MonoBehaviour
         m_ShakeFlag = false;
         // PlayComplate clears m_PlayDieFlag and m_DieFlying when the death animation ends.
         // m_DieFlying stays set until then.
-        m_Role.roleAttr.action = 2; /*死亡动画*/
+        m_Role.roleAttr.action = (int)ActionEnum.DEAD; /*死亡动画*/
         ChangeAction(false);
         m_PlayDieFlag = true;
         m_DieFlying = true;
@@ -2300,17 +2300,17 @@ public class RoleBattleEvent : MonoBehaviour
         }
 
         // A dead role keeps its facing when escaping. A living one turns between 3 and 7 and runs.
-        if (m_Role.roleAttr.action != 2 /*死亡逃跑不改变朝向*/)
+        if (m_Role.roleAttr.action != (int)ActionEnum.DEAD /*死亡逃跑不改变朝向*/)
         {
             if (m_Role.roleAttr.dir == 3 /*UP = 3*/)
             {
                 m_Role.roleAttr.dir = 7; /*LEFT_DOWN = 7*/
-                m_Role.roleAttr.action = 4; /*RUN 动画*/
+                m_Role.roleAttr.action = (int)ActionEnum.WALK; /*RUN 动画*/
             }
             else
             {
                 m_Role.roleAttr.dir = 3; /*UP = 3*/
-                m_Role.roleAttr.action = 4; /*RUN 动画*/
+                m_Role.roleAttr.action = (int)ActionEnum.WALK; /*RUN 动画*/
             }
 
 
@@ -3719,7 +3719,7 @@ public class RoleBattleEvent : MonoBehaviour
 
     public void PlaySpin()
     {
-        m_Role.roleAttr.action = 1; /*方向反过来*/
+        m_Role.roleAttr.action = (int)ActionEnum.DAMAGE; /*方向反过来*/
         ChangeAction();
         RoleShowImageInfo roleShowImage = GetRoleShowImageByType(RoleImageType.ROLE);
         if (roleShowImage != null)
@@ -3813,7 +3813,7 @@ public class RoleBattleEvent : MonoBehaviour
     {
         // The equip pose uses action 10 facing away. After the 1 s status image it returns to
         // standing and faces its own side.
-        m_Role.roleAttr.action = 10; /*防御反击动画*/
+        m_Role.roleAttr.action = (int)ActionEnum.DEFENSE; /*防御反击动画*/
         ChangeAction();
         FaceUnSelfPos();
         m_RoleEquipCallback = cb;
@@ -3824,7 +3824,7 @@ public class RoleBattleEvent : MonoBehaviour
     {
         if (null != m_RoleEquipCallback)
         {
-            m_Role.roleAttr.action = 3; /*待机动画*/
+            m_Role.roleAttr.action = (int)ActionEnum.STAND; /*待机动画*/
             FaceSelfPos();
             ChangeAction();
             m_RoleEquipCallback.Invoke();

@@ -761,7 +761,7 @@ public class RoleLogic
             role.roleAttr.map = npcDef.map;
             role.roleAttr.imageId = npcDef.imageId;
             role.roleAttr.dir = npcDef.dir;
-            role.roleAttr.action = 3;
+            role.roleAttr.action = (int)ActionEnum.STAND;
             role.roleAttr.roleType = (long)RoleType.NPC;
             role.isStaticNpc = true;
             mainRole.otherRoles[v.Key] = role;

@@ -543,7 +543,7 @@ public class RoleNormalEvent : MonoBehaviour
         m_PrivotRolePos = transform.position;
         m_Role.roleAttr.isWarp = false;
         m_isMoveing = false;
-        m_Role.roleAttr.action = 3;
+        m_Role.roleAttr.action = (int)ActionEnum.STAND;
         ChangeAction();
         m_TargetMovePos.Clear();
         m_LastTeamPos = 0;
@@ -824,7 +824,7 @@ public class RoleNormalEvent : MonoBehaviour
         {
             if (Singleton<Role>.Instance.roleAttr.status == (long)RoleStatus.OUT_BATTLE)
             {
-                if (m_Role.roleAttr.action == 4)
+                if (m_Role.roleAttr.action == (int)ActionEnum.WALK)
                 {
                     CancleMove(true);//打怪受击中 主角强制结束移动
                 }
@@ -1194,13 +1194,13 @@ public class RoleNormalEvent : MonoBehaviour
                     for (int i = 0; i < fixWingDefine.fixWingPos.Count; i++){
                         // The standing-pose entry (action 3) is always added. While walking
                         // (action 4), the walking entry is added on top of it.
-                        if (m_Role.roleAttr.dir == fixWingDefine.fixWingPos[i].dir && fixWingDefine.fixWingPos[i].action == 3){
+                        if (m_Role.roleAttr.dir == fixWingDefine.fixWingPos[i].dir && fixWingDefine.fixWingPos[i].action == (int)ActionEnum.STAND){
                             Vector2 fixPos = new Vector2(fixWingDefine.fixWingPos[i].x, fixWingDefine.fixWingPos[i].y);
                             wingOffset = wingOffset + fixPos;
                             break;
                         }
                     }
-                    if(m_Role.roleAttr.action == 4){
+                    if(m_Role.roleAttr.action == (int)ActionEnum.WALK){
                         for(int i = 0; i < fixWingDefine.fixWingPos.Count; i++){
                             if(m_Role.roleAttr.dir == fixWingDefine.fixWingPos[i].dir && m_Role.roleAttr.action == fixWingDefine.fixWingPos[i].action){
                                 Vector2 fixPos = new Vector2(fixWingDefine.fixWingPos[i].x, fixWingDefine.fixWingPos[i].y);
@@ -1215,14 +1215,14 @@ public class RoleNormalEvent : MonoBehaviour
                     {
                         for (int i = 0; i < fixWingDefine.fixWingPos.Count; i++)
                         {
-                            if (m_Role.roleAttr.dir == fixWingDefine.fixWingPos[i].dir && fixWingDefine.fixWingPos[i].action == 3)
+                            if (m_Role.roleAttr.dir == fixWingDefine.fixWingPos[i].dir && fixWingDefine.fixWingPos[i].action == (int)ActionEnum.STAND)
                             {
                                 Vector2 fixPos = new Vector2(fixWingDefine.fixWingPos[i].x, fixWingDefine.fixWingPos[i].y);
                                 wingOffset = wingOffset + fixPos;
                                 break;
                             }
                         }
-                        if (m_Role.roleAttr.action == 4)
+                        if (m_Role.roleAttr.action == (int)ActionEnum.WALK)
                         {
                             for (int i = 0; i < fixWingDefine.fixWingPos.Count; i++)
                             {
@@ -1432,9 +1432,9 @@ public class RoleNormalEvent : MonoBehaviour
 
             // Action 4 is the walking pose set for the whole route. RoleMoveComplete sets stand
             // (3).
-            if (m_Role.roleAttr.action != 4)
+            if (m_Role.roleAttr.action != (int)ActionEnum.WALK)
             {
-                m_Role.roleAttr.action = 4;
+                m_Role.roleAttr.action = (int)ActionEnum.WALK;
                 ChangeAction();
             }
 
@@ -1611,7 +1611,7 @@ public class RoleNormalEvent : MonoBehaviour
             return;
         }
         //移动完置为stand
-        m_Role.roleAttr.action = 3;
+        m_Role.roleAttr.action = (int)ActionEnum.STAND;
         ChangeAction();
         ContinueNavigat();
         if (m_Role.isMainRole)
@@ -2966,7 +2966,7 @@ public class RoleNormalEvent : MonoBehaviour
         m_TargetMovePos.Clear();
         m_isMoveing = false;
         m_MovePath = null;
-        m_Role.roleAttr.action = 3;
+        m_Role.roleAttr.action = (int)ActionEnum.STAND;
         if (m_Role.isMainRole)
         {
             // The server is re-synced with a single-step walk only when battle stops a
@@ -3306,7 +3306,7 @@ public class RoleNormalEvent : MonoBehaviour
             m_refreshPos = true;
         }
 
-        if (m_Role.roleAttr.status == (long)RoleStatus.OUT_BATTLE && m_Role.roleAttr.action == 4)
+        if (m_Role.roleAttr.status == (long)RoleStatus.OUT_BATTLE && m_Role.roleAttr.action == (int)ActionEnum.WALK)
         {
             CancleMove(true);//进入战斗 主角强制停止移动
         }

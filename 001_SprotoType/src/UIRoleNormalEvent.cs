@@ -975,7 +975,7 @@ public class UIRoleNormalEvent : MonoBehaviour
                     // entry for action 4 in the same direction is added on top of it, so both
                     // offsets add up.
                     if (m_Role.roleAttr.dir == fixWigdat.fixWingPos[i].dir
-                        && fixWigdat.fixWingPos[i].action == 3)
+                        && fixWigdat.fixWingPos[i].action == (int)ActionEnum.STAND)
                     {
                         Vector2 newPos = new Vector2(fixWigdat.fixWingPos[i].x, fixWigdat.fixWingPos[i].y);
                         dd = dd + newPos;
@@ -983,7 +983,7 @@ public class UIRoleNormalEvent : MonoBehaviour
                     }
                 }
 
-                if (m_Role.roleAttr.action == 4)
+                if (m_Role.roleAttr.action == (int)ActionEnum.WALK)
                 {
                     for (int i = 0; i < fixWigdat.fixWingPos.Count; i++)
                     {
@@ -1006,14 +1006,14 @@ public class UIRoleNormalEvent : MonoBehaviour
                     for (int i = 0; i < fixWigdat.fixWingPos.Count; i++)
                     {
                         if (m_Role.roleAttr.dir == fixWigdat.fixWingPos[i].dir
-                            && fixWigdat.fixWingPos[i].action == 3)
+                            && fixWigdat.fixWingPos[i].action == (int)ActionEnum.STAND)
                         {
                             Vector2 newPos = new Vector2(fixWigdat.fixWingPos[i].x, fixWigdat.fixWingPos[i].y);
                             dd = dd + newPos;
                             break;
                         }
                     }
-                    if (m_Role.roleAttr.action == 4)
+                    if (m_Role.roleAttr.action == (int)ActionEnum.WALK)
                     {
                         for (int i = 0; i < fixWigdat.fixWingPos.Count; i++)
                         {

@@ -64,7 +64,7 @@ public class WingTool : SingletonTemplate<WingTool>
             // Example: three W presses from zero at dir 2 while action is 3 give m_wingExraPos[2]
             // = (0, 0.3).
             var dir = m_testWingRole[30000000].m_Role.roleAttr.dir;
-            if (m_testWingRole[30000000].m_Role.roleAttr.action == 3)
+            if (m_testWingRole[30000000].m_Role.roleAttr.action == (int)ActionEnum.STAND)
             {
                 m_wingExraPos[dir] = new Vector2(m_wingExraPos[dir].x, m_wingExraPos[dir].y + 0.1f);
             }
@@ -80,7 +80,7 @@ public class WingTool : SingletonTemplate<WingTool>
         if (Input.GetKeyDown(KeyCode.S))
         {
             var dir = m_testWingRole[30000000].m_Role.roleAttr.dir;
-            if (m_testWingRole[30000000].m_Role.roleAttr.action == 3)
+            if (m_testWingRole[30000000].m_Role.roleAttr.action == (int)ActionEnum.STAND)
             {
                 m_wingExraPos[dir] = new Vector2(m_wingExraPos[dir].x, m_wingExraPos[dir].y - 0.1f);
             }
@@ -95,7 +95,7 @@ public class WingTool : SingletonTemplate<WingTool>
         if (Input.GetKeyDown(KeyCode.A))
         {
             var dir = m_testWingRole[30000000].m_Role.roleAttr.dir;
-            if (m_testWingRole[30000000].m_Role.roleAttr.action == 3)
+            if (m_testWingRole[30000000].m_Role.roleAttr.action == (int)ActionEnum.STAND)
             {
                 m_wingExraPos[dir] = new Vector2(m_wingExraPos[dir].x - 0.1f, m_wingExraPos[dir].y);
             }
@@ -110,7 +110,7 @@ public class WingTool : SingletonTemplate<WingTool>
         if (Input.GetKeyDown(KeyCode.D))
         {
             var dir = m_testWingRole[30000000].m_Role.roleAttr.dir;
-            if (m_testWingRole[30000000].m_Role.roleAttr.action == 3)
+            if (m_testWingRole[30000000].m_Role.roleAttr.action == (int)ActionEnum.STAND)
             {
                 m_wingExraPos[dir] = new Vector2(m_wingExraPos[dir].x + 0.1f, m_wingExraPos[dir].y);
             }
@@ -146,11 +146,11 @@ public class WingTool : SingletonTemplate<WingTool>
         foreach(var motion in m_testWingRole)
         {
             motion.Value.resetWingPos();
-            if (motion.Value.m_Role.roleAttr.action == 4)
+            if (motion.Value.m_Role.roleAttr.action == (int)ActionEnum.WALK)
             {
-                motion.Value.m_Role.roleAttr.action = 3;
+                motion.Value.m_Role.roleAttr.action = (int)ActionEnum.STAND;
                 motion.Value.ChangeAction();
-                motion.Value.m_Role.roleAttr.action = 4;
+                motion.Value.m_Role.roleAttr.action = (int)ActionEnum.WALK;
                 motion.Value.ChangeAction();
             }
         }
@@ -242,13 +242,13 @@ public class WingTool : SingletonTemplate<WingTool>
         foreach (var motion in m_testWingRole)
         {
             Int64 action = motion.Value.m_Role.roleAttr.action;
-            if (action == 3)
+            if (action == (int)ActionEnum.STAND)
             {
-                action = 4;
+                action = (int)ActionEnum.WALK;
             }
             else
             {
-                action = 3;
+                action = (int)ActionEnum.STAND;
             }
             motion.Value.m_Role.roleAttr.action = action;
             motion.Value.ChangeAction();
@@ -272,7 +272,7 @@ public class WingTool : SingletonTemplate<WingTool>
             role.roleAttr.useWingId = 1;
             role.roleAttr.rid = 20000000 + i;
             role.roleAttr.map = 2000;
-            role.roleAttr.action = 3;
+            role.roleAttr.action = (int)ActionEnum.STAND;
             role.roleAttr.nowPos = new SprotoType.RoleAttr.RolePos();
             role.roleAttr.nowPos.x = 45;
             role.roleAttr.nowPos.y = 58 + i * 3;
@@ -291,7 +291,7 @@ public class WingTool : SingletonTemplate<WingTool>
             role.roleAttr.useWingId = 1;
             role.roleAttr.rid = 30000000;
             role.roleAttr.map = 2000;
-            role.roleAttr.action = 3;
+            role.roleAttr.action = (int)ActionEnum.STAND;
             role.roleAttr.nowPos = new SprotoType.RoleAttr.RolePos();
             role.roleAttr.nowPos.x = 58;
             role.roleAttr.nowPos.y = 74;
