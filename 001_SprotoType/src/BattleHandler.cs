@@ -203,7 +203,7 @@ public class BattleHandler : SingletonTemplate<BattleHandler>
 		//初始化选人光效
 		foreach (var obj in SingletonTemplate<BattleScene>.Instance.m_battleRoleGo.Values) {
 			obj.GetComponent<RoleBattleEvent>().HideTargetEffect();		}
-		if (SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId == 9) {
+		if (SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId == (int)SceneState.Battle) {
 			//观战模式不需要选择战斗指令
 			if (!SingletonTemplate<BattleScene>.Instance.isWatchBattle &&
 			    SingletonTemplate<BattleScene>.Instance.mode == BattleMode.CMD) {

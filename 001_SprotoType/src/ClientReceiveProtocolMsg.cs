@@ -3268,7 +3268,7 @@ public class ClientReceiveProtocolMsg
         // stacking a second copy of the screen. The ContainsKey test confines the lookup below to
         // pet indices this client already holds, so a notice for an unknown pet is dropped without
         // any UI.
-        if (SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId == 3 && SingletonMono<GameUIManager>.Instance.GetUI<UIGuangHuanMesScreen>() == null && Role.Instance.petInfos.ContainsKey(request.petIndex))
+        if (SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId == (int)SceneState.Gaming && SingletonMono<GameUIManager>.Instance.GetUI<UIGuangHuanMesScreen>() == null && Role.Instance.petInfos.ContainsKey(request.petIndex))
         {
             PetInfo info = Role.Instance.petInfos[request.petIndex];
             // The old and new entries both take the pet's current imageId. Only aruaId and

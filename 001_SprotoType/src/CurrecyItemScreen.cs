@@ -80,7 +80,7 @@ public class CurrecyItemScreen : SubScreenBase {
     private void OnClickAdd() {
         // The top-up shortcut only works while the state machine is in state 3. Otherwise the
         // click is ignored.
-        if (StateMachine.Instance.CurrentState.GetStateId != 3) {
+        if (StateMachine.Instance.CurrentState.GetStateId != (int)SceneState.Gaming) {
             return;
         }
 

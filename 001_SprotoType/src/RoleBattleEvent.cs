@@ -3265,7 +3265,7 @@ public class RoleBattleEvent : MonoBehaviour
         }
 
         /*被动结束*/
-        if (SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId == 10)
+        if (SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId == (int)SceneState.WatchBattle)
         {
             if ((SingletonTemplate<StateMachine>.Instance.CurrentState as WatchBattle).isOldBattleUpdate())
             {

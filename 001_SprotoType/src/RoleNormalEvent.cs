@@ -785,7 +785,7 @@ public class RoleNormalEvent : MonoBehaviour
                     gameObject.SetActive(false);
                 }
             }
-            else if(!m_isActive && SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId == 3)
+            else if(!m_isActive && SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId == (int)SceneState.Gaming)
             {
                 gameObject.SetActive(true);
             }

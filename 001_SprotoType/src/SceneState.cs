@@ -1,6 +1,5 @@
 /// <summary>
-/// 状态ID, returned by IState.GetStateId. Gaming (3), Battle (9) and WatchBattle (10) are also
-/// compared as plain numbers; NewLoginOut returns 13.
+/// 状态ID, returned by IState.GetStateId. NewLoginOut returns 13.
 /// </summary>
 public enum SceneState
 {

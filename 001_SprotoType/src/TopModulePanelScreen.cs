@@ -141,7 +141,7 @@ public class TopModulePanelScreen : ScreenBase
         EventManager.RegSprotoEvent<SprotoType.Other_NewShopSendRedTip.request>(OnNewShopSendRedTip);
         m_Ctrl.btnOpen.onClick.AddListener(OnClickOpen);
         EventManager.OnGaming.AddEventListener(OnGaming);
-        m_Ctrl?.Object?.SetActive(SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId == 3);
+        m_Ctrl?.Object?.SetActive(SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId == (int)SceneState.Gaming);
         m_Ctrl.btnPay.onClick.AddListener(() =>
         {
             SingletonMono<GameUIManager>.Instance.OpenUI<UIStonePayScreen>(null, true);

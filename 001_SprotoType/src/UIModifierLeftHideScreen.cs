@@ -43,7 +43,7 @@ public class UIModifierLeftHideScreen:SubScreenBase
                 Singleton<MainLogic>.Instance.m_MainRoleScript.ChangeShowName(true);
 
                 // In state 9 the battle roles are updated too, and they receive open directly.
-                if (SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId == 9)
+                if (SingletonTemplate<StateMachine>.Instance.CurrentState.GetStateId == (int)SceneState.Battle)
                 {
                     foreach (var item in SingletonTemplate<BattleScene>.Instance.m_battleRoleGo)
                     {
