@@ -186,19 +186,19 @@ public class NewSwitchRoleItemScreen : SubScreenBase
     {
         if (roleSwitchInfo.autoCmd > 0)
         {
-            if (roleSwitchInfo.autoCmd == 1)
+            if (roleSwitchInfo.autoCmd == (int)BattleCmd.ATTACK)
             {
                 return LanguageUtil.GetLanguageMsgByID(10000092);
             }
-            else if (roleSwitchInfo.autoCmd == 2)
+            else if (roleSwitchInfo.autoCmd == (int)BattleCmd.DEFENSE)
             {
                 return LanguageUtil.GetLanguageMsgByID(10000093);
             }
-            else if (roleSwitchInfo.autoCmd == 9)
+            else if (roleSwitchInfo.autoCmd == (int)BattleCmd.ESCAPE)
             {
                 return LanguageUtil.GetLanguageMsgByID(31081);
             }
-            else if (roleSwitchInfo.autoCmd == 3)
+            else if (roleSwitchInfo.autoCmd == (int)BattleCmd.MAGIC)
             {
                 SkillBattleDefine _skillDefine = Common.m_Configs.GetSkillBattleByID(Convert.ToInt64(roleSwitchInfo.autoCmdArg) * 1000 + Convert.ToInt64(roleSwitchInfo.autoCmdArgEx) );
                 if (_skillDefine != null)
@@ -221,19 +221,19 @@ public class NewSwitchRoleItemScreen : SubScreenBase
     {
         if (roleSwitchInfo.petAutoCmdType > 0)
         {
-            if (roleSwitchInfo.petAutoCmdType == 1)
+            if (roleSwitchInfo.petAutoCmdType == (int)BattleCmd.ATTACK)
             {
                 return LanguageUtil.GetLanguageMsgByID(10000092);
             }
-            else if (roleSwitchInfo.petAutoCmdType == 2)
+            else if (roleSwitchInfo.petAutoCmdType == (int)BattleCmd.DEFENSE)
             {
                 return LanguageUtil.GetLanguageMsgByID(10000093);
             }
-            else if (roleSwitchInfo.petAutoCmdType == 9)
+            else if (roleSwitchInfo.petAutoCmdType == (int)BattleCmd.ESCAPE)
             {
                 return LanguageUtil.GetLanguageMsgByID(31081);
             }
-            else if (roleSwitchInfo.petAutoCmdType == 3)
+            else if (roleSwitchInfo.petAutoCmdType == (int)BattleCmd.MAGIC)
             {
                 SkillBattleDefine _skillDefine = Common.m_Configs.GetSkillBattleByID(Convert.ToInt64(roleSwitchInfo.petAutoCmdArg) * 1000 + Convert.ToInt64(roleSwitchInfo.petAutoCmdArgEx));
                 if (_skillDefine != null)

@@ -237,22 +237,22 @@ public class SwitchRoleItemScreen : SubScreenBase
     {
         if (roleSwitchInfo.autoCmd > 0)
         {
-            if (roleSwitchInfo.autoCmd == 1)
+            if (roleSwitchInfo.autoCmd == (int)BattleCmd.ATTACK)
             {
                 return LanguageUtil.GetLanguageMsgByID(10000092);
             }
 
-            if (roleSwitchInfo.autoCmd == 2)
+            if (roleSwitchInfo.autoCmd == (int)BattleCmd.DEFENSE)
             {
                 return LanguageUtil.GetLanguageMsgByID(10000093);
             }
 
-            if (roleSwitchInfo.autoCmd == 9)
+            if (roleSwitchInfo.autoCmd == (int)BattleCmd.ESCAPE)
             {
                 return LanguageUtil.GetLanguageMsgByID(31081);
             }
 
-            if (roleSwitchInfo.autoCmd == 3)
+            if (roleSwitchInfo.autoCmd == (int)BattleCmd.MAGIC)
             {
                
                 SkillBattleDefine skillDefine =  Common.m_Configs.GetSkillBattleByID(Convert.ToInt64(roleSwitchInfo.autoCmdArg) * 1000 + Convert.ToInt64(roleSwitchInfo.autoCmdArgEx));
@@ -278,22 +278,22 @@ public class SwitchRoleItemScreen : SubScreenBase
     {
         if (roleSwitchInfo.petAutoCmdType > 0)
         {
-            if (roleSwitchInfo.petAutoCmdType == 1)
+            if (roleSwitchInfo.petAutoCmdType == (int)BattleCmd.ATTACK)
             {
                 return LanguageUtil.GetLanguageMsgByID(10000092);
             }
 
-            if (roleSwitchInfo.petAutoCmdType == 2)
+            if (roleSwitchInfo.petAutoCmdType == (int)BattleCmd.DEFENSE)
             {
                 return LanguageUtil.GetLanguageMsgByID(10000093);
             }
 
-            if (roleSwitchInfo.petAutoCmdType == 9)
+            if (roleSwitchInfo.petAutoCmdType == (int)BattleCmd.ESCAPE)
             {
                 return LanguageUtil.GetLanguageMsgByID(31081);
             }
 
-            if (roleSwitchInfo.petAutoCmdType == 3)
+            if (roleSwitchInfo.petAutoCmdType == (int)BattleCmd.MAGIC)
             {
                
                 SkillBattleDefine skillDefine =  Common.m_Configs.GetSkillBattleByID(Convert.ToInt64(roleSwitchInfo.petAutoCmdArg) * 1000 + Convert.ToInt64(roleSwitchInfo.petAutoCmdArgEx));

@@ -118,22 +118,22 @@ public class UIBattleLastSkillScreen : SubScreenBase
         // the skill id from autoCmdArg.
         if (role.roleAttr.autoCmd > 0)
         {
-            if (role.roleAttr.autoCmd == 1)
+            if (role.roleAttr.autoCmd == (int)BattleCmd.ATTACK)
             {
                 SkillDefine skill = Common.m_Configs.GetSkillByID(8000);
                 m_Ctrl.imgRoleIcon.sprite = UITool.GetSkillSprite(skill.skillIcon);
             }
-            else if (role.roleAttr.autoCmd == 2)
+            else if (role.roleAttr.autoCmd == (int)BattleCmd.DEFENSE)
             {
                 SkillDefine skill = Common.m_Configs.GetSkillByID(9000);
                 m_Ctrl.imgRoleIcon.sprite = UITool.GetSkillSprite(skill.skillIcon);
             }
-            else if (role.roleAttr.autoCmd == 3)
+            else if (role.roleAttr.autoCmd == (int)BattleCmd.MAGIC)
             {
                 SkillDefine skill = Common.m_Configs.GetSkillByID(Convert.ToInt64(role.roleAttr.autoCmdArg));
                 m_Ctrl.imgRoleIcon.sprite = UITool.GetSkillSprite(skill.skillIcon);
             }
-            else if (role.roleAttr.autoCmd == 9)
+            else if (role.roleAttr.autoCmd == (int)BattleCmd.ESCAPE)
             {
                 SkillDefine skill = Common.m_Configs.GetSkillByID(7000);
                 m_Ctrl.imgRoleIcon.sprite = UITool.GetSkillSprite(skill.skillIcon);
@@ -142,17 +142,17 @@ public class UIBattleLastSkillScreen : SubScreenBase
         // Same mapping for the pet, with no case for 9.
         if (role.roleAttr.petAutoCmdType > 0)
         {
-            if (role.roleAttr.petAutoCmdType == 1)
+            if (role.roleAttr.petAutoCmdType == (int)BattleCmd.ATTACK)
             {
                 SkillDefine skill = Common.m_Configs.GetSkillByID(8000);
                 m_Ctrl.imgPetIcon.sprite = UITool.GetSkillSprite(skill.skillIcon);
             }
-            else if (role.roleAttr.petAutoCmdType == 2)
+            else if (role.roleAttr.petAutoCmdType == (int)BattleCmd.DEFENSE)
             {
                 SkillDefine skill = Common.m_Configs.GetSkillByID(9000);
                 m_Ctrl.imgPetIcon.sprite = UITool.GetSkillSprite(skill.skillIcon);
             }
-            else if (role.roleAttr.petAutoCmdType == 3)
+            else if (role.roleAttr.petAutoCmdType == (int)BattleCmd.MAGIC)
             {
                 SkillDefine skill = Common.m_Configs.GetSkillByID(Convert.ToInt64(role.roleAttr.petAutoCmdArg));
                 m_Ctrl.imgPetIcon.sprite = UITool.GetSkillSprite(skill.skillIcon);

@@ -407,7 +407,7 @@ public class UIModifierRightAtcAtcChongWuScreen : SubScreenBase
                     // For type 3, the skill is only preselected if this config entry exists.
                     Data.SkillBattleDefine skillBattle = null;
 
-                    if (roleSwitchInfo.petAutoCmdType == 1)
+                    if (roleSwitchInfo.petAutoCmdType == (int)BattleCmd.ATTACK)
                     {
                         for (int i = 0; i < skillListYiban.Count; i++)
                         {
@@ -419,7 +419,7 @@ public class UIModifierRightAtcAtcChongWuScreen : SubScreenBase
                         }
                     }
 
-                    if (roleSwitchInfo.petAutoCmdType == 2)
+                    if (roleSwitchInfo.petAutoCmdType == (int)BattleCmd.DEFENSE)
                     {
                         for (int i = 0; i < skillList.Count; i++)
                         {
@@ -431,7 +431,7 @@ public class UIModifierRightAtcAtcChongWuScreen : SubScreenBase
                         }
                     }
 
-                    if (roleSwitchInfo.petAutoCmdType == 3)
+                    if (roleSwitchInfo.petAutoCmdType == (int)BattleCmd.MAGIC)
                     {
                         // The config id packs the skill id and level as id * 1000 + level. For
                         // example, arg "1203" and argEx "5" give 1203005. Convert.ToInt64 returns
@@ -447,7 +447,7 @@ public class UIModifierRightAtcAtcChongWuScreen : SubScreenBase
                             listStr.Add(SingletonTemplate<DataManager>.Instance.GetSkillName(skill.ID, skillListYiban[i].skillLevel));
                             if (skillBattle != null)
                             {
-                                if (roleSwitchInfo.petAutoCmdType == 3)
+                                if (roleSwitchInfo.petAutoCmdType == (int)BattleCmd.MAGIC)
                                 {
                                     if (Convert.ToInt64(roleSwitchInfo.petAutoCmdArg) == skillListYiban[i].skillId)
                                     {
@@ -512,18 +512,18 @@ public class UIModifierRightAtcAtcChongWuScreen : SubScreenBase
 
 
                 // Fixed positions as in ShowDepot: types 1 and 2 are indices 0 and 1.
-                if (roleSwitchInfo.petAutoCmdType == 1)
+                if (roleSwitchInfo.petAutoCmdType == (int)BattleCmd.ATTACK)
                 {
                     index = 0;
                 }
 
-                if (roleSwitchInfo.petAutoCmdType == 2)
+                if (roleSwitchInfo.petAutoCmdType == (int)BattleCmd.DEFENSE)
                 {
                     index = 1;
                 }
                 Data.SkillBattleDefine skillBattle = null;
 
-                if (roleSwitchInfo.petAutoCmdType == 3)
+                if (roleSwitchInfo.petAutoCmdType == (int)BattleCmd.MAGIC)
                 {
                     skillBattle = Common.m_Configs.GetSkillBattleByID(Convert.ToInt64(roleSwitchInfo.petAutoCmdArg) * 1000 + Convert.ToInt64(roleSwitchInfo.petAutoCmdArgEx));
                 }
@@ -536,7 +536,7 @@ public class UIModifierRightAtcAtcChongWuScreen : SubScreenBase
                         listStr.Add(SingletonTemplate<DataManager>.Instance.GetSkillName(skill2.ID, skillListYiban[i].skillLevel));
                         if (skillBattle != null)
                         {
-                            if (roleSwitchInfo.petAutoCmdType == 3)
+                            if (roleSwitchInfo.petAutoCmdType == (int)BattleCmd.MAGIC)
                             {
                                 if (Convert.ToInt64(roleSwitchInfo.petAutoCmdArg) == skillListYiban[i].skillId)
                                 {
@@ -711,30 +711,30 @@ public class UIModifierRightAtcAtcChongWuScreen : SubScreenBase
                         {
                             // The later-round choice goes through SendSwitchRoleMange with
                             // ChangePet, not the fast battle setting message.
-                            ClientSendProtocolMsg.SendSwitchRoleMange(role.roleAttr.rid, ClientSendProtocolMsg.ERoleAction.ChangePet, changeCmdType: 1);
+                            ClientSendProtocolMsg.SendSwitchRoleMange(role.roleAttr.rid, ClientSendProtocolMsg.ERoleAction.ChangePet, changeCmdType: (int)BattleCmd.ATTACK);
                         }
                         else if (skill.skillId == 9000 && skill.skillLevel == 1)
                         {
-                            ClientSendProtocolMsg.SendSwitchRoleMange(role.roleAttr.rid, ClientSendProtocolMsg.ERoleAction.ChangePet, changeCmdType: 2);
+                            ClientSendProtocolMsg.SendSwitchRoleMange(role.roleAttr.rid, ClientSendProtocolMsg.ERoleAction.ChangePet, changeCmdType: (int)BattleCmd.DEFENSE);
                         }
                         else
                         {
-                            ClientSendProtocolMsg.SendSwitchRoleMange(role.roleAttr.rid, ClientSendProtocolMsg.ERoleAction.ChangePet, skill.skillId, skill.skillLevel, changeCmdType: 3);
+                            ClientSendProtocolMsg.SendSwitchRoleMange(role.roleAttr.rid, ClientSendProtocolMsg.ERoleAction.ChangePet, skill.skillId, skill.skillLevel, changeCmdType: (int)BattleCmd.MAGIC);
                         }
                     }
                     else
                     {
                         if (index == 0)
                         {
-                            ClientSendProtocolMsg.SendSwitchRoleMange(role.roleAttr.rid, ClientSendProtocolMsg.ERoleAction.ChangePet, changeCmdType: 1);
+                            ClientSendProtocolMsg.SendSwitchRoleMange(role.roleAttr.rid, ClientSendProtocolMsg.ERoleAction.ChangePet, changeCmdType: (int)BattleCmd.ATTACK);
                         }
                         else if (index == 1)
                         {
-                            ClientSendProtocolMsg.SendSwitchRoleMange(role.roleAttr.rid, ClientSendProtocolMsg.ERoleAction.ChangePet, changeCmdType: 2);
+                            ClientSendProtocolMsg.SendSwitchRoleMange(role.roleAttr.rid, ClientSendProtocolMsg.ERoleAction.ChangePet, changeCmdType: (int)BattleCmd.DEFENSE);
                         }
                         else if (index >= 2)
                         {
-                            ClientSendProtocolMsg.SendSwitchRoleMange(role.roleAttr.rid, ClientSendProtocolMsg.ERoleAction.ChangePet, skill.skillId, skill.skillLevel, changeCmdType: 3);
+                            ClientSendProtocolMsg.SendSwitchRoleMange(role.roleAttr.rid, ClientSendProtocolMsg.ERoleAction.ChangePet, skill.skillId, skill.skillLevel, changeCmdType: (int)BattleCmd.MAGIC);
                         }
                     }
                 }

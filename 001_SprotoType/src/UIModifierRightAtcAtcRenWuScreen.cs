@@ -113,23 +113,23 @@ public class UIModifierRightAtcAtcRenWuScreen : SubScreenBase
                 if (dropDownShouci == 0)
                 {
 
-                    ClientSendProtocolMsg.SendFastBattleRoleSettingChange(btnShouci, 1, null, null, -1, role.roleAttr.rid, null, -1, -1);
+                    ClientSendProtocolMsg.SendFastBattleRoleSettingChange(btnShouci, (int)BattleCmd.ATTACK, null, null, -1, role.roleAttr.rid, null, -1, -1);
                 }
                 else if (dropDownShouci == 1)
                 {
 
-                    ClientSendProtocolMsg.SendFastBattleRoleSettingChange(btnShouci, 2, null, null, -1, role.roleAttr.rid, null, -1, -1);
+                    ClientSendProtocolMsg.SendFastBattleRoleSettingChange(btnShouci, (int)BattleCmd.DEFENSE, null, null, -1, role.roleAttr.rid, null, -1, -1);
                 }
                 else if (dropDownShouci == 2)
                 {
 
-                    ClientSendProtocolMsg.SendFastBattleRoleSettingChange(btnShouci, 9, null, null, -1, role.roleAttr.rid, null, -1, -1);
+                    ClientSendProtocolMsg.SendFastBattleRoleSettingChange(btnShouci, (int)BattleCmd.ESCAPE, null, null, -1, role.roleAttr.rid, null, -1, -1);
                 }
 
 
                 else
                 {
-                    ClientSendProtocolMsg.SendFastBattleRoleSettingChange(btnShouci, 3, data.skillId.ToString(), data.skillLevel.ToString(), -1, role.roleAttr.rid, null, -1, -1);
+                    ClientSendProtocolMsg.SendFastBattleRoleSettingChange(btnShouci, (int)BattleCmd.MAGIC, data.skillId.ToString(), data.skillLevel.ToString(), -1, role.roleAttr.rid, null, -1, -1);
 
                 }
 
@@ -453,15 +453,15 @@ public class UIModifierRightAtcAtcRenWuScreen : SubScreenBase
 
         // The restore uses autoCmd from battle info, not battleSetting. It dereferences
         // roleSwitchInfo, which OnSwitchRoleGetInfo sets before calling this method.
-        if (roleSwitchInfo.autoCmd == 1)
+        if (roleSwitchInfo.autoCmd == (int)BattleCmd.ATTACK)
         {
             select = 0;
         }
-        if (roleSwitchInfo.autoCmd == 2)
+        if (roleSwitchInfo.autoCmd == (int)BattleCmd.DEFENSE)
         {
             select = 1;
         }
-        if (roleSwitchInfo.autoCmd == 9)
+        if (roleSwitchInfo.autoCmd == (int)BattleCmd.ESCAPE)
         {
             select = 2;
         }
@@ -470,7 +470,7 @@ public class UIModifierRightAtcAtcRenWuScreen : SubScreenBase
 
         Data.SkillBattleDefine skillBattles = null;
         //查询初始选项
-        if (roleSwitchInfo.autoCmd == 3)
+        if (roleSwitchInfo.autoCmd == (int)BattleCmd.MAGIC)
         {
             // The config key is skill id × 1000 + level, so id 12 at level 3 gives 12003. A null
             // string converts to 0, and a non-numeric one throws FormatException.
@@ -546,17 +546,17 @@ public class UIModifierRightAtcAtcRenWuScreen : SubScreenBase
                     if (index == 0)
                     {
                         var rid = role.roleAttr.rid;
-                        ClientSendProtocolMsg.SendFastBattleRoleSettingChange(null, 1, null, null, -1, rid, null, -1, -1);
+                        ClientSendProtocolMsg.SendFastBattleRoleSettingChange(null, (int)BattleCmd.ATTACK, null, null, -1, rid, null, -1, -1);
                     }
                     else if (index == 1)
                     {
                         var rid = role.roleAttr.rid;
-                        ClientSendProtocolMsg.SendFastBattleRoleSettingChange(null, 2, null, null, -1, rid, null, -1, -1);
+                        ClientSendProtocolMsg.SendFastBattleRoleSettingChange(null, (int)BattleCmd.DEFENSE, null, null, -1, rid, null, -1, -1);
                     }
                     else if (index == 2)
                     {
                         var rid = role.roleAttr.rid;
-                        ClientSendProtocolMsg.SendFastBattleRoleSettingChange(null, 9, null, null, -1, rid, null, -1, -1);
+                        ClientSendProtocolMsg.SendFastBattleRoleSettingChange(null, (int)BattleCmd.ESCAPE, null, null, -1, rid, null, -1, -1);
                     }
                     else
                     {
@@ -566,7 +566,7 @@ public class UIModifierRightAtcAtcRenWuScreen : SubScreenBase
                         var cmdArg1 = data.skillId.ToString();
                         var cmdArgEx = data.skillLevel.ToString();
                         var rid = role.roleAttr.rid;
-                        ClientSendProtocolMsg.SendFastBattleRoleSettingChange(null, 3, cmdArg1, cmdArgEx, -1, rid, null, -1, -1);
+                        ClientSendProtocolMsg.SendFastBattleRoleSettingChange(null, (int)BattleCmd.MAGIC, cmdArg1, cmdArgEx, -1, rid, null, -1, -1);
 
 
                     }
@@ -577,17 +577,17 @@ public class UIModifierRightAtcAtcRenWuScreen : SubScreenBase
                 if (index == 0)
                 {
                     var rid = role.roleAttr.rid;
-                    ClientSendProtocolMsg.SendFastBattleRoleSettingChange(null, 1, null, null, -1, rid, null, -1, -1);
+                    ClientSendProtocolMsg.SendFastBattleRoleSettingChange(null, (int)BattleCmd.ATTACK, null, null, -1, rid, null, -1, -1);
                 }
                 else if (index == 1)
                 {
                     var rid = role.roleAttr.rid;
-                    ClientSendProtocolMsg.SendFastBattleRoleSettingChange(null, 2, null, null, -1, rid, null, -1, -1);
+                    ClientSendProtocolMsg.SendFastBattleRoleSettingChange(null, (int)BattleCmd.DEFENSE, null, null, -1, rid, null, -1, -1);
                 }
                 else if (index == 2)
                 {
                     var rid = role.roleAttr.rid;
-                    ClientSendProtocolMsg.SendFastBattleRoleSettingChange(null, 9, null, null, -1, rid, null, -1, -1);
+                    ClientSendProtocolMsg.SendFastBattleRoleSettingChange(null, (int)BattleCmd.ESCAPE, null, null, -1, rid, null, -1, -1);
                 }
 
                 else
@@ -598,7 +598,7 @@ public class UIModifierRightAtcAtcRenWuScreen : SubScreenBase
                     var cmdArg1 = data.skillLevel.ToString();
                     var rid = role.roleAttr.rid;
 
-                    ClientSendProtocolMsg.SendFastBattleRoleSettingChange(null, 3, cmdArgEx, cmdArg1, -1, rid, null, -1, -1);
+                    ClientSendProtocolMsg.SendFastBattleRoleSettingChange(null, (int)BattleCmd.MAGIC, cmdArgEx, cmdArg1, -1, rid, null, -1, -1);
                 }
                
             }
