@@ -323,7 +323,7 @@ public class BattleHandler : SingletonTemplate<BattleHandler>
 		if (Singleton<BattleLogic>.Instance.CheckRoleSendCmd(m_NowConTrolRid)&&
 		    Singleton<BattleLogic>.Instance.CheckPetSendCmd(m_NowConTrolRid))
 			return false;
-		if (m_CurBattleCmdType == 0 && !Singleton<BattleLogic>.Instance.CheckRoleSendCmd(m_NowConTrolRid)) {
+		if (m_CurBattleCmdType == BattleCmd.STANDBY && !Singleton<BattleLogic>.Instance.CheckRoleSendCmd(m_NowConTrolRid)) {
 			return false;
 		}
 		//IsTarget判定活人
