@@ -112,7 +112,7 @@ public class NewUIModifyScreen : ScreenBase
     {
         if (result)
         {
-            if (response.result == 1)
+            if (response.result == (long)SysErrType.Success)
             {
                 Role.password = Role.newPassword;
                 UITool.ShowTipMsgBox(LanguageUtil.GetLanguageMsgByID(LangugeConfigID.UI_CHANGEOK));
@@ -124,19 +124,19 @@ public class NewUIModifyScreen : ScreenBase
                 EventManager.OnAccountPasswdChange.BroadcastMessage();
                 CloseSelf();
             }
-            else if (response.result == 6)
+            else if (response.result == (long)SysErrType.AccountNameRuleError)
             {
                 UITool.ShowTipMsgBox(LanguageUtil.GetLanguageMsgByID(LangugeConfigID.UI_CHANGEERROR));
             }
-            else if (response.result == 2)
+            else if (response.result == (long)SysErrType.AccountNameIsExisted)
             {
                 UITool.ShowTipMsgBox(LanguageUtil.GetLanguageMsgByID(LangugeConfigID.Account_name_exis));
             }
-            else if (response.result == 3)
+            else if (response.result == (long)SysErrType.PasswordIsWrong)
             {
                 UITool.ShowTipMsgBox(LanguageUtil.GetLanguageMsgByID(LangugeConfigID.Password_wrong_error));
             }
-            else if (response.result == 4)
+            else if (response.result == (long)SysErrType.PhoneNumberIsExisted)
             {
                 UITool.ShowTipMsgBox(LanguageUtil.GetLanguageMsgByID(LangugeConfigID.Phone_Number_is_existed));
             }
