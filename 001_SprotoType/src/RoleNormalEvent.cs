@@ -420,7 +420,7 @@ public class RoleNormalEvent : MonoBehaviour
         // NPC table, and other values use the per-type rules below.
         if (m_Role.roleAttr.roleType == (int)RoleType.NPC && !m_Role.roleAttr.isPetNpc)
         {
-            if(m_Role.roleAttr.npcExtraType == 0)//伽玛星舰
+            if(m_Role.roleAttr.npcExtraType == (long)NPCExtraType.NONE)//伽玛星舰
             {	
                 NpcDefine npcDefine = Common.m_Configs.GetNpcByID(m_Role.roleAttr.rid);
                 if(npcDefine!=null){
@@ -430,11 +430,11 @@ public class RoleNormalEvent : MonoBehaviour
             else {//伽玛碎片站点
                 var nodeType = m_Role.roleAttr.npcExtraType;
                 switch(nodeType){
-                    case 1:{
+                    case (long)NPCExtraType.NEW_ATTACK_CITY:{
                             m_npcName = SingletonTemplate<DataManager>.Instance.GetAttackCityNpcNameById(m_Role.roleAttr.npcExtraId);
                         }
                         break;
-                    case 2:
+                    case (long)NPCExtraType.DIG_TREASURE:
                         {
                             m_npcName = LanguageUtil.GetLanguageMsgByID(Convert.ToInt64(m_Role.roleAttr.name));
                         }

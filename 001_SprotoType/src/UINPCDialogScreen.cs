@@ -97,7 +97,7 @@ public class UINPCDialogScreen : ScreenBase
         if (m_Param.npc.roleType == (long)RoleType.NPC && m_Param.npc.isPetNpc == false)
         {
             //系统npc
-            if (m_Param.npc.npcExtraType == 0)
+            if (m_Param.npc.npcExtraType == (long)NPCExtraType.NONE)
             {
                 NpcDefine data = Common.m_Configs.GetNpcByID(m_Param.npc.rid);
                 if (data != null)
@@ -107,11 +107,11 @@ public class UINPCDialogScreen : ScreenBase
                 }
             }
             //攻城npc
-            else if (m_Param.npc.npcExtraType == 1)
+            else if (m_Param.npc.npcExtraType == (long)NPCExtraType.NEW_ATTACK_CITY)
             {
                 name = SingletonTemplate<DataManager>.Instance.GetAttackCityNpcNameById(m_Param.npc.npcExtraId);
             }
-            else if (m_Param.npc.npcExtraType == 2)
+            else if (m_Param.npc.npcExtraType == (long)NPCExtraType.DIG_TREASURE)
             {
                 name = LanguageUtil.GetLanguageMsgByID(System.Convert.ToInt64(m_Param.npc.name));
 

@@ -356,7 +356,7 @@ public class UIRoleNormalEvent : MonoBehaviour
         m_SearchBorder = m_SearchSize / 2;
         // Only a plain NPC (not a pet NPC, no extra type) takes its name from the NPC config.
         if (m_Role.roleAttr.roleType == (long)RoleType.NPC && m_Role.roleAttr.isPetNpc == false &&
-            m_Role.roleAttr.npcExtraType==0)
+            m_Role.roleAttr.npcExtraType==(long)NPCExtraType.NONE)
         {
             var n = Common.m_Configs.GetNpcByID(m_Role.roleAttr.rid);
             if (n != null)
