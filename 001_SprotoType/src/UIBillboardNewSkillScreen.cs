@@ -50,7 +50,7 @@ public class UIBillboardNewSkillScreen : SubScreenBase
             // class 4. A null skill hides all three.
             m_Ctrl.imgs[0].SetActiveEx(!skill.isPassive);
             m_Ctrl.imgs[1].SetActiveEx(skill.isPassive);
-            m_Ctrl.imgs[2].SetActiveEx(skill.skillClass == 4);
+            m_Ctrl.imgs[2].SetActiveEx(skill.skillClass == (int)SkillClassEnum.PetActiveSkill);
         }
         else
         {

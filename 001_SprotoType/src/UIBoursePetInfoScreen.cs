@@ -537,7 +537,7 @@ public class UIBoursePetInfoSkillItemScreen : SubScreenBase
             // well when the class is 4.
             m_Ctrl.imgs[0].SetActiveEx(skill.skillClass == 1);
             m_Ctrl.imgs[1].SetActiveEx(skill.skillClass != 1);
-            m_Ctrl.imgs[2].SetActiveEx(skill.skillClass == 4);
+            m_Ctrl.imgs[2].SetActiveEx(skill.skillClass == (int)SkillClassEnum.PetActiveSkill);
             m_Ctrl.icon.SetActiveEx(true);
         }
         else {

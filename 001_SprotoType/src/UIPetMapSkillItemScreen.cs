@@ -54,7 +54,7 @@ public class UIPetMapSkillItemScreen : SubScreenBase
         {
             GameObjectEx.SetActiveEx( m_Ctrl.imgs[0], !skillDefine.isPassive);
             GameObjectEx.SetActiveEx( m_Ctrl.imgs[1], skillDefine.isPassive);
-            GameObjectEx.SetActiveEx(m_Ctrl.imgs[2], skillDefine.skillClass == 4); 
+            GameObjectEx.SetActiveEx(m_Ctrl.imgs[2], skillDefine.skillClass == (int)SkillClassEnum.PetActiveSkill); 
         }
         else
         {
