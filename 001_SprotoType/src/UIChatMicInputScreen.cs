@@ -152,7 +152,7 @@ public class UIChatPanelWeiToScreen : SubScreenBase
     	// On open, the strip is filled only while the player is under the maximum count and
     	// randTaskType is 1.
     	int times = RandTaskGetMaxNum();
-        if (role.roleAttr.randTaskTimes < times && role.roleAttr.randTaskType == 1)
+        if (role.roleAttr.randTaskTimes < times && role.roleAttr.randTaskType == (long)EDayEntrust.ITEM)
         {
              OnWeiTuo(role.roleAttr.randTaskId, null);
         }

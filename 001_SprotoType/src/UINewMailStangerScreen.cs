@@ -265,11 +265,11 @@ public class UINewMailStangerScreen : SubScreenBase
     {
         if (arg != null)
         {
-            if (arg.newShopType == 2 && arg.petInfo != null)
+            if (arg.newShopType == (int)ENewShopType.Pet && arg.petInfo != null)
             {
                 UITool.OpenUIPetDetailsScreen(arg.petInfo.petId, arg.petInfo);
             }
-            else if (arg.newShopType == 1 && arg.itemInfo != null)
+            else if (arg.newShopType == (int)ENewShopType.Item && arg.itemInfo != null)
             {
                 UITool.OpenUIItemDetailsScreen(arg.itemInfo.itemId, arg.itemInfo, EUIItemMode.Look);
             }
