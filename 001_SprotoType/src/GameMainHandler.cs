@@ -1429,7 +1429,7 @@ public class GameMainHandler : SingletonTemplate<GameMainHandler>
     /// </summary>
     void OnGetRandomPkRoleStatus(NewRandomPkRec_GetRandomPkRoleStatus.response response)
     {
-        if(response.status == 1)
+        if(response.status == (long)UIMeleeType.START)
         {
             if (Singleton<Role>.Instance.roleAttr.map == 1005)
             {

@@ -71,7 +71,7 @@ public class UILuanDouTimeScreen : ScreenBase
     {
         m_Ctrl.btnTxt.text = LanguageUtil.GetLanguageMsgByID(70531);
         // The button shows only for status 1.
-        m_Ctrl.btn.SetActiveEx(response.status == 1);
+        m_Ctrl.btn.SetActiveEx(response.status == (long)UIMeleeType.START);
         time = response.leftTime;
 
         // Stops any running countdown so repeated status replies never leave two timers running.
