@@ -16,11 +16,12 @@ public class BattleSelectItemCellScreen : SubScreenBase
     }
 
     /// <summary>
-    /// A null item hides the count and icon but keeps the previous itemInfo.
+    /// A null item hides the count and icon and leaves the cell empty.
     /// </summary>
     public void UpdateItem(ItemInfo _itemInfo, bool _isCanUse = true)
     {
         isCanUse = _isCanUse;
+        itemInfo = _itemInfo;
         m_Ctrl.txtNum.SetActiveEx(_itemInfo != null);
         m_Ctrl.imgIcon.SetActiveEx(_itemInfo != null);
 
@@ -38,7 +39,6 @@ public class BattleSelectItemCellScreen : SubScreenBase
 
         if (_itemInfo != null)
         {
-            itemInfo = _itemInfo;
             ItemDefine m_def = Common.m_Configs.GetItemByID((int)itemInfo.itemId);
             m_Ctrl.txtNum.text = itemInfo.overlay.ToString();
             m_Ctrl.imgIcon.sprite = UITool.GetItemSprite(m_def.imageId);
