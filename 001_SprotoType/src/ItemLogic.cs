@@ -522,7 +522,7 @@ public class ItemLogic
     public ItemStorge GetItemStorge(long itemId)
     {
         var itemConf = Common.m_Configs.GetItemByID(itemId);
-        // Weapon-like types, including thrown ones, share the WEAPON slot, BRACELET/INSTRU map to
+        // Weapon-like types, including thrown ones, share the WEAPON slot, RING/BRACELET/INSTRU map to
         // RING and EARRING/AMULET map to AMULET. Any type not listed returns NONE.
         switch ((ItemType) itemConf.type)
         {
@@ -539,6 +539,7 @@ public class ItemLogic
                 return ItemStorge.HEAD;
             case ItemType.ARMOUR:
                 return ItemStorge.ARMOR;
+            case ItemType.RING:
             case ItemType.BRACELET:
             case ItemType.INSTRU:
                 return ItemStorge.RING;
