@@ -420,4 +420,27 @@ public class ItemsTests : IClassFixture<BagWorld>
         SingletonMono<GameUIManager>.Instance.CloseUI<UIItemDetailsScreen>();
         CloseBag();
     }
+
+    // UIRefinerySelecter opened for pets (its Pet mode, with 石龟's id) lists the role's 石龟, and OK
+    // hands that pet back for the slot.
+    [Fact]
+    public void RefinerySelecterForPetsListsTheRolesPetsOfTheIdsGiven()
+    {
+        object picked = null;
+        Action<object, int> got = (chosen, slot) => picked = chosen;
+        EventManager.OnSelectItemInfo.AddEventListener(got);
+        try
+        {
+            SingletonMono<GameUIManager>.Instance.OpenUI<UIRefinerySelecterScreen>(new UIRefinerySelecterScreenParam(EUISameItemSelecterScreenMode.Pet, new System.Collections.Generic.List<long> { 18002 }, 1, Singleton<Role>.Instance), true);
+            Shown("UIRefinerySelecter/items/reuseLayout/cellClone0/txtName", "石龟");
+            Click("UIRefinerySelecter/items/reuseLayout/cellClone0/btn");
+            Click("UIRefinerySelecter/btnOk");
+            Until(() => SingletonMono<GameUIManager>.Instance.GetUI<UIRefinerySelecterScreen>() == null);
+            Assert.Equal(18002, ((SprotoType.PetInfo)picked).petId);
+        }
+        finally
+        {
+            EventManager.OnSelectItemInfo.RemoveListener(got);
+        }
+    }
 }

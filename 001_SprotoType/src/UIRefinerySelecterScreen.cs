@@ -14,7 +14,7 @@ public class UIRefinerySelecterScreenParam : ScreenParameter
     public int selectIndex;
     public EUISameItemSelecterScreenMode mode;
     /// <summary>
-    /// Item IDs whose bag entries are listed in Item and Equip modes.
+    /// Item IDs whose bag entries are listed in Item and Equip modes, pet IDs in Pet mode.
     /// </summary>
     public List<long> listId;
     public Role role;
@@ -110,7 +110,7 @@ public class UIRefinerySelecterScreen : ScreenBase
         //获取数据
         if(m_Param!=null)
         { 
-            // Only Item and Equip modes gather bag entries here.
+            // Item and Equip modes gather bag entries, Pet mode the role's pets.
             if (m_Param.mode == EUISameItemSelecterScreenMode.Item || m_Param.mode == EUISameItemSelecterScreenMode.Equip)
             {
                 itemInfos = new List<ItemInfo>();
@@ -129,6 +129,12 @@ public class UIRefinerySelecterScreen : ScreenBase
                             itemInfos.Add(itemInfo);
                     }
                 }        
+            }
+            else
+            {
+                petInfos = new List<PetInfo>();
+                foreach (var id in m_Param.listId)
+                    petInfos.AddRange(SingletonTemplate<NetDataManager>.Instance.GetBagPetsById(id, m_Param.role.roleAttr.rid));
             }
         }
 
