@@ -65,6 +65,28 @@ public class RolesTests : IClassFixture<RolesWorld>
         Assert.Equal(501, Role.curLoginRid);
     }
 
+    // A notice that came on Mage's connection while Hero was controlled (the pet list full) is
+    // shown once the switch brings Mage back.
+    [Fact]
+    public void ANoticeForALoggedInRoleIsShownWhenSwitchedToIt()
+    {
+        Click("UIHome/btnSwitchRole");
+        Click(Cells + "1/btnSwitch");
+        Shown("UIHome/userBaseInfoCtrl/txtName", "Mage");
+        Click("UIHome/btnSwitchRole");
+        Click(Cells + "0/btnSwitch");
+        Shown("UIHome/userBaseInfoCtrl/txtName", "Hero");
+
+        ClientReceiveProtocolMsg.OnSystemCommonNotifyResponse(new SprotoType.System_CommonNotify.request { notifyType = (long)SystemNotify.PET_FULL }, 502);
+        Click("UIHome/btnSwitchRole");
+        Click(Cells + "1/btnSwitch");
+        Shown("UIRollTipMsgBox/row0/imgs0/text", LanguageUtil.GetLanguageMsgByID(10000371));
+        Shown("UIHome/userBaseInfoCtrl/txtName", "Mage");
+        Click("UIHome/btnSwitchRole");
+        Click(Cells + "0/btnSwitch");
+        Shown("UIHome/userBaseInfoCtrl/txtName", "Hero");
+    }
+
     // The sheet shows the role's values; a point added to vitality comes back from the stand-in as
     // vitality 11 and hpMax 105 with no point left, and a point added then is not taken (the stepper
     // stays at 0, no OK button).

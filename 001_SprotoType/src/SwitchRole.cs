@@ -93,13 +93,14 @@ public class SwitchRole : IState
     private void UpdateSwitchRoleUI()
     {
         Role role = Singleton<Role>.Instance;
-        // A pending notifyType is reset and the method returns, so a pending notifyOperate waits
-        // for a later call.
+        // A pending notifyType is shown, reset and the method returns, so a pending notifyOperate
+        // waits for a later call.
         if (role.notifyType != 0)
         {
             MessageRouteArg arg = new MessageRouteArg();
             arg.notifyType = role.notifyType;
             arg.notifyArg = role.notifyArg;
+            SingletonTemplate<GameMainHandler>.Instance.OnSystemNotifyRequest(arg);
             role.notifyType = 0;
             role.notifyArg = null;
             return;
