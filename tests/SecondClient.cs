@@ -52,11 +52,11 @@ sealed class SecondClient : IDisposable
 
     // The screen's line of the active object at the end of `path` (a name or a path's end, as the
     // host's click finds it; each line's parents by its indent), showing `text`, printed again until
-    // it shows (30 s at most).
-    internal string Shown(string path, string text = null)
+    // it shows (30 s, or the seconds given, at most).
+    internal string Shown(string path, string text = null, int seconds = 30)
     {
         string[] names = path.Split('/');
-        for (var clock = Stopwatch.StartNew(); clock.Elapsed.TotalSeconds < 30;)
+        for (var clock = Stopwatch.StartNew(); clock.Elapsed.TotalSeconds < seconds;)
         {
             int from;
             lock (lines) from = lines.Count;

@@ -90,6 +90,22 @@ public class SocialTests : IClassFixture<TwoPlayers>
         Click("UIBagPanel/btnClose");
     }
 
+    // On the second client Mage reads the settings' mail; opened again, UIMail's page holds it read
+    // (the no-unread tip), and the chat panel's mail badge is out.
+    [Fact]
+    public void TheMailBadgeGoesOutOnceThePageHoldsOnlyReadMail()
+    {
+        int read = world.Sent<Email_ReadEmail.request>();
+        second.Click("UIChatPanel/btnEmail");
+        second.Click("UIMail/mails/reuseLayout/cellClone0/btn");
+        Until(() => world.Sent<Email_ReadEmail.request>() > read);
+        second.Click("UIMail/btnClose");
+        second.Click("UIChatPanel/btnEmail");
+        second.Shown("UIMail/tips", Text(71145));
+        Assert.Throws<Xunit.Sdk.XunitException>(() => second.Shown("UIChatPanel/mailPoint", seconds: 2));
+        second.Click("UIMail/btnClose");
+    }
+
     // Mage's card (UIRoleInfo), from a tap on Mage's cell once the camera has come to Hero.
     static void OpenMagesCard()
     {

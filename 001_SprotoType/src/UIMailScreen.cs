@@ -131,8 +131,8 @@ public class UIMailScreen : ScreenBase
 
         var newInfo = new Dictionary<long, EmailInfo>();
         var isNew = false;
-        // The "Mail/<page>" red point is created or emptied first. It then gets one OnAdd per mail
-        // on the page, read or not.
+        // The "Mail/<page>" red point is created or emptied first. It then gets one OnAdd per unread
+        // mail on the page.
         var mailPoint = SingletonMono<RedPointManager>.Instance.GetRedPoint("Mail");
         if (mailPoint != null)
         {
@@ -152,9 +152,11 @@ public class UIMailScreen : ScreenBase
             {
                 // Keys are row indices, matching the cell index used in OnUpdateFindItem.
                 newInfo.Add(i, response.emailInfo[i]);
-                if (!response.emailInfo[i].emailReadFlag) isNew = true;
-
-                SingletonMono<RedPointManager>.Instance.GetRedPoint("Mail/" + page).OnAdd();
+                if (!response.emailInfo[i].emailReadFlag)
+                {
+                    isNew = true;
+                    SingletonMono<RedPointManager>.Instance.GetRedPoint("Mail/" + page).OnAdd();
+                }
             }
 
         // A repeated response for a page replaces that page's cached mails.
