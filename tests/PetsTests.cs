@@ -33,7 +33,7 @@ public class PetsTests : IClassFixture<PetsWorld>
         {
             foreach (Type screen in new[] { typeof(UIConfirmMsgBoxScreen), typeof(UINeedConfirmMsgBoxScreen), typeof(UIPetRiseScreen), typeof(UIPetMeltedScreen), typeof(UILearningSkillsScreen),
                 typeof(UICommonSkillPanelScreen), typeof(UIDelSkillScreen), typeof(UIPetSynthesisScreen), typeof(UIPetPanelScreen), typeof(UIWuKaiScreen),
-                typeof(UITeamScreen), typeof(UIShouJiBiChuTiJiaoScreen), typeof(UIShouJiScreen), typeof(UIRideInfoScreen), typeof(UIBagPanelScreen) })
+                typeof(UITeamScreen), typeof(UIShouJiBiChuTiJiaoScreen), typeof(UIShouJiScreen), typeof(UIRideInfoScreen), typeof(UIBagPanelScreen), typeof(UIActivityScreen) })
                 if (GameUIManager.Instance.GetUI(screen) is ScreenBase open) GameUIManager.Instance.CloseUI(open);
             for (int i = 0; i < 5; i++) Player.Tick();
         }
@@ -173,6 +173,29 @@ public class PetsTests : IClassFixture<PetsWorld>
             Shown("friendCtrl/partners/friendLayout/18401/imgTag");
             Shown("friendDetails/btnFire/txt", Tip(70186));
             Click("UITeam/btnClose");
+        });
+    }
+
+    // 灵儿 ridden, whose look has no Ride row, leaves the role on foot, and the role's updates still
+    // reach the screens opened after: the sign-in tab shows the day signed.
+    [Fact]
+    public void APetRiddenWithoutARideRowLeavesTheRoleOnFootAndItsUpdatesStillReachTheScreens()
+    {
+        Home(() =>
+        {
+            Click("UIFunctions/funcTF/btnRide");
+            Click("UIPetPanel/baseCtrl/18004/btn");
+            Click("petBasePetCtrl/btnRiding");
+            Shown("UIPetPanel/baseCtrl/18004/riding");
+            Until(() => Role.Instance.roleAttr.ridePetImage == 18004);
+            Click("petBasePetCtrl/btnAwait");
+            Until(() => Role.Instance.roleAttr.ridePetImage == 0);
+            Click("UIPetPanel/btnClose");
+            Click("TopCenter/Object/topFunctions/btnActivity");
+            Click("UIActivity/tabs/togSignin");
+            Shown("Signin/txtSigninDay", "累计签到0天");
+            Click("Signin/days/reuse/cellClone0/btn");
+            Shown("Signin/txtSigninDay", "累计签到1天");
         });
     }
 

@@ -2771,7 +2771,7 @@ public class RoleNormalEvent : MonoBehaviour
             if (havaRide)//坐骑image切换外形
             {
                 RideDefine rideDefine = GetRidData((int)m_Role.roleAttr.ridePetImage);
-                if (rideDefine.ID == 0)
+                if (rideDefine == null || rideDefine.ID == 0)
                 {
                     return;
                 }
@@ -2802,7 +2802,7 @@ public class RoleNormalEvent : MonoBehaviour
             if (havaRide)//角色上坐骑
             {
                 RideDefine rideDefine = GetRidData((int)m_Role.roleAttr.ridePetImage);
-                if (rideDefine.ID == 0)
+                if (rideDefine == null || rideDefine.ID == 0)
                 {
                     return;
                 }
