@@ -280,7 +280,8 @@ public class RoleBattleEvent : MonoBehaviour
     {
         RoleShowImageInfo roleShowImageInfo = RoleShowImageInfo.GetRoleShowImageInfo(
             spriteRender, imageId, isRepeat, imageType, dir, action, isOverDelete, spriteGo, isMainRole, spriteMaskGo,
-            backSpriteRender, rideAction, boxCollider2D, isBaseRidePet, rideRoleShow, StopRun, 0, true);
+            backSpriteRender, rideAction, boxCollider2D, isBaseRidePet, rideRoleShow, StopRun, ridePetImage, true);
+        roleShowImageInfo.m_ParticalId = particlId;
         if (isAdd)
         {
             m_AllShowImageInfos.Add(roleShowImageInfo);
