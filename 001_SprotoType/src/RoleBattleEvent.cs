@@ -1351,7 +1351,7 @@ public class RoleBattleEvent : MonoBehaviour
                     // Any matching existing buff effect stops this one from being added, so
                     // refreshes do not stack copies.
                     if (((m_AllShowImageInfos[i].m_ImageId > 0) && (m_AllShowImageInfos[i].m_ImageId == buffEffectId)) /*相同图片*/||
-                        ((m_AllShowImageInfos[i].m_ParticalId > 0) && (m_AllShowImageInfos[i].m_ImageId == buffEffect.particlId)) /*相同粒子*/)
+                        ((m_AllShowImageInfos[i].m_ParticalId > 0) && (m_AllShowImageInfos[i].m_ParticalId == buffEffect.particlId)) /*相同粒子*/)
                     {
                         return;
                     }
