@@ -83,6 +83,15 @@ public class RechargeTests : IClassFixture<RechargeWorld>
         Click("UIVIP/btnClose");
     }
 
+    // UINewStonePay's 30 pack shows its bonus text in the role's language, simplified Chinese here.
+    [Fact]
+    public void ANewStonePayPackShowsItsBonusTextInTheLanguageChosen()
+    {
+        Click("UICurrency/list1/btn");
+        Shown("stonePayZanZhuCtrl/list/reuse/cellClone1/imgGet/txtBi", "赠送30钻石");
+        Click("UINewStonePay/btnClose");
+    }
+
     // Cash points credited buy the month card: the cards tab shows its claim, every role gets the roll
     // announcement (UIBulletin) and the buyer the tip. Its claim's tip rolls and shows in the chat strip,
     // its 100 denar in the currency bar, and the card shows claimed for the day.

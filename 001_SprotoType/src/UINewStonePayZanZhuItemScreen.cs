@@ -54,11 +54,11 @@ public class UINewStonePayZanZhuItemScreen : SubScreenBase
                 {
                     // Config text stores line breaks as a backslash followed by n; they are turned
                     // into real line breaks here.
-                    m_Ctrl.txtBi.text = nomalDefine.extra_Tn.Replace(@"\n", "\n");
+                    m_Ctrl.txtBi.text = nomalDefine.extra_Cn.Replace(@"\n", "\n");
                 }
                 else if (language == "tcn")
                 {
-                    m_Ctrl.txtBi.text = nomalDefine.extra_Cn.Replace(@"\n", "\n");
+                    m_Ctrl.txtBi.text = nomalDefine.extra_Tn.Replace(@"\n", "\n");
                 }
                 GameObjectEx.SetActiveEx(m_Ctrl.imgGet, true);
             }
