@@ -77,6 +77,7 @@ public class UISubAccountChangeScreen : SubScreenBase
             if (response.result == (long)SysErrType.Success)
             {
                 Role.password = Role.newPassword;
+                LocalStore.SetStringValue(LocalName.LastPassword, Role.password);
                 UITool.ShowTipMsgBox(LanguageUtil.GetLanguageMsgByID(LangugeConfigID.UI_CHANGEOK));
                 SingletonTemplate<NetDataManager>.Instance.OnLogin();
             }
