@@ -48,8 +48,8 @@ public class WordFilter : SingletonTemplate<WordFilter>
                         break;
                     }
                     // Matching is case-insensitive and takes the first occurrence after the
-                    // previous match. Example: filter "ab" at depth 1 fails on "axxab", because
-                    // the a at 0 is too far from the b at 4.
+                    // previous match. Example: filter "ab" at depth 1 on "axxab": the a at 0 is
+                    // too far from the b at 4, so the match starts again at the a at 3.
                     int res = str.IndexOf(sub_char, last_match_index + 1, StringComparison.OrdinalIgnoreCase);
                     if (res == -1)
                     {
@@ -62,8 +62,11 @@ public class WordFilter : SingletonTemplate<WordFilter>
                         // characters. At depth 1, "axb" matches "ab" and "axxb" does not.
                         if (res - last_match_index > (filter_deep + 1))
                         {
-                            bMatch = false;
-                            break;
+                            // Too far: start again from the next copy of the first character.
+                            i = -1;
+                            last_match_index = first_match_index;
+                            first_match_index = -1;
+                            continue;
                         }
                     }
                     last_match_index = res;
