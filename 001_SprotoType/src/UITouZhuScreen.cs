@@ -140,4 +140,9 @@ public class UITouZhuScreen : ScreenBase
 
     }
 
+    protected override void OnClose()
+    {
+        base.OnClose();
+        EventManager.OnInputNumber.RemoveListener(OnInputNumber);
+    }
 }
