@@ -2440,10 +2440,22 @@ public class RoleNormalEvent : MonoBehaviour
                             SingletonMono<BattleEffectMgr>.Instance.DestroyBattleEffect(m_roleTile);
                             m_roleTile = null;
                         }
+                        if (m_roleNewTile != null)
+                        {
+                            SingletonTemplate<RoleTileMgr>.Instance.ClearNewTile(gameObject, m_roleNewTile);
+                            m_roleNewTile = null;
+                        }
                         m_roleTile = SingletonMono<BattleEffectMgr>.Instance.ShowRoleTile("RoleTile_" + tileDefine.animaId, Vector3.zero, -1, m_Tile.transform, EUnityLayer.Role);
                     }
                     else if (!string.IsNullOrEmpty(tileDefine.animaName))
                     {
+                        m_roleTileOffsetX = 0;
+                        m_roleTileOffsetY = 0;
+                        if (m_roleTile != null)
+                        {
+                            SingletonMono<BattleEffectMgr>.Instance.DestroyBattleEffect(m_roleTile);
+                            m_roleTile = null;
+                        }
                         m_roleNewTile = SingletonTemplate<RoleTileMgr>.Instance.InitNewTile(gameObject, tileDefine.animaName, m_Role.roleAttr.rid);
                     }
                     m_refreshPos = true;
