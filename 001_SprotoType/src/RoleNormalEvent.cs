@@ -2546,9 +2546,10 @@ public class RoleNormalEvent : MonoBehaviour
 
 
 
-        if (roleShowImageInfo.m_Action == ActionEnum.DAMAGE || roleShowImageInfo.m_Action == ActionEnum.DEFENSE
-                            || roleShowImageInfo.m_Action == ActionEnum.SIT || roleShowImageInfo.m_Action == ActionEnum.DEAD
-                            || roleShowImageInfo.m_Action == ActionEnum.MIN || roleShowImageInfo.m_Action == ActionEnum.SAD && rideShowImageInfo != null)
+        ActionEnum action = (ActionEnum)m_Role.roleAttr.action;
+        if (action == ActionEnum.DAMAGE || action == ActionEnum.DEFENSE
+                            || action == ActionEnum.SIT || action == ActionEnum.DEAD
+                            || action == ActionEnum.MIN || action == ActionEnum.SAD && rideShowImageInfo != null)
         {
             m_Role.isRepeat = false;
         }

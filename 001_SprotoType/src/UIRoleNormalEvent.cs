@@ -1818,13 +1818,13 @@ public class UIRoleNormalEvent : MonoBehaviour
             return;
         }
 
-        // Looping is decided from the action the ROLE image is showing now, before the new action
-        // is applied. Damage, defense, sit, dead, MIN, and sad while mounted play once; everything
-        // else loops.
-        if (roleShow.m_Action == ActionEnum.DAMAGE || roleShow.m_Action == ActionEnum.DEFENSE ||
-            roleShow.m_Action == ActionEnum.SIT || roleShow.m_Action == ActionEnum.DEAD ||
-            roleShow.m_Action == ActionEnum.MIN ||
-            (roleShow.m_Action == ActionEnum.SAD && rideShow != null))
+        // Looping is decided from the new action in roleAttr. Damage, defense, sit, dead, MIN, and
+        // sad while mounted play once; everything else loops.
+        ActionEnum action = (ActionEnum) m_Role.roleAttr.action;
+        if (action == ActionEnum.DAMAGE || action == ActionEnum.DEFENSE ||
+            action == ActionEnum.SIT || action == ActionEnum.DEAD ||
+            action == ActionEnum.MIN ||
+            (action == ActionEnum.SAD && rideShow != null))
         {
             m_Role.isRepeat = false;
         }
