@@ -71,4 +71,14 @@ public class GameServerTests
         Assert.IsType<Role_LoginComplete.request>(got[1]);
         Assert.False(Assert.IsType<Role_RoleLogin.response>(got[2]).ipMaxFlg);
     }
+
+    // A handshake line that arrives in pieces (the game server's token line, then its check's answer)
+    // is read whole: the role still enters the world.
+    [Fact]
+    public void AHandshakeLineInPiecesStillEntersTheWorld()
+    {
+        GameServer.Game.LinePiece = 5;
+        try { GameStartTests.Stop(GameStartTests.World()); }
+        finally { GameServer.Game.LinePiece = 0; }
+    }
 }

@@ -236,18 +236,20 @@ public class GameScoket
             if ((buffer != null) && (CheckSocketConnected()))
             {
                 int recvCount = 0;
+                int length = 0;
                 while (true)
                 {
-                    recvCount = m_socket.Receive(buffer, buffer.Length, SocketFlags.None);
+                    recvCount = m_socket.Receive(buffer, length, buffer.Length - length, SocketFlags.None);
                     if (recvCount > 0)
                     {
-                        for (int i = 0; i < buffer.Length; i++)
+                        for (int i = length; i < length + recvCount; i++)
                         {
                             if (buffer[i] == 0x0A)
                             {
                                 return i;
                             }
                         }
+                        length += recvCount;
                     }
                     else if (recvCount == 0)
                     {

@@ -85,6 +85,10 @@ namespace GameServer
         public static long Later;
         static long Now() => DateTimeOffset.UtcNow.ToUnixTimeSeconds() + Later;
 
+        // Bytes per write of a handshake line, a moment apart, as a slow network delivers it (0: the
+        // whole line at once; only a test sets it, to send a line in pieces).
+        public static int LinePiece;
+
         void Serve(TcpClient client)
         {
             using (client)
@@ -317,7 +321,12 @@ namespace GameServer
             void WriteLine(string text)
             {
                 byte[] line = Encoding.ASCII.GetBytes((text.Length > 0 ? B64Of(text) : "") + "\n");
-                stream.Write(line, 0, line.Length);
+                int piece = LinePiece > 0 ? LinePiece : line.Length;
+                for (int at = 0; at < line.Length; at += piece)
+                {
+                    if (at > 0) Thread.Sleep(50);
+                    stream.Write(line, at, Math.Min(piece, line.Length - at));
+                }
             }
 
             static string Text(byte[] b) => Encoding.UTF8.GetString(b);
