@@ -69,18 +69,20 @@ public class SConnectScoket
             if (buffer != null && CheckSocketConnected())
             {
                 int len = 0;
+                int length = 0;
                 while (true)
                 {
-                    len = m_socket.Receive(buffer, buffer.Length, 0);
+                    len = m_socket.Receive(buffer, length, buffer.Length - length, 0);
                     if (len > 0)
                     {
-                        for (int i = 0; i < buffer.Length; i++)
+                        for (int i = length; i < length + len; i++)
                         {
                             if (buffer[i] == 10)
                             {
                                 return i;
                             }
                         }
+                        length += len;
                     }
                     else if (len == 0)
                     {
