@@ -55,7 +55,7 @@ public class GameScoket
             {
                 break;
             }
-            m_socket.SetSocketOption(SocketOptionLevel.Tcp, SocketOptionName.SendTimeout, 3);
+            m_socket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.SendTimeout, 3);
             m_socket.Connect(ipEndPoint);
             if (m_socket.Connected)
             {
