@@ -56,12 +56,20 @@ public class GameScoket
                 break;
             }
             m_socket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.SendTimeout, 3);
-            m_socket.Connect(ipEndPoint);
+            try
+            {
+                m_socket.Connect(ipEndPoint);
+            }
+            catch (SocketException)
+            {
+
+            }
             if (m_socket.Connected)
             {
                 this.m_socket = m_socket;
                 return true;
             }
+            m_socket.Close();
         }
         return false;
     }
