@@ -691,12 +691,12 @@ public class SpriteFxEditor : MonoBehaviour
     
     /// <summary>
     /// SelectMode.None replaces effects on the whole sprite. The other modes replace the fx on one
-    /// renderer and rebuild the parameter rows for it.
+    /// renderer and rebuild the parameter rows for it. The fx is the type chosen for that renderer
+    /// on the New panel (the role's for SelectMode.None); the edit dropdown only lists rids.
     /// </summary>
     private void AddSpriteFx(SelectMode mode)
     {
-        var type = m_Ctrl.dropdown.captionText.text;
-        var fxType = (SpriteFXType) Enum.Parse(typeof(SpriteFXType), type);
+        var fxType = mode == SelectMode.SelectRide ? rideFxType : mode == SelectMode.SelectMask ? maskFxType : roleFxType;
         switch (mode)
         {
             case SelectMode.None:
