@@ -2946,6 +2946,7 @@ public class RoleNormalEvent : MonoBehaviour
         }
         m_isInitPos = false;
         recycleRoleUI();
+        m_taskEffect = Effect.NONE;
         resetHeadPos();
         //清除元素拖尾
         Common.HideRoleTrailEffect(gameObject);
