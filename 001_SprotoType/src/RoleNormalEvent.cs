@@ -666,6 +666,8 @@ public class RoleNormalEvent : MonoBehaviour
         float yOffset = 0;
         bool noOffset = false;
         Sprite sprite = SingletonTemplate<NpcAtlasManager>.Instance.GetNpcStaticSprite((int)roleShowImageInfo.m_ImageId);
+        // No picture (not even the fallback) lays out with no size; its name is hidden below.
+        Vector3 spriteSize = sprite != null ? sprite.bounds.size : Vector3.zero;
         roleShowImageInfo.m_SpriteRenderer.sprite = sprite;
         roleShowImageInfo.m_SpriteRenderer.maskInteraction = 0;
         roleShowImageInfo.m_SpriteRenderer.transform.localPosition = Vector3.zero;
@@ -680,17 +682,17 @@ public class RoleNormalEvent : MonoBehaviour
         {
             roleShowImageInfo.m_SpriteRenderer.transform.position = new Vector2(m_PrivotRolePos.x + xOffset / 100.0f, m_PrivotRolePos.y - yOffset / 100.0f);
         }else{
-            roleShowImageInfo.m_SpriteRenderer.transform.position = new Vector2(m_PrivotRolePos.x - sprite.bounds.size.x / 2, m_PrivotRolePos.y + sprite.bounds.size.y);
+            roleShowImageInfo.m_SpriteRenderer.transform.position = new Vector2(m_PrivotRolePos.x - spriteSize.x / 2, m_PrivotRolePos.y + spriteSize.y);
         }
 
         if(!m_isNewNpcName){
             m_Tile.transform.localPosition = new Vector2(0.0f, 20.0f);
-            SingletonMono<RoleUIMgr>.Instance.setNamePosByNpc(m_newNameGo, new Vector2(roleShowImageInfo.m_SpriteRenderer.transform.position.x + sprite.bounds.size.x / 2, roleShowImageInfo.m_SpriteRenderer.transform.position.y - sprite.bounds.size.y ));
+            SingletonMono<RoleUIMgr>.Instance.setNamePosByNpc(m_newNameGo, new Vector2(roleShowImageInfo.m_SpriteRenderer.transform.position.x + spriteSize.x / 2, roleShowImageInfo.m_SpriteRenderer.transform.position.y - spriteSize.y ));
         }else{
-            SingletonMono<RoleUIMgr>.Instance.setNamePosByNpc(m_newNameGo, new Vector2(roleShowImageInfo.m_SpriteRenderer.transform.position.x + sprite.bounds.size.x / 2, roleShowImageInfo.m_SpriteRenderer.transform.position.y + 0.2f ));
+            SingletonMono<RoleUIMgr>.Instance.setNamePosByNpc(m_newNameGo, new Vector2(roleShowImageInfo.m_SpriteRenderer.transform.position.x + spriteSize.x / 2, roleShowImageInfo.m_SpriteRenderer.transform.position.y + 0.2f ));
             m_Tile.transform.localPosition = new Vector2(0.0f, 40.0f);
         }
-        m_RoleUIGo.transform.localPosition = roleShowImageInfo.m_SpriteRenderer.transform.localPosition + new Vector3(roleShowImageInfo.m_SpriteRenderer.sprite.bounds.size.x / 2, roleShowImageInfo.m_SpriteRenderer.sprite.bounds.size.y / 4.0f);
+        m_RoleUIGo.transform.localPosition = roleShowImageInfo.m_SpriteRenderer.transform.localPosition + new Vector3(spriteSize.x / 2, spriteSize.y / 4.0f);
         if (sprite != null)
         {
             SingletonMono<RoleUIMgr>.Instance.setRoleStatusPos(m_roleUIRoleStatusGo, m_Tile);
