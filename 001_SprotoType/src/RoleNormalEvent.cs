@@ -1151,14 +1151,14 @@ public class RoleNormalEvent : MonoBehaviour
                 canSetText = false;
                 if (showImageInfo.m_RideRoleShow != null && showImageInfo.m_RideRoleShow.m_SpriteRenderer.sprite != null)
                 {
-                    m_Tile.transform.position = new Vector2(m_Tile.transform.position.x + m_roleTileOffsetX, showImageInfo.m_RideRoleShow.m_SpriteRenderer.transform.position.y  + 0.4f + m_roleTileOffsetY);
+                    m_Tile.transform.position = new Vector2(gameObject.transform.position.x + m_roleTileOffsetX, showImageInfo.m_RideRoleShow.m_SpriteRenderer.transform.position.y  + 0.4f + m_roleTileOffsetY);
                     m_StatusGo.transform.position = new Vector2(m_StatusGo.transform.position.x, showImageInfo.m_RideRoleShow.m_SpriteRenderer.transform.position.y + 0.2f);
                     canSetText = true;
                 }
             }
             else
             {
-                m_Tile.transform.position = new Vector2(m_Tile.transform.position.x + m_roleTileOffsetX, showImageInfo.m_SpriteRenderer.transform.position.y  + 0.4f + m_roleTileOffsetY);
+                m_Tile.transform.position = new Vector2(gameObject.transform.position.x + m_roleTileOffsetX, showImageInfo.m_SpriteRenderer.transform.position.y  + 0.4f + m_roleTileOffsetY);
                 m_StatusGo.transform.position = new Vector2(m_StatusGo.transform.position.x, showImageInfo.m_SpriteRenderer.transform.position.y + 0.2f);
             }
             // 若装备翅膀
