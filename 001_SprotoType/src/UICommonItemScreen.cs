@@ -28,8 +28,8 @@ public class UICommonItemScreen : SubScreenBase
 	private Role role;
 
 	/// <summary>
-	/// role is only set when a parameter is passed; a parameter without a role falls back to the
-	/// local Singleton&lt;Role&gt; instance.
+	/// role comes from the parameter; without a parameter, or a parameter without a role, it falls
+	/// back to the local Singleton&lt;Role&gt; instance.
 	/// </summary>
 	public UICommonItemScreen(UISubCtrlBase _ctrl, ScreenParameter parameter = null) : base(_ctrl, parameter)
 	{
@@ -38,10 +38,10 @@ public class UICommonItemScreen : SubScreenBase
 		if (m_Param != null)
 		{
 			role = m_Param.role;
-			if (role == null)
-			{
-				role = Singleton<Role>.Instance;
-			}
+		}
+		if (role == null)
+		{
+			role = Singleton<Role>.Instance;
 		}
 		// Visibility flags are read from the ctrl once, here; changing them afterwards has no
 		// effect on this tile.
