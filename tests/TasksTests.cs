@@ -73,6 +73,9 @@ public class TasksTests : IClassFixture<TasksWorld>, IDisposable
     // Clicks a button that shares its path with others (a clone among clones), as the host's click.
     static void ClickObject(GameObject go) => ExecuteEvents.Execute(go, new PointerEventData(EventSystem.current), ExecuteEvents.pointerClickHandler);
 
+    // Drags a scroll view's content by y (a finger moving it up or down).
+    static void Drag(GameObject go, float y) => ExecuteEvents.Execute(go, new PointerEventData(EventSystem.current) { delta = new Vector2(0, y) }, ExecuteEvents.dragHandler);
+
     // The NPC's dialog shows its name, its words and its menu rows; its question row opens
     // UINPCAnswer, and the right answer (of three, shuffled) gets the game server's reward.
     [Fact]
@@ -140,6 +143,12 @@ public class TasksTests : IClassFixture<TasksWorld>, IDisposable
         TapNpc(24501);
         Click("funcLayout/1");
         ClickObject(Shown("UIPutInPet/pets/reuseLayout/cellClone6/_name", "岩蜥").transform.parent.Find("btn").gameObject);
+        // Dragged out of the list and back, the 岩蜥's row (its cell reused) still shows it picked.
+        GameObject row = Shown("UIPutInPet/pets/reuseLayout/cellClone6");
+        Drag(Shown("UIPutInPet/pets"), -200);
+        Until(() => !row.activeSelf);
+        Drag(Shown("UIPutInPet/pets"), 200);
+        Shown("UIPutInPet/pets/reuseLayout/cellClone6/select");
         Click("UIPutInPet/putIn");
         Sent<Npc_NpcInteract.request>(r => r.npcArg.taskId == 24500001 && r.npcArg.petIndex == 7);
         Tip(Got("金疮药", 2));

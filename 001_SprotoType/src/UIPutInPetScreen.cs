@@ -166,6 +166,15 @@ public class UIPutInPetScreen : ScreenBase
 	private void OnUpdatetem(SubScreenBase subScreenBase, int index)
 	{
 		(subScreenBase as UIPutInPetItemScreen).Updata(petInfos[index], (int)petInfos[index].petIndex);
+		// A reused cell starts unmarked: a chosen pet takes the highlight of the cell now showing it.
+		foreach (PutInPet putInPet in pairs.Values)
+		{
+			if (putInPet.pet == petInfos[index])
+			{
+				putInPet.select = (subScreenBase.ctrl as UIPutInPetItemCtrl).select;
+				putInPet.select.SetActive(true);
+			}
+		}
 	}
 
 	protected override void OnClose()
