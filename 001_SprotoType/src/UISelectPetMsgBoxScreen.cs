@@ -278,8 +278,8 @@ public class UISelectPetMsgBoxScreen : ScreenBase
     }
 
     /// <summary>
-    /// The newer depot protocol returns plain PetInfo values, so these go into the bag list and are
-    /// reported as bag pets.
+    /// The newer depot protocol returns plain PetInfo values, whose petIndex is the depot index;
+    /// each goes into the depot list under that index and is reported as a depot pet.
     /// </summary>
     private void ShowDepot(Dictionary<long, PetInfo> _petInfos)
     {
@@ -287,10 +287,10 @@ public class UISelectPetMsgBoxScreen : ScreenBase
         {
             if (item != null)
             {
-                petInfos.Add(item);
+                petDepotInfos.Add(new PetDepotInfo { petDepotIndex = item.petIndex, petInfo = item });
             }
         }
-        m_Ctrl.reuseLayout.cellCount = petInfos.Count;
+        m_Ctrl.reuseLayout.cellCount = petInfos.Count + petDepotInfos.Count;
         m_Ctrl.reuseLayout.Rebuild();
     }
 
