@@ -87,6 +87,22 @@ public class CommerceTests : IClassFixture<CommerceWorld>
         Click("UIStore/btnClose");
     }
 
+    // The character sheet holds the header panel (UIWuKai); its point reset, without the reset item,
+    // offers the mall, and the mall closed leaves the sheet its header.
+    [Fact]
+    public void TheMallOpenedOverTheCharacterSheetLeavesTheSheetItsHeader()
+    {
+        Click("UIHome/btnHead");
+        Shown("UIWuKai/objPanle/heads/roleHead/cellClone0");
+        Click("UINewRole/baseCtrl/btnResetAttr");
+        Click("UIConfirmMsgBox/mBtnYes");
+        Click("UIStore/btnClose");
+        Until(() => GameObject.Find("UIStore") == null);
+        Shown("UIWuKai/objPanle/heads/roleHead/cellClone0");
+        Click("UINewRole/btnClose");
+        Until(() => SingletonMono<GameUIManager>.Instance.GetUI<UIWuKaiScreen>() == null);
+    }
+
     // The shop NPC 21001 (map 1, 10,5) offers its shop in its talk menu; the shop lists its npcArgs
     // row (item 21003 for 20 gold); buying two takes 40 gold and puts two in the bag.
     [Fact]

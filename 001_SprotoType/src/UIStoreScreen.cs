@@ -28,6 +28,11 @@ public class UIStoreScreen : ScreenBase
     /// </summary>
     private Role role = Singleton<Role>.Instance;
 
+    /// <summary>
+    /// Set when this store opened the header panel, so that OnClose closes only a header it opened.
+    /// </summary>
+    private bool isOpenHead;
+
     #region 基础
     public UIStoreScreen(ScreenParameter parameter) : base("UIStore", parameter)
     {
@@ -231,9 +236,11 @@ public class UIStoreScreen : ScreenBase
         InitEvent();
         InitFEvent();
         InitScreen();
-        // The header panel is opened only when it is not already open. OnClose closes it.
+        // The header panel is opened only when it is not already open. OnClose closes it if this
+        // store opened it.
         if (SingletonMono<GameUIManager>.Instance.GetUI<UIWuKaiScreen>() == null)
         {
+            isOpenHead = true;
             SingletonMono<GameUIManager>.Instance.OpenUI<UIWuKaiScreen>(new UIWuKaiScreenParameter(HeadType.store));
         }
         m_Ctrl.tab1.NewIsOn = true;
@@ -351,7 +358,10 @@ public class UIStoreScreen : ScreenBase
         // calling into this closed screen.
         EventManager.OnSelectLuaItem.RemoveListener(OnUpdateItem);
 
-        SingletonMono<GameUIManager>.Instance.CloseUI<UIWuKaiScreen>();
+        if (isOpenHead)
+        {
+            SingletonMono<GameUIManager>.Instance.CloseUI<UIWuKaiScreen>();
+        }
         EventManager.OnMessageHead.RemoveListener(OnMessageHead);
 
         //释放
